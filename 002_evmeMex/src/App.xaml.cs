@@ -1,0 +1,8 @@
+namespace evmeMex;
+
+/// <summary>
+/// Interaction logic for App.xaml
+/// </summary>
+public partial class App
+{
+}

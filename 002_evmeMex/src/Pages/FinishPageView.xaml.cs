@@ -1,0 +1,17 @@
+using evmeMex.UI.Controls;
+using System.Windows.Controls;
+using Page = evmeMex.UI.Controls.Page;
+
+namespace evmeMex.Pages
+{
+    internal partial class FinishPageView : PageWithHeader
+    {
+        /// <summary>
+        /// Code-behind only; the layout is defined in the XAML.
+        /// </summary>
+        public FinishPageView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using blueControlAPI.DatenManager;
+using blueControlAPI.Helper;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
+using Microsoft.AspNetCore.Mvc;
+using System.Text.Json.Serialization.Metadata;
+namespace blueControlAPI.ApiControllers;
+
+/// <summary>
+/// Every permission id is None, so create, read, update, delete and lock carry no permission check
+/// here.
+/// </summary>
+[ApiController]
+[Route("api/datensatzsperren")]
+public sealed class DatensatzsperrenController : CRUDController<Datensatzsperre, DatensatzsperreDTO>
+{
+    public DatensatzsperrenController(IApiEnvironment apiEnv, IDatensatzsperrenManager manager)
+    : base(apiEnv, manager, BerechtigungsobjektId.None, BerechtigungsobjektId.None, BerechtigungsobjektId.None, BerechtigungsobjektId.None)
+    { }
+    /// <summary>
+    /// These type infos come from the source-generated SerializerContext, and all responses are
+    /// serialized through them.
+    /// </summary>
+    protected override JsonTypeInfo<DatensatzsperreDTO> TypeInfoSingleResult => SerializerContext.DatensatzsperreDTO;
+    protected override JsonTypeInfo<PagedResult<DatensatzsperreDTO>> TypeInfoPagedResult => SerializerContext.PagedResultDatensatzsperreDTO;
+    protected override JsonTypeInfo<List<DatensatzsperreDTO>> TypeInfoListResult => SerializerContext.ListDatensatzsperreDTO;
+}

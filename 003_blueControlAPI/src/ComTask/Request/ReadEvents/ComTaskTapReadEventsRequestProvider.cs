@@ -1,0 +1,33 @@
+using blueControlAPI.ComTask.Component;
+using blueControlAPI.WhComm.Tap;
+
+namespace blueControlAPI.ComTask.Request.ReadEvents
+{
+  internal sealed class ComTaskTapReadEventsRequestProvider(
+    TimeProvider timeProvider,
+    IReadOnlyCollection<ComTaskTuerkomponente> components,
+    ComTask.Request.Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory)
+    : ComTaskReadEventsRequestProvider<ComTaskTuerkomponente, TapEventType>(timeProvider, components)
+  {
+    private readonly Factory.IComTaskSyncRequestFactory _requestFactory = comTaskSyncRequestFactory;
+
+    /// <summary>
+    /// Order sets the round-robin sequence; each component is polled for these types in turn before
+    /// being rescheduled.
+    /// </summary>
+    protected override IReadOnlyList<TapEventType> EventTypes { get; } =
+    [
+      TapEventType.Item1,
+      TapEventType.Item2,
+      TapEventType.Item3,
+      TapEventType.Item4,
+      TapEventType.Item5,
+      TapEventType.Item6,
+    ];
+
+    protected override ComTaskSyncRequest MakeReadEventsRequest(TapEventType eventType)
+    {
+      return _requestFactory.MakeReadEventsRequest(eventType);
+    }
+  }
+}

@@ -1,0 +1,31 @@
+using blueControlAPI.ComTask.Component;
+using blueControlAPI.WhComm.Zkz;
+
+namespace blueControlAPI.ComTask.Request.ReadEvents
+{
+  internal sealed class ComTaskZkzReadEventsRequestProvider(
+    TimeProvider timeProvider,
+    IReadOnlyCollection<ComTaskZkzComponent> components,
+    Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory)
+    : ComTaskReadEventsRequestProvider<ComTaskZkzComponent, ZkzEventType>(timeProvider, components)
+  {
+    private readonly Factory.IComTaskSyncRequestFactory _requestFactory = comTaskSyncRequestFactory;
+
+    /// <summary>
+    /// Order sets the polling sequence per component: log first, then actuator, media and media
+    /// control command events.
+    /// </summary>
+    protected override IReadOnlyList<ZkzEventType> EventTypes { get; } =
+    [
+      ZkzEventType.Log,
+      ZkzEventType.Aktor,
+      ZkzEventType.ZkzMedia,
+      ZkzEventType.ZkzMediaControlCommand
+    ];
+
+    protected override ComTaskSyncRequest MakeReadEventsRequest(ZkzEventType eventType)
+    {
+      return _requestFactory.MakeReadEventsRequest(eventType);
+    }
+  }
+}

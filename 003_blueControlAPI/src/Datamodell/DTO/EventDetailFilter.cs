@@ -1,0 +1,227 @@
+namespace blueControlAPI.Datamodell.DTO;
+
+/// <summary>
+/// Values are implicit except where set explicitly, and numbering continues from the last explicit
+/// value. Inserting or moving a member shifts every later implicit value, and those values may be
+/// stored or exchanged as numbers.
+/// </summary>
+public enum EventDetailFilter
+{
+    /// <summary>
+    /// Aseite through TapAccessAuthorizedAuthorizedPermanentReleaseRequested run from 0 to 52.
+    /// </summary>
+    Aseite,
+    Bseite,
+    UtcZeitUngueltig,
+    LokaleZeitUngueltig,
+    SchliessmediumZeitlichUngueltig,
+    SchliessmediumZeitlichGueltig,
+    Hotel,
+    FreieSchrankwahl,
+    DauerfreigabeAktiviert,
+    DauerfreigabeDeaktiviert,
+    EmaAlarm,
+    EmaScharf,
+    EmaUnscharf,
+    EmaBlockschloss,
+    Poweradapter,
+    AufbuchungUnvollstaendig,
+    SchliessmediumGesperrtSperrliste,
+    SchliessmediumGesperrtHeader,
+    PinFalsch,
+    FehlerSchliessungAbgewiesen,
+    FehlerFreigabeVorBerechtigung,
+    UnberechtigteSchliessungAktor1,
+    BerechtigteSchliessungAktor1,
+    FehlerSchliessungAbgewiesenAktor1,
+    UnberechtigteSchliessungAktor2,
+    BerechtigteSchliessungAktor2,
+    FehlerSchliessungAbgewiesenAktor2,
+    AufbuchungFehler,
+    AufbuchungInterval,
+    AufbuchungDaten,
+    AufbuchungInfo,
+    AufbuchungSystem,
+    TapAccessAuthorizedAuthorized,
+    TapAccessAuthorizedEmaAuthorizedArmed,
+    TapAccessAuthorizedEmaAuthorizedDisarmed,
+    TapAccessAuthorizedAcknowledgementOnAccess,
+    TapAccessAuthorizedAuthorizedFunc8,
+    TapAccessAuthorizedAuthorizedFunc9,
+    TapAccessAuthorizedAuthorizedVipPermanentRelease,
+    TapAccessAuthorizedAuthorizedPinInputFireDepartment,
+    TapAccessAuthorizedAuthorizedSilentAlarmTriggeredByPincode,
+    TapAccessAuthorizedAuthorizedVipPermanentRelease2,
+    TapAccessAuthorizedAuthorizedVip2,
+    TapAccessAuthorizedAuthorizedWithDoorOpening,
+    TapAccessAuthorizedAuthorizedSecondAuthorization,
+    TapAccessAuthorizedAuthorizedAlarmSystem,
+    TapAccessAuthorizedAuthorizedAlarmSystemSwitchingRequested,
+    TapAccessAuthorizedAuthorizedPermanentReleaseOff,
+    TapAccessAuthorizedAuthorizedPermanentReleaseOn,
+    TapAccessAuthorizedAuthorizedPresenceAuthorisation,
+    TapAccessAuthorizedAuthorizedPresenceAuthorisationRequested,
+    TapAccessAuthorizedAuthorizedPermanentRelease,
+    TapAccessAuthorizedAuthorizedPermanentReleaseRequested,
+    /// <summary>
+    /// Explicitly 168, out of order, so it does not move the 53 that follows.
+    /// </summary>
+    OnlineComponentTapAccessAuthorizedAuthorizedSoftAntiPassBack = 168,
+    /// <summary>
+    /// 54 is skipped here because OnlineComponentAccessBlockedLockedHardAntiPassBack takes it.
+    /// </summary>
+    TapAccessBlockedLockedMissingAuthorization = 53,
+    TapAccessBlockedLockedPermanentClosure = 55,
+    TapAccessBlockedLockedWrongSystemNumber,
+    TapAccessBlockedLockedWrongVersionOnIdMedium,
+    /// <summary>
+    /// 58 is skipped for OnlineComponentAccessBlockedLockedTimedAntiPassBack. From here the
+    /// numbering runs 59, 60 and so on up to EventlisteFastVoll at 131.
+    /// </summary>
+    TapAccessBlockedLockedNoMasterRecordExists = 59,
+    TapAccessBlockedLockedInvalidPinCode1Time,
+    TapAccessBlockedLockedInvalidPinCode3Times,
+    TapAccessBlockedLockedInvalidTimeProfile,
+    TapAccessBlockedLockedInvalidTime,
+    TapAccessBlockedLockedInvalidValidFrom,
+    TapAccessBlockedLockedInvalidValidTo,
+    TapAccessBlockedLockedValidFromTransponder,
+    TapAccessBlockedLockedValidToTransponder,
+    TapAccessBlockedLockedUndefValue,
+    TapAccessMonitoringDoorOpenedUbwContact,
+    TapAccessMonitoringDoorPowerOff,
+    TapAccessMonitoringDoorUnlockedBoltContact,
+    TapAccessMonitoringDoorAlarmRelayOff,
+    TapAccessMonitoringDoorClosedUbwContact,
+    TapAccessMonitoringDoorAlarmTriggered,
+    TapAccessMonitoringDoorAlarmAcknowledged,
+    TapAccessMonitoringDoorPowerOn,
+    TapAccessMonitoringDoorLockedBoltContact,
+    TapAccessMonitoringDoorTooLongOpenAlarmSet,
+    TapAccessMonitoringNotification,
+    TapAccessMonitoringDoorRelayConstantlyOn,
+    TapAccessMonitoringDoorRelayConstantlyOff,
+    TapAccessMonitoringEmaBlockLockOn,
+    TapAccessMonitoringEmaBlockLockOff,
+    TapAccessMonitoringDoorHandlePressedSignal,
+    TapAccessMonitoringDoorHandleReleasedSignal,
+    TapAccessMonitoringControlUnitErrorSet,
+    TapAccessMonitoringControlUnitErrorDeleted,
+    TapAccessMonitoringDoorFunction1RelayOn,
+    TapAccessMonitoringDoorFunction1RelayOff,
+    TapAccessMonitoringDoorFunction2RelayOn,
+    TapAccessMonitoringDoorFunction2RelayOff,
+    TapAccessMonitoringDoorFunction3RelayOn,
+    TapAccessMonitoringDoorFunction3RelayOff,
+    TapAccessMonitoringDoorFunction4RelayOn,
+    TapAccessMonitoringDoorFunction4RelayOff,
+    TapAccessSystemResetWarmStart,
+    TapAccessSystemResetColdStart,
+    TapAccessSystemResetTriggeredControlCenter,
+    TapAccessSystemResetTriggeredConfigurationChange,
+    TapAccessSystemResetTriggeredInternal,
+    TapAccessSystemDefaultSystemDataTableLoaded,
+    TapAccessSystemUpsAvailable,
+    TapAccessSystemInternalSabotageContactActivated,
+    TapAccessSystemInternalSabotageContactDeactivated,
+    TapAccessSystemExternalSabotageContactActivated,
+    TapAccessSystemExternalSabotageContactDeactivated,
+    TapAccessSystemSystemDataTableError,
+    TapAccessSystemMasterDataTableError,
+    TapAccessSystemEventTableError,
+    TapAccessSystemMasterDataTableFull,
+    TapAccessSystemEmergencyPowerOperation,
+    TapAccessSystemMainPowerSupplyPresent,
+    TapAccessSystemReaderCommunicationOk,
+    TapAccessSystemReaderCommunicationError,
+    TapAccessSystemLcdPinActive,
+    TapAccessSystemLcdPinInactive,
+    TapAccessSystemLcdPinOk,
+    TapAccessSystemLcdPinWrong,
+    TapAccessSystemUpsNotPresent,
+    TapAccessSystemSystemMainPowerNotPresent,
+    TapTimeUtcTimeSet,
+    TapTimeUtcTimeSetFailed,
+    TapTimeUtcTimeInvalid,
+    TapFirmwareupdateAuthorized,
+    TapFirmwareupdateUploadComplete,
+    TapFirmwareupdateVerified,
+    TapFirmwareupdateInstallationStarted,
+    TapFirmwareupdateInstallationFinished,
+    TapFirmwareupdateAborted,
+    TapFirmwareupdateErrorLoadUpdateContinuationData,
+    EventlisteFastVoll,
+    /// <summary>
+    /// Fills the 54 that was left free above.
+    /// </summary>
+    OnlineComponentAccessBlockedLockedHardAntiPassBack = 54,
+    /// <summary>
+    /// 132 also follows from EventlisteFastVoll at 131; the explicit value keeps this true if
+    /// members are inserted.
+    /// </summary>
+    OnlineComponentAccessBlockedLockedInvalidTimeProfileActor1 = 132,
+    OnlineComponentAccessBlockedLockedInvalidTimeProfileActor2,
+    /// <summary>
+    /// Fills the gap at 58.
+    /// </summary>
+    OnlineComponentAccessBlockedLockedTimedAntiPassBack = 58,
+    /// <summary>
+    /// Continues from 134 up to TapAccessMonitoringEmaAlarmOff at 148.
+    /// </summary>
+    OnlineComponentAccessBlockedLockedValidFromActor1 = 134,
+    OnlineComponentAccessBlockedLockedValidFromActor2,
+    OnlineComponentAccessBlockedLockedValidToActor1,
+    OnlineComponentAccessBlockedLockedValidToActor2,
+    OnlineComponentMonitoringDoor2PowerOff,
+    OnlineComponentMonitoringDoor2PowerOn,
+    OnlineComponentMonitoringDoorAlarmRelayOn,
+    OnlineComponentSystemIoModule1CommunicationError,
+    OnlineComponentSystemIoModule1CommunicationOk,
+    OnlineComponentSystemIoModule2CommunicationError,
+    OnlineComponentSystemIoModule2CommunicationOk,
+    OnlineComponentSystemIoModule3CommunicationError,
+    OnlineComponentSystemIoModule3CommunicationOk,
+    TapAccessMonitoringEmaAlarmOn,
+    TapAccessMonitoringEmaAlarmOff,
+    /// <summary>
+    /// 149 is left unused. The values run from 150 to FreeChoiceOfLockerMaxGroupOccupationsReached
+    /// at 167.
+    /// </summary>
+    TapAccessMonitoringPinTerminalErrorSet = 150,
+    TapAccessMonitoringPinTerminalErrorDeleted,
+    FreeChoiceOfLockerBoltPositionOpen,
+    FreeChoiceOfLockerBoltPositionClosed,
+    FreeChoiceOfLockerBoltPositionUnknown,
+    FreeChoiceOfLockerDoorWillBeOpened,
+    FreeChoiceOfLockerDoorWillBeClosed,
+    FreeChoiceOfLockerAutoOpen,
+    FreeChoiceOfLockerAutoLock,
+    FreeChoiceOfLockerModeDisabled,
+    FreeChoiceOfLockerModeStandard,
+    FreeChoiceOfLockerModeAutoOpenRelativeTime,
+    FreeChoiceOfLockerModeAutoOpenFixedTime,
+    FreeChoiceOfLockerModeAutoLockRelativeTime,
+    FreeChoiceOfLockerModeAutoLockFixedTime,
+    FreeChoiceOfLockerModeUndefined,
+    FreeChoiceOfLockerMaxOccupationsReached,
+    FreeChoiceOfLockerMaxGroupOccupationsReached,
+    /// <summary>
+    /// 168 is already taken above, so the numbering resumes at 169 and ends with
+    /// TapSystemSyncUpdate at 183.
+    /// </summary>
+    VnBefehlAusgefuehrt = 169,
+    VnBefehlAusgefuehrtLokal,
+    VnBefehlAusgefuehrtGlobalViral,
+    TapSystemUndef,
+    TapSystemSystemStarted,
+    TapSystemModulDisplayKommStoerungBehoben,
+    TapSystemModulDisplayKommStoerungAufgetreten,
+    TapSystemSyncExpired,
+    TapSystemSecurityOfflineKeyChangeEcdheMainKsEventPayload,
+    TapSystemSecurityOfflineKeyChangeEcdheMcuKsEventPayload,
+    TapSystemSecurityOfflineKeyChangeEcdheDivTkAmcuSamKeyEventPayload,
+    TapSystemSecurityOfflineKeyChangeEcdheTrAtapXakeyEventPayload,
+    TapSystemSoftResetWsspSlaveConnectionMissing,
+    TapSystemErrorProcessBea,
+    TapSystemSyncUpdate,
+}

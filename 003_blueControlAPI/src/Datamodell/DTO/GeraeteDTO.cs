@@ -1,0 +1,25 @@
+using blueControlAPI.Helper;
+
+namespace blueControlAPI.Datamodell.DTO;
+
+public record GeraeteDTO(
+  long Id,
+  // ReSharper disable once InconsistentNaming
+  long? LanbeNex,
+  GeraeteType TypeCbNr,
+  COMServerHersteller? COMServerHerstellerCbNr,
+  string Bezeichnung,
+  string Ip,
+  int? Port,
+  string? Fqdn,
+  DateTime? Geaendert)
+{   
+  /// <summary>
+  /// Paged device list, optionally filtered by device type and sorted by Id by default.
+  /// </summary>
+  public class ListQueryParameters : PagingQueryParameters
+  {
+    public GeraeteType? TypeCbNr { get; set; }
+    public override string SortBy { get; set; } = "Id";
+  }
+}

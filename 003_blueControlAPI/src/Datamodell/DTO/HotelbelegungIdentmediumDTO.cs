@@ -1,0 +1,3 @@
+namespace blueControlAPI.Datamodell.DTO;
+
+public record HotelbelegungIdentmediumDTO(SchliessmediumGetDTO Identmedium, HotelIdentmediumDetailsDTO HotelDetails);

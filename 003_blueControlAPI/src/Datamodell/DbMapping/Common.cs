@@ -1,0 +1,13 @@
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DbModell.StaticFields;
+using blueControlAPI.Datamodell.DbModell.StaticFields.Translations;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper.Authentication;
+using blueControlAPI.Worker;
+using blueControlAPI.Worker.Hotel;
+using Microsoft.EntityFrameworkCore;
+
+namespace blueControlAPI.Datamodell.DbMapping
+{
+}

@@ -1,0 +1,51 @@
+using blueControlAPI.Datamodell.Interface;
+using blueControlAPI.Helper.GlobalEnums;
+
+using System.ComponentModel.DataAnnotations.Schema;
+using System.ComponentModel.DataAnnotations;
+
+namespace blueControlAPI.Datamodell.DbModell
+{
+    /// <summary>
+    /// Single locking permission for one locking medium on one actor, optionally tied to a group or
+    /// group block.
+    /// </summary>
+    [Table("tblEinzelschliessungen")]
+    public class Einzelschliessung : Berechtigung, IIdentmediumBerechtigung, IBerechtigung, IOptionaleBerechtigungsgruppenBerechtigung, IOptionaleBerechtigungsgruppenbausteinBerechtigung, IAktorBerechtigung
+    {
+        [Column("schliessmedium_id")]
+        [ForeignKey(nameof(SchliessmediumId))]
+        public long SchliessmediumId { get; set; }
+        /// <summary>
+        /// Throws InvalidOperationException if read before being set or loaded, instead of
+        /// returning null.
+        /// </summary>
+        public Schliessmedium Schliessmedium { get => _schliessmedium ?? throw new InvalidOperationException("Uninitialized property: " + nameof(Schliessmedium)); set => _schliessmedium = value; }
+        [Column("berechtigungsgruppe_id")]
+        [ForeignKey(nameof(BerechtigungsgruppeId))]
+        public long? BerechtigungsgruppeId { get; set; }
+        public Berechtigungsgruppe? Berechtigungsgruppe { get; set; }
+        [Column("berechtigungsgruppenbaustein_id")]
+        [ForeignKey(nameof(BerechtigungsgruppenbausteinId))]
+        public long? BerechtigungsgruppenbausteinId { get; set; }
+        public Berechtigungsgruppenbaustein? Berechtigungsgruppenbaustein { get; set; }
+        [Column("aktor_id")]
+        [ForeignKey(nameof(AktorId))]
+        public long AktorId { get; set; }
+        public Aktor Aktor { get => _aktor ?? throw new InvalidOperationException("Uninitialized property: " + nameof(Aktor)); set => _aktor = value; }
+        [Column("berechtigungsart")]
+        public BerechtigungsArtEinzelschliessung Berechtigungsart { get; set; }
+        [Column("berechtigungsart_alt")]
+        public BerechtigungsArtEinzelschliessung? BerechtigungsartAlt { get; set; }
+        /// <summary>
+        /// 16,777,215 is the largest value that fits in 24 bits (2^24 - 1).
+        /// </summary>
+        public const uint VersionMaximum = 16_777_215;
+        [Column("version")]
+        [Range(0, VersionMaximum)]
+        public uint? Version { get; set; }
+
+        private Schliessmedium? _schliessmedium;
+        private Aktor? _aktor;
+    }
+}

@@ -1,0 +1,43 @@
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
+using blueControlAPI.Helper.Attributes;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace blueControlAPI.Datamodell.DbModell
+{
+    /// <summary>
+    /// Label list for the second list-backed reserve field of a person.
+    /// </summary>
+    [Table("tblPersonReserveWm2")]
+    public class PersonReserveWm2 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm2>
+    {
+        /// <summary>
+        /// Required, so a list entry cannot be saved without a label; anonymisation keeps it
+        /// non-empty by writing a prefixed value.
+        /// </summary>
+        [Column("bezeichnung")]
+        [FeldMitPrefixAnonymisieren("PersonReserveWm2 ")]
+        [Required]
+        public string Bezeichnung { get; set; }
+
+        [Column("beschreibung")]
+        [FeldMitPrefixAnonymisieren("Beschreibung ")]
+        public string Beschreibung { get; set; }
+
+        /// <summary>
+        /// Hides the base static member; resolve through this type to get the Wm2 manager.
+        /// </summary>
+        public static new IBaseDataManager<PersonReserveWm2> GetDataManager(IApiEnvironment apiEnvironment)
+        {
+            return apiEnvironment.ResolveService<IPersonReserveWm2Manager>();
+        }
+
+        public static new FeldsteuerungDTO.FeldsteuerungObjektId GetFeldsteuerungObjektId()
+        {
+            return FeldsteuerungDTO.FeldsteuerungObjektId.PersonReserveWm2;
+        }
+    }
+}

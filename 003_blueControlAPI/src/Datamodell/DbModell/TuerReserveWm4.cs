@@ -1,0 +1,42 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using blueControlAPI.Datamodell.DbConfig;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
+using blueControlAPI.Helper.Attributes;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper.DependencyInjection;
+
+namespace blueControlAPI.Datamodell.DbModell;
+
+/// <summary>
+/// Fourth reserve value list, built the same way as the first.
+/// </summary>
+[Table("tblTuerReserveWm4")]
+public class TuerReserveWm4 : BaseDataFields, IHasBezeichnung, IHasDataManager<TuerReserveWm4>, IHasFeldsteuerungObjektId<TuerReserveWm4>
+{
+    [Required]
+    [Column("bezeichnung")]
+    [FeldMitPrefixAnonymisieren("TuerReserveWm4 ")]
+    public string Bezeichnung { get; set; }
+    [Column("beschreibung")]
+    [FeldMitPrefixAnonymisieren("Beschreibung ")]
+    public string? Beschreibung { get; set; }
+
+    /// <summary>
+    /// Hides the base lookup so generic callers get the manager for this list.
+    /// </summary>
+    public static new IBaseDataManager<TuerReserveWm4> GetDataManager(IApiEnvironment apiEnvironment)
+    {
+        return ((IServiceResolver) apiEnvironment).ResolveService<ITuerReserveWm4Manager>();
+    }
+
+    /// <summary>
+    /// Returns the field-control id for this list.
+    /// </summary>
+    public static new FeldsteuerungDTO.FeldsteuerungObjektId GetFeldsteuerungObjektId()
+    {
+        return FeldsteuerungDTO.FeldsteuerungObjektId.TuerReserveWm4;
+    }
+}

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+
+using AutoMapper;
+using blueControl.Datamodell.DbModell_PSA;
+
+using blueControl.Datamodell.WHClassLib.TourPlan;
+using blueControl.Helper;
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Hubs;
+using blueControlAPI.Service;
+using Microsoft.EntityFrameworkCore;
+using blueControlAPI.Datamodell.HelperClasses;
+
+using static blueControlAPI.Helper.GlobalEnums;
+using static blueControlAPI.Datamodell.HelperClasses.Aggregatorlist;
+
+namespace blueControlAPI.Datamodell.Mappings
+{
+    public partial class MappingProfiles : Profile
+    {
+        /// <summary>
+        /// Each map runs from source to target. ReverseMap adds the opposite direction, and any
+        /// ForMember after it applies only to the DTO-to-entity direction. Those members are never
+        /// written back from client data.
+        /// </summary>
+        public MappingProfiles()
+        {
+            //Quelle Ziel
+            //damit kann ich von Person nach PersonDTO mappen,aber nicht die navigation Properties , um die kümmer ich mich aber mit dem Options - der ist nämlich bidirektional
+            CreateMap<Person, PersonDTO>()
+                .ReverseMap()
+                .ForMember(des => des.Schliessmedien, opt => opt.Ignore())
+                .ForMember(des => des.Datenquelle, opt => opt.Ignore());
+                
+
+
+            CreateMap<Person, PersonBasisDTO>()
+                .ReverseMap()
+                .ForMember(des => des.Datenquelle, opt => opt.Ignore());
+            CreateMap<Person, PersonDisplayDataDTO>()
+                .ReverseMap()
+                .ForMember(des => des.Datenquelle, opt => opt.Ignore());
+
+            // The version strings exist only if all three parts are set. For example, major 2,
+            // minor 1, patch 7 gives "2.1.7". If any part is null, the string is null, so a
+            // partial version never shows as "2..7".
+            CreateMap<TouchTerminal, TouchTerminalDTO>()
+                .ForMember(des => des.FirmwareversionAsString,
+                    opt => opt.MapFrom(src =>
+                        src.FirmwareversionMajor != null
+                        && src.FirmwareversionMinor != null
+                        && src.FirmwareversionPatch != null
+                        ? src.FirmwareversionMajor + "." + src.FirmwareversionMinor + "." + src.FirmwareversionPatch
+                        : null))
+                .ForMember(des => des.HardwareversionAsString,
+                    opt => opt.MapFrom(src =>
+                        src.HardwareversionSystemId != null
+                        && src.HardwareversionTypId != null
+                        && src.HardwareversionIteration != null
+                        ? src.HardwareversionSystemId + "." + src.HardwareversionTypId + "." + src.HardwareversionIteration
+                        : null))
+                .ReverseMap()
+                .ForMember(s => s.FirmwareversionMajor, opt => opt.Ignore())
+                .ForMember(s => s.FirmwareversionMinor, opt => opt.Ignore())
+                .ForMember(s => s.FirmwareversionPatch, opt => opt.Ignore())
+                .ForMember(s => s.HardwareversionSystemId, opt => opt.Ignore())
+                .ForMember(s => s.HardwareversionTypId, opt => opt.Ignore())
+                .ForMember(s => s.HardwareversionIteration, opt => opt.Ignore());
+
+
+            // This repeats the version formatting from the full terminal map. A change to one must
+            // also be made to the other, or the two DTOs show different strings for the same
+            // terminal.
+            CreateMap<TouchTerminal, TouchTerminalKurzDTO>()
+                .ForMember(des => des.Tuerkomponente, opt => opt.Ignore())
+                .ForMember(des => des.FirmwareversionAsString,
+                    opt => opt.MapFrom(src =>
+                        src.FirmwareversionMajor != null
+                        && src.FirmwareversionMinor != null
+                        && src.FirmwareversionPatch != null
+                        ? src.FirmwareversionMajor + "." + src.FirmwareversionMinor + "." + src.FirmwareversionPatch
+                        : null))
+                .ForMember(des => des.HardwareversionAsString,
+                    opt => opt.MapFrom(src =>
+                        src.HardwareversionSystemId != null
+                        && src.HardwareversionTypId != null
+                        && src.HardwareversionIteration != null
+                        ? src.HardwareversionSystemId + "." + src.HardwareversionTypId + "." + src.HardwareversionIteration
+                        : null));
+
+            // Tuerkomponente is ignored here too, so a short DTO built from the full DTO carries
+            // no door component either.
+            CreateMap<TouchTerminalDTO, TouchTerminalKurzDTO>()
+                .ForMember(des => des.Tuerkomponente, opt => opt.Ignore());
+
+
+            // The result code, count and description are left empty in the sub-result and must be
+            // set after mapping.
+            CreateMap<PowerSearchResultDTO, PowerSearchSubResultDTO>()
+                .ForMember(s => s.ResultCode, opt => opt.Ignore())
+                .ForMember(s => s.ResultCount, opt => opt.Ignore())
+                .ForMember(s => s.ResultDescription, opt => opt.Ignore());
+
+
+
+            CreateMap<PreCacheCounter, PreCacheCounterDTO>()
+                .ForMember(r => r.List, opt => opt.Ignore());
+
+            CreateMap<Programmierkarte, ProgrammierkarteDTO>()
+                .ForMember(z => z.Benutzer, opt => opt.Ignore());
+
+            // A locking medium can fill a programming card DTO. LetzteAenderung, Sektor and
+            // Benutzer are not taken from it and stay at their defaults.
+            CreateMap<Schliessmedium, ProgrammierkarteDTO>()
+                .ForMember(z => z.LetzteAenderung, opt => opt.Ignore())
+                .ForMember(z => z.Sektor, opt => opt.Ignore())
+                .ForMember(z => z.Benutzer, opt => opt.Ignore());
+
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using AutoMapper;
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Helper.GlobalEnums;
+
+namespace blueControlAPI.Datamodell.Mappings;
+
+/// <summary>
+/// AutoMapper profile for locking-medium records (Schliessmedium). Each reverse map ignores the
+/// computed display strings' source fields and the Person paths, so mapping a DTO back never writes
+/// version parts or holder details onto the entity.
+/// </summary>
+public class MappingProfiles : Profile
+{
+    public MappingProfiles()
+    {
+        // Both display strings need all three version parts non-null, otherwise they are empty
+        // rather than partial. Major 2, minor 5, patch 1 gives "2.5.1"; a null patch gives "".
+        CreateMap<Schliessmedium, SchliessmediumGetDTO>()
+            .ForMember(
+                dest => dest.FirmwareversionDisplay,
+                opt => opt.MapFrom(src =>
+                     (src.FirmwareversionMajor != null && src.FirmwareversionMinor != null && src.FirmwareversionPatch != null
+                     ? src.FirmwareversionMajor + "." + src.FirmwareversionMinor + "." + src.FirmwareversionPatch : string.Empty)))
+            .ForMember(
+                dest => dest.HardwareversionDisplay,
+                opt => opt.MapFrom(tt =>
+                     (tt.HardwareversionSystemId != null && tt.HardwareversionTypId != null && tt.HardwareversionIteration != null
+                     ? tt.HardwareversionSystemId + "." + tt.HardwareversionTypId + "." + tt.HardwareversionIteration : string.Empty)))
+            .ReverseMap()
+            .ForPath(dest => dest.Person.Anrede, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.Vorname, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.Nachname, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.Personalnummer, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.AbteilungId, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.StandortId, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.FirmaId, opt => opt.Ignore())
+            .ForMember(dest => dest.FirmwareversionMajor, opt => opt.Ignore())
+            .ForMember(dest => dest.FirmwareversionMinor, opt => opt.Ignore())
+            .ForMember(dest => dest.FirmwareversionPatch, opt => opt.Ignore())
+            .ForMember(dest => dest.HardwareversionSystemId, opt => opt.Ignore())
+            .ForMember(dest => dest.HardwareversionTypId, opt => opt.Ignore())
+            .ForMember(dest => dest.HardwareversionIteration, opt => opt.Ignore())
+        ;
+
+        // Flattens the holder's Person fields onto the DTO. The reverse direction ignores only
+        // salutation, first and last name, so the other flattened Person fields are left to
+        // AutoMapper's default unflattening. Transaction, command, battery and medium status
+        // fields stay at their defaults here, because Schliessmedium supplies no source for them
+        // and they are ignored.
+        CreateMap<Schliessmedium, IdentmediumMitVnBefehlsStatusDTO>()
+            .ForMember(dest => dest.PersonAnrede, opt => opt.MapFrom(s => s.Person.Anrede))
+            .ForMember(dest => dest.PersonVorname, opt => opt.MapFrom(s => s.Person.Vorname))
+            .ForMember(dest => dest.PersonNachname, opt => opt.MapFrom(s => s.Person.Nachname))
+            .ForMember(dest => dest.PersonPersonalnummer, opt => opt.MapFrom(s => s.Person.Personalnummer))
+            .ForMember(dest => dest.PersonAbteilungId, opt => opt.MapFrom(s => s.Person.AbteilungId))
+            .ForMember(dest => dest.PersonStandortId, opt => opt.MapFrom(s => s.Person.StandortId))
+            .ForMember(dest => dest.PersonFirmaId, opt => opt.MapFrom(s => s.Person.FirmaId))
+            .ForMember(dest => dest.TransaktionsStatus, opt => opt.Ignore())
+            .ForMember(dest => dest.BefehlAm, opt => opt.Ignore())
+            .ForMember(dest => dest.BefehlBis, opt => opt.Ignore())
+            .ForMember(dest => dest.TransaktionStatusGeaendertAm, opt => opt.Ignore())
+            .ForMember(
+                dest => dest.FirmwareversionDisplay,
+                opt => opt.MapFrom(tt =>
+                     (tt.FirmwareversionMajor != null && tt.FirmwareversionMinor != null && tt.FirmwareversionPatch != null
+                     ? tt.FirmwareversionMajor + "." + tt.FirmwareversionMinor + "." + tt.FirmwareversionPatch : string.Empty)))
+            .ForMember(
+                dest => dest.HardwareversionDisplay,
+                opt => opt.MapFrom(tt =>
+                     (tt.HardwareversionSystemId != null && tt.HardwareversionTypId != null && tt.HardwareversionIteration != null
+                     ? tt.HardwareversionSystemId + "." + tt.HardwareversionTypId + "." + tt.HardwareversionIteration : string.Empty)))
+            .ForMember(dest => dest.Batteriestand, opt => opt.Ignore())
+            .ForMember(dest => dest.VnBefehlId, opt => opt.Ignore())
+            .ForMember(dest => dest.VnTransaktionId, opt => opt.Ignore())
+            .ForMember(dest => dest.IdentmediumDurchsucht, opt => opt.Ignore())
+            .ForMember(dest => dest.IdentmediumGepingt, opt => opt.Ignore())
+            .ForMember(dest => dest.IdentmediumStatusChangedOn, opt => opt.Ignore())
+            .ForMember(dest => dest.IdentmediumStatus, opt => opt.Ignore())
+            .ReverseMap()
+            .ForPath(dest => dest.Person.Anrede, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.Vorname, opt => opt.Ignore())
+            .ForPath(dest => dest.Person.Nachname, opt => opt.Ignore())
+        ;
+    }
+}

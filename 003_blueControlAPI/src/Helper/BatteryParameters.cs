@@ -1,0 +1,40 @@
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.WhComm.Info;
+
+namespace blueControlAPI.Helper;
+
+public record BatteryParameters(long Id, uint CompType, uint BatteryTypeId, uint TableVersion,
+    VersionTriplet HardwareversionMin,
+    VersionTriplet HardwareversionMax, VersionTriplet FirmwareversionMin, VersionTriplet FirmwareversionMax,
+    TuerkomponenteDTO.BatterieTypUpdateTimings UpdateTiming, BatteryTableEntry BatteryTableEntry)
+{
+    /// <summary>
+    /// Maps a protobuf battery table entry to version ranges. Both hardware bounds share the
+    /// blueEvo system id as major part and the hardware type as minor part; they differ only in the
+    /// iteration.
+    /// </summary>
+    public static BatteryParameters FromBatteryTableEntry(BatteryTableEntry bt)
+    {
+        const byte BlueEvo = ApiConst.HardwareVersion.BlueEvoSystemId;
+        // CreateChecked throws OverflowException when an unsigned table value exceeds
+        // int.MaxValue, instead of wrapping to a negative number.
+        int hwTypeId = int.CreateChecked(bt.HwTypeId);
+        // An unknown update priority falls back to "update at next opportunity" rather than
+        // throwing.
+        return new BatteryParameters(Id: bt.Id, bt.CompType, bt.BatteryTypeId, bt.TableVersion,
+            HardwareversionMin: new VersionTriplet(Major: BlueEvo, Minor: hwTypeId, Patch: int.CreateChecked(bt.HwIterationMin)),
+            HardwareversionMax: new VersionTriplet(Major: BlueEvo, Minor: hwTypeId, Patch: int.CreateChecked(bt.HwIterationMax)),
+            FirmwareversionMin: new VersionTriplet(Major: int.CreateChecked(bt.MajorMin), Minor: int.CreateChecked(bt.MinorMin),
+                Patch: int.CreateChecked(bt.PatchMin)),
+            FirmwareversionMax: new VersionTriplet(Major: int.CreateChecked(bt.MajorMax), Minor: int.CreateChecked(bt.MinorMax),
+                Patch: int.CreateChecked(bt.PatchMax)),
+            UpdateTiming: bt.UpdatePriority switch
+            {
+                BatteryTableEntry.Types.UpdatePriority.NoUpdateNecessary => TuerkomponenteDTO.BatterieTypUpdateTimings.KeinUpdateNoetig,
+                BatteryTableEntry.Types.UpdatePriority.NextPossibility => TuerkomponenteDTO.BatterieTypUpdateTimings.UpdateBeiNaechsterGelegenheit,
+                BatteryTableEntry.Types.UpdatePriority.ImmediateUpdate => TuerkomponenteDTO.BatterieTypUpdateTimings.SofortigesUpdateNoetig,
+                _ => TuerkomponenteDTO.BatterieTypUpdateTimings.UpdateBeiNaechsterGelegenheit
+            },
+            BatteryTableEntry: bt);
+    }
+}

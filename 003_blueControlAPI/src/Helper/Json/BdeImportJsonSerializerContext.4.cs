@@ -1,0 +1,26 @@
+using blueControlAPI.Datamodell.BDE;
+using blueControlAPI.Datamodell.DTO;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace blueControlAPI.Helper.Json;
+
+[JsonSourceGenerationOptions(
+    JsonSerializerDefaults.Web,
+    NumberHandling = JsonNumberHandling.AllowReadingFromString,
+    PropertyNameCaseInsensitive = true,
+    Converters = new Type[]
+    {
+        typeof(ReadBoolFromBoolOrIntJsonConverter),
+        typeof(ReadStringFromNonNegativeNonFractionalNumberJsonConverter)
+    },
+    RespectNullableAnnotations = true
+    )]
+[JsonSerializable(typeof(BdeAufbau))]
+[JsonSerializable(typeof(BdeImportDaten))]
+[JsonSerializable(typeof(BdeSignatur))]
+[JsonSerializable(typeof(SchliessmediumDTO.Bauformen), TypeInfoPropertyName = "SchliessmediumDTO_Bauformen")]
+[JsonSerializable(typeof(TuerkomponenteDTO.Bauformen), TypeInfoPropertyName = "TuerkomponenteDTO_Bauformen")]
+public sealed partial class BdeImportJsonSerializerContext : JsonSerializerContext
+{
+}

@@ -1,0 +1,20 @@
+using blueControlAPI.Datamodell.BDE;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
+namespace blueControlAPI.Helper.Json
+{
+    [JsonSourceGenerationOptions(JsonSerializerDefaults.Web,
+        NumberHandling = JsonNumberHandling.AllowReadingFromString,
+        PropertyNameCaseInsensitive = true,
+        Converters = [typeof(ReadBoolFromBoolOrIntJsonConverter), typeof(ReadStringFromNonNegativeNonFractionalNumberJsonConverter)],
+        RespectNullableAnnotations = true)]
+    [JsonSerializable(typeof(BdeAufbau))]
+    [JsonSerializable(typeof(BdeImportDaten))]
+    [JsonSerializable(typeof(BdeSignatur))]
+    [JsonSerializable(typeof(blueControlAPI.Datamodell.DTO.SchliessmediumDTO.Bauformen), TypeInfoPropertyName = "SchliessmediumDTO_Bauformen")]
+    [JsonSerializable(typeof(blueControlAPI.Datamodell.DTO.TuerkomponenteDTO.Bauformen), TypeInfoPropertyName = "TuerkomponenteDTO_Bauformen")]
+    public sealed partial class BdeImportJsonSerializerContext : JsonSerializerContext, IJsonTypeInfoResolver
+    {
+    }
+}

@@ -1,0 +1,136 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+
+namespace blueControlAPI.Helper;
+
+/// <summary>
+/// An immutable major.minor.patch version that compares part by part, major first.
+/// </summary>
+public sealed class VersionTriplet : IComparable<VersionTriplet>, IEquatable<VersionTriplet>, IComparable
+{
+    public VersionTriplet(int major, int minor, int patch)
+    {
+        Major = major;
+        Minor = minor;
+        Patch = patch;
+    }
+
+    public int Major { get; }
+    public int Minor { get; }
+    public int Patch { get; }
+
+    public override string ToString()
+    {
+        return string.Create(CultureInfo.InvariantCulture, $"{Major}.{Minor}.{Patch}");
+    }
+    
+    public static bool TryParse(ReadOnlySpan<char> value, [NotNullWhen(true)] out VersionTriplet? version)
+    {
+        const NumberStyles numberStyles = NumberStyles.Integer;
+        IFormatProvider formatProvider = CultureInfo.InvariantCulture;
+
+        var i = value.Split('.');
+        if (!i.MoveNext() || !int.TryParse(value[i.Current], numberStyles, formatProvider, out var major)
+            || !i.MoveNext() || !int.TryParse(value[i.Current], numberStyles, formatProvider, out var minor)
+            || !i.MoveNext() || !int.TryParse(value[i.Current], numberStyles, formatProvider, out var patch)
+            || i.MoveNext())
+        {
+            version = null;
+            return false;
+        }
+
+        version = new VersionTriplet(major, minor, patch);
+        return true;
+    }
+    
+    public bool Equals(VersionTriplet? other)
+    {
+        if (ReferenceEquals(this, other))
+            return true;
+
+        return other is not null
+               && Major == other.Major
+               && Minor == other.Minor
+               && Patch == other.Patch;
+    }
+
+    /// <inheritdoc />
+    public override bool Equals(object? obj)
+    {
+        if (ReferenceEquals(this, obj))
+            return true;
+
+        return obj is VersionTriplet o && Equals(o);
+    }
+
+    /// <inheritdoc />
+    public override int GetHashCode()
+    {
+        return HashCode.Combine(Major, Minor, Patch);
+    }
+
+    /// <summary>
+    /// Any instance sorts above null; 1.10.0 is greater than 1.9.5 because parts compare as
+    /// numbers, not text.
+    /// </summary>
+    public int CompareTo(VersionTriplet? other)
+    {
+        if (ReferenceEquals(this, other))
+            return 0;
+
+        if (other is null)
+            return 1;
+
+        if (Major < other.Major)
+            return -1;
+
+        if (Major > other.Major)
+            return 1;
+
+        if (Minor < other.Minor)
+            return -1;
+
+        if (Minor > other.Minor)
+            return 1;
+
+        if (Patch < other.Patch)
+            return -1;
+
+        if (Patch > other.Patch)
+            return 1;
+
+        return 0;
+    }
+
+    /// <summary>
+    /// Throws when given anything other than a VersionTriplet or null.
+    /// </summary>
+    public int CompareTo(object? obj)
+    {
+        if (ReferenceEquals(this, obj))
+            return 0;
+
+        if (obj is null)
+            return 1;
+
+        if (obj is not VersionTriplet o)
+            throw new ArgumentException("Object must be of type VersionTriplet");
+
+        return CompareTo(o);
+    }
+    
+    public static bool operator ==(VersionTriplet? left, VersionTriplet? right) => Equals(left, right);
+    public static bool operator !=(VersionTriplet? left, VersionTriplet? right) => !Equals(left, right);
+
+    /// <summary>
+    /// Comparer.Default handles null operands, so the ordering operators accept null and treat it
+    /// as the smallest value.
+    /// </summary>
+    public static bool operator <(VersionTriplet left, VersionTriplet right) => Comparer<VersionTriplet>.Default.Compare(left, right) < 0;
+
+    public static bool operator >(VersionTriplet left, VersionTriplet right) => Comparer<VersionTriplet>.Default.Compare(left, right) > 0;
+
+    public static bool operator <=(VersionTriplet left, VersionTriplet right) => Comparer<VersionTriplet>.Default.Compare(left, right) <= 0;
+
+    public static bool operator >=(VersionTriplet left, VersionTriplet right) => Comparer<VersionTriplet>.Default.Compare(left, right) >= 0;
+}

@@ -1,0 +1,11 @@
+using blueControlAPI.Interface.General;
+
+namespace blueControlAPI.WebSerial.StreamTask;
+
+/// <summary>
+/// Runs the stream task that drives communication for one serial connection.
+/// </summary>
+public interface ITelteTixWebSerialStreamTasksService
+{
+    Task StartWebSerialStreamTaskAsync(IApiEnvironment apiEnvironment, string connectionId, CancellationToken cancellationToken);
+}

@@ -1,0 +1,22 @@
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper.Authentication;
+using blueControlAPI.Resources.ApiStructs;
+using blueControlAPI.Resources.ApiStructs.TeufelProgadapterKomponentenInterna;
+using blueControlAPI.SignalR.Progress;
+using blueControlAPI.WebSerial.Connection;
+using blueControlAPI.WebSerial.Messages.Client.MessageData;
+using blueControlAPI.WebSerial.Messages.Device.MessageData;
+using blueControlAPI.WebSerial.StreamTask;
+using blueControlAPI.TelteTix;
+using Constants = blueControlAPI.TelteTix.Constants;
+
+namespace blueControlAPI.Worker.Hotel;
+
+public interface IHotelCheckOutWorker
+{
+    /// <summary>
+    /// Takes no room id, so the guest is determined from the medium presented at the reader.
+    /// </summary>
+    Task CheckOutAsync(long? aufbuchleserTuerkomponenteId, IBlueControlPrincipal principal, Func<ProgressStep, Task> onProgressStep);
+}

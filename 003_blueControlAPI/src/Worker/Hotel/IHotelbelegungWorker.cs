@@ -1,0 +1,26 @@
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.DbMapping;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper.Authentication;
+using blueControlAPI.Resources.ApiStructs;
+using blueControlAPI.Resources.ApiStructs.TeufelProgadapterKomponentenInterna;
+using blueControlAPI.SignalR.Progress;
+using blueControlAPI.WebSerial.Connection;
+using blueControlAPI.WebSerial.Messages.Client.MessageData;
+using blueControlAPI.WebSerial.Messages.Device.MessageData;
+using blueControlAPI.WebSerial.StreamTask;
+using blueControlAPI.TelteTix;
+using Microsoft.EntityFrameworkCore;
+using Polly;
+using System.Threading.Tasks;
+using Constants = blueControlAPI.TelteTix.Constants;
+
+namespace blueControlAPI.Worker.Hotel;
+
+/// <summary>
+/// Computes room occupancy for the doors selected by the list query parameters.
+/// </summary>
+public interface IHotelbelegungWorker
+{
+    Task<HotelbelegungDTO> GetBelegungAsync(TuerDTO.ListQueryParameters queryParameters);
+}
