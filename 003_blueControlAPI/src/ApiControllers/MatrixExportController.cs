@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Helper.MatrixCsvExport;
 using blueControlAPI.Interface.DataManager;

@@ -6,7 +6,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Attributes.Validation;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -6,7 +6,6 @@ using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Helper.Lists;
 using blueControlAPI.Interface.DataManager;

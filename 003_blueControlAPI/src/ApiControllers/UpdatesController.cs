@@ -2,7 +2,6 @@ using AutoMapper;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.ServiceHub;

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.GlobalEnums;
 using System;
 using System.Threading.Tasks;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;

@@ -4,7 +4,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.Memmory.Interface;
 using blueControlAPI.Interface.Datamodell.Tracking;
 using blueControlAPI.DataManager;

@@ -12,7 +12,6 @@ using blueControlAPI.Exceptions;
 using blueControlAPI.Helper.Configuration;
 using blueControlAPI.Helper.Constants;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.IO.Log;
 using blueControlAPI.Helper.IO.XmlHelper;
 using blueControlAPI.Interface.General;

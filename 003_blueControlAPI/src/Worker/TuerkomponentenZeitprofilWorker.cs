@@ -2,7 +2,6 @@ using blueControlAPI.Interface.DataManager;
 using Microsoft.EntityFrameworkCore;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;

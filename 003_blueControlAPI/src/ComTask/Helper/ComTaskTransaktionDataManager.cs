@@ -8,7 +8,6 @@ using blueControlAPI.Datamodell.DTO.ZkzDTO;
 using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.HostedServices.BackgroundTaskQueue;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

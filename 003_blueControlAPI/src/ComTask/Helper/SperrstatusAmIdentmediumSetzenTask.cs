@@ -1,7 +1,6 @@
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.HostedServices.BackgroundTaskQueue;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 

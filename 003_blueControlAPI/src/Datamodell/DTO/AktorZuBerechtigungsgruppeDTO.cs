@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DTO;
 

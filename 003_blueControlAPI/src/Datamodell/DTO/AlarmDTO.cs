@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DTO;
 

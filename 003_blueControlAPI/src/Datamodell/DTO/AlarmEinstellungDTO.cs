@@ -1,4 +1,3 @@
-using blueControlAPI.Helper.GlobalEnums;
 using System.ComponentModel.DataAnnotations;
 
 namespace blueControlAPI.Datamodell.DTO;

@@ -1,5 +1,4 @@
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using System.ComponentModel.DataAnnotations;
 
 namespace blueControlAPI.Datamodell.DTO;

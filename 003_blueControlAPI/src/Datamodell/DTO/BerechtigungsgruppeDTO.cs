@@ -1,4 +1,3 @@
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DTO;
 

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using Newtonsoft.Json;
 using System.Text.Json.Serialization;
 using static blueControlAPI.Datamodell.DTO.BerechtigungDTO;

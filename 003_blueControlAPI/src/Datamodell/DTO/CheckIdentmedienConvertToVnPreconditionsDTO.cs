@@ -1,6 +1,5 @@
 using blueControlAPI.Data2.Entities;
 using blueControlAPI.Datamodell.Scripting;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DTO;
 

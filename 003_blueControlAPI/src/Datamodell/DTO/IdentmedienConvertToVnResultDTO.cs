@@ -1,5 +1,4 @@
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DTO
 {

@@ -1,7 +1,6 @@
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Helper.Attributes.Validation;
-using blueControlAPI.Helper.GlobalEnums;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,5 +1,4 @@
 using blueControlAPI.Helper.Attributes.Validation;
-using blueControlAPI.Helper.GlobalEnums;
 using System.ComponentModel.DataAnnotations;
 using static blueControlAPI.Datamodell.DTO.ProgrammiergeraetDTO;
 

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DTO;
 

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DTO;
 

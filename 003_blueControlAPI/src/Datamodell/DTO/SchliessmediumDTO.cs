@@ -1,4 +1,3 @@
-using blueControlAPI.Helper.GlobalEnums;
 using blueControl.Interceptors;
 using Newtonsoft.Json;
 using System;

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using System;
 using System.Collections.Generic;
 using System.Text.Json;

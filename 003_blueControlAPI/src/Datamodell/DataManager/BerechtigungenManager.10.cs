@@ -6,7 +6,6 @@ using blueControlAPI.Helper.AttributeManager.Interfaces;
 using blueControlAPI.Helper.EntityManager;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.ExtensionsMethods;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.IQueryOrder;
 using blueControlAPI.Helper.TriggerManager;
 using blueControlAPI.Interface.Authentication;

@@ -6,7 +6,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Communication;
 using blueControlAPI.Helper.Error;
 using blueControlAPI.Helper.Extension;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;

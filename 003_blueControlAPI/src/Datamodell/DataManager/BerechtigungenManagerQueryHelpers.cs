@@ -5,7 +5,6 @@ using blueControlAPI.Datamodell.DTO.BerechtigungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using LinqKit;

@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DTO.Sonstige;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.GlobalVars;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.DependencyInjection;

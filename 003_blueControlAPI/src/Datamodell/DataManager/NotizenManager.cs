@@ -6,7 +6,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Helper.GlobalEnums;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -6,7 +6,6 @@ using blueControlAPI.Helper;
 using Microsoft.EntityFrameworkCore;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DatabaseContext;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;

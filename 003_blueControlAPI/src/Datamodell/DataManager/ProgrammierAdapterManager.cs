@@ -5,7 +5,6 @@ using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Datamodell.CustomException;
 using blueControlAPI.Interface.Datamodell.DTO;

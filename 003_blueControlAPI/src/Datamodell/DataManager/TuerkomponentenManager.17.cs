@@ -8,7 +8,6 @@ using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.Queries;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;

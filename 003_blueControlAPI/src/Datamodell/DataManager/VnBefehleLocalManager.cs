@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.Enums;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Converter;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DTO.BerechtigungsgruppeDTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Helper;
 using System.ComponentModel.DataAnnotations.Schema;
 

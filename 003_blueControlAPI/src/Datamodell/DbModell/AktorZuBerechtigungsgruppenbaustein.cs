@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Helper;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System.ComponentModel.DataAnnotations;

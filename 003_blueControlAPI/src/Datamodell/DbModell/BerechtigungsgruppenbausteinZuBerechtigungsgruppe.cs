@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Helper.GlobalEnums;
 
 using System.ComponentModel.DataAnnotations.Schema;
 

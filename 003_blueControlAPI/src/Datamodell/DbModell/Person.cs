@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Attributes;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System;

@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Datamodell.Validatoren;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System.ComponentModel.DataAnnotations;

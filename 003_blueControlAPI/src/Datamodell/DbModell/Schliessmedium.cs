@@ -9,7 +9,6 @@ using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Helper.DbColumnEncryption.Attribute;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.History;

@@ -2,7 +2,6 @@ using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Datamodell.Mapping;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Attributes;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Datamodell.DTO;

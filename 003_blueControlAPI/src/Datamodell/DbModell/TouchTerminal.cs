@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Attributes;
-using blueControlAPI.Helper.GlobalEnums;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

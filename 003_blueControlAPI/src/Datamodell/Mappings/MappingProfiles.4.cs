@@ -4,7 +4,6 @@ using blueControlAPI.Controller.Dto;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DTO.Admin;
-using blueControlAPI.Helper.GlobalEnums;
 using Microsoft.EntityFrameworkCore.Metadata.Internal;
 using Serilog;
 

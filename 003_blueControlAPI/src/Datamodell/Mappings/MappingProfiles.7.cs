@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DTO.Print;
 using blueControlAPI.Datamodell.DTO.Sperrliste;
 using blueControlAPI.Datamodell.DTO.Superadmin;
 using blueControlAPI.Datamodell.DTO.Transaktion;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.Mappings
 {

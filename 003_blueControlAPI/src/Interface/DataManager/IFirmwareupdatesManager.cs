@@ -2,7 +2,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.SignalR.Progress;
 using Google.Protobuf;

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Helper.Authentication;
 using System.Threading.Tasks;
 

@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using System.Threading.Tasks;
 
 namespace blueControlAPI.Interface.DataManager;

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Worker;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;

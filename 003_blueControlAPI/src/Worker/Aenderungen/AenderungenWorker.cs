@@ -5,7 +5,6 @@ using blueControlAPI.Datamodell.DbModell.Types;
 using blueControlAPI.Datamodell.Queries.TransaktionQueries;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.Logging.Topics;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;

@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.Berechtigungen;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker.Berechtigungen;
 

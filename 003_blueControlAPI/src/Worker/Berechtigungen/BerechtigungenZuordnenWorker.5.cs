@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Model.Common;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.GlobalConstants;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Worker.Berechtigungen;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;

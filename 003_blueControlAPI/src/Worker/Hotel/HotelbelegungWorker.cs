@@ -4,7 +4,6 @@ namespace blueControlAPI.Worker.Hotel
     using blueControlAPI.Datamodell.DbModell;
     using blueControlAPI.Datamodell.DTO;
     using blueControlAPI.Helper;
-    using blueControlAPI.Helper.GlobalEnums;
     using blueControlAPI.Interface.DataManager;
     using blueControlAPI.Interface.General;
     using blueControlAPI.Interface.Worker.Hotel;

@@ -5,7 +5,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using Microsoft.EntityFrameworkCore.Storage;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Worker.ProgrammiergeraeteController;
 

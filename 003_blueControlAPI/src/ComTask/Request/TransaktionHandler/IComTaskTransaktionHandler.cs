@@ -1,6 +1,5 @@
 using blueControlAPI.ComTask.Component;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler;
 

@@ -6,7 +6,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Helper.Logging;
 using blueControlAPI.Helper.Util;
 using blueControlAPI.Interface.DataManager;

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DataManager;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Worker;
 

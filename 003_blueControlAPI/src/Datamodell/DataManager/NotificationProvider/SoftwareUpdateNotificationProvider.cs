@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DTO.StoredProcedure;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 

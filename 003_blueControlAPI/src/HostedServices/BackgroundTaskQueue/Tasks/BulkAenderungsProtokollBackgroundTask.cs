@@ -2,7 +2,6 @@ using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;

@@ -4,7 +4,6 @@ using blueControlAPI.Datamodell.DbModell.Converter;
 using blueControlAPI.Devices;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.HostedServices.SchedulingTaskQueue.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

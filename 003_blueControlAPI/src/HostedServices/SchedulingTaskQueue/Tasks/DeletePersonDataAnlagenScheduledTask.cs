@@ -2,7 +2,6 @@ using System.Runtime.ExceptionServices;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;

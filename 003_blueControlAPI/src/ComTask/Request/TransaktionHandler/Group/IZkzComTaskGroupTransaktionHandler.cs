@@ -1,6 +1,5 @@
 using blueControlAPI.ComTask.Component;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.General;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Group;

@@ -5,7 +5,6 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.ComTask.Request;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.WhComm.Tap;
 using Microsoft.EntityFrameworkCore;
 

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Tap;

@@ -1,4 +1,3 @@
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;

@@ -5,7 +5,6 @@ using blueControlAPI.ComTask.Service.ComTaskService;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Extensions;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm;

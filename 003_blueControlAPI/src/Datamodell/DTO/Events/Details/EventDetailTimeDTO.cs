@@ -1,5 +1,4 @@
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Resources.Localization;
 using Microsoft.Extensions.Localization;

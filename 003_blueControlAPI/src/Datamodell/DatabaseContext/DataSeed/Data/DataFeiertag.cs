@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DatabaseContext.DataSeed.Data;
 

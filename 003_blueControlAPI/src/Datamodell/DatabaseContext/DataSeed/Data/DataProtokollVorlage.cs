@@ -4,7 +4,6 @@ using System.Linq;
 
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Resources.Localization;
 
 using Microsoft.Extensions.Localization;

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using Microsoft.EntityFrameworkCore;
