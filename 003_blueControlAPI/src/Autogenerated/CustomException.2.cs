@@ -1,7 +1,5 @@
 using System;
 using System.CodeDom.Compiler;
-using blueControl.Extension.SDK.Exceptions;
-using blueControl.Extension.SDK.Interfaces;
 using Newtonsoft.Json;
 
 #nullable enable

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 using Microsoft.Extensions.Localization;
 
-using blueControlAPI.Engine.Abstractions.Interfaces;
-using blueControlAPI.Shared.Communication;
 
 
 using  blueControlAPI.Resources.Localization;

@@ -20,14 +20,23 @@ public partial class CustomException : Exception
       string code,
       string message,
       string? additionalInfo = default,
-      Exception? inner = default,
+      Exception? innerException = default,
       IDictionary<string, string>? messageReplacements = default
-  ) : base(code + "_" + message + (additionalInfo?.Length > 0 ? " - " + additionalInfo : ""), inner)
+  ) : base(code + "_" + message + (additionalInfo?.Length > 0 ? " - " + additionalInfo : ""), innerException)
   {
     this.Code = code;
     this.Text = code + "_" + message;
     this.AdditionalInfo = additionalInfo ?? "";
     this.MessageReplacements = messageReplacements == null ? FrozenDictionary<string, string>.Empty : new ReadOnlyDictionary<string, string>(messageReplacements);
+  }
+
+  /// <summary>
+  /// The form of the base call that CustomException.3.cs was generated with: the error code, the type name and the
+  /// additional info under other names.
+  /// </summary>
+  private CustomException(string errorCode, string type, string? message, Exception? innerException, IDictionary<string, string>? messageReplacements, bool namedByType = true)
+    : this(errorCode, type, message, innerException, messageReplacements)
+  {
   }
 
   private CustomException()

@@ -1,3 +1,6 @@
+global using blueControlAPI.Datamodell.DataManager;
+global using static blueControlAPI.Helper.GlobalEnums;
+global using blueControlAPI.Interface.General;
 using System.Collections.Generic;
 using blueControlAPI.Datamodell.DataManager.NotificationProvider;
 using blueControlAPI.Datamodell.DTO;

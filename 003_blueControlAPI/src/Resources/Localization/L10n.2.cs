@@ -5,8 +5,7 @@ namespace blueControlAPI.Resources.Localization;
 
 #nullable enable
 
-[GeneratedCode("blueControl.Backend.SourceGenerator.LocalizationKeys.LocalizationKeyFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-public sealed class L10n
+public sealed partial class L10n
 {
     public static readonly string AbAustrittsdatum1 = "AbAustrittsdatum1";
 

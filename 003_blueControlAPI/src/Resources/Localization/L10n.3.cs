@@ -523,8 +523,6 @@ namespace blueControlAPI.Resources.Localization {
             public static readonly string Vorname = "DBFeld.Vorname";
             public static readonly string WarnlevelCbNr = "DBFeld.WarnlevelCbNr";
             public static readonly string LanbeNex = "DBFeld.LanbeNex";
-            public static readonly string LanbeNex = "DBFeld.LanbeNex";
-            public static readonly string LanbeNex = "DBFeld.LanbeNex";
             public static readonly string Wizard = "DBFeld.Wizard";
             public static readonly string Zeitereignisse = "DBFeld.Zeitereignisse";
             public static readonly string Zeitprofildauerfreigabe = "DBFeld.Zeitprofildauerfreigabe";
