@@ -2,7 +2,7 @@ using evmeMex.Core.Licensing;
 using evmeMex.Helper;
 using evmeMex.Pages;
 using evmeMex.UI;
-using evmeMex.UI.Messages;
+using static evmeMex.UI.Messages;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.VisualStudio.Threading;
@@ -171,7 +171,7 @@ namespace evmeMex.Core
             var logCollector = Services.GetRequiredService<ILogCollector>();
             // The bundle log is registered before Detect so that detect messages can also appear
             // on an error page.
-            logCollector.RegisterLogFile(new FileInfo(Engine.GetVariableString("WixBundleLog")));
+            logCollector.RegisterLogFile(new System.IO.FileInfo(Engine.GetVariableString("WixBundleLog")));
 
             // Detect is queued before the loop starts. OnDetectComplete then builds the window
             // from inside the running dispatcher.

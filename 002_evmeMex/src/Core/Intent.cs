@@ -9,6 +9,7 @@ internal enum Intent
 	FirstInstall,
 	Uninstall,
 	ChangeSettings,
+	Repair,
 	/// <summary>
 	/// Covers both upgrades and downgrades relative to the installed version.
 	/// </summary>

@@ -55,8 +55,8 @@ internal class DummyVMs : IDisposable
             This is a detailed error message that provides more information about the error.
             It can be multiple lines long and contain special characters like <, >, &, etc.
             """));
-        SqlPage.Diagnostics.Add(new DiagnosticMessage(nameof(DiagnosticCode.SqlServerInstanceNameDoesNotExist), DiagnosticSeverity.Success, "DUMMYINSTANCENAME123"));
-        SqlPage.Diagnostics.Add(new AdvancedDiagnosticMessage(nameof(DiagnosticCode.DisableSqlTestsChecked), DiagnosticSeverity.Warning, null, Url: "https://stackoverflow.com/questions/38082655/how-to-fill-width-with-wrapped-controls"));
+        SqlPage.Diagnostics.Add(new DiagnosticMessage(nameof(DiagnosticCode.SqlServerInstanceNameDoesNotExist), DiagnosticSeverity.Success, ["DUMMYINSTANCENAME123"]));
+        SqlPage.Diagnostics.Add(new AdvancedDiagnosticMessage(nameof(DiagnosticCode.DisableSqlTestsChecked), DiagnosticSeverity.Warning, null, HelpUrl: "https://stackoverflow.com/questions/38082655/how-to-fill-width-with-wrapped-controls"));
         RestartPage = new RestartRequiredPage(BootstrapperControl, Messenger, _jtf);
         ErrorPage = new ErrorPage(BootstrapperControl, Messenger, _jtf, "This is a dummy error message", error)
         {

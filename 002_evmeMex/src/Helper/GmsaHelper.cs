@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Security.Principal;
 
 namespace evmeMex.Helper
@@ -60,6 +61,36 @@ namespace evmeMex.Helper
 
 			return normalized;
 		}
+
+		/// <summary>
+		/// Asks the local machine's security service how the managed service account stands here.
+		/// </summary>
+		/// <param name="accountName">The account name, for example "DOMAIN\account$".</param>
+		/// <returns>The account state; <see cref="AccountState.QueryFailed"/> when the query fails.</returns>
+		public static AccountState QueryServiceAccountState(string accountName)
+		{
+			ArgumentException.ThrowIfNullOrWhiteSpace(accountName);
+
+			if (NetQueryServiceAccount(null, accountName, 0, out IntPtr buffer) != 0)
+			{
+				return AccountState.QueryFailed;
+			}
+
+			try
+			{
+				return (AccountState)Marshal.PtrToStructure<MSA_INFO_0>(buffer).State;
+			}
+			finally
+			{
+				NetApiBufferFree(buffer);
+			}
+		}
+
+		[DllImport("logoncli.dll", CharSet = CharSet.Unicode)]
+		private static extern int NetQueryServiceAccount(string? serverName, string accountName, uint infoLevel, out IntPtr buffer);
+
+		[DllImport("netapi32.dll")]
+		private static extern int NetApiBufferFree(IntPtr buffer);
 
 		private struct MSA_INFO_0
 		{

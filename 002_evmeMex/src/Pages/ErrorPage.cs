@@ -1,6 +1,6 @@
 using evmeMex.Core;
 using evmeMex.UI.Controls;
-using evmeMex.UI.Messages;
+using static evmeMex.UI.Messages;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.VisualStudio.Threading;

@@ -1,6 +1,6 @@
 using evmeMex.UI.Controls;
 using System.Windows.Controls;
-using Page = evmeMex.UI.Controls.Page;
+using Page = evmeMex.Pages.Page;
 
 namespace evmeMex.Pages
 {

@@ -1,5 +1,4 @@
 using evmeMex.Core;
-using evmeMex.Utilities;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;

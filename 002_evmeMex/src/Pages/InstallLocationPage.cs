@@ -1,5 +1,5 @@
 using evmeMex.Core;
-using evmeMex.UI.Messages;
+using static evmeMex.UI.Messages;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
@@ -13,8 +13,6 @@ using System.Text.RegularExpressions;
 
 namespace evmeMex.Pages
 {
-    using static evmeMex.Core.BootstrapperApplicationStateMachine;
-
     internal partial class InstallLocationPage : Page
     {
         /// <summary>

@@ -1,5 +1,5 @@
 using evmeMex.Core;
-using evmeMex.UI.Messages;
+using static evmeMex.UI.Messages;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 
 namespace evmeMex.Pages
 {
-    using static evmeMex.Core.BootstrapperApplicationStateMachine;
     internal partial class LicensePage : Page
     {
         public LicensePage(IBootstrapperControl baControl, IMessenger messenger, JoinableTaskFactory joinableTaskFactory)

@@ -1,6 +1,5 @@
 using evmeMex.Core;
-using evmeMex.Dialogs;
-using evmeMex.UI.Messages;
+using static evmeMex.UI.Messages;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
@@ -8,8 +7,6 @@ using Microsoft.VisualStudio.Threading;
 
 namespace evmeMex.Pages
 {
-	using static evmeMex.Core.BootstrapperApplicationStateMachine;
-
 	internal partial class ModifyPage : Page
 	{
 		public ModifyPage(IBootstrapperControl baControl, IMessenger messenger, JoinableTaskFactory joinableTaskFactory)

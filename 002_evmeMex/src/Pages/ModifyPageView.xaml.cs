@@ -1,4 +1,3 @@
-using evmeMex.Dialogs;
 using System.Windows;
 
 

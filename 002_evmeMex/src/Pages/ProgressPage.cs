@@ -203,7 +203,7 @@ namespace evmeMex.Pages
                 logMessage,
                 e.MessageType is InstallMessage.Error or InstallMessage.FatalExit
                     ? LogEntryType.Important
-                    : LogEntryType.Verbose);
+                    : LogEntryType.Default);
         }
 
         private void OnExecuteProgress(object sender, ExecuteProgressEventArgs e)
@@ -284,8 +284,7 @@ namespace evmeMex.Pages
             }
             else if (e.Status >= 0)
             {
-                // Taken off the back stack so the user cannot navigate back into a finished run.
-                this.NavigateTo<FinishPage>(nextPageShouldBeRemovedFromBackStack: true);
+                this.NavigateTo<FinishPage>();
             }
             else
             {

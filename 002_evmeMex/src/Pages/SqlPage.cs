@@ -221,7 +221,7 @@ namespace evmeMex.Pages
             // Any state not listed here is reported as account-not-found.
             switch (GmsaHelper.QueryServiceAccountState(AccountUser))
             {
-                case GmsaHelper.AccountState.NotService:
+                case GmsaHelper.AccountState.NotServiceAccount:
                 case GmsaHelper.AccountState.CannotInstall:
                     EmitError("SqlPage.GmsaAccountNotAllowedOnHost");
                     return false;

@@ -3,7 +3,7 @@ using System.Threading;
 using evmeMex.Core;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
-using evmeMex.UI.Messages;
+using static evmeMex.UI.Messages;
 using Microsoft.VisualStudio.Threading;
 using WixToolset.BootstrapperApplicationApi;
 

@@ -5,7 +5,7 @@ using evmeMex.Core;
 using evmeMex.Core.Licensing;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
-using evmeMex.UI.Messages;
+using static evmeMex.UI.Messages;
 using Microsoft.VisualStudio.Threading;
 
 namespace evmeMex.Pages
