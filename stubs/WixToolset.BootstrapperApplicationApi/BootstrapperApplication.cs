@@ -3,7 +3,8 @@ namespace WixToolset.BootstrapperApplicationApi;
 
 /// <summary>
 /// Base of a managed bootstrapper application. The engine calls the On... methods for its callbacks;
-/// each raises the event of the same name.
+/// each raises the event of the same name. This stand-in holds only the On... methods that evmeMex
+/// overrides.
 /// </summary>
 public abstract class BootstrapperApplication
 {
@@ -13,6 +14,7 @@ public abstract class BootstrapperApplication
     /// <summary>Runs the application; the engine waits for it to return.</summary>
     protected abstract void Run();
 
+    /// <summary>Called first, with the command the engine was started with.</summary>
     protected virtual void OnCreate(CreateEventArgs args)
     {
     }
