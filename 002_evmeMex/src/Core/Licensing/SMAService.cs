@@ -26,7 +26,8 @@ internal class SMAService : ISMAService
     public async Task<bool> IsUnlicensedUpdateAsync()
     {
         using var client = await OpenClientAsync();
-        var (validUntil, _) = await GetSmaValidUntilAsync(client);
+        var (validUntil, _) = await GetSmaValidUntilAsync(client, await client.GetSystemDataAsync());
+        _baControl.Engine.Log(LogLevel.Standard, $"Software maintenance agreement valid until: {validUntil?.ToString("O", CultureInfo.InvariantCulture) ?? "unknown"}");
         // No known end of the period (no readable SMA key, no installation time) counts as unlicensed.
         return !(validUntil > DateTime.UtcNow);
     }
@@ -39,7 +40,7 @@ internal class SMAService : ISMAService
     {
         using var client = await OpenClientAsync();
         var systemInfo = await client.GetSystemDataAsync();
-        var (validUntil, isFreeYear) = await GetSmaValidUntilAsync(client);
+        var (validUntil, isFreeYear) = await GetSmaValidUntilAsync(client, systemInfo);
         var company = await client.GetDefaultCompanyAsync();
         var country = await client.GetSystemCountryAsync();
 
@@ -67,10 +68,8 @@ internal class SMAService : ISMAService
     /// With an SMA key its expiry month decides; only without one the free year after installation
     /// applies. An SMA key that cannot be read for this system gives no period at all.
     /// </summary>
-    private async Task<(DateTime? ValidUntil, bool IsFreeYear)> GetSmaValidUntilAsync(PrimaryDBClient client)
+    private async Task<(DateTime? ValidUntil, bool IsFreeYear)> GetSmaValidUntilAsync(PrimaryDBClient client, PrimaryDBClient.SystemInfo systemInfo)
     {
-        var systemInfo = await client.GetSystemDataAsync();
-
         string? obfuscatedSmaKey;
         try
         {
