@@ -3,7 +3,7 @@
 
 using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
-namespace blueControlAPI.TelteTix {
+namespace blueControlAPI.WhComm {
 
   /// <summary>
   /// Specifies which events are locked pending credential validation

@@ -3,7 +3,7 @@
 
 using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
-namespace blueControlAPI.TelteTix {
+namespace blueControlAPI.WhComm {
 
   /// <summary>
   /// Single event read from a component
@@ -18,8 +18,8 @@ namespace blueControlAPI.TelteTix {
     /// Event bytes as read from the component, kept next to the parsed Time and Update.
     /// </summary>
     pb::ByteString EventRawData { get; }
-    global::blueControlAPI.TelteTix.Events.Time Time { get; }
-    global::blueControlAPI.TelteTix.Events.Update Update { get; }
+    global::blueControlAPI.WhComm.Events.Time Time { get; }
+    global::blueControlAPI.WhComm.Events.Update Update { get; }
   }
 
   /// <summary>

@@ -3,14 +3,14 @@
 
 using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
-namespace blueControlAPI.TelteTix {
+namespace blueControlAPI.WhComm {
     public interface IOneOfResult
     {
         /// <summary>
         /// Name of the oneof case that is set; Error is read when that case is the error.
         /// </summary>
         string ResultCaseName { get; }
-        global::blueControlAPI.TelteTix.Common.ErrorResponse Error { get; }
+        global::blueControlAPI.WhComm.Common.ErrorResponse Error { get; }
     }
 
     /// <summary>
@@ -30,6 +30,20 @@ namespace blueControlAPI.TelteTix {
         /// True when the selected command has to run inside a session.
         /// </summary>
         bool NeedsSession { get; }
+    }
+
+    /// <summary>
+    /// Read events command of a sync request
+    /// </summary>
+    public interface ICommReadEventsCommand
+    {
+    }
+
+    /// <summary>
+    /// Mark events as picked up command of a sync request
+    /// </summary>
+    public interface ICommMarkEventsAsPickedUpCommand
+    {
     }
 }
 

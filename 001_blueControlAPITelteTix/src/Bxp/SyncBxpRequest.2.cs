@@ -5,7 +5,7 @@ using grpc = global::Grpc.Core;
 using pb = global::Google.Protobuf;
 using pbr = global::Google.Protobuf.Reflection;
 
-namespace blueControlAPI.TelteTix.Bxp {
+namespace blueControlAPI.WhComm.Bxp {
     public sealed partial class SyncBxpRequest : pb::IMessage<SyncBxpRequest>
     #pragma warning disable CS0618
         , pb::IBufferMessage
@@ -37,7 +37,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             // The index refers to the position of this type among the message's nested
             // declarations in the schema. Reordering those declarations would point it at a
             // different type.
-            get { return global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Descriptor.NestedTypes[0]; }
+            get { return global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Descriptor.NestedTypes[0]; }
           }
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -136,7 +136,7 @@ namespace blueControlAPI.TelteTix.Bxp {
         // the merge has a target and other's instance is not shared.
         if (other.bxpConnection_ != null) {
           if (bxpConnection_ == null) {
-            BxpConnection = new global::blueControlAPI.TelteTix.Connection.BxpConnection();
+            BxpConnection = new global::blueControlAPI.WhComm.Connection.BxpConnection();
           }
           // The merge is deep, so later changes to other's connection do not affect this message.
           BxpConnection.MergeFrom(other.BxpConnection);
@@ -155,176 +155,176 @@ namespace blueControlAPI.TelteTix.Bxp {
             // then other's content is merged into it. When both hold the same case, other's
             // content is merged into the existing command.
             if (UpdateTimeConfigCommand == null) {
-              UpdateTimeConfigCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand();
+              UpdateTimeConfigCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand();
             }
             UpdateTimeConfigCommand.MergeFrom(other.UpdateTimeConfigCommand);
             break;
           case CommandOneofCase.IdentifyCommand:
             if (IdentifyCommand == null) {
-              IdentifyCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.IdentifyCommand();
+              IdentifyCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.IdentifyCommand();
             }
             IdentifyCommand.MergeFrom(other.IdentifyCommand);
             break;
           case CommandOneofCase.ReadComponentCommand:
             if (ReadComponentCommand == null) {
-              ReadComponentCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand();
+              ReadComponentCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand();
             }
             ReadComponentCommand.MergeFrom(other.ReadComponentCommand);
             break;
           case CommandOneofCase.DecryptComponentAndTransactionCommand:
             if (DecryptComponentAndTransactionCommand == null) {
-              DecryptComponentAndTransactionCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand();
+              DecryptComponentAndTransactionCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand();
             }
             DecryptComponentAndTransactionCommand.MergeFrom(other.DecryptComponentAndTransactionCommand);
             break;
           case CommandOneofCase.MarkComponentAndTransactionCommandAsPickedUp:
             if (MarkComponentAndTransactionCommandAsPickedUp == null) {
-              MarkComponentAndTransactionCommandAsPickedUp = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand();
+              MarkComponentAndTransactionCommandAsPickedUp = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand();
             }
             MarkComponentAndTransactionCommandAsPickedUp.MergeFrom(other.MarkComponentAndTransactionCommandAsPickedUp);
             break;
           case CommandOneofCase.ReadNotPickedUpDoorEvents:
             if (ReadNotPickedUpDoorEvents == null) {
-              ReadNotPickedUpDoorEvents = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand();
+              ReadNotPickedUpDoorEvents = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand();
             }
             ReadNotPickedUpDoorEvents.MergeFrom(other.ReadNotPickedUpDoorEvents);
             break;
           case CommandOneofCase.DecryptDoorEvents:
             if (DecryptDoorEvents == null) {
-              DecryptDoorEvents = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand();
+              DecryptDoorEvents = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand();
             }
             DecryptDoorEvents.MergeFrom(other.DecryptDoorEvents);
             break;
           case CommandOneofCase.MarkDoorEventsAsPickedUp:
             if (MarkDoorEventsAsPickedUp == null) {
-              MarkDoorEventsAsPickedUp = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand();
+              MarkDoorEventsAsPickedUp = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand();
             }
             MarkDoorEventsAsPickedUp.MergeFrom(other.MarkDoorEventsAsPickedUp);
             break;
           case CommandOneofCase.ReadNotPickedUpFrontendEvents:
             if (ReadNotPickedUpFrontendEvents == null) {
-              ReadNotPickedUpFrontendEvents = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand();
+              ReadNotPickedUpFrontendEvents = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand();
             }
             ReadNotPickedUpFrontendEvents.MergeFrom(other.ReadNotPickedUpFrontendEvents);
             break;
           case CommandOneofCase.MarkFrontendEventsAsPickedUp:
             if (MarkFrontendEventsAsPickedUp == null) {
-              MarkFrontendEventsAsPickedUp = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand();
+              MarkFrontendEventsAsPickedUp = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand();
             }
             MarkFrontendEventsAsPickedUp.MergeFrom(other.MarkFrontendEventsAsPickedUp);
             break;
           case CommandOneofCase.ReadComponentUpdateTransactionsCommand:
             if (ReadComponentUpdateTransactionsCommand == null) {
-              ReadComponentUpdateTransactionsCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand();
+              ReadComponentUpdateTransactionsCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand();
             }
             ReadComponentUpdateTransactionsCommand.MergeFrom(other.ReadComponentUpdateTransactionsCommand);
             break;
           case CommandOneofCase.DecryptComponentUpdateTransactionsCommand:
             if (DecryptComponentUpdateTransactionsCommand == null) {
-              DecryptComponentUpdateTransactionsCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand();
+              DecryptComponentUpdateTransactionsCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand();
             }
             DecryptComponentUpdateTransactionsCommand.MergeFrom(other.DecryptComponentUpdateTransactionsCommand);
             break;
           case CommandOneofCase.MarkComponentUpdateTransactionsAsPickedUpCommand:
             if (MarkComponentUpdateTransactionsAsPickedUpCommand == null) {
-              MarkComponentUpdateTransactionsAsPickedUpCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand();
+              MarkComponentUpdateTransactionsAsPickedUpCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand();
             }
             MarkComponentUpdateTransactionsAsPickedUpCommand.MergeFrom(other.MarkComponentUpdateTransactionsAsPickedUpCommand);
             break;
           case CommandOneofCase.UpdateComponentBatteryParametersCommand:
             if (UpdateComponentBatteryParametersCommand == null) {
-              UpdateComponentBatteryParametersCommand = new global::blueControlAPI.TelteTix.Bxp.UpdateComponentBatteryParametersCommand();
+              UpdateComponentBatteryParametersCommand = new global::blueControlAPI.WhComm.Bxp.UpdateComponentBatteryParametersCommand();
             }
             UpdateComponentBatteryParametersCommand.MergeFrom(other.UpdateComponentBatteryParametersCommand);
             break;
           case CommandOneofCase.WriteTransactionsCommand:
             if (WriteTransactionsCommand == null) {
-              WriteTransactionsCommand = new global::blueControlAPI.TelteTix.Bxp.WriteTransactionsCommand();
+              WriteTransactionsCommand = new global::blueControlAPI.WhComm.Bxp.WriteTransactionsCommand();
             }
             WriteTransactionsCommand.MergeFrom(other.WriteTransactionsCommand);
             break;
           case CommandOneofCase.ReadComponentUpdateFileNamesCommand:
             if (ReadComponentUpdateFileNamesCommand == null) {
-              ReadComponentUpdateFileNamesCommand = new global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesCommand();
+              ReadComponentUpdateFileNamesCommand = new global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesCommand();
             }
             ReadComponentUpdateFileNamesCommand.MergeFrom(other.ReadComponentUpdateFileNamesCommand);
             break;
           case CommandOneofCase.UploadComponentUpdateFileCommand:
             if (UploadComponentUpdateFileCommand == null) {
-              UploadComponentUpdateFileCommand = new global::blueControlAPI.TelteTix.Bxp.UploadComponentUpdateFileCommand();
+              UploadComponentUpdateFileCommand = new global::blueControlAPI.WhComm.Bxp.UploadComponentUpdateFileCommand();
             }
             UploadComponentUpdateFileCommand.MergeFrom(other.UploadComponentUpdateFileCommand);
             break;
           case CommandOneofCase.DeleteComponentUpdateFileCommand:
             if (DeleteComponentUpdateFileCommand == null) {
-              DeleteComponentUpdateFileCommand = new global::blueControlAPI.TelteTix.Bxp.DeleteComponentUpdateFileCommand();
+              DeleteComponentUpdateFileCommand = new global::blueControlAPI.WhComm.Bxp.DeleteComponentUpdateFileCommand();
             }
             DeleteComponentUpdateFileCommand.MergeFrom(other.DeleteComponentUpdateFileCommand);
             break;
           case CommandOneofCase.WriteComponentUpdateTransactionsCommand: {
             if (WriteComponentUpdateTransactionsCommand == null) {
-              WriteComponentUpdateTransactionsCommand = new global::blueControlAPI.TelteTix.Bxp.WriteComponentUpdateTransactionsCommand();
+              WriteComponentUpdateTransactionsCommand = new global::blueControlAPI.WhComm.Bxp.WriteComponentUpdateTransactionsCommand();
             }
             WriteComponentUpdateTransactionsCommand.MergeFrom(other.WriteComponentUpdateTransactionsCommand);
             break;
           }
           case CommandOneofCase.ValidateBxpConfigurationCommand:
             if (ValidateBxpConfigurationCommand == null) {
-              ValidateBxpConfigurationCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand();
+              ValidateBxpConfigurationCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand();
             }
             ValidateBxpConfigurationCommand.MergeFrom(other.ValidateBxpConfigurationCommand);
             break;
           case CommandOneofCase.CorrectBxpConfigurationCommand:
             if (CorrectBxpConfigurationCommand == null) {
-              CorrectBxpConfigurationCommand = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand();
+              CorrectBxpConfigurationCommand = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand();
             }
             CorrectBxpConfigurationCommand.MergeFrom(other.CorrectBxpConfigurationCommand);
             break;
           case CommandOneofCase.UpdateSystemConfig:
             if (UpdateSystemConfig == null) {
-              UpdateSystemConfig = new global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigCommand();
+              UpdateSystemConfig = new global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigCommand();
             }
             UpdateSystemConfig.MergeFrom(other.UpdateSystemConfig);
             break;
           case CommandOneofCase.UpdateNetworkConfig:
             if (UpdateNetworkConfig == null) {
-              UpdateNetworkConfig = new global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigCommand();
+              UpdateNetworkConfig = new global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigCommand();
             }
             UpdateNetworkConfig.MergeFrom(other.UpdateNetworkConfig);
             break;
           case CommandOneofCase.ReadNetworkConfig:
             if (ReadNetworkConfig == null) {
-              ReadNetworkConfig = new global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigCommand();
+              ReadNetworkConfig = new global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigCommand();
             }
             ReadNetworkConfig.MergeFrom(other.ReadNetworkConfig);
             break;
           case CommandOneofCase.CheckChangeSystemStatus:
             if (CheckChangeSystemStatus == null) {
-              CheckChangeSystemStatus = new global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusCommand();
+              CheckChangeSystemStatus = new global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusCommand();
             }
             CheckChangeSystemStatus.MergeFrom(other.CheckChangeSystemStatus);
             break;
           case CommandOneofCase.ChangeSystem:
             if (ChangeSystem == null) {
-              ChangeSystem = new global::blueControlAPI.TelteTix.Bxp.ChangeSystemCommand();
+              ChangeSystem = new global::blueControlAPI.WhComm.Bxp.ChangeSystemCommand();
             }
             ChangeSystem.MergeFrom(other.ChangeSystem);
             break;
           case CommandOneofCase.InitializeAfterChangeSystem:
             if (InitializeAfterChangeSystem == null) {
-              InitializeAfterChangeSystem = new global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemCommand();
+              InitializeAfterChangeSystem = new global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemCommand();
             }
             InitializeAfterChangeSystem.MergeFrom(other.InitializeAfterChangeSystem);
             break;
           case CommandOneofCase.UpdateBxpLinux:
             if (UpdateBxpLinux == null) {
-              UpdateBxpLinux = new global::blueControlAPI.TelteTix.Bxp.UpdateBxpLinuxCommand();
+              UpdateBxpLinux = new global::blueControlAPI.WhComm.Bxp.UpdateBxpLinuxCommand();
             }
             UpdateBxpLinux.MergeFrom(other.UpdateBxpLinux);
             break;
           case CommandOneofCase.UpdateBxpFrontend:
             if (UpdateBxpFrontend == null) {
-              UpdateBxpFrontend = new global::blueControlAPI.TelteTix.Bxp.UpdateBxpFrontendCommand();
+              UpdateBxpFrontend = new global::blueControlAPI.WhComm.Bxp.UpdateBxpFrontendCommand();
             }
             UpdateBxpFrontend.MergeFrom(other.UpdateBxpFrontend);
             break;
@@ -385,7 +385,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             // same connection object rather than replacing it, following protobuf's rule for
             // repeated singular message fields.
             if (bxpConnection_ == null) {
-              BxpConnection = new global::blueControlAPI.TelteTix.Connection.BxpConnection();
+              BxpConnection = new global::blueControlAPI.WhComm.Connection.BxpConnection();
             }
             input.ReadMessage(BxpConnection);
             break;
@@ -402,7 +402,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // with the first, while a field of a different case starts empty and the earlier command
           // does not survive.
           case 26: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand();
             if (commandCase_ == CommandOneofCase.UpdateTimeConfigCommand) {
               subBuilder.MergeFrom(UpdateTimeConfigCommand);
             }
@@ -414,7 +414,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 34: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.IdentifyCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.IdentifyCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.IdentifyCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.IdentifyCommand();
             if (commandCase_ == CommandOneofCase.IdentifyCommand) {
               subBuilder.MergeFrom(IdentifyCommand);
             }
@@ -423,7 +423,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 42: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand();
             if (commandCase_ == CommandOneofCase.ReadComponentCommand) {
               subBuilder.MergeFrom(ReadComponentCommand);
             }
@@ -432,7 +432,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 50: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand();
             if (commandCase_ == CommandOneofCase.DecryptComponentAndTransactionCommand) {
               subBuilder.MergeFrom(DecryptComponentAndTransactionCommand);
             }
@@ -441,7 +441,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 58: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand();
             if (commandCase_ == CommandOneofCase.MarkComponentAndTransactionCommandAsPickedUp) {
               subBuilder.MergeFrom(MarkComponentAndTransactionCommandAsPickedUp);
             }
@@ -450,7 +450,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 66: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand();
             if (commandCase_ == CommandOneofCase.ReadNotPickedUpDoorEvents) {
               subBuilder.MergeFrom(ReadNotPickedUpDoorEvents);
             }
@@ -459,7 +459,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 74: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand();
             if (commandCase_ == CommandOneofCase.DecryptDoorEvents) {
               subBuilder.MergeFrom(DecryptDoorEvents);
             }
@@ -468,7 +468,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 82: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand();
             if (commandCase_ == CommandOneofCase.MarkDoorEventsAsPickedUp) {
               subBuilder.MergeFrom(MarkDoorEventsAsPickedUp);
             }
@@ -477,7 +477,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 90: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand();
             if (commandCase_ == CommandOneofCase.ReadNotPickedUpFrontendEvents) {
               subBuilder.MergeFrom(ReadNotPickedUpFrontendEvents);
             }
@@ -486,7 +486,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 98: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand();
             if (commandCase_ == CommandOneofCase.MarkFrontendEventsAsPickedUp) {
               subBuilder.MergeFrom(MarkFrontendEventsAsPickedUp);
             }
@@ -495,7 +495,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 106: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand();
             if (commandCase_ == CommandOneofCase.ReadComponentUpdateTransactionsCommand) {
               subBuilder.MergeFrom(ReadComponentUpdateTransactionsCommand);
             }
@@ -504,7 +504,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 114: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand();
             if (commandCase_ == CommandOneofCase.DecryptComponentUpdateTransactionsCommand) {
               subBuilder.MergeFrom(DecryptComponentUpdateTransactionsCommand);
             }
@@ -513,7 +513,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 122: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand();
             if (commandCase_ == CommandOneofCase.MarkComponentUpdateTransactionsAsPickedUpCommand) {
               subBuilder.MergeFrom(MarkComponentUpdateTransactionsAsPickedUpCommand);
             }
@@ -524,7 +524,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // Field 16, tag 130, is the first case whose command type lives outside this message's
           // nested Types. Its wire handling is the same as the nested ones.
           case 130: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateComponentBatteryParametersCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateComponentBatteryParametersCommand();
+            global::blueControlAPI.WhComm.Bxp.UpdateComponentBatteryParametersCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateComponentBatteryParametersCommand();
             if (commandCase_ == CommandOneofCase.UpdateComponentBatteryParametersCommand) {
               subBuilder.MergeFrom(UpdateComponentBatteryParametersCommand);
             }
@@ -533,7 +533,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 138: {
-            global::blueControlAPI.TelteTix.Bxp.WriteTransactionsCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.WriteTransactionsCommand();
+            global::blueControlAPI.WhComm.Bxp.WriteTransactionsCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.WriteTransactionsCommand();
             if (commandCase_ == CommandOneofCase.WriteTransactionsCommand) {
               subBuilder.MergeFrom(WriteTransactionsCommand);
             }
@@ -542,7 +542,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 146: {
-            global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesCommand();
+            global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesCommand();
             if (commandCase_ == CommandOneofCase.ReadComponentUpdateFileNamesCommand) {
               subBuilder.MergeFrom(ReadComponentUpdateFileNamesCommand);
             }
@@ -551,7 +551,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 154: {
-            global::blueControlAPI.TelteTix.Bxp.UploadComponentUpdateFileCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.UploadComponentUpdateFileCommand();
+            global::blueControlAPI.WhComm.Bxp.UploadComponentUpdateFileCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.UploadComponentUpdateFileCommand();
             if (commandCase_ == CommandOneofCase.UploadComponentUpdateFileCommand) {
               subBuilder.MergeFrom(UploadComponentUpdateFileCommand);
             }
@@ -560,7 +560,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 162: {
-            global::blueControlAPI.TelteTix.Bxp.DeleteComponentUpdateFileCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.DeleteComponentUpdateFileCommand();
+            global::blueControlAPI.WhComm.Bxp.DeleteComponentUpdateFileCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.DeleteComponentUpdateFileCommand();
             if (commandCase_ == CommandOneofCase.DeleteComponentUpdateFileCommand) {
               subBuilder.MergeFrom(DeleteComponentUpdateFileCommand);
             }
@@ -569,7 +569,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 170: {
-            global::blueControlAPI.TelteTix.Bxp.WriteComponentUpdateTransactionsCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.WriteComponentUpdateTransactionsCommand();
+            global::blueControlAPI.WhComm.Bxp.WriteComponentUpdateTransactionsCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.WriteComponentUpdateTransactionsCommand();
             if (commandCase_ == CommandOneofCase.WriteComponentUpdateTransactionsCommand) {
               subBuilder.MergeFrom(WriteComponentUpdateTransactionsCommand);
             }
@@ -578,7 +578,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 178: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand();
             if (commandCase_ == CommandOneofCase.ValidateBxpConfigurationCommand) {
               subBuilder.MergeFrom(ValidateBxpConfigurationCommand);
             }
@@ -587,7 +587,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 186: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand();
             if (commandCase_ == CommandOneofCase.CorrectBxpConfigurationCommand) {
               subBuilder.MergeFrom(CorrectBxpConfigurationCommand);
             }
@@ -596,7 +596,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 194: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigCommand();
+            global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigCommand();
             if (commandCase_ == CommandOneofCase.UpdateSystemConfig) {
               subBuilder.MergeFrom(UpdateSystemConfig);
             }
@@ -605,7 +605,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 202: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigCommand();
+            global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigCommand();
             if (commandCase_ == CommandOneofCase.UpdateNetworkConfig) {
               subBuilder.MergeFrom(UpdateNetworkConfig);
             }
@@ -614,7 +614,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 210: {
-            global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigCommand();
+            global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigCommand();
             if (commandCase_ == CommandOneofCase.ReadNetworkConfig) {
               subBuilder.MergeFrom(ReadNetworkConfig);
             }
@@ -623,7 +623,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 218: {
-            global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusCommand();
+            global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusCommand();
             if (commandCase_ == CommandOneofCase.CheckChangeSystemStatus) {
               subBuilder.MergeFrom(CheckChangeSystemStatus);
             }
@@ -632,7 +632,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 226: {
-            global::blueControlAPI.TelteTix.Bxp.ChangeSystemCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.ChangeSystemCommand();
+            global::blueControlAPI.WhComm.Bxp.ChangeSystemCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.ChangeSystemCommand();
             if (commandCase_ == CommandOneofCase.ChangeSystem) {
               subBuilder.MergeFrom(ChangeSystem);
             }
@@ -641,7 +641,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 234: {
-            global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemCommand();
+            global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemCommand();
             if (commandCase_ == CommandOneofCase.InitializeAfterChangeSystem) {
               subBuilder.MergeFrom(InitializeAfterChangeSystem);
             }
@@ -650,7 +650,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 242: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateBxpLinuxCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateBxpLinuxCommand();
+            global::blueControlAPI.WhComm.Bxp.UpdateBxpLinuxCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateBxpLinuxCommand();
             if (commandCase_ == CommandOneofCase.UpdateBxpLinux) {
               subBuilder.MergeFrom(UpdateBxpLinux);
             }
@@ -659,7 +659,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 250: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateBxpFrontendCommand subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateBxpFrontendCommand();
+            global::blueControlAPI.WhComm.Bxp.UpdateBxpFrontendCommand subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateBxpFrontendCommand();
             if (commandCase_ == CommandOneofCase.UpdateBxpFrontend) {
               subBuilder.MergeFrom(UpdateBxpFrontend);
             }

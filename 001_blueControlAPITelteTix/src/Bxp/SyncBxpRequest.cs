@@ -2,7 +2,7 @@ using pb = global::Google.Protobuf;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 #region Designer generated code
-namespace blueControlAPI.TelteTix.Bxp {
+namespace blueControlAPI.WhComm.Bxp {
 
   /// <summary>
   /// Synchronization Request: BXP to system (BxpSynchronization and SystemSynchronization)
@@ -27,7 +27,7 @@ namespace blueControlAPI.TelteTix.Bxp {
       // file, in declaration order. Adding, removing or reordering messages above it in the schema
       // shifts the index, so this line must be regenerated along with the schema and never edited
       // by hand.
-      get { return global::blueControlAPI.TelteTix.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[2]; }
+      get { return global::blueControlAPI.WhComm.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[2]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -164,13 +164,13 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Null means the connection is not set. The field is not given a default instance.
     /// </summary>
-    private global::blueControlAPI.TelteTix.Connection.BxpConnection bxpConnection_;
+    private global::blueControlAPI.WhComm.Connection.BxpConnection bxpConnection_;
     /// <summary>
     /// Bxp connection data as defined in BxpConnectionData.proto
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Connection.BxpConnection BxpConnection {
+    public global::blueControlAPI.WhComm.Connection.BxpConnection BxpConnection {
       // May return null when no connection has been set or parsed.
       get { return bxpConnection_; }
       set {
@@ -205,10 +205,10 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand UpdateTimeConfigCommand {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand UpdateTimeConfigCommand {
       // This returns null whenever another command, or none, is set, so a null result alone does
       // not show whether the message holds any command; check CommandCase for that.
-      get { return commandCase_ == CommandOneofCase.UpdateTimeConfigCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.UpdateTimeConfigCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.UpdateTimeConfigCommand) command_ : null; }
       set {
         // Because all commands share command_, setting this replaces whatever command was set
         // before. Assigning null clears the whole oneof to None, even when a different command was
@@ -222,9 +222,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int IdentifyCommandFieldNumber = 4;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.IdentifyCommand IdentifyCommand {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.IdentifyCommand IdentifyCommand {
       // Returns null unless IdentifyCommand is the active case of the oneof.
-      get { return commandCase_ == CommandOneofCase.IdentifyCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.IdentifyCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.IdentifyCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.IdentifyCommand) command_ : null; }
       set {
         // Replaces any other command already set. Null clears the oneof.
         command_ = value;
@@ -236,10 +236,10 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int ReadComponentCommandFieldNumber = 5;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand ReadComponentCommand {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand ReadComponentCommand {
       // The property name and its type name differ; the type is ReadCmdAndCompTransCommand.
       // Lookups by type name must use that name.
-      get { return commandCase_ == CommandOneofCase.ReadComponentCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.ReadComponentCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadCmdAndCompTransCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadComponentCommand;
@@ -250,9 +250,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int DecryptComponentAndTransactionCommandFieldNumber = 6;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand DecryptComponentAndTransactionCommand {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand DecryptComponentAndTransactionCommand {
       // The type here is DecryptCmdAndCompTransCommand, not a name that matches the property.
-      get { return commandCase_ == CommandOneofCase.DecryptComponentAndTransactionCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.DecryptComponentAndTransactionCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptCmdAndCompTransCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.DecryptComponentAndTransactionCommand;
@@ -263,10 +263,10 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int MarkComponentAndTransactionCommandAsPickedUpFieldNumber = 7;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand MarkComponentAndTransactionCommandAsPickedUp {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand MarkComponentAndTransactionCommandAsPickedUp {
       // The type here is MarkCmdAndCompTransAsPickedUpCommand. The wire field name is
       // mark_component_and_transaction_command_picked_up, which has no "as" in it.
-      get { return commandCase_ == CommandOneofCase.MarkComponentAndTransactionCommandAsPickedUp ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.MarkComponentAndTransactionCommandAsPickedUp ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkCmdAndCompTransAsPickedUpCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.MarkComponentAndTransactionCommandAsPickedUp;
@@ -277,9 +277,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int ReadNotPickedUpDoorEventsFieldNumber = 8;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand ReadNotPickedUpDoorEvents {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand ReadNotPickedUpDoorEvents {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.ReadNotPickedUpDoorEvents ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.ReadNotPickedUpDoorEvents ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpDoorEventsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadNotPickedUpDoorEvents;
@@ -290,9 +290,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int DecryptDoorEventsFieldNumber = 9;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand DecryptDoorEvents {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand DecryptDoorEvents {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.DecryptDoorEvents ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.DecryptDoorEvents ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptDoorEventsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.DecryptDoorEvents;
@@ -303,9 +303,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int MarkDoorEventsAsPickedUpFieldNumber = 10;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand MarkDoorEventsAsPickedUp {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand MarkDoorEventsAsPickedUp {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.MarkDoorEventsAsPickedUp ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.MarkDoorEventsAsPickedUp ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkDoorEventsAsPickedUpCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.MarkDoorEventsAsPickedUp;
@@ -316,8 +316,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int ReadNotPickedUpFrontendEventsFieldNumber = 11;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand ReadNotPickedUpFrontendEvents {
-      get { return commandCase_ == CommandOneofCase.ReadNotPickedUpFrontendEvents ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand ReadNotPickedUpFrontendEvents {
+      get { return commandCase_ == CommandOneofCase.ReadNotPickedUpFrontendEvents ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadNotPickedUpFrontendEventsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadNotPickedUpFrontendEvents;
@@ -328,8 +328,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int MarkFrontendEventsAsPickedUpFieldNumber = 12;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand MarkFrontendEventsAsPickedUp {
-      get { return commandCase_ == CommandOneofCase.MarkFrontendEventsAsPickedUp ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand MarkFrontendEventsAsPickedUp {
+      get { return commandCase_ == CommandOneofCase.MarkFrontendEventsAsPickedUp ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkFrontendEventsAsPickedUpCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.MarkFrontendEventsAsPickedUp;
@@ -340,9 +340,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int ReadComponentUpdateTransactionsCommandFieldNumber = 13;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand ReadComponentUpdateTransactionsCommand {
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand ReadComponentUpdateTransactionsCommand {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.ReadComponentUpdateTransactionsCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.ReadComponentUpdateTransactionsCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ReadComponentUpdateTransactionsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadComponentUpdateTransactionsCommand;
@@ -353,8 +353,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int DecryptComponentUpdateTransactionsCommandFieldNumber = 14;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand DecryptComponentUpdateTransactionsCommand {
-      get { return commandCase_ == CommandOneofCase.DecryptComponentUpdateTransactionsCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand DecryptComponentUpdateTransactionsCommand {
+      get { return commandCase_ == CommandOneofCase.DecryptComponentUpdateTransactionsCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.DecryptComponentUpdateTransactionsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.DecryptComponentUpdateTransactionsCommand;
@@ -365,8 +365,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int MarkComponentUpdateTransactionsAsPickedUpCommandFieldNumber = 15;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand MarkComponentUpdateTransactionsAsPickedUpCommand {
-      get { return commandCase_ == CommandOneofCase.MarkComponentUpdateTransactionsAsPickedUpCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand MarkComponentUpdateTransactionsAsPickedUpCommand {
+      get { return commandCase_ == CommandOneofCase.MarkComponentUpdateTransactionsAsPickedUpCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.MarkComponentUpdateTransactionsAsPickedUpCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.MarkComponentUpdateTransactionsAsPickedUpCommand;
@@ -382,8 +382,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.UpdateComponentBatteryParametersCommand UpdateComponentBatteryParametersCommand {
-      get { return commandCase_ == CommandOneofCase.UpdateComponentBatteryParametersCommand ? (blueControlAPI.TelteTix.Bxp.UpdateComponentBatteryParametersCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.UpdateComponentBatteryParametersCommand UpdateComponentBatteryParametersCommand {
+      get { return commandCase_ == CommandOneofCase.UpdateComponentBatteryParametersCommand ? (blueControlAPI.WhComm.Bxp.UpdateComponentBatteryParametersCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateComponentBatteryParametersCommand;
@@ -394,9 +394,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int WriteTransactionsCommandFieldNumber = 17;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.WriteTransactionsCommand WriteTransactionsCommand {
+    public blueControlAPI.WhComm.Bxp.WriteTransactionsCommand WriteTransactionsCommand {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.WriteTransactionsCommand ? (blueControlAPI.TelteTix.Bxp.WriteTransactionsCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.WriteTransactionsCommand ? (blueControlAPI.WhComm.Bxp.WriteTransactionsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteTransactionsCommand;
@@ -407,8 +407,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int ReadComponentUpdateFileNamesCommandFieldNumber = 18;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesCommand ReadComponentUpdateFileNamesCommand {
-      get { return commandCase_ == CommandOneofCase.ReadComponentUpdateFileNamesCommand ? (blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesCommand ReadComponentUpdateFileNamesCommand {
+      get { return commandCase_ == CommandOneofCase.ReadComponentUpdateFileNamesCommand ? (blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadComponentUpdateFileNamesCommand;
@@ -423,8 +423,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.UploadComponentUpdateFileCommand UploadComponentUpdateFileCommand {
-      get { return commandCase_ == CommandOneofCase.UploadComponentUpdateFileCommand ? (blueControlAPI.TelteTix.Bxp.UploadComponentUpdateFileCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.UploadComponentUpdateFileCommand UploadComponentUpdateFileCommand {
+      get { return commandCase_ == CommandOneofCase.UploadComponentUpdateFileCommand ? (blueControlAPI.WhComm.Bxp.UploadComponentUpdateFileCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UploadComponentUpdateFileCommand;
@@ -438,8 +438,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.DeleteComponentUpdateFileCommand DeleteComponentUpdateFileCommand {
-      get { return commandCase_ == CommandOneofCase.DeleteComponentUpdateFileCommand ? (blueControlAPI.TelteTix.Bxp.DeleteComponentUpdateFileCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.DeleteComponentUpdateFileCommand DeleteComponentUpdateFileCommand {
+      get { return commandCase_ == CommandOneofCase.DeleteComponentUpdateFileCommand ? (blueControlAPI.WhComm.Bxp.DeleteComponentUpdateFileCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.DeleteComponentUpdateFileCommand;
@@ -450,8 +450,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int WriteComponentUpdateTransactionsCommandFieldNumber = 21;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.WriteComponentUpdateTransactionsCommand WriteComponentUpdateTransactionsCommand {
-      get { return commandCase_ == CommandOneofCase.WriteComponentUpdateTransactionsCommand ? (blueControlAPI.TelteTix.Bxp.WriteComponentUpdateTransactionsCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.WriteComponentUpdateTransactionsCommand WriteComponentUpdateTransactionsCommand {
+      get { return commandCase_ == CommandOneofCase.WriteComponentUpdateTransactionsCommand ? (blueControlAPI.WhComm.Bxp.WriteComponentUpdateTransactionsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteComponentUpdateTransactionsCommand;
@@ -466,8 +466,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand ValidateBxpConfigurationCommand {
-      get { return commandCase_ == CommandOneofCase.ValidateBxpConfigurationCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand ValidateBxpConfigurationCommand {
+      get { return commandCase_ == CommandOneofCase.ValidateBxpConfigurationCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.ValidateBxpConfigurationCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ValidateBxpConfigurationCommand;
@@ -478,8 +478,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int CorrectBxpConfigurationCommandFieldNumber = 23;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand CorrectBxpConfigurationCommand {
-      get { return commandCase_ == CommandOneofCase.CorrectBxpConfigurationCommand ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand CorrectBxpConfigurationCommand {
+      get { return commandCase_ == CommandOneofCase.CorrectBxpConfigurationCommand ? (global::blueControlAPI.WhComm.Bxp.SyncBxpRequest.Types.CorrectBxpConfigurationCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.CorrectBxpConfigurationCommand;
@@ -494,8 +494,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.UpdateSystemConfigCommand UpdateSystemConfig {
-      get { return commandCase_ == CommandOneofCase.UpdateSystemConfig ? (blueControlAPI.TelteTix.Bxp.UpdateSystemConfigCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.UpdateSystemConfigCommand UpdateSystemConfig {
+      get { return commandCase_ == CommandOneofCase.UpdateSystemConfig ? (blueControlAPI.WhComm.Bxp.UpdateSystemConfigCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateSystemConfig;
@@ -506,9 +506,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int UpdateNetworkConfigFieldNumber = 25;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigCommand UpdateNetworkConfig {
+    public blueControlAPI.WhComm.Bxp.UpdateNetworkConfigCommand UpdateNetworkConfig {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.UpdateNetworkConfig ? (blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.UpdateNetworkConfig ? (blueControlAPI.WhComm.Bxp.UpdateNetworkConfigCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateNetworkConfig;
@@ -519,8 +519,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int ReadNetworkConfigFieldNumber = 26;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.ReadNetworkConfigCommand ReadNetworkConfig {
-      get { return commandCase_ == CommandOneofCase.ReadNetworkConfig ? (blueControlAPI.TelteTix.Bxp.ReadNetworkConfigCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.ReadNetworkConfigCommand ReadNetworkConfig {
+      get { return commandCase_ == CommandOneofCase.ReadNetworkConfig ? (blueControlAPI.WhComm.Bxp.ReadNetworkConfigCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadNetworkConfig;
@@ -531,8 +531,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int CheckChangeSystemStatusFieldNumber = 27;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusCommand CheckChangeSystemStatus {
-      get { return commandCase_ == CommandOneofCase.CheckChangeSystemStatus ? (blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusCommand) command_ : null; }
+    public blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusCommand CheckChangeSystemStatus {
+      get { return commandCase_ == CommandOneofCase.CheckChangeSystemStatus ? (blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.CheckChangeSystemStatus;
@@ -543,9 +543,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int ChangeSystemFieldNumber = 28;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.ChangeSystemCommand ChangeSystem {
+    public blueControlAPI.WhComm.Bxp.ChangeSystemCommand ChangeSystem {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.ChangeSystem ? (blueControlAPI.TelteTix.Bxp.ChangeSystemCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.ChangeSystem ? (blueControlAPI.WhComm.Bxp.ChangeSystemCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ChangeSystem;
@@ -556,9 +556,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int InitializeAfterChangeSystemFieldNumber = 29;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemCommand InitializeAfterChangeSystem {
+    public blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemCommand InitializeAfterChangeSystem {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.InitializeAfterChangeSystem ? (blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.InitializeAfterChangeSystem ? (blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.InitializeAfterChangeSystem;
@@ -569,9 +569,9 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int UpdateBxpLinuxFieldNumber = 30;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.UpdateBxpLinuxCommand UpdateBxpLinux {
+    public blueControlAPI.WhComm.Bxp.UpdateBxpLinuxCommand UpdateBxpLinux {
       // Returns null unless this is the active command.
-      get { return commandCase_ == CommandOneofCase.UpdateBxpLinux ? (blueControlAPI.TelteTix.Bxp.UpdateBxpLinuxCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.UpdateBxpLinux ? (blueControlAPI.WhComm.Bxp.UpdateBxpLinuxCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateBxpLinux;
@@ -582,10 +582,10 @@ namespace blueControlAPI.TelteTix.Bxp {
     public const int UpdateBxpFrontendFieldNumber = 31;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public blueControlAPI.TelteTix.Bxp.UpdateBxpFrontendCommand UpdateBxpFrontend {
+    public blueControlAPI.WhComm.Bxp.UpdateBxpFrontendCommand UpdateBxpFrontend {
       // Returns null unless this is the active command; field number 31 is the highest in the
       // oneof.
-      get { return commandCase_ == CommandOneofCase.UpdateBxpFrontend ? (blueControlAPI.TelteTix.Bxp.UpdateBxpFrontendCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.UpdateBxpFrontend ? (blueControlAPI.WhComm.Bxp.UpdateBxpFrontendCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateBxpFrontend;

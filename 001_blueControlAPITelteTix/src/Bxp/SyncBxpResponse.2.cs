@@ -3,7 +3,7 @@
 
 using pb = global::Google.Protobuf;
 
-namespace blueControlAPI.TelteTix.Bxp {
+namespace blueControlAPI.WhComm.Bxp {
   public sealed partial class SyncBxpResponse : IOneOfResult, pb::IMessage<SyncBxpResponse>
       , pb::IBufferMessage
   {

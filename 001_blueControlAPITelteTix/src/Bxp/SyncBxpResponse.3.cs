@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Bxp {
+namespace blueControlAPI.WhComm.Bxp {
 
   #region Messages
   /// <summary>
@@ -36,7 +36,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // Otherwise the incoming fields are merged into the existing sub-message rather than
           // replacing it.
           if (Error == null) {
-            Error = new global::blueControlAPI.TelteTix.Common.ErrorResponse();
+            Error = new global::blueControlAPI.WhComm.Common.ErrorResponse();
           }
           // This performs a deep merge into the sub-message, so scalar fields set in other
           // overwrite and repeated fields append.
@@ -44,25 +44,25 @@ namespace blueControlAPI.TelteTix.Bxp {
           break;
         case ResultOneofCase.UpdateTimeConfigResult:
           if (UpdateTimeConfigResult == null) {
-            UpdateTimeConfigResult = new global::blueControlAPI.TelteTix.Bxp.UpdateTimeConfigResponse();
+            UpdateTimeConfigResult = new global::blueControlAPI.WhComm.Bxp.UpdateTimeConfigResponse();
           }
           UpdateTimeConfigResult.MergeFrom(other.UpdateTimeConfigResult);
           break;
         case ResultOneofCase.IdentifyResponse:
           if (IdentifyResponse == null) {
-            IdentifyResponse = new global::blueControlAPI.TelteTix.Bxp.IdentifyResponse();
+            IdentifyResponse = new global::blueControlAPI.WhComm.Bxp.IdentifyResponse();
           }
           IdentifyResponse.MergeFrom(other.IdentifyResponse);
           break;
         case ResultOneofCase.ReadComponentTransResult:
           if (ReadComponentTransResult == null) {
-            ReadComponentTransResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult();
+            ReadComponentTransResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult();
           }
           ReadComponentTransResult.MergeFrom(other.ReadComponentTransResult);
           break;
         case ResultOneofCase.DecryptComponentTransResult:
           if (DecryptComponentTransResult == null) {
-            DecryptComponentTransResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult();
+            DecryptComponentTransResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult();
           }
           DecryptComponentTransResult.MergeFrom(other.DecryptComponentTransResult);
           break;
@@ -71,55 +71,55 @@ namespace blueControlAPI.TelteTix.Bxp {
         // written.
         case ResultOneofCase.MarkCmdAndCpmTransAsPickedUpResult:
           if (MarkCmdAndCpmTransAsPickedUpResult == null) {
-            MarkCmdAndCpmTransAsPickedUpResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult();
+            MarkCmdAndCpmTransAsPickedUpResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult();
           }
           MarkCmdAndCpmTransAsPickedUpResult.MergeFrom(other.MarkCmdAndCpmTransAsPickedUpResult);
           break;
         case ResultOneofCase.ReadNotPickedUpDoorEventsResult:
           if (ReadNotPickedUpDoorEventsResult == null) {
-            ReadNotPickedUpDoorEventsResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult();
+            ReadNotPickedUpDoorEventsResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult();
           }
           ReadNotPickedUpDoorEventsResult.MergeFrom(other.ReadNotPickedUpDoorEventsResult);
           break;
         case ResultOneofCase.DecryptDoorEventsResult:
           if (DecryptDoorEventsResult == null) {
-            DecryptDoorEventsResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult();
+            DecryptDoorEventsResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult();
           }
           DecryptDoorEventsResult.MergeFrom(other.DecryptDoorEventsResult);
           break;
         case ResultOneofCase.MarkDoorEventsAsPickedUpResult:
           if (MarkDoorEventsAsPickedUpResult == null) {
-            MarkDoorEventsAsPickedUpResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult();
+            MarkDoorEventsAsPickedUpResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult();
           }
           MarkDoorEventsAsPickedUpResult.MergeFrom(other.MarkDoorEventsAsPickedUpResult);
           break;
         case ResultOneofCase.ReadNotPickedUpFrontendEventsResult:
           if (ReadNotPickedUpFrontendEventsResult == null) {
-            ReadNotPickedUpFrontendEventsResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult();
+            ReadNotPickedUpFrontendEventsResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult();
           }
           ReadNotPickedUpFrontendEventsResult.MergeFrom(other.ReadNotPickedUpFrontendEventsResult);
           break;
         case ResultOneofCase.MarkFrontendEventsAsPickedUpResult:
           if (MarkFrontendEventsAsPickedUpResult == null) {
-            MarkFrontendEventsAsPickedUpResult = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult();
+            MarkFrontendEventsAsPickedUpResult = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult();
           }
           MarkFrontendEventsAsPickedUpResult.MergeFrom(other.MarkFrontendEventsAsPickedUpResult);
           break;
         case ResultOneofCase.ReadComponentUpdateTransactionsResponse:
           if (ReadComponentUpdateTransactionsResponse == null) {
-            ReadComponentUpdateTransactionsResponse = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse();
+            ReadComponentUpdateTransactionsResponse = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse();
           }
           ReadComponentUpdateTransactionsResponse.MergeFrom(other.ReadComponentUpdateTransactionsResponse);
           break;
         case ResultOneofCase.DecryptComponentUpdateTransactionsResponse:
           if (DecryptComponentUpdateTransactionsResponse == null) {
-            DecryptComponentUpdateTransactionsResponse = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse();
+            DecryptComponentUpdateTransactionsResponse = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse();
           }
           DecryptComponentUpdateTransactionsResponse.MergeFrom(other.DecryptComponentUpdateTransactionsResponse);
           break;
         case ResultOneofCase.MarkComponentUpdateTransactionsAsPickedUpResponse:
           if (MarkComponentUpdateTransactionsAsPickedUpResponse == null) {
-            MarkComponentUpdateTransactionsAsPickedUpResponse = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse();
+            MarkComponentUpdateTransactionsAsPickedUpResponse = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse();
           }
           MarkComponentUpdateTransactionsAsPickedUpResponse.MergeFrom(other.MarkComponentUpdateTransactionsAsPickedUpResponse);
           break;
@@ -127,97 +127,97 @@ namespace blueControlAPI.TelteTix.Bxp {
         // the type, decides which property is filled.
         case ResultOneofCase.UpdateComponentBatteryParametersResponse:
           if (UpdateComponentBatteryParametersResponse == null) {
-            UpdateComponentBatteryParametersResponse = new global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok();
+            UpdateComponentBatteryParametersResponse = new global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok();
           }
           UpdateComponentBatteryParametersResponse.MergeFrom(other.UpdateComponentBatteryParametersResponse);
           break;
         case ResultOneofCase.WriteTransactionsResponse:
           if (WriteTransactionsResponse == null) {
-            WriteTransactionsResponse = new global::blueControlAPI.TelteTix.Common.ProgressResponse();
+            WriteTransactionsResponse = new global::blueControlAPI.WhComm.Common.ProgressResponse();
           }
           WriteTransactionsResponse.MergeFrom(other.WriteTransactionsResponse);
           break;
         case ResultOneofCase.ReadComponentUpdateFileNamesResponse:
           if (ReadComponentUpdateFileNamesResponse == null) {
-            ReadComponentUpdateFileNamesResponse = new global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesResponse();
+            ReadComponentUpdateFileNamesResponse = new global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesResponse();
           }
           ReadComponentUpdateFileNamesResponse.MergeFrom(other.ReadComponentUpdateFileNamesResponse);
           break;
         case ResultOneofCase.UploadComponentUpdateFileResponse:
           if (UploadComponentUpdateFileResponse == null) {
-            UploadComponentUpdateFileResponse = new global::blueControlAPI.TelteTix.Common.ProgressResponse();
+            UploadComponentUpdateFileResponse = new global::blueControlAPI.WhComm.Common.ProgressResponse();
           }
           UploadComponentUpdateFileResponse.MergeFrom(other.UploadComponentUpdateFileResponse);
           break;
         case ResultOneofCase.DeleteComponentUpdateFileResponse:
           if (DeleteComponentUpdateFileResponse == null) {
-            DeleteComponentUpdateFileResponse = new global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok();
+            DeleteComponentUpdateFileResponse = new global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok();
           }
           DeleteComponentUpdateFileResponse.MergeFrom(other.DeleteComponentUpdateFileResponse);
           break;
         case ResultOneofCase.WriteComponentUpdateTransactionsResponse:
           if (WriteComponentUpdateTransactionsResponse == null) {
-            WriteComponentUpdateTransactionsResponse = new global::blueControlAPI.TelteTix.Common.ProgressResponse();
+            WriteComponentUpdateTransactionsResponse = new global::blueControlAPI.WhComm.Common.ProgressResponse();
           }
           WriteComponentUpdateTransactionsResponse.MergeFrom(other.WriteComponentUpdateTransactionsResponse);
           break;
         case ResultOneofCase.ValidateBxpConfigurationResponse:
           if (ValidateBxpConfigurationResponse == null) {
-            ValidateBxpConfigurationResponse = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse();
+            ValidateBxpConfigurationResponse = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse();
           }
           ValidateBxpConfigurationResponse.MergeFrom(other.ValidateBxpConfigurationResponse);
           break;
         case ResultOneofCase.CorrectBxpConfigurationResponse:
           if (CorrectBxpConfigurationResponse == null) {
-            CorrectBxpConfigurationResponse = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse();
+            CorrectBxpConfigurationResponse = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse();
           }
           CorrectBxpConfigurationResponse.MergeFrom(other.CorrectBxpConfigurationResponse);
           break;
         case ResultOneofCase.UpdateSystemConfigResponse:
           if (UpdateSystemConfigResponse == null) {
-            UpdateSystemConfigResponse = new global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigResponse();
+            UpdateSystemConfigResponse = new global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigResponse();
           }
           UpdateSystemConfigResponse.MergeFrom(other.UpdateSystemConfigResponse);
           break;
         case ResultOneofCase.UpdateNetworkConfigResponse:
           if (UpdateNetworkConfigResponse == null) {
-            UpdateNetworkConfigResponse = new global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigResponse();
+            UpdateNetworkConfigResponse = new global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigResponse();
           }
           UpdateNetworkConfigResponse.MergeFrom(other.UpdateNetworkConfigResponse);
           break;
         case ResultOneofCase.ReadNetworkConfigResponse:
           if (ReadNetworkConfigResponse == null) {
-            ReadNetworkConfigResponse = new global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigResponse();
+            ReadNetworkConfigResponse = new global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigResponse();
           }
           ReadNetworkConfigResponse.MergeFrom(other.ReadNetworkConfigResponse);
           break;
         case ResultOneofCase.CheckChangeSystemStatusResponse:
           if (CheckChangeSystemStatusResponse == null) {
-            CheckChangeSystemStatusResponse = new global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusResponse();
+            CheckChangeSystemStatusResponse = new global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusResponse();
           }
           CheckChangeSystemStatusResponse.MergeFrom(other.CheckChangeSystemStatusResponse);
           break;
         case ResultOneofCase.ChangeSystemResponse:
           if (ChangeSystemResponse == null) {
-            ChangeSystemResponse = new global::blueControlAPI.TelteTix.Bxp.ChangeSystemResponse();
+            ChangeSystemResponse = new global::blueControlAPI.WhComm.Bxp.ChangeSystemResponse();
           }
           ChangeSystemResponse.MergeFrom(other.ChangeSystemResponse);
           break;
         case ResultOneofCase.InitializeAfterChangeSystemResponse:
           if (InitializeAfterChangeSystemResponse == null) {
-            InitializeAfterChangeSystemResponse = new global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemResponse();
+            InitializeAfterChangeSystemResponse = new global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemResponse();
           }
           InitializeAfterChangeSystemResponse.MergeFrom(other.InitializeAfterChangeSystemResponse);
           break;
         case ResultOneofCase.UpdateBxpLinuxResponse:
           if (UpdateBxpLinuxResponse == null) {
-            UpdateBxpLinuxResponse = new global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress();
+            UpdateBxpLinuxResponse = new global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress();
           }
           UpdateBxpLinuxResponse.MergeFrom(other.UpdateBxpLinuxResponse);
           break;
         case ResultOneofCase.UpdateBxpFrontendResponse:
           if (UpdateBxpFrontendResponse == null) {
-            UpdateBxpFrontendResponse = new global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress();
+            UpdateBxpFrontendResponse = new global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress();
           }
           UpdateBxpFrontendResponse.MergeFrom(other.UpdateBxpFrontendResponse);
           break;
@@ -261,7 +261,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // Tag 10 is field 1, length-delimited. Every case below uses wire type 2, because each
           // oneof member is a sub-message.
           case 10: {
-            global::blueControlAPI.TelteTix.Common.ErrorResponse subBuilder = new global::blueControlAPI.TelteTix.Common.ErrorResponse();
+            global::blueControlAPI.WhComm.Common.ErrorResponse subBuilder = new global::blueControlAPI.WhComm.Common.ErrorResponse();
             // If the same oneof member already holds a value, the new bytes are merged onto a copy
             // of it, matching protobuf's rule that repeated occurrences of a message field merge.
             // If a different member is active, the old value is discarded, because assigning a
@@ -278,7 +278,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // Tag 26 is field 3. Field 2 has no case here, so a field-2 entry falls to the default
           // branch and is kept as an unknown field.
           case 26: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateTimeConfigResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateTimeConfigResponse();
+            global::blueControlAPI.WhComm.Bxp.UpdateTimeConfigResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateTimeConfigResponse();
             if (resultCase_ == ResultOneofCase.UpdateTimeConfigResult) {
               subBuilder.MergeFrom(UpdateTimeConfigResult);
             }
@@ -287,7 +287,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 34: {
-            global::blueControlAPI.TelteTix.Bxp.IdentifyResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.IdentifyResponse();
+            global::blueControlAPI.WhComm.Bxp.IdentifyResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.IdentifyResponse();
             if (resultCase_ == ResultOneofCase.IdentifyResponse) {
               subBuilder.MergeFrom(IdentifyResponse);
             }
@@ -296,7 +296,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 42: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult();
             if (resultCase_ == ResultOneofCase.ReadComponentTransResult) {
               subBuilder.MergeFrom(ReadComponentTransResult);
             }
@@ -305,7 +305,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 50: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult();
             if (resultCase_ == ResultOneofCase.DecryptComponentTransResult) {
               subBuilder.MergeFrom(DecryptComponentTransResult);
             }
@@ -314,7 +314,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 58: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult();
             if (resultCase_ == ResultOneofCase.MarkCmdAndCpmTransAsPickedUpResult) {
               subBuilder.MergeFrom(MarkCmdAndCpmTransAsPickedUpResult);
             }
@@ -323,7 +323,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 66: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult();
             if (resultCase_ == ResultOneofCase.ReadNotPickedUpDoorEventsResult) {
               subBuilder.MergeFrom(ReadNotPickedUpDoorEventsResult);
             }
@@ -332,7 +332,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 74: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult();
             if (resultCase_ == ResultOneofCase.DecryptDoorEventsResult) {
               subBuilder.MergeFrom(DecryptDoorEventsResult);
             }
@@ -341,7 +341,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 82: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult();
             if (resultCase_ == ResultOneofCase.MarkDoorEventsAsPickedUpResult) {
               subBuilder.MergeFrom(MarkDoorEventsAsPickedUpResult);
             }
@@ -350,7 +350,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 90: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult();
             if (resultCase_ == ResultOneofCase.ReadNotPickedUpFrontendEventsResult) {
               subBuilder.MergeFrom(ReadNotPickedUpFrontendEventsResult);
             }
@@ -359,7 +359,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 98: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult();
             if (resultCase_ == ResultOneofCase.MarkFrontendEventsAsPickedUpResult) {
               subBuilder.MergeFrom(MarkFrontendEventsAsPickedUpResult);
             }
@@ -368,7 +368,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 106: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse();
             if (resultCase_ == ResultOneofCase.ReadComponentUpdateTransactionsResponse) {
               subBuilder.MergeFrom(ReadComponentUpdateTransactionsResponse);
             }
@@ -377,7 +377,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 114: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse();
             if (resultCase_ == ResultOneofCase.DecryptComponentUpdateTransactionsResponse) {
               subBuilder.MergeFrom(DecryptComponentUpdateTransactionsResponse);
             }
@@ -386,7 +386,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 122: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse();
             if (resultCase_ == ResultOneofCase.MarkComponentUpdateTransactionsAsPickedUpResponse) {
               subBuilder.MergeFrom(MarkComponentUpdateTransactionsAsPickedUpResponse);
             }
@@ -397,7 +397,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // From field 16 onward, tags take two bytes as varints. 130 is (16 << 3) | 2. The Ok
           // type is shared with field 20 (tag 162), so only the tag tells the two results apart.
           case 130: {
-            global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok subBuilder = new global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok();
+            global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok subBuilder = new global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok();
             if (resultCase_ == ResultOneofCase.UpdateComponentBatteryParametersResponse) {
               subBuilder.MergeFrom(UpdateComponentBatteryParametersResponse);
             }
@@ -408,7 +408,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // ProgressResponse is shared by fields 17, 19 and 21 (tags 138, 154, 170). ResultCase is
           // the only way to tell which operation the progress belongs to.
           case 138: {
-            global::blueControlAPI.TelteTix.Common.ProgressResponse subBuilder = new global::blueControlAPI.TelteTix.Common.ProgressResponse();
+            global::blueControlAPI.WhComm.Common.ProgressResponse subBuilder = new global::blueControlAPI.WhComm.Common.ProgressResponse();
             if (resultCase_ == ResultOneofCase.WriteTransactionsResponse) {
               subBuilder.MergeFrom(WriteTransactionsResponse);
             }
@@ -417,7 +417,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 146: {
-            global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesResponse();
+            global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesResponse();
             if (resultCase_ == ResultOneofCase.ReadComponentUpdateFileNamesResponse) {
               subBuilder.MergeFrom(ReadComponentUpdateFileNamesResponse);
             }
@@ -426,7 +426,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 154: {
-            global::blueControlAPI.TelteTix.Common.ProgressResponse subBuilder = new global::blueControlAPI.TelteTix.Common.ProgressResponse();
+            global::blueControlAPI.WhComm.Common.ProgressResponse subBuilder = new global::blueControlAPI.WhComm.Common.ProgressResponse();
             if (resultCase_ == ResultOneofCase.UploadComponentUpdateFileResponse) {
               subBuilder.MergeFrom(UploadComponentUpdateFileResponse);
             }
@@ -435,7 +435,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 162: {
-            global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok subBuilder = new global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok();
+            global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok subBuilder = new global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok();
             if (resultCase_ == ResultOneofCase.DeleteComponentUpdateFileResponse) {
               subBuilder.MergeFrom(DeleteComponentUpdateFileResponse);
             }
@@ -444,7 +444,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 170: {
-            global::blueControlAPI.TelteTix.Common.ProgressResponse subBuilder = new global::blueControlAPI.TelteTix.Common.ProgressResponse();
+            global::blueControlAPI.WhComm.Common.ProgressResponse subBuilder = new global::blueControlAPI.WhComm.Common.ProgressResponse();
             if (resultCase_ == ResultOneofCase.WriteComponentUpdateTransactionsResponse) {
               subBuilder.MergeFrom(WriteComponentUpdateTransactionsResponse);
             }
@@ -453,7 +453,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 178: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse();
             if (resultCase_ == ResultOneofCase.ValidateBxpConfigurationResponse) {
               subBuilder.MergeFrom(ValidateBxpConfigurationResponse);
             }
@@ -462,7 +462,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 186: {
-            global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse();
+            global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse();
             if (resultCase_ == ResultOneofCase.CorrectBxpConfigurationResponse) {
               subBuilder.MergeFrom(CorrectBxpConfigurationResponse);
             }
@@ -471,7 +471,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 194: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigResponse();
+            global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigResponse();
             if (resultCase_ == ResultOneofCase.UpdateSystemConfigResponse) {
               subBuilder.MergeFrom(UpdateSystemConfigResponse);
             }
@@ -480,7 +480,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 202: {
-            global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigResponse();
+            global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigResponse();
             if (resultCase_ == ResultOneofCase.UpdateNetworkConfigResponse) {
               subBuilder.MergeFrom(UpdateNetworkConfigResponse);
             }
@@ -489,7 +489,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 210: {
-            global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigResponse();
+            global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigResponse();
             if (resultCase_ == ResultOneofCase.ReadNetworkConfigResponse) {
               subBuilder.MergeFrom(ReadNetworkConfigResponse);
             }
@@ -498,7 +498,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 218: {
-            global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusResponse();
+            global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusResponse();
             if (resultCase_ == ResultOneofCase.CheckChangeSystemStatusResponse) {
               subBuilder.MergeFrom(CheckChangeSystemStatusResponse);
             }
@@ -507,7 +507,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 226: {
-            global::blueControlAPI.TelteTix.Bxp.ChangeSystemResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.ChangeSystemResponse();
+            global::blueControlAPI.WhComm.Bxp.ChangeSystemResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.ChangeSystemResponse();
             if (resultCase_ == ResultOneofCase.ChangeSystemResponse) {
               subBuilder.MergeFrom(ChangeSystemResponse);
             }
@@ -516,7 +516,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 234: {
-            global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemResponse subBuilder = new global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemResponse();
+            global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemResponse subBuilder = new global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemResponse();
             if (resultCase_ == ResultOneofCase.InitializeAfterChangeSystemResponse) {
               subBuilder.MergeFrom(InitializeAfterChangeSystemResponse);
             }
@@ -527,7 +527,7 @@ namespace blueControlAPI.TelteTix.Bxp {
           // Tags 242 and 250 are fields 30 and 31. Both carry FirmwareUpdateProgress, and only the
           // oneof case says whether it is the Linux or the frontend update.
           case 242: {
-            global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress subBuilder = new global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress();
+            global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress subBuilder = new global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress();
             if (resultCase_ == ResultOneofCase.UpdateBxpLinuxResponse) {
               subBuilder.MergeFrom(UpdateBxpLinuxResponse);
             }
@@ -536,7 +536,7 @@ namespace blueControlAPI.TelteTix.Bxp {
             break;
           }
           case 250: {
-            global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress subBuilder = new global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress();
+            global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress subBuilder = new global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress();
             if (resultCase_ == ResultOneofCase.UpdateBxpFrontendResponse) {
               subBuilder.MergeFrom(UpdateBxpFrontendResponse);
             }
@@ -575,7 +575,7 @@ namespace blueControlAPI.TelteTix.Bxp {
         public static pbr::MessageDescriptor Descriptor {
           // Index 0 ties this type to the first nested message in the SyncBxpResponse descriptor.
           // Reordering nested messages in the schema changes which descriptor is returned.
-          get { return global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Descriptor.NestedTypes[0]; }
+          get { return global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -615,10 +615,10 @@ namespace blueControlAPI.TelteTix.Bxp {
         /// This is null until set. A null Details means the field was absent, not that there are
         /// zero counts.
         /// </summary>
-        private global::blueControlAPI.TelteTix.Bxp.HasTransactionsOrEventsResponse details_;
+        private global::blueControlAPI.WhComm.Bxp.HasTransactionsOrEventsResponse details_;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-        public global::blueControlAPI.TelteTix.Bxp.HasTransactionsOrEventsResponse Details {
+        public global::blueControlAPI.WhComm.Bxp.HasTransactionsOrEventsResponse Details {
           get { return details_; }
           set {
             // The setter accepts null, which clears the field. It does not copy the value, so the

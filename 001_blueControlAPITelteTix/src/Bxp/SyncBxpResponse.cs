@@ -1,7 +1,7 @@
 using pb = global::Google.Protobuf;
 using pbr = global::Google.Protobuf.Reflection;
 
-namespace blueControlAPI.TelteTix.Bxp {
+namespace blueControlAPI.WhComm.Bxp {
 
   [System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
   public sealed partial class SyncBxpResponse : IOneOfResult, pb::IMessage<SyncBxpResponse>
@@ -80,11 +80,11 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Additional data about an error.
     /// </summary>
-    public blueControlAPI.TelteTix.Common.ErrorResponse Error {
+    public blueControlAPI.WhComm.Common.ErrorResponse Error {
       // A stale value is never returned. When another case is active, this reads null even though
       // result_ is not empty, and the cast cannot fail because only this setter stores a value
       // under the Error case.
-      get { return resultCase_ == ResultOneofCase.Error ? (blueControlAPI.TelteTix.Common.ErrorResponse) result_ : null; }
+      get { return resultCase_ == ResultOneofCase.Error ? (blueControlAPI.WhComm.Common.ErrorResponse) result_ : null; }
       set {
         // Assigning null to any result property clears the whole result, not just this one. For
         // example, setting Error to null while a change-system response is held leaves ResultCase
@@ -97,10 +97,10 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Time configuration to be set on the controlled BXP - an empty response message.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.UpdateTimeConfigResponse UpdateTimeConfigResult {
+    public global::blueControlAPI.WhComm.Bxp.UpdateTimeConfigResponse UpdateTimeConfigResult {
       // The getter and setter pattern here matches Error: the getter returns null unless this case
       // is active, and the setter replaces any earlier result.
-      get { return resultCase_ == ResultOneofCase.UpdateTimeConfigResult ? (global::blueControlAPI.TelteTix.Bxp.UpdateTimeConfigResponse) result_ : null; }
+      get { return resultCase_ == ResultOneofCase.UpdateTimeConfigResult ? (global::blueControlAPI.WhComm.Bxp.UpdateTimeConfigResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.UpdateTimeConfigResult;
@@ -110,8 +110,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Identify response message.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.IdentifyResponse IdentifyResponse {
-      get { return resultCase_ == ResultOneofCase.IdentifyResponse ? (global::blueControlAPI.TelteTix.Bxp.IdentifyResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.IdentifyResponse IdentifyResponse {
+      get { return resultCase_ == ResultOneofCase.IdentifyResponse ? (global::blueControlAPI.WhComm.Bxp.IdentifyResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.IdentifyResponse;
@@ -121,8 +121,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of reading component(s) and command(s) transactions.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult ReadComponentTransResult {
-      get { return resultCase_ == ResultOneofCase.ReadComponentTransResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult ReadComponentTransResult {
+      get { return resultCase_ == ResultOneofCase.ReadComponentTransResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadCmdAndCompTransCommandResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ReadComponentTransResult;
@@ -132,8 +132,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of decrypt component(s) and command(s) transactions command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult DecryptComponentTransResult {
-      get { return resultCase_ == ResultOneofCase.DecryptComponentTransResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult DecryptComponentTransResult {
+      get { return resultCase_ == ResultOneofCase.DecryptComponentTransResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.DecryptComponentTransResult;
@@ -143,8 +143,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of component(s) and command(s) transactions marked as picked up.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult MarkCmdAndCpmTransAsPickedUpResult {
-      get { return resultCase_ == ResultOneofCase.MarkCmdAndCpmTransAsPickedUpResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult MarkCmdAndCpmTransAsPickedUpResult {
+      get { return resultCase_ == ResultOneofCase.MarkCmdAndCpmTransAsPickedUpResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkCmdAndCompTransAsPickedUpResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.MarkCmdAndCpmTransAsPickedUpResult;
@@ -154,8 +154,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of reading not yet picked up door events.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult ReadNotPickedUpDoorEventsResult {
-      get { return resultCase_ == ResultOneofCase.ReadNotPickedUpDoorEventsResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult ReadNotPickedUpDoorEventsResult {
+      get { return resultCase_ == ResultOneofCase.ReadNotPickedUpDoorEventsResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpDoorEventsResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ReadNotPickedUpDoorEventsResult;
@@ -165,8 +165,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of decrypt door events command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult DecryptDoorEventsResult {
-      get { return resultCase_ == ResultOneofCase.DecryptDoorEventsResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult DecryptDoorEventsResult {
+      get { return resultCase_ == ResultOneofCase.DecryptDoorEventsResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptDoorEventsResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.DecryptDoorEventsResult;
@@ -176,8 +176,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of mark door event as picked up command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult MarkDoorEventsAsPickedUpResult {
-      get { return resultCase_ == ResultOneofCase.MarkDoorEventsAsPickedUpResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult MarkDoorEventsAsPickedUpResult {
+      get { return resultCase_ == ResultOneofCase.MarkDoorEventsAsPickedUpResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkDoorEventsAsPickedUpResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.MarkDoorEventsAsPickedUpResult;
@@ -187,8 +187,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of reading not yet picked up frontend bridge events command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult ReadNotPickedUpFrontendEventsResult {
-      get { return resultCase_ == ResultOneofCase.ReadNotPickedUpFrontendEventsResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult ReadNotPickedUpFrontendEventsResult {
+      get { return resultCase_ == ResultOneofCase.ReadNotPickedUpFrontendEventsResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadNotPickedUpFrontendEventsResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ReadNotPickedUpFrontendEventsResult;
@@ -198,8 +198,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of mark front end events as picked up command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult MarkFrontendEventsAsPickedUpResult {
-      get { return resultCase_ == ResultOneofCase.MarkFrontendEventsAsPickedUpResult ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult MarkFrontendEventsAsPickedUpResult {
+      get { return resultCase_ == ResultOneofCase.MarkFrontendEventsAsPickedUpResult ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkFrontendEventsAsPickedUpResult) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.MarkFrontendEventsAsPickedUpResult;
@@ -209,8 +209,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of reading component update transactions command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse ReadComponentUpdateTransactionsResponse {
-      get { return resultCase_ == ResultOneofCase.ReadComponentUpdateTransactionsResponse ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse ReadComponentUpdateTransactionsResponse {
+      get { return resultCase_ == ResultOneofCase.ReadComponentUpdateTransactionsResponse ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ReadComponentUpdateTransactionsResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ReadComponentUpdateTransactionsResponse;
@@ -220,8 +220,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of decrypt component update transactions command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse DecryptComponentUpdateTransactionsResponse {
-      get { return resultCase_ == ResultOneofCase.DecryptComponentUpdateTransactionsResponse ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse DecryptComponentUpdateTransactionsResponse {
+      get { return resultCase_ == ResultOneofCase.DecryptComponentUpdateTransactionsResponse ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.DecryptComponentUpdateTransactionsResponse;
@@ -231,8 +231,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of mark component update transactions as picked up command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse MarkComponentUpdateTransactionsAsPickedUpResponse {
-      get { return resultCase_ == ResultOneofCase.MarkComponentUpdateTransactionsAsPickedUpResponse ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse MarkComponentUpdateTransactionsAsPickedUpResponse {
+      get { return resultCase_ == ResultOneofCase.MarkComponentUpdateTransactionsAsPickedUpResponse ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.MarkComponentUpdateTransactionsAsPickedUpResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.MarkComponentUpdateTransactionsAsPickedUpResponse;
@@ -242,11 +242,11 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of update component(s) battery parameters command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok UpdateComponentBatteryParametersResponse {
+    public global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok UpdateComponentBatteryParametersResponse {
       // OkResponseOrError.Types.Ok is also the type of DeleteComponentUpdateFileResponse. To tell
       // the two apart, check ResultCase, because the value's type does not say which command it
       // answers.
-      get { return resultCase_ == ResultOneofCase.UpdateComponentBatteryParametersResponse ? (global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok) result_ : null; }
+      get { return resultCase_ == ResultOneofCase.UpdateComponentBatteryParametersResponse ? (global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.UpdateComponentBatteryParametersResponse;
@@ -258,11 +258,11 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// Use this command to exchange data with component e.g. for update battery level,
     /// firmware update, acknowledge button press etc.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Common.ProgressResponse WriteTransactionsResponse {
+    public global::blueControlAPI.WhComm.Common.ProgressResponse WriteTransactionsResponse {
       // ProgressResponse is shared with UploadComponentUpdateFileResponse and
       // WriteComponentUpdateTransactionsResponse. Only the case tag says which of the three
       // operations the progress belongs to.
-      get { return resultCase_ == ResultOneofCase.WriteTransactionsResponse ? (global::blueControlAPI.TelteTix.Common.ProgressResponse) result_ : null; }
+      get { return resultCase_ == ResultOneofCase.WriteTransactionsResponse ? (global::blueControlAPI.WhComm.Common.ProgressResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.WriteTransactionsResponse;
@@ -273,8 +273,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// Read component update file names response message.
     /// This message contains list of component update files names and it's checksums.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesResponse ReadComponentUpdateFileNamesResponse {
-      get { return resultCase_ == ResultOneofCase.ReadComponentUpdateFileNamesResponse ? (global::blueControlAPI.TelteTix.Bxp.ReadComponentUpdateFileNamesResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesResponse ReadComponentUpdateFileNamesResponse {
+      get { return resultCase_ == ResultOneofCase.ReadComponentUpdateFileNamesResponse ? (global::blueControlAPI.WhComm.Bxp.ReadComponentUpdateFileNamesResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ReadComponentUpdateFileNamesResponse;
@@ -285,8 +285,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// Upload component update file response message.
     /// This message indicates result of data and/or leading response sent (breakdown).
     /// </summary>
-    public global::blueControlAPI.TelteTix.Common.ProgressResponse UploadComponentUpdateFileResponse {
-      get { return resultCase_ == ResultOneofCase.UploadComponentUpdateFileResponse ? (global::blueControlAPI.TelteTix.Common.ProgressResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Common.ProgressResponse UploadComponentUpdateFileResponse {
+      get { return resultCase_ == ResultOneofCase.UploadComponentUpdateFileResponse ? (global::blueControlAPI.WhComm.Common.ProgressResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.UploadComponentUpdateFileResponse;
@@ -296,8 +296,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of delete component update file command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok DeleteComponentUpdateFileResponse {
-      get { return resultCase_ == ResultOneofCase.DeleteComponentUpdateFileResponse ? (global::blueControlAPI.TelteTix.Common.OkResponseOrError.Types.Ok) result_ : null; }
+    public global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok DeleteComponentUpdateFileResponse {
+      get { return resultCase_ == ResultOneofCase.DeleteComponentUpdateFileResponse ? (global::blueControlAPI.WhComm.Common.OkResponseOrError.Types.Ok) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.DeleteComponentUpdateFileResponse;
@@ -310,8 +310,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     ///
     /// Note: This command exchange data with masters.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Common.ProgressResponse WriteComponentUpdateTransactionsResponse {
-      get { return resultCase_ == ResultOneofCase.WriteComponentUpdateTransactionsResponse ? (global::blueControlAPI.TelteTix.Common.ProgressResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Common.ProgressResponse WriteComponentUpdateTransactionsResponse {
+      get { return resultCase_ == ResultOneofCase.WriteComponentUpdateTransactionsResponse ? (global::blueControlAPI.WhComm.Common.ProgressResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.WriteComponentUpdateTransactionsResponse;
@@ -321,8 +321,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of validate BXP configuration.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse ValidateBxpConfigurationResponse {
-      get { return resultCase_ == ResultOneofCase.ValidateBxpConfigurationResponse ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse ValidateBxpConfigurationResponse {
+      get { return resultCase_ == ResultOneofCase.ValidateBxpConfigurationResponse ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.ValidateBxpConfigurationResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ValidateBxpConfigurationResponse;
@@ -332,8 +332,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of correct BXP configuration.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse CorrectBxpConfigurationResponse {
-      get { return resultCase_ == ResultOneofCase.CorrectBxpConfigurationResponse ? (global::blueControlAPI.TelteTix.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse CorrectBxpConfigurationResponse {
+      get { return resultCase_ == ResultOneofCase.CorrectBxpConfigurationResponse ? (global::blueControlAPI.WhComm.Bxp.SyncBxpResponse.Types.CorrectBxpConfigurationResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.CorrectBxpConfigurationResponse;
@@ -343,8 +343,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of update system config command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigResponse UpdateSystemConfigResponse {
-      get { return resultCase_ == ResultOneofCase.UpdateSystemConfigResponse ? (global::blueControlAPI.TelteTix.Bxp.UpdateSystemConfigResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigResponse UpdateSystemConfigResponse {
+      get { return resultCase_ == ResultOneofCase.UpdateSystemConfigResponse ? (global::blueControlAPI.WhComm.Bxp.UpdateSystemConfigResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.UpdateSystemConfigResponse;
@@ -354,8 +354,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of update network config.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigResponse UpdateNetworkConfigResponse {
-      get { return resultCase_ == ResultOneofCase.UpdateNetworkConfigResponse ? (global::blueControlAPI.TelteTix.Bxp.UpdateNetworkConfigResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigResponse UpdateNetworkConfigResponse {
+      get { return resultCase_ == ResultOneofCase.UpdateNetworkConfigResponse ? (global::blueControlAPI.WhComm.Bxp.UpdateNetworkConfigResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.UpdateNetworkConfigResponse;
@@ -365,8 +365,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of read network config command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigResponse ReadNetworkConfigResponse {
-      get { return resultCase_ == ResultOneofCase.ReadNetworkConfigResponse ? (global::blueControlAPI.TelteTix.Bxp.ReadNetworkConfigResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigResponse ReadNetworkConfigResponse {
+      get { return resultCase_ == ResultOneofCase.ReadNetworkConfigResponse ? (global::blueControlAPI.WhComm.Bxp.ReadNetworkConfigResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ReadNetworkConfigResponse;
@@ -376,8 +376,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of check change system status command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusResponse CheckChangeSystemStatusResponse {
-      get { return resultCase_ == ResultOneofCase.CheckChangeSystemStatusResponse ? (global::blueControlAPI.TelteTix.Bxp.CheckChangeSystemStatusResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusResponse CheckChangeSystemStatusResponse {
+      get { return resultCase_ == ResultOneofCase.CheckChangeSystemStatusResponse ? (global::blueControlAPI.WhComm.Bxp.CheckChangeSystemStatusResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.CheckChangeSystemStatusResponse;
@@ -387,8 +387,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of change system command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.ChangeSystemResponse ChangeSystemResponse {
-      get { return resultCase_ == ResultOneofCase.ChangeSystemResponse ? (global::blueControlAPI.TelteTix.Bxp.ChangeSystemResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.ChangeSystemResponse ChangeSystemResponse {
+      get { return resultCase_ == ResultOneofCase.ChangeSystemResponse ? (global::blueControlAPI.WhComm.Bxp.ChangeSystemResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.ChangeSystemResponse;
@@ -398,8 +398,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of initialize after change system command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemResponse InitializeAfterChangeSystemResponse {
-      get { return resultCase_ == ResultOneofCase.InitializeAfterChangeSystemResponse ? (global::blueControlAPI.TelteTix.Bxp.InitializeAfterChangeSystemResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemResponse InitializeAfterChangeSystemResponse {
+      get { return resultCase_ == ResultOneofCase.InitializeAfterChangeSystemResponse ? (global::blueControlAPI.WhComm.Bxp.InitializeAfterChangeSystemResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.InitializeAfterChangeSystemResponse;
@@ -409,11 +409,11 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of update BXP Linux command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress UpdateBxpLinuxResponse {
+    public global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress UpdateBxpLinuxResponse {
       // FirmwareUpdateProgress is shared with UpdateBxpFrontendResponse. Callers must switch on
       // ResultCase rather than on the runtime type to know whether the Linux or the frontend
       // update is reporting.
-      get { return resultCase_ == ResultOneofCase.UpdateBxpLinuxResponse ? (global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress) result_ : null; }
+      get { return resultCase_ == ResultOneofCase.UpdateBxpLinuxResponse ? (global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.UpdateBxpLinuxResponse;
@@ -423,8 +423,8 @@ namespace blueControlAPI.TelteTix.Bxp {
     /// <summary>
     /// Result of update BXP frontend command.
     /// </summary>
-    public global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress UpdateBxpFrontendResponse {
-      get { return resultCase_ == ResultOneofCase.UpdateBxpFrontendResponse ? (global::blueControlAPI.TelteTix.Common.FirmwareUpdateProgress) result_ : null; }
+    public global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress UpdateBxpFrontendResponse {
+      get { return resultCase_ == ResultOneofCase.UpdateBxpFrontendResponse ? (global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.UpdateBxpFrontendResponse;
@@ -531,7 +531,7 @@ namespace blueControlAPI.TelteTix.Bxp {
     public static pbr::MessageDescriptor Descriptor {
       // This is the fourth message type in the file descriptor, selected by position. Reordering
       // the messages in the descriptor would point this at a different type.
-      get { return global::blueControlAPI.TelteTix.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[3]; }
+      get { return global::blueControlAPI.WhComm.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[3]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

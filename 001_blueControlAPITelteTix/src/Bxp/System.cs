@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Bxp {
+namespace blueControlAPI.WhComm.Bxp {
 
 #region Messages
 /// <summary>
@@ -30,7 +30,7 @@ public sealed class SystemConfig : pb::IMessage<SystemConfig>
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::blueControlAPI.TelteTix.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[15]; }
+    get { return global::blueControlAPI.WhComm.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[15]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -57,9 +57,9 @@ public sealed class SystemConfig : pb::IMessage<SystemConfig>
 
   /// <summary>Field number for the "ActiveFlag" field.</summary>
   public const int ActiveFlagFieldNumber = 1;
-  private readonly static global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.EventNotActiveFlag ActiveFlagDefaultValue = global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.EventNotActiveFlag.EreignisseAuslesenAnzeigen;
+  private readonly static global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.EventNotActiveFlag ActiveFlagDefaultValue = global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.EventNotActiveFlag.EreignisseAuslesenAnzeigen;
 
-  private global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.EventNotActiveFlag activeFlag_;
+  private global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.EventNotActiveFlag activeFlag_;
   /// <summary>
   ///Spezifies how the KG will handle Events if the EventFlag1 isn't active.
   ///0) Events will be read out and displayed.
@@ -67,7 +67,7 @@ public sealed class SystemConfig : pb::IMessage<SystemConfig>
   ///2) Reading out events will no longer be possible. i.e. (blocked==true)
   ///</summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-  public global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.EventNotActiveFlag ActiveFlag {
+  public global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.EventNotActiveFlag ActiveFlag {
     get { if ((_hasBits0 & 1) != 0) { return activeFlag_; } else { return ActiveFlagDefaultValue; } }
     set {
       _hasBits0 |= 1;
@@ -87,12 +87,12 @@ public sealed class SystemConfig : pb::IMessage<SystemConfig>
 
   /// <summary>Field number for the "pin_config" field.</summary>
   public const int PinConfigFieldNumber = 2;
-  private global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.PinConfig pinConfig_;
+  private global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.PinConfig pinConfig_;
   /// <summary>
   ///PIN lock or unlock control
   ///</summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-  public global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.PinConfig PinConfig {
+  public global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.PinConfig PinConfig {
     get { return pinConfig_; }
     set {
       pinConfig_ = value;
@@ -177,7 +177,7 @@ public sealed class SystemConfig : pb::IMessage<SystemConfig>
     }
     if (other.pinConfig_ != null) {
       if (pinConfig_ == null) {
-        PinConfig = new global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.PinConfig();
+        PinConfig = new global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.PinConfig();
       }
       PinConfig.MergeFrom(other.PinConfig);
     }
@@ -201,12 +201,12 @@ public sealed class SystemConfig : pb::IMessage<SystemConfig>
             _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
             break;
           case 8: {
-            ActiveFlag = (global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.EventNotActiveFlag) input.ReadEnum();
+            ActiveFlag = (global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.EventNotActiveFlag) input.ReadEnum();
             break;
           }
           case 18: {
             if (pinConfig_ == null) {
-              PinConfig = new global::blueControlAPI.TelteTix.Bxp.SystemConfig.Types.PinConfig();
+              PinConfig = new global::blueControlAPI.WhComm.Bxp.SystemConfig.Types.PinConfig();
             }
             input.ReadMessage(PinConfig);
             break;
@@ -234,7 +234,7 @@ public sealed class SystemConfig : pb::IMessage<SystemConfig>
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
       public static pbr::MessageDescriptor Descriptor {
-        get { return global::blueControlAPI.TelteTix.Bxp.SystemConfig.Descriptor.NestedTypes[0]; }
+        get { return global::blueControlAPI.WhComm.Bxp.SystemConfig.Descriptor.NestedTypes[0]; }
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -440,7 +440,7 @@ public sealed class UpdateSystemConfigRequest : pb::IMessage<UpdateSystemConfigR
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::blueControlAPI.TelteTix.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[16]; }
+    get { return global::blueControlAPI.WhComm.Bxp.TeltetixBxpReflection.Descriptor.MessageTypes[16]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -467,12 +467,12 @@ public sealed class UpdateSystemConfigRequest : pb::IMessage<UpdateSystemConfigR
 
   /// <summary>Field number for the "bxp_connection" field.</summary>
   public const int BxpConnectionFieldNumber = 1;
-  private global::blueControlAPI.TelteTix.Connection.BxpConnection bxpConnection_;
+  private global::blueControlAPI.WhComm.Connection.BxpConnection bxpConnection_;
   /// <summary>
   ///Defines how to connect to the connected bxp_device
   ///</summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-  public global::blueControlAPI.TelteTix.Connection.BxpConnection BxpConnection {
+  public global::blueControlAPI.WhComm.Connection.BxpConnection BxpConnection {
     get { return bxpConnection_; }
     set {
       bxpConnection_ = value;
@@ -502,12 +502,12 @@ public sealed class UpdateSystemConfigRequest : pb::IMessage<UpdateSystemConfigR
 
   /// <summary>Field number for the "system_config" field.</summary>
   public const int SystemConfigFieldNumber = 3;
-  private global::blueControlAPI.TelteTix.Bxp.SystemConfig systemConfig_;
+  private global::blueControlAPI.WhComm.Bxp.SystemConfig systemConfig_;
   /// <summary>
   ///New system config to be pushed to the bxp device
   ///</summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGenerated, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-  public global::blueControlAPI.TelteTix.Bxp.SystemConfig SystemConfig {
+  public global::blueControlAPI.WhComm.Bxp.SystemConfig SystemConfig {
     get { return systemConfig_; }
     set {
       systemConfig_ = value;
@@ -598,7 +598,7 @@ public sealed class UpdateSystemConfigRequest : pb::IMessage<UpdateSystemConfigR
     }
     if (other.bxpConnection_ != null) {
       if (bxpConnection_ == null) {
-        BxpConnection = new global::blueControlAPI.TelteTix.Connection.BxpConnection();
+        BxpConnection = new global::blueControlAPI.WhComm.Connection.BxpConnection();
       }
       BxpConnection.MergeFrom(other.BxpConnection);
     }
@@ -607,7 +607,7 @@ public sealed class UpdateSystemConfigRequest : pb::IMessage<UpdateSystemConfigR
     }
     if (other.systemConfig_ != null) {
       if (systemConfig_ == null) {
-        SystemConfig = new global::blueControlAPI.TelteTix.Bxp.SystemConfig();
+        SystemConfig = new global::blueControlAPI.WhComm.Bxp.SystemConfig();
       }
       SystemConfig.MergeFrom(other.SystemConfig);
     }
@@ -632,7 +632,7 @@ public sealed class UpdateSystemConfigRequest : pb::IMessage<UpdateSystemConfigR
             break;
           case 10: {
             if (bxpConnection_ == null) {
-              BxpConnection = new global::blueControlAPI.TelteTix.Connection.BxpConnection();
+              BxpConnection = new global::blueControlAPI.WhComm.Connection.BxpConnection();
             }
             input.ReadMessage(BxpConnection);
             break;
@@ -643,7 +643,7 @@ public sealed class UpdateSystemConfigRequest : pb::IMessage<UpdateSystemConfigR
           }
           case 26: {
             if (systemConfig_ == null) {
-              SystemConfig = new global::blueControlAPI.TelteTix.Bxp.SystemConfig();
+              SystemConfig = new global::blueControlAPI.WhComm.Bxp.SystemConfig();
             }
             input.ReadMessage(SystemConfig);
             break;

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Common {
+namespace blueControlAPI.WhComm.Common {
   #region Messages
 
   /// <summary>
@@ -24,12 +24,12 @@ namespace blueControlAPI.TelteTix.Common {
     /// <summary>Field number for the "header" field.</summary>
     public const int HeaderFieldNumber = 1;
 
-    private global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header header_;
+    private global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header header_;
 
     /// <summary>Field number for the "daten" field.</summary>
     public const int DatenFieldNumber = 2;
 
-    private global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten daten_;
+    private global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten daten_;
 
     public static pb::MessageParser<Einzelschliessung> Parser { get { return _parser; } }
 
@@ -38,7 +38,7 @@ namespace blueControlAPI.TelteTix.Common {
       // The index 5 is the position of this message among the top-level types in the generated
       // file descriptor. It must match the declaration order in the schema, or reflection and JSON
       // will describe a different message.
-      get { return global::blueControlAPI.TelteTix.Common.TeltetixCommonReflection.Descriptor.MessageTypes[5]; }
+      get { return global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor.MessageTypes[5]; }
     }
 
     pbr::MessageDescriptor pb::IMessage.Descriptor
@@ -71,7 +71,7 @@ namespace blueControlAPI.TelteTix.Common {
 
     #region Properties
 
-    public global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header Header
+    public global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header Header
     {
       get { return header_; }
       set
@@ -82,7 +82,7 @@ namespace blueControlAPI.TelteTix.Common {
       }
     }
 
-    public global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten Daten
+    public global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten Daten
     {
       get { return daten_; }
       set
@@ -187,7 +187,7 @@ namespace blueControlAPI.TelteTix.Common {
       }
       if (other.header_ != null) {
         if (header_ == null) {
-          Header = new global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header();
+          Header = new global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header();
         }
         // Merging copies only the fields that are set in other. A field that is zero or default in
         // other can never clear a value already held here.
@@ -195,7 +195,7 @@ namespace blueControlAPI.TelteTix.Common {
       }
       if (other.daten_ != null) {
         if (daten_ == null) {
-          Daten = new global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten();
+          Daten = new global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten();
         }
         Daten.MergeFrom(other.Daten);
       }
@@ -235,14 +235,14 @@ namespace blueControlAPI.TelteTix.Common {
             // the existing Header rather than replacing it. This follows the protobuf rule for
             // embedded messages.
             if (header_ == null) {
-              Header = new global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header();
+              Header = new global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header();
             }
             input.ReadMessage(Header);
             break;
           }
           case 18: {
             if (daten_ == null) {
-              Daten = new global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten();
+              Daten = new global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten();
             }
             input.ReadMessage(Daten);
             break;
@@ -274,13 +274,13 @@ namespace blueControlAPI.TelteTix.Common {
         /// The default is ComponentId (0). Proto3 does not encode a zero enum, so a component-typed
         /// header and a header with no type are indistinguishable on the wire.
         /// </summary>
-        private global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType idType_ = global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId;
+        private global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType idType_ = global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId;
 
         public static pb::MessageParser<Header> Parser { get { return _parser; } }
 
         public static pbr::MessageDescriptor Descriptor
         {
-          get { return global::blueControlAPI.TelteTix.Common.Einzelschliessung.Descriptor.NestedTypes[0]; }
+          get { return global::blueControlAPI.WhComm.Common.Einzelschliessung.Descriptor.NestedTypes[0]; }
         }
 
         pbr::MessageDescriptor pb::IMessage.Descriptor
@@ -318,7 +318,7 @@ namespace blueControlAPI.TelteTix.Common {
           }
         }
 
-        public global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType IdType
+        public global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType IdType
         {
           get { return idType_; }
           set
@@ -356,7 +356,7 @@ namespace blueControlAPI.TelteTix.Common {
           // Skipping the defaults here matches InternalWriteTo. A message whose fields are all
           // default hashes to 1 plus its unknown fields.
           if (Id != 0) __h ^= Id.GetHashCode();
-          if (IdType != global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) __h ^= IdType.GetHashCode();
+          if (IdType != global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) __h ^= IdType.GetHashCode();
           if (_unknownFields != null) {
             __h ^= _unknownFields.GetHashCode();
           }
@@ -381,7 +381,7 @@ namespace blueControlAPI.TelteTix.Common {
             output.WriteRawTag(8);
             output.WriteUInt32(Id);
           }
-          if (IdType != global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) {
+          if (IdType != global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) {
             output.WriteRawTag(16);
             output.WriteEnum((int) IdType);
           }
@@ -398,7 +398,7 @@ namespace blueControlAPI.TelteTix.Common {
             // = 3 with the tag.
             size += 1 + pb::CodedOutputStream.ComputeUInt32Size(Id);
           }
-          if (IdType != global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) {
+          if (IdType != global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) IdType);
           }
           if (_unknownFields != null) {
@@ -417,7 +417,7 @@ namespace blueControlAPI.TelteTix.Common {
           if (other.Id != 0) {
             Id = other.Id;
           }
-          if (other.IdType != global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) {
+          if (other.IdType != global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType.ComponentId) {
             IdType = other.IdType;
           }
           _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
@@ -447,7 +447,7 @@ namespace blueControlAPI.TelteTix.Common {
               case 16: {
                 // ReadEnum returns the raw number and the cast keeps it. A value such as 7 sent by
                 // a newer peer is stored as an unnamed IdType and re-encoded unchanged.
-                IdType = (global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Header.Types.IdType) input.ReadEnum();
+                IdType = (global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Header.Types.IdType) input.ReadEnum();
                 break;
               }
             }
@@ -486,7 +486,7 @@ namespace blueControlAPI.TelteTix.Common {
         /// Funktion and both timestamps are sub-messages and can be null, meaning absent. Code
         /// reading ValidFrom, ValidTo or Funktion must handle null.
         /// </summary>
-        private global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten.Types.Funktion funktion_;
+        private global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten.Types.Funktion funktion_;
 
         /// <summary>Field number for the "validFrom" field.</summary>
         public const int ValidFromFieldNumber = 2;
@@ -512,7 +512,7 @@ namespace blueControlAPI.TelteTix.Common {
 
         public static pbr::MessageDescriptor Descriptor
         {
-          get { return global::blueControlAPI.TelteTix.Common.Einzelschliessung.Descriptor.NestedTypes[1]; }
+          get { return global::blueControlAPI.WhComm.Common.Einzelschliessung.Descriptor.NestedTypes[1]; }
         }
 
         pbr::MessageDescriptor pb::IMessage.Descriptor
@@ -547,7 +547,7 @@ namespace blueControlAPI.TelteTix.Common {
 
         #region Properties
 
-        public global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten.Types.Funktion Funktion
+        public global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten.Types.Funktion Funktion
         {
           get { return funktion_; }
           set
@@ -708,7 +708,7 @@ namespace blueControlAPI.TelteTix.Common {
           }
           if (other.funktion_ != null) {
             if (funktion_ == null) {
-              Funktion = new global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten.Types.Funktion();
+              Funktion = new global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten.Types.Funktion();
             }
             Funktion.MergeFrom(other.Funktion);
           }
@@ -754,7 +754,7 @@ namespace blueControlAPI.TelteTix.Common {
                 break;
               case 10: {
                 if (funktion_ == null) {
-                  Funktion = new global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten.Types.Funktion();
+                  Funktion = new global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten.Types.Funktion();
                 }
                 input.ReadMessage(Funktion);
                 break;
@@ -819,7 +819,7 @@ namespace blueControlAPI.TelteTix.Common {
             {
               // Index 0 refers to the first type nested in Daten, and Header and Daten use indexes
               // 0 and 1 in Einzelschliessung. These must follow the schema's declaration order.
-              get { return global::blueControlAPI.TelteTix.Common.Einzelschliessung.Types.Daten.Descriptor.NestedTypes[0]; }
+              get { return global::blueControlAPI.WhComm.Common.Einzelschliessung.Types.Daten.Descriptor.NestedTypes[0]; }
             }
 
             pbr::MessageDescriptor pb::IMessage.Descriptor

@@ -9,7 +9,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Common;
+namespace blueControlAPI.WhComm.Common;
 #region Messages
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
 public sealed class AppCapabilities : pb::IMessage<AppCapabilities>
@@ -116,7 +116,7 @@ public sealed class AppCapabilities : pb::IMessage<AppCapabilities>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE0079:Remove unnecessary suppression", Justification = "protoc output")]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::blueControlAPI.TelteTix.Common.TeltetixCommonReflection.Descriptor.MessageTypes[18]; }
+    get { return global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor.MessageTypes[18]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -626,7 +626,7 @@ public sealed class SystemParameter : pb::IMessage<SystemParameter>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE0079:Remove unnecessary suppression", Justification = "protoc output")]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::blueControlAPI.TelteTix.Common.TeltetixCommonReflection.Descriptor.MessageTypes[19]; }
+    get { return global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor.MessageTypes[19]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Connection {
+namespace blueControlAPI.WhComm.Connection {
 
 
   /// <summary>
@@ -27,7 +27,7 @@ namespace blueControlAPI.TelteTix.Connection {
     public static pbr::MessageDescriptor Descriptor {
       // This indexes the generated file descriptor's message list. It must stay in step with the
       // message order in the schema.
-      get { return global::blueControlAPI.TelteTix.Connection.TeltetixConnectionReflection.Descriptor.MessageTypes[13]; }
+      get { return global::blueControlAPI.WhComm.Connection.TeltetixConnectionReflection.Descriptor.MessageTypes[13]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -53,9 +53,9 @@ namespace blueControlAPI.TelteTix.Connection {
 
     /// <summary>Field number for the "connection" field.</summary>
     public const int ConnectionFieldNumber = 1;
-    private global::blueControlAPI.TelteTix.Connection.BxpConnection connection_;
+    private global::blueControlAPI.WhComm.Connection.BxpConnection connection_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Connection.BxpConnection Connection {
+    public global::blueControlAPI.WhComm.Connection.BxpConnection Connection {
       get { return connection_; }
       set {
         connection_ = value;
@@ -141,7 +141,7 @@ namespace blueControlAPI.TelteTix.Connection {
       // field by field, never replaced wholesale.
       if (other.connection_ != null) {
         if (connection_ == null) {
-          Connection = new global::blueControlAPI.TelteTix.Connection.BxpConnection();
+          Connection = new global::blueControlAPI.WhComm.Connection.BxpConnection();
         }
         Connection.MergeFrom(other.Connection);
       }
@@ -176,7 +176,7 @@ namespace blueControlAPI.TelteTix.Connection {
           // nested fields accumulate.
           case 10: {
             if (connection_ == null) {
-              Connection = new global::blueControlAPI.TelteTix.Connection.BxpConnection();
+              Connection = new global::blueControlAPI.WhComm.Connection.BxpConnection();
             }
             input.ReadMessage(Connection);
             break;
@@ -203,7 +203,7 @@ namespace blueControlAPI.TelteTix.Connection {
     public static pbr::MessageDescriptor Descriptor {
       // This is a position in the file descriptor's message list and must match the schema's
       // message order.
-      get { return global::blueControlAPI.TelteTix.Connection.TeltetixConnectionReflection.Descriptor.MessageTypes[14]; }
+      get { return global::blueControlAPI.WhComm.Connection.TeltetixConnectionReflection.Descriptor.MessageTypes[14]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -428,25 +428,25 @@ namespace blueControlAPI.TelteTix.Connection {
           // This reads through the property, so it is also null when a different case is active,
           // which forces a fresh instance of the right type.
           if (ViaBxp == null) {
-            ViaBxp = new global::blueControlAPI.TelteTix.Connection.ConnectionViaBxp();
+            ViaBxp = new global::blueControlAPI.WhComm.Connection.ConnectionViaBxp();
           }
           ViaBxp.MergeFrom(other.ViaBxp);
           break;
         case ConnectionOneofCase.ViaSerial:
           if (ViaSerial == null) {
-            ViaSerial = new global::blueControlAPI.TelteTix.Connection.ConnectionViaSerial();
+            ViaSerial = new global::blueControlAPI.WhComm.Connection.ConnectionViaSerial();
           }
           ViaSerial.MergeFrom(other.ViaSerial);
           break;
         case ConnectionOneofCase.ViaUsb:
           if (ViaUsb == null) {
-            ViaUsb = new global::blueControlAPI.TelteTix.Connection.ConnectionViaUsb();
+            ViaUsb = new global::blueControlAPI.WhComm.Connection.ConnectionViaUsb();
           }
           ViaUsb.MergeFrom(other.ViaUsb);
           break;
         case ConnectionOneofCase.ViaGrpcStream:
           if (ViaGrpcStream == null) {
-            ViaGrpcStream = new global::blueControlAPI.TelteTix.Connection.ConnectionViaGrpcStream();
+            ViaGrpcStream = new global::blueControlAPI.WhComm.Connection.ConnectionViaGrpcStream();
           }
           ViaGrpcStream.MergeFrom(other.ViaGrpcStream);
           break;
@@ -478,7 +478,7 @@ namespace blueControlAPI.TelteTix.Connection {
             // is already the active case, its current contents are copied in first, so a repeated
             // field 1 on the wire merges with the earlier one rather than replacing it. If another
             // case was active, that value is dropped when the setter below switches the case.
-            global::blueControlAPI.TelteTix.Connection.ConnectionViaBxp subBuilder = new global::blueControlAPI.TelteTix.Connection.ConnectionViaBxp();
+            global::blueControlAPI.WhComm.Connection.ConnectionViaBxp subBuilder = new global::blueControlAPI.WhComm.Connection.ConnectionViaBxp();
             if (connectionCase_ == ConnectionOneofCase.ViaBxp) {
               subBuilder.MergeFrom(ViaBxp);
             }
@@ -491,7 +491,7 @@ namespace blueControlAPI.TelteTix.Connection {
           // Tag 18 is field 2, length-delimited: (2 << 3) | 2 = 18. It uses the same
           // merge-if-active pattern as field 1.
           case 18: {
-            global::blueControlAPI.TelteTix.Connection.ConnectionViaSerial subBuilder = new global::blueControlAPI.TelteTix.Connection.ConnectionViaSerial();
+            global::blueControlAPI.WhComm.Connection.ConnectionViaSerial subBuilder = new global::blueControlAPI.WhComm.Connection.ConnectionViaSerial();
             if (connectionCase_ == ConnectionOneofCase.ViaSerial) {
               subBuilder.MergeFrom(ViaSerial);
             }
@@ -501,7 +501,7 @@ namespace blueControlAPI.TelteTix.Connection {
           }
           // Tag 26 is field 3, length-delimited: (3 << 3) | 2 = 26.
           case 26: {
-            global::blueControlAPI.TelteTix.Connection.ConnectionViaUsb subBuilder = new global::blueControlAPI.TelteTix.Connection.ConnectionViaUsb();
+            global::blueControlAPI.WhComm.Connection.ConnectionViaUsb subBuilder = new global::blueControlAPI.WhComm.Connection.ConnectionViaUsb();
             if (connectionCase_ == ConnectionOneofCase.ViaUsb) {
               subBuilder.MergeFrom(ViaUsb);
             }
@@ -511,7 +511,7 @@ namespace blueControlAPI.TelteTix.Connection {
           }
           // Tag 34 is field 4, length-delimited: (4 << 3) | 2 = 34.
           case 34: {
-            global::blueControlAPI.TelteTix.Connection.ConnectionViaGrpcStream subBuilder = new global::blueControlAPI.TelteTix.Connection.ConnectionViaGrpcStream();
+            global::blueControlAPI.WhComm.Connection.ConnectionViaGrpcStream subBuilder = new global::blueControlAPI.WhComm.Connection.ConnectionViaGrpcStream();
             if (connectionCase_ == ConnectionOneofCase.ViaGrpcStream) {
               subBuilder.MergeFrom(ViaGrpcStream);
             }
@@ -541,7 +541,7 @@ namespace blueControlAPI.TelteTix.Connection {
     public static pbr::MessageDescriptor Descriptor {
       // This is a position in the file descriptor's message list and must match the schema's
       // message order.
-      get { return global::blueControlAPI.TelteTix.Connection.TeltetixConnectionReflection.Descriptor.MessageTypes[15]; }
+      get { return global::blueControlAPI.WhComm.Connection.TeltetixConnectionReflection.Descriptor.MessageTypes[15]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -568,9 +568,9 @@ namespace blueControlAPI.TelteTix.Connection {
 
     /// <summary>Field number for the "connection" field.</summary>
     public const int ConnectionFieldNumber = 1;
-    private global::blueControlAPI.TelteTix.Connection.ProgadaptConnection connection_;
+    private global::blueControlAPI.WhComm.Connection.ProgadaptConnection connection_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Connection.ProgadaptConnection Connection {
+    public global::blueControlAPI.WhComm.Connection.ProgadaptConnection Connection {
       get { return connection_; }
       set {
         connection_ = value;
@@ -647,7 +647,7 @@ namespace blueControlAPI.TelteTix.Connection {
       // newly created ProgadaptConnection.
       if (other.connection_ != null) {
         if (connection_ == null) {
-          Connection = new global::blueControlAPI.TelteTix.Connection.ProgadaptConnection();
+          Connection = new global::blueControlAPI.WhComm.Connection.ProgadaptConnection();
         }
         Connection.MergeFrom(other.Connection);
       }
@@ -676,7 +676,7 @@ namespace blueControlAPI.TelteTix.Connection {
           // any earlier occurrence instead of replacing it.
           case 10: {
             if (connection_ == null) {
-              Connection = new global::blueControlAPI.TelteTix.Connection.ProgadaptConnection();
+              Connection = new global::blueControlAPI.WhComm.Connection.ProgadaptConnection();
             }
             input.ReadMessage(Connection);
             break;

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Door {
+namespace blueControlAPI.WhComm.Door {
 
   [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
   public sealed class ComponentWriteProgressResponseOrError : pb::IMessage<ComponentWriteProgressResponseOrError>
@@ -17,7 +17,7 @@ namespace blueControlAPI.TelteTix.Door {
     public static pb::MessageParser<ComponentWriteProgressResponseOrError> Parser { get { return _parser; } }
 
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::blueControlAPI.TelteTix.Door.TeltetixDoorReflection.Descriptor.MessageTypes[0]; }
+      get { return global::blueControlAPI.WhComm.Door.TeltetixDoorReflection.Descriptor.MessageTypes[0]; }
     }
 
     pbr::MessageDescriptor pb::IMessage.Descriptor {
@@ -58,8 +58,8 @@ namespace blueControlAPI.TelteTix.Door {
 
     /// <summary>Field number for the "Error" field.</summary>
     public const int ErrorFieldNumber = 2;
-    public global::blueControlAPI.TelteTix.Common.ErrorResponse Error {
-      get { return resultCase_ == ResultOneofCase.Error ? (global::blueControlAPI.TelteTix.Common.ErrorResponse) result_ : null; }
+    public global::blueControlAPI.WhComm.Common.ErrorResponse Error {
+      get { return resultCase_ == ResultOneofCase.Error ? (global::blueControlAPI.WhComm.Common.ErrorResponse) result_ : null; }
       set {
         result_ = value;
         resultCase_ = value == null ? ResultOneofCase.None : ResultOneofCase.Error;
@@ -167,7 +167,7 @@ namespace blueControlAPI.TelteTix.Door {
           break;
         case ResultOneofCase.Error:
           if (Error == null) {
-            Error = new global::blueControlAPI.TelteTix.Common.ErrorResponse();
+            Error = new global::blueControlAPI.WhComm.Common.ErrorResponse();
           }
           Error.MergeFrom(other.Error);
           break;
@@ -208,7 +208,7 @@ namespace blueControlAPI.TelteTix.Door {
           // Tag 18 is field 2 with wire type 2 (2 << 3 | 2). A prior Response is discarded here,
           // because assigning Error switches the oneof case.
           case 18: {
-            global::blueControlAPI.TelteTix.Common.ErrorResponse subBuilder = new global::blueControlAPI.TelteTix.Common.ErrorResponse();
+            global::blueControlAPI.WhComm.Common.ErrorResponse subBuilder = new global::blueControlAPI.WhComm.Common.ErrorResponse();
             if (resultCase_ == ResultOneofCase.Error) {
               subBuilder.MergeFrom(Error);
             }
@@ -240,7 +240,7 @@ namespace blueControlAPI.TelteTix.Door {
     public static pb::MessageParser<ComponentWriteProgressResponse> Parser { get { return _parser; } }
 
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::blueControlAPI.TelteTix.Door.TeltetixDoorReflection.Descriptor.MessageTypes[1]; }
+      get { return global::blueControlAPI.WhComm.Door.TeltetixDoorReflection.Descriptor.MessageTypes[1]; }
     }
 
     pbr::MessageDescriptor pb::IMessage.Descriptor {
@@ -293,8 +293,8 @@ namespace blueControlAPI.TelteTix.Door {
     /// Finished is the zero value, so it is the default and is never written to the wire; a message
     /// with Command left unset reads back as Finished.
     /// </summary>
-    private global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand command_ = global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished;
-    public global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand Command {
+    private global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand command_ = global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished;
+    public global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand Command {
       get { return command_; }
       set {
         command_ = value;
@@ -349,7 +349,7 @@ namespace blueControlAPI.TelteTix.Door {
       int hash = 1;
       if (Step != 0) hash ^= Step.GetHashCode();
       if (TotalStep != 0) hash ^= TotalStep.GetHashCode();
-      if (Command != global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) hash ^= Command.GetHashCode();
+      if (Command != global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) hash ^= Command.GetHashCode();
       // Hashes only when present, so an unset id and an explicit 0 hash alike, which matches
       // Equals.
       if (HasNewBatteryTableId) hash ^= NewBatteryTableId.GetHashCode();
@@ -377,7 +377,7 @@ namespace blueControlAPI.TelteTix.Door {
         output.WriteRawTag(16);
         output.WriteInt32(TotalStep);
       }
-      if (Command != global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) {
+      if (Command != global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) {
         output.WriteRawTag(24);
         output.WriteEnum((int) Command);
       }
@@ -400,7 +400,7 @@ namespace blueControlAPI.TelteTix.Door {
       if (TotalStep != 0) {
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(TotalStep);
       }
-      if (Command != global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) {
+      if (Command != global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Command);
       }
       if (HasNewBatteryTableId) {
@@ -426,7 +426,7 @@ namespace blueControlAPI.TelteTix.Door {
       if (other.TotalStep != 0) {
         TotalStep = other.TotalStep;
       }
-      if (other.Command != global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) {
+      if (other.Command != global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand.Finished) {
         Command = other.Command;
       }
       if (other.HasNewBatteryTableId) {
@@ -460,7 +460,7 @@ namespace blueControlAPI.TelteTix.Door {
           case 24: {
             // Any integer is accepted and cast, so Command can hold a value with no named member
             // if the sender uses a newer step list.
-            Command = (global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponse.Types.ComponentCommand) input.ReadEnum();
+            Command = (global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponse.Types.ComponentCommand) input.ReadEnum();
             break;
           }
           case 32: {

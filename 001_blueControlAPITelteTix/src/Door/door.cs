@@ -3,14 +3,14 @@
 
 using grpc = global::Grpc.Core;
 
-namespace blueControlAPI.TelteTix.Door {
+namespace blueControlAPI.WhComm.Door {
   public static class Door
   {
     /// <summary>
     /// The full gRPC service name, sent with every call; it has to match the package and service
     /// declared in the proto, or the server rejects each call as unimplemented.
     /// </summary>
-    static readonly string __ServiceName = "teltetix_door.Door";
+    static readonly string __ServiceName = "whcomm_door.Door";
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
     static void __Helper_SerializeMessage(global::Google.Protobuf.IMessage message, grpc::SerializationContext context)
@@ -61,34 +61,34 @@ namespace blueControlAPI.TelteTix.Door {
     /// component-write progress marshaller below serves five of the streaming methods.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.ReadComponentRequest> __Marshaller_teltetix_door_ReadComponentRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.ReadComponentRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.ReadComponentRequest> __Marshaller_teltetix_door_ReadComponentRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.ReadComponentRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError> __Marshaller_teltetix_door_ReadComponentResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError> __Marshaller_teltetix_door_ReadComponentResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.ContinueIncompleteChangeSystemRequest> __Marshaller_teltetix_door_ContinueIncompleteChangeSystemRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.ContinueIncompleteChangeSystemRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.ContinueIncompleteChangeSystemRequest> __Marshaller_teltetix_door_ContinueIncompleteChangeSystemRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.ContinueIncompleteChangeSystemRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> __Marshaller_teltetix_door_ComponentWriteProgressResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> __Marshaller_teltetix_door_ComponentWriteProgressResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.WipeComponentRequest> __Marshaller_teltetix_door_WipeComponentRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.WipeComponentRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.WipeComponentRequest> __Marshaller_teltetix_door_WipeComponentRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.WipeComponentRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.InitializeComponentRequest> __Marshaller_teltetix_door_InitializeComponentRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.InitializeComponentRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.InitializeComponentRequest> __Marshaller_teltetix_door_InitializeComponentRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.InitializeComponentRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.UpdateComponentPermissionRequest> __Marshaller_teltetix_door_UpdateComponentPermissionRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.UpdateComponentPermissionRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.UpdateComponentPermissionRequest> __Marshaller_teltetix_door_UpdateComponentPermissionRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.UpdateComponentPermissionRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.UpdateComponentParameterRequest> __Marshaller_teltetix_door_UpdateComponentParameterRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.UpdateComponentParameterRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.UpdateComponentParameterRequest> __Marshaller_teltetix_door_UpdateComponentParameterRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.UpdateComponentParameterRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.UpdateFirmwareRequest> __Marshaller_teltetix_door_UpdateFirmwareRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.UpdateFirmwareRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.UpdateFirmwareRequest> __Marshaller_teltetix_door_UpdateFirmwareRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.UpdateFirmwareRequest.Parser));
     /// <summary>
     /// The firmware response type comes from the Common namespace, not the Door namespace, so its
     /// marshaller name carries no teltetix_door prefix. A change to that shared message changes
     /// this service's wire format too.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Common.UpdateFirmwareResponseOrError> __Marshaller_UpdateFirmwareResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Common.UpdateFirmwareResponseOrError.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> __Marshaller_UpdateFirmwareResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest> __Marshaller_teltetix_door_GetActorDefaultConfigRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest> __Marshaller_teltetix_door_GetActorDefaultConfigRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError> __Marshaller_teltetix_door_GetActorDefaultConfigResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError> __Marshaller_teltetix_door_GetActorDefaultConfigResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError.Parser));
 
     /// <summary>
     /// The request and the reply are each sent once. The reply type carries either a result or an
@@ -96,7 +96,7 @@ namespace blueControlAPI.TelteTix.Door {
     /// an RpcException.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.ReadComponentRequest, global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError> __Method_ReadComponent = new grpc::Method<global::blueControlAPI.TelteTix.Door.ReadComponentRequest, global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.ReadComponentRequest, global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError> __Method_ReadComponent = new grpc::Method<global::blueControlAPI.WhComm.Door.ReadComponentRequest, global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError>(
         grpc::MethodType.Unary,
         __ServiceName,
         "ReadComponent",
@@ -109,7 +109,7 @@ namespace blueControlAPI.TelteTix.Door {
     /// reading the progress but is not shown to undo the change on the server.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.ContinueIncompleteChangeSystemRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> __Method_ContinueIncompleteChangeSystem = new grpc::Method<global::blueControlAPI.TelteTix.Door.ContinueIncompleteChangeSystemRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.ContinueIncompleteChangeSystemRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> __Method_ContinueIncompleteChangeSystem = new grpc::Method<global::blueControlAPI.WhComm.Door.ContinueIncompleteChangeSystemRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "ContinueIncompleteChangeSystem",
@@ -117,7 +117,7 @@ namespace blueControlAPI.TelteTix.Door {
         __Marshaller_teltetix_door_ComponentWriteProgressResponseOrError);
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.WipeComponentRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> __Method_WipeComponent = new grpc::Method<global::blueControlAPI.TelteTix.Door.WipeComponentRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.WipeComponentRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> __Method_WipeComponent = new grpc::Method<global::blueControlAPI.WhComm.Door.WipeComponentRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "WipeComponent",
@@ -125,7 +125,7 @@ namespace blueControlAPI.TelteTix.Door {
         __Marshaller_teltetix_door_ComponentWriteProgressResponseOrError);
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.InitializeComponentRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> __Method_InitializeComponent = new grpc::Method<global::blueControlAPI.TelteTix.Door.InitializeComponentRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.InitializeComponentRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> __Method_InitializeComponent = new grpc::Method<global::blueControlAPI.WhComm.Door.InitializeComponentRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "InitializeComponent",
@@ -133,7 +133,7 @@ namespace blueControlAPI.TelteTix.Door {
         __Marshaller_teltetix_door_ComponentWriteProgressResponseOrError);
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.UpdateComponentPermissionRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> __Method_UpdateComponentPermission = new grpc::Method<global::blueControlAPI.TelteTix.Door.UpdateComponentPermissionRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.UpdateComponentPermissionRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> __Method_UpdateComponentPermission = new grpc::Method<global::blueControlAPI.WhComm.Door.UpdateComponentPermissionRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "UpdateComponentPermission",
@@ -141,7 +141,7 @@ namespace blueControlAPI.TelteTix.Door {
         __Marshaller_teltetix_door_ComponentWriteProgressResponseOrError);
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.UpdateComponentParameterRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> __Method_UpdateComponentParameter = new grpc::Method<global::blueControlAPI.TelteTix.Door.UpdateComponentParameterRequest, global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.UpdateComponentParameterRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> __Method_UpdateComponentParameter = new grpc::Method<global::blueControlAPI.WhComm.Door.UpdateComponentParameterRequest, global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "UpdateComponentParameter",
@@ -153,7 +153,7 @@ namespace blueControlAPI.TelteTix.Door {
     /// can't use one progress handler for both.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.UpdateFirmwareRequest, global::blueControlAPI.TelteTix.Common.UpdateFirmwareResponseOrError> __Method_UpdateFirmware = new grpc::Method<global::blueControlAPI.TelteTix.Door.UpdateFirmwareRequest, global::blueControlAPI.TelteTix.Common.UpdateFirmwareResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.UpdateFirmwareRequest, global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> __Method_UpdateFirmware = new grpc::Method<global::blueControlAPI.WhComm.Door.UpdateFirmwareRequest, global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "UpdateFirmware",
@@ -165,7 +165,7 @@ namespace blueControlAPI.TelteTix.Door {
     /// the server breaks the call at run time, not at compile time.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest, global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError> __Method_GetActorDefaultConfig = new grpc::Method<global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest, global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest, global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError> __Method_GetActorDefaultConfig = new grpc::Method<global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest, global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError>(
         grpc::MethodType.Unary,
         __ServiceName,
         "GetActorDefaultConfig",
@@ -177,7 +177,7 @@ namespace blueControlAPI.TelteTix.Door {
     {
       // Index 0 means the proto file is assumed to declare only this one service; adding a service
       // before it in that file would silently return the wrong descriptor.
-      get { return global::blueControlAPI.TelteTix.Door.TeltetixDoorReflection.Descriptor.Services[0]; }
+      get { return global::blueControlAPI.WhComm.Door.TeltetixDoorReflection.Descriptor.Services[0]; }
     }
 
     /// <summary>Base class for client</summary>
@@ -213,7 +213,7 @@ namespace blueControlAPI.TelteTix.Door {
       /// deadline means no client-side time limit.
       /// </summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError ReadComponent(global::blueControlAPI.TelteTix.Door.ReadComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError ReadComponent(global::blueControlAPI.WhComm.Door.ReadComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // The headers, deadline and token are bundled into CallOptions so that only the overload
         // below actually starts the call. Subclasses and test doubles can override that one
@@ -221,52 +221,52 @@ namespace blueControlAPI.TelteTix.Door {
         return ReadComponent(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError ReadComponent(global::blueControlAPI.TelteTix.Door.ReadComponentRequest request, grpc::CallOptions options)
+      public virtual global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError ReadComponent(global::blueControlAPI.WhComm.Door.ReadComponentRequest request, grpc::CallOptions options)
       {
         // The null host argument makes the channel use its own target authority.
         return CallInvoker.BlockingUnaryCall(__Method_ReadComponent, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError> ReadComponentAsync(global::blueControlAPI.TelteTix.Door.ReadComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError> ReadComponentAsync(global::blueControlAPI.WhComm.Door.ReadComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return ReadComponentAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.TelteTix.Door.ReadComponentResponseOrError> ReadComponentAsync(global::blueControlAPI.TelteTix.Door.ReadComponentRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.WhComm.Door.ReadComponentResponseOrError> ReadComponentAsync(global::blueControlAPI.WhComm.Door.ReadComponentRequest request, grpc::CallOptions options)
       {
         // The returned call should be disposed, or awaited to completion, so that its resources
         // are released. The response task faults with an RpcException if the call itself fails.
         return CallInvoker.AsyncUnaryCall(__Method_ReadComponent, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> ContinueIncompleteChangeSystem(global::blueControlAPI.TelteTix.Door.ContinueIncompleteChangeSystemRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> ContinueIncompleteChangeSystem(global::blueControlAPI.WhComm.Door.ContinueIncompleteChangeSystemRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // Sending the request starts the stream. The caller must read ResponseStream until
         // MoveNext returns false to see every progress step and the final status.
         return ContinueIncompleteChangeSystem(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> ContinueIncompleteChangeSystem(global::blueControlAPI.TelteTix.Door.ContinueIncompleteChangeSystemRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> ContinueIncompleteChangeSystem(global::blueControlAPI.WhComm.Door.ContinueIncompleteChangeSystemRequest request, grpc::CallOptions options)
       {
         // The returned call owns the stream. Disposing it before the stream ends cancels the call.
         return CallInvoker.AsyncServerStreamingCall(__Method_ContinueIncompleteChangeSystem, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> WipeComponent(global::blueControlAPI.TelteTix.Door.WipeComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> WipeComponent(global::blueControlAPI.WhComm.Door.WipeComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // Wiping a component is destructive. A deadline that expires during the stream aborts the
         // call from the client side, and the component may be left partly wiped.
         return WipeComponent(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> WipeComponent(global::blueControlAPI.TelteTix.Door.WipeComponentRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> WipeComponent(global::blueControlAPI.WhComm.Door.WipeComponentRequest request, grpc::CallOptions options)
       {
         // Wipe, initialize, permission and parameter updates all stream the same progress message
         // type, so one reader can handle any of them.
         return CallInvoker.AsyncServerStreamingCall(__Method_WipeComponent, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> InitializeComponent(global::blueControlAPI.TelteTix.Door.InitializeComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> InitializeComponent(global::blueControlAPI.WhComm.Door.InitializeComponentRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return InitializeComponent(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
@@ -275,12 +275,12 @@ namespace blueControlAPI.TelteTix.Door {
       /// read on it.
       /// </summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> InitializeComponent(global::blueControlAPI.TelteTix.Door.InitializeComponentRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> InitializeComponent(global::blueControlAPI.WhComm.Door.InitializeComponentRequest request, grpc::CallOptions options)
       {
         return CallInvoker.AsyncServerStreamingCall(__Method_InitializeComponent, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> UpdateComponentPermission(global::blueControlAPI.TelteTix.Door.UpdateComponentPermissionRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> UpdateComponentPermission(global::blueControlAPI.WhComm.Door.UpdateComponentPermissionRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return UpdateComponentPermission(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
@@ -289,12 +289,12 @@ namespace blueControlAPI.TelteTix.Door {
       /// caller has to drain the stream before it knows whether the change finished.
       /// </summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> UpdateComponentPermission(global::blueControlAPI.TelteTix.Door.UpdateComponentPermissionRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> UpdateComponentPermission(global::blueControlAPI.WhComm.Door.UpdateComponentPermissionRequest request, grpc::CallOptions options)
       {
         return CallInvoker.AsyncServerStreamingCall(__Method_UpdateComponentPermission, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> UpdateComponentParameter(global::blueControlAPI.TelteTix.Door.UpdateComponentParameterRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> UpdateComponentParameter(global::blueControlAPI.WhComm.Door.UpdateComponentParameterRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return UpdateComponentParameter(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
@@ -303,7 +303,7 @@ namespace blueControlAPI.TelteTix.Door {
       /// messages alone don't tell which operation produced them.
       /// </summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Door.ComponentWriteProgressResponseOrError> UpdateComponentParameter(global::blueControlAPI.TelteTix.Door.UpdateComponentParameterRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Door.ComponentWriteProgressResponseOrError> UpdateComponentParameter(global::blueControlAPI.WhComm.Door.UpdateComponentParameterRequest request, grpc::CallOptions options)
       {
         return CallInvoker.AsyncServerStreamingCall(__Method_UpdateComponentParameter, null, options, request);
       }
@@ -312,19 +312,19 @@ namespace blueControlAPI.TelteTix.Door {
       /// DeadlineExceeded while the update may still be going on.
       /// </summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::blueControlAPI.TelteTix.Door.UpdateFirmwareRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::blueControlAPI.WhComm.Door.UpdateFirmwareRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return UpdateFirmware(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.TelteTix.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::blueControlAPI.TelteTix.Door.UpdateFirmwareRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::blueControlAPI.WhComm.Door.UpdateFirmwareRequest request, grpc::CallOptions options)
       {
         // The reply stream carries the Common firmware progress type, not the component-write
         // progress type.
         return CallInvoker.AsyncServerStreamingCall(__Method_UpdateFirmware, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError GetActorDefaultConfig(global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError GetActorDefaultConfig(global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return GetActorDefaultConfig(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
@@ -333,17 +333,17 @@ namespace blueControlAPI.TelteTix.Door {
       /// returned message rather than as an exception.
       /// </summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError GetActorDefaultConfig(global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest request, grpc::CallOptions options)
+      public virtual global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError GetActorDefaultConfig(global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest request, grpc::CallOptions options)
       {
         return CallInvoker.BlockingUnaryCall(__Method_GetActorDefaultConfig, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError> GetActorDefaultConfigAsync(global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError> GetActorDefaultConfigAsync(global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return GetActorDefaultConfigAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigResponseOrError> GetActorDefaultConfigAsync(global::blueControlAPI.TelteTix.Door.GetActorDefaultConfigRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.WhComm.Door.GetActorDefaultConfigResponseOrError> GetActorDefaultConfigAsync(global::blueControlAPI.WhComm.Door.GetActorDefaultConfigRequest request, grpc::CallOptions options)
       {
         // The async variant doesn't block the caller. Awaiting ResponseAsync gives the result or
         // throws an RpcException if the call fails.

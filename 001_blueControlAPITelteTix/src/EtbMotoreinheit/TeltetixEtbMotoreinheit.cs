@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.EtbMotoreinheit {
+namespace blueControlAPI.WhComm.EtbMotoreinheit {
 
   /// <summary>Holder for reflection information generated from the motor unit proto file.</summary>
   public static class TeltetixEtbMotoreinheitReflection {
@@ -49,12 +49,12 @@ namespace blueControlAPI.TelteTix.EtbMotoreinheit {
       // to their types. The type-info entries must follow the declaration order, because message
       // descriptors are looked up by index.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::blueControlAPI.TelteTix.Common.TeltetixCommonReflection.Descriptor, global::blueControlAPI.TelteTix.Connection.TeltetixConnectionReflection.Descriptor, global::blueControlAPI.TelteTix.Common.TeltetixErrorsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor, global::blueControlAPI.WhComm.Connection.TeltetixConnectionReflection.Descriptor, global::blueControlAPI.WhComm.Common.TeltetixErrorsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
-            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.TelteTix.EtbMotoreinheit.IdentifyRequest), global::blueControlAPI.TelteTix.EtbMotoreinheit.IdentifyRequest.Parser, new[]{ "Connection" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.TelteTix.EtbMotoreinheit.IdentifyResponseOrError), global::blueControlAPI.TelteTix.EtbMotoreinheit.IdentifyResponseOrError.Parser, new[]{ "Response", "Error" }, new[]{ "Result" }, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.TelteTix.EtbMotoreinheit.IdentifyResponse), global::blueControlAPI.TelteTix.EtbMotoreinheit.IdentifyResponse.Parser, new[]{ "Lanbenex", "Anlagennummer", "Version" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest), global::blueControlAPI.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest.Parser, new[]{ "Connection", "Lanbenex", "UpdateFile", "SystemNumber" }, null, null, null, null)
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest), global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest.Parser, new[]{ "Connection" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError), global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError.Parser, new[]{ "Response", "Error" }, new[]{ "Result" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponse), global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponse.Parser, new[]{ "Lanbenex", "Anlagennummer", "Version" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest), global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest.Parser, new[]{ "Connection", "Lanbenex", "UpdateFile", "SystemNumber" }, null, null, null, null)
           }));
     }
     #endregion
@@ -79,7 +79,7 @@ namespace blueControlAPI.TelteTix.EtbMotoreinheit {
     /// Null until set. An unset connection is not serialized at all, so a receiver sees no
     /// connection rather than an empty one.
     /// </summary>
-    private global::blueControlAPI.TelteTix.Connection.EtbMotoreinheitConnection connection_;
+    private global::blueControlAPI.WhComm.Connection.EtbMotoreinheitConnection connection_;
 
     /// <summary>
     /// Getter to access the parsing logic for this message, and get
@@ -92,7 +92,7 @@ namespace blueControlAPI.TelteTix.EtbMotoreinheit {
     /// </summary>
     public static pbr::MessageDescriptor Descriptor {
       // Index 0 matches the first entry in the type-info array of the reflection class above.
-      get { return global::blueControlAPI.TelteTix.EtbMotoreinheit.TeltetixEtbMotoreinheitReflection.Descriptor.MessageTypes[0]; }
+      get { return global::blueControlAPI.WhComm.EtbMotoreinheit.TeltetixEtbMotoreinheitReflection.Descriptor.MessageTypes[0]; }
     }
 
     /// <summary>
@@ -124,7 +124,7 @@ namespace blueControlAPI.TelteTix.EtbMotoreinheit {
       return new IdentifyRequest(this);
     }
 
-    public global::blueControlAPI.TelteTix.Connection.EtbMotoreinheitConnection Connection {
+    public global::blueControlAPI.WhComm.Connection.EtbMotoreinheitConnection Connection {
       get { return connection_; }
       set {
         // The reference is kept as given, with no copy. Null clears the field.
@@ -224,7 +224,7 @@ namespace blueControlAPI.TelteTix.EtbMotoreinheit {
         // An existing connection is merged into, not replaced. Fields the source leaves unset keep
         // their current values.
         if (connection_ == null) {
-          Connection = new global::blueControlAPI.TelteTix.Connection.EtbMotoreinheitConnection();
+          Connection = new global::blueControlAPI.WhComm.Connection.EtbMotoreinheitConnection();
         }
         Connection.MergeFrom(other.Connection);
       }
@@ -256,7 +256,7 @@ namespace blueControlAPI.TelteTix.EtbMotoreinheit {
             case 10: {
               // A repeated field 1 on the wire merges into the same connection instance.
               if (connection_ == null) {
-                Connection = new global::blueControlAPI.TelteTix.Connection.EtbMotoreinheitConnection();
+                Connection = new global::blueControlAPI.WhComm.Connection.EtbMotoreinheitConnection();
               }
               input.ReadMessage(Connection);
               break;

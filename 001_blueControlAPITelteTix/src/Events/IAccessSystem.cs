@@ -1,4 +1,4 @@
-namespace blueControlAPI.TelteTix.Events;
+namespace blueControlAPI.WhComm.Events;
 
 /// <summary>
 /// Each flag reports one status condition of the access controller. Paired opposites such as

@@ -1,4 +1,4 @@
-namespace blueControlAPI.TelteTix.Events;
+namespace blueControlAPI.WhComm.Events;
 
 public interface ICommTapEvent
 {

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Events {
+namespace blueControlAPI.WhComm.Events {
 
 #region Messages
 /// <summary>
@@ -48,7 +48,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
             // A missing payload, or one of a different case, is replaced by an empty instance
             // first; the setter switches the oneof case before the merge copies fields in.
             if (InfoVnTransactionBookupData == null) {
-              InfoVnTransactionBookupData = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionBookupData();
+              InfoVnTransactionBookupData = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionBookupData();
             }
             // Merging into the existing payload keeps its non-zero fields unless the source
             // supplies its own non-zero values.
@@ -56,25 +56,25 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
             break;
           case DataOneofCase.InfoVnTransactionDeleteData:
             if (InfoVnTransactionDeleteData == null) {
-              InfoVnTransactionDeleteData = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionDeleteData();
+              InfoVnTransactionDeleteData = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionDeleteData();
             }
             InfoVnTransactionDeleteData.MergeFrom(other.InfoVnTransactionDeleteData);
             break;
           case DataOneofCase.InfoNewPinCodeData:
             if (InfoNewPinCodeData == null) {
-              InfoNewPinCodeData = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoNewPinCodeData();
+              InfoNewPinCodeData = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoNewPinCodeData();
             }
             InfoNewPinCodeData.MergeFrom(other.InfoNewPinCodeData);
             break;
           case DataOneofCase.InfoBeaBatteryStatusData:
             if (InfoBeaBatteryStatusData == null) {
-              InfoBeaBatteryStatusData = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoBeaBatteryStatusData();
+              InfoBeaBatteryStatusData = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoBeaBatteryStatusData();
             }
             InfoBeaBatteryStatusData.MergeFrom(other.InfoBeaBatteryStatusData);
             break;
           case DataOneofCase.InfoBeaSetUtcTimeData:
             if (InfoBeaSetUtcTimeData == null) {
-              InfoBeaSetUtcTimeData = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoBeaSetUtcTimeData();
+              InfoBeaSetUtcTimeData = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoBeaSetUtcTimeData();
             }
             InfoBeaSetUtcTimeData.MergeFrom(other.InfoBeaSetUtcTimeData);
             break;
@@ -118,11 +118,11 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
             // Tag 16 is field 2 with wire type 0 (2 << 3 | 0); the raw integer is cast to the enum
             // without a range check, so values not named in the enum are kept as they are.
             case 16: {
-              Status = (global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.Status) input.ReadEnum();
+              Status = (global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.Status) input.ReadEnum();
               break;
             }
             case 34: {
-              global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionBookupData subBuilder = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionBookupData();
+              global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionBookupData subBuilder = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionBookupData();
               // Tag 34 is field 4 with wire type 2 (4 << 3 | 2 = 34), a length-delimited
               // submessage; a fresh builder is filled here and then assigned, so the oneof
               // switches to this case only after the read succeeds.
@@ -141,7 +141,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
             // Tag 42 is field 5 with wire type 2 (5 << 3 | 2); it follows the same
             // merge-then-assign rule as field 4.
             case 42: {
-              global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionDeleteData subBuilder = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionDeleteData();
+              global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionDeleteData subBuilder = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoVnTransactionDeleteData();
               if (dataCase_ == DataOneofCase.InfoVnTransactionDeleteData) {
                 subBuilder.MergeFrom(InfoVnTransactionDeleteData);
               }
@@ -152,7 +152,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
             // Tag 50 is field 6 with wire type 2 (6 << 3 | 2); an existing new-PIN payload is
             // merged into, any other payload case is replaced.
             case 50: {
-              global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoNewPinCodeData subBuilder = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoNewPinCodeData();
+              global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoNewPinCodeData subBuilder = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoNewPinCodeData();
               if (dataCase_ == DataOneofCase.InfoNewPinCodeData) {
                 subBuilder.MergeFrom(InfoNewPinCodeData);
               }
@@ -163,7 +163,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
             // Tag 58 is field 7 with wire type 2 (7 << 3 | 2); battery status data is merged only
             // when it is already the active case.
             case 58: {
-              global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoBeaBatteryStatusData subBuilder = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoBeaBatteryStatusData();
+              global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoBeaBatteryStatusData subBuilder = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoBeaBatteryStatusData();
               if (dataCase_ == DataOneofCase.InfoBeaBatteryStatusData) {
                 subBuilder.MergeFrom(InfoBeaBatteryStatusData);
               }
@@ -174,7 +174,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
             // Tag 66 is field 8 with wire type 2 (8 << 3 | 2); the last data field read decides
             // which oneof case ends up set.
             case 66: {
-              global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoBeaSetUtcTimeData subBuilder = new global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Types.InfoBeaSetUtcTimeData();
+              global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoBeaSetUtcTimeData subBuilder = new global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Types.InfoBeaSetUtcTimeData();
               if (dataCase_ == DataOneofCase.InfoBeaSetUtcTimeData) {
                 subBuilder.MergeFrom(InfoBeaSetUtcTimeData);
               }
@@ -209,7 +209,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
         public static pbr::MessageDescriptor Descriptor {
           // The index into NestedTypes must match the declaration order of the nested messages in
           // the descriptor; index 0 is this booking type.
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Descriptor.NestedTypes[0]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGeneratedAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -419,7 +419,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
         public static pbr::MessageDescriptor Descriptor {
           // Index 1 in NestedTypes must stay in line with the descriptor's declaration order for
           // the deletion type.
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Descriptor.NestedTypes[1]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Descriptor.NestedTypes[1]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGeneratedAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -606,7 +606,7 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
         public static pbr::MessageDescriptor Descriptor {
           // Index 2 in NestedTypes must stay in line with the descriptor's declaration order for
           // the new-PIN type.
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventInformation.Descriptor.NestedTypes[2]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Types.EventInformation.Descriptor.NestedTypes[2]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGeneratedAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -633,9 +633,9 @@ public sealed partial class TapEvents : pb::IMessage<TapEvents>
 
         /// <summary>Field number for the "pin_code_hash_data" field.</summary>
         public const int PinCodeHashDataFieldNumber = 1;
-        private global::blueControlAPI.TelteTix.Common.PinCodeHashData pinCodeHashData_;
+        private global::blueControlAPI.WhComm.Common.PinCodeHashData pinCodeHashData_;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGeneratedAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-        public global::blueControlAPI.TelteTix.Common.PinCodeHashData PinCodeHashData {
+        public global::blueControlAPI.WhComm.Common.PinCodeHashData PinCodeHashData {
           get { return pinCodeHashData_; }
           set {
             pinCodeHashData_ = value;

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Events {
+namespace blueControlAPI.WhComm.Events {
 
   public sealed partial class TapEvents : pb::IMessage<TapEvents>
       , pb::IBufferMessage
@@ -13,7 +13,7 @@ namespace blueControlAPI.TelteTix.Events {
     public static partial class Types {
       public sealed partial class AccessAuthorized : pb::IMessage<AccessAuthorized>
       , pb::IBufferMessage
-      , global::blueControlAPI.TelteTix.Events.TapEvents.Types.ICommTapEvent, global::blueControlAPI.TelteTix.Events.TapEvents.Types.IAccessAuthorized  {
+      , global::blueControlAPI.WhComm.Events.ICommTapEvent, global::blueControlAPI.WhComm.Events.IAccessAuthorized  {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGeneratedAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public void MergeFrom(pb::CodedInputStream input) {
           // Parsing goes through the buffer-based path, which lands in InternalMergeFrom below.
@@ -170,13 +170,13 @@ namespace blueControlAPI.TelteTix.Events {
       [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
       public sealed partial class AccessBlocked : pb::IMessage<AccessBlocked>
       , pb::IBufferMessage
-      , global::blueControlAPI.TelteTix.Events.TapEvents.Types.ICommTapEvent, global::blueControlAPI.TelteTix.Events.TapEvents.Types.IAccessBlocked  {
+      , global::blueControlAPI.WhComm.Events.ICommTapEvent, global::blueControlAPI.WhComm.Events.IAccessBlocked  {
         /// <summary>
         /// Explicit interface member. It exposes the card number under the interface's name and
         /// always returns the current AccessMediumUid value. Because that value is a uint, it is
         /// never null, even when the field is 0 or absent from the wire.
         /// </summary>
-        uint? global::blueControlAPI.TelteTix.Events.TapEvents.Types.ICommTapEvent.IdentmediumLanbeNex {
+        uint? global::blueControlAPI.WhComm.Events.ICommTapEvent.IdentmediumLanbeNex {
           get { return accessMediumUid_; }
         }
 
@@ -184,7 +184,7 @@ namespace blueControlAPI.TelteTix.Events {
         /// This message carries no component id, so the interface member always reports null rather
         /// than 0. Callers can therefore tell "no value" apart from a real id of 0.
         /// </summary>
-        uint? global::blueControlAPI.TelteTix.Events.TapEvents.Types.ICommTapEvent.TuerkomponenteComponentId {
+        uint? global::blueControlAPI.WhComm.Events.ICommTapEvent.TuerkomponenteComponentId {
           get { return null; }
         }
 
@@ -232,7 +232,7 @@ namespace blueControlAPI.TelteTix.Events {
           // TapEvents in the file descriptor. If types are added or reordered in the schema, this
           // index must change with them, or reflection and JSON formatting will use the wrong
           // descriptor.
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Descriptor.NestedTypes[9]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Descriptor.NestedTypes[9]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.Runtime.CompilerServices.CompilerGeneratedAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Events {
+namespace blueControlAPI.WhComm.Events {
 
   #region Messages
   public sealed partial class TapEvents : pb::IMessage<TapEvents>
@@ -794,7 +794,7 @@ namespace blueControlAPI.TelteTix.Events {
         public static pbr::MessageDescriptor Descriptor {
           // The index 11 is the position of this type among the nested types in the file
           // descriptor. It must match the declaration order in the schema.
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Descriptor.NestedTypes[11]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Descriptor.NestedTypes[11]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Events {
+namespace blueControlAPI.WhComm.Events {
   public sealed partial class TapEvents : pb::IMessage<TapEvents>
       , pb::IBufferMessage
   {
@@ -162,7 +162,7 @@ namespace blueControlAPI.TelteTix.Events {
         /// The parser builds a fresh empty instance for every parse, so parsed messages never share
         /// state.
         /// </summary>
-        private static readonly pb::MessageParser<global::blueControlAPI.TelteTix.Events.TapEvents.Types.AccessSystem> _parser = new pb::MessageParser<global::blueControlAPI.TelteTix.Events.TapEvents.Types.AccessSystem>(() => new global::blueControlAPI.TelteTix.Events.TapEvents.Types.AccessSystem());
+        private static readonly pb::MessageParser<global::blueControlAPI.WhComm.Events.TapEvents.Types.AccessSystem> _parser = new pb::MessageParser<global::blueControlAPI.WhComm.Events.TapEvents.Types.AccessSystem>(() => new global::blueControlAPI.WhComm.Events.TapEvents.Types.AccessSystem());
       }
 
     }

@@ -4,7 +4,7 @@
 using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
-namespace blueControlAPI.TelteTix.Events {
+namespace blueControlAPI.WhComm.Events {
 
   #region Messages
   public sealed partial class TapEvents : pb::IMessage<TapEvents>
@@ -42,7 +42,7 @@ namespace blueControlAPI.TelteTix.Events {
         public static pbr::MessageDescriptor Descriptor {
           // The index is this message's position in the containing descriptor; it must follow
           // declaration order in the schema (0 system, 1 error, 2 booking).
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Descriptor.NestedTypes[0]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -77,12 +77,12 @@ namespace blueControlAPI.TelteTix.Events {
 
         /// <summary>Field number for the "status" field.</summary>
         public const int StatusFieldNumber = 1;
-        private global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status status_ = global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status.Undef;
+        private global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status status_ = global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status.Undef;
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.Runtime.CompilerServices.CompilerGenerated]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-        public global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status Status {
+        public global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status Status {
           get { return status_; }
           set {
             status_ = value;
@@ -119,7 +119,7 @@ namespace blueControlAPI.TelteTix.Events {
           int hash = 1;
           // Default values are left out of the hash to match the way they are omitted on the wire.
           // Equal messages still hash equally because Equals compares the same fields.
-          if (Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status.Undef) hash ^= Status.GetHashCode();
+          if (Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status.Undef) hash ^= Status.GetHashCode();
           if (_unknownFields != null) {
             hash ^= _unknownFields.GetHashCode();
           }
@@ -148,7 +148,7 @@ namespace blueControlAPI.TelteTix.Events {
         void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
           // Proto3 omits default values, so an Undef status writes nothing, and a reader cannot
           // tell it apart from an absent field.
-          if (Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status.Undef) {
+          if (Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status.Undef) {
             // Tag 8 is field 1 with varint wire type: (1 << 3) | 0.
             output.WriteRawTag(8);
             output.WriteEnum((int) Status);
@@ -163,7 +163,7 @@ namespace blueControlAPI.TelteTix.Events {
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public int CalculateSize() {
           int size = 0;
-          if (Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status.Undef) {
+          if (Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status.Undef) {
             // Must match InternalWriteTo exactly: one tag byte plus the enum varint. For example,
             // SoftResetWsspSlaveConnectionMissing (243) needs two varint bytes, giving 3.
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
@@ -183,7 +183,7 @@ namespace blueControlAPI.TelteTix.Events {
             return;
           }
           // Merge only copies non-default values, so merging cannot reset Status back to Undef.
-          if (other.Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status.Undef) {
+          if (other.Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status.Undef) {
             Status = other.Status;
           }
           // Unknown fields from both messages are combined, not replaced.
@@ -219,7 +219,7 @@ namespace blueControlAPI.TelteTix.Events {
               case 8: {
                 // The cast keeps enum numbers this build does not define, so an unknown status
                 // survives a round trip instead of becoming Undef.
-                Status = (global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem.Types.Status) input.ReadEnum();
+                Status = (global::blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem.Types.Status) input.ReadEnum();
                 break;
               }
             }
@@ -287,7 +287,7 @@ namespace blueControlAPI.TelteTix.Events {
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public static pbr::MessageDescriptor Descriptor {
           // Index 1 is the second nested message of TapEvents.
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Descriptor.NestedTypes[1]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Descriptor.NestedTypes[1]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -335,12 +335,12 @@ namespace blueControlAPI.TelteTix.Events {
 
         /// <summary>Field number for the "status" field.</summary>
         public const int StatusFieldNumber = 2;
-        private global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status status_ = global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status.Undef;
+        private global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status status_ = global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status.Undef;
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.Runtime.CompilerServices.CompilerGenerated]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-        public global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status Status {
+        public global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status Status {
           get { return status_; }
           set {
             status_ = value;
@@ -349,12 +349,12 @@ namespace blueControlAPI.TelteTix.Events {
 
         /// <summary>Field number for the "sub_status" field.</summary>
         public const int SubStatusFieldNumber = 3;
-        private global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus subStatus_ = global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus;
+        private global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus subStatus_ = global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus;
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.Runtime.CompilerServices.CompilerGenerated]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-        public global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus SubStatus {
+        public global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus SubStatus {
           get { return subStatus_; }
           set {
             subStatus_ = value;
@@ -409,8 +409,8 @@ namespace blueControlAPI.TelteTix.Events {
           // Fields at their default contribute nothing, so two messages with all defaults and no
           // unknown fields both hash to 1.
           if (IdMedium != 0) hash ^= IdMedium.GetHashCode();
-          if (Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status.Undef) hash ^= Status.GetHashCode();
-          if (SubStatus != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) hash ^= SubStatus.GetHashCode();
+          if (Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status.Undef) hash ^= Status.GetHashCode();
+          if (SubStatus != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) hash ^= SubStatus.GetHashCode();
           if (StatusCode != 0) hash ^= StatusCode.GetHashCode();
           if (_unknownFields != null) {
             hash ^= _unknownFields.GetHashCode();
@@ -444,13 +444,13 @@ namespace blueControlAPI.TelteTix.Events {
             // costs 11 bytes on the wire including the tag.
             output.WriteInt32(IdMedium);
           }
-          if (Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status.Undef) {
+          if (Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status.Undef) {
             // Tag 16 is field 2 varint, 24 is field 3 and 32 is field 4; each tag fits in one
             // byte, which is the "1 +" in CalculateSize.
             output.WriteRawTag(16);
             output.WriteEnum((int) Status);
           }
-          if (SubStatus != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) {
+          if (SubStatus != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) {
             output.WriteRawTag(24);
             output.WriteEnum((int) SubStatus);
           }
@@ -473,10 +473,10 @@ namespace blueControlAPI.TelteTix.Events {
             // -1 gives 1 + 10 = 11.
             size += 1 + pb::CodedOutputStream.ComputeInt32Size(IdMedium);
           }
-          if (Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status.Undef) {
+          if (Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status.Undef) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
           }
-          if (SubStatus != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) {
+          if (SubStatus != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) SubStatus);
           }
           if (StatusCode != 0) {
@@ -500,10 +500,10 @@ namespace blueControlAPI.TelteTix.Events {
           if (other.IdMedium != 0) {
             IdMedium = other.IdMedium;
           }
-          if (other.Status != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status.Undef) {
+          if (other.Status != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status.Undef) {
             Status = other.Status;
           }
-          if (other.SubStatus != global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) {
+          if (other.SubStatus != global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus.UndefSubStatus) {
             SubStatus = other.SubStatus;
           }
           if (other.StatusCode != 0) {
@@ -541,11 +541,11 @@ namespace blueControlAPI.TelteTix.Events {
                 break;
               }
               case 16: {
-                Status = (global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.Status) input.ReadEnum();
+                Status = (global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.Status) input.ReadEnum();
                 break;
               }
               case 24: {
-                SubStatus = (global::blueControlAPI.TelteTix.Events.TapEvents.Types.EventError.Types.SubStatus) input.ReadEnum();
+                SubStatus = (global::blueControlAPI.WhComm.Events.TapEvents.Types.EventError.Types.SubStatus) input.ReadEnum();
                 break;
               }
               case 32: {
@@ -689,7 +689,7 @@ namespace blueControlAPI.TelteTix.Events {
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public static pbr::MessageDescriptor Descriptor {
           // Index 2 is the third nested message of TapEvents.
-          get { return global::blueControlAPI.TelteTix.Events.TapEvents.Descriptor.NestedTypes[2]; }
+          get { return global::blueControlAPI.WhComm.Events.TapEvents.Descriptor.NestedTypes[2]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -3,7 +3,7 @@
 
 using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
-namespace blueControlAPI.TelteTix.Events {
+namespace blueControlAPI.WhComm.Events {
 
     /// <summary>
     /// Read-only view of an access-granted event; each flag marks one way the grant was made, so a

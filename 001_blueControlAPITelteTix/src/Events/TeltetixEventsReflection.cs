@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Events {
+namespace blueControlAPI.WhComm.Events {
 
   /// <summary>Holder for reflection information of the event messages.</summary>
   public static class TeltetixEventsReflection {
@@ -472,7 +472,7 @@ namespace blueControlAPI.TelteTix.Events {
       // exception while this static constructor runs. The runtime then wraps it in a
       // TypeInitializationException on first use of any of these message types.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::blueControlAPI.TelteTix.Common.TeltetixCommonReflection.Descriptor, global::blueControlAPI.TelteTix.Common.TeltetixEnumsReflection.Descriptor, global::Google.Protobuf.WellKnownTypes.TimestampReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor, global::blueControlAPI.WhComm.Common.TeltetixEnumsReflection.Descriptor, global::Google.Protobuf.WellKnownTypes.TimestampReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(Time), Time.Parser, new[]{ "UtcTimeInvalid", "UtcTimeSet", "UtcTimeSetFailed" }, new[]{ "Payload" }, null, null, new pbr::GeneratedClrTypeInfo[] {
               new pbr::GeneratedClrTypeInfo(typeof(Time.Types.UtcTimeInvalid), Time.Types.UtcTimeInvalid.Parser, new[]{ "Reason" }, null, new[]{ typeof(Time.Types.UtcTimeInvalid.Types.Reason) }, null, null),

@@ -1,6 +1,6 @@
 using pb = global::Google.Protobuf;
 
-namespace blueControlAPI.TelteTix.Events
+namespace blueControlAPI.WhComm.Events
 {
     #region Messages
     public sealed partial class ZkzEvents : pb::IMessage<ZkzEvents>
@@ -10,7 +10,7 @@ namespace blueControlAPI.TelteTix.Events
         /// <summary>Container for nested types declared in the ZkzEvents message type.</summary>
         public static partial class Types
         {
-            public sealed partial class AccessSystem : global::blueControlAPI.TelteTix.Events.ICommZkzEvent, global::blueControlAPI.TelteTix.Events.IAccessSystem
+            public sealed partial class AccessSystem : global::blueControlAPI.WhComm.Events.ICommZkzEvent, global::blueControlAPI.WhComm.Events.IAccessSystem
                 , pb::IMessage<AccessSystem>
                 , pb::IBufferMessage
             {
@@ -754,7 +754,7 @@ namespace blueControlAPI.TelteTix.Events
             }
 
             [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-            public sealed partial class EventInformation : global::blueControlAPI.TelteTix.Events.ICommZkzEvent
+            public sealed partial class EventInformation : global::blueControlAPI.WhComm.Events.ICommZkzEvent
                 , pb::IMessage<EventInformation>
                 , pb::IBufferMessage
             {
@@ -777,7 +777,7 @@ namespace blueControlAPI.TelteTix.Events
                 {
                     // The index 0 ties this type to the first nested message in the ZkzEvents
                     // descriptor. Reordering the nested types there would break this link.
-                    get { return global::blueControlAPI.TelteTix.Events.ZkzEvents.Descriptor.NestedTypes[0]; }
+                    get { return global::blueControlAPI.WhComm.Events.ZkzEvents.Descriptor.NestedTypes[0]; }
                 }
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -875,11 +875,11 @@ namespace blueControlAPI.TelteTix.Events
                 /// <summary>
                 /// Enum value 0 is the proto3 default. Like the zero uints, it is never written.
                 /// </summary>
-                private global::blueControlAPI.TelteTix.Events.ZkzEvents.Types.EventInformation.Types.Status status_ = 0;
+                private global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status status_ = 0;
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
                 [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-                public global::blueControlAPI.TelteTix.Events.ZkzEvents.Types.EventInformation.Types.Status Status
+                public global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status Status
                 {
                     get { return status_; }
                     set
@@ -893,11 +893,11 @@ namespace blueControlAPI.TelteTix.Events
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
                 [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-                public global::blueControlAPI.TelteTix.Events.ZkzEvents.Types.EventInformation.Types.InfoNewPinCodeData InfoNewPinCodeData
+                public global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.InfoNewPinCodeData InfoNewPinCodeData
                 {
                     // This returns null whenever a different case, or no case, is active. That
                     // keeps reads consistent with DataCase.
-                    get { return dataCase_ == DataOneofCase.InfoNewPinCodeData ? (global::blueControlAPI.TelteTix.Events.ZkzEvents.Types.EventInformation.Types.InfoNewPinCodeData)data_ : null; }
+                    get { return dataCase_ == DataOneofCase.InfoNewPinCodeData ? (global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.InfoNewPinCodeData)data_ : null; }
                     set
                     {
                         // Assigning null clears the oneof to None, so a non-null data_ can never

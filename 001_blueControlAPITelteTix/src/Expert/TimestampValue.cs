@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Expert {
+namespace blueControlAPI.WhComm.Expert {
 
   #region Messages
   /// <summary>
@@ -50,7 +50,7 @@ namespace blueControlAPI.TelteTix.Expert {
     /// Days is enum value 0, the proto3 default. A message whose precision is Days writes no bytes
     /// for field 5, so a reader cannot tell "Days" from "not sent".
     /// </summary>
-    private global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision precision_ = global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision.Days;
+    private global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision precision_ = global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision.Days;
 
     /// <summary>
     /// Getter to access the parsing logic for this message, and get
@@ -64,7 +64,7 @@ namespace blueControlAPI.TelteTix.Expert {
     public static pbr::MessageDescriptor Descriptor {
       // Index 11 is this message's position in the Expert file descriptor. If the message order in
       // that file changes, this index must change with it or the wrong descriptor is returned.
-      get { return global::blueControlAPI.TelteTix.Expert.TeltetixExpertReflection.Descriptor.MessageTypes[11]; }
+      get { return global::blueControlAPI.WhComm.Expert.TeltetixExpertReflection.Descriptor.MessageTypes[11]; }
     }
 
     /// <summary>
@@ -131,7 +131,7 @@ namespace blueControlAPI.TelteTix.Expert {
       }
     }
 
-    public global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision Precision {
+    public global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision Precision {
       get { return precision_; }
       set {
         precision_ = value;
@@ -180,7 +180,7 @@ namespace blueControlAPI.TelteTix.Expert {
       if (defaultValue_ != null) hash ^= DefaultValue.GetHashCode();
       // Precision adds to the hash only when it is not Days. This mirrors the write path, so
       // messages that serialize the same also hash the same.
-      if (Precision != global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision.Days) hash ^= Precision.GetHashCode();
+      if (Precision != global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision.Days) hash ^= Precision.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -225,7 +225,7 @@ namespace blueControlAPI.TelteTix.Expert {
       }
       // Precision is skipped at its default. This keeps the output the same size that
       // CalculateSize reports.
-      if (Precision != global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision.Days) {
+      if (Precision != global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision.Days) {
         output.WriteRawTag(40);
         output.WriteEnum((int) Precision);
       }
@@ -253,7 +253,7 @@ namespace blueControlAPI.TelteTix.Expert {
       if (defaultValue_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(DefaultValue);
       }
-      if (Precision != global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision.Days) {
+      if (Precision != global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision.Days) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Precision);
       }
       if (_unknownFields != null) {
@@ -298,7 +298,7 @@ namespace blueControlAPI.TelteTix.Expert {
       }
       // Merging cannot reset Precision back to Days. A source holding Days leaves this message's
       // precision unchanged.
-      if (other.Precision != global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision.Days) {
+      if (other.Precision != global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision.Days) {
         Precision = other.Precision;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
@@ -360,7 +360,7 @@ namespace blueControlAPI.TelteTix.Expert {
             case 40: {
               // The value is cast without a range check. An out-of-range number from a newer
               // sender is kept as an undeclared Precision value.
-              Precision = (global::blueControlAPI.TelteTix.Expert.TimestampValue.Types.Precision) input.ReadEnum();
+              Precision = (global::blueControlAPI.WhComm.Expert.TimestampValue.Types.Precision) input.ReadEnum();
               break;
             }
         }

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.KeyStorage;
+namespace blueControlAPI.WhComm.KeyStorage;
 
 /// <summary>
 /// Ok is zero, the protobuf default, so an unset or missing response field reads as Ok rather than

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.KeyStorage;
+namespace blueControlAPI.WhComm.KeyStorage;
 
 /// <summary>
 /// The wire carries only these numbers, and a name may be renamed safely only if its OriginalName

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.KeyStorage;
+namespace blueControlAPI.WhComm.KeyStorage;
 
 /// <summary>
 /// Aes128 is zero and so is the value that an unset field decodes to. A message that omits the type

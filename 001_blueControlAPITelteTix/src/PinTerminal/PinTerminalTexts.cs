@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.PinTerminal {
+namespace blueControlAPI.WhComm.PinTerminal {
 
   #region Messages
   /// <summary>
@@ -34,7 +34,7 @@ namespace blueControlAPI.TelteTix.PinTerminal {
       // The index 4 refers to this message's position in the generated file descriptor's message
       // list. It changes if messages are added or reordered in the schema the descriptor was built
       // from.
-      get { return global::blueControlAPI.TelteTix.PinTerminal.TeltetixPinterminalReflection.Descriptor.MessageTypes[4]; }
+      get { return global::blueControlAPI.WhComm.PinTerminal.TeltetixPinterminalReflection.Descriptor.MessageTypes[4]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -4,7 +4,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Simulator {
+namespace blueControlAPI.WhComm.Simulator {
 /// <summary>
 /// Wrapper carrying either the identifier reply or an error through the "result" oneof; when
 /// neither is set, ResultCase is None.
@@ -37,7 +37,7 @@ public sealed class GetNextAvailableWhuidsResponseOrError : pb::IMessage<GetNext
   public static pbr::MessageDescriptor Descriptor {
     // Index 10 is this message's position in the file descriptor; it must stay in step with the
     // message order of the descriptor.
-    get { return global::blueControlAPI.TelteTix.Simulator.TeltetixSimulatorReflection.Descriptor.MessageTypes[10]; }
+    get { return global::blueControlAPI.WhComm.Simulator.TeltetixSimulatorReflection.Descriptor.MessageTypes[10]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -85,8 +85,8 @@ public sealed class GetNextAvailableWhuidsResponseOrError : pb::IMessage<GetNext
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
   [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-  public global::blueControlAPI.TelteTix.Simulator.GetNextAvailableWhuidsResponse Response {
-    get { return resultCase_ == ResultOneofCase.Response ? (global::blueControlAPI.TelteTix.Simulator.GetNextAvailableWhuidsResponse) result_ : null; }
+  public global::blueControlAPI.WhComm.Simulator.GetNextAvailableWhuidsResponse Response {
+    get { return resultCase_ == ResultOneofCase.Response ? (global::blueControlAPI.WhComm.Simulator.GetNextAvailableWhuidsResponse) result_ : null; }
     // Assigning null clears the oneof to None; assigning a value replaces whichever case was set
     // before, because both cases share result_.
     set {
@@ -100,8 +100,8 @@ public sealed class GetNextAvailableWhuidsResponseOrError : pb::IMessage<GetNext
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
   [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-  public global::blueControlAPI.TelteTix.Common.ErrorResponse Error {
-    get { return resultCase_ == ResultOneofCase.Error ? (global::blueControlAPI.TelteTix.Common.ErrorResponse) result_ : null; }
+  public global::blueControlAPI.WhComm.Common.ErrorResponse Error {
+    get { return resultCase_ == ResultOneofCase.Error ? (global::blueControlAPI.WhComm.Common.ErrorResponse) result_ : null; }
     // Setting Error overwrites result_, so a previously set Response is lost; only one of the two
     // can be present at a time.
     set {
@@ -235,13 +235,13 @@ public sealed class GetNextAvailableWhuidsResponseOrError : pb::IMessage<GetNext
         // Existing content is kept and merged field by field instead of being replaced by the
         // other message.
         if (Response == null) {
-          Response = new global::blueControlAPI.TelteTix.Simulator.GetNextAvailableWhuidsResponse();
+          Response = new global::blueControlAPI.WhComm.Simulator.GetNextAvailableWhuidsResponse();
         }
         Response.MergeFrom(other.Response);
         break;
       case ResultOneofCase.Error:
         if (Error == null) {
-          Error = new global::blueControlAPI.TelteTix.Common.ErrorResponse();
+          Error = new global::blueControlAPI.WhComm.Common.ErrorResponse();
         }
         Error.MergeFrom(other.Error);
         break;
@@ -278,7 +278,7 @@ public sealed class GetNextAvailableWhuidsResponseOrError : pb::IMessage<GetNext
       // Tag 10 is field 1 with wire type 2 (1 << 3 | 2), the length-delimited encoding used for
       // embedded messages.
       case 10: {
-        global::blueControlAPI.TelteTix.Simulator.GetNextAvailableWhuidsResponse subBuilder = new global::blueControlAPI.TelteTix.Simulator.GetNextAvailableWhuidsResponse();
+        global::blueControlAPI.WhComm.Simulator.GetNextAvailableWhuidsResponse subBuilder = new global::blueControlAPI.WhComm.Simulator.GetNextAvailableWhuidsResponse();
         // When the same oneof field appears twice on the wire, the second occurrence is merged
         // into the first rather than replacing it, matching protobuf's rule for repeated embedded
         // messages.
@@ -293,7 +293,7 @@ public sealed class GetNextAvailableWhuidsResponseOrError : pb::IMessage<GetNext
       }
       // Tag 18 is field 2 with wire type 2 (2 << 3 | 2).
       case 18: {
-        global::blueControlAPI.TelteTix.Common.ErrorResponse subBuilder = new global::blueControlAPI.TelteTix.Common.ErrorResponse();
+        global::blueControlAPI.WhComm.Common.ErrorResponse subBuilder = new global::blueControlAPI.WhComm.Common.ErrorResponse();
         // As with the response case, a repeated error field merges into the existing error; if the
         // response case was set, it is discarded when Error is assigned.
         if (resultCase_ == ResultOneofCase.Error) {
@@ -333,7 +333,7 @@ public sealed class GetNextAvailableWhuidsResponse : pb::IMessage<GetNextAvailab
   [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
   public static pbr::MessageDescriptor Descriptor {
     // Index 11 is this message's position in the file descriptor.
-    get { return global::blueControlAPI.TelteTix.Simulator.TeltetixSimulatorReflection.Descriptor.MessageTypes[11]; }
+    get { return global::blueControlAPI.WhComm.Simulator.TeltetixSimulatorReflection.Descriptor.MessageTypes[11]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using Google.Protobuf;
 using Google.Protobuf.Reflection;
 
-namespace blueControlAPI.TelteTix.Tap
+namespace blueControlAPI.WhComm.Tap
 {
     [DebuggerDisplay("{ToString(),nq}")]
     public sealed class AppFunctionConfig : IMessage<AppFunctionConfig>, IBufferMessage
@@ -107,22 +107,22 @@ namespace blueControlAPI.TelteTix.Tap
         }
 
         public const int PermanentUnlockingConfigFieldNumber = 5;
-        private global::blueControlAPI.TelteTix.Common.PermanentUnlockingConfig permanentUnlockingConfig_;
+        private global::blueControlAPI.WhComm.Common.PermanentUnlockingConfig permanentUnlockingConfig_;
 
         [DebuggerNonUserCode]
         [GeneratedCode("protoc", null)]
-        public global::blueControlAPI.TelteTix.Common.PermanentUnlockingConfig PermanentUnlockingConfig
+        public global::blueControlAPI.WhComm.Common.PermanentUnlockingConfig PermanentUnlockingConfig
         {
             get { return permanentUnlockingConfig_; }
             set { permanentUnlockingConfig_ = value; }
         }
 
         public const int EmaConfigFieldNumber = 6;
-        private global::blueControlAPI.TelteTix.Common.EmaConfig emaConfig_;
+        private global::blueControlAPI.WhComm.Common.EmaConfig emaConfig_;
 
         [DebuggerNonUserCode]
         [GeneratedCode("protoc", null)]
-        public global::blueControlAPI.TelteTix.Common.EmaConfig EmaConfig
+        public global::blueControlAPI.WhComm.Common.EmaConfig EmaConfig
         {
             get { return emaConfig_; }
             set { emaConfig_ = value; }
@@ -362,7 +362,7 @@ namespace blueControlAPI.TelteTix.Tap
             {
                 if (permanentUnlockingConfig_ == null)
                 {
-                    PermanentUnlockingConfig = new global::blueControlAPI.TelteTix.Common.PermanentUnlockingConfig();
+                    PermanentUnlockingConfig = new global::blueControlAPI.WhComm.Common.PermanentUnlockingConfig();
                 }
                 PermanentUnlockingConfig.MergeFrom(other.PermanentUnlockingConfig);
             }
@@ -370,7 +370,7 @@ namespace blueControlAPI.TelteTix.Tap
             {
                 if (emaConfig_ == null)
                 {
-                    EmaConfig = new global::blueControlAPI.TelteTix.Common.EmaConfig();
+                    EmaConfig = new global::blueControlAPI.WhComm.Common.EmaConfig();
                 }
                 EmaConfig.MergeFrom(other.EmaConfig);
             }
@@ -431,14 +431,14 @@ namespace blueControlAPI.TelteTix.Tap
                     case 42:
                         if (permanentUnlockingConfig_ == null)
                         {
-                            PermanentUnlockingConfig = new global::blueControlAPI.TelteTix.Common.PermanentUnlockingConfig();
+                            PermanentUnlockingConfig = new global::blueControlAPI.WhComm.Common.PermanentUnlockingConfig();
                         }
                         input.ReadMessage(PermanentUnlockingConfig);
                         break;
                     case 50:
                         if (emaConfig_ == null)
                         {
-                            EmaConfig = new global::blueControlAPI.TelteTix.Common.EmaConfig();
+                            EmaConfig = new global::blueControlAPI.WhComm.Common.EmaConfig();
                         }
                         input.ReadMessage(EmaConfig);
                         break;

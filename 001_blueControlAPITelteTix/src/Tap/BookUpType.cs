@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Tap;
+namespace blueControlAPI.WhComm.Tap;
 
 /// <summary>
 /// Zero means no interval bookings and is what an unset field decodes to. Intervals are counted in

@@ -9,7 +9,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Tap {
+namespace blueControlAPI.WhComm.Tap {
 
 #region Messages
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
@@ -43,7 +43,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::blueControlAPI.TelteTix.Tap.TeltetixTapReflection.Descriptor.MessageTypes[44]; }
+    get { return global::blueControlAPI.WhComm.Tap.TeltetixTapReflection.Descriptor.MessageTypes[44]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -53,12 +53,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
   /// <summary>Field number for the "Header" field.</summary>
   public const int HeaderFieldNumber = 1;
-  private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header header_;
+  private global::blueControlAPI.WhComm.Tap.MasterData.Types.Header header_;
   /// <summary>
   ///--- Block 1: ---
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header Header {
+  public global::blueControlAPI.WhComm.Tap.MasterData.Types.Header Header {
     get { return header_; }
     set {
       header_ = value;
@@ -67,12 +67,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
   /// <summary>Field number for the "Body" field.</summary>
   public const int BodyFieldNumber = 2;
-  private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body body_;
+  private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body body_;
   /// <summary>
   ///--- Block 2 ---
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body Body {
+  public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body Body {
     get { return body_; }
     set {
       body_ = value;
@@ -177,13 +177,13 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
     }
     if (other.header_ != null) {
       if (header_ == null) {
-        Header = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header();
+        Header = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Header();
       }
       Header.MergeFrom(other.Header);
     }
     if (other.body_ != null) {
       if (body_ == null) {
-        Body = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body();
+        Body = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body();
       }
       Body.MergeFrom(other.Body);
     }
@@ -211,14 +211,14 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           break;
         case 10: {
           if (header_ == null) {
-            Header = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header();
+            Header = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Header();
           }
           input.ReadMessage(Header);
           break;
         }
         case 18: {
           if (body_ == null) {
-            Body = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body();
+            Body = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body();
           }
           input.ReadMessage(Body);
           break;
@@ -270,7 +270,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public static pbr::MessageDescriptor Descriptor {
-        get { return global::blueControlAPI.TelteTix.Tap.MasterData.Descriptor.NestedTypes[0]; }
+        get { return global::blueControlAPI.WhComm.Tap.MasterData.Descriptor.NestedTypes[0]; }
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -302,12 +302,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "TypeBookUp" field.</summary>
       public const int TypeBookUpFieldNumber = 3;
-      private global::blueControlAPI.TelteTix.Tap.BookUpType typeBookUp_;
+      private global::blueControlAPI.WhComm.Tap.BookUpType typeBookUp_;
       /// <summary>
       ///SECTION STARTING BOOKUP_INFO − required, if "Freigabe" is true
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Tap.BookUpType TypeBookUp {
+      public global::blueControlAPI.WhComm.Tap.BookUpType TypeBookUp {
         get { return typeBookUp_; }
         set {
           typeBookUp_ = value;
@@ -358,9 +358,9 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "Application" field.</summary>
       public const int ApplicationFieldNumber = 7;
-      private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header.Types.Application application_;
+      private global::blueControlAPI.WhComm.Tap.MasterData.Types.Header.Types.Application application_;
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header.Types.Application Application {
+      public global::blueControlAPI.WhComm.Tap.MasterData.Types.Header.Types.Application Application {
         get { return application_; }
         set {
           application_ = value;
@@ -399,7 +399,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
         if (ValueBookUp != 0) hash ^= ValueBookUp.GetHashCode();
         if (validFrom_ != null) hash ^= ValidFrom.GetHashCode();
         if (validTo_ != null) hash ^= ValidTo.GetHashCode();
-        if (Application != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header.Types.Application.Big) hash ^= Application.GetHashCode();
+        if (Application != global::blueControlAPI.WhComm.Tap.MasterData.Types.Header.Types.Application.Big) hash ^= Application.GetHashCode();
         if (_unknownFields != null) {
           hash ^= _unknownFields.GetHashCode();
         }
@@ -441,7 +441,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           output.WriteRawTag(50);
           output.WriteMessage(ValidTo);
         }
-        if (Application != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header.Types.Application.Big) {
+        if (Application != global::blueControlAPI.WhComm.Tap.MasterData.Types.Header.Types.Application.Big) {
           output.WriteRawTag(56);
           output.WriteEnum((int) Application);
         }
@@ -471,7 +471,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
         if (validTo_ != null) {
           size += 1 + pb::CodedOutputStream.ComputeMessageSize(ValidTo);
         }
-        if (Application != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header.Types.Application.Big) {
+        if (Application != global::blueControlAPI.WhComm.Tap.MasterData.Types.Header.Types.Application.Big) {
           size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Application);
         }
         if (_unknownFields != null) {
@@ -509,7 +509,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           }
           ValidTo.MergeFrom(other.ValidTo);
         }
-        if (other.Application != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header.Types.Application.Big) {
+        if (other.Application != global::blueControlAPI.WhComm.Tap.MasterData.Types.Header.Types.Application.Big) {
           Application = other.Application;
         }
         _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
@@ -540,7 +540,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
               break;
             }
             case 24: {
-              TypeBookUp = (global::blueControlAPI.TelteTix.Tap.BookUpType) input.ReadEnum();
+              TypeBookUp = (global::blueControlAPI.WhComm.Tap.BookUpType) input.ReadEnum();
               break;
             }
             case 32: {
@@ -562,7 +562,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
               break;
             }
             case 56: {
-              Application = (global::blueControlAPI.TelteTix.Tap.MasterData.Types.Header.Types.Application) input.ReadEnum();
+              Application = (global::blueControlAPI.WhComm.Tap.MasterData.Types.Header.Types.Application) input.ReadEnum();
               break;
             }
           }
@@ -623,7 +623,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public static pbr::MessageDescriptor Descriptor {
-        get { return global::blueControlAPI.TelteTix.Tap.MasterData.Descriptor.NestedTypes[1]; }
+        get { return global::blueControlAPI.WhComm.Tap.MasterData.Descriptor.NestedTypes[1]; }
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -647,12 +647,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "Schluesselgueltigkeit" field.</summary>
       public const int SchluesselgueltigkeitFieldNumber = 3;
-      private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit schluesselgueltigkeit_;
+      private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit schluesselgueltigkeit_;
       /// <summary>
       ///Block 2 Parameter ist optional, nur für Online-Medium, wird bei Nicht-Online-Medien ignoriert
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit Schluesselgueltigkeit {
+      public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit Schluesselgueltigkeit {
         get { return schluesselgueltigkeit_; }
         set {
           schluesselgueltigkeit_ = value;
@@ -661,12 +661,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "Berechtigungsverwaltung" field.</summary>
       public const int BerechtigungsverwaltungFieldNumber = 4;
-      private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung berechtigungsverwaltung_;
+      private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung berechtigungsverwaltung_;
       /// <summary>
       ///Block 3
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung Berechtigungsverwaltung {
+      public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung Berechtigungsverwaltung {
         get { return berechtigungsverwaltung_; }
         set {
           berechtigungsverwaltung_ = value;
@@ -675,12 +675,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "TimeprofileReference" field.</summary>
       public const int TimeprofileReferenceFieldNumber = 5;
-      private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.TimeprofileReference timeprofileReference_;
+      private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.TimeprofileReference timeprofileReference_;
       /// <summary>
       ///Block 4
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.TimeprofileReference TimeprofileReference {
+      public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.TimeprofileReference TimeprofileReference {
         get { return timeprofileReference_; }
         set {
           timeprofileReference_ = value;
@@ -689,12 +689,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "AdditionalOptions" field.</summary>
       public const int AdditionalOptionsFieldNumber = 6;
-      private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AdditionalOptions additionalOptions_;
+      private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AdditionalOptions additionalOptions_;
       /// <summary>
       ///Block 5
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AdditionalOptions AdditionalOptions {
+      public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AdditionalOptions AdditionalOptions {
         get { return additionalOptions_; }
         set {
           additionalOptions_ = value;
@@ -729,9 +729,9 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "Zeitprofile" field.</summary>
       public const int ZeitprofileFieldNumber = 8;
-      private global::blueControlAPI.TelteTix.Common.Zeitprofile zeitprofile_;
+      private global::blueControlAPI.WhComm.Common.Zeitprofile zeitprofile_;
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Common.Zeitprofile Zeitprofile {
+      public global::blueControlAPI.WhComm.Common.Zeitprofile Zeitprofile {
         get { return zeitprofile_; }
         set {
           zeitprofile_ = value;
@@ -740,12 +740,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "Einzelschliessungen" field.</summary>
       public const int EinzelschliessungenFieldNumber = 9;
-      private global::blueControlAPI.TelteTix.Common.Einzelschliessungen einzelschliessungen_;
+      private global::blueControlAPI.WhComm.Common.Einzelschliessungen einzelschliessungen_;
       /// <summary>
       ///Block 8 setzt unterschiedliche Berechtigungen voraus
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Common.Einzelschliessungen Einzelschliessungen {
+      public global::blueControlAPI.WhComm.Common.Einzelschliessungen Einzelschliessungen {
         get { return einzelschliessungen_; }
         set {
           einzelschliessungen_ = value;
@@ -754,12 +754,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "Gruppenschliessungen" field.</summary>
       public const int GruppenschliessungenFieldNumber = 10;
-      private global::blueControlAPI.TelteTix.Common.Gruppenschliessungen gruppenschliessungen_;
+      private global::blueControlAPI.WhComm.Common.Gruppenschliessungen gruppenschliessungen_;
       /// <summary>
       ///Block 9
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Common.Gruppenschliessungen Gruppenschliessungen {
+      public global::blueControlAPI.WhComm.Common.Gruppenschliessungen Gruppenschliessungen {
         get { return gruppenschliessungen_; }
         set {
           gruppenschliessungen_ = value;
@@ -768,12 +768,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "LocalVnCommands" field.</summary>
       public const int LocalVnCommandsFieldNumber = 11;
-      private global::blueControlAPI.TelteTix.Common.LocalCVnTransactions localVnCommands_;
+      private global::blueControlAPI.WhComm.Common.LocalCVnTransactions localVnCommands_;
       /// <summary>
       ///Block 10
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Common.LocalCVnTransactions LocalVnCommands {
+      public global::blueControlAPI.WhComm.Common.LocalCVnTransactions LocalVnCommands {
         get { return localVnCommands_; }
         set {
           localVnCommands_ = value;
@@ -782,12 +782,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "AccessControl" field.</summary>
       public const int AccessControlFieldNumber = 13;
-      private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl accessControl_;
+      private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl accessControl_;
       /// <summary>
       ///Block 12
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl AccessControl {
+      public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl AccessControl {
         get { return accessControl_; }
         set {
           accessControl_ = value;
@@ -796,14 +796,14 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
       /// <summary>Field number for the "MatrixBerechtigung" field.</summary>
       public const int MatrixBerechtigungFieldNumber = 14;
-      private static readonly pbc::MapField<uint, global::blueControlAPI.TelteTix.Common.AktorMatrixBerechtigung>.Codec _map_matrixBerechtigung_codec
-          = new pbc::MapField<uint, global::blueControlAPI.TelteTix.Common.AktorMatrixBerechtigung>.Codec(pb::FieldCodec.ForUInt32(8, 0), pb::FieldCodec.ForEnum(16, x => (int) x, x => (global::blueControlAPI.TelteTix.Common.AktorMatrixBerechtigung) x, global::blueControlAPI.TelteTix.Common.AktorMatrixBerechtigung.NichtBerechtigt), 114);
-      private readonly pbc::MapField<uint, global::blueControlAPI.TelteTix.Common.AktorMatrixBerechtigung> matrixBerechtigung_ = new pbc::MapField<uint, global::blueControlAPI.TelteTix.Common.AktorMatrixBerechtigung>();
+      private static readonly pbc::MapField<uint, global::blueControlAPI.WhComm.Common.AktorMatrixBerechtigung>.Codec _map_matrixBerechtigung_codec
+          = new pbc::MapField<uint, global::blueControlAPI.WhComm.Common.AktorMatrixBerechtigung>.Codec(pb::FieldCodec.ForUInt32(8, 0), pb::FieldCodec.ForEnum(16, x => (int) x, x => (global::blueControlAPI.WhComm.Common.AktorMatrixBerechtigung) x, global::blueControlAPI.WhComm.Common.AktorMatrixBerechtigung.NichtBerechtigt), 114);
+      private readonly pbc::MapField<uint, global::blueControlAPI.WhComm.Common.AktorMatrixBerechtigung> matrixBerechtigung_ = new pbc::MapField<uint, global::blueControlAPI.WhComm.Common.AktorMatrixBerechtigung>();
       /// <summary>
       ///Block 13
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public pbc::MapField<uint, global::blueControlAPI.TelteTix.Common.AktorMatrixBerechtigung> MatrixBerechtigung {
+      public pbc::MapField<uint, global::blueControlAPI.WhComm.Common.AktorMatrixBerechtigung> MatrixBerechtigung {
         get { return matrixBerechtigung_; }
       }
 
@@ -970,25 +970,25 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
         }
         if (other.schluesselgueltigkeit_ != null) {
           if (schluesselgueltigkeit_ == null) {
-            Schluesselgueltigkeit = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit();
+            Schluesselgueltigkeit = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit();
           }
           Schluesselgueltigkeit.MergeFrom(other.Schluesselgueltigkeit);
         }
         if (other.berechtigungsverwaltung_ != null) {
           if (berechtigungsverwaltung_ == null) {
-            Berechtigungsverwaltung = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung();
+            Berechtigungsverwaltung = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung();
           }
           Berechtigungsverwaltung.MergeFrom(other.Berechtigungsverwaltung);
         }
         if (other.timeprofileReference_ != null) {
           if (timeprofileReference_ == null) {
-            TimeprofileReference = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.TimeprofileReference();
+            TimeprofileReference = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.TimeprofileReference();
           }
           TimeprofileReference.MergeFrom(other.TimeprofileReference);
         }
         if (other.additionalOptions_ != null) {
           if (additionalOptions_ == null) {
-            AdditionalOptions = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AdditionalOptions();
+            AdditionalOptions = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AdditionalOptions();
           }
           AdditionalOptions.MergeFrom(other.AdditionalOptions);
         }
@@ -997,31 +997,31 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
         }
         if (other.zeitprofile_ != null) {
           if (zeitprofile_ == null) {
-            Zeitprofile = new global::blueControlAPI.TelteTix.Common.Zeitprofile();
+            Zeitprofile = new global::blueControlAPI.WhComm.Common.Zeitprofile();
           }
           Zeitprofile.MergeFrom(other.Zeitprofile);
         }
         if (other.einzelschliessungen_ != null) {
           if (einzelschliessungen_ == null) {
-            Einzelschliessungen = new global::blueControlAPI.TelteTix.Common.Einzelschliessungen();
+            Einzelschliessungen = new global::blueControlAPI.WhComm.Common.Einzelschliessungen();
           }
           Einzelschliessungen.MergeFrom(other.Einzelschliessungen);
         }
         if (other.gruppenschliessungen_ != null) {
           if (gruppenschliessungen_ == null) {
-            Gruppenschliessungen = new global::blueControlAPI.TelteTix.Common.Gruppenschliessungen();
+            Gruppenschliessungen = new global::blueControlAPI.WhComm.Common.Gruppenschliessungen();
           }
           Gruppenschliessungen.MergeFrom(other.Gruppenschliessungen);
         }
         if (other.localVnCommands_ != null) {
           if (localVnCommands_ == null) {
-            LocalVnCommands = new global::blueControlAPI.TelteTix.Common.LocalCVnTransactions();
+            LocalVnCommands = new global::blueControlAPI.WhComm.Common.LocalCVnTransactions();
           }
           LocalVnCommands.MergeFrom(other.LocalVnCommands);
         }
         if (other.accessControl_ != null) {
           if (accessControl_ == null) {
-            AccessControl = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl();
+            AccessControl = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl();
           }
           AccessControl.MergeFrom(other.AccessControl);
         }
@@ -1051,28 +1051,28 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
             }
             case 26: {
               if (schluesselgueltigkeit_ == null) {
-                Schluesselgueltigkeit = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit();
+                Schluesselgueltigkeit = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Schluesselgueltigkeit();
               }
               input.ReadMessage(Schluesselgueltigkeit);
               break;
             }
             case 34: {
               if (berechtigungsverwaltung_ == null) {
-                Berechtigungsverwaltung = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung();
+                Berechtigungsverwaltung = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung();
               }
               input.ReadMessage(Berechtigungsverwaltung);
               break;
             }
             case 42: {
               if (timeprofileReference_ == null) {
-                TimeprofileReference = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.TimeprofileReference();
+                TimeprofileReference = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.TimeprofileReference();
               }
               input.ReadMessage(TimeprofileReference);
               break;
             }
             case 50: {
               if (additionalOptions_ == null) {
-                AdditionalOptions = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AdditionalOptions();
+                AdditionalOptions = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AdditionalOptions();
               }
               input.ReadMessage(AdditionalOptions);
               break;
@@ -1083,35 +1083,35 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
             }
             case 66: {
               if (zeitprofile_ == null) {
-                Zeitprofile = new global::blueControlAPI.TelteTix.Common.Zeitprofile();
+                Zeitprofile = new global::blueControlAPI.WhComm.Common.Zeitprofile();
               }
               input.ReadMessage(Zeitprofile);
               break;
             }
             case 74: {
               if (einzelschliessungen_ == null) {
-                Einzelschliessungen = new global::blueControlAPI.TelteTix.Common.Einzelschliessungen();
+                Einzelschliessungen = new global::blueControlAPI.WhComm.Common.Einzelschliessungen();
               }
               input.ReadMessage(Einzelschliessungen);
               break;
             }
             case 82: {
               if (gruppenschliessungen_ == null) {
-                Gruppenschliessungen = new global::blueControlAPI.TelteTix.Common.Gruppenschliessungen();
+                Gruppenschliessungen = new global::blueControlAPI.WhComm.Common.Gruppenschliessungen();
               }
               input.ReadMessage(Gruppenschliessungen);
               break;
             }
             case 90: {
               if (localVnCommands_ == null) {
-                LocalVnCommands = new global::blueControlAPI.TelteTix.Common.LocalCVnTransactions();
+                LocalVnCommands = new global::blueControlAPI.WhComm.Common.LocalCVnTransactions();
               }
               input.ReadMessage(LocalVnCommands);
               break;
             }
             case 106: {
               if (accessControl_ == null) {
-                AccessControl = new global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl();
+                AccessControl = new global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl();
               }
               input.ReadMessage(AccessControl);
               break;
@@ -1159,7 +1159,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public static pbr::MessageDescriptor Descriptor {
-            get { return global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Descriptor.NestedTypes[1]; }
+            get { return global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Descriptor.NestedTypes[1]; }
           }
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1358,7 +1358,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public static pbr::MessageDescriptor Descriptor {
-            get { return global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Descriptor.NestedTypes[2]; }
+            get { return global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Descriptor.NestedTypes[2]; }
           }
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1368,12 +1368,12 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           /// <summary>Field number for the "MatrixStructure" field.</summary>
           public const int MatrixStructureFieldNumber = 1;
-          private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure matrixStructure_;
+          private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure matrixStructure_;
           /// <summary>
           ///Start Berechtigungsmatrix Berechtigung Verwaltung (0x0E) aufbereitet
           /// </summary>
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-          public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure MatrixStructure {
+          public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure MatrixStructure {
             get { return matrixStructure_; }
             set {
               matrixStructure_ = value;
@@ -1557,7 +1557,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public override int GetHashCode() {
             int hash = 1;
-            if (MatrixStructure != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) hash ^= MatrixStructure.GetHashCode();
+            if (MatrixStructure != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) hash ^= MatrixStructure.GetHashCode();
             if (CountBookedEinzelberechtigung != 0) hash ^= CountBookedEinzelberechtigung.GetHashCode();
             if (CountBookedGruppenschliessung != 0) hash ^= CountBookedGruppenschliessung.GetHashCode();
             if (CountMediumSpecificTimeprofiles != 0) hash ^= CountMediumSpecificTimeprofiles.GetHashCode();
@@ -1587,7 +1587,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           }
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
-            if (MatrixStructure != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) {
+            if (MatrixStructure != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) {
               output.WriteRawTag(8);
               output.WriteEnum((int) MatrixStructure);
             }
@@ -1647,7 +1647,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public int CalculateSize() {
             int size = 0;
-            if (MatrixStructure != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) {
+            if (MatrixStructure != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) {
               size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) MatrixStructure);
             }
             if (CountBookedEinzelberechtigung != 0) {
@@ -1697,7 +1697,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
             if (other == null) {
               return;
             }
-            if (other.MatrixStructure != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) {
+            if (other.MatrixStructure != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit) {
               MatrixStructure = other.MatrixStructure;
             }
             if (other.CountBookedEinzelberechtigung != 0) {
@@ -1756,7 +1756,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
                   _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
                   break;
                 case 8: {
-                  MatrixStructure = (global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure) input.ReadEnum();
+                  MatrixStructure = (global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure) input.ReadEnum();
                   break;
                 }
                 case 16: {
@@ -1857,7 +1857,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public static pbr::MessageDescriptor Descriptor {
-            get { return global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Descriptor.NestedTypes[3]; }
+            get { return global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Descriptor.NestedTypes[3]; }
           }
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -2059,7 +2059,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public static pbr::MessageDescriptor Descriptor {
-            get { return global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Descriptor.NestedTypes[4]; }
+            get { return global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Descriptor.NestedTypes[4]; }
           }
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -2306,7 +2306,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public static pbr::MessageDescriptor Descriptor {
-            get { return global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Descriptor.NestedTypes[5]; }
+            get { return global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Descriptor.NestedTypes[5]; }
           }
 
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -2316,9 +2316,9 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           /// <summary>Field number for the "StatusDb" field.</summary>
           public const int StatusDbFieldNumber = 1;
-          private global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank statusDb_;
+          private global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank statusDb_;
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-          public global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank StatusDb {
+          public global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank StatusDb {
             get { return statusDb_; }
             set {
               statusDb_ = value;
@@ -2396,9 +2396,9 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
 
           /// <summary>Field number for the "PinCodeHashData" field.</summary>
           public const int PinCodeHashDataFieldNumber = 8;
-          private global::blueControlAPI.TelteTix.Common.PinCodeHashData pinCodeHashData_;
+          private global::blueControlAPI.WhComm.Common.PinCodeHashData pinCodeHashData_;
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-          public global::blueControlAPI.TelteTix.Common.PinCodeHashData PinCodeHashData {
+          public global::blueControlAPI.WhComm.Common.PinCodeHashData PinCodeHashData {
             get { return pinCodeHashData_; }
             set {
               pinCodeHashData_ = value;
@@ -2628,7 +2628,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public override int GetHashCode() {
             int hash = 1;
-            if (StatusDb != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) hash ^= StatusDb.GetHashCode();
+            if (StatusDb != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) hash ^= StatusDb.GetHashCode();
             if (LenAusweisnummer != 0) hash ^= LenAusweisnummer.GetHashCode();
             if (Ausweisnummer.Length != 0) hash ^= Ausweisnummer.GetHashCode();
             if (TimeprofileRefActor1 != 0) hash ^= TimeprofileRefActor1.GetHashCode();
@@ -2665,7 +2665,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           }
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
-            if (StatusDb != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) {
+            if (StatusDb != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) {
               output.WriteRawTag(8);
               output.WriteEnum((int) StatusDb);
             }
@@ -2753,7 +2753,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
           public int CalculateSize() {
             int size = 0;
-            if (StatusDb != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) {
+            if (StatusDb != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) {
               size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) StatusDb);
             }
             if (LenAusweisnummer != 0) {
@@ -2824,7 +2824,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
             if (other == null) {
               return;
             }
-            if (other.StatusDb != global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) {
+            if (other.StatusDb != global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank.DatensatzGeloescht) {
               StatusDb = other.StatusDb;
             }
             if (other.LenAusweisnummer != 0) {
@@ -2847,7 +2847,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
             }
             if (other.pinCodeHashData_ != null) {
               if (pinCodeHashData_ == null) {
-                PinCodeHashData = new global::blueControlAPI.TelteTix.Common.PinCodeHashData();
+                PinCodeHashData = new global::blueControlAPI.WhComm.Common.PinCodeHashData();
               }
               PinCodeHashData.MergeFrom(other.PinCodeHashData);
             }
@@ -2916,7 +2916,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
                   _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
                   break;
                 case 8: {
-                  StatusDb = (global::blueControlAPI.TelteTix.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank) input.ReadEnum();
+                  StatusDb = (global::blueControlAPI.WhComm.Tap.MasterData.Types.Body.Types.AccessControl.Types.StatusDatenbank) input.ReadEnum();
                   break;
                 }
                 case 16: {
@@ -2945,7 +2945,7 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
                 }
                 case 66: {
                   if (pinCodeHashData_ == null) {
-                    PinCodeHashData = new global::blueControlAPI.TelteTix.Common.PinCodeHashData();
+                    PinCodeHashData = new global::blueControlAPI.WhComm.Common.PinCodeHashData();
                   }
                   input.ReadMessage(PinCodeHashData);
                   break;

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Tap;
+namespace blueControlAPI.WhComm.Tap;
 
 /// <summary>
 /// The values skip numbers, for example 7 and 20, so they must match the device's codes exactly. An

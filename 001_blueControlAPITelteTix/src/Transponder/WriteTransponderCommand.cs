@@ -5,8 +5,8 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-using blueControlAPI.TelteTix.Common;
-namespace blueControlAPI.TelteTix.Transponder
+using blueControlAPI.WhComm.Common;
+namespace blueControlAPI.WhComm.Transponder
 {
 #region Messages
 /// <summary>
@@ -105,10 +105,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "identifyData" field.</summary>
    public const int IdentifyDataFieldNumber = 2;
-   private blueControlAPI.TelteTix.Transponder.TransponderIdentifyData identifyData_;
+   private blueControlAPI.WhComm.Transponder.TransponderIdentifyData identifyData_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Transponder.TransponderIdentifyData IdentifyData
+   public blueControlAPI.WhComm.Transponder.TransponderIdentifyData IdentifyData
    {
       get { return identifyData_; }
       set
@@ -150,10 +150,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "f2Header" field.</summary>
    public const int F2HeaderFieldNumber = 5;
-   private blueControlAPI.TelteTix.Transponder.File2Header f2Header_;
+   private blueControlAPI.WhComm.Transponder.File2Header f2Header_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Transponder.File2Header F2Header
+   public blueControlAPI.WhComm.Transponder.File2Header F2Header
    {
       get { return f2Header_; }
       set
@@ -215,10 +215,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "accessMatrix" field.</summary>
    public const int AccessMatrixFieldNumber = 8;
-   private blueControlAPI.TelteTix.Common.Berechtigungsmatrix accessMatrix_;
+   private blueControlAPI.WhComm.Common.Berechtigungsmatrix accessMatrix_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Common.Berechtigungsmatrix AccessMatrix
+   public blueControlAPI.WhComm.Common.Berechtigungsmatrix AccessMatrix
    {
       get { return accessMatrix_; }
       set
@@ -229,10 +229,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "einzelschliessungen" field.</summary>
    public const int EinzelschliessungenFieldNumber = 9;
-   private blueControlAPI.TelteTix.Common.Einzelschliessungen einzelschliessungen_;
+   private blueControlAPI.WhComm.Common.Einzelschliessungen einzelschliessungen_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Common.Einzelschliessungen Einzelschliessungen
+   public blueControlAPI.WhComm.Common.Einzelschliessungen Einzelschliessungen
    {
       get { return einzelschliessungen_; }
       set
@@ -243,10 +243,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "gruppenschliessungen" field.</summary>
    public const int GruppenschliessungenFieldNumber = 10;
-   private blueControlAPI.TelteTix.Common.Gruppenschliessungen gruppenschliessungen_;
+   private blueControlAPI.WhComm.Common.Gruppenschliessungen gruppenschliessungen_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Common.Gruppenschliessungen Gruppenschliessungen
+   public blueControlAPI.WhComm.Common.Gruppenschliessungen Gruppenschliessungen
    {
       get { return gruppenschliessungen_; }
       set
@@ -257,10 +257,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "zeitprofile" field.</summary>
    public const int ZeitprofileFieldNumber = 11;
-   private blueControlAPI.TelteTix.Common.Zeitprofile zeitprofile_;
+   private blueControlAPI.WhComm.Common.Zeitprofile zeitprofile_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Common.Zeitprofile Zeitprofile
+   public blueControlAPI.WhComm.Common.Zeitprofile Zeitprofile
    {
       get { return zeitprofile_; }
       set
@@ -271,10 +271,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "localVnCommands" field.</summary>
    public const int LocalVnCommandsFieldNumber = 12;
-   private blueControlAPI.TelteTix.Common.LocalCVnTransactions localVnCommands_;
+   private blueControlAPI.WhComm.Common.LocalCVnTransactions localVnCommands_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Common.LocalCVnTransactions LocalVnCommands
+   public blueControlAPI.WhComm.Common.LocalCVnTransactions LocalVnCommands
    {
       get { return localVnCommands_; }
       set
@@ -285,10 +285,10 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
 
    /// <summary>Field number for the "viralVnCommands" field.</summary>
    public const int ViralVnCommandsFieldNumber = 13;
-   private blueControlAPI.TelteTix.Common.ViralCVnTransactions viralVnCommands_;
+   private blueControlAPI.WhComm.Common.ViralCVnTransactions viralVnCommands_;
    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-   public blueControlAPI.TelteTix.Common.ViralCVnTransactions ViralVnCommands
+   public blueControlAPI.WhComm.Common.ViralCVnTransactions ViralVnCommands
    {
       get { return viralVnCommands_; }
       set
@@ -591,7 +591,7 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
         // Submessages are merged field by field, not replaced; a target that is null is created
         // first so that MergeFrom has something to merge into.
         if (identifyData_ == null) {
-          IdentifyData = new global::blueControlAPI.TelteTix.Transponder.TransponderIdentifyData();
+          IdentifyData = new global::blueControlAPI.WhComm.Transponder.TransponderIdentifyData();
         }
         IdentifyData.MergeFrom(other.IdentifyData);
       }
@@ -603,7 +603,7 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
       }
       if (other.f2Header_ != null) {
         if (f2Header_ == null) {
-          F2Header = new global::blueControlAPI.TelteTix.Transponder.File2Header();
+          F2Header = new global::blueControlAPI.WhComm.Transponder.File2Header();
         }
         F2Header.MergeFrom(other.F2Header);
       }
@@ -615,37 +615,37 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
       }
       if (other.accessMatrix_ != null) {
         if (accessMatrix_ == null) {
-          AccessMatrix = new global::blueControlAPI.TelteTix.Common.Berechtigungsmatrix();
+          AccessMatrix = new global::blueControlAPI.WhComm.Common.Berechtigungsmatrix();
         }
         AccessMatrix.MergeFrom(other.AccessMatrix);
       }
       if (other.einzelschliessungen_ != null) {
         if (einzelschliessungen_ == null) {
-          Einzelschliessungen = new global::blueControlAPI.TelteTix.Common.Einzelschliessungen();
+          Einzelschliessungen = new global::blueControlAPI.WhComm.Common.Einzelschliessungen();
         }
         Einzelschliessungen.MergeFrom(other.Einzelschliessungen);
       }
       if (other.gruppenschliessungen_ != null) {
         if (gruppenschliessungen_ == null) {
-          Gruppenschliessungen = new global::blueControlAPI.TelteTix.Common.Gruppenschliessungen();
+          Gruppenschliessungen = new global::blueControlAPI.WhComm.Common.Gruppenschliessungen();
         }
         Gruppenschliessungen.MergeFrom(other.Gruppenschliessungen);
       }
       if (other.zeitprofile_ != null) {
         if (zeitprofile_ == null) {
-          Zeitprofile = new global::blueControlAPI.TelteTix.Common.Zeitprofile();
+          Zeitprofile = new global::blueControlAPI.WhComm.Common.Zeitprofile();
         }
         Zeitprofile.MergeFrom(other.Zeitprofile);
       }
       if (other.localVnCommands_ != null) {
         if (localVnCommands_ == null) {
-          LocalVnCommands = new global::blueControlAPI.TelteTix.Common.LocalCVnTransactions();
+          LocalVnCommands = new global::blueControlAPI.WhComm.Common.LocalCVnTransactions();
         }
         LocalVnCommands.MergeFrom(other.LocalVnCommands);
       }
       if (other.viralVnCommands_ != null) {
         if (viralVnCommands_ == null) {
-          ViralVnCommands = new global::blueControlAPI.TelteTix.Common.ViralCVnTransactions();
+          ViralVnCommands = new global::blueControlAPI.WhComm.Common.ViralCVnTransactions();
         }
         ViralVnCommands.MergeFrom(other.ViralVnCommands);
       }
@@ -696,7 +696,7 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
           // following protobuf rules, so later bytes add to earlier ones instead of replacing
           // them.
           if (identifyData_ == null) {
-            IdentifyData = new global::blueControlAPI.TelteTix.Transponder.TransponderIdentifyData();
+            IdentifyData = new global::blueControlAPI.WhComm.Transponder.TransponderIdentifyData();
           }
           input.ReadMessage(IdentifyData);
           break;
@@ -712,7 +712,7 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
         }
         case 42: {
           if (f2Header_ == null) {
-            F2Header = new global::blueControlAPI.TelteTix.Transponder.File2Header();
+            F2Header = new global::blueControlAPI.WhComm.Transponder.File2Header();
           }
           input.ReadMessage(F2Header);
           break;
@@ -727,42 +727,42 @@ public sealed class WriteTransponderCommand : pb::IMessage<WriteTransponderComma
         }
         case 66: {
           if (accessMatrix_ == null) {
-            AccessMatrix = new global::blueControlAPI.TelteTix.Common.Berechtigungsmatrix();
+            AccessMatrix = new global::blueControlAPI.WhComm.Common.Berechtigungsmatrix();
           }
           input.ReadMessage(AccessMatrix);
           break;
         }
         case 74: {
           if (einzelschliessungen_ == null) {
-            Einzelschliessungen = new global::blueControlAPI.TelteTix.Common.Einzelschliessungen();
+            Einzelschliessungen = new global::blueControlAPI.WhComm.Common.Einzelschliessungen();
           }
           input.ReadMessage(Einzelschliessungen);
           break;
         }
         case 82: {
           if (gruppenschliessungen_ == null) {
-            Gruppenschliessungen = new global::blueControlAPI.TelteTix.Common.Gruppenschliessungen();
+            Gruppenschliessungen = new global::blueControlAPI.WhComm.Common.Gruppenschliessungen();
           }
           input.ReadMessage(Gruppenschliessungen);
           break;
         }
         case 90: {
           if (zeitprofile_ == null) {
-            Zeitprofile = new global::blueControlAPI.TelteTix.Common.Zeitprofile();
+            Zeitprofile = new global::blueControlAPI.WhComm.Common.Zeitprofile();
           }
           input.ReadMessage(Zeitprofile);
           break;
         }
         case 98: {
           if (localVnCommands_ == null) {
-            LocalVnCommands = new global::blueControlAPI.TelteTix.Common.LocalCVnTransactions();
+            LocalVnCommands = new global::blueControlAPI.WhComm.Common.LocalCVnTransactions();
           }
           input.ReadMessage(LocalVnCommands);
           break;
         }
         case 106: {
           if (viralVnCommands_ == null) {
-            ViralVnCommands = new global::blueControlAPI.TelteTix.Common.ViralCVnTransactions();
+            ViralVnCommands = new global::blueControlAPI.WhComm.Common.ViralCVnTransactions();
           }
           input.ReadMessage(ViralVnCommands);
           break;

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Zkz {
+namespace blueControlAPI.WhComm.Zkz {
   [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
   public sealed class SyncRequest : ICommSyncRequest, pb::IMessage<SyncRequest>, pb::IBufferMessage {
     private static readonly pb::MessageParser<SyncRequest> _parser = new pb::MessageParser<SyncRequest>(() => new SyncRequest());
@@ -19,7 +19,7 @@ namespace blueControlAPI.TelteTix.Zkz {
     public static pbr::MessageDescriptor Descriptor {
       // The index refers to this message's position in the file descriptor's message list. It must
       // change if messages are reordered in the proto file.
-      get { return global::blueControlAPI.TelteTix.Zkz.TeltetixZkzReflection.Descriptor.MessageTypes[4]; }
+      get { return global::blueControlAPI.WhComm.Zkz.TeltetixZkzReflection.Descriptor.MessageTypes[4]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -331,10 +331,10 @@ namespace blueControlAPI.TelteTix.Zkz {
     /// </summary>
     private CommandOneofCase commandCase_ = CommandOneofCase.None;
 
-    private global::blueControlAPI.TelteTix.Connection.ZkzConnection connection_;
+    private global::blueControlAPI.WhComm.Connection.ZkzConnection connection_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Connection.ZkzConnection Connection {
+    public global::blueControlAPI.WhComm.Connection.ZkzConnection Connection {
       get { return connection_; }
       set {
         connection_ = value;
@@ -353,10 +353,10 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.TestComServerCommand TestComServer {
+    public global::blueControlAPI.WhComm.Zkz.TestComServerCommand TestComServer {
       // The getter returns null whenever another command, or none, is selected. It never returns a
       // cast of a different command type.
-      get { return commandCase_ == CommandOneofCase.TestComServer ? (global::blueControlAPI.TelteTix.Zkz.TestComServerCommand) command_ : null; }
+      get { return commandCase_ == CommandOneofCase.TestComServer ? (global::blueControlAPI.WhComm.Zkz.TestComServerCommand) command_ : null; }
       // Setting a non-null value replaces whatever command was selected. Setting null clears the
       // oneof entirely, even if a different command was set.
       set {
@@ -367,8 +367,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.IdentifyCommand Identify {
-      get { return commandCase_ == CommandOneofCase.Identify ? (global::blueControlAPI.TelteTix.Zkz.IdentifyCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.IdentifyCommand Identify {
+      get { return commandCase_ == CommandOneofCase.Identify ? (global::blueControlAPI.WhComm.Zkz.IdentifyCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.Identify;
@@ -377,8 +377,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.ReadEventsCommand ReadEvents {
-      get { return commandCase_ == CommandOneofCase.ReadEvents ? (global::blueControlAPI.TelteTix.Zkz.ReadEventsCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.ReadEventsCommand ReadEvents {
+      get { return commandCase_ == CommandOneofCase.ReadEvents ? (global::blueControlAPI.WhComm.Zkz.ReadEventsCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadEvents;
@@ -387,8 +387,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.MarkEventsAsPickedUpCommand MarkEventsAsPickedUp {
-      get { return commandCase_ == CommandOneofCase.MarkEventsAsPickedUp ? (global::blueControlAPI.TelteTix.Zkz.MarkEventsAsPickedUpCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.MarkEventsAsPickedUpCommand MarkEventsAsPickedUp {
+      get { return commandCase_ == CommandOneofCase.MarkEventsAsPickedUp ? (global::blueControlAPI.WhComm.Zkz.MarkEventsAsPickedUpCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.MarkEventsAsPickedUp;
@@ -397,8 +397,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.SetTimeUtcCommand SetTimeUtc {
-      get { return commandCase_ == CommandOneofCase.SetTimeUtc ? (global::blueControlAPI.TelteTix.Zkz.SetTimeUtcCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.SetTimeUtcCommand SetTimeUtc {
+      get { return commandCase_ == CommandOneofCase.SetTimeUtc ? (global::blueControlAPI.WhComm.Zkz.SetTimeUtcCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.SetTimeUtc;
@@ -407,8 +407,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteAppFunctionConfigCommand WriteAppFunctionConfig {
-      get { return commandCase_ == CommandOneofCase.WriteAppFunctionConfig ? (global::blueControlAPI.TelteTix.Zkz.WriteAppFunctionConfigCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteAppFunctionConfigCommand WriteAppFunctionConfig {
+      get { return commandCase_ == CommandOneofCase.WriteAppFunctionConfig ? (global::blueControlAPI.WhComm.Zkz.WriteAppFunctionConfigCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteAppFunctionConfig;
@@ -417,8 +417,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteTimeProfilesCommand WriteTimeProfiles {
-      get { return commandCase_ == CommandOneofCase.WriteTimeProfiles ? (global::blueControlAPI.TelteTix.Zkz.WriteTimeProfilesCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteTimeProfilesCommand WriteTimeProfiles {
+      get { return commandCase_ == CommandOneofCase.WriteTimeProfiles ? (global::blueControlAPI.WhComm.Zkz.WriteTimeProfilesCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteTimeProfiles;
@@ -427,8 +427,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteDayChangingCommand WriteDayChanging {
-      get { return commandCase_ == CommandOneofCase.WriteDayChanging ? (global::blueControlAPI.TelteTix.Zkz.WriteDayChangingCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteDayChangingCommand WriteDayChanging {
+      get { return commandCase_ == CommandOneofCase.WriteDayChanging ? (global::blueControlAPI.WhComm.Zkz.WriteDayChangingCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteDayChanging;
@@ -437,8 +437,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteDstIntervalCommand WriteDstInterval {
-      get { return commandCase_ == CommandOneofCase.WriteDstInterval ? (global::blueControlAPI.TelteTix.Zkz.WriteDstIntervalCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteDstIntervalCommand WriteDstInterval {
+      get { return commandCase_ == CommandOneofCase.WriteDstInterval ? (global::blueControlAPI.WhComm.Zkz.WriteDstIntervalCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteDstInterval;
@@ -447,8 +447,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteDfgCalendarCommand WriteDfgCalendar {
-      get { return commandCase_ == CommandOneofCase.WriteDfgCalendar ? (global::blueControlAPI.TelteTix.Zkz.WriteDfgCalendarCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteDfgCalendarCommand WriteDfgCalendar {
+      get { return commandCase_ == CommandOneofCase.WriteDfgCalendar ? (global::blueControlAPI.WhComm.Zkz.WriteDfgCalendarCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteDfgCalendar;
@@ -457,8 +457,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteEventConfigCommand WriteEventConfig {
-      get { return commandCase_ == CommandOneofCase.WriteEventConfig ? (global::blueControlAPI.TelteTix.Zkz.WriteEventConfigCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteEventConfigCommand WriteEventConfig {
+      get { return commandCase_ == CommandOneofCase.WriteEventConfig ? (global::blueControlAPI.WhComm.Zkz.WriteEventConfigCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteEventConfig;
@@ -467,8 +467,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteDoorParameterCommand WriteDoorParameter {
-      get { return commandCase_ == CommandOneofCase.WriteDoorParameter ? (global::blueControlAPI.TelteTix.Zkz.WriteDoorParameterCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteDoorParameterCommand WriteDoorParameter {
+      get { return commandCase_ == CommandOneofCase.WriteDoorParameter ? (global::blueControlAPI.WhComm.Zkz.WriteDoorParameterCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteDoorParameter;
@@ -477,8 +477,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteMasterDataCommand WriteMasterData {
-      get { return commandCase_ == CommandOneofCase.WriteMasterData ? (global::blueControlAPI.TelteTix.Zkz.WriteMasterDataCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteMasterDataCommand WriteMasterData {
+      get { return commandCase_ == CommandOneofCase.WriteMasterData ? (global::blueControlAPI.WhComm.Zkz.WriteMasterDataCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteMasterData;
@@ -487,8 +487,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.ReadDoorParameterCommand ReadDoorParameter {
-      get { return commandCase_ == CommandOneofCase.ReadDoorParameter ? (global::blueControlAPI.TelteTix.Zkz.ReadDoorParameterCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.ReadDoorParameterCommand ReadDoorParameter {
+      get { return commandCase_ == CommandOneofCase.ReadDoorParameter ? (global::blueControlAPI.WhComm.Zkz.ReadDoorParameterCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadDoorParameter;
@@ -497,8 +497,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.InitAllStdListCommand InitAllStdList {
-      get { return commandCase_ == CommandOneofCase.InitAllStdList ? (global::blueControlAPI.TelteTix.Zkz.InitAllStdListCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.InitAllStdListCommand InitAllStdList {
+      get { return commandCase_ == CommandOneofCase.InitAllStdList ? (global::blueControlAPI.WhComm.Zkz.InitAllStdListCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.InitAllStdList;
@@ -507,8 +507,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.UpdateFirmwareCommand UpdateFirmwareCommand {
-      get { return commandCase_ == CommandOneofCase.UpdateFirmwareCommand ? (global::blueControlAPI.TelteTix.Zkz.UpdateFirmwareCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.UpdateFirmwareCommand UpdateFirmwareCommand {
+      get { return commandCase_ == CommandOneofCase.UpdateFirmwareCommand ? (global::blueControlAPI.WhComm.Zkz.UpdateFirmwareCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateFirmwareCommand;
@@ -517,8 +517,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.UpdateAttachedComponentFirmwareCommand UpdateAttachedComponentFirmwareCommand {
-      get { return commandCase_ == CommandOneofCase.UpdateAttachedComponentFirmwareCommand ? (global::blueControlAPI.TelteTix.Zkz.UpdateAttachedComponentFirmwareCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.UpdateAttachedComponentFirmwareCommand UpdateAttachedComponentFirmwareCommand {
+      get { return commandCase_ == CommandOneofCase.UpdateAttachedComponentFirmwareCommand ? (global::blueControlAPI.WhComm.Zkz.UpdateAttachedComponentFirmwareCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateAttachedComponentFirmwareCommand;
@@ -527,8 +527,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.ActivateServiceModeCommand ActivateServiceMode {
-      get { return commandCase_ == CommandOneofCase.ActivateServiceMode ? (global::blueControlAPI.TelteTix.Zkz.ActivateServiceModeCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.ActivateServiceModeCommand ActivateServiceMode {
+      get { return commandCase_ == CommandOneofCase.ActivateServiceMode ? (global::blueControlAPI.WhComm.Zkz.ActivateServiceModeCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ActivateServiceMode;
@@ -537,8 +537,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.EnsureComponentIsOnSystemCommand EnsureComponentIsOnSystem {
-      get { return commandCase_ == CommandOneofCase.EnsureComponentIsOnSystem ? (global::blueControlAPI.TelteTix.Zkz.EnsureComponentIsOnSystemCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.EnsureComponentIsOnSystemCommand EnsureComponentIsOnSystem {
+      get { return commandCase_ == CommandOneofCase.EnsureComponentIsOnSystem ? (global::blueControlAPI.WhComm.Zkz.EnsureComponentIsOnSystemCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.EnsureComponentIsOnSystem;
@@ -547,8 +547,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.OpenDoorCommand OpenDoor {
-      get { return commandCase_ == CommandOneofCase.OpenDoor ? (global::blueControlAPI.TelteTix.Zkz.OpenDoorCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.OpenDoorCommand OpenDoor {
+      get { return commandCase_ == CommandOneofCase.OpenDoor ? (global::blueControlAPI.WhComm.Zkz.OpenDoorCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.OpenDoor;
@@ -557,8 +557,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.ReadBackupDataCommand ReadBackupData {
-      get { return commandCase_ == CommandOneofCase.ReadBackupData ? (global::blueControlAPI.TelteTix.Zkz.ReadBackupDataCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.ReadBackupDataCommand ReadBackupData {
+      get { return commandCase_ == CommandOneofCase.ReadBackupData ? (global::blueControlAPI.WhComm.Zkz.ReadBackupDataCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadBackupData;
@@ -567,8 +567,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.WriteBackupDataCommand WriteBackupData {
-      get { return commandCase_ == CommandOneofCase.WriteBackupData ? (global::blueControlAPI.TelteTix.Zkz.WriteBackupDataCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.WriteBackupDataCommand WriteBackupData {
+      get { return commandCase_ == CommandOneofCase.WriteBackupData ? (global::blueControlAPI.WhComm.Zkz.WriteBackupDataCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.WriteBackupData;
@@ -577,8 +577,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.ReadPinTerminalInfoCommand ReadPinTerminalInfo {
-      get { return commandCase_ == CommandOneofCase.ReadPinTerminalInfo ? (global::blueControlAPI.TelteTix.Zkz.ReadPinTerminalInfoCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.ReadPinTerminalInfoCommand ReadPinTerminalInfo {
+      get { return commandCase_ == CommandOneofCase.ReadPinTerminalInfo ? (global::blueControlAPI.WhComm.Zkz.ReadPinTerminalInfoCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.ReadPinTerminalInfo;
@@ -587,8 +587,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.AttachPinTerminalCommand AttachPinTerminal {
-      get { return commandCase_ == CommandOneofCase.AttachPinTerminal ? (global::blueControlAPI.TelteTix.Zkz.AttachPinTerminalCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.AttachPinTerminalCommand AttachPinTerminal {
+      get { return commandCase_ == CommandOneofCase.AttachPinTerminal ? (global::blueControlAPI.WhComm.Zkz.AttachPinTerminalCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.AttachPinTerminal;
@@ -597,8 +597,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.UpdatePinTerminalCommand UpdatePinTerminal {
-      get { return commandCase_ == CommandOneofCase.UpdatePinTerminal ? (global::blueControlAPI.TelteTix.Zkz.UpdatePinTerminalCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.UpdatePinTerminalCommand UpdatePinTerminal {
+      get { return commandCase_ == CommandOneofCase.UpdatePinTerminal ? (global::blueControlAPI.WhComm.Zkz.UpdatePinTerminalCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdatePinTerminal;
@@ -607,8 +607,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.RemovePinTerminalCommand RemovePinTerminal {
-      get { return commandCase_ == CommandOneofCase.RemovePinTerminal ? (global::blueControlAPI.TelteTix.Zkz.RemovePinTerminalCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.RemovePinTerminalCommand RemovePinTerminal {
+      get { return commandCase_ == CommandOneofCase.RemovePinTerminal ? (global::blueControlAPI.WhComm.Zkz.RemovePinTerminalCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.RemovePinTerminal;
@@ -617,8 +617,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.GetExpertModeParametersCommand GetExpertModeParameters {
-      get { return commandCase_ == CommandOneofCase.GetExpertModeParameters ? (global::blueControlAPI.TelteTix.Zkz.GetExpertModeParametersCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.GetExpertModeParametersCommand GetExpertModeParameters {
+      get { return commandCase_ == CommandOneofCase.GetExpertModeParameters ? (global::blueControlAPI.WhComm.Zkz.GetExpertModeParametersCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.GetExpertModeParameters;
@@ -627,8 +627,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.GetExpertModeOnlineleserParametersCommand GetExpertModeOnlineleserParameters {
-      get { return commandCase_ == CommandOneofCase.GetExpertModeOnlineleserParameters ? (global::blueControlAPI.TelteTix.Zkz.GetExpertModeOnlineleserParametersCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.GetExpertModeOnlineleserParametersCommand GetExpertModeOnlineleserParameters {
+      get { return commandCase_ == CommandOneofCase.GetExpertModeOnlineleserParameters ? (global::blueControlAPI.WhComm.Zkz.GetExpertModeOnlineleserParametersCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.GetExpertModeOnlineleserParameters;
@@ -637,8 +637,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.GetExpertModeTt35ParametersCommand GetExpertModeTt35Parameters {
-      get { return commandCase_ == CommandOneofCase.GetExpertModeTt35Parameters ? (global::blueControlAPI.TelteTix.Zkz.GetExpertModeTt35ParametersCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.GetExpertModeTt35ParametersCommand GetExpertModeTt35Parameters {
+      get { return commandCase_ == CommandOneofCase.GetExpertModeTt35Parameters ? (global::blueControlAPI.WhComm.Zkz.GetExpertModeTt35ParametersCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.GetExpertModeTt35Parameters;
@@ -647,8 +647,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeParametersCommand UpdateExpertModeParameters {
-      get { return commandCase_ == CommandOneofCase.UpdateExpertModeParameters ? (global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeParametersCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.UpdateExpertModeParametersCommand UpdateExpertModeParameters {
+      get { return commandCase_ == CommandOneofCase.UpdateExpertModeParameters ? (global::blueControlAPI.WhComm.Zkz.UpdateExpertModeParametersCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateExpertModeParameters;
@@ -657,8 +657,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeOnlineleserParametersCommand UpdateExpertModeOnlineleserParameters {
-      get { return commandCase_ == CommandOneofCase.UpdateExpertModeOnlineleserParameters ? (global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeOnlineleserParametersCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.UpdateExpertModeOnlineleserParametersCommand UpdateExpertModeOnlineleserParameters {
+      get { return commandCase_ == CommandOneofCase.UpdateExpertModeOnlineleserParameters ? (global::blueControlAPI.WhComm.Zkz.UpdateExpertModeOnlineleserParametersCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateExpertModeOnlineleserParameters;
@@ -667,8 +667,8 @@ namespace blueControlAPI.TelteTix.Zkz {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeTt35ParametersCommand UpdateExpertModeTt35Parameters {
-      get { return commandCase_ == CommandOneofCase.UpdateExpertModeTt35Parameters ? (global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeTt35ParametersCommand) command_ : null; }
+    public global::blueControlAPI.WhComm.Zkz.UpdateExpertModeTt35ParametersCommand UpdateExpertModeTt35Parameters {
+      get { return commandCase_ == CommandOneofCase.UpdateExpertModeTt35Parameters ? (global::blueControlAPI.WhComm.Zkz.UpdateExpertModeTt35ParametersCommand) command_ : null; }
       set {
         command_ = value;
         commandCase_ = value == null ? CommandOneofCase.None : CommandOneofCase.UpdateExpertModeTt35Parameters;
@@ -1090,7 +1090,7 @@ namespace blueControlAPI.TelteTix.Zkz {
       // here first if absent, so the source object is never shared.
       if (other.connection_ != null) {
         if (connection_ == null) {
-          Connection = new global::blueControlAPI.TelteTix.Connection.ZkzConnection();
+          Connection = new global::blueControlAPI.WhComm.Connection.ZkzConnection();
         }
         Connection.MergeFrom(other.Connection);
       }
@@ -1105,193 +1105,193 @@ namespace blueControlAPI.TelteTix.Zkz {
       switch (other.CommandCase) {
         case CommandOneofCase.TestComServer:
           if (TestComServer == null) {
-            TestComServer = new global::blueControlAPI.TelteTix.Zkz.TestComServerCommand();
+            TestComServer = new global::blueControlAPI.WhComm.Zkz.TestComServerCommand();
           }
           TestComServer.MergeFrom(other.TestComServer);
           break;
         case CommandOneofCase.Identify:
           if (Identify == null) {
-            Identify = new global::blueControlAPI.TelteTix.Zkz.IdentifyCommand();
+            Identify = new global::blueControlAPI.WhComm.Zkz.IdentifyCommand();
           }
           Identify.MergeFrom(other.Identify);
           break;
         case CommandOneofCase.ReadEvents:
           if (ReadEvents == null) {
-            ReadEvents = new global::blueControlAPI.TelteTix.Zkz.ReadEventsCommand();
+            ReadEvents = new global::blueControlAPI.WhComm.Zkz.ReadEventsCommand();
           }
           ReadEvents.MergeFrom(other.ReadEvents);
           break;
         case CommandOneofCase.MarkEventsAsPickedUp:
           if (MarkEventsAsPickedUp == null) {
-            MarkEventsAsPickedUp = new global::blueControlAPI.TelteTix.Zkz.MarkEventsAsPickedUpCommand();
+            MarkEventsAsPickedUp = new global::blueControlAPI.WhComm.Zkz.MarkEventsAsPickedUpCommand();
           }
           MarkEventsAsPickedUp.MergeFrom(other.MarkEventsAsPickedUp);
           break;
         case CommandOneofCase.SetTimeUtc:
           if (SetTimeUtc == null) {
-            SetTimeUtc = new global::blueControlAPI.TelteTix.Zkz.SetTimeUtcCommand();
+            SetTimeUtc = new global::blueControlAPI.WhComm.Zkz.SetTimeUtcCommand();
           }
           SetTimeUtc.MergeFrom(other.SetTimeUtc);
           break;
         case CommandOneofCase.WriteAppFunctionConfig:
           if (WriteAppFunctionConfig == null) {
-            WriteAppFunctionConfig = new global::blueControlAPI.TelteTix.Zkz.WriteAppFunctionConfigCommand();
+            WriteAppFunctionConfig = new global::blueControlAPI.WhComm.Zkz.WriteAppFunctionConfigCommand();
           }
           WriteAppFunctionConfig.MergeFrom(other.WriteAppFunctionConfig);
           break;
         case CommandOneofCase.WriteTimeProfiles:
           if (WriteTimeProfiles == null) {
-            WriteTimeProfiles = new global::blueControlAPI.TelteTix.Zkz.WriteTimeProfilesCommand();
+            WriteTimeProfiles = new global::blueControlAPI.WhComm.Zkz.WriteTimeProfilesCommand();
           }
           WriteTimeProfiles.MergeFrom(other.WriteTimeProfiles);
           break;
         case CommandOneofCase.WriteDayChanging:
           if (WriteDayChanging == null) {
-            WriteDayChanging = new global::blueControlAPI.TelteTix.Zkz.WriteDayChangingCommand();
+            WriteDayChanging = new global::blueControlAPI.WhComm.Zkz.WriteDayChangingCommand();
           }
           WriteDayChanging.MergeFrom(other.WriteDayChanging);
           break;
         case CommandOneofCase.WriteDstInterval:
           if (WriteDstInterval == null) {
-            WriteDstInterval = new global::blueControlAPI.TelteTix.Zkz.WriteDstIntervalCommand();
+            WriteDstInterval = new global::blueControlAPI.WhComm.Zkz.WriteDstIntervalCommand();
           }
           WriteDstInterval.MergeFrom(other.WriteDstInterval);
           break;
         case CommandOneofCase.WriteDfgCalendar:
           if (WriteDfgCalendar == null) {
-            WriteDfgCalendar = new global::blueControlAPI.TelteTix.Zkz.WriteDfgCalendarCommand();
+            WriteDfgCalendar = new global::blueControlAPI.WhComm.Zkz.WriteDfgCalendarCommand();
           }
           WriteDfgCalendar.MergeFrom(other.WriteDfgCalendar);
           break;
         case CommandOneofCase.WriteEventConfig:
           if (WriteEventConfig == null) {
-            WriteEventConfig = new global::blueControlAPI.TelteTix.Zkz.WriteEventConfigCommand();
+            WriteEventConfig = new global::blueControlAPI.WhComm.Zkz.WriteEventConfigCommand();
           }
           WriteEventConfig.MergeFrom(other.WriteEventConfig);
           break;
         case CommandOneofCase.WriteDoorParameter:
           if (WriteDoorParameter == null) {
-            WriteDoorParameter = new global::blueControlAPI.TelteTix.Zkz.WriteDoorParameterCommand();
+            WriteDoorParameter = new global::blueControlAPI.WhComm.Zkz.WriteDoorParameterCommand();
           }
           WriteDoorParameter.MergeFrom(other.WriteDoorParameter);
           break;
         case CommandOneofCase.WriteMasterData:
           if (WriteMasterData == null) {
-            WriteMasterData = new global::blueControlAPI.TelteTix.Zkz.WriteMasterDataCommand();
+            WriteMasterData = new global::blueControlAPI.WhComm.Zkz.WriteMasterDataCommand();
           }
           WriteMasterData.MergeFrom(other.WriteMasterData);
           break;
         case CommandOneofCase.ReadDoorParameter:
           if (ReadDoorParameter == null) {
-            ReadDoorParameter = new global::blueControlAPI.TelteTix.Zkz.ReadDoorParameterCommand();
+            ReadDoorParameter = new global::blueControlAPI.WhComm.Zkz.ReadDoorParameterCommand();
           }
           ReadDoorParameter.MergeFrom(other.ReadDoorParameter);
           break;
         case CommandOneofCase.InitAllStdList:
           if (InitAllStdList == null) {
-            InitAllStdList = new global::blueControlAPI.TelteTix.Zkz.InitAllStdListCommand();
+            InitAllStdList = new global::blueControlAPI.WhComm.Zkz.InitAllStdListCommand();
           }
           InitAllStdList.MergeFrom(other.InitAllStdList);
           break;
         case CommandOneofCase.UpdateFirmwareCommand:
           if (UpdateFirmwareCommand == null) {
-            UpdateFirmwareCommand = new global::blueControlAPI.TelteTix.Zkz.UpdateFirmwareCommand();
+            UpdateFirmwareCommand = new global::blueControlAPI.WhComm.Zkz.UpdateFirmwareCommand();
           }
           UpdateFirmwareCommand.MergeFrom(other.UpdateFirmwareCommand);
           break;
         case CommandOneofCase.UpdateAttachedComponentFirmwareCommand:
           if (UpdateAttachedComponentFirmwareCommand == null) {
-            UpdateAttachedComponentFirmwareCommand = new global::blueControlAPI.TelteTix.Zkz.UpdateAttachedComponentFirmwareCommand();
+            UpdateAttachedComponentFirmwareCommand = new global::blueControlAPI.WhComm.Zkz.UpdateAttachedComponentFirmwareCommand();
           }
           UpdateAttachedComponentFirmwareCommand.MergeFrom(other.UpdateAttachedComponentFirmwareCommand);
           break;
         case CommandOneofCase.ActivateServiceMode:
           if (ActivateServiceMode == null) {
-            ActivateServiceMode = new global::blueControlAPI.TelteTix.Zkz.ActivateServiceModeCommand();
+            ActivateServiceMode = new global::blueControlAPI.WhComm.Zkz.ActivateServiceModeCommand();
           }
           ActivateServiceMode.MergeFrom(other.ActivateServiceMode);
           break;
         case CommandOneofCase.EnsureComponentIsOnSystem:
           if (EnsureComponentIsOnSystem == null) {
-            EnsureComponentIsOnSystem = new global::blueControlAPI.TelteTix.Zkz.EnsureComponentIsOnSystemCommand();
+            EnsureComponentIsOnSystem = new global::blueControlAPI.WhComm.Zkz.EnsureComponentIsOnSystemCommand();
           }
           EnsureComponentIsOnSystem.MergeFrom(other.EnsureComponentIsOnSystem);
           break;
         case CommandOneofCase.OpenDoor:
           if (OpenDoor == null) {
-            OpenDoor = new global::blueControlAPI.TelteTix.Zkz.OpenDoorCommand();
+            OpenDoor = new global::blueControlAPI.WhComm.Zkz.OpenDoorCommand();
           }
           OpenDoor.MergeFrom(other.OpenDoor);
           break;
         case CommandOneofCase.ReadBackupData:
           if (ReadBackupData == null) {
-            ReadBackupData = new global::blueControlAPI.TelteTix.Zkz.ReadBackupDataCommand();
+            ReadBackupData = new global::blueControlAPI.WhComm.Zkz.ReadBackupDataCommand();
           }
           ReadBackupData.MergeFrom(other.ReadBackupData);
           break;
         case CommandOneofCase.WriteBackupData:
           if (WriteBackupData == null) {
-            WriteBackupData = new global::blueControlAPI.TelteTix.Zkz.WriteBackupDataCommand();
+            WriteBackupData = new global::blueControlAPI.WhComm.Zkz.WriteBackupDataCommand();
           }
           WriteBackupData.MergeFrom(other.WriteBackupData);
           break;
         case CommandOneofCase.ReadPinTerminalInfo:
           if (ReadPinTerminalInfo == null) {
-            ReadPinTerminalInfo = new global::blueControlAPI.TelteTix.Zkz.ReadPinTerminalInfoCommand();
+            ReadPinTerminalInfo = new global::blueControlAPI.WhComm.Zkz.ReadPinTerminalInfoCommand();
           }
           ReadPinTerminalInfo.MergeFrom(other.ReadPinTerminalInfo);
           break;
         case CommandOneofCase.AttachPinTerminal:
           if (AttachPinTerminal == null) {
-            AttachPinTerminal = new global::blueControlAPI.TelteTix.Zkz.AttachPinTerminalCommand();
+            AttachPinTerminal = new global::blueControlAPI.WhComm.Zkz.AttachPinTerminalCommand();
           }
           AttachPinTerminal.MergeFrom(other.AttachPinTerminal);
           break;
         case CommandOneofCase.UpdatePinTerminal:
           if (UpdatePinTerminal == null) {
-            UpdatePinTerminal = new global::blueControlAPI.TelteTix.Zkz.UpdatePinTerminalCommand();
+            UpdatePinTerminal = new global::blueControlAPI.WhComm.Zkz.UpdatePinTerminalCommand();
           }
           UpdatePinTerminal.MergeFrom(other.UpdatePinTerminal);
           break;
         case CommandOneofCase.RemovePinTerminal:
           if (RemovePinTerminal == null) {
-            RemovePinTerminal = new global::blueControlAPI.TelteTix.Zkz.RemovePinTerminalCommand();
+            RemovePinTerminal = new global::blueControlAPI.WhComm.Zkz.RemovePinTerminalCommand();
           }
           RemovePinTerminal.MergeFrom(other.RemovePinTerminal);
           break;
         case CommandOneofCase.GetExpertModeParameters:
           if (GetExpertModeParameters == null) {
-            GetExpertModeParameters = new global::blueControlAPI.TelteTix.Zkz.GetExpertModeParametersCommand();
+            GetExpertModeParameters = new global::blueControlAPI.WhComm.Zkz.GetExpertModeParametersCommand();
           }
           GetExpertModeParameters.MergeFrom(other.GetExpertModeParameters);
           break;
         case CommandOneofCase.GetExpertModeOnlineleserParameters:
           if (GetExpertModeOnlineleserParameters == null) {
-            GetExpertModeOnlineleserParameters = new global::blueControlAPI.TelteTix.Zkz.GetExpertModeOnlineleserParametersCommand();
+            GetExpertModeOnlineleserParameters = new global::blueControlAPI.WhComm.Zkz.GetExpertModeOnlineleserParametersCommand();
           }
           GetExpertModeOnlineleserParameters.MergeFrom(other.GetExpertModeOnlineleserParameters);
           break;
         case CommandOneofCase.GetExpertModeTt35Parameters:
           if (GetExpertModeTt35Parameters == null) {
-            GetExpertModeTt35Parameters = new global::blueControlAPI.TelteTix.Zkz.GetExpertModeTt35ParametersCommand();
+            GetExpertModeTt35Parameters = new global::blueControlAPI.WhComm.Zkz.GetExpertModeTt35ParametersCommand();
           }
           GetExpertModeTt35Parameters.MergeFrom(other.GetExpertModeTt35Parameters);
           break;
         case CommandOneofCase.UpdateExpertModeParameters:
           if (UpdateExpertModeParameters == null) {
-            UpdateExpertModeParameters = new global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeParametersCommand();
+            UpdateExpertModeParameters = new global::blueControlAPI.WhComm.Zkz.UpdateExpertModeParametersCommand();
           }
           UpdateExpertModeParameters.MergeFrom(other.UpdateExpertModeParameters);
           break;
         case CommandOneofCase.UpdateExpertModeOnlineleserParameters:
           if (UpdateExpertModeOnlineleserParameters == null) {
-            UpdateExpertModeOnlineleserParameters = new global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeOnlineleserParametersCommand();
+            UpdateExpertModeOnlineleserParameters = new global::blueControlAPI.WhComm.Zkz.UpdateExpertModeOnlineleserParametersCommand();
           }
           UpdateExpertModeOnlineleserParameters.MergeFrom(other.UpdateExpertModeOnlineleserParameters);
           break;
         case CommandOneofCase.UpdateExpertModeTt35Parameters:
           if (UpdateExpertModeTt35Parameters == null) {
-            UpdateExpertModeTt35Parameters = new global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeTt35ParametersCommand();
+            UpdateExpertModeTt35Parameters = new global::blueControlAPI.WhComm.Zkz.UpdateExpertModeTt35ParametersCommand();
           }
           UpdateExpertModeTt35Parameters.MergeFrom(other.UpdateExpertModeTt35Parameters);
           break;
@@ -1334,7 +1334,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             // A repeated connection field merges into the existing instance rather than replacing
             // it, which is the standard protobuf rule for singular message fields.
             if (connection_ == null) {
-              Connection = new global::blueControlAPI.TelteTix.Connection.ZkzConnection();
+              Connection = new global::blueControlAPI.WhComm.Connection.ZkzConnection();
             }
             input.ReadMessage(Connection);
             break;
@@ -1348,7 +1348,7 @@ namespace blueControlAPI.TelteTix.Zkz {
           // when the same case is already set, then reads on top of it. If a different case was
           // set, it is discarded, so the last oneof field on the wire wins.
           case 26: {
-            global::blueControlAPI.TelteTix.Zkz.TestComServerCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.TestComServerCommand();
+            global::blueControlAPI.WhComm.Zkz.TestComServerCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.TestComServerCommand();
             if (commandCase_ == CommandOneofCase.TestComServer) {
               subBuilder.MergeFrom(TestComServer);
             }
@@ -1359,7 +1359,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 34: {
-            global::blueControlAPI.TelteTix.Zkz.IdentifyCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.IdentifyCommand();
+            global::blueControlAPI.WhComm.Zkz.IdentifyCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.IdentifyCommand();
             if (commandCase_ == CommandOneofCase.Identify) {
               subBuilder.MergeFrom(Identify);
             }
@@ -1368,7 +1368,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 42: {
-            global::blueControlAPI.TelteTix.Zkz.ReadEventsCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.ReadEventsCommand();
+            global::blueControlAPI.WhComm.Zkz.ReadEventsCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.ReadEventsCommand();
             if (commandCase_ == CommandOneofCase.ReadEvents) {
               subBuilder.MergeFrom(ReadEvents);
             }
@@ -1377,7 +1377,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 50: {
-            global::blueControlAPI.TelteTix.Zkz.MarkEventsAsPickedUpCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.MarkEventsAsPickedUpCommand();
+            global::blueControlAPI.WhComm.Zkz.MarkEventsAsPickedUpCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.MarkEventsAsPickedUpCommand();
             if (commandCase_ == CommandOneofCase.MarkEventsAsPickedUp) {
               subBuilder.MergeFrom(MarkEventsAsPickedUp);
             }
@@ -1386,7 +1386,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 58: {
-            global::blueControlAPI.TelteTix.Zkz.SetTimeUtcCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.SetTimeUtcCommand();
+            global::blueControlAPI.WhComm.Zkz.SetTimeUtcCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.SetTimeUtcCommand();
             if (commandCase_ == CommandOneofCase.SetTimeUtc) {
               subBuilder.MergeFrom(SetTimeUtc);
             }
@@ -1395,7 +1395,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 66: {
-            global::blueControlAPI.TelteTix.Zkz.WriteTimeProfilesCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteTimeProfilesCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteTimeProfilesCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteTimeProfilesCommand();
             if (commandCase_ == CommandOneofCase.WriteTimeProfiles) {
               subBuilder.MergeFrom(WriteTimeProfiles);
             }
@@ -1404,7 +1404,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 74: {
-            global::blueControlAPI.TelteTix.Zkz.WriteDayChangingCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteDayChangingCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteDayChangingCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteDayChangingCommand();
             if (commandCase_ == CommandOneofCase.WriteDayChanging) {
               subBuilder.MergeFrom(WriteDayChanging);
             }
@@ -1413,7 +1413,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 82: {
-            global::blueControlAPI.TelteTix.Zkz.WriteDstIntervalCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteDstIntervalCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteDstIntervalCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteDstIntervalCommand();
             if (commandCase_ == CommandOneofCase.WriteDstInterval) {
               subBuilder.MergeFrom(WriteDstInterval);
             }
@@ -1422,7 +1422,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 90: {
-            global::blueControlAPI.TelteTix.Zkz.WriteDfgCalendarCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteDfgCalendarCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteDfgCalendarCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteDfgCalendarCommand();
             if (commandCase_ == CommandOneofCase.WriteDfgCalendar) {
               subBuilder.MergeFrom(WriteDfgCalendar);
             }
@@ -1431,7 +1431,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 98: {
-            global::blueControlAPI.TelteTix.Zkz.WriteEventConfigCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteEventConfigCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteEventConfigCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteEventConfigCommand();
             if (commandCase_ == CommandOneofCase.WriteEventConfig) {
               subBuilder.MergeFrom(WriteEventConfig);
             }
@@ -1440,7 +1440,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 106: {
-            global::blueControlAPI.TelteTix.Zkz.WriteDoorParameterCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteDoorParameterCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteDoorParameterCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteDoorParameterCommand();
             if (commandCase_ == CommandOneofCase.WriteDoorParameter) {
               subBuilder.MergeFrom(WriteDoorParameter);
             }
@@ -1449,7 +1449,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 114: {
-            global::blueControlAPI.TelteTix.Zkz.WriteMasterDataCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteMasterDataCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteMasterDataCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteMasterDataCommand();
             if (commandCase_ == CommandOneofCase.WriteMasterData) {
               subBuilder.MergeFrom(WriteMasterData);
             }
@@ -1458,7 +1458,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 122: {
-            global::blueControlAPI.TelteTix.Zkz.ReadDoorParameterCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.ReadDoorParameterCommand();
+            global::blueControlAPI.WhComm.Zkz.ReadDoorParameterCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.ReadDoorParameterCommand();
             if (commandCase_ == CommandOneofCase.ReadDoorParameter) {
               subBuilder.MergeFrom(ReadDoorParameter);
             }
@@ -1469,7 +1469,7 @@ namespace blueControlAPI.TelteTix.Zkz {
           // From field 16 up, the tag no longer fits in seven bits. 16*8+2 = 130 here, which is
           // two bytes on the wire.
           case 130: {
-            global::blueControlAPI.TelteTix.Zkz.InitAllStdListCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.InitAllStdListCommand();
+            global::blueControlAPI.WhComm.Zkz.InitAllStdListCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.InitAllStdListCommand();
             if (commandCase_ == CommandOneofCase.InitAllStdList) {
               subBuilder.MergeFrom(InitAllStdList);
             }
@@ -1478,7 +1478,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 138: {
-            global::blueControlAPI.TelteTix.Zkz.UpdateFirmwareCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.UpdateFirmwareCommand();
+            global::blueControlAPI.WhComm.Zkz.UpdateFirmwareCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.UpdateFirmwareCommand();
             if (commandCase_ == CommandOneofCase.UpdateFirmwareCommand) {
               subBuilder.MergeFrom(UpdateFirmwareCommand);
             }
@@ -1487,7 +1487,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 146: {
-            global::blueControlAPI.TelteTix.Zkz.UpdateAttachedComponentFirmwareCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.UpdateAttachedComponentFirmwareCommand();
+            global::blueControlAPI.WhComm.Zkz.UpdateAttachedComponentFirmwareCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.UpdateAttachedComponentFirmwareCommand();
             if (commandCase_ == CommandOneofCase.UpdateAttachedComponentFirmwareCommand) {
               subBuilder.MergeFrom(UpdateAttachedComponentFirmwareCommand);
             }
@@ -1496,7 +1496,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 154: {
-            global::blueControlAPI.TelteTix.Zkz.ActivateServiceModeCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.ActivateServiceModeCommand();
+            global::blueControlAPI.WhComm.Zkz.ActivateServiceModeCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.ActivateServiceModeCommand();
             if (commandCase_ == CommandOneofCase.ActivateServiceMode) {
               subBuilder.MergeFrom(ActivateServiceMode);
             }
@@ -1505,7 +1505,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 162: {
-            global::blueControlAPI.TelteTix.Zkz.EnsureComponentIsOnSystemCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.EnsureComponentIsOnSystemCommand();
+            global::blueControlAPI.WhComm.Zkz.EnsureComponentIsOnSystemCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.EnsureComponentIsOnSystemCommand();
             if (commandCase_ == CommandOneofCase.EnsureComponentIsOnSystem) {
               subBuilder.MergeFrom(EnsureComponentIsOnSystem);
             }
@@ -1514,7 +1514,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 170: {
-            global::blueControlAPI.TelteTix.Zkz.OpenDoorCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.OpenDoorCommand();
+            global::blueControlAPI.WhComm.Zkz.OpenDoorCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.OpenDoorCommand();
             if (commandCase_ == CommandOneofCase.OpenDoor) {
               subBuilder.MergeFrom(OpenDoor);
             }
@@ -1523,7 +1523,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 178: {
-            global::blueControlAPI.TelteTix.Zkz.ReadBackupDataCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.ReadBackupDataCommand();
+            global::blueControlAPI.WhComm.Zkz.ReadBackupDataCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.ReadBackupDataCommand();
             if (commandCase_ == CommandOneofCase.ReadBackupData) {
               subBuilder.MergeFrom(ReadBackupData);
             }
@@ -1532,7 +1532,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 186: {
-            global::blueControlAPI.TelteTix.Zkz.WriteBackupDataCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteBackupDataCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteBackupDataCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteBackupDataCommand();
             if (commandCase_ == CommandOneofCase.WriteBackupData) {
               subBuilder.MergeFrom(WriteBackupData);
             }
@@ -1541,7 +1541,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 194: {
-            global::blueControlAPI.TelteTix.Zkz.ReadPinTerminalInfoCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.ReadPinTerminalInfoCommand();
+            global::blueControlAPI.WhComm.Zkz.ReadPinTerminalInfoCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.ReadPinTerminalInfoCommand();
             if (commandCase_ == CommandOneofCase.ReadPinTerminalInfo) {
               subBuilder.MergeFrom(ReadPinTerminalInfo);
             }
@@ -1550,7 +1550,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 202: {
-            global::blueControlAPI.TelteTix.Zkz.AttachPinTerminalCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.AttachPinTerminalCommand();
+            global::blueControlAPI.WhComm.Zkz.AttachPinTerminalCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.AttachPinTerminalCommand();
             if (commandCase_ == CommandOneofCase.AttachPinTerminal) {
               subBuilder.MergeFrom(AttachPinTerminal);
             }
@@ -1559,7 +1559,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 210: {
-            global::blueControlAPI.TelteTix.Zkz.UpdatePinTerminalCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.UpdatePinTerminalCommand();
+            global::blueControlAPI.WhComm.Zkz.UpdatePinTerminalCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.UpdatePinTerminalCommand();
             if (commandCase_ == CommandOneofCase.UpdatePinTerminal) {
               subBuilder.MergeFrom(UpdatePinTerminal);
             }
@@ -1568,7 +1568,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 218: {
-            global::blueControlAPI.TelteTix.Zkz.RemovePinTerminalCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.RemovePinTerminalCommand();
+            global::blueControlAPI.WhComm.Zkz.RemovePinTerminalCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.RemovePinTerminalCommand();
             if (commandCase_ == CommandOneofCase.RemovePinTerminal) {
               subBuilder.MergeFrom(RemovePinTerminal);
             }
@@ -1577,7 +1577,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 226: {
-            global::blueControlAPI.TelteTix.Zkz.GetExpertModeParametersCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.GetExpertModeParametersCommand();
+            global::blueControlAPI.WhComm.Zkz.GetExpertModeParametersCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.GetExpertModeParametersCommand();
             if (commandCase_ == CommandOneofCase.GetExpertModeParameters) {
               subBuilder.MergeFrom(GetExpertModeParameters);
             }
@@ -1586,7 +1586,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 234: {
-            global::blueControlAPI.TelteTix.Zkz.GetExpertModeOnlineleserParametersCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.GetExpertModeOnlineleserParametersCommand();
+            global::blueControlAPI.WhComm.Zkz.GetExpertModeOnlineleserParametersCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.GetExpertModeOnlineleserParametersCommand();
             if (commandCase_ == CommandOneofCase.GetExpertModeOnlineleserParameters) {
               subBuilder.MergeFrom(GetExpertModeOnlineleserParameters);
             }
@@ -1595,7 +1595,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 242: {
-            global::blueControlAPI.TelteTix.Zkz.GetExpertModeTt35ParametersCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.GetExpertModeTt35ParametersCommand();
+            global::blueControlAPI.WhComm.Zkz.GetExpertModeTt35ParametersCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.GetExpertModeTt35ParametersCommand();
             if (commandCase_ == CommandOneofCase.GetExpertModeTt35Parameters) {
               subBuilder.MergeFrom(GetExpertModeTt35Parameters);
             }
@@ -1604,7 +1604,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 250: {
-            global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeParametersCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeParametersCommand();
+            global::blueControlAPI.WhComm.Zkz.UpdateExpertModeParametersCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.UpdateExpertModeParametersCommand();
             if (commandCase_ == CommandOneofCase.UpdateExpertModeParameters) {
               subBuilder.MergeFrom(UpdateExpertModeParameters);
             }
@@ -1615,7 +1615,7 @@ namespace blueControlAPI.TelteTix.Zkz {
           // 32*8+2 = 258, so this case belongs to field 32, not to a number that follows 250 in
           // sequence.
           case 258: {
-            global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeOnlineleserParametersCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeOnlineleserParametersCommand();
+            global::blueControlAPI.WhComm.Zkz.UpdateExpertModeOnlineleserParametersCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.UpdateExpertModeOnlineleserParametersCommand();
             if (commandCase_ == CommandOneofCase.UpdateExpertModeOnlineleserParameters) {
               subBuilder.MergeFrom(UpdateExpertModeOnlineleserParameters);
             }
@@ -1624,7 +1624,7 @@ namespace blueControlAPI.TelteTix.Zkz {
             break;
           }
           case 266: {
-            global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeTt35ParametersCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.UpdateExpertModeTt35ParametersCommand();
+            global::blueControlAPI.WhComm.Zkz.UpdateExpertModeTt35ParametersCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.UpdateExpertModeTt35ParametersCommand();
             if (commandCase_ == CommandOneofCase.UpdateExpertModeTt35Parameters) {
               subBuilder.MergeFrom(UpdateExpertModeTt35Parameters);
             }
@@ -1635,7 +1635,7 @@ namespace blueControlAPI.TelteTix.Zkz {
           // Field 34 gives 34*8+2 = 274. It is the highest field number even though its enum
           // member sits after SetTimeUtc.
           case 274: {
-            global::blueControlAPI.TelteTix.Zkz.WriteAppFunctionConfigCommand subBuilder = new global::blueControlAPI.TelteTix.Zkz.WriteAppFunctionConfigCommand();
+            global::blueControlAPI.WhComm.Zkz.WriteAppFunctionConfigCommand subBuilder = new global::blueControlAPI.WhComm.Zkz.WriteAppFunctionConfigCommand();
             if (commandCase_ == CommandOneofCase.WriteAppFunctionConfig) {
               subBuilder.MergeFrom(WriteAppFunctionConfig);
             }

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace blueControlAPI.TelteTix.Zkz;
+namespace blueControlAPI.WhComm.Zkz;
 
 /// <summary>
 /// This enum uses the same numbering as TapEventType. The two are still separate types, so

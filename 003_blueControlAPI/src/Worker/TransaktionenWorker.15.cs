@@ -7,7 +7,7 @@ using blueControlAPI.Datamodell.Konfiguration.NichtPersistiert;
 using blueControlAPI.Datamodell.Madm.Parameter;
 using blueControlAPI.Datamodell.Shared.Constants;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.TelteTix;
+using blueControlAPI.WhComm;
 using Microsoft.Extensions.Configuration;
 using Microsoft.EntityFrameworkCore;
 using Serilog;

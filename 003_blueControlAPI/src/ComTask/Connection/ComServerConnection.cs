@@ -1,4 +1,4 @@
-using blueControlAPI.TelteTix.Connection;
+using blueControlAPI.WhComm.Connection;
 
 namespace blueControlAPI.ComTask.Connection;
 

@@ -6,7 +6,7 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Resources.Localization;
-using blueControlAPI.TelteTix.PinTerminal;
+using blueControlAPI.WhComm.PinTerminal;
 using Microsoft.Extensions.Localization;
 using Sprache = blueControlAPI.Helper.GlobalEnums.Sprache;
 

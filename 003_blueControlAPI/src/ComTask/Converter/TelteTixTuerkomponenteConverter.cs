@@ -1,8 +1,8 @@
 using System;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.TelteTix.Tap;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Tap;
+using blueControlAPI.WhComm.Zkz;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 
 namespace blueControlAPI.ComTask.Converter;

@@ -1,7 +1,7 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.TelteTix;
+using blueControlAPI.WhComm;
 
 namespace blueControlAPI.Datamodell.DTO;
 

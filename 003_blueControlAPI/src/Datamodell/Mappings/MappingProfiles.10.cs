@@ -2,7 +2,7 @@ using System.Linq;
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.TelteTix.Protocol.Extensions;
+using blueControlAPI.WhComm.Protocol.Extensions;
 
 namespace blueControlAPI.Datamodell.Mappings
 {

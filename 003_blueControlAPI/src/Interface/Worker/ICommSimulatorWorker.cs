@@ -1,7 +1,7 @@
 // ReSharper disable once CheckNamespace
 namespace blueControlAPI.Interface.Worker;
 
-using blueControlAPI.TelteTix.Simulator;
+using blueControlAPI.WhComm.Simulator;
 
 public interface ICommSimulatorWorker
 {

@@ -1,4 +1,4 @@
-using blueControlAPI.TelteTix.StreamComponentConnection;
+using blueControlAPI.WhComm.StreamComponentConnection;
 
 namespace blueControlAPI.WebSerial.StreamTask;
 

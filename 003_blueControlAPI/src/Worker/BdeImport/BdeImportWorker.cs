@@ -26,7 +26,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using System.Diagnostics.CodeAnalysis;
-using blueControlAPI.TelteTix.KeyStorage;
+using blueControlAPI.WhComm.KeyStorage;
 using static blueControlAPI.Helper.GlobalEnums;
 using Path = System.IO.Path;
 

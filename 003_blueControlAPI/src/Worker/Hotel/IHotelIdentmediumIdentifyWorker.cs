@@ -8,8 +8,8 @@ using blueControlAPI.WebSerial.Connection;
 using blueControlAPI.WebSerial.Messages.Client.MessageData;
 using blueControlAPI.WebSerial.Messages.Device.MessageData;
 using blueControlAPI.WebSerial.StreamTask;
-using blueControlAPI.TelteTix;
-using Constants = blueControlAPI.TelteTix.Constants;
+using blueControlAPI.WhComm;
+using Constants = blueControlAPI.WhComm.Constants;
 
 namespace blueControlAPI.Worker.Hotel;
 

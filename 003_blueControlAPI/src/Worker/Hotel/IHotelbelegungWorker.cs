@@ -9,11 +9,11 @@ using blueControlAPI.WebSerial.Connection;
 using blueControlAPI.WebSerial.Messages.Client.MessageData;
 using blueControlAPI.WebSerial.Messages.Device.MessageData;
 using blueControlAPI.WebSerial.StreamTask;
-using blueControlAPI.TelteTix;
+using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
 using Polly;
 using System.Threading.Tasks;
-using Constants = blueControlAPI.TelteTix.Constants;
+using Constants = blueControlAPI.WhComm.Constants;
 
 namespace blueControlAPI.Worker.Hotel;
 

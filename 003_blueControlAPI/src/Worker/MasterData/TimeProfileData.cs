@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using blueControlAPI.TelteTix.Common;
-using blueControlAPI.TelteTix.Tap.MasterData.Types;
+using blueControlAPI.WhComm.Common;
+using blueControlAPI.WhComm.Tap.MasterData.Types;
 
 namespace blueControlAPI.Worker.MasterData
 {

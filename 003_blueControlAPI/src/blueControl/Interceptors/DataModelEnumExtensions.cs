@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 using Datamodell = blueControlAPI.Datamodell;
 using Helper = blueControlAPI.Helper;
-using TelteTix = blueControlAPI.TelteTix;
+using TelteTix = blueControlAPI.WhComm;
 
 /// <summary>
 /// Extension methods returning the member name of an enumeration value.

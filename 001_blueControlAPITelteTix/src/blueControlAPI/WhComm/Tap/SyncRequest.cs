@@ -106,7 +106,7 @@ namespace blueControlAPI.WhComm.Tap
 
         [DebuggerNonUserCode]
         [GeneratedCode("protoc", null)]
-        public static MessageDescriptor Descriptor => WhcommTapReflection.Descriptor.MessageTypes[1];
+        public static MessageDescriptor Descriptor => TeltetixTapReflection.Descriptor.MessageTypes[1];
 
         [DebuggerNonUserCode]
         [GeneratedCode("protoc", null)]

@@ -3,7 +3,7 @@
 
 using grpc = global::Grpc.Core;
 
-namespace briroTo.TelteTix.EtbMotoreinheit {
+namespace blueControlAPI.WhComm.EtbMotoreinheit {
   /// <summary>
   ///** Defines a gRPC service for an ETB motor unit.
   /// </summary>
@@ -14,7 +14,7 @@ namespace briroTo.TelteTix.EtbMotoreinheit {
     /// forms the call path, e.g. "/teltetix_etb_motoreinheit.EtbMotoreinheit/UpdateFirmware".
     /// Changing either side alone makes every call fail as unimplemented.
     /// </summary>
-    static readonly string __ServiceName = "teltetix_etb_motoreinheit.EtbMotoreinheit";
+    static readonly string __ServiceName = "whcomm_etb_motoreinheit.EtbMotoreinheit";
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
     static void __Helper_SerializeMessage(global::Google.Protobuf.IMessage message, grpc::SerializationContext context)
@@ -59,24 +59,24 @@ namespace briroTo.TelteTix.EtbMotoreinheit {
     }
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest> __Marshaller_teltetix_etb_motoreinheit_IdentifyRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest> __Marshaller_teltetix_etb_motoreinheit_IdentifyRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError> __Marshaller_teltetix_etb_motoreinheit_IdentifyResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError> __Marshaller_teltetix_etb_motoreinheit_IdentifyResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError.Parser));
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::briroTo.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest> __Marshaller_teltetix_etb_motoreinheit_UpdateFirmwareRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::briroTo.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest> __Marshaller_teltetix_etb_motoreinheit_UpdateFirmwareRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest.Parser));
     /// <summary>
     /// The firmware update response type comes from the Common namespace, not from this service's
     /// namespace. Changes to it affect every service that shares it.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Marshaller<global::briroTo.TelteTix.Common.UpdateFirmwareResponseOrError> __Marshaller_UpdateFirmwareResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::briroTo.TelteTix.Common.UpdateFirmwareResponseOrError.Parser));
+    static readonly grpc::Marshaller<global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> __Marshaller_UpdateFirmwareResponseOrError = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError.Parser));
 
     /// <summary>
     /// A unary call sends one request and gets one response. Errors come back inside the "OrError"
     /// message or as an RPC status.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest, global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError> __Method_Identify = new grpc::Method<global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest, global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest, global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError> __Method_Identify = new grpc::Method<global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest, global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError>(
         grpc::MethodType.Unary,
         __ServiceName,
         "Identify",
@@ -88,7 +88,7 @@ namespace briroTo.TelteTix.EtbMotoreinheit {
     /// progress or error messages. The call ends when the server closes the stream.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-    static readonly grpc::Method<global::briroTo.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest, global::briroTo.TelteTix.Common.UpdateFirmwareResponseOrError> __Method_UpdateFirmware = new grpc::Method<global::briroTo.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest, global::briroTo.TelteTix.Common.UpdateFirmwareResponseOrError>(
+    static readonly grpc::Method<global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest, global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> __Method_UpdateFirmware = new grpc::Method<global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest, global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "UpdateFirmware",
@@ -100,7 +100,7 @@ namespace briroTo.TelteTix.EtbMotoreinheit {
     {
       // Index 0 means this service is the first one declared in its proto file. Adding a service
       // ahead of it there would make this return the wrong descriptor.
-      get { return global::briroTo.TelteTix.EtbMotoreinheit.TeltetixEtbMotoreinheitReflection.Descriptor.Services[0]; }
+      get { return global::blueControlAPI.WhComm.EtbMotoreinheit.TeltetixEtbMotoreinheitReflection.Descriptor.Services[0]; }
     }
 
     /// <summary>Client for EtbMotoreinheit</summary>
@@ -131,26 +131,26 @@ namespace briroTo.TelteTix.EtbMotoreinheit {
       }
 
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError Identify(global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError Identify(global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // Null headers and a null deadline mean no extra metadata and no deadline, so the call can
         // wait indefinitely unless it is cancelled.
         return Identify(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError Identify(global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest request, grpc::CallOptions options)
+      public virtual global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError Identify(global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest request, grpc::CallOptions options)
       {
         // This blocks the calling thread until the response arrives, the deadline passes or the
         // call is cancelled. A failure is thrown as an RpcException.
         return CallInvoker.BlockingUnaryCall(__Method_Identify, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncUnaryCall<global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError> IdentifyAsync(global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError> IdentifyAsync(global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return IdentifyAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncUnaryCall<global::briroTo.TelteTix.EtbMotoreinheit.IdentifyResponseOrError> IdentifyAsync(global::briroTo.TelteTix.EtbMotoreinheit.IdentifyRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncUnaryCall<global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyResponseOrError> IdentifyAsync(global::blueControlAPI.WhComm.EtbMotoreinheit.IdentifyRequest request, grpc::CallOptions options)
       {
         // Returns at once. Awaiting the result yields the response or throws an RpcException.
         return CallInvoker.AsyncUnaryCall(__Method_Identify, null, options, request);
@@ -159,7 +159,7 @@ namespace briroTo.TelteTix.EtbMotoreinheit {
       ///* Update the firmware of the ETB motor unit.
       ///</summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::briroTo.TelteTix.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::briroTo.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return UpdateFirmware(request, new grpc::CallOptions(headers, deadline, cancellationToken));
       }
@@ -167,7 +167,7 @@ namespace briroTo.TelteTix.EtbMotoreinheit {
       ///* Update the firmware of the ETB motor unit.
       ///</summary>
       [global::System.CodeDom.Compiler.GeneratedCodeAttribute("grpc_csharp_plugin", null)]
-      public virtual grpc::AsyncServerStreamingCall<global::briroTo.TelteTix.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::briroTo.TelteTix.EtbMotoreinheit.UpdateFirmwareRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::blueControlAPI.WhComm.Common.UpdateFirmwareResponseOrError> UpdateFirmware(global::blueControlAPI.WhComm.EtbMotoreinheit.UpdateFirmwareRequest request, grpc::CallOptions options)
       {
         // The caller reads responses from ResponseStream and should dispose the returned call.
         // Disposing it before the stream ends cancels the update call.

@@ -1,7 +1,7 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Events.TapEvents.Types;
+using blueControlAPI.WhComm.Events.TapEvents.Types;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;
 

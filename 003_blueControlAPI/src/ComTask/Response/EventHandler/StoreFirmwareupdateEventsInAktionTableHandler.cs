@@ -2,8 +2,8 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Events;
-using blueControlAPI.TelteTix.Tap;
+using blueControlAPI.WhComm.Events;
+using blueControlAPI.WhComm.Tap;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;
 

@@ -3,7 +3,7 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix;
+using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;

@@ -10,9 +10,9 @@ using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.MessageSystem;
-using blueControlAPI.TelteTix;
-using blueControlAPI.TelteTix.Events;
-using blueControlAPI.TelteTix.Tap;
+using blueControlAPI.WhComm;
+using blueControlAPI.WhComm.Events;
+using blueControlAPI.WhComm.Tap;
 using Microsoft.Extensions.Logging;
 using EventId = blueControlAPI.Datamodell.DTO.EventId;
 

@@ -1,5 +1,5 @@
 using System.Buffers.Binary;
-using blueControlAPI.TelteTix;
+using blueControlAPI.WhComm;
 using Microsoft.Extensions.Logging;
 
 #nullable enable

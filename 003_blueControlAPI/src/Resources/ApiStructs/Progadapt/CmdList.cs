@@ -1,6 +1,6 @@
 using System.Buffers.Binary;
 using System.Collections.Generic;
-using blueControlAPI.TelteTix;
+using blueControlAPI.WhComm;
 using Microsoft.Extensions.Logging;
 
 #nullable enable

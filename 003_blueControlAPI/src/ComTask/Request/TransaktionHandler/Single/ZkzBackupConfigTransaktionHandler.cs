@@ -1,6 +1,6 @@
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
 {

@@ -3,7 +3,7 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
 {

@@ -5,10 +5,10 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 
-using EventConfig = blueControlAPI.TelteTix.Zkz.EventConfig;
-using Types = blueControlAPI.TelteTix.Zkz.EventConfig.Types;
+using EventConfig = blueControlAPI.WhComm.Zkz.EventConfig;
+using Types = blueControlAPI.WhComm.Zkz.EventConfig.Types;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 

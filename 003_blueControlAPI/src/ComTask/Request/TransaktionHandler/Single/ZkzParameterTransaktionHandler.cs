@@ -3,7 +3,7 @@ using blueControlAPI.ComTask.Component;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.TelteTix;

@@ -1,6 +1,6 @@
 using blueControlAPI.ComTask.Request.Factory;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 using System.Threading.Tasks;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;

@@ -3,7 +3,7 @@ using blueControlAPI.ComTask.Request.Factory;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 using System.Threading.Tasks;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;

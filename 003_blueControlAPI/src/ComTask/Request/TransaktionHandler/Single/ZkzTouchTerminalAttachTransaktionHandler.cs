@@ -5,7 +5,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 using Microsoft.EntityFrameworkCore;
 using System.Threading.Tasks;
 

@@ -10,7 +10,7 @@ using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Resources.Localization;
 using LinqKit;
-using EventSystem = blueControlAPI.TelteTix.Events.TapEvents.Types.EventSystem;
+using EventSystem = blueControlAPI.WhComm.Events.TapEvents.Types.EventSystem;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tap
 {

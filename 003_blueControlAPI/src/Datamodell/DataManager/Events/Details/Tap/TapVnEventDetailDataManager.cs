@@ -9,12 +9,12 @@ using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Common;
+using blueControlAPI.WhComm.Common;
 using System.Linq.Expressions;
 using System.Text.Json;
 using blueControlAPI.Helper;
-using blueControlAPI.TelteTix.Events;
-using blueControlAPI.TelteTix.Transponder;
+using blueControlAPI.WhComm.Events;
+using blueControlAPI.WhComm.Transponder;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 

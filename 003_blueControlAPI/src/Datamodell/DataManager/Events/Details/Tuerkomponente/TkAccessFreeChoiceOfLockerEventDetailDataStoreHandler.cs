@@ -4,8 +4,8 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Bxp.TimeZoneEvent.Types;
-using blueControlAPI.TelteTix.Events.TransponderEvent.Types;
+using blueControlAPI.WhComm.Bxp.TimeZoneEvent.Types;
+using blueControlAPI.WhComm.Events.TransponderEvent.Types;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;
 

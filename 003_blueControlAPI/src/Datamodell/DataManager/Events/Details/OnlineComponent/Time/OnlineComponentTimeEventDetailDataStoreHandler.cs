@@ -6,9 +6,9 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using Google.Protobuf;
-using UtcTimeInvalid = blueControlAPI.TelteTix.Events.Time.Types.UtcTimeInvalid;
-using UtcTimeSet = blueControlAPI.TelteTix.Events.Time.Types.UtcTimeSet;
-using UtcTimeSetFailed = blueControlAPI.TelteTix.Events.Time.Types.UtcTimeSetFailed;
+using UtcTimeInvalid = blueControlAPI.WhComm.Events.Time.Types.UtcTimeInvalid;
+using UtcTimeSet = blueControlAPI.WhComm.Events.Time.Types.UtcTimeSet;
+using UtcTimeSetFailed = blueControlAPI.WhComm.Events.Time.Types.UtcTimeSetFailed;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.Time
 {
