@@ -33,6 +33,29 @@ namespace blueControlAPI.WhComm {
     }
 
     /// <summary>
+    /// Sync response object
+    /// </summary>
+    public interface ICommSyncResponse : IOneOfResult
+    {
+        bool HasLanbenex { get; }
+        uint Lanbenex { get; set; }
+        ulong RequestId { get; }
+        /// <summary>
+        /// Events read from the component; null when the response carries none.
+        /// </summary>
+        ICommReadEventsResponse Event { get; }
+        /// <summary>
+        /// Events held until their CMAC is validated; null when the response carries none.
+        /// </summary>
+        IReadEventsNeedsCmacValidationResponse ReadEventsNeedsCmacValidation { get; }
+        global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress FirmwareUpdateProgress { get; }
+        /// <summary>
+        /// True when the component could not be reached (no device found on its connection).
+        /// </summary>
+        bool IsConnectionFailedResponse { get; }
+    }
+
+    /// <summary>
     /// Read events command of a sync request
     /// </summary>
     public interface ICommReadEventsCommand

@@ -8,12 +8,12 @@ using scg = global::System.Collections.Generic;
 namespace blueControlAPI.WhComm.KeyStorage;
 
 /// <summary>
-/// Ok is zero, the protobuf default, so an unset or missing response field reads as Ok rather than
-/// NoKeys.
+/// Checked (wire name Ok) is zero, the protobuf default, so an unset or missing response field reads
+/// as Checked rather than UpdateRequired (wire name NoKeys).
 /// </summary>
 public enum CheckAnlageKeysResponse {
-    [pbr::OriginalName("Ok")] Ok = 0,
-    [pbr::OriginalName("NoKeys")] NoKeys = 1,
+    [pbr::OriginalName("Ok")] Checked = 0,
+    [pbr::OriginalName("NoKeys")] UpdateRequired = 1,
 }
 
 #endregion

@@ -89,8 +89,8 @@ namespace blueControlAPI.WhComm.PinTerminal {
             "ZXJfcGluGCQgASgJUgtub3dFbnRlclBpbhIwChRwaW5faW5jb3JyZWN0X2xl",
             "bmd0aBglIAEoCVIScGluSW5jb3JyZWN0TGVuZ3RoEjgKGWxhc3RfZGlnaXRf",
             "bm9fYWxhcm1fZGlnaXQYJiABKAlSFWxhc3REaWdpdE5vQWxhcm1EaWdpdEIR",
-            "Cg9fZG9vcl9zZWNvbmRhcnlCJKoCIWJsdWVDb250cm9sQVBJLldoQ29tbS5Q",
-            "aW5UZXJtaW5hbGIGcHJvdG8z"));
+            "Cg9fZG9vcl9zZWNvbmRhcnkyDQoLUGluVGVybWluYWxCJKoCIWJsdWVDb250",
+            "cm9sQVBJLldoQ29tbS5QaW5UZXJtaW5hbGIGcHJvdG8z"));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor, global::blueControlAPI.WhComm.Connection.TeltetixConnectionReflection.Descriptor, global::blueControlAPI.WhComm.Common.TeltetixErrorsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {

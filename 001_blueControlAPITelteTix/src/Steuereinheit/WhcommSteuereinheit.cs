@@ -37,14 +37,22 @@ namespace blueControlAPI.WhComm.Steuereinheit {
             "bnNlEiYKBWVycm9yGAIgASgLMg4uRXJyb3JSZXNwb25zZUgAUgVlcnJvckII",
             "CgZyZXN1bHQicgoQSWRlbnRpZnlSZXNwb25zZRIUCgV3aHVpZBgBIAEoDVIF",
             "d2h1aWQSJAoNYW5sYWdlbm51bW1lchgCIAEoCVINYW5sYWdlbm51bW1lchIi",
-            "Cgd2ZXJzaW9uGAMgASgLMgguVmVyc2lvblIHdmVyc2lvbkImqgIjYmx1ZUNv",
-            "bnRyb2xBUEkuV2hDb21tLlN0ZXVlcmVpbmhlaXRiBnByb3RvMw=="));
+            "Cgd2ZXJzaW9uGAMgASgLMgguVmVyc2lvblIHdmVyc2lvbiKtAQoVVXBkYXRl",
+            "RmlybXdhcmVSZXF1ZXN0EjgKCmNvbm5lY3Rpb24YASABKAsyGC5TdGV1ZXJl",
+            "aW5oZWl0Q29ubmVjdGlvblIKY29ubmVjdGlvbhIUCgV3aHVpZBgCIAEoDVIF",
+            "d2h1aWQSHwoLdXBkYXRlX2ZpbGUYAyABKAxSCnVwZGF0ZUZpbGUSIwoNc3lz",
+            "dGVtX251bWJlchgEIAEoCVIMc3lzdGVtTnVtYmVyMnIKDVN0ZXVlcmVpbmhl",
+            "aXQSYQoOVXBkYXRlRmlybXdhcmUSKy53aGNvbW1fc3RldWVyZWluaGVpdC5V",
+            "cGRhdGVGaXJtd2FyZVJlcXVlc3QaHi5VcGRhdGVGaXJtd2FyZVJlc3BvbnNl",
+            "T3JFcnJvciIAMAFCJqoCI2JsdWVDb250cm9sQVBJLldoQ29tbS5TdGV1ZXJl",
+            "aW5oZWl0YgZwcm90bzM="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor, global::blueControlAPI.WhComm.Connection.TeltetixConnectionReflection.Descriptor, global::blueControlAPI.WhComm.Common.TeltetixErrorsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Steuereinheit.IdentifyRequest), global::blueControlAPI.WhComm.Steuereinheit.IdentifyRequest.Parser, new[]{ "Connection" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Steuereinheit.IdentifyResponseOrError), global::blueControlAPI.WhComm.Steuereinheit.IdentifyResponseOrError.Parser, new[]{ "Response", "Error" }, new[]{ "Result" }, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Steuereinheit.IdentifyResponse), global::blueControlAPI.WhComm.Steuereinheit.IdentifyResponse.Parser, new[]{ "Lanbenex", "Anlagennummer", "Version" }, null, null, null, null)
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Steuereinheit.IdentifyResponse), global::blueControlAPI.WhComm.Steuereinheit.IdentifyResponse.Parser, new[]{ "Lanbenex", "Anlagennummer", "Version" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Steuereinheit.UpdateFirmwareRequest), global::blueControlAPI.WhComm.Steuereinheit.UpdateFirmwareRequest.Parser, new[]{ "Connection", "Lanbenex", "UpdateFile", "SystemNumber" }, null, null, null, null)
           }));
     }
     #endregion
@@ -823,6 +831,324 @@ namespace blueControlAPI.WhComm.Steuereinheit {
               Version = new global::blueControlAPI.WhComm.Common.Version();
             }
             input.ReadMessage(Version);
+            break;
+          }
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class UpdateFirmwareRequest : pb::IMessage<UpdateFirmwareRequest>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<UpdateFirmwareRequest> _parser = new pb::MessageParser<UpdateFirmwareRequest>(() => new UpdateFirmwareRequest());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<UpdateFirmwareRequest> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::blueControlAPI.WhComm.Steuereinheit.TeltetixSteuereinheitReflection.Descriptor.MessageTypes[3]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public UpdateFirmwareRequest() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public UpdateFirmwareRequest(UpdateFirmwareRequest other) : this() {
+      connection_ = other.connection_ != null ? other.connection_.Clone() : null;
+      lanbenex_ = other.lanbenex_;
+      updateFile_ = other.updateFile_;
+      systemNumber_ = other.systemNumber_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public UpdateFirmwareRequest Clone() {
+      return new UpdateFirmwareRequest(this);
+    }
+
+    /// <summary>Field number for the "connection" field.</summary>
+    public const int ConnectionFieldNumber = 1;
+    private global::blueControlAPI.WhComm.Connection.SteuereinheitConnection connection_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Connection.SteuereinheitConnection Connection {
+      get { return connection_; }
+      set {
+        connection_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "lanbenex" field.</summary>
+    public const int LanbenexFieldNumber = 2;
+    private uint lanbenex_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint Lanbenex {
+      get { return lanbenex_; }
+      set {
+        lanbenex_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "update_file" field.</summary>
+    public const int UpdateFileFieldNumber = 3;
+    private pb::ByteString updateFile_ = pb::ByteString.Empty;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public pb::ByteString UpdateFile {
+      get { return updateFile_; }
+      set {
+        updateFile_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "system_number" field.</summary>
+    public const int SystemNumberFieldNumber = 4;
+    private string systemNumber_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public string SystemNumber {
+      get { return systemNumber_; }
+      set {
+        systemNumber_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as UpdateFirmwareRequest);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(UpdateFirmwareRequest other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (!object.Equals(Connection, other.Connection)) return false;
+      if (Lanbenex != other.Lanbenex) return false;
+      if (UpdateFile != other.UpdateFile) return false;
+      if (SystemNumber != other.SystemNumber) return false;
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (connection_ != null) hash ^= Connection.GetHashCode();
+      if (Lanbenex != 0) hash ^= Lanbenex.GetHashCode();
+      if (UpdateFile.Length != 0) hash ^= UpdateFile.GetHashCode();
+      if (SystemNumber.Length != 0) hash ^= SystemNumber.GetHashCode();
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (connection_ != null) {
+        output.WriteRawTag(10);
+        output.WriteMessage(Connection);
+      }
+      if (Lanbenex != 0) {
+        output.WriteRawTag(16);
+        output.WriteUInt32(Lanbenex);
+      }
+      if (UpdateFile.Length != 0) {
+        output.WriteRawTag(26);
+        output.WriteBytes(UpdateFile);
+      }
+      if (SystemNumber.Length != 0) {
+        output.WriteRawTag(34);
+        output.WriteString(SystemNumber);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (connection_ != null) {
+        output.WriteRawTag(10);
+        output.WriteMessage(Connection);
+      }
+      if (Lanbenex != 0) {
+        output.WriteRawTag(16);
+        output.WriteUInt32(Lanbenex);
+      }
+      if (UpdateFile.Length != 0) {
+        output.WriteRawTag(26);
+        output.WriteBytes(UpdateFile);
+      }
+      if (SystemNumber.Length != 0) {
+        output.WriteRawTag(34);
+        output.WriteString(SystemNumber);
+      }
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (connection_ != null) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(Connection);
+      }
+      if (Lanbenex != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeUInt32Size(Lanbenex);
+      }
+      if (UpdateFile.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeBytesSize(UpdateFile);
+      }
+      if (SystemNumber.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(SystemNumber);
+      }
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(UpdateFirmwareRequest other) {
+      if (other == null) {
+        return;
+      }
+      if (other.connection_ != null) {
+        if (connection_ == null) {
+          Connection = new global::blueControlAPI.WhComm.Connection.SteuereinheitConnection();
+        }
+        Connection.MergeFrom(other.Connection);
+      }
+      if (other.Lanbenex != 0) {
+        Lanbenex = other.Lanbenex;
+      }
+      if (other.UpdateFile.Length != 0) {
+        UpdateFile = other.UpdateFile;
+      }
+      if (other.SystemNumber.Length != 0) {
+        SystemNumber = other.SystemNumber;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+          case 10: {
+            if (connection_ == null) {
+              Connection = new global::blueControlAPI.WhComm.Connection.SteuereinheitConnection();
+            }
+            input.ReadMessage(Connection);
+            break;
+          }
+          case 16: {
+            Lanbenex = input.ReadUInt32();
+            break;
+          }
+          case 26: {
+            UpdateFile = input.ReadBytes();
+            break;
+          }
+          case 34: {
+            SystemNumber = input.ReadString();
+            break;
+          }
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+          case 10: {
+            if (connection_ == null) {
+              Connection = new global::blueControlAPI.WhComm.Connection.SteuereinheitConnection();
+            }
+            input.ReadMessage(Connection);
+            break;
+          }
+          case 16: {
+            Lanbenex = input.ReadUInt32();
+            break;
+          }
+          case 26: {
+            UpdateFile = input.ReadBytes();
+            break;
+          }
+          case 34: {
+            SystemNumber = input.ReadString();
             break;
           }
         }
