@@ -1,4 +1,4 @@
-// Replacement for the library Tpm2Lib (TSS.MSR), which the package registry does not serve.
+// Replacement for the library Tpm2Lib, which the package registry does not serve.
 // A TPM is a device: this stand-in has no way to reach one, so opening a device always fails the way the
 // callers (TpmEncryption, DbKeyEncryption, AnlagenManager) expect when no TPM is present ("TbsTpmNotFound"),
 // and they take their own no-TPM path. The types below are what those callers name.
