@@ -13,6 +13,18 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt
         IReadOnlySet<Access.AccessLevel> GetAccessLevelsFor(Access.ComponentState componentState);
     }
 
+    public interface IApiProgadaptCmdData<out T> : IApiProgadaptCmdData, ICmdData<T>, IData<T>
+    {
+    }
+
+    public interface IApiProgadaptRespData : IRespData, IData
+    {
+    }
+
+    public interface IApiProgadaptRespData<out T> : IApiProgadaptRespData, IRespData<T>, IData<T>
+    {
+    }
+
     [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
     enum Bool : byte
     {

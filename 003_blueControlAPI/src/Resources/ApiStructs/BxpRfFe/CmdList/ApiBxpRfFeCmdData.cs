@@ -95,3 +95,15 @@ public interface IApiBxpRfFeCmdData : ICmdData, IData
 	/// </summary>
 	IReadOnlySet<AccessLevel> GetAccessLevelsFor(ComponentState componentState);
 }
+
+public interface IApiBxpRfFeCmdData<out T> : IApiBxpRfFeCmdData, ICmdData<T>, IData<T>
+{
+}
+
+public interface IApiBxpRfFeRespData : IRespData, IData
+{
+}
+
+public interface IApiBxpRfFeRespData<out T> : IApiBxpRfFeRespData, IRespData<T>, IData<T>
+{
+}

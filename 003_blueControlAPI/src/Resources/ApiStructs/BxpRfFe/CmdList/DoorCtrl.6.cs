@@ -4,7 +4,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
     {
         internal static partial class AttachedComponentUpdateVerifyAndExecuteUpdate
         {
-            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeCmdData<CmdData>
+            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeCmdData<CmdData>
             {
                 public static System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.AccessLevel> GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.ComponentState componentState)
                 {
@@ -66,7 +66,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
             }
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeRespData<RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeRespData<RespData>
             {
                 public const int BinarySize = 0;
 
@@ -167,7 +167,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 );
         
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeCmdData<CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeCmdData<CmdData>
             {
                 public const int BinarySize = 4;
 
@@ -216,7 +216,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                         Lanbenex = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(span[0..4], true)
                     };
                 }
-                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.ComponentState componentState) => GetAccessLevelsFor(componentState);
+                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.ComponentState componentState) => GetAccessLevelsFor(componentState);
         
                 public static System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.AccessLevel> GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.ComponentState componentState)
                 {
@@ -274,7 +274,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
             }
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeRespData<RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeRespData<RespData>
             {
                 public const int BinarySize = 0;
 
@@ -375,7 +375,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 );
         
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeCmdData<CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeCmdData<CmdData>
             {
                 public const int BinarySize = 4;
 
@@ -424,7 +424,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                         Lanbenex = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(span[0..4], true)
                     };
                 }
-                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.ComponentState componentState) => GetAccessLevelsFor(componentState);
+                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.ComponentState componentState) => GetAccessLevelsFor(componentState);
         
                 public static System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.AccessLevel> GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.BxpRfFe.Access.ComponentState componentState)
                 {
@@ -481,7 +481,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 }
             }
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeRespData<RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeRespData<RespData>
             {
                 public const int BinarySize = 5;
 
@@ -615,7 +615,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 );
         
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.IApiBxpRfFeCmdData<CmdData>
+            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList.IApiBxpRfFeCmdData<CmdData>
             {
                 public const int BinarySize = 4;
 

@@ -198,3 +198,18 @@ public interface IApiDoorCmdData
 {
 	IReadOnlySet<AccessLevel> GetAccessLevelsFor(ComponentState componentState);
 }
+
+public interface IApiDoorCmdData<out T>
+	: IApiDoorCmdData, ICmdData<T>, IData<T>
+{
+}
+
+public interface IApiDoorRespData
+	: IRespData, IData
+{
+}
+
+public interface IApiDoorRespData<out T>
+	: IApiDoorRespData, IRespData<T>, IData<T>
+{
+}

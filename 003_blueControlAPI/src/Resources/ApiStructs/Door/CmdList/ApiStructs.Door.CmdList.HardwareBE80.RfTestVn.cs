@@ -4,7 +4,7 @@ internal static partial class HardwareBE80
 {
 	internal static partial class RfTestVn
 	{
-		internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.Door.Access.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareBE80.RfTestVn.CmdData>
+		internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareBE80.RfTestVn.CmdData>
 		{
 			/// <summary>
 			/// Writes only TestCounter and AdditionalFlags into the text, so ToString shows each
@@ -24,7 +24,7 @@ internal static partial class HardwareBE80
 		}
 		
 		[global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-		internal sealed partial record RespData : blueControlAPI.Resources.ApiStructs.Door.Access.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareBE80.RfTestVn.RespData>
+		internal sealed partial record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareBE80.RfTestVn.RespData>
 		{
 			/// <summary>
 			/// The reply to 0x8507 carries no payload, so every conversion expects exactly zero

@@ -8,7 +8,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
         internal static partial class WriteRtcRegister
         {
             internal sealed partial record CmdData
-                : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData, global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteRtcRegister.CmdData>
+                : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData, global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteRtcRegister.CmdData>
             {
                 public required global::System.UInt16 OffsetRegister { get; init; }
 
@@ -68,7 +68,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     };
                 }
 
-                global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) =>
+                global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) =>
                     GetAccessLevelsFor(componentState);
                 /// <summary>
                 /// Each installation state maps to its own access-level set. A state value outside
@@ -148,7 +148,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record RespData
-                : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData, global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteRtcRegister.RespData>
+                : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData, global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteRtcRegister.RespData>
             {
                 /// <summary>
                 /// This response carries no payload. Only the command code identifies it.
@@ -255,7 +255,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record CmdData
-                : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData, global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteServiceString.CmdData>
+                : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData, global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteServiceString.CmdData>
             {
                 /// <summary>
                 /// The length is variable. GetBinaryLength, not this constant, gives the real size
@@ -307,7 +307,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     };
                 }
 
-                global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) =>
+                global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) =>
                     GetAccessLevelsFor(componentState);
                 public static global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
                 {
@@ -366,7 +366,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record RespData
-                : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData, global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteServiceString.RespData>
+                : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData, global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteServiceString.RespData>
             {
                 public const int BinarySize = 0;
 
@@ -469,7 +469,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record CmdData
-                : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData, global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.ReadADCChannel.CmdData>
+                : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData, global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.ReadADCChannel.CmdData>
             {
                 /// <summary>
                 /// The command is a single byte selecting the channel.
@@ -516,7 +516,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     };
                 }
 
-                global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) =>
+                global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) =>
                     GetAccessLevelsFor(componentState);
                 public static global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
                 {
@@ -565,7 +565,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record RespData
-                : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData, global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.ReadADCChannel.RespData>
+                : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData, global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.ReadADCChannel.RespData>
             {
                 /// <summary>
                 /// 8 bytes are a 4-byte Int32 measurement followed by a 4-byte Unit field.

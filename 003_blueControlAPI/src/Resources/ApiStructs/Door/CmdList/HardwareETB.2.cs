@@ -4,7 +4,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
     {
         internal static partial class LockDebugAccess
         {
-            internal sealed partial record RespData : blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorRespData<HardwareETB.LockDebugAccess.RespData>
+            internal sealed partial record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<HardwareETB.LockDebugAccess.RespData>
             {
                 public static HardwareETB.LockDebugAccess.RespData FromSpan(System.ReadOnlySpan<byte> span, out int bytesRead)
                 {
@@ -73,7 +73,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = System.Collections.Immutable.ImmutableHashSet.Create([blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.Debug, blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.Service, blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.BlueAdmin]);
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorCmdData<HardwareETB.ReadDebugAccessLockStatus.CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<HardwareETB.ReadDebugAccessLockStatus.CmdData>
             {
                 public const int BinarySize = 0;
 
@@ -118,7 +118,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     };
                 }
 
-                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
+                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
                 {
                     return GetAccessLevelsFor(componentState);
                 }
@@ -167,7 +167,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             }
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorRespData<HardwareETB.ReadDebugAccessLockStatus.RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<HardwareETB.ReadDebugAccessLockStatus.RespData>
             {
                 public const int BinarySize = 9;
 
@@ -279,7 +279,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = System.Collections.Immutable.ImmutableHashSet.Create([blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.Debug, blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.Service, blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.BlueAdmin]);
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorCmdData<HardwareETB.RunService.CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<HardwareETB.RunService.CmdData>
             {
                 public const int BinarySize = 4;
 
@@ -329,7 +329,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     };
                 }
 
-                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
+                System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
                 {
                     return GetAccessLevelsFor(componentState);
                 }
@@ -382,7 +382,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             }
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorRespData<HardwareETB.RunService.RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<HardwareETB.RunService.RespData>
             {
                 public const int BinarySize = 4;
 
@@ -480,7 +480,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = System.Collections.Immutable.ImmutableHashSet.Create([blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.Debug, blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.Service, blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.BlueAdmin]);
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.Door.Shared.IApiDoorCmdData<HardwareETB.SwitchTest.CmdData>
+            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<HardwareETB.SwitchTest.CmdData>
             {
                 public const int BinarySize = 16;
 

@@ -24,7 +24,7 @@ internal static partial class HardwareLeser
             AccessLevelsKundenAnlage;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData 
-            : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.WriteRtcRegister.CmdData>
+            : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.WriteRtcRegister.CmdData>
         {
             public const int BinarySize = 4;
             
@@ -82,7 +82,7 @@ internal static partial class HardwareLeser
             }
 
             
-            global::System.Collections.Generic.IReadOnlySet<ApiStructs.Door.Access.AccessLevel> Door.IApiDoorCmdData.GetAccessLevelsFor(
+            global::System.Collections.Generic.IReadOnlySet<ApiStructs.Door.Access.AccessLevel> Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(
                 global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
             {
                 return GetAccessLevelsFor(componentState);
@@ -129,7 +129,7 @@ internal static partial class HardwareLeser
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData
-            : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.WriteRtcRegister.RespData>
+            : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.WriteRtcRegister.RespData>
         {
             public const int BinarySize = 0;
             
@@ -188,7 +188,7 @@ internal static partial class HardwareLeser
             AccessLevelsKundenAnlage;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData 
-            : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SetDFGInterrupt.CmdData>
+            : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SetDFGInterrupt.CmdData>
         {
             public const int BinarySize = 1;
             
@@ -235,7 +235,7 @@ internal static partial class HardwareLeser
             }
 
             
-            global::System.Collections.Generic.IReadOnlySet<ApiStructs.Door.Access.AccessLevel> Door.IApiDoorCmdData.GetAccessLevelsFor(
+            global::System.Collections.Generic.IReadOnlySet<ApiStructs.Door.Access.AccessLevel> Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(
                 global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
             {
                 return GetAccessLevelsFor(componentState);
@@ -263,7 +263,7 @@ internal static partial class HardwareLeser
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData
-            : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SetDFGInterrupt.RespData>
+            : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SetDFGInterrupt.RespData>
         {
             public const int BinarySize = 0;
             
@@ -322,7 +322,7 @@ internal static partial class HardwareLeser
             AccessLevelsKundenAnlage;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData 
-            : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.RfTestVn.CmdData>
+            : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.RfTestVn.CmdData>
         {
             public const int BinarySize = 2;
             
@@ -369,7 +369,7 @@ internal static partial class HardwareLeser
             }
 
             
-            global::System.Collections.Generic.IReadOnlySet<ApiStructs.Door.Access.AccessLevel> Door.IApiDoorCmdData.GetAccessLevelsFor(
+            global::System.Collections.Generic.IReadOnlySet<ApiStructs.Door.Access.AccessLevel> Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(
                 global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
             {
                 return GetAccessLevelsFor(componentState);
@@ -397,7 +397,7 @@ internal static partial class HardwareLeser
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData
-            : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.RfTestVn.RespData>
+            : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.RfTestVn.RespData>
         {
             public const int BinarySize = 0;
             
@@ -456,7 +456,7 @@ internal static partial class HardwareLeser
             AccessLevelsKundenAnlage;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed partial record CmdData 
-            : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SioOnlyActivate.CmdData>
+            : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SioOnlyActivate.CmdData>
         {
             public const int BinarySize = 0;
             

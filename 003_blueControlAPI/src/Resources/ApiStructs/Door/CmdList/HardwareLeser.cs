@@ -63,7 +63,7 @@ internal static partial class HardwareLeser
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed
-            record CmdData : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<HardwareLeser.ActivateLed.CmdData>
+            record CmdData : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<HardwareLeser.ActivateLed.CmdData>
         {
             /// <summary>
             ///     Binary size of <see cref="CmdData" /> is static, provided by constant <see cref="BinarySize" />
@@ -191,7 +191,7 @@ internal static partial class HardwareLeser
 
 
             /// <inheritdoc cref="global::blueControlAPI.Resources.ComponentFactory.RequestFactory.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState)" />
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(
                 global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState
             )
             {
@@ -224,7 +224,7 @@ internal static partial class HardwareLeser
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed
-            record RespData : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<HardwareLeser.ActivateLed.RespData>
+            record RespData : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<HardwareLeser.ActivateLed.RespData>
         {
             /// <summary>
             ///     Binary size of <see cref="RespData" /> is static, provided by constant <see cref="BinarySize" />
@@ -348,7 +348,7 @@ internal static partial class HardwareLeser
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed
-            record CmdData : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<HardwareLeser.ActivateBuzzer.CmdData>
+            record CmdData : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<HardwareLeser.ActivateBuzzer.CmdData>
         {
             /// <summary>
             ///     Binary size of <see cref="CmdData" /> is static, provided by constant <see cref="BinarySize" />
@@ -437,7 +437,7 @@ internal static partial class HardwareLeser
 
 
             /// <inheritdoc cref="global::blueControlAPI.Resources.ComponentFactory.RequestFactory.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState)" />
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(
                 global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState
             )
             {
@@ -467,7 +467,7 @@ internal static partial class HardwareLeser
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed
-            record RespData : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<HardwareLeser.ActivateBuzzer.RespData>
+            record RespData : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<HardwareLeser.ActivateBuzzer.RespData>
         {
             /// <summary>
             ///     Binary size of <see cref="RespData" /> is static, provided by constant <see cref="BinarySize" />
@@ -589,7 +589,7 @@ internal static partial class HardwareLeser
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed
-            record CmdData : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<HardwareLeser.ReadRtcRegister.CmdData>
+            record CmdData : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<HardwareLeser.ReadRtcRegister.CmdData>
         {
             /// <summary>
             ///     Binary size of <see cref="CmdData" /> is static, provided by constant <see cref="BinarySize" />
@@ -688,7 +688,7 @@ internal static partial class HardwareLeser
 
 
             /// <inheritdoc cref="global::blueControlAPI.Resources.ComponentFactory.RequestFactory.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState)" />
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(
                 global::blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState
             )
             {
@@ -718,7 +718,7 @@ internal static partial class HardwareLeser
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed
-            record RespData : global::blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<HardwareLeser.ReadRtcRegister.RespData>
+            record RespData : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<HardwareLeser.ReadRtcRegister.RespData>
         {
             /// <summary>
             ///     Binary size of <see cref="RespData" /> is dynamic, depending on field content.

@@ -194,7 +194,7 @@ internal static partial class HardwareZylinder01
             /// </summary>
             /// <param name="componentState">blueControl Refrenzdesign, das es zu betrachten gilt</param>
             /// <returns></returns>
-            System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) => HardwareZylinder01.MessungRfSpannung.CmdData.GetAccessLevelsFor(componentState);
+            System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) => HardwareZylinder01.MessungRfSpannung.CmdData.GetAccessLevelsFor(componentState);
             /// <summary>
             /// Gibt die AccessLevels für abhängig vom ComponentState zurück
             /// </summary>
@@ -443,7 +443,7 @@ internal static partial class HardwareZylinder01
             /// </summary>
             /// <param name="componentState">blueControl Refrenzdesign, das es zu betrachten gilt</param>
             /// <returns></returns>
-            System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) => HardwareZylinder01.ActivateRdpLevel2.CmdData.GetAccessLevelsFor(componentState);
+            System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) => HardwareZylinder01.ActivateRdpLevel2.CmdData.GetAccessLevelsFor(componentState);
             /// <summary>
             /// Gibt die AccessLevels für abhängig vom ComponentState zurück
             /// </summary>
@@ -664,7 +664,7 @@ internal static partial class HardwareZylinder01
             /// </summary>
             /// <param name="componentState">blueControl Refrenzdesign, das es zu betrachten gilt</param>
             /// <returns></returns>
-            System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) => HardwareZylinder01.ReadRdpLevel.CmdData.GetAccessLevelsFor(componentState);
+            System.Collections.Generic.IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState) => HardwareZylinder01.ReadRdpLevel.CmdData.GetAccessLevelsFor(componentState);
             /// <summary>
             /// Gibt die AccessLevels für abhängig vom ComponentState zurück
             /// </summary>

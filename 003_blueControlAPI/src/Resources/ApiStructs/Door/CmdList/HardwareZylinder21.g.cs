@@ -28,7 +28,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             /// <summary>
             /// Data type for request data
             /// </summary>
-            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<CmdData>
+            internal sealed partial record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<CmdData>
             {
                 private CmdData(CmdData original)
                 {
@@ -48,7 +48,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             /// Data type for response data
             /// </summary>
             [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<RespData>
             {
                 public const int BinarySize = 1;
 
@@ -172,7 +172,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             /// Data type for request data
             /// </summary>
             [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<CmdData>
             {
                 public const int BinarySize = 3;
 
@@ -232,7 +232,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     };
                 }
 
-                IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
+                IReadOnlySet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData.GetAccessLevelsFor(blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState componentState)
                 {
                     return GetAccessLevelsFor(componentState);
                 }
@@ -311,7 +311,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             /// Data type for response data
             /// </summary>
             [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<RespData>
             {
                 public const int BinarySize = 20;
 

@@ -20,7 +20,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                 = System.Collections.Immutable.ImmutableHashSet.Create(blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.KundenAnlage);
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<CmdData>
             {
                 public const int BinarySize = 4;
 
@@ -76,7 +76,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             }
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<RespData>
             {
                 public const int BinarySize = 240;
 
@@ -138,7 +138,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                 = System.Collections.Immutable.ImmutableHashSet.Create(blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.KundenAnlage);
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<CmdData>
             {
                 public const int BinarySize = 245;
 
@@ -204,7 +204,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             }
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<RespData>
+            internal sealed record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<RespData>
             {
                 public const int BinarySize = 0;
 
@@ -261,7 +261,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                 = System.Collections.Immutable.ImmutableHashSet.Create(blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel.KundenAnlage);
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorCmdData<CmdData>
+            internal sealed record CmdData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<CmdData>
             {
                 public const int BinarySize = 5;
 
@@ -327,7 +327,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             }
 
             [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-            internal sealed partial record RespData : blueControlAPI.Resources.ApiStructs.Door.IApiDoorRespData<RespData>
+            internal sealed partial record RespData : blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorRespData<RespData>
             {
                 public const int BinarySize = 0;
 

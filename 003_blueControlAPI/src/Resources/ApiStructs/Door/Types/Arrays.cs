@@ -1,4 +1,3 @@
-using blueControlAPI.Resources.ApiStructs.Common;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 
@@ -637,6 +636,600 @@ namespace blueControlAPI.Resources.ApiStructs.Door.Types
 
         public override readonly bool Equals(object? obj)
             => obj is Array15 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(16)]
+    [CollectionBuilder(typeof(Array16), nameof(FromSpan))]
+    internal struct Array16 : IData<Array16>, IData, IEquatable<Array16>, ISpanFormattable
+    {
+        public const int BinarySize = 16;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 16;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 16)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array16 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 16)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array16();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array16 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array16 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(17)]
+    [CollectionBuilder(typeof(Array17), nameof(FromSpan))]
+    internal struct Array17 : IData<Array17>, IData, IEquatable<Array17>, ISpanFormattable
+    {
+        public const int BinarySize = 17;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 17;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 17)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array17 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 17)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array17();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array17 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array17 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(20)]
+    [CollectionBuilder(typeof(Array20), nameof(FromSpan))]
+    internal struct Array20 : IData<Array20>, IData, IEquatable<Array20>, ISpanFormattable
+    {
+        public const int BinarySize = 20;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 20;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 20)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array20 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 20)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array20();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array20 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array20 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(21)]
+    [CollectionBuilder(typeof(Array21), nameof(FromSpan))]
+    internal struct Array21 : IData<Array21>, IData, IEquatable<Array21>, ISpanFormattable
+    {
+        public const int BinarySize = 21;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 21;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 21)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array21 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 21)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array21();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array21 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array21 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(22)]
+    [CollectionBuilder(typeof(Array22), nameof(FromSpan))]
+    internal struct Array22 : IData<Array22>, IData, IEquatable<Array22>, ISpanFormattable
+    {
+        public const int BinarySize = 22;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 22;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 22)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array22 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 22)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array22();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array22 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array22 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(28)]
+    [CollectionBuilder(typeof(Array28), nameof(FromSpan))]
+    internal struct Array28 : IData<Array28>, IData, IEquatable<Array28>, ISpanFormattable
+    {
+        public const int BinarySize = 28;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 28;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 28)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array28 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 28)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array28();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array28 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array28 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(29)]
+    [CollectionBuilder(typeof(Array29), nameof(FromSpan))]
+    internal struct Array29 : IData<Array29>, IData, IEquatable<Array29>, ISpanFormattable
+    {
+        public const int BinarySize = 29;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 29;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 29)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array29 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 29)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array29();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array29 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array29 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(30)]
+    [CollectionBuilder(typeof(Array30), nameof(FromSpan))]
+    internal struct Array30 : IData<Array30>, IData, IEquatable<Array30>, ISpanFormattable
+    {
+        public const int BinarySize = 30;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 30;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 30)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array30 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 30)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array30();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array30 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array30 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(31)]
+    [CollectionBuilder(typeof(Array31), nameof(FromSpan))]
+    internal struct Array31 : IData<Array31>, IData, IEquatable<Array31>, ISpanFormattable
+    {
+        public const int BinarySize = 31;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 31;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 31)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array31 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 31)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array31();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array31 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array31 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(32)]
+    [CollectionBuilder(typeof(Array32), nameof(FromSpan))]
+    internal struct Array32 : IData<Array32>, IData, IEquatable<Array32>, ISpanFormattable
+    {
+        public const int BinarySize = 32;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 32;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 32)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array32 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 32)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array32();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array32 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array32 other && Equals(other);
+
+        public override readonly int GetHashCode()
+        {
+            var hash = new HashCode();
+            hash.AddBytes((ReadOnlySpan<byte>)this);
+            return hash.ToHashCode();
+        }
+
+        public readonly bool TryFormat(Span<char> destination, out int charsWritten, ReadOnlySpan<char> format, IFormatProvider? provider)
+            => Convert.TryToHexString((ReadOnlySpan<byte>)this, destination, out charsWritten);
+
+        public readonly string ToString(string? format, IFormatProvider? formatProvider)
+            => Convert.ToHexString((ReadOnlySpan<byte>)this);
+
+        public override readonly string ToString()
+            => ToString(null, null);
+    }
+    
+    [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
+    [InlineArray(34)]
+    [CollectionBuilder(typeof(Array34), nameof(FromSpan))]
+    internal struct Array34 : IData<Array34>, IData, IEquatable<Array34>, ISpanFormattable
+    {
+        public const int BinarySize = 34;
+        private byte _element0;
+        
+        public readonly int GetBinaryLength()
+            => 34;
+        
+        public readonly void ToSpan(Span<byte> span)
+        {
+            if (span.Length != 34)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            ((ReadOnlySpan<byte>)this).CopyTo(span);
+        }
+        
+        public static Array34 FromSpan(ReadOnlySpan<byte> span)
+        {
+            if (span.Length != 34)
+            {
+                throw new ConvertErrorInStructHelper();
+            }
+            var result = new Array34();
+            span.CopyTo((Span<byte>)result);
+            return result;
+        }
+
+        public readonly bool Equals(Array34 other)
+            => ((ReadOnlySpan<byte>)this).SequenceEqual((ReadOnlySpan<byte>)other);
+
+        public override readonly bool Equals(object? obj)
+            => obj is Array34 other && Equals(other);
 
         public override readonly int GetHashCode()
         {

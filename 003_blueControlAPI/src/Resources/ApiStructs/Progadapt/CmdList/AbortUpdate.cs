@@ -14,7 +14,7 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
 
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record CmdData
-                : global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.IApiProgadaptCmdData<CmdData>
+                : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData<CmdData>
             {
                 public const int BinarySize = 0;
 
@@ -62,7 +62,7 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                 
 
                 global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel>
-                    global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
+                    global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
                     => GetAccessLevelsFor(componentState);
                 public static global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel>
                     GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
@@ -77,7 +77,7 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
 
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record RespData
-                : global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.IApiProgadaptRespData<RespData>
+                : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptRespData<RespData>
             {
                 public const int BinarySize = 0;
 

@@ -28,7 +28,7 @@ internal static class LLMax77651
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> AccessLevelsDefault = [global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Customer, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Operator, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Maintenance, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Administrator,];
 
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData<LLMax77651.MeasureUsbVoltage.CmdData>
+        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData<LLMax77651.MeasureUsbVoltage.CmdData>
         {
             /// <summary>
             /// The command carries no payload, so the encoded form is zero bytes long.
@@ -91,7 +91,7 @@ internal static class LLMax77651
             }
 
             ///<inheritdoc/>
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
             {
                 // The interface member forwards to the static method so both paths share one role
                 // table.
@@ -165,7 +165,7 @@ internal static class LLMax77651
         /// Returns the measured USB voltages.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptRespData<LLMax77651.MeasureUsbVoltage.RespData>
+        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptRespData<LLMax77651.MeasureUsbVoltage.RespData>
         {
             /// <summary>
             /// The payload is a single uint in millivolts, little-endian. For example, 5000 mV is
@@ -309,7 +309,7 @@ internal static class LLMax77651
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> AccessLevelsDefault = [global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Customer, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Operator, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Maintenance, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Administrator,];
 
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData<LLMax77651.MeasureBatteryVoltage.CmdData>
+        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData<LLMax77651.MeasureBatteryVoltage.CmdData>
         {
             public const int BinarySize = 0;
             ///<inheritdoc/>
@@ -360,7 +360,7 @@ internal static class LLMax77651
             }
 
             ///<inheritdoc/>
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
             {
                 return LLMax77651.MeasureBatteryVoltage.CmdData.GetAccessLevelsFor(componentState);
             }
@@ -422,7 +422,7 @@ internal static class LLMax77651
         /// Returns the measured battery voltage.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptRespData<LLMax77651.MeasureBatteryVoltage.RespData>
+        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptRespData<LLMax77651.MeasureBatteryVoltage.RespData>
         {
             /// <summary>
             /// The payload is a 4-byte little-endian uint in millivolts. For example, 3700 mV is
@@ -547,7 +547,7 @@ internal static class LLMax77651
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> AccessLevelsDefault = [global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Customer, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Operator, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Maintenance, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Administrator,];
 
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData<LLMax77651.MeasureSysVoltage.CmdData>
+        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData<LLMax77651.MeasureSysVoltage.CmdData>
         {
             public const int BinarySize = 0;
             ///<inheritdoc/>
@@ -598,7 +598,7 @@ internal static class LLMax77651
             }
 
             ///<inheritdoc/>
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
             {
                 return LLMax77651.MeasureSysVoltage.CmdData.GetAccessLevelsFor(componentState);
             }
@@ -660,7 +660,7 @@ internal static class LLMax77651
         /// Returns the measured system Voltage.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptRespData<LLMax77651.MeasureSysVoltage.RespData>
+        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptRespData<LLMax77651.MeasureSysVoltage.RespData>
         {
             /// <summary>
             /// The payload is a 4-byte little-endian uint in millivolts, the same layout as the
@@ -792,7 +792,7 @@ internal static class LLMax77651
         /// Sets the display color of the system led to the given color value of the MAXM Register 0E.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData<LLMax77651.ShowLedColor.CmdData>
+        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData<LLMax77651.ShowLedColor.CmdData>
         {
             /// <summary>
             /// The colour is one raw byte, so byte order does not matter. Every value from 0 to 255
@@ -855,7 +855,7 @@ internal static class LLMax77651
             }
 
             ///<inheritdoc/>
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
             {
                 return LLMax77651.ShowLedColor.CmdData.GetAccessLevelsFor(componentState);
             }
@@ -920,7 +920,7 @@ internal static class LLMax77651
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptRespData<LLMax77651.ShowLedColor.RespData>
+        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptRespData<LLMax77651.ShowLedColor.RespData>
         {
             /// <summary>
             /// The reply has no payload, so a successful reply carries only the command code.
@@ -1031,7 +1031,7 @@ internal static class LLMax77651
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> AccessLevelsDefault = [global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Customer, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Operator, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Maintenance, global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel.Administrator,];
 
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData<LLMax77651.MeasureUsbCurrent.CmdData>
+        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData<LLMax77651.MeasureUsbCurrent.CmdData>
         {
             public const int BinarySize = 0;
             ///<inheritdoc/>
@@ -1082,7 +1082,7 @@ internal static class LLMax77651
             }
 
             ///<inheritdoc/>
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
             {
                 return LLMax77651.MeasureUsbCurrent.CmdData.GetAccessLevelsFor(componentState);
             }
@@ -1144,7 +1144,7 @@ internal static class LLMax77651
         /// Returns the measured the USB Current.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptRespData<LLMax77651.MeasureUsbCurrent.RespData>
+        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptRespData<LLMax77651.MeasureUsbCurrent.RespData>
         {
             /// <summary>
             /// The current is in microamperes as a little-endian uint. For example, 1 A = 1,000,000
@@ -1279,7 +1279,7 @@ internal static class LLMax77651
         /// Reads the value of a MAXM location.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData<LLMax77651.ReadRegister.CmdData>
+        internal sealed record CmdData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData<LLMax77651.ReadRegister.CmdData>
         {
             /// <summary>
             /// The register address is one byte, so any value from 0 to 255 can be sent. The range
@@ -1342,7 +1342,7 @@ internal static class LLMax77651
             }
 
             ///<inheritdoc/>
-            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
+            global::System.Collections.Generic.IReadOnlySet<global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.AccessLevel> global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptCmdData.GetAccessLevelsFor(global::blueControlAPI.Resources.ApiStructs.Progadapt.Access.ComponentState componentState)
             {
                 return LLMax77651.ReadRegister.CmdData.GetAccessLevelsFor(componentState);
             }
@@ -1411,7 +1411,7 @@ internal static class LLMax77651
         /// Returns the value of the specified MAXM Register.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.IApiProgadaptRespData<LLMax77651.ReadRegister.RespData>
+        internal sealed record RespData : global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.IApiProgadaptRespData<LLMax77651.ReadRegister.RespData>
         {
             /// <summary>
             /// The reply is the single raw register byte, with no address echoed back. The caller

@@ -6,12 +6,8 @@ using System.Collections.Immutable;
 using System.Linq;
 using System.Numerics;
 using System.Runtime.InteropServices;
-using blueControlAPI.Auxiliary;
-using blueControlAPI.Contracts.Abstractions;
-using blueControlAPI.Contracts.Interfaces;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Progadapt.Access;
-using blueControlAPI.Resources.ApiStructs.Progadapt.Interfaces;
 using blueControlAPI.Resources.ApiStructs;
 using System.Diagnostics.CodeAnalysis;
 

@@ -4,7 +4,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Progadapt.Access;using System.Collections.Immutable;
 using blueControlAPI.Resources.ApiStructs.Progadapt;
 using blueControlAPI.Resources.ApiStructs.Progadapt.Types;
-using blueControlAPI.ApiStructs;
 
 namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList;
 

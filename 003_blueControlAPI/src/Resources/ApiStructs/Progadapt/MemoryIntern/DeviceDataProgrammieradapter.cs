@@ -14,6 +14,8 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.MemoryIntern;
 [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 internal static partial class DeviceDataProgrammieradapter
 {
+        private static readonly AccessLevel[] _AllAccessLevels = Enum.GetValues<AccessLevel>();
+
         internal static class Reserved
         {
             public const ushort _StartOffset = 0;
