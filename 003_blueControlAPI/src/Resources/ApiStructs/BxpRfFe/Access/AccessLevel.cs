@@ -38,6 +38,74 @@ public enum AccessLevel : int
 	/// </summary>
 	VS,
 
+	Abfuller,
+
+	Admin,
+
+	AdminKey,
+
+	AuditKey,
+
+	Backup,
+
+	Blaulicht,
+
+	CompCheck,
+
+	Elektriker,
+
+	FirmwareUpdate,
+
+	Level0,
+
+	Level1,
+
+	Level10,
+
+	Level20,
+
+	Level8,
+
+	Maintenance,
+
+	MasterAdmin,
+
+	MasterKey,
+
+	Mechaniker,
+
+	ProdScreen,
+
+	ROT1,
+
+	ROT2,
+
+	ReadData,
+
+	RoDisplay,
+
+	Root,
+
+	System,
+
+	Techniker,
+
+	User,
+
+	UserDev,
+
+	UserFullAccess,
+
+	UserProdAccess,
+
+	UserService,
+
+	Wascher,
+
+	WriteCustData,
+
+	WriteData,
+
 }
 
 /// <summary>

@@ -6,7 +6,6 @@
 using blueControlAPI.Resources.ApiStructs.BxpRfFe.Access;
 using blueControlAPI.Resources.ApiStructs.BxpRfFe.Types;
 using blueControlAPI.Helper;
-using blueControlAPI.ModelsBaseNamespace.Abstract;
 using System;
 using System.Collections.Immutable;
 using System.Collections.Generic;

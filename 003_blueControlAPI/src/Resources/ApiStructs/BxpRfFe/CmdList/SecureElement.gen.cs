@@ -7,7 +7,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Text;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.BxpRfFe.Access;
-using blueControlAPI.Resources.ApiStructs.BxpRfFe.Structs;
 using blueControlAPI.Resources.ApiStructs.BxpRfFe.Types;
 
 namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList;

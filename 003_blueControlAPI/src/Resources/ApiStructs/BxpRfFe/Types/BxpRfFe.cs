@@ -4,10 +4,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(24)]
@@ -56,10 +53,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(28)]
@@ -108,10 +102,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(32)]
@@ -160,10 +151,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(40)]
@@ -212,10 +200,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(57)]
@@ -264,10 +249,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(60)]
@@ -316,10 +298,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(62)]
@@ -368,10 +347,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(64)]
@@ -420,10 +396,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(66)]
@@ -472,10 +445,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(68)]
@@ -524,10 +494,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.Types
 	using System.Runtime.CompilerServices;
 	using System;
 	using System.ComponentModel.DataAnnotations;
-	using blueControlAPI.Resources.ApiStructs.BxpRfFe.Json;
 	using System.Collections.Generic;
-	using blueControlAPI.Resources.ApiStructs.Definitionen;
-	using blueControlAPI.Json;
 
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	[InlineArray(69)]
