@@ -1,6 +1,6 @@
 using System.Buffers.Binary;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.WhCommHelper;
+using static blueControlAPI.Helper.WhCommHelper;
 using blueControlAPI.Resources.ApiStructs;
 using static blueControlAPI.Helper.ApiConst;
 namespace blueControlAPI.Datamodell;

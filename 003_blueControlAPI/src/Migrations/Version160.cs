@@ -1,7 +1,6 @@
 #pragma warning disable CA1861 
 #nullable disable
 
-using blueControlAPI.Migrations.Resources;
 using Microsoft.EntityFrameworkCore.Migrations;
 
 #pragma warning disable CS8981

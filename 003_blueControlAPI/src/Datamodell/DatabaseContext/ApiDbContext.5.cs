@@ -1,7 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DTO.EventDTO;
-using blueControlAPI.Datamodell.DbModell.ExternalRef;
-using blueControlAPI.Datamodell.DbModell.Promentor;
+using static blueControlAPI.Datamodell.DTO.EventDTO;
 
 using Microsoft.EntityFrameworkCore;
 

@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.DbModell.AbstractDbModell;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;

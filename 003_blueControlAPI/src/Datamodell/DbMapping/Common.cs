@@ -1,6 +1,4 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DbModell.StaticFields;
-using blueControlAPI.Datamodell.DbModell.StaticFields.Translations;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;

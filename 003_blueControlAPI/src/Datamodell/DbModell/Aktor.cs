@@ -1,5 +1,5 @@
-using blueControlAPI.Datamodell.DTO.AktorDTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.AktorDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Interface.DataManager;

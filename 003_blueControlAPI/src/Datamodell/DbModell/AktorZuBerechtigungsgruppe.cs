@@ -1,4 +1,4 @@
-using blueControlAPI.Datamodell.DTO.BerechtigungsgruppeDTO;
+using static blueControlAPI.Datamodell.DTO.BerechtigungsgruppeDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface.Helper;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,4 +1,4 @@
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Interface.DataManager;

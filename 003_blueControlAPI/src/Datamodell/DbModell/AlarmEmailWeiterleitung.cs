@@ -1,4 +1,4 @@
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -23,8 +23,8 @@ namespace blueControlAPI.Datamodell.DbModell
         public GlobalEnums.AufbuchIntervallWochentage IntervalWertWochentage { get; set; }
 
         #region IDataManager
-        public static Interface.DataManager.IBaseDataManager<AufbuchIntervall> GetDataManager(Interface.General.IApiEnvironment apiEnvironment)
-            => apiEnvironment.ResolveService<Interface.DataManager.IAufbuchIntervalleManager>();
+        public static blueControlAPI.Interface.DataManager.IBaseDataManager<AufbuchIntervall> GetDataManager(blueControlAPI.Interface.General.IApiEnvironment apiEnvironment)
+            => apiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IAufbuchIntervalleManager>();
         public static DTO.FeldsteuerungDTO.FeldsteuerungObjektId GetFeldsteuerungObjektId()
             => DTO.FeldsteuerungDTO.FeldsteuerungObjektId.AufbuchIntervall;
         #endregion IDataManager

@@ -26,8 +26,8 @@ namespace blueControlAPI.Datamodell.DbModell
 
         #region IDataManager
 
-        public static Interface.DataManager.IBaseDataManager<Aufbuchberechtigung> GetDataManager(Interface.General.IApiEnvironment apiEnvironment)
-            => apiEnvironment.ResolveService<Interface.DataManager.IAufbuchberechtigungenManager>();
+        public static blueControlAPI.Interface.DataManager.IBaseDataManager<Aufbuchberechtigung> GetDataManager(blueControlAPI.Interface.General.IApiEnvironment apiEnvironment)
+            => apiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IAufbuchberechtigungenManager>();
         /// <summary>
         /// Must return the enum member matching this type so field control finds the right
         /// settings.
@@ -42,7 +42,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// Only AufbuchberechtigungZeitList gets custom logging; every other property returns
         /// NoResult so the generic comparison handles it.
         /// </summary>
-        public static async Task<OptionalResult<FeldAenderungsprotokoll>> GetFeldAenderungsprotokollAsync(Interface.General.IApiEnvironment apiEnvironment,
+        public static async Task<OptionalResult<FeldAenderungsprotokoll>> GetFeldAenderungsprotokollAsync(blueControlAPI.Interface.General.IApiEnvironment apiEnvironment,
             Aufbuchberechtigung alteEntity, Aufbuchberechtigung neueEntity, string propertyName)
         {
             return propertyName switch

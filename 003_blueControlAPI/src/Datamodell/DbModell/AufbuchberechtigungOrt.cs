@@ -23,8 +23,8 @@ namespace blueControlAPI.Datamodell.DbModell
         public Tuerkomponente? Tuerkomponente { get; set; }
 
         #region IDataManager
-        public static Interface.DataManager.IBaseDataManager<AufbuchberechtigungOrt> GetDataManager(Interface.General.IApiEnvironment apiEnvironment)
-            => apiEnvironment.ResolveService<Interface.DataManager.IAufbuchberechtigungenOrtManager>();
+        public static blueControlAPI.Interface.DataManager.IBaseDataManager<AufbuchberechtigungOrt> GetDataManager(blueControlAPI.Interface.General.IApiEnvironment apiEnvironment)
+            => apiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IAufbuchberechtigungenOrtManager>();
         /// <summary>
         /// Must return the enum member matching this type for field control lookup.
         /// </summary>

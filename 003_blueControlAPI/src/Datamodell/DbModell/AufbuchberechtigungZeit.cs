@@ -25,8 +25,8 @@ namespace blueControlAPI.Datamodell.DbModell
         public DateTime? GueltigBis { get; set; }
 
         #region IDataManager
-        public static Interface.DataManager.IBaseDataManager<AufbuchberechtigungZeit> GetDataManager(Interface.General.IApiEnvironment apiEnvironment)
-            => apiEnvironment.ResolveService<Interface.DataManager.IAufbuchberechtigungenZeitManager>();
+        public static blueControlAPI.Interface.DataManager.IBaseDataManager<AufbuchberechtigungZeit> GetDataManager(blueControlAPI.Interface.General.IApiEnvironment apiEnvironment)
+            => apiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IAufbuchberechtigungenZeitManager>();
         /// <summary>
         /// Must return the enum member matching this type for field control lookup.
         /// </summary>

@@ -1,4 +1,3 @@
-using blueControlAPI.DataProvider;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Attributes;
 using System.ComponentModel.DataAnnotations;

@@ -38,8 +38,8 @@ namespace blueControlAPI.Datamodell.DbModell
         /// <summary>
         /// Has no field control object id, unlike the other entities here.
         /// </summary>
-        public static Interface.DataManager.IBaseDataManager<BdeDatei> GetDataManager(Interface.General.IApiEnvironment apiEnvironment)
-            => apiEnvironment.ResolveService<Interface.DataManager.IBdeDateiManager>();
+        public static blueControlAPI.Interface.DataManager.IBaseDataManager<BdeDatei> GetDataManager(blueControlAPI.Interface.General.IApiEnvironment apiEnvironment)
+            => apiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IBdeDateiManager>();
         #endregion IDataManager
     }
 }

@@ -1,10 +1,9 @@
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Interface.Helper.DateTimeExtension;
 
 using IServiceResolver = blueControlAPI.Interface.Helper.DependencyInjection.IServiceResolver;
 

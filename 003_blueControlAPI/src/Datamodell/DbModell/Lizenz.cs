@@ -1,8 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Sync_DTO;
-using blueControlAPI.DependencyInjection;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -1,9 +1,7 @@
-using blueControlAPI.Datamodell.Attributes;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.DTO.ProgrammiergeraetDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.ProgrammiergeraetDTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Validatoren;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System.ComponentModel.DataAnnotations;

@@ -1,6 +1,5 @@
-using blueControlAPI.Datamodell.Attributes;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

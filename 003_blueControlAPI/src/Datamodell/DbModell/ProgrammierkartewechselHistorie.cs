@@ -1,7 +1,5 @@
-using blueControlAPI.Datamodell.Attributes;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Validatoren;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System.ComponentModel.DataAnnotations.Schema;

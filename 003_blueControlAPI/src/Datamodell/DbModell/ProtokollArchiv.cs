@@ -1,6 +1,4 @@
-using blueControlAPI.Datamodell.Attributes;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Validatoren;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System.ComponentModel.DataAnnotations;

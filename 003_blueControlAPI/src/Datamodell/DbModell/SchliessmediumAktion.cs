@@ -1,6 +1,6 @@
-using blueControlAPI.Datamodell.DbModell.Abstractions;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.DTO.SchliessmediumAktionDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.SchliessmediumAktionDTO;
+using Type = blueControlAPI.Datamodell.DTO.SchliessmediumAktionDTO.Type;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.DataManager;
@@ -12,8 +12,8 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace blueControlAPI.Datamodell.DbModell
 {
     /// <summary>
-    /// Log entry for an action on a medium. AktionType stores a System.Type, which EF Core needs a
-    /// value conversion to persist.
+    /// Log entry for an action on a medium. AktionType is the action kind of SchliessmediumAktionDTO.Type,
+    /// stored as its number.
     /// </summary>
     [Table("tblSchliessmedienAktionen")]
     public class SchliessmediumAktion : BaseDataFields,  IHasDataManager<SchliessmediumAktion>, IHasFeldsteuerungObjektId<SchliessmediumAktion>

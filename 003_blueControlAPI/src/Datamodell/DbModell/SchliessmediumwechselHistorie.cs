@@ -1,9 +1,7 @@
-using blueControlAPI.Datamodell.DbModell.Abstractions;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.DataManager.History;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.DbModell.Abstractions;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

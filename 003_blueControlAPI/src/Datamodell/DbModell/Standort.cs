@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Mapping;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Helper.DbColumnEncryption.Attribute;

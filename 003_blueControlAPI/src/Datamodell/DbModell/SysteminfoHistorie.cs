@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Mapping;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System.ComponentModel.DataAnnotations.Schema;

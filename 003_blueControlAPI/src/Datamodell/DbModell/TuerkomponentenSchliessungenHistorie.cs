@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations.Schema;
-using blueControlAPI.Datamodell.DbConfig;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface.DataManager;

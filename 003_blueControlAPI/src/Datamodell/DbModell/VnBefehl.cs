@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using blueControlAPI.Datamodell.DbConfig;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

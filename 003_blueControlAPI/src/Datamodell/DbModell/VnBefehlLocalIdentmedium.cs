@@ -1,11 +1,9 @@
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Datamodell.Context;
 using Microsoft.EntityFrameworkCore;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Datamodell.DataManager;

@@ -1,6 +1,6 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.WebhookDTO;
+using static blueControlAPI.Datamodell.DTO.WebhookDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

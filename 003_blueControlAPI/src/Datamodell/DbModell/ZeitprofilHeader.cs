@@ -1,10 +1,8 @@
-using blueControlAPI.Datamodell.Context;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.DTO.ZeitprofilHeaderDTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.SQL;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

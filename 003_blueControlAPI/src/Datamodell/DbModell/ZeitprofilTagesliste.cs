@@ -1,11 +1,9 @@
-using blueControlAPI.Datamodell.Context;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.DTO.ZeitprofilHeaderDTO;
 using blueControlAPI.Datamodell.DTO.ZeitprofilTageslistenDTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.SQL;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

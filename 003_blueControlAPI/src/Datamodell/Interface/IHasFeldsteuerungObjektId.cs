@@ -17,4 +17,6 @@ public interface IHasFeldsteuerungObjektId
 public interface IHasFeldsteuerungObjektId<TEntity> : IHasFeldsteuerungObjektId where TEntity: class, IHasFeldsteuerungObjektId<TEntity>
 {
     static abstract FeldsteuerungDTO.FeldsteuerungObjektId GetFeldsteuerungObjektId();
+
+    FeldsteuerungDTO.FeldsteuerungObjektId IHasFeldsteuerungObjektId.GetEntityFeldsteuerungObjektId() => TEntity.GetFeldsteuerungObjektId();
 }

@@ -1,7 +1,7 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.TuerDTO;
+using static blueControlAPI.Datamodell.DTO.TuerDTO;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 
 namespace blueControlAPI.Datamodell.Mappings

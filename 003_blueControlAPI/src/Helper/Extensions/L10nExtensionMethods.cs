@@ -11,7 +11,7 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Resources.Localization;
 using Microsoft.Extensions.Localization;
-using static blueControlAPI.GlobalEnums;
+using static blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Helper.Extensions
 {

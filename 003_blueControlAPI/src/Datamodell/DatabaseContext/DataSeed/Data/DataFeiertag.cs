@@ -5,7 +5,7 @@ namespace blueControlAPI.Datamodell.DatabaseContext.DataSeed.Data;
 /// <summary>
 /// Static holder for the seed rows of FeiertagAllgemein. It keeps no state between calls.
 /// </summary>
-public static class DataFeiertag
+public static partial class DataFeiertag
 {
     /// <summary>
     /// Builds the seed list of general holidays. The Id values are written out by hand, and they
