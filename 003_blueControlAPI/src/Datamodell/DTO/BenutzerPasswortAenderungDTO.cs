@@ -1,4 +1,3 @@
-using blueControlAPI.Helper.RegEx;
 
 namespace blueControlAPI.Datamodell.DTO;
 

@@ -1,5 +1,4 @@
 using blueControlAPI.Data2.Entities;
-using blueControlAPI.Datamodell.Scripting;
 
 namespace blueControlAPI.Datamodell.DTO;
 

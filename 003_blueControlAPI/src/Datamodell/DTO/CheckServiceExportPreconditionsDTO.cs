@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.Scripting;
 
 namespace blueControlAPI.Datamodell.DTO;
 

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Service;
 using blueControlAPI.WhComm;
 
 

@@ -1,7 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Service;
-using blueControlAPI.Service.AutomatischeTagesaktionen;
 using blueControlAPI.WhComm;
 
 

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Service;
 using blueControlAPI.WhComm;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,4 +1,3 @@
-using blueControlAPI.Service;
 using blueControlAPI.WhComm;
 
 

@@ -1,5 +1,4 @@
 using blueControlAPI.Helper.Attributes;
-using blueControlAPI.Helper.Converters;
 using System;
 
 namespace blueControlAPI.Datamodell.DTO

@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.Models;
 using blueControlAPI.Helper;
 
 namespace blueControlAPI.Datamodell.DTO;

@@ -1,6 +1,4 @@
-using blueControlAPI.Datamodell.Models;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.ICheckSum;
 
 namespace blueControlAPI.Datamodell.DTO;
 

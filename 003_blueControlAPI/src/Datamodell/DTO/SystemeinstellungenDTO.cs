@@ -1,7 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-using blueControlAPI.Datamodell.Models;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.ICheckSum;
 
 namespace blueControlAPI.Datamodell.DTO;
 

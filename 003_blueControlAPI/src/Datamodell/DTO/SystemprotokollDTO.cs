@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.Models;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using SearchSortDirection = blueControlAPI.Helper.PagingQueryParameters.SearchSortDirection;

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Exceptions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Converter;
 using blueControlAPI.Resources.Localization;

@@ -1,10 +1,7 @@
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.SchliessplanHelper;
-using blueControlAPI.Helper.SchliessplanHelper.BauformNamespace;
 using blueControlAPI.Resources.Localization;
-using blueControlAPI.Validator;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Localization;
 using System.ComponentModel.DataAnnotations;

@@ -1,7 +1,7 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.DTO.FirmwareupdateDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FirmwareupdateDTO;
 
 namespace blueControlAPI.Datamodell.Interface;
 

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Entity;
 using blueControlAPI.Helper;
 
 namespace blueControlAPI.Datamodell.Interface;

@@ -3,7 +3,6 @@ namespace blueControlAPI.Interface.DataManager;
 using Datamodell.DataManager;
 using Datamodell.DbModell;
 using Datamodell.DTO;
-using Datamodell.DTO.Identification;
 using blueControlAPI.Helper;
 using Helper.Authentication;
 using JetBrains.Annotations;
@@ -113,9 +112,18 @@ public interface IBaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : IBase
 }
 
 /// <summary>
+/// A manager whose DTO serves for reading and writing alike.
+/// </summary>
+public interface IBaseDataManager<TEntity, TEntityDTO> : IBaseDataManager<TEntity, TEntityDTO, TEntityDTO>
+    where TEntity : class
+    where TEntityDTO : class
+{
+}
+
+/// <summary>
 /// Implementations are picked up by reflection, so they may look unused.
 /// </summary>
-[MeansImplicitUse(ImplicitUseKindFlags.Access)]
+[UsedImplicitly(ImplicitUseKindFlags.Access, ImplicitUseTargetFlags.WithInheritors)]
 public interface IMandantFilteredDataManager<TEntity> : IBaseDataManager<TEntity> where TEntity : class
 {
     (System.Linq.Expressions.Expression<Func<TEntity, bool>> filter, Lazy<Func<TEntity, bool>> filterFunc)? GetMandantFilter();

@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.Cache;
 using blueControlAPI.Interface.Helper.Authentication;
 using System.Linq.Expressions;
 

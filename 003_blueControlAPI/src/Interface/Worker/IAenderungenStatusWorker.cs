@@ -1,6 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Helper.Extensions.IQueryableMethods;
+using static blueControlAPI.Helper.Extensions.IQueryableMethods;
 using blueControlAPI.Worker.Aenderungen;
 
 namespace blueControlAPI.Interface.Worker;

@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.SignalR;
-using blueControlAPI.SignalR.Hubs;
 using blueControlAPI.Worker.Aenderungen;
 using static blueControlAPI.Datamodell.DTO.AenderungDTO;
 
