@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 
 namespace blueControlAPI.Helper;
 
-public static class ImportExportHelper
+public static partial class ImportExportHelper
 {
     /// <summary>
     /// Parses a JSON array of [fieldIndex, flag] pairs. For example, "[[3,true],[1,false]]" gives

@@ -1,4 +1,3 @@
-using blueControlAPI.Common.Helper;
 using Microsoft.AspNetCore.Http;
 using System;
 using System.Buffers;

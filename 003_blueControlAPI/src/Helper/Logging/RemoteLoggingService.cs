@@ -21,7 +21,7 @@ using Serilog.Formatting.Json;
 
 namespace blueControlAPI.Helper.Logging;
 
-public class RemoteLoggingService : IRemoteLoggingService
+public partial class RemoteLoggingService : IRemoteLoggingService
 {
     private IApiEnvironment _apiEnvironment;
     private ISystemeinstellungenManager _systemeinstellungenManager;

@@ -10,7 +10,7 @@ namespace blueControlAPI.Helper.DbColumnEncryption.Providers;
 /// Encrypts each value under one fixed 16-byte key with a fresh random 12-byte nonce, stored as
 /// Base64 of compact JSON holding nonce, ciphertext and tag.
 /// </summary>
-public sealed class Aesgcm128DbColumnEncryptionProvider : DbColumnEncryptionProvider
+public sealed partial class Aesgcm128DbColumnEncryptionProvider : DbColumnEncryptionProvider
 {
     private const int NonceLength = 12;
     private readonly byte[] _aesKey;

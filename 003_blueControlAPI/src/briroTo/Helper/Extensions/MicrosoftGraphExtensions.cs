@@ -12,12 +12,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Graph;
 using Microsoft.Graph.Models;
+using Group = Microsoft.Graph.Models.Group;
 using Microsoft.Kiota.Abstractions;
 using Microsoft.Kiota.Abstractions.Serialization;
 using Microsoft.Kiota.Abstractions.Store;
 using Microsoft.Kiota.Serialization;
 
-namespace briroTo.Helper.Extensions
+namespace blueControlAPI.Helper.Extensions
 {
     /// <summary>
     /// Helpers for paging Graph collections, turning untyped Kiota values into text or plain

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace briroTo.Helper.Extensions
+namespace blueControlAPI.Helper.Extensions
 {
     /// <summary>
     /// Read-only view over a live collection: later changes to the wrapped collection are visible,

@@ -1,4 +1,4 @@
-namespace briroTo.Helper.DbColumnEncryption.Attribute;
+namespace blueControlAPI.Helper.DbColumnEncryption.Attribute;
 
 
 /// <summary>

@@ -1,9 +1,9 @@
-using briroTo.Datamodell.Conventions;
-using briroTo.Helper.Extensions;
+using blueControlAPI.Datamodell.Conventions;
+using blueControlAPI.Helper.Extensions;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using System.Linq.Expressions;
 
-namespace briroTo.Helper.DbColumnEncryption.Converter;
+namespace blueControlAPI.Helper.DbColumnEncryption.Converter;
 
 internal sealed class EncryptionConverter : ValueConverter<string, string>
 {
