@@ -1,5 +1,5 @@
 using blueControlAPI.Datamodell.Conventions;
-using briroTo.Helper.Extensions;
+using blueControlAPI.Helper.Extensions;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using System.Linq.Expressions;
 
