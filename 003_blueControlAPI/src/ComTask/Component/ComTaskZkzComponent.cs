@@ -7,5 +7,5 @@ namespace blueControlAPI.ComTask.Component;
 public class ComTaskZkzComponent(
     long id,
     long lanbeNex,
-    int readEventsPollingDelayMilliseconds = DefaultReadEventsPollingDelayMilliseconds) :
+    int readEventsPollingDelayMilliseconds = ComTaskComponent.DefaultReadEventsPollingDelayMilliseconds) :
     ComTaskComponent(ComTaskComponentType.Zkz, id, lanbeNex, readEventsPollingDelayMilliseconds);

@@ -58,13 +58,13 @@ namespace blueControlAPI.WebSerial.Authentication
 			}
 			catch (Exception ex)
 			{
-				LogErrorValidatingToken(ex);
+				LogErrorValidatingToken(Logger, ex);
 			}
 
 			return AuthenticateResult.Fail("The provided authorization header is invalid.");
 		}
 
         [LoggerMessage(LogLevel.Error, "Error validating WebSerial token.")]
-        private partial void LogErrorValidatingToken(Exception ex);
+        private static partial void LogErrorValidatingToken(ILogger logger, Exception ex);
     }
 }

@@ -1,11 +1,11 @@
-using blueControlAPI.TelteTix.StreamComponentConnection;
+using blueControlAPI.WhComm.StreamComponentConnection;
 
 namespace blueControlAPI.WebSerial.StreamTask;
 
 /// <summary>
 /// Async stream of bytes to transmit over one serial connection, with responses written back.
 /// </summary>
-public interface ITelteTixWebSerialStreamConnection : IDisposable
+public interface IWhCommWebSerialStreamConnection : IDisposable
 {
     string ConnectionId { get; }
 

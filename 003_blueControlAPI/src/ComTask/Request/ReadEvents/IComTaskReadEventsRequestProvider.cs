@@ -11,5 +11,5 @@ public interface IComTaskReadEventsRequestProvider
     /// </summary>
     DateTimeOffset GetNextPollingTime(bool latestComponentConnectionFailed, int numberOfRemainingEvents);
 
-    (ComTaskSyncRequest RequestTemplate, long TargetTableId) GetNextReadEventsRequest();
+    (ComTaskSyncRequest Request, long LanbeNex) GetNextReadEventsRequest();
 }

@@ -1,5 +1,4 @@
 using blueControlAPI.ComTask.Request;
-using blueControlAPI.ComTask.Response.ResponseHandler.Interface;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -1,6 +1,5 @@
 using blueControlAPI.ComTask.Component;
 using blueControlAPI.ComTask.Request;
-using blueControlAPI.ComTask.Response.ResponseHandler.Interface;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

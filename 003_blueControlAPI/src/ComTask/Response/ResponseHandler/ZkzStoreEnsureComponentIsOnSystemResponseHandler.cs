@@ -3,7 +3,7 @@ using blueControlAPI.ComTask.Request;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.ZkzDTO;
+using static blueControlAPI.Datamodell.DTO.ZkzDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;

@@ -1,6 +1,6 @@
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.General;
