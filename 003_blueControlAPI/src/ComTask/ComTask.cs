@@ -47,7 +47,7 @@ using Microsoft.VisualStudio.Threading;
 
 namespace blueControlAPI.ComTask;
 
-public sealed class ComTask :  IComTask, ITransientRequestQueueAccessor, IPausableTask, IAsyncDisposable
+public sealed class ComTask :  IComTask, ITransientRequestQueueAccessor, IPausableTask, System.IAsyncDisposable
 {
     #region Fields
 

@@ -91,7 +91,7 @@ public class WebSerialAuthenticationTokenHandler : IWebSerialAuthenticationToken
     /// Returns false for blank input or any validation or parse failure, and never throws.
     /// tokenValues is non-null only when the method returns true.
     /// </summary>
-    public bool TryValidateAndParseToken(string token, [NotNullWhen(true)] out (long datenbankId, long userId, string connectionId)? tokenValues)
+    public bool TryValidateAndParseToken(string token, [NotNullWhen(true)] out (long DatenbankId, long UserId, string ConnectionId)? tokenValues)
     {
         tokenValues = null;
 
@@ -112,7 +112,7 @@ public class WebSerialAuthenticationTokenHandler : IWebSerialAuthenticationToken
     }
 
     /// <inheritdoc/>
-    public (long datenbankId, long userId, string connectionId) ValidateAndParseToken(string token)
+    public (long DatenbankId, long UserId, string ConnectionId) ValidateAndParseToken(string token)
     {
         var principal = ValidateToken(token);
 

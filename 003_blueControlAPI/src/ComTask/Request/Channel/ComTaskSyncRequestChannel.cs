@@ -20,7 +20,7 @@ public sealed class ComTaskSyncRequestChannel(
     IComTaskConnection comTaskConnection,
     ComTaskLogger logger,
     Metrics metrics)
-    : IComTaskSyncRequestChannel, ITransientRequestQueueAccessor, IAsyncDisposable
+    : IComTaskSyncRequestChannel, ITransientRequestQueueAccessor, System.IAsyncDisposable
 {
     private const uint TransientCallbackTimeoutSeconds = 5;
 

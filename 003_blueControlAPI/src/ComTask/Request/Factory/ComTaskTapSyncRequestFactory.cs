@@ -62,6 +62,24 @@ public partial class ComTaskTapSyncRequestFactory : IComTaskTapSyncRequestFactor
     }
 
     /// <inheritdoc/>
+    public ComTaskSyncRequest MakeReadEventsRequest<TEventType>(TEventType eventType)
+        where TEventType : Enum
+    {
+        // Only TAP event types can be read from a TAP component.
+        if (eventType is not TapEventType tapEventType)
+        {
+            throw new ArgumentException(
+                $"Unexpected event type {eventType} ({typeof(TEventType).Name}) for a TAP read events request.",
+                nameof(eventType)
+            );
+        }
+
+        return new ComTaskSyncRequest(
+            new SyncRequest { ReadEvents = new ReadEventsCommand { Type = tapEventType } }
+        );
+    }
+
+    /// <inheritdoc/>
     public ComTaskSyncRequest MakeEventPickUpRequest(ICommSyncResponse eventResponse)
     {
         // Check input, get list of types and the pick up session id

@@ -75,6 +75,24 @@ namespace blueControlAPI.ComTask.Request.Factory
         }
 
         /// <inheritdoc/>
+        public ComTaskSyncRequest MakeReadEventsRequest<TEventType>(TEventType eventType)
+            where TEventType : Enum
+        {
+            // Only Zkz event types can be read from a Zkz.
+            if (eventType is not ZkzEventType zkzEventType)
+            {
+                throw new ArgumentException(
+                    $"Unexpected event type {eventType} ({typeof(TEventType).Name}) for a Zkz read events request.",
+                    nameof(eventType));
+            }
+
+            return new ComTaskSyncRequest(new SyncRequest
+            {
+                ReadEvents = new ReadEventsCommand { Type = zkzEventType }
+            });
+        }
+
+        /// <inheritdoc/>
         public ComTaskSyncRequest MakeEventPickUpRequest(ICommSyncResponse eventResponse)
         {
             // The response must be a SyncResponse carrying an Event with at least one entry; a

@@ -6,7 +6,7 @@ namespace blueControlAPI.ComTask.Request.ReadEvents
   internal sealed class ComTaskTapReadEventsRequestProvider(
     TimeProvider timeProvider,
     IReadOnlyCollection<ComTaskTuerkomponente> components,
-    ComTask.Request.Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory)
+    Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory)
     : ComTaskReadEventsRequestProvider<ComTaskTuerkomponente, TapEventType>(timeProvider, components)
   {
     private readonly Factory.IComTaskSyncRequestFactory _requestFactory = comTaskSyncRequestFactory;

@@ -5,7 +5,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.WhComm;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 using blueControlAPI.WhComm.Tap;
 using blueControlAPI.Worker;
 

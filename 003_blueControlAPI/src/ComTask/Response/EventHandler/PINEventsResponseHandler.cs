@@ -1,7 +1,7 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;
 

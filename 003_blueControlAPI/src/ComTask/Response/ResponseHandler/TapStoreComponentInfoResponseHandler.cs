@@ -16,7 +16,7 @@ using blueControlAPI.Worker;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.PinTerminal;
 using blueControlAPI.WhComm.Tap;
-using blueControlAPI.WhComm.Tap.DeviceData.Types;
+using static blueControlAPI.WhComm.Tap.DeviceData.Types;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using Microsoft.Extensions.Logging;

@@ -7,6 +7,7 @@ using Google.Protobuf.WellKnownTypes;
 using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.ComTask.Response.ResponseHandler;
+using Timestamp = Google.Protobuf.WellKnownTypes.Timestamp;
 
 /// <summary>
 /// Turns a batch of controller events into the latest online or offline state for each door
@@ -30,7 +31,7 @@ public class ZkzEventsComTaskExtractComponentConnectionStatusResponseHandler : I
 		/// Returns an empty map when there are no events or none name a known door. A component
 		/// only appears if at least one event mapped to its address.
 		/// </summary>
-		public async Task<Dictionary<long, (bool ConnectionSuccess, DateTime LastConnection)>> HandleResponseAsync(IApiEnvironment apiEnvironment, ComTaskSyncRequest request, ICommSyncResponse response, long zkzId)
+		public async Task<Dictionary<long, (bool Connected, DateTime LastUpdate)>> HandleResponseAsync(IApiEnvironment apiEnvironment, ComTaskSyncRequest request, ICommSyncResponse response, long zkzId)
 		{
 			if (response is not WhComm.Zkz.SyncResponse { ResultCase: WhComm.Zkz.SyncResponse.ResultOneofCase.Event, Event.EventList: [_, ..] } syncResponse)
 			{
