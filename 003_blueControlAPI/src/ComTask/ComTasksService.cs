@@ -19,7 +19,6 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Hubs;
 using blueControlAPI.Observability;
 using blueControlAPI.Worker.CommClient;
 using Microsoft.EntityFrameworkCore;

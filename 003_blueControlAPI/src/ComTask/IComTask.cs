@@ -2,7 +2,6 @@ using blueControlAPI.ComTask.Connection;
 using blueControlAPI.ComTask.Logging;
 using blueControlAPI.ComTask.Request;
 using blueControlAPI.ComTask.Request.Channel;
-using blueControlAPI.ComTask.SqlDatabase.CounterCache;
 using blueControlAPI.Resources;
 using blueControlAPI.WhComm;
 

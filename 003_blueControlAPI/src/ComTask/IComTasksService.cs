@@ -1,12 +1,5 @@
 using blueControlAPI.ComTask.Connection.Streaming;
-using blueControlAPI.ComTask.Connection.Streaming.Admin;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DTO.Dashboard;
-using blueControlAPI.Datamodell.DTO.EmailTemplate;
-using blueControlAPI.Datamodell.LongRunning;
-using blueControlAPI.Interface.Idm;
-using blueControlAPI.Interface.Idm.Interface;
-using blueControlAPI.Resources.ApiStructs.WhCommContainer.Requests.Einstellungen;
 using System.Diagnostics.CodeAnalysis;
 
 namespace blueControlAPI.ComTask;

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.DeviceComm;
 using blueControlAPI.Helper;
 using blueControlAPI.ComTask.Component;
 using Microsoft.EntityFrameworkCore;

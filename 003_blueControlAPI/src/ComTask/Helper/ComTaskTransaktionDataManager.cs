@@ -14,7 +14,6 @@ using blueControlAPI.Interface.General;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using System.Linq.Expressions;
-using static blueControlAPI.ComTask.Component.ComTaskKomponenteBase;
 
 namespace blueControlAPI.ComTask.Helper;
 

@@ -464,7 +464,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
     /// <summary>
     /// The <see cref="ShouldRetryRequestPredicate" /> to verify if request should be retried if its <see cref="ICommSyncResponse" /> has <see cref="IOneOfResult.Error" />.
     /// </summary>
-    private static readonly Func<RetryPredicateArguments<ICommSyncResponse>, ValueTask<bool>> ShouldRetryRequestPredicate = new PredicateBuilder<ICommSyncResponse>()
+    private static readonly Func<Polly.Retry.RetryPredicateArguments<ICommSyncResponse>, ValueTask<bool>> ShouldRetryRequestPredicate = new PredicateBuilder<ICommSyncResponse>()
         .HandleResult(
             response => response.Error is
             {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
 using blueControlAPI.ComTask.Connection;
-using blueControlAPI.ComTask.Connection.Zkz;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;

@@ -9,7 +9,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.MessageSystem;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Events;
 using blueControlAPI.WhComm.Tap;

@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.DataManager.Permission;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.WhComm;

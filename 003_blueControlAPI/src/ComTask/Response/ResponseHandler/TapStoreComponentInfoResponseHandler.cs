@@ -11,7 +11,6 @@ using blueControlAPI.Helper.Util;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
-using blueControlAPI.Interface.Wh;
 using blueControlAPI.Worker;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.PinTerminal;

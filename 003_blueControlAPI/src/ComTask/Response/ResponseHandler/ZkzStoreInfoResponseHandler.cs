@@ -38,7 +38,7 @@ public partial class ZkzStoreInfoResponseHandler : IZkzComTaskResponseHandler
 
         var zkzManager = apiEnvironment.ResolveService<IZkzManager>();
         var zkz = await zkzManager.GetByIdAsync(component.Id) ??
-                  throw new ObjectNotFound($"{ControllerList.zkz} {component.Id}");
+                  throw new ObjectNotFound($"{ApiRoutes.zkz} {component.Id}");
         // The hardware type is checked only after the lookup, so an unknown id throws
         // ObjectNotFound even when the reply reports the wrong hardware.
         if (componentInfo.Version.HwType != HardwareType.Zkz)
@@ -78,7 +78,7 @@ public partial class ZkzStoreInfoResponseHandler : IZkzComTaskResponseHandler
     }
 
     [LoggerMessage(
-        Message = ControllerList.zkz + " {zkzId} failed to update parameter",
+        Message = ApiRoutes.zkz + " {zkzId} failed to update parameter",
         Level = LogLevel.Error)]
     private static partial void LogFailedToUpdateZkz(ILogger logger, Exception ex, long zkzId);
 

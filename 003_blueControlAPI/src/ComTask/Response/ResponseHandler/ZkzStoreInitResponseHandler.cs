@@ -37,7 +37,7 @@ public partial class ZkzStoreInitResponseHandler : IZkzComTaskResponseHandler
 
         var zkzManager = apiEnvironment.ResolveService<IZkzManager>();
         var zkz = await zkzManager.GetByIdAsync(component.Id) ??
-                  throw new ObjectNotFound($"{ControllerList.zkz} {component.Id}");
+                  throw new ObjectNotFound($"{ApiRoutes.zkz} {component.Id}");
         // Setting the flag once makes repeated replies a no-op, so the database write happens only
         // on the first one.
         if (zkz.InitialsynchronisierungErfolgt) return ComTaskResponseHandlerResult.Default;
@@ -59,7 +59,7 @@ public partial class ZkzStoreInitResponseHandler : IZkzComTaskResponseHandler
     }
 
     [LoggerMessage(
-        Message = ControllerList.zkz + " {zkzId} failed to update parameter",
+        Message = ApiRoutes.zkz + " {zkzId} failed to update parameter",
         Level = LogLevel.Error)]
     private static partial void LogFailedToUpdateZkz(ILogger logger, Exception ex, long zkzId);
 }

@@ -58,7 +58,7 @@ public partial class ZkzWriteBackupDataCommandResponseHandler : IZkzComTaskRespo
     }
 
     [LoggerMessage(
-        Message = ControllerList.zkz +
+        Message = ApiRoutes.zkz +
                   " {zkzId} failed to write backup data. Error: {errorType} {errorMessage}",
         Level = LogLevel.Error)]
     private static partial void LogFailedToWriteZkzBackupData(ILogger logger, long zkzId, string errorType,

@@ -2,7 +2,6 @@ using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Parser;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Globalization;

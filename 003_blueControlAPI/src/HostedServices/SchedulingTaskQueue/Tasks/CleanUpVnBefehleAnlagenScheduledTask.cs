@@ -1,10 +1,8 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DbModell.Converter;
-using blueControlAPI.Devices;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.HostedServices.SchedulingTaskQueue.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Resources.ApiStructs.Door.CmdList;

@@ -6,7 +6,6 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.WhComm.Zkz;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Interface.TelteTix;
 using System.Threading.Tasks;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;

@@ -1,7 +1,6 @@
 using blueControlAPI.ComTask.Component;
 using blueControlAPI.ComTask.Request;
 using blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress;
-using blueControlAPI.ComTask.Service.ComTaskService;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Extensions;
