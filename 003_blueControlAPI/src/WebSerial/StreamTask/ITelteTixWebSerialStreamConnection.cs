@@ -5,7 +5,7 @@ namespace blueControlAPI.WebSerial.StreamTask;
 /// <summary>
 /// Async stream of bytes to transmit over one serial connection, with responses written back.
 /// </summary>
-public interface ITelteTixWebSerialStreamConnection : IDisposable
+public interface IWhCommWebSerialStreamConnection : IDisposable
 {
     string ConnectionId { get; }
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
 using blueControlAPI.ComTask.Connection;
-using blueControlAPI.ComTask.Connection.Zkz;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
@@ -72,6 +71,24 @@ namespace blueControlAPI.ComTask.Request.Factory
                 connection.SetSyncRequestConnection(request, lanbeNex);
 
             return request;
+        }
+
+        /// <inheritdoc/>
+        public ComTaskSyncRequest MakeReadEventsRequest<TEventType>(TEventType eventType)
+            where TEventType : Enum
+        {
+            // Only Zkz event types can be read from a Zkz.
+            if (eventType is not ZkzEventType zkzEventType)
+            {
+                throw new ArgumentException(
+                    $"Unexpected event type {eventType} ({typeof(TEventType).Name}) for a Zkz read events request.",
+                    nameof(eventType));
+            }
+
+            return new ComTaskSyncRequest(new SyncRequest
+            {
+                ReadEvents = new ReadEventsCommand { Type = zkzEventType }
+            });
         }
 
         /// <inheritdoc/>
