@@ -304,11 +304,6 @@ public partial class EventManager : BaseDataManager<
             }
             : null));
     }
-
-    public EventManager(IBaseDataManagerDependencies<EventManager> dependencies) :
-        base(dependencies)
-    {
-    }
 }
 
 public static class PersonenParameterErweiterungMetoden

@@ -10,7 +10,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
-public partial class EventManager(IApiEnvironment environment) : BaseDataManager<Event, EventDTO>(environment), IEventManager
+public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventManager
 {
     /// <summary>
     /// Builds one presence row per person matching the attribute filters, including people with no

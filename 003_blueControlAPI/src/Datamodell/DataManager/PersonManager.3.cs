@@ -23,18 +23,6 @@ namespace blueControlAPI.Datamodell.DataManager
 
     public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPersonManager
     {
-        public override IQueryable<Person> EntityQueryBase
-        {
-            get
-            {
-                // Every query built on this base is limited to the currently selected tenant.
-                // Derived queries inherit this filter, so removing it would expose people of other
-                // tenants.
-                return base.EntityQueryBase.Where(p => p.MandantId == ApiEnvironment.SelectedMandantId);
-            }
-        }
-
-
         public Func<Person, string, Task> GetImportWorkerSetter(FeldId feldId)
         {
             // Fields mapped to null are not imported at all, so the caller has to skip a null

@@ -15,8 +15,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
-public partial class PersonManager(IApiEnvironment apiEnv) 
-    : BaseDataManager<Person, PersonDTO>(apiEnv), IPersonManager
+public partial class PersonManager
+    : BaseDataManager<Person, PersonDTO>, IPersonManager
 {
     /// <summary>
     /// Hook für Sonderbehandlung beim Löschen einer Person.

@@ -17,8 +17,8 @@ using static blueControlAPI.Datamodell.DTO.PersonDTO;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
-public partial class PersonManager(IBlueControlApiEnvironment apiEnvironment, DbSession dbSession, IBlueControlMapper mapper)
-    : BaseDataManager<Person, PersonDTO>(apiEnvironment, dbSession, mapper), IPersonManager
+public partial class PersonManager
+    : BaseDataManager<Person, PersonDTO>, IPersonManager
 {
     #region Model Methods
 

@@ -17,17 +17,8 @@ using static blueControlAPI.Datamodell.DTO.IdentmediaExtensions;
 
 namespace blueControlAPI.Datamodell.DataManager
 {
-    public partial class SchliessmedienManager(
-         IApiEnvironment apiEnvironment,
-         IMapper mapper,
-         TaskHelper taskHelper,
-         WebUntisHelper webUntisHelper,
-         keyApeTestContext keyApeTestContext
-     )
-        : BaseDataManager<Schliessmedium, SchliessmediumGetDTO, SchliessmediumDTO>(
-            apiEnvironment,
-            mapper,
-            keyApeTestContext),
+    public partial class SchliessmedienManager
+        : BaseDataManager<Schliessmedium, SchliessmediumGetDTO, SchliessmediumDTO>,
           ISchliessmedienManager,
           ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.FeldId>
 

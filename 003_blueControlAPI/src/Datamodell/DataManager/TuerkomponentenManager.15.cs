@@ -20,8 +20,8 @@ using blueControlAPI.Worker;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
-public partial class TuerkomponentenManager(ApiEnvironment apiEnvironment)
-   : BaseDataManager<Tuerkomponente, TuerkomponenteDTO>(apiEnvironment), ITuerkomponentenManager
+public partial class TuerkomponentenManager
+   : BaseDataManager<Tuerkomponente, TuerkomponenteDTO>, ITuerkomponentenManager
 {
    public override async Task AddRangeAsync(IReadOnlyList<Tuerkomponente> entityList, IBlueControlPrincipal principal)
    {

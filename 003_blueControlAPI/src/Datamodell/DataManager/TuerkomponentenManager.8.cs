@@ -21,8 +21,8 @@ using static blueControlAPI.Interface.Worker.ICommTuerkomponentenWorker;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
-public partial class TuerkomponentenManager(IApiEnvironment environment)
-	: BaseDataManager<Tuerkomponente, TuerkomponenteDTO>(environment), ITuerkomponentenManager
+public partial class TuerkomponentenManager
+	: BaseDataManager<Tuerkomponente, TuerkomponenteDTO>, ITuerkomponentenManager
 {
 	public async Task<bool> ExistsWithFirmwareOlderThanAsync(VersionTriplet firmware, Bauformen? bauform, bool includeDepot, bool includeDefekt)
 	{

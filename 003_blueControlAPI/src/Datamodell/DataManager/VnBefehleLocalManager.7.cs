@@ -18,8 +18,8 @@ using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 
 namespace blueControlAPI.Datamodell.DataManager;
-public sealed class VnBefehleLocalManager(IServiceProvider serviceProvider)
-    : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>(serviceProvider), IVnBefehleLocalManager
+public sealed partial class VnBefehleLocalManager
+    : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>, IVnBefehleLocalManager
 {
     public async Task<VnBefehlLocalMitAenderungStatusDTO?> GetVnBefehlLocalMitStatusAenderung(long id)
     {
