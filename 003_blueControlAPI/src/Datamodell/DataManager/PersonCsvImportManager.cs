@@ -11,7 +11,7 @@ namespace blueControlAPI.Datamodell.DataManager
 		private long? _lastMaxPersonalnummer;
 		private bool? _nonNumericPersonalnummerExists;
 
-		public PersonCsvImportManager(IApiEnvironment apiEnvironment, bool usePreCacheCounter) : base(apiEnvironment)
+		public PersonCsvImportManager(IApiEnvironment apiEnvironment, bool usePreCacheCounter = true) : base(apiEnvironment)
 		{
 			_usePreCacheCounter = usePreCacheCounter;
 		}

@@ -47,6 +47,13 @@ namespace blueControlAPI.Worker.Berechtigungen
             ISubResultHandler CreateSubResultHandler();
             Task<List<BerechtigungDTO>> FinalizeResultAsync();
         }
+
+        /// <summary>
+        /// A result handler created by another handler; callers use it as an IResultHandler.
+        /// </summary>
+        private interface ISubResultHandler : IResultHandler
+        {
+        }
         private abstract partial class ResultHandler : IResultHandler
         {
             /// <summary>
