@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.EntityExtensions;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;

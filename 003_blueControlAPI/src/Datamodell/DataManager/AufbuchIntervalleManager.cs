@@ -7,7 +7,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Localization;
 using blueControlAPI.HostedServices.BackgroundTaskQueue;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

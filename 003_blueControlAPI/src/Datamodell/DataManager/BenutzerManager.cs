@@ -5,7 +5,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Logger;
 using blueControlAPI.Helper.Passwort;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Collections.Immutable;
-using blueControlAPI.Datamodell.DataManager.CoreEntityManager;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;

@@ -1,13 +1,10 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Manager.DataManager;
 using blueControlAPI.Datamodell.Mapper;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface;
-using blueControlAPI.Interface.Datamodel;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.ViewModell.Wingproc;
 using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Datamodell.DataManager;

@@ -7,7 +7,6 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
-using Wh3000Protos;
 
 
 namespace blueControlAPI.Datamodell.DataManager

@@ -1,13 +1,9 @@
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using blueControlAPI.Datamodell.BasicData;
-using blueControlAPI.Datamodell.BasicData.Enums;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Berechtigungen;
-using blueControlAPI.Helper.ChangeLog;
-using blueControlAPI.Helper.FunctionHelper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using Microsoft.EntityFrameworkCore;

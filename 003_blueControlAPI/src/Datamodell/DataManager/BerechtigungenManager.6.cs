@@ -4,7 +4,6 @@ using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.Extensions.SharedFunctions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Repository;

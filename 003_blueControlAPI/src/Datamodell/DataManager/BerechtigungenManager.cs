@@ -3,11 +3,8 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Model.DTO;
-using blueControlAPI.Datamodell.Enum;
 using blueControlAPI.Interface.Helper.Berechtigungen;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPICommon.Model.Exceptions;
 using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Datamodell.DataManager;

@@ -1,7 +1,6 @@
-using blueControl.Collections;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DTO.BerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BerechtigungDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;

@@ -2,7 +2,6 @@ using blueControlAPI.WhComm;
 using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.SearchExtensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Helper.Extensions;

@@ -6,7 +6,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Events;
 using Microsoft.EntityFrameworkCore;
-using SqlApp.Model;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

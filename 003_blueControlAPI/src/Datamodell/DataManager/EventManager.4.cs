@@ -1,9 +1,7 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Sonstige;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalVars;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Resources.Localization;

@@ -5,8 +5,6 @@ using blueControlAPI.Config.Redis.Interface;
 using blueControlAPI.Datamodell.Converter.Interface;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Errors;
-using blueControlAPI.Helper.Errors;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using Google.Protobuf.WellKnownTypes;

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.MappingProfiles.ChangeActions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.ApiEnvironment;

@@ -5,7 +5,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
-using blueControlAPI.Interface.Exceptions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Resources.Localization;

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.Datamodell.Database;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;

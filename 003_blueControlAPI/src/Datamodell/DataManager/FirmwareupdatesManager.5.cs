@@ -1,5 +1,4 @@
 using blueControl;
-using blueControlAPI.Datamodell.DataAccess;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;

@@ -1,14 +1,12 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.WH;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Json;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.WhComm;
-using blueControlAPI.WhComm.Requests;
 using Google.Protobuf;
 using Microsoft.EntityFrameworkCore;
 using Serilog;
@@ -18,7 +16,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using static blueControlAPI.Datamodell.GlobalLockObjects;
 using static blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Datamodell.DataManager

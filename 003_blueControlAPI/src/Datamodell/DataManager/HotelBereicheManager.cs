@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.OutputHandler;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;

@@ -1,13 +1,11 @@
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.QueryAble;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Interface.Proxy;
 using blueControlAPI.Resources.Localization;
 using blueControlAPI.WhComm.KeyStorage;
 using Microsoft.EntityFrameworkCore;

@@ -2,7 +2,6 @@ using AutoMapper.QueryableExtensions;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.QueryAble;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Helper.Passwort;
 using Microsoft.AspNetCore.Identity;
-using blueControlAPI.Datamodell.DbModell.Enums;
 
 namespace blueControlAPI.Datamodell.DataManager;
 

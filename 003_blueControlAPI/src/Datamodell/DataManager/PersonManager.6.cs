@@ -1,13 +1,10 @@
 #nullable enable
 using System.Data;
 using System.Linq.Expressions;
-using blueControlAPI.ApiHelper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Datamodell.Mapping;
-using blueControlAPI.Datamodell.QueryableExtensions;
-using blueControlAPI.Datamodell.TextFilterExpressions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;

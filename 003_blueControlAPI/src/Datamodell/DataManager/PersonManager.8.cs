@@ -6,12 +6,10 @@ using blueControlAPI.Helper;
 using Microsoft.EntityFrameworkCore;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Interface.DatabaseContext;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Helper.HelpClasses;
 using blueControlAPI.WhComm.Client.Interface;
 using static blueControlAPI.Datamodell.DTO.PersonDTO;
 

@@ -1,11 +1,8 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.Enum;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Helper.ObjectMapper;
-using blueControlAPI.Library;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;

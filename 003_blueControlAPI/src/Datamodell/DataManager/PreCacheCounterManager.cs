@@ -2,7 +2,7 @@ using AutoMapper;
 using blueControl;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -7,7 +7,6 @@ using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Datamodell.CustomException;
-using blueControlAPI.Interface.Datamodell.DTO;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.WhComm.Bxp;

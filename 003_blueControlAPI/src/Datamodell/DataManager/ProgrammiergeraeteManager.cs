@@ -2,8 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.MappingProfile;
-using blueControlAPI.Datamodell.PaginationExtension;
 using blueControlAPI.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;

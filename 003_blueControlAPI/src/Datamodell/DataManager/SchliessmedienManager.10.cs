@@ -8,7 +8,6 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Worker;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using static blueControlAPI.Helper.FilterTextHelper;
 
 namespace blueControlAPI.Datamodell.DataManager;
 

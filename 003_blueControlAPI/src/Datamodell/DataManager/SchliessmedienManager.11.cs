@@ -2,7 +2,6 @@ using AutoMapper;
 using blueControlAPI.Controllers;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Server;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
@@ -12,8 +11,6 @@ using Microsoft.EntityFrameworkCore;
 using System.Diagnostics;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using WhAdressVerwaltung.ChangeLogging;
-using static blueControlAPI.Datamodell.DTO.IdentmediaExtensions;
 
 namespace blueControlAPI.Datamodell.DataManager
 {

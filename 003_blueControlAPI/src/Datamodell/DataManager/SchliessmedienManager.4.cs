@@ -1,14 +1,11 @@
 using AutoMapper.QueryableExtensions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.FlexCodeModell.GeliefertTuer;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.Authorization;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.Expressions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
@@ -21,9 +18,7 @@ using System.Collections.Immutable;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using static blueControlAPI.Helper.AuthorizationRolesHelper;
 using static blueControlAPI.Helper.GlobalEnums;
-using static blueControlAPI.Helper.GlobalFunctions;
 
 namespace blueControlAPI.Datamodell.DataManager;
 

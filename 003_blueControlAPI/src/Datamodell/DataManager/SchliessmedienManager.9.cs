@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ApiEnvironment;
-using blueControlAPI.Helper.Authentication.Authorization;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.Mapper;
 using blueControlAPI.Interface;

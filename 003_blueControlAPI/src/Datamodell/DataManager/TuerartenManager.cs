@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Interface.Exceptions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.DataManager;
 using Microsoft.EntityFrameworkCore;

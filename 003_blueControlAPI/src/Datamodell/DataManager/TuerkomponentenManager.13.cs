@@ -20,7 +20,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Interface.DataProcessor;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 

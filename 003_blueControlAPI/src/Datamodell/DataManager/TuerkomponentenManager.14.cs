@@ -1,5 +1,3 @@
-using blueControlAPI.Datamodell.BaseManager;
-using blueControlAPI.Datamodell.DataManager.Performance;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
@@ -10,7 +8,6 @@ using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Interface.Worker.Berechtigungen;
-using blueControlAPI.Model.Helper;
 using blueControlAPI.Worker;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.VisualStudio.Threading;

@@ -6,15 +6,10 @@ using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Exceptions;
 using blueControlAPI.Datamodell.Filter;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.HelperClasses;
-using blueControlAPI.Helper.HelperClasses.CommunicationObjects;
-using blueControlAPI.Helper.Logger;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Interface.Helper.CommunicationHandlers;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Worker;
 

@@ -1,14 +1,9 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.DetailSubset;
 using blueControlAPI.Datamodell.DTO.Response;
-using blueControlAPI.Datamodell.RequestParameter;
-using blueControlAPI.Datamodell.ParameterClasses;
-using blueControlAPI.Datamodell.ResultClasses;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
-using blueControlAPI.Interface.Helper.ActiveDirectory;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Worker;

@@ -4,7 +4,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Services.Mandanten;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Concurrent;

@@ -1,17 +1,10 @@
 using AutoMapper.QueryableExtensions;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DataManager.Helper;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Helper;
-using blueControlAPI.Datamodell.Helper.Filter;
-using blueControlAPI.Datamodell.Helper.Sortable;
-using blueControlAPI.Datamodell.SearchParameters.Filter;
-using blueControlAPI.Datamodell.SearchParameters.Sortable;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Patch;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.DataManager.Sortable;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.WhComm.Common;
 using blueControlAPI.WhComm.Tap;

@@ -12,17 +12,14 @@ using blueControlAPI.Interface.WhComm;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Interface.Worker.Berechtigungen;
 using blueControlAPI.SignalR.Progress;
-using blueControlAPI.WhComm.Import;
 using blueControlAPI.WhComm.Info;
 using Microsoft.AspNetCore.Http.Features;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query;
 using Microsoft.EntityFrameworkCore.Storage;
-using blueControlAPI.WhComm.Prog;
 using blueControlAPI.WhComm;
 using blueControlAPI.Worker.BdeImport;
 using blueControlAPI.Worker.Berechtigungen;
-using blueControlAPI.Worker.TuerkomponentenGroupPackages;
 using blueControlAPI.Worker;
 using Microsoft.AspNetCore.Mvc;
 

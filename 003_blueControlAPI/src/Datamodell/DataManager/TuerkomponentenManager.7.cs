@@ -9,12 +9,7 @@ using Microsoft.EntityFrameworkCore.Query;
 using Microsoft.Extensions.Options;
 using blueControlAPI.WhComm.Tap;
 using static blueControlAPI.Helper.GlobalEnums;
-using blueControlAPI.Configuration;
-using blueControlAPI.Helper.AuthorizeInfrastructure;
-using blueControlAPI.Helper.Communicator;
-using blueControlAPI.Helper.Log;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Datamodell.DTO.Communicator;
 using System.Linq.Expressions;
 using System.Diagnostics.CodeAnalysis;
 

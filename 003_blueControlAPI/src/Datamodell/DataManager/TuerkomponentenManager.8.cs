@@ -3,17 +3,12 @@
 using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Configuration;
-using blueControlAPI.Datamodell.DTO.TransferTasks;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.QueryModifier;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Reports;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.WhComm.Common;
-using blueControlAPI.WhComm.Configuration;
 using blueControlAPI.WhComm.Door;
 using Microsoft.EntityFrameworkCore;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;

@@ -5,7 +5,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Units;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;

@@ -1,13 +1,10 @@
-using blueControlAPI.Authentication.Model;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Extensions;
-using blueControlAPI.Interface.DataAccess;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Models;
 using blueControlAPI.SignalR.Main;
 using Microsoft.EntityFrameworkCore;
 using System;

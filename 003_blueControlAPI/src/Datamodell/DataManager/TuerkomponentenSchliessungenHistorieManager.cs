@@ -4,7 +4,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Interface.Helper.Filter;
 using Microsoft.EntityFrameworkCore;
 using Serilog;
 using System.Threading.Tasks;

@@ -10,7 +10,6 @@ using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using Microsoft.EntityFrameworkCore;
 using System.Collections.Immutable;
-using blueControlAPI.Datamodell.DTO.Blacklist;
 
 // ReSharper disable once CheckNamespace
 namespace blueControlAPI.Datamodell.DataManager;

@@ -9,7 +9,6 @@ using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.HostedServices.SchedulingTaskQueue.Tasks;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.Dbmodell;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;

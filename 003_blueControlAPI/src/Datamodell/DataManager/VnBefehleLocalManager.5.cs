@@ -5,17 +5,9 @@ using blueControlAPI.Datamodell.Mapper;
 using blueControlAPI.Exceptions;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.ValueTupleExtensions;
-using blueControlAPI.Interface.ApiStructFactory;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Resources.ApiStructs.Door.CmdList.Local;
-using blueControlAPI.Resources.LogMessages;
-using blueControlAPI.Resources.WhWire;
-using blueControlAPI.Shared.Exceptions.FunktionExceptions.StatusExceptions;
-using blueControlAPI.Shared.Exceptions.TransponderExceptions;
 using blueControlAPI.Structs;
-using blueControlAPI.Worker.StatusNotificationManager;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 

@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Interface.Services;
 using blueControlAPI.Worker.UpdateSettersSinks;
 using Microsoft.EntityFrameworkCore;
 using System;

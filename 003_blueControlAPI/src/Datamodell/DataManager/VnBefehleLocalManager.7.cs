@@ -8,7 +8,6 @@ using blueControlAPI.Datamodell.QueryParameters.VnBefehl;
 using blueControlAPI.Datamodell.QueryParameters.VnBefehlLocal;
 using blueControlAPI.Datamodell.QueryParameters.VnBefehlLocalIdentmedium;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Query;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Service;

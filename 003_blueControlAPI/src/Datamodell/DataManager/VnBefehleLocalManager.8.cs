@@ -6,7 +6,6 @@ using blueControlAPI.Helper.Extensions.IQueryableMethods;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Maintenance;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
 using System.Linq.Expressions;

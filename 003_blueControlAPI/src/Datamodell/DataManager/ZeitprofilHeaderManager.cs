@@ -9,7 +9,6 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Interface.Localization;
 using blueControlAPI.Worker;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.StoredProcedure;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 

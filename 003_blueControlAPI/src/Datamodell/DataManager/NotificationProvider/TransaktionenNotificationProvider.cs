@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Interface.NotificationProvider;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Interface.DataManager;
 

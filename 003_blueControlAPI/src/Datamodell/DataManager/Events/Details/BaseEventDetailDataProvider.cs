@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DTO.Events.Details;
-using blueControlAPI.Datamodell.DbModell.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.DataManager.Events.Details;
-using blueControlAPI.Datamodell.QueryProcessor;
 using LinqKit;
 using blueControlAPI.Interface.MasterData;
 

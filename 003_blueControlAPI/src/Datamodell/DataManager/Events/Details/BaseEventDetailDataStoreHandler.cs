@@ -1,17 +1,11 @@
 using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DbModell.Details;
 using LinqKit;
 using blueControlAPI.Datamodell.DTO.Events.Details;
 using Microsoft.EntityFrameworkCore;
 using System.Runtime.CompilerServices;
 using blueControlAPI.Datamodell.DatabaseContext;
-using blueControlAPI.Datamodell.DataManager.ContextManager;
-using blueControlAPI.Datamodell.DataManager.Helper;
-using blueControlAPI.Datamodell.DataManager.Helper.Events.Details;
-using blueControlAPI.Datamodell.PayloadTypes.Details.Details;
-using blueControlAPI.Datamodell.QueryProcessor;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Interface.DataManager.Events.Details;

@@ -1,9 +1,7 @@
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Alarme;
 using blueControlAPI.Datamodell.DTO.Events.Details;
-using blueControlAPI.Datamodell.DTO.Tuerkomponenten;
 using blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Interface.DataManager;

@@ -5,7 +5,6 @@ using blueControlAPI.Datamodell.DTO.Events.Details;
 using blueControlAPI.Datamodell.DTO.Events.Details.Tuerkomponente;
 using System.Linq.Expressions;
 using LinqKit;
-using blueControlAPI.Datamodell.DbModell.Bases;
 using blueControlAPI.Interface.DataManager;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DataManager.Events.Details.UmspannmodulIn;
 using blueControlAPI.Datamodell.DTO;
 using LinqKit;
 using System.Linq.Expressions;
@@ -8,8 +7,6 @@ using blueControlAPI.Extensions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Datamodell.DatabaseContext;
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.Datamodell.DTO.Help;
-using blueControlAPI.Datamodell.DTO.Help.DigitalInpuSIAtAnalyse;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using blueControlAPI.Interface.Helper.DependencyInjection;

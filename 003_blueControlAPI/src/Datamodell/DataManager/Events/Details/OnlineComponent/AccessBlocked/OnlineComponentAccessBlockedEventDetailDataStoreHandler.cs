@@ -1,15 +1,11 @@
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Help;
-using blueControlAPI.Datamodell.DTO.Help.DigitalInpuSIAtAnalyse;
 using blueControlAPI.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Helper.EventHandling;
-using blueControlAPI.Interface.Helper.HpQuery;
 using blueControlAPI.Resources.Localization;
 using blueControlAPI.WhComm.Events;
 using Google.Protobuf;
