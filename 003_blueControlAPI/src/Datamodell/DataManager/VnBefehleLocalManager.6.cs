@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Interface.Services;
 using blueControlAPI.Worker.UpdateSettersSinks;
 using Microsoft.EntityFrameworkCore;
 using System;
@@ -13,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace blueControlAPI.Datamodell.DataManager
 {
-    public sealed class VnBefehleLocalManager : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>, Interface.DataManager.IVnBefehleLocalManager
+    public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>, Interface.DataManager.IVnBefehleLocalManager
     {
         public async Task UpdateIdentmediumBooking(HashSet<long> ids, long identmediumId, long identmediumAId, DateTime bookUpTime, IBlueControlPrincipal principal)
         {
