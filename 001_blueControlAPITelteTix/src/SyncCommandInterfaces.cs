@@ -12,6 +12,8 @@ namespace blueControlAPI.WhComm.Tap {
     IReadEventsNeedsCmacValidationResponse ICommSyncResponse.ReadEventsNeedsCmacValidation => ReadEventsNeedsCmacValidation;
 
     public bool IsConnectionFailedResponse => Error?.InfoCase == Common.ErrorResponse.InfoOneofCase.NoDeviceFoundError;
+
+    public bool IsOkResponse => ResultCase == ResultOneofCase.Ok;
   }
 
   public sealed partial class ReadEventsResponse : ICommReadEventsResponse {
@@ -44,6 +46,8 @@ namespace blueControlAPI.WhComm.Zkz {
     IReadEventsNeedsCmacValidationResponse ICommSyncResponse.ReadEventsNeedsCmacValidation => null;
 
     public bool IsConnectionFailedResponse => Error?.InfoCase == Common.ErrorResponse.InfoOneofCase.NoDeviceFoundError;
+
+    public bool IsOkResponse => ResultCase == ResultOneofCase.Ok;
   }
 
   public sealed partial class ReadEventsResponse : ICommReadEventsResponse {

@@ -50,6 +50,10 @@ namespace blueControlAPI.WhComm {
         IReadEventsNeedsCmacValidationResponse ReadEventsNeedsCmacValidation { get; }
         global::blueControlAPI.WhComm.Common.FirmwareUpdateProgress FirmwareUpdateProgress { get; }
         /// <summary>
+        /// True when the response carries the Ok case.
+        /// </summary>
+        bool IsOkResponse { get; }
+        /// <summary>
         /// True when the component could not be reached (no device found on its connection).
         /// </summary>
         bool IsConnectionFailedResponse { get; }

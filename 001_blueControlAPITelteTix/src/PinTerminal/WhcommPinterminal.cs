@@ -37,7 +37,7 @@ namespace blueControlAPI.WhComm.PinTerminal {
             "cnJvchgCIAEoCzIOLkVycm9yUmVzcG9uc2VIAFIFZXJyb3JCCAoGcmVzdWx0",
             "InIKEElkZW50aWZ5UmVzcG9uc2USFAoFd2h1aWQYASABKA1SBXdodWlkEiQK",
             "DWFubGFnZW5udW1tZXIYAiABKAlSDWFubGFnZW5udW1tZXISIgoHdmVyc2lv",
-            "bhgDIAEoCzIILlZlcnNpb25SB3ZlcnNpb24itQUKE1BpblRlcm1pbmFsU2V0",
+            "bhgDIAEoCzIILlZlcnNpb25SB3ZlcnNpb24i5QYKE1BpblRlcm1pbmFsU2V0",
             "dGluZ3MSLAoSZm9ybWF0X3N0cmluZ19kYXRlGAEgASgJUhBmb3JtYXRTdHJp",
             "bmdEYXRlEiwKEmZvcm1hdF9zdHJpbmdfdGltZRgCIAEoCVIQZm9ybWF0U3Ry",
             "aW5nVGltZRJjChFkaXNwbGF5X2Rvb3JfdHlwZRgDIAEoDjI3LndoY29tbV9w",
@@ -48,56 +48,60 @@ namespace blueControlAPI.WhComm.PinTerminal {
             "cGluQWxwaGFudW1lcmljS2V5Ym9hcmQSNAoWcGluX3JhbmRvbWl6ZV9rZXli",
             "b2FyZBgHIAEoCFIUcGluUmFuZG9taXplS2V5Ym9hcmQSKAoQcGluX3NpbGVu",
             "dF9hbGFybRgIIAEoDVIOcGluU2lsZW50QWxhcm0SJgoPcGluX3JldHJ5X2Nv",
-            "dW50GAkgASgNUg1waW5SZXRyeUNvdW50IsgBCg9EaXNwbGF5RG9vclR5cGUS",
-            "GgoWRElTUExBWV9ET09SX1RZUEVfRE9PUhAAEh4KGkRJU1BMQVlfRE9PUl9U",
-            "WVBFX0VMRVZBVE9SEAESGgoWRElTUExBWV9ET09SX1RZUEVfR0FURRACEh0K",
-            "GURJU1BMQVlfRE9PUl9UWVBFX0dFTkVSSUMQAxIcChhESVNQTEFZX0RPT1Jf",
-            "VFlQRV9TV0lUQ0gQBBIgChxESVNQTEFZX0RPT1JfVFlQRV9XSEVFTENIQUlS",
-            "EAUi4AwKEFBpblRlcm1pbmFsVGV4dHMSJQoOYWNjZXNzX2dyYW50ZWQYASAB",
-            "KAlSDWFjY2Vzc0dyYW50ZWQSIwoNYWNjZXNzX2RlbmllZBgCIAEoCVIMYWNj",
-            "ZXNzRGVuaWVkEjgKGGFjY2Vzc19wYXJ0aWFsbHlfZ3JhbnRlZBgDIAEoCVIW",
-            "YWNjZXNzUGFydGlhbGx5R3JhbnRlZBIWCgZib29rZWQYBCABKAlSBmJvb2tl",
-            "ZBIdCgpub3RfYm9va2VkGAUgASgJUglub3RCb29rZWQSIAoLaWRlbnRtZWRp",
-            "dW0YBiABKAlSC2lkZW50bWVkaXVtEiEKDGRvb3JfcHJpbWFyeRgHIAEoCVIL",
-            "ZG9vclByaW1hcnkSKgoOZG9vcl9zZWNvbmRhcnkYCCABKAlIAFINZG9vclNl",
-            "Y29uZGFyeYgBARIbCgllcnJvcl9waW4YCSABKAlSCGVycm9yUGluEh8KC2Vy",
-            "cm9yX2FsYXJtGAogASgJUgplcnJvckFsYXJtEiEKDGVycm9yX2RlZmVjdBgL",
-            "IAEoCVILZXJyb3JEZWZlY3QSIwoNZXJyb3JfYm9va2luZxgMIAEoCVIMZXJy",
-            "b3JCb29raW5nEikKEGVycm9yX2Rpc2Nvbm5lY3QYDSABKAlSD2Vycm9yRGlz",
-            "Y29ubmVjdBIuChNlcnJvcl9kYl9kaXNjb25uZWN0GA4gASgJUhFlcnJvckRi",
-            "RGlzY29ubmVjdBInCg9sb2NrZXJfaGVhZGxpbmUYDyABKAlSDmxvY2tlckhl",
-            "YWRsaW5lEiMKDW1lbnVfc2V0dGluZ3MYECABKAlSDG1lbnVTZXR0aW5ncxIZ",
-            "CghtZW51X2VtYRgRIAEoCVIHbWVudUVtYRIZCghtZW51X2RmZxgSIAEoCVIH",
-            "bWVudURmZxIbCgltZW51X3ZpZXcYEyABKAlSCG1lbnVWaWV3EhcKB21lbnVf",
-            "b24YFCABKAlSBm1lbnVPbhIZCghtZW51X29mZhgVIAEoCVIHbWVudU9mZhIf",
-            "CgttZW51X2JyaWdodBgWIAEoCVIKbWVudUJyaWdodBIbCgltZW51X2RhcmsY",
-            "FyABKAlSCG1lbnVEYXJrEjEKFG5vdGlmaWNhdGlvbl90aW1lb3V0GBggASgJ",
-            "UhNub3RpZmljYXRpb25UaW1lb3V0EkMKHm5vdGlmaWNhdGlvbl9wcmVzZW50",
-            "X2lkX21lZGl1bRgZIAEoCVIbbm90aWZpY2F0aW9uUHJlc2VudElkTWVkaXVt",
-            "EjYKF25vdGlmaWNhdGlvbl9lbWFfYWN0aXZlGBogASgJUhVub3RpZmljYXRp",
-            "b25FbWFBY3RpdmUSPQobbm90aWZpY2F0aW9uX2VtYV9ub3RfYWN0aXZlGBsg",
-            "ASgJUhhub3RpZmljYXRpb25FbWFOb3RBY3RpdmUSSwoibm90aWZpY2F0aW9u",
-            "X2VtYV9hY3RpdmF0aW9uX2ZhaWxlZBgcIAEoCVIfbm90aWZpY2F0aW9uRW1h",
-            "QWN0aXZhdGlvbkZhaWxlZBI2Chdub3RpZmljYXRpb25fZGZnX2FjdGl2ZRgd",
-            "IAEoCVIVbm90aWZpY2F0aW9uRGZnQWN0aXZlEj0KG25vdGlmaWNhdGlvbl9k",
-            "Zmdfbm90X2FjdGl2ZRgeIAEoCVIYbm90aWZpY2F0aW9uRGZnTm90QWN0aXZl",
-            "EkEKHW5vdGlmaWNhdGlvbl9kZmdfYWN0aXZlX3VudGlsGB8gASgJUhpub3Rp",
-            "ZmljYXRpb25EZmdBY3RpdmVVbnRpbBIbCglhdXRvX29wZW4YICABKAlSCGF1",
-            "dG9PcGVuEiEKDGF1dG9fYmxvY2tlZBghIAEoCVILYXV0b0Jsb2NrZWQSLAoS",
-            "bm9fbG9ja2VyX29jY3VwaWVkGCIgASgJUhBub0xvY2tlck9jY3VwaWVkEiMK",
-            "DWNvbmZpZ3VyZV9waW4YIyABKAlSDGNvbmZpZ3VyZVBpbhIiCg1ub3dfZW50",
-            "ZXJfcGluGCQgASgJUgtub3dFbnRlclBpbhIwChRwaW5faW5jb3JyZWN0X2xl",
-            "bmd0aBglIAEoCVIScGluSW5jb3JyZWN0TGVuZ3RoEjgKGWxhc3RfZGlnaXRf",
-            "bm9fYWxhcm1fZGlnaXQYJiABKAlSFWxhc3REaWdpdE5vQWxhcm1EaWdpdEIR",
-            "Cg9fZG9vcl9zZWNvbmRhcnkyDQoLUGluVGVybWluYWxCJKoCIWJsdWVDb250",
-            "cm9sQVBJLldoQ29tbS5QaW5UZXJtaW5hbGIGcHJvdG8z"));
+            "dW50GAkgASgNUg1waW5SZXRyeUNvdW50EjMKFnRpbWVvdXRfaW5wdXRfcGlu",
+            "X21zZWMYCiABKA1SE3RpbWVvdXRJbnB1dFBpbk1zZWMSMwoWdGltZW91dF9z",
+            "aG93X2ljb25fbXNlYxgLIAEoDVITdGltZW91dFNob3dJY29uTXNlYxJECh9s",
+            "YXN0X3Bpbl9jaGFyYWN0ZXJfdmlzaWJsZV9tc2VjGAwgASgNUhtsYXN0UGlu",
+            "Q2hhcmFjdGVyVmlzaWJsZU1zZWMiyAEKD0Rpc3BsYXlEb29yVHlwZRIaChZE",
+            "SVNQTEFZX0RPT1JfVFlQRV9ET09SEAASHgoaRElTUExBWV9ET09SX1RZUEVf",
+            "RUxFVkFUT1IQARIaChZESVNQTEFZX0RPT1JfVFlQRV9HQVRFEAISHQoZRElT",
+            "UExBWV9ET09SX1RZUEVfR0VORVJJQxADEhwKGERJU1BMQVlfRE9PUl9UWVBF",
+            "X1NXSVRDSBAEEiAKHERJU1BMQVlfRE9PUl9UWVBFX1dIRUVMQ0hBSVIQBSLg",
+            "DAoQUGluVGVybWluYWxUZXh0cxIlCg5hY2Nlc3NfZ3JhbnRlZBgBIAEoCVIN",
+            "YWNjZXNzR3JhbnRlZBIjCg1hY2Nlc3NfZGVuaWVkGAIgASgJUgxhY2Nlc3NE",
+            "ZW5pZWQSOAoYYWNjZXNzX3BhcnRpYWxseV9ncmFudGVkGAMgASgJUhZhY2Nl",
+            "c3NQYXJ0aWFsbHlHcmFudGVkEhYKBmJvb2tlZBgEIAEoCVIGYm9va2VkEh0K",
+            "Cm5vdF9ib29rZWQYBSABKAlSCW5vdEJvb2tlZBIgCgtpZGVudG1lZGl1bRgG",
+            "IAEoCVILaWRlbnRtZWRpdW0SIQoMZG9vcl9wcmltYXJ5GAcgASgJUgtkb29y",
+            "UHJpbWFyeRIqCg5kb29yX3NlY29uZGFyeRgIIAEoCUgAUg1kb29yU2Vjb25k",
+            "YXJ5iAEBEhsKCWVycm9yX3BpbhgJIAEoCVIIZXJyb3JQaW4SHwoLZXJyb3Jf",
+            "YWxhcm0YCiABKAlSCmVycm9yQWxhcm0SIQoMZXJyb3JfZGVmZWN0GAsgASgJ",
+            "UgtlcnJvckRlZmVjdBIjCg1lcnJvcl9ib29raW5nGAwgASgJUgxlcnJvckJv",
+            "b2tpbmcSKQoQZXJyb3JfZGlzY29ubmVjdBgNIAEoCVIPZXJyb3JEaXNjb25u",
+            "ZWN0Ei4KE2Vycm9yX2RiX2Rpc2Nvbm5lY3QYDiABKAlSEWVycm9yRGJEaXNj",
+            "b25uZWN0EicKD2xvY2tlcl9oZWFkbGluZRgPIAEoCVIObG9ja2VySGVhZGxp",
+            "bmUSIwoNbWVudV9zZXR0aW5ncxgQIAEoCVIMbWVudVNldHRpbmdzEhkKCG1l",
+            "bnVfZW1hGBEgASgJUgdtZW51RW1hEhkKCG1lbnVfZGZnGBIgASgJUgdtZW51",
+            "RGZnEhsKCW1lbnVfdmlldxgTIAEoCVIIbWVudVZpZXcSFwoHbWVudV9vbhgU",
+            "IAEoCVIGbWVudU9uEhkKCG1lbnVfb2ZmGBUgASgJUgdtZW51T2ZmEh8KC21l",
+            "bnVfYnJpZ2h0GBYgASgJUgptZW51QnJpZ2h0EhsKCW1lbnVfZGFyaxgXIAEo",
+            "CVIIbWVudURhcmsSMQoUbm90aWZpY2F0aW9uX3RpbWVvdXQYGCABKAlSE25v",
+            "dGlmaWNhdGlvblRpbWVvdXQSQwoebm90aWZpY2F0aW9uX3ByZXNlbnRfaWRf",
+            "bWVkaXVtGBkgASgJUhtub3RpZmljYXRpb25QcmVzZW50SWRNZWRpdW0SNgoX",
+            "bm90aWZpY2F0aW9uX2VtYV9hY3RpdmUYGiABKAlSFW5vdGlmaWNhdGlvbkVt",
+            "YUFjdGl2ZRI9Chtub3RpZmljYXRpb25fZW1hX25vdF9hY3RpdmUYGyABKAlS",
+            "GG5vdGlmaWNhdGlvbkVtYU5vdEFjdGl2ZRJLCiJub3RpZmljYXRpb25fZW1h",
+            "X2FjdGl2YXRpb25fZmFpbGVkGBwgASgJUh9ub3RpZmljYXRpb25FbWFBY3Rp",
+            "dmF0aW9uRmFpbGVkEjYKF25vdGlmaWNhdGlvbl9kZmdfYWN0aXZlGB0gASgJ",
+            "UhVub3RpZmljYXRpb25EZmdBY3RpdmUSPQobbm90aWZpY2F0aW9uX2RmZ19u",
+            "b3RfYWN0aXZlGB4gASgJUhhub3RpZmljYXRpb25EZmdOb3RBY3RpdmUSQQod",
+            "bm90aWZpY2F0aW9uX2RmZ19hY3RpdmVfdW50aWwYHyABKAlSGm5vdGlmaWNh",
+            "dGlvbkRmZ0FjdGl2ZVVudGlsEhsKCWF1dG9fb3BlbhggIAEoCVIIYXV0b09w",
+            "ZW4SIQoMYXV0b19ibG9ja2VkGCEgASgJUgthdXRvQmxvY2tlZBIsChJub19s",
+            "b2NrZXJfb2NjdXBpZWQYIiABKAlSEG5vTG9ja2VyT2NjdXBpZWQSIwoNY29u",
+            "ZmlndXJlX3BpbhgjIAEoCVIMY29uZmlndXJlUGluEiIKDW5vd19lbnRlcl9w",
+            "aW4YJCABKAlSC25vd0VudGVyUGluEjAKFHBpbl9pbmNvcnJlY3RfbGVuZ3Ro",
+            "GCUgASgJUhJwaW5JbmNvcnJlY3RMZW5ndGgSOAoZbGFzdF9kaWdpdF9ub19h",
+            "bGFybV9kaWdpdBgmIAEoCVIVbGFzdERpZ2l0Tm9BbGFybURpZ2l0QhEKD19k",
+            "b29yX3NlY29uZGFyeTINCgtQaW5UZXJtaW5hbEIkqgIhYmx1ZUNvbnRyb2xB",
+            "UEkuV2hDb21tLlBpblRlcm1pbmFsYgZwcm90bzM="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { global::blueControlAPI.WhComm.Common.TeltetixCommonReflection.Descriptor, global::blueControlAPI.WhComm.Connection.TeltetixConnectionReflection.Descriptor, global::blueControlAPI.WhComm.Common.TeltetixErrorsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.PinTerminal.IdentifyRequest), global::blueControlAPI.WhComm.PinTerminal.IdentifyRequest.Parser, new[]{ "Connection" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.PinTerminal.IdentifyResponseOrError), global::blueControlAPI.WhComm.PinTerminal.IdentifyResponseOrError.Parser, new[]{ "Response", "Error" }, new[]{ "Result" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.PinTerminal.IdentifyResponse), global::blueControlAPI.WhComm.PinTerminal.IdentifyResponse.Parser, new[]{ "Lanbenex", "Anlagennummer", "Version" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.PinTerminal.PinTerminalSettings), global::blueControlAPI.WhComm.PinTerminal.PinTerminalSettings.Parser, new[]{ "FormatStringDate", "FormatStringTime", "DisplayDoorType", "PinCodeActive", "PinCodeLength", "PinAlphanumericKeyboard", "PinRandomizeKeyboard", "PinSilentAlarm", "PinRetryCount" }, null, new[]{ typeof(global::blueControlAPI.WhComm.PinTerminal.PinTerminalSettings.Types.DisplayDoorType) }, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.PinTerminal.PinTerminalSettings), global::blueControlAPI.WhComm.PinTerminal.PinTerminalSettings.Parser, new[]{ "FormatStringDate", "FormatStringTime", "DisplayDoorType", "PinCodeActive", "PinCodeLength", "PinAlphanumericKeyboard", "PinRandomizeKeyboard", "PinSilentAlarm", "PinRetryCount", "TimeoutInputPinMsec", "TimeoutShowIconMsec", "LastPinCharacterVisibleMsec" }, null, new[]{ typeof(global::blueControlAPI.WhComm.PinTerminal.PinTerminalSettings.Types.DisplayDoorType) }, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.PinTerminal.PinTerminalTexts), global::blueControlAPI.WhComm.PinTerminal.PinTerminalTexts.Parser, new[]{ "AccessGranted", "AccessDenied", "AccessPartiallyGranted", "Booked", "NotBooked", "Identmedium", "DoorPrimary", "DoorSecondary", "ErrorPin", "ErrorAlarm", "ErrorDefect", "ErrorBooking", "ErrorDisconnect", "ErrorDbDisconnect", "LockerHeadline", "MenuSettings", "MenuEma", "MenuDfg", "MenuView", "MenuOn", "MenuOff", "MenuBright", "MenuDark", "NotificationTimeout", "NotificationPresentIdMedium", "NotificationEmaActive", "NotificationEmaNotActive", "NotificationEmaActivationFailed", "NotificationDfgActive", "NotificationDfgNotActive", "NotificationDfgActiveUntil", "AutoOpen", "AutoBlocked", "NoLockerOccupied", "ConfigurePin", "NowEnterPin", "PinIncorrectLength", "LastDigitNoAlarmDigit" }, new[]{ "DoorSecondary" }, null, null, null)
           }));
     }
@@ -930,6 +934,9 @@ namespace blueControlAPI.WhComm.PinTerminal {
       pinRandomizeKeyboard_ = other.pinRandomizeKeyboard_;
       pinSilentAlarm_ = other.pinSilentAlarm_;
       pinRetryCount_ = other.pinRetryCount_;
+      timeoutInputPinMsec_ = other.timeoutInputPinMsec_;
+      timeoutShowIconMsec_ = other.timeoutShowIconMsec_;
+      lastPinCharacterVisibleMsec_ = other.lastPinCharacterVisibleMsec_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -1047,6 +1054,42 @@ namespace blueControlAPI.WhComm.PinTerminal {
       }
     }
 
+    /// <summary>Field number for the "timeout_input_pin_msec" field.</summary>
+    public const int TimeoutInputPinMsecFieldNumber = 10;
+    private uint timeoutInputPinMsec_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint TimeoutInputPinMsec {
+      get { return timeoutInputPinMsec_; }
+      set {
+        timeoutInputPinMsec_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "timeout_show_icon_msec" field.</summary>
+    public const int TimeoutShowIconMsecFieldNumber = 11;
+    private uint timeoutShowIconMsec_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint TimeoutShowIconMsec {
+      get { return timeoutShowIconMsec_; }
+      set {
+        timeoutShowIconMsec_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "last_pin_character_visible_msec" field.</summary>
+    public const int LastPinCharacterVisibleMsecFieldNumber = 12;
+    private uint lastPinCharacterVisibleMsec_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint LastPinCharacterVisibleMsec {
+      get { return lastPinCharacterVisibleMsec_; }
+      set {
+        lastPinCharacterVisibleMsec_ = value;
+      }
+    }
+
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override bool Equals(object other) {
@@ -1071,6 +1114,9 @@ namespace blueControlAPI.WhComm.PinTerminal {
       if (PinRandomizeKeyboard != other.PinRandomizeKeyboard) return false;
       if (PinSilentAlarm != other.PinSilentAlarm) return false;
       if (PinRetryCount != other.PinRetryCount) return false;
+      if (TimeoutInputPinMsec != other.TimeoutInputPinMsec) return false;
+      if (TimeoutShowIconMsec != other.TimeoutShowIconMsec) return false;
+      if (LastPinCharacterVisibleMsec != other.LastPinCharacterVisibleMsec) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -1087,6 +1133,9 @@ namespace blueControlAPI.WhComm.PinTerminal {
       if (PinRandomizeKeyboard != false) hash ^= PinRandomizeKeyboard.GetHashCode();
       if (PinSilentAlarm != 0) hash ^= PinSilentAlarm.GetHashCode();
       if (PinRetryCount != 0) hash ^= PinRetryCount.GetHashCode();
+      if (TimeoutInputPinMsec != 0) hash ^= TimeoutInputPinMsec.GetHashCode();
+      if (TimeoutShowIconMsec != 0) hash ^= TimeoutShowIconMsec.GetHashCode();
+      if (LastPinCharacterVisibleMsec != 0) hash ^= LastPinCharacterVisibleMsec.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -1141,6 +1190,18 @@ namespace blueControlAPI.WhComm.PinTerminal {
         output.WriteRawTag(72);
         output.WriteUInt32(PinRetryCount);
       }
+      if (TimeoutInputPinMsec != 0) {
+        output.WriteRawTag(80);
+        output.WriteUInt32(TimeoutInputPinMsec);
+      }
+      if (TimeoutShowIconMsec != 0) {
+        output.WriteRawTag(88);
+        output.WriteUInt32(TimeoutShowIconMsec);
+      }
+      if (LastPinCharacterVisibleMsec != 0) {
+        output.WriteRawTag(96);
+        output.WriteUInt32(LastPinCharacterVisibleMsec);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -1187,6 +1248,18 @@ namespace blueControlAPI.WhComm.PinTerminal {
         output.WriteRawTag(72);
         output.WriteUInt32(PinRetryCount);
       }
+      if (TimeoutInputPinMsec != 0) {
+        output.WriteRawTag(80);
+        output.WriteUInt32(TimeoutInputPinMsec);
+      }
+      if (TimeoutShowIconMsec != 0) {
+        output.WriteRawTag(88);
+        output.WriteUInt32(TimeoutShowIconMsec);
+      }
+      if (LastPinCharacterVisibleMsec != 0) {
+        output.WriteRawTag(96);
+        output.WriteUInt32(LastPinCharacterVisibleMsec);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -1223,6 +1296,15 @@ namespace blueControlAPI.WhComm.PinTerminal {
       }
       if (PinRetryCount != 0) {
         size += 1 + pb::CodedOutputStream.ComputeUInt32Size(PinRetryCount);
+      }
+      if (TimeoutInputPinMsec != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeUInt32Size(TimeoutInputPinMsec);
+      }
+      if (TimeoutShowIconMsec != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeUInt32Size(TimeoutShowIconMsec);
+      }
+      if (LastPinCharacterVisibleMsec != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeUInt32Size(LastPinCharacterVisibleMsec);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -1262,6 +1344,15 @@ namespace blueControlAPI.WhComm.PinTerminal {
       }
       if (other.PinRetryCount != 0) {
         PinRetryCount = other.PinRetryCount;
+      }
+      if (other.TimeoutInputPinMsec != 0) {
+        TimeoutInputPinMsec = other.TimeoutInputPinMsec;
+      }
+      if (other.TimeoutShowIconMsec != 0) {
+        TimeoutShowIconMsec = other.TimeoutShowIconMsec;
+      }
+      if (other.LastPinCharacterVisibleMsec != 0) {
+        LastPinCharacterVisibleMsec = other.LastPinCharacterVisibleMsec;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -1318,6 +1409,18 @@ namespace blueControlAPI.WhComm.PinTerminal {
             PinRetryCount = input.ReadUInt32();
             break;
           }
+          case 80: {
+            TimeoutInputPinMsec = input.ReadUInt32();
+            break;
+          }
+          case 88: {
+            TimeoutShowIconMsec = input.ReadUInt32();
+            break;
+          }
+          case 96: {
+            LastPinCharacterVisibleMsec = input.ReadUInt32();
+            break;
+          }
         }
       }
     #endif
@@ -1371,6 +1474,18 @@ namespace blueControlAPI.WhComm.PinTerminal {
           }
           case 72: {
             PinRetryCount = input.ReadUInt32();
+            break;
+          }
+          case 80: {
+            TimeoutInputPinMsec = input.ReadUInt32();
+            break;
+          }
+          case 88: {
+            TimeoutShowIconMsec = input.ReadUInt32();
+            break;
+          }
+          case 96: {
+            LastPinCharacterVisibleMsec = input.ReadUInt32();
             break;
           }
         }
