@@ -1,9 +1,21 @@
 namespace blueControlAPI.WhComm.Events {
 
+  public sealed partial class Update {
+    /// <summary>
+    /// The message set in the payload oneof; null when none is set.
+    /// </summary>
+    public global::Google.Protobuf.IMessage Payload => payload_ as global::Google.Protobuf.IMessage;
+  }
+
   public sealed partial class TapEvents {
     public static partial class Types {
 
       public sealed partial class EventInformation {
+        /// <summary>
+        /// The message set in the data oneof; null when none is set.
+        /// </summary>
+        public global::Google.Protobuf.IMessage Data => data_ as global::Google.Protobuf.IMessage;
+
         /// <summary>
         /// The medium of the event, as EventError and SuccessBookupInterval report it.
         /// </summary>
@@ -43,6 +55,11 @@ namespace blueControlAPI.WhComm.Events {
   }
 
   public sealed partial class ZkzEvents {
+    /// <summary>
+    /// The message set in the payload oneof; null when none is set.
+    /// </summary>
+    public global::Google.Protobuf.IMessage Payload => payload_ as global::Google.Protobuf.IMessage;
+
     public static partial class Types {
 
       public sealed partial class AccessSystem {
