@@ -114,6 +114,7 @@ namespace blueControlAPI.WhComm.Common {
     /// HARDWARE_TYPE_Steuereinheit
     /// </summary>
     [pbr::OriginalName("HARDWARE_TYPE_Steuereinheit")] Steuereinheit = 9,
+    [pbr::OriginalName("HARDWARE_TYPE_Steuereinheit", PreferredAlias = false)] ControlUnit = 9,
     /// <summary>
     /// HARDWARE_TYPE_TT35
     /// </summary>
@@ -122,6 +123,7 @@ namespace blueControlAPI.WhComm.Common {
     /// HARDWARE_TYPE_EtbMotoreinheit
     /// </summary>
     [pbr::OriginalName("HARDWARE_TYPE_EtbMotoreinheit")] EtbMotoreinheit = 11,
+    [pbr::OriginalName("HARDWARE_TYPE_EtbMotoreinheit", PreferredAlias = false)] MotorUnit = 11,
     /// <summary>
     /// HARDWARE_TYPE_OfflineLeserSr
     /// </summary>
@@ -200,6 +202,7 @@ namespace blueControlAPI.WhComm.Common {
     /// Time needs to be updated - cannot open using the key (code 1000)
     /// </summary>
     [pbr::OriginalName("BATTERY_STATUS_TIME_INVALID")] TimeInvalid = 1,
+    [pbr::OriginalName("BATTERY_STATUS_TIME_INVALID", PreferredAlias = false)] BatteryStatusClockTimeInvalid = 1,
     /// <summary>
     /// State only with battery management inactive (code 2000)
     /// </summary>
@@ -222,6 +225,7 @@ namespace blueControlAPI.WhComm.Common {
     /// Capacity status could not be determined
     /// </summary>
     [pbr::OriginalName("BATTERY_STATUS_VN_CAPACITY_COULD_NOT_BE_DETERMINED")] CapacityCouldNotBeDetermined = 2,
+    [pbr::OriginalName("BATTERY_STATUS_VN_CAPACITY_COULD_NOT_BE_DETERMINED", PreferredAlias = false)] BatteryCapacityNotDetermined = 2,
   }
 
   /// <summary>
@@ -298,18 +302,22 @@ namespace blueControlAPI.WhComm.Common {
     /// Not authorised
     /// </summary>
     [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_NichtBerechtigt")] NichtBerechtigt = 0,
+    [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_NichtBerechtigt", PreferredAlias = false)] KeineBerechtigung = 0,
     /// <summary>
     /// Authorised with reference to time profile group 1
     /// </summary>
     [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_BerechtigtZp1Ref")] BerechtigtZp1Ref = 1,
+    [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_BerechtigtZp1Ref", PreferredAlias = false)] Zeitprofil1 = 1,
     /// <summary>
     /// Authorised with reference to time profile group 2
     /// </summary>
     [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_BerechtigtZp2Ref")] BerechtigtZp2Ref = 2,
+    [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_BerechtigtZp2Ref", PreferredAlias = false)] Zeitprofil2 = 2,
     /// <summary>
     /// Authorised with reference to time profile group 3
     /// </summary>
     [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_BerechtigtZp3Ref")] BerechtigtZp3Ref = 3,
+    [pbr::OriginalName("AKTOR_MATRIX_BERECHTIGUNG_BerechtigtZp3Ref", PreferredAlias = false)] Zeitprofil3 = 3,
   }
 
   /// <summary>

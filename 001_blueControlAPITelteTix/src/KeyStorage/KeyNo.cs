@@ -111,6 +111,7 @@ public enum KeyNo {
     [pbr::OriginalName("ALLG_A_ACTCARD_Key")] AllgAActcardKey = 81,
     [pbr::OriginalName("ALLG_A_DB_Key")] AllgADbKey = 82,
     [pbr::OriginalName("ALLG_SYS_BDE_Key")] AllgSysBdeKey = 83,
+    [pbr::OriginalName("ALLG_SYS_BDE_Key", PreferredAlias = false)] BdeKey = 83,
     [pbr::OriginalName("ALLG_SYS_BDESign_Pub_Key")] AllgSysBdesignPubKey = 84,
 }
 

@@ -13,9 +13,13 @@ namespace blueControlAPI.WhComm.Tap;
 /// </summary>
 public enum BookUpType {
     [pbr::OriginalName("KeineIntervallaufbuchungen")] KeineIntervallaufbuchungen = 0,
+    [pbr::OriginalName("KeineIntervallaufbuchungen", PreferredAlias = false)] None = 0,
     [pbr::OriginalName("AufbuchungenInStunden")] AufbuchungenInStunden = 1,
+    [pbr::OriginalName("AufbuchungenInStunden", PreferredAlias = false)] Hours = 1,
     [pbr::OriginalName("AufbuchungenInTagen")] AufbuchungenInTagen = 2,
+    [pbr::OriginalName("AufbuchungenInTagen", PreferredAlias = false)] Days = 2,
     [pbr::OriginalName("AufbuchungenInWochentagen")] AufbuchungenInWochentagen = 3,
+    [pbr::OriginalName("AufbuchungenInWochentagen", PreferredAlias = false)] Weekday = 3,
 }
 
 #endregion
