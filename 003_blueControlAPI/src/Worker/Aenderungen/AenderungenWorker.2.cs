@@ -14,7 +14,7 @@ using Microsoft.EntityFrameworkCore.Storage;
 
 namespace blueControlAPI.Worker.Aenderungen;
 
-internal sealed class AenderungenWorker : AenderungenWorkerBase, IAenderungenWorker
+internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAenderungenWorker
 {
     /// <summary>
     /// The lock status is checked first. Any pending, in-transit or failed lock or unlock wins over

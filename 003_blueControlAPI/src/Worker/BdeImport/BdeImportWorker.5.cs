@@ -7,27 +7,6 @@ namespace blueControlAPI.Worker.BdeImport
     /// </summary>
     public partial class BdeImportWorker : Interface.Worker.IBdeImportWorker
     {
-        private readonly Interface.DataManager.ITuerkomponentenManager _tuerkomponentenManager;
-        private readonly Interface.DataManager.IBerechtigungenManager _berechtigungenManager;
-        private readonly Interface.DataManager.IBerechtigungsgruppenManager _berechtigungsgruppenManager;
-        private readonly Interface.Worker.Berechtigungen.IBerechtigungenZuordnenWorker _berechtigungenZuordnenWorker;
-        private readonly Interface.DataManager.IBdeDateiManager _bdeDateiManager;
-        private readonly Interface.Helper.IAnlagenInfo _anlagenInfo;
-
-        private readonly SignalR.Main.MainMessageBroker _messageBroker;
-
-        /// <summary>
-        /// Minimale Chunk-Größe beim Komplettimport / Neue Tür-/Identkomponenten.
-        /// </summary>
-        private const int MinChunkSize = 100;
-        /// <summary>
-        /// Ziel-Chunk-Größe berechnet als Anteil der Gesamtmenge (z.B. 0.05 = 5 %).
-        /// </summary>
-        private const double TargetChunkSizePercentage = 0.05;
-        /// <summary>
-        /// Maximale Chunk-Größe beim Komplettimport.
-        /// </summary>
-        private const int MaxChunkSize = 1000;
 
         private async Task AddBerechtigungenAsync(
             Datamodell.BDE.BdeImportDaten importDaten,

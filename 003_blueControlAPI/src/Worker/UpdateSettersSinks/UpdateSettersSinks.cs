@@ -106,8 +106,8 @@ internal sealed class UpdateSettersLambdaSink<TSource> : IUpdateSettersSink<TSou
         // with unbound parameters.
         _assignments.Add(
             Expression.Assign(
-                propertyExpression.Body.SwitchParameters(propertyExpression.Parameters, _parameter),
-                valueExpression.Body.SwitchParameters(valueExpression.Parameters, _parameter)));
+                propertyExpression.Body.SwitchParameters(propertyExpression.Parameters, [_parameter]),
+                valueExpression.Body.SwitchParameters(valueExpression.Parameters, [_parameter])));
         return this;
     }
 
@@ -116,7 +116,7 @@ internal sealed class UpdateSettersLambdaSink<TSource> : IUpdateSettersSink<TSou
     {
         _assignments.Add(
             Expression.Assign(
-                propertyExpression.Body.SwitchParameters(propertyExpression.Parameters, _parameter),
+                propertyExpression.Body.SwitchParameters(propertyExpression.Parameters, [_parameter]),
                 Expression.Constant(value, typeof(TProperty))));
         return this;
     }

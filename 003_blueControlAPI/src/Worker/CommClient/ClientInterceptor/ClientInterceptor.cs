@@ -24,7 +24,7 @@ public class ExceptionInterceptor : Interceptor
         }
         catch (RpcException ex) when (ex.StatusCode == StatusCode.Unavailable)
         {
-            throw new CommNotReachableError(ex);
+            throw new CommNotReachableError(ex, ex.Message);
         }
     }
 
@@ -41,7 +41,7 @@ public class ExceptionInterceptor : Interceptor
         }
         catch (RpcException ex) when (ex.StatusCode == StatusCode.Unavailable)
         {
-            throw new CommNotReachableError(ex);
+            throw new CommNotReachableError(ex, ex.Message);
         }
     }
 
@@ -58,7 +58,7 @@ public class ExceptionInterceptor : Interceptor
         }
         catch (RpcException ex) when (ex.StatusCode == StatusCode.Unavailable)
         {
-            throw new CommNotReachableError(ex);
+            throw new CommNotReachableError(ex, ex.Message);
         }
     }
 
@@ -76,7 +76,7 @@ public class ExceptionInterceptor : Interceptor
         }
         catch (RpcException ex) when (ex.StatusCode == StatusCode.Unavailable)
         {
-            throw new CommNotReachableError(ex);
+            throw new CommNotReachableError(ex, ex.Message);
         }
     }
 
@@ -94,7 +94,7 @@ public class ExceptionInterceptor : Interceptor
         }
         catch (RpcException ex) when (ex.StatusCode == StatusCode.Unavailable)
         {
-            throw new CommNotReachableError(ex);
+            throw new CommNotReachableError(ex, ex.Message);
         }
     }
 }
