@@ -8,7 +8,7 @@ using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Datamodell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.HttpResults;

@@ -1,5 +1,5 @@
 using blueControlAPI.Datamodell;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;

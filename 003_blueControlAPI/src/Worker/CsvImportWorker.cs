@@ -1,7 +1,7 @@
 using blueControlAPI.ApiControllers;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using Microsoft.EntityFrameworkCore.Storage;

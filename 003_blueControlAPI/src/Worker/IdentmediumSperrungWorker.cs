@@ -1,6 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.LizenzDTO;
+using static blueControlAPI.Datamodell.DTO.LizenzDTO;
 using blueControlAPI.Datamodell.DTO.SchliessmediumaktionDTO;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Helper;

@@ -5,8 +5,8 @@ using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using blueControlAPI.Datamodell;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.DTO.LizenzDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.LizenzDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
@@ -32,7 +32,7 @@ public abstract class ImportExportWorker<TEntitySetDTO> where TEntitySetDTO : cl
         FeldsteuerungObjektId objektId)
     {
         // The qualifier is stored in literal form once, so every later use sees the same value.
-        Qualifier = qualifier.ToLiteralQualifier();
+        Qualifier = ImportExportHelper.ToLiteralQualifier(qualifier);
         
         _apiEnvironment = apiEnvironment;
         EntityProperties = entityProperties;

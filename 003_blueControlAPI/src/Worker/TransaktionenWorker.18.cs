@@ -12,7 +12,7 @@ using Grpc.Net.Client.Balancer;
 using Microsoft.AspNetCore.Http.Features;
 using blueControlAPI.Datamodell.Hardware.Blueflex;
 
-using WhComm;
+using blueControlAPI.WhComm;
 
 using blueControlAPI.Business.Controller.Helper;
 using blueControlAPI.Datamodell.DbModell;

@@ -1,9 +1,9 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.AenderungDTO;
+using static blueControlAPI.Datamodell.DTO.AenderungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Extensions.IQueryableMethods;
+using static blueControlAPI.Helper.Extensions.IQueryableMethods;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;
 using Microsoft.EntityFrameworkCore;

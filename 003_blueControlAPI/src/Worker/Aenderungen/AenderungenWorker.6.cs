@@ -1,15 +1,15 @@
 using System.Linq.Expressions;
 
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.AenderungDTO;
-using blueControlAPI.Datamodell.DTO.BerechtigungsgruppeDTO;
-using blueControlAPI.Datamodell.DTO.BerechtigungsgruppenbausteinDTO;
-using blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
-using blueControlAPI.Datamodell.DTO.StandortDTO;
+using static blueControlAPI.Datamodell.DTO.AenderungDTO;
+using static blueControlAPI.Datamodell.DTO.BerechtigungsgruppeDTO;
+using static blueControlAPI.Datamodell.DTO.BerechtigungsgruppenbausteinDTO;
+using static blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
+using static blueControlAPI.Datamodell.DTO.StandortDTO;
 using blueControlAPI.Datamodell.DTO.TuerartDTO;
 using blueControlAPI.Datamodell.DTO.TueranschlussartDTO;
-using blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
-using blueControlAPI.Datamodell.DTO.TuerDTO;
+using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
+using static blueControlAPI.Datamodell.DTO.TuerDTO;
 using blueControlAPI.Datamodell.DTO.TuergruppeDTO;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DbModell.Extensions;

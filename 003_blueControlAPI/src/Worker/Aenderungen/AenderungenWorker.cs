@@ -1,6 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Datamodell.DbModell.Types;
 using blueControlAPI.Datamodell.Queries.TransaktionQueries;
 using blueControlAPI.Helper;

@@ -3,7 +3,7 @@ using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.BDE;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
+using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;

@@ -6,7 +6,7 @@ using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.WhComm.Connection;
-using blueControlAPI.WhComm.Connection.Connection;
+using static blueControlAPI.WhComm.Connection.Connection;
 using blueControlAPI.Worker.CommClient;
 
 namespace blueControlAPI.Worker.Comm;

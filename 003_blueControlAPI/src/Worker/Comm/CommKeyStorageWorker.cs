@@ -6,7 +6,7 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Worker.CommClient;
 using blueControlAPI.WhComm.KeyStorage;
-using blueControlAPI.WhComm.KeyStorage.KeyStorage;
+using static blueControlAPI.WhComm.KeyStorage.KeyStorage;
 using Microsoft.Extensions.Logging;
 using Microsoft.VisualStudio.Threading;
 

@@ -5,7 +5,7 @@ using blueControlAPI.Interface.Worker;
 using blueControlAPI.WebSerial.Connection;
 using blueControlAPI.WhComm.Connection;
 using blueControlAPI.WhComm.Progadapt;
-using blueControlAPI.WhComm.Progadapt.Progadapt;
+using static blueControlAPI.WhComm.Progadapt.Progadapt;
 using Google.Protobuf;
 using Grpc.Core;
 

@@ -6,7 +6,7 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.Grpc;
-using blueControlAPI.Helper.Grpc.StreamingCallAutomaton;
+using static blueControlAPI.Helper.Grpc.StreamingCallAutomaton;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;

@@ -1,4 +1,4 @@
-using blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
+using static blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Converter;
 using blueControlAPI.Helper.DataCompression;

@@ -5,7 +5,7 @@ using blueControlAPI.Datamodell.Enums;
 using blueControlAPI.Device.Worker.Comm;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.Grpc;
-using blueControlAPI.Helper.Grpc.StreamingCallAutomaton;
+using static blueControlAPI.Helper.Grpc.StreamingCallAutomaton;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;

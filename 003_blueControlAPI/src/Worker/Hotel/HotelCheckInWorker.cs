@@ -2,7 +2,7 @@ using System.Runtime.ExceptionServices;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DbModell.Queries;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.PersonDTO;
+using static blueControlAPI.Datamodell.DTO.PersonDTO;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;

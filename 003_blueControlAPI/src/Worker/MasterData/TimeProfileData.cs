@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using blueControlAPI.WhComm.Common;
-using blueControlAPI.WhComm.Tap.MasterData.Types;
+using static blueControlAPI.WhComm.Tap.MasterData.Types;
 
 namespace blueControlAPI.Worker.MasterData
 {

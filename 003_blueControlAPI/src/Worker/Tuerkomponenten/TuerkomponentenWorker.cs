@@ -5,7 +5,7 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Resources.Localization.L10n;
+using static blueControlAPI.Resources.Localization.L10n;
 using blueControlAPI.SignalR.Progress;
 using blueControlAPI.WhComm.Door;
 using System;
