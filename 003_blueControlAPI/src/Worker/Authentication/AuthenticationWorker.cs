@@ -190,7 +190,7 @@ public sealed partial class AuthenticationWorker : IAuthenticationWorker
                 userLoginLocked = await HandleFailedLoginAttemptAsync(benutzer, now);
 
                 // Only the exact fourth consecutive failure reports the lock start and sends the
-                // mail. Later failures return UserOrPasswordWrong with the minutes from
+                // mail. Later failures return PasswordWrong with the minutes from
                 // CalculateLockedForMinutes, and no further mail is sent.
                 bool userLoginLockStarted = userLoginLocked.FailedConsecutiveAttempts == 4;
 
@@ -199,7 +199,7 @@ public sealed partial class AuthenticationWorker : IAuthenticationWorker
 
                 return AuthenticationResult.Failed(userLoginLockStarted
                         ? LoginFailed.FailReason.UserLoginIsLocked
-                        : LoginFailed.FailReason.UserOrPasswordWrong,
+                        : LoginFailed.FailReason.PasswordWrong,
                     userLoginLocked.CalculateLockedForMinutes());
             case VerifyPasswordResult.Success:
                 await HandleSuccessfulLoginAttemptAsync(benutzer.Id);
