@@ -6,19 +6,17 @@ using blueControlAPI.Helper;
 using Microsoft.EntityFrameworkCore;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Interface.DatabaseContext;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Helper.HelpClasses;
 using blueControlAPI.WhComm.Client.Interface;
 using static blueControlAPI.Datamodell.DTO.PersonDTO;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
-public partial class PersonManager(IBlueControlApiEnvironment apiEnvironment, DbSession dbSession, IBlueControlMapper mapper)
-    : BaseDataManager<Person, PersonDTO>(apiEnvironment, dbSession, mapper), IPersonManager
+public partial class PersonManager
+    : BaseDataManager<Person, PersonDTO>, IPersonManager
 {
     #region Model Methods
 

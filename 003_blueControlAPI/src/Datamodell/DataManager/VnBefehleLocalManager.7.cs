@@ -8,7 +8,6 @@ using blueControlAPI.Datamodell.QueryParameters.VnBefehl;
 using blueControlAPI.Datamodell.QueryParameters.VnBefehlLocal;
 using blueControlAPI.Datamodell.QueryParameters.VnBefehlLocalIdentmedium;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Query;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Service;
@@ -18,8 +17,8 @@ using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 
 namespace blueControlAPI.Datamodell.DataManager;
-public sealed class VnBefehleLocalManager(IServiceProvider serviceProvider)
-    : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>(serviceProvider), IVnBefehleLocalManager
+public sealed partial class VnBefehleLocalManager
+    : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>, IVnBefehleLocalManager
 {
     public async Task<VnBefehlLocalMitAenderungStatusDTO?> GetVnBefehlLocalMitStatusAenderung(long id)
     {

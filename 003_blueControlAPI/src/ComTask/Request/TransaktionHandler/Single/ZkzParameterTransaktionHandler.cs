@@ -3,10 +3,9 @@ using blueControlAPI.ComTask.Component;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.TelteTix.Zkz;
+using blueControlAPI.WhComm.Zkz;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Interface.TelteTix;
 using System.Threading.Tasks;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
