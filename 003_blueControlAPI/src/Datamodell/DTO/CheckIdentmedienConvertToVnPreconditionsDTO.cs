@@ -1,4 +1,3 @@
-using blueControlAPI.Data2.Entities;
 
 namespace blueControlAPI.Datamodell.DTO;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text.Json.Serialization;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using VELLETIA.Bluecontrol.Api.DataProtection;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Localization;

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using blueControlAPI.Datamodell.DTO;
-using VELLETIA.Bluecontrol.Api.DataProtection;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using Microsoft.Extensions.Localization;

@@ -3,7 +3,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Resources.Localization;
 using Microsoft.Extensions.Localization;
-using SearchSortDirection = blueControlAPI.Helper.PagingQueryParameters.SearchSortDirection;
 
 namespace blueControlAPI.Datamodell.DTO;
 

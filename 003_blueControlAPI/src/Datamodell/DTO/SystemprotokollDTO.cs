@@ -1,6 +1,5 @@
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using SearchSortDirection = blueControlAPI.Helper.PagingQueryParameters.SearchSortDirection;
 namespace blueControlAPI.Datamodell.DTO;
 
 /// <summary>

@@ -155,30 +155,6 @@ public class IntValueUpdateDto: ParameterUpdateDto {
 
 }
 //end class IntValueUpdateDto
-//begin class UIntValueDto
-public class UIntValueDto: ValueDto {
-
-	/// <summary>
-	/// This class has no discriminator attribute or constant of its own, unlike the int and bool
-	/// variants.
-	/// </summary>
-	public required uint Value { get; set; }
-
-	public required uint MinValue { get; set; }
-
-	public required uint MaxValue { get; set; }
-
-	public required uint DefaultValue { get; set; }
-
-}
-//end class UIntValueDto
-//begin class UIntValueUpdateDto
-public class UIntValueUpdateDto: ParameterUpdateDto {
-
-	public required uint Value { get; set; }
-
-}
-//end class UIntValueUpdateDto
 //begin class BytesValueDto
 [JsonDerivedType(typeof(BytesValueDto), typeDiscriminator: "bytesValue")]
 public class BytesValueDto: ValueDto {
@@ -238,32 +214,6 @@ public class StringValueUpdateDto: ParameterUpdateDto {
 
 }
 //end class StringValueUpdateDto
-//begin class UIntEnumValueDto
-class UIntEnumValueDto: ValueDto {
-
-	/// <summary>
-	/// Value is a numeric key; Enumerators maps display names to the allowed numbers within
-	/// MinValue..MaxValue.
-	/// </summary>
-	public required uint Value { get; set; }
-
-	public required uint MinValue { get; set; }
-
-	public required uint MaxValue { get; set; }
-
-	public required uint DefaultValue { get; set; }
-
-	public required Dictionary<string, uint> Enumerators { get; set; }
-
-}
-//end class UIntEnumValueDto
-//begin class UIntEnumValueUpdateDto
-public class UIntEnumValueUpdateDto: ParameterUpdateDto {
-
-	public required uint Value { get; set; }
-
-}
-//end class UIntEnumValueUpdateDto
 //begin class TimestampValueDto
 [JsonDerivedType(typeof(TimestampValueDto), typeDiscriminator: "timestampValue")]
 public class TimestampValueDto: ValueDto {
@@ -286,13 +236,6 @@ public class TimestampValueDto: ValueDto {
 
 }
 //end class TimestampValueDto
-//begin class TimestampValueUpdateDto
-public class TimestampValueUpdateDto: ParameterUpdateDto {
-
-	public required DateTime Value { get; set; }
-
-}
-//end class TimestampValueUpdateDto
 //begin class ComponentStateDto
 public sealed class ComponentStateDto {
 
