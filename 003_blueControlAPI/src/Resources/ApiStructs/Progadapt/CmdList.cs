@@ -1,6 +1,6 @@
 using System.Buffers.Binary;
 using System.Collections.Generic;
-using blueControlAPI.TelteTix;
+using blueControlAPI.WhComm;
 using Microsoft.Extensions.Logging;
 
 #nullable enable
@@ -11,6 +11,18 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt
     public interface IApiProgadaptCmdData : ICmdData, IData
     {
         IReadOnlySet<Access.AccessLevel> GetAccessLevelsFor(Access.ComponentState componentState);
+    }
+
+    public interface IApiProgadaptCmdData<out T> : IApiProgadaptCmdData, ICmdData<T>, IData<T>
+    {
+    }
+
+    public interface IApiProgadaptRespData : IRespData, IData
+    {
+    }
+
+    public interface IApiProgadaptRespData<out T> : IApiProgadaptRespData, IRespData<T>, IData<T>
+    {
     }
 
     [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]

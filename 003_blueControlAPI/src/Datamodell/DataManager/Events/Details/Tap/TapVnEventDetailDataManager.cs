@@ -1,20 +1,18 @@
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Alarme;
 using blueControlAPI.Datamodell.DTO.Events.Details;
-using blueControlAPI.Datamodell.DTO.Tuerkomponenten;
 using blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
-using blueControlAPI.TelteTix.Common;
+using blueControlAPI.WhComm.Common;
 using System.Linq.Expressions;
 using System.Text.Json;
 using blueControlAPI.Helper;
-using blueControlAPI.TelteTix.Events;
-using blueControlAPI.TelteTix.Transponder;
+using blueControlAPI.WhComm.Events;
+using blueControlAPI.WhComm.Transponder;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 
