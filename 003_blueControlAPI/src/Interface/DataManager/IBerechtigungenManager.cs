@@ -144,7 +144,7 @@ namespace blueControlAPI.Interface.DataManager
 
         public IQueryable<Einzelschliessung> GetIdentmediumEinzelschliessungen(long identmediumId, IEnumerable<long>? aktorIds = null);
 
-        public Task<(List<Gruppenschliessung> gruppenschliessungenLoaded, List<Einzelschliessung> einzelschliessungenLoaded)> GetIdentmediumBerechtigungenUndZuordnungenAsync(long identmediumId);
+        public Task<(List<Gruppenschliessung> gruppenschliessungen, List<Einzelschliessung> einzelschliessungen)> GetIdentmediumBerechtigungenUndZuordnungenAsync(long identmediumId);
 
         public BerechtigungsSperrStatus ErmittleSchliessmediumSperrStatus(long schliessmediumId);
 

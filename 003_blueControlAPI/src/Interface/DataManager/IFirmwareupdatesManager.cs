@@ -150,7 +150,7 @@ public interface IFirmwareupdatesManager : IBaseDataManager<Firmwareupdate, Firm
     /// <param name="tuerkomponenteVersionInfos">aktive Türkomponente für die zu prüfende TuerkomponenteVersionInfos</param>
     /// <param name="preferredFirmwareupdateId">gewünschtes Firmware-Update-ID (optional, wird immer gespeichert/in Cache gelegt)</param>
     /// <returns>Ermitteltes Firmware-Update-ID</returns>
-    Task<(long? mainUpdateId, long? postInitUpdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(ITuerkomponenteVersionInfos tuerkomponenteVersionInfos, long? preferredFirmwareupdateId);
+    Task<(long? tuerkomponenteFirmwareupdateId, long? steuereinheitFirmwareupdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(ITuerkomponenteVersionInfos tuerkomponenteVersionInfos, long? preferredFirmwareupdateId);
 
     /// <summary>
     /// Aktualisert das Attribut FirmwareupdateAvailable aller Datensätze von aktiven Türkomponenten
@@ -161,7 +161,7 @@ public interface IFirmwareupdatesManager : IBaseDataManager<Firmwareupdate, Firm
     /// <param name="firmwareVersionSteuereinheit">Versionsnummer Firmware Steuereinheit</param>
     /// <param name="preferredFirmwareupdateId">gewünschtes Firmware-Update-ID (optional, wird immer gespeichert/in Cache gelegt)</param>
     /// <returns>Ermitteltes Firmware-Update-ID</returns>
-    Task<(long? mainUpdateId, long? postInitUpdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(VersionTriplet hardwareVersionTuerkomponente, VersionTriplet firmwareVersionTuerkomponente, VersionTriplet hardwareVersionSteuereinheit, VersionTriplet firmwareVersionSteuereinheit, long? preferredFirmwareupdateId);
+    Task<(long? tuerkomponenteFirmwareupdateId, long? steuereinheitFirmwareupdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(VersionTriplet hardwareVersionTuerkomponente, VersionTriplet firmwareVersionTuerkomponente, VersionTriplet hardwareVersionSteuereinheit, VersionTriplet firmwareVersionSteuereinheit, long? preferredFirmwareupdateId);
 
     /// <summary>
     /// Ermittel das passende Firmware-Update
@@ -169,7 +169,7 @@ public interface IFirmwareupdatesManager : IBaseDataManager<Firmwareupdate, Firm
     /// <param name="tuerkomponenteVersionInfos">aktive Türkomponente für die zu prüfende TuerkomponenteVersionInfos</param>
     /// <param name="preferredFirmwareupdateId">gewünschtes Firmware-Update-ID (optional, wird immer gespeichert/in Cache gelegt)</param>
     /// <returns>Ermitteltes Firmware-Update-ID</returns>
-    (Firmwareupdate? mainUpdate, Firmwareupdate? postInitUpdate) FindLatestFirmwareupdatesToApplyInOrder(ITuerkomponenteVersionInfos tuerkomponenteVersionInfos, long? preferredFirmwareupdateId);
+    (Firmwareupdate? tuerkomponenteFirmwareupdate, Firmwareupdate? steuereinheitFirmwareupdate) FindLatestFirmwareupdatesToApplyInOrder(ITuerkomponenteVersionInfos tuerkomponenteVersionInfos, long? preferredFirmwareupdateId);
 
     /// <summary>
     /// Ermittel das passende Firmware-Update
@@ -180,7 +180,7 @@ public interface IFirmwareupdatesManager : IBaseDataManager<Firmwareupdate, Firm
     /// <param name="firmwareVersionSteuereinheit">Versionsnummer Firmware Steuereinheit</param>
     /// <param name="preferredFirmwareupdateId">gewünschtes Firmware-Update-ID (optional, wird immer gespeichert/in Cache gelegt)</param>
     /// <returns>Ermitteltes Firmware-Update-ID</returns>
-    (Firmwareupdate? mainUpdate, Firmwareupdate? postInitUpdate) FindLatestFirmwareupdatesToApplyInOrder(VersionTriplet hardwareVersionTuerkomponente, VersionTriplet firmwareVersionTuerkomponente, VersionTriplet hardwareVersionSteuereinheit, VersionTriplet firmwareVersionSteuereinheit, long? preferredFirmwareupdateId);
+    (Firmwareupdate? tuerkomponenteFirmwareupdate, Firmwareupdate? steuereinheitFirmwareupdate) FindLatestFirmwareupdatesToApplyInOrder(VersionTriplet hardwareVersionTuerkomponente, VersionTriplet firmwareVersionTuerkomponente, VersionTriplet hardwareVersionSteuereinheit, VersionTriplet firmwareVersionSteuereinheit, long? preferredFirmwareupdateId);
 
     /// <summary>
     /// Ermitteln des für die Version neuesten oder des bevorzugten Firmware-Update für die angegebene Version der Hardware und Firmware einer Türkomponente
@@ -206,7 +206,7 @@ public interface IFirmwareupdatesManager : IBaseDataManager<Firmwareupdate, Firm
     /// <param name="hardwareVersion">max. Versionsnummer Hardware Türkomponente (inkl. dieser Version)</param>
     /// <param name="firmwareVersion">Versionsnummer Firmware Türkomponente</param>
     /// <returns>Firmware-Update-ID oder <see langword="null"/></returns>
-    Task<(long firmwareupdateId, VersionTriplet hardwareJumperVersion)?> FindLatestFirmwareupdateInfoAsync(VersionTriplet hardwareVersion, VersionTriplet firmwareVersion);
+    Task<(long Id, VersionTriplet Version)?> FindLatestFirmwareupdateInfoAsync(VersionTriplet hardwareVersion, VersionTriplet firmwareVersion);
 
     /// <summary>
     /// Prüft ob die Firmwareupdate als Kompatibilität den angegebenen HW-Typ enthalten
@@ -236,7 +236,7 @@ public interface IFirmwareupdatesManager : IBaseDataManager<Firmwareupdate, Firm
     /// <param name="tuerkomponente">Türkomponente</param>
     /// <param name="firmwareupdate">Firmware-Update</param>
     /// <returns>Tupel aus Überprüfungsresultat, Hardware-Version aus Firmwareupdate, Firmwareversion aus Firmwareupdate</returns>
-    (bool result, VersionTriplet updateHardwareVersion, VersionTriplet updateFirmwareVersionTuerkomponente) CheckUpdateApplicable(Tuerkomponente tuerkomponente, Firmwareupdate firmwareupdate);
+    (bool isUpdateForSteuereinheit, VersionTriplet tuerkomponenteHWVersion, VersionTriplet tuerkomponenteFWVersion) CheckUpdateApplicable(Tuerkomponente tuerkomponente, Firmwareupdate firmwareupdate);
     /// <summary>
     /// Prüft ob sich das angegebene Firmware-Update eignet um diese auf das angegebene TouchTerminal aufzuspielen
     /// </summary>
@@ -254,7 +254,7 @@ public interface IFirmwareupdatesManager : IBaseDataManager<Firmwareupdate, Firm
     /// Ermittelt Anzahl Türkomponenten mit verfügbarem Update, Anzahl Türkomponeten mit verfügbarem Update und nach Happy-Path, Anazhl Programmiergeräte mit verfügbarem Update
     /// </summary>
     /// <returns>Tupel (Anzahl Türkomponenten mit verfügbarem Update, Anzahl Türkomponeten mit verfügbarem Update und nach Happy-Path, Anazhl Programmiergeräte mit verfügbarem Update)</returns>
-    Task<(int, int, int)> UpdateableComponentsCountsAsync();
+    Task<(int total, int programmiergeraeteOnline, int tuerkomponenten)> UpdateableComponentsCountsAsync();
 
     /// <summary>
     /// Recalculates the flag for a single programming device.

@@ -99,10 +99,10 @@ public interface ILizenzenManager: IBaseDataManager<Lizenz, LizenzDTO>,
     Task<SmaSignUpDTO> GetSmaSignUpDetailsAsync();
 
     /// <summary>
-    ///     Gibt das Ende des SMA-Vertrags zurück. Wenn das Ende null ist, ist der Vertrag nie abgelaufen. Ist das erste
-    ///     Element false, ist der Vertrag ungültig.
+    ///     Gibt das Ende des SMA-Vertrags zurück. Ist das erste Element true, gilt mangels SMA-Schlüssel das Gratisjahr
+    ///     nach der Installation; ohne beides ist das Ende null.
     /// </summary>
-    Task<(bool ValidContract, System.DateTime? ContractEndDate)> GetSmaValidUntilAsync();
+    Task<(bool gratisjahr, System.DateTime? validUntil)> GetSmaValidUntilAsync();
 
     /// <summary>
     ///     Ermittelt, ob die minor/major - Updates durch die SMA oder aus anderen Grnden aktiv sind

@@ -18,7 +18,7 @@ public interface ISchliessmedienwechselHistorieManager
     /// The bool in the result tells the caller something about the found entry, and id is optional
     /// so the entry can be picked directly.
     /// </summary>
-    Task<(SchliessmediumwechselHistorie, bool)> GetForIdentmediumAsync(long identmediumId, long? id = null);
+    Task<(SchliessmediumwechselHistorie item, bool neustesItem)> GetForIdentmediumAsync(long identmediumId, long? id = null);
     Task AddInitialSchliessmediumWechselAsync(IReadOnlyCollection<Schliessmedium> identmedien);
 
     /// <summary>

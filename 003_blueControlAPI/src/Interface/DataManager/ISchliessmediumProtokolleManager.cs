@@ -13,7 +13,7 @@ namespace blueControlAPI.Interface.DataManager;
 /// </summary>
 public interface ISchliessmediumProtokolleManager
 {
-    Task<(byte[] Data, string Name)> CreateProtokollAsync(ProtokollArt protokollArt, Schliessmedium schliessmedium, Person person, long? wechselHistorieId, IBlueControlPrincipal principal, GlobalEnums.Sprache sprache);
+    Task<(byte[] dokument, string fileName)> CreateProtokollAsync(ProtokollArt protokollArt, Schliessmedium schliessmedium, Person person, long? wechselHistorieId, IBlueControlPrincipal principal, GlobalEnums.Sprache sprache);
     /// <summary>
     /// anfragen and dbObjekte are passed as separate lists, so the caller must keep them in step.
     /// </summary>

@@ -166,13 +166,13 @@ public interface ITuerkomponentenManager
     /// </summary>
     bool CheckBetriebsartChangeable(long id, TuerkomponenteDTO.Betriebsarten neueBetriebsart);
     
-    (DateTime? lastTimestamp, int? percentageCharge, bool wirkungsbeweis, bool isFallbackData, bool isEol) GetLatestBatteryData(long tuerkomponenteId);
+    (DateTime? Zeitpunkt, int? Restkapazitaet, bool InnenwiderstandKritisch, bool LebensdauerUeberschritten, bool KapazitaetVerbraucht) GetLatestBatteryData(long tuerkomponenteId);
     
     /// <summary>
-    /// isFallbackData marks values taken from the supplied remaining-capacity fallback rather than
-    /// from a measured reading.
+    /// Without any battery history entry the result holds no time, the supplied remaining-capacity
+    /// fallback and three false flags.
     /// </summary>
-    Task<(DateTime? lastTimestamp, int? percentageCharge, bool wirkungsbeweis, bool isFallbackData, bool isEol)> 
+    Task<(DateTime? Zeitpunkt, int? Restkapazitaet, bool InnenwiderstandKritisch, bool LebensdauerUeberschritten, bool KapazitaetVerbraucht)> 
         GetLatestBatteryDataAsync(long tuerkomponenteId, int? batterieRestkapazitaetFallback);
 
     /// <summary>

@@ -93,7 +93,7 @@ public interface ITuerkomponentenZeitprofileManager
     /// </summary>
     /// <param name="zeitprofilId"></param>
     /// <returns></returns>
-    Task<(IReadOnlySet<long>, IReadOnlySet<long>)> GetTuerkomponentenAndZkzIdsByZeitprofilIdAsync(long zeitprofilId);
+    Task<(IReadOnlySet<long> TuerkomponentenIds, IReadOnlySet<long> ZkzIds)> GetTuerkomponentenAndZkzIdsByZeitprofilIdAsync(long zeitprofilId);
 
     /// <summary>
     /// Gets the unique ID-number of a time profile—per door component context.

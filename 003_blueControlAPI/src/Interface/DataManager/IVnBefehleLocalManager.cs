@@ -42,7 +42,7 @@ namespace blueControlAPI.Interface.DataManager
         /// Each tuple pairs a transponder response with the local command and the per-medium entry
         /// it answers, so all three must refer to the same command.
         /// </summary>
-        Task StoreTransponderResponsesAsync(Schliessmedium identmedium, IReadOnlyCollection<(LocalRVnTransaction localRVnTransaction, VnBefehlLocal vnBefehlLocal, VnBefehlLocalIdentmedium vnBefehlLocalIdentmedium)> responses);
+        Task StoreTransponderResponsesAsync(Schliessmedium identmedium, IReadOnlyCollection<(LocalRVnTransaction localRVnTransaction, VnBefehlLocal vnBefehl, VnBefehlLocalIdentmedium vnBefehlLocalIdentmedium)> responses);
         /// <summary>
         /// Returns the number of deleted rows, so zero means nothing was older than the date.
         /// </summary>

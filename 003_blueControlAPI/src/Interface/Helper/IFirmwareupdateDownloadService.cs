@@ -30,10 +30,10 @@ public interface IFirmwareupdateDownloadService
     /// </summary>
     /// <param name="updateFilenameOrUrl">Filename of the update or full URL to the update file.</param>
     /// <param name="onProgressChanged">
-    /// Callback invoked when the download progress changes; receives bytesRead and totalBytes.
+    /// Callback invoked when the download progress changes; receives BytesDownloaded and TotalSize.
     /// </param>
     /// <returns>Downloaded update file content as <see cref="ByteString"/>.</returns>
-    Task<ByteString> DownloadUpdateFileAsync(string updateFilenameOrUrl, Func<(long bytesRead, long totalBytes), Task> onProgressChanged);
+    Task<ByteString> DownloadUpdateFileAsync(string updateFilenameOrUrl, Func<(long BytesDownloaded, long TotalSize), Task> onProgressChanged);
 
     /// <summary>
     /// Determines the update filename for a given known firmware update bundle.

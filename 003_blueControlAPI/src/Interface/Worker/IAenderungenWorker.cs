@@ -88,7 +88,7 @@ public interface IAenderungenWorker
     /// <summary>
     /// Gibt offene Änderungen an angebundene Schließmedien, ggf. Programmiergeräte gerichtet heraus.
     /// </summary>
-    Task<(bool success, TransaktionVerarbeitungResponse response)> AenderungenUebertragenAsync(List<AenderungDTO> listAenderungen, IBlueControlPrincipal principal);
+    Task<(bool anyNewTransaktion, TransaktionVerarbeitungResponse processingResponse)> AenderungenUebertragenAsync(List<AenderungDTO> listAenderungen, IBlueControlPrincipal principal);
 
     /// <summary>
     /// Empfängt Änderungen von angebundenen Schließmedien, ggf. Programmiergeräten.

@@ -45,5 +45,5 @@ public interface IBackupDatabaseWorker
     Task ExecuteBackupAndRestoreAsync(SqlConnection sqlConnection, string databaseName, string targetDatabaseName, [NotNull] string? backupPath, string backupFileName, ProgressStep progressStep);
 
     /// <returns>Dateipfad zum erstellten Backup</returns>
-    Task<(string, bool)> ExecuteBackupSqlAsync(SqlConnection sqlConnection, string databaseName, [NotNull] string? backupPath, string backupFileName, ProgressStep progressStep, bool copyOnly);
+    Task<(string FullBackupPath, bool DifferentialBackup)> ExecuteBackupSqlAsync(SqlConnection sqlConnection, string databaseName, [NotNull] string? backupPath, string backupFileName, ProgressStep progressStep, bool copyOnly);
 }

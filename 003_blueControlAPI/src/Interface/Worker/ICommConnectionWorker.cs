@@ -22,18 +22,18 @@ public interface ICommConnectionWorker : ICommBaseWorker
     /// <summary>
     /// Prüft den Verbindungsaufbau von der API multiplex-fähigen Schnittstelle zur angebundeenn Projektierungsschnittstelle Programmiergerät bzw. Türkomponente.
     /// </summary>
-    Task<(CommInfoDTO bxpSerial, CommInfoDTO tcpTransp, CommInfoDTO tcpDoor)> CheckProgrammabilityConnectionPathsAsync(Benutzer benutzer, string? userSessionId = null);
+    Task<(CommInfoDTO? eKernV2Info, CommInfoDTO? bxpInfo, CommInfoDTO? etbInfo)> CheckProgrammabilityConnectionPathsAsync(Benutzer benutzer, string? userSessionId = null);
 
     /// <summary>
     /// Returns the same three path results as the user overload, but starts from a WebSerial stream
     /// id.
     /// </summary>
-    Task<(CommInfoDTO bxpSerial, CommInfoDTO tcpTransp, CommInfoDTO tcpDoor)> CheckProgrammabilityConnectionPathsAsync(string streamConnectionId);
+    Task<(CommInfoDTO? eKernV2Info, CommInfoDTO? bxpInfo, CommInfoDTO? etbInfo)> CheckProgrammabilityConnectionPathsAsync(string streamConnectionId);
 
     /// <summary>
     /// Reuses an existing BxpConnection instead of opening a new one.
     /// </summary>
-    Task<(CommInfoDTO bxpSerial, CommInfoDTO tcpTransp, CommInfoDTO tcpDoor)> CheckProgrammabilityConnectionPathsAsync(BxpConnection bxpConnection);
+    Task<(CommInfoDTO? eKernV2Info, CommInfoDTO? bxpInfo, CommInfoDTO? etbInfo)> CheckProgrammabilityConnectionPathsAsync(BxpConnection bxpConnection);
 
     /// <summary>
     /// Prüft den Verbindungsaufbau von der API multiplex-fähigen Schnittstelle zum angebundenen herkömmlichen Programmieradapter.
@@ -58,5 +58,5 @@ public interface ICommConnectionWorker : ICommBaseWorker
     /// <summary>
     /// Prüft den Verbindungsaufbau von der API multiplex-fähigen Schnittstelle zur angebundenen Türkomponente.
     /// </summary>
-    Task<(CommInfoDTO tcpTransp, CommInfoDTO tcpDoor)> CheckDoorWithControlOrEtbMotorUnitConnectionPathAsync(Benutzer benutzer, string? userSessionId = null);
+    Task<(CommInfoDTO? DoorInfo, CommInfoDTO? CommUnitInfo)> CheckDoorWithControlOrEtbMotorUnitConnectionPathAsync(Benutzer benutzer, string? userSessionId = null);
 }

@@ -58,7 +58,7 @@ public interface ICommProgrammiergeraeteWorker : ICommBaseWorker
     /// <summary>
     /// Both the flag and pinConfig are nullable, so one call may carry either, both or neither.
     /// </summary>
-    Task UpdateSystemConfigAsync(ProgrammiergeraetDTO connection, string userSessionId, SystemConfig.Types.EventNotActiveFlag? eventNotActiveFlag, (bool enabled, string pin)? pinConfig, blueControlAPI.Helper.GlobalEnums.ProgrammiergeraetKonfigZugriff zuErstVersuchen);
+    Task UpdateSystemConfigAsync(ProgrammiergeraetDTO connection, string userSessionId, SystemConfig.Types.EventNotActiveFlag? eventNotActiveFlag, (bool mitPinSichern, string pin)? pinConfig, blueControlAPI.Helper.GlobalEnums.ProgrammiergeraetKonfigZugriff zuErstVersuchen);
 
     /// <summary>
     /// Time configuration can be pushed via user and principal, a connection DTO, or an open

@@ -9,7 +9,7 @@ public interface IExtendedParametersWorker
     /// Returns the door component's state together with the touch terminal's state, which is null
     /// when the component has none.
     /// </summary>
-    Task<(ComponentStateDto doorComponentState, ComponentStateDto? touchTerminalState)> GetExtendedParametersAsync(Tuerkomponente doorComponent);
+    Task<(ComponentStateDto? ComponentState, ComponentStateDto? TouchTerminalState)> GetExtendedParametersAsync(Tuerkomponente doorComponent);
 
     /// <summary>
     /// Takes separate parameter lists for the door component and its touch terminal, so each list

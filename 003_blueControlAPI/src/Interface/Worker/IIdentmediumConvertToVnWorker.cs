@@ -15,5 +15,5 @@ public interface IIdentmediumConvertToVnWorker
     /// through the conversion.
     /// </summary>
     Task<IdentmedienConvertToVnResultDTO> ConvertToVnAsync(
-        List<(Schliessmedium identmedium, SchliessmediumDTO identmediumDto)> identmedien);
+        List<(Schliessmedium schliessmedium, SchliessmediumDTO dto)> identmedien);
 }
