@@ -8,7 +8,6 @@ using blueControlAPI.Interface.Helper.Authentication;
 using System.Collections;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Reflection;
-using static GlobalEnums;
 
 namespace blueControlAPI.Helper
 {

@@ -1,7 +1,6 @@
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using GlobalEnums;
 
 namespace blueControlAPI.Helper;
 

@@ -2,7 +2,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
-using GlobalEnums;
 
 namespace blueControlAPI.Helper
 {

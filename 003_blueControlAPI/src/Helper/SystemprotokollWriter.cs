@@ -4,7 +4,6 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using System.Threading.Tasks;
-using GlobalEnums;
 
 namespace blueControlAPI.Helper
 {

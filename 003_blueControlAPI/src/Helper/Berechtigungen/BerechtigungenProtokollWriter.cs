@@ -6,7 +6,6 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.Berechtigungen;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using static blueControlAPI.Globals.GlobalEnums;
 
 namespace blueControlAPI.Helper.Berechtigungen
 {

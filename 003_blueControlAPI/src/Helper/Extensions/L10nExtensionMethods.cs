@@ -11,7 +11,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Resources.Localization;
 using Microsoft.Extensions.Localization;
-using static blueControlAPI.GlobalEnums;
 
 namespace blueControlAPI.Helper.Extensions
 {
