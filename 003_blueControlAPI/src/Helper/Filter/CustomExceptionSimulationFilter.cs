@@ -55,7 +55,7 @@ public class CustomExceptionSimulationFilter : IActionFilter
 
         // Codes with no localized message fall back to the text for 00000.
         string message = _apiEnvironment.Loc
-            .GetLocalizedExceptionMessage(errorCode) ?? _apiEnvironment.Loc.ValueForKey(L10n.ExceptionCode._00000);
+            .GetLocalizedExceptionMessage(errorCode, null) ?? _apiEnvironment.Loc.ValueForKey(L10n.ExceptionCode._00000);
 
         var exception = CustomException.Create(errorCode, message);
         return exception;
