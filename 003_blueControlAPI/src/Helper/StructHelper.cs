@@ -55,6 +55,15 @@ namespace blueControlAPI.Helper
         }
 
         /// <summary>
+        /// Reads a little-endian integer; isUnsigned decides whether a buffer shorter than the type
+        /// is zero- (true) or sign-extended (false).
+        /// </summary>
+        public static T ReadAsLittleEndian<T>(ReadOnlySpan<byte> source, bool isUnsigned) where T : IBinaryInteger<T>
+        {
+            return T.ReadLittleEndian(source, isUnsigned);
+        }
+
+        /// <summary>
         /// Returns the number of bytes written; the span must hold at least the type's byte count.
         /// </summary>
         public static int WriteLittleEndian<T>(this T value, Span<byte> span) where T : IBinaryInteger<T>
