@@ -3,8 +3,8 @@ using blueControlAPI.ComTask.Connection;
 using blueControlAPI.ComTask.Logging;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
-using blueControlAPI.Datamodell.DTO.ZkzDTO;
+using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
+using static blueControlAPI.Datamodell.DTO.ZkzDTO;
 using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
@@ -14,7 +14,6 @@ using blueControlAPI.Interface.General;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using System.Linq.Expressions;
-using static blueControlAPI.ComTask.Component.ComTaskKomponenteBase;
 
 namespace blueControlAPI.ComTask.Helper;
 

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.MappingProfiles.ChangeActions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.ApiEnvironment;
@@ -10,7 +9,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
-public partial class EventManager(IApiEnvironment environment) : BaseDataManager<Event, EventDTO>(environment), IEventManager
+public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventManager
 {
     /// <summary>
     /// Builds one presence row per person matching the attribute filters, including people with no
