@@ -299,7 +299,7 @@ public sealed class ComTask :  IComTask, ITransientRequestQueueAccessor, IPausab
         }
         catch (Exception ex)
         {
-            _logger.Error(ex, $"Error when trying to reset transactions in transmission", comTaskConnection: _comTaskConnection);
+            _logger.Error(ex, $"Error when trying to reset transactions in transmission", connection: _comTaskConnection);
             ErrorMonitoringService.CaptureException(apiEnvironment, ex);
         }
     }

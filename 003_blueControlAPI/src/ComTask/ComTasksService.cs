@@ -286,8 +286,8 @@ public class ComTasksService : IComTasksService
     // status report only lists current connections.
     var connectionsToRemove =
       comTaskMonitor.GetStatusReport().Keys
-                    .Where(k => k.anlageId == anlageId)
-                    .Select(k => k.connection)
+                    .Where(k => k.AnlageId == anlageId)
+                    .Select(k => k.ComTaskConnection)
                     .ToList();
     foreach (var oldComTaskConnection in connectionsToRemove.Where(
                connection => comTaskConnections.All(comTaskConnection => !comTaskConnection.Equals(connection))))
@@ -451,7 +451,7 @@ public class ComTasksService : IComTasksService
     foreach (var runningTask in _runningComTasks)
     {
       if (runningTask.Key.anlageId != anlageId ||
-          runningTask.Key.comTaskConnection.Case != ComTaskCase.Tuerkomponente)
+          runningTask.Key.comTaskConnection.Case != ComTaskCase.Tap)
       {
         continue;
       }
@@ -576,7 +576,7 @@ public class ComTasksService : IComTasksService
             ex,
             $"Exception updating {componentConnectionStatus.Component.Type}.{nameof(Component.Kommunikationsgeraet.LetzterKontakt)} for component with LANBENEX {componentConnectionStatus.Component.LanbeNex} connected to {comTask.Connection}",
             connection: comTask.Connection,
-            lanbeNex: componentConnectionStatus.Component.LanbeNex);
+            lanbenex: componentConnectionStatus.Component.LanbeNex);
         }
       }
     }
@@ -597,7 +597,7 @@ public class ComTasksService : IComTasksService
   private ComTask? GetRunningComTaskForTap(long anlageId, long tuerkomponenteId)
   {
     return _runningComTasks.Where(it => it.Key.anlageId == anlageId
-                                        && it.Key.comTaskConnection.Case == ComTaskCase.Tuerkomponente
+                                        && it.Key.comTaskConnection.Case == ComTaskCase.Tap
                                         && it.Key.comTaskConnection.Tuerkomponenten.ContainsById(tuerkomponenteId)).Select(it => it.Value).FirstOrDefault();
   }
 

@@ -14,7 +14,7 @@ public record ComServerConnection(string Host, uint Port, long Id) : NetworkConn
     /// Create ComServer connection object from instance of ComServerConnection
     /// </summary>
     /// <returns>ComServerConnection object for use with TelteTix Framework</returns>
-    public TelteTix.Connection.ComServerConnection MakeComServerConnection() => new()
+    public WhComm.Connection.ComServerConnection MakeComServerConnection() => new()
     {
         ViaIp = new ConnectionViaIp
         {

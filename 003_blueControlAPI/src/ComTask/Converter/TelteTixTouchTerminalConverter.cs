@@ -16,7 +16,7 @@ namespace blueControlAPI.ComTask.Converter;
 /// Static mapper between the door-component data model and the TelteTix PIN terminal messages. It
 /// holds no state, so every method depends only on its arguments.
 /// </summary>
-internal static class TelteTixTouchTerminalConverter
+internal static class WhCommTouchTerminalConverter
 {
     /// <summary>
     /// Get <see cref="PinTerminalTexts"/> of a specific TouchTerminal component
@@ -179,4 +179,10 @@ internal static class TelteTixTouchTerminalConverter
     /// <returns>The format string used for the time in Unicode CLDR format.</returns>
     public static string GetFormatStringTime(Sprache language)
         => "%H:%M";
+
+    /// <summary>
+    /// The texts above name the key first: forwards to <see cref="L10nExtensionMethods.ValueForKey(IStringLocalizer{L10n}, string, Sprache)"/>.
+    /// </summary>
+    private static string ValueForKey(this string key, IStringLocalizer<L10n> localizer, Sprache sprache)
+        => localizer.ValueForKey(key, sprache);
 }

@@ -13,7 +13,7 @@ namespace blueControlAPI.ComTask.Converter;
 /// inverse to each other: when a value is added on either side, both switches need the new arm, or
 /// a round trip throws ArgumentOutOfRangeException.
 /// </summary>
-internal static class TelteTixTuerkomponenteConverter
+internal static class WhCommTuerkomponenteConverter
 {
     /// <summary>
     /// Zustand des Dauerfreigabe-Modus ausgehend von einem state von zkz
@@ -43,7 +43,7 @@ internal static class TelteTixTuerkomponenteConverter
     /// <param name="dauerfreigabeModus">Dauerfreigabe-Modus</param>
     /// <returns>Entsprechender Office mode; ohne Modus deaktiviert.</returns>
     /// <exception cref="ArgumentOutOfRangeException">Wenn der Zustand außerhalb des Bereichs liegt.</exception>
-    public static DoorParameter.Types.OfficeMode DauerfreigabeModusToTelteTixOfficeMode(DauerfreigabeModi? dauerfreigabeModus) =>
+    public static DoorParameter.Types.OfficeMode DauerfreigabeModusToWhCommOfficeMode(DauerfreigabeModi? dauerfreigabeModus) =>
         dauerfreigabeModus switch
         {
             DauerfreigabeModi.Deaktiviert => DoorParameter.Types.OfficeMode.Disabled,
@@ -66,13 +66,13 @@ internal static class TelteTixTuerkomponenteConverter
     /// <param name="modus">Remote release modus</param>
     /// <returns>Converted value</returns>
     /// <exception cref="ArgumentOutOfRangeException"></exception>
-    public static TelteTix.Tap.OpenDoorCommand.Types.Mode RemoteReleaseModusToTapTelteTixValue(ITuerkomponentenManager.RemoteReleaseModus modus) =>
+    public static WhComm.Tap.OpenDoorCommand.Types.Mode RemoteReleaseModusToTapWhCommValue(ITuerkomponentenManager.RemoteReleaseModus modus) =>
         modus switch
         {
-            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => TelteTix.Tap.OpenDoorCommand.Types.Mode.SetPermanent,
-            ITuerkomponentenManager.RemoteReleaseModus.Reset => TelteTix.Tap.OpenDoorCommand.Types.Mode.Reset,
-            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => TelteTix.Tap.OpenDoorCommand.Types.Mode.Temporary,
-            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => TelteTix.Tap.OpenDoorCommand.Types.Mode.UnlockTime,
+            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => WhComm.Tap.OpenDoorCommand.Types.Mode.SetPermanent,
+            ITuerkomponentenManager.RemoteReleaseModus.Reset => WhComm.Tap.OpenDoorCommand.Types.Mode.Reset,
+            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => WhComm.Tap.OpenDoorCommand.Types.Mode.Temporary,
+            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => WhComm.Tap.OpenDoorCommand.Types.Mode.UnlockTime,
             _ => throw new ArgumentOutOfRangeException(nameof(modus))
         };
 
@@ -82,13 +82,13 @@ internal static class TelteTixTuerkomponenteConverter
     /// <param name="modus">Remote release modus</param>
     /// <returns>Converted value</returns>
     /// <exception cref="ArgumentOutOfRangeException"></exception>
-    public static TelteTix.Zkz.OpenDoorCommand.Types.Mode RemoteReleaseModusToZkzTelteTixValue(ITuerkomponentenManager.RemoteReleaseModus modus) =>
+    public static WhComm.Zkz.OpenDoorCommand.Types.Mode RemoteReleaseModusToZkzWhCommValue(ITuerkomponentenManager.RemoteReleaseModus modus) =>
         modus switch
         {
-            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => TelteTix.Zkz.OpenDoorCommand.Types.Mode.SetPermanent,
-            ITuerkomponentenManager.RemoteReleaseModus.Reset => TelteTix.Zkz.OpenDoorCommand.Types.Mode.Reset,
-            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => TelteTix.Zkz.OpenDoorCommand.Types.Mode.Temporary,
-            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => TelteTix.Zkz.OpenDoorCommand.Types.Mode.UnlockTime,
+            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => WhComm.Zkz.OpenDoorCommand.Types.Mode.SetPermanent,
+            ITuerkomponentenManager.RemoteReleaseModus.Reset => WhComm.Zkz.OpenDoorCommand.Types.Mode.Reset,
+            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => WhComm.Zkz.OpenDoorCommand.Types.Mode.Temporary,
+            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => WhComm.Zkz.OpenDoorCommand.Types.Mode.UnlockTime,
             _ => throw new ArgumentOutOfRangeException(nameof(modus))
         };
 }

@@ -55,29 +55,29 @@ public class ComTaskLogger(ILogger logger)
         logger.Log(logLevel, exception, sb.ToString(), parameters.ToArray());
     }
 
-    public void Debug(string message, long? lanbenex = null, IComTaskConnection? comTaskConnection = null)
+    public void Debug(string message, long? lanbenex = null, IComTaskConnection? connection = null)
     {
-        Log(LogLevel.Debug, null, message, lanbenex, comTaskConnection);
+        Log(LogLevel.Debug, null, message, lanbenex, connection);
     }
 
-    public void Error(Exception ex, string message, long? lanbenex = null, IComTaskConnection? comTaskConnection = null)
+    public void Error(Exception ex, string message, long? lanbenex = null, IComTaskConnection? connection = null)
     {
-        Log(LogLevel.Error, ex, message, lanbenex, comTaskConnection);
+        Log(LogLevel.Error, ex, message, lanbenex, connection);
     }
 
-    public void Info(string message, long? lanbenex = null, IComTaskConnection? comTaskConnection = null)
+    public void Info(string message, long? lanbenex = null, IComTaskConnection? connection = null)
     {
-        Log(LogLevel.Information, null, message, lanbenex, comTaskConnection);
+        Log(LogLevel.Information, null, message, lanbenex, connection);
     }
 
-    public void Info(Exception ex, string message, long? lanbenex = null, IComTaskConnection? comTaskConnection = null)
+    public void Info(Exception ex, string message, long? lanbenex = null, IComTaskConnection? connection = null)
     {
-        Log(LogLevel.Information, ex, message, lanbenex, comTaskConnection);
+        Log(LogLevel.Information, ex, message, lanbenex, connection);
     }
 
-    public void Warning(Exception ex, string message, long? lanbenex = null, IComTaskConnection? comTaskConnection = null)
+    public void Warning(Exception ex, string message, long? lanbenex = null, IComTaskConnection? connection = null)
     {
-        Log(LogLevel.Warning, ex, message, lanbenex, comTaskConnection);
+        Log(LogLevel.Warning, ex, message, lanbenex, connection);
     }
 
     /// <summary>

@@ -369,7 +369,7 @@ public sealed class ComTaskStreamingTask(
             _logger.Error(null, $"Got Error Response from component. " +
                         $"Error: {response.Error!.Message}. " +
                         $"Trying to recover by sending '{requestCommandCase}' request.",
-                lanbeNex: lanbenex);
+                lanbenex: lanbenex);
             if (lanbenex != null)
             {
                 await NotifyErrorAsync(response, lanbenex.Value);
@@ -393,12 +393,12 @@ public sealed class ComTaskStreamingTask(
                 _logger.Error(null, $"Got Error Response when trying to recover from error " +
                             $"with '{requestCommandCase}' request. " +
                             $"Error: {recoverFromErrorResponse.Error.Message}.",
-                    lanbeNex: lanbenex);
+                    lanbenex: lanbenex);
             }
             else
             {
                 _logger.Info($"'{requestCommandCase}' request to recover from previous component error " +
-                           "was handled successfully.", lanbeNex: lanbenex);
+                           "was handled successfully.", lanbenex: lanbenex);
             }
         }
 
@@ -478,7 +478,7 @@ public sealed class ComTaskStreamingTask(
                 _logger.Error(null,
                     $"Got Error Response from component. Error: {response.Error.Message}. " +
                     $"Corresponding Transaktion-Ids: {ComTaskLogger.FormatTransaktionIds(transaktionIds)}",
-                    lanbeNex: response.HasLanbenex ? response.Lanbenex : null);
+                    lanbenex: response.HasLanbenex ? response.Lanbenex : null);
                 await StoreErrorInTransaktionAsync(response, apiEnvironment, transaktionIds)
                     .ConfigureAwait(false);
 
@@ -527,7 +527,7 @@ public sealed class ComTaskStreamingTask(
         {
             _logger.Error(exception,
                 "Failed processing response with case " + response.ResultCaseName,
-                lanbeNex: component.LanbeNex);
+                lanbenex: component.LanbeNex);
         }
 
         return stopComTask ? ProcessResponseResult.StopComTask : ProcessResponseResult.Default;
@@ -710,7 +710,7 @@ public sealed class ComTaskStreamingTask(
         if (eventResponse.EventList.Count < 1)
         {
             _logger.Debug("Got Event without EventData. Nothing to do.",
-                lanbeNex: response.HasLanbenex ? response.Lanbenex : null);
+                lanbenex: response.HasLanbenex ? response.Lanbenex : null);
             return null;
         }
 
@@ -736,7 +736,7 @@ public sealed class ComTaskStreamingTask(
             catch (Exception e)
             {
                 _logger.Error(e, "Error handling event response in handler " + handler.GetType().Name,
-                    lanbeNex: response.HasLanbenex ? response.Lanbenex : null);
+                    lanbenex: response.HasLanbenex ? response.Lanbenex : null);
             }
         }
 
@@ -765,7 +765,7 @@ public sealed class ComTaskStreamingTask(
                 // When the WhUids disagree, the response value is kept and only logged, so the
                 // response is matched to the component it names.
                 _logger.Error(null, $"Got Response for LanbeNex {response.Lanbenex} but request asked for {requestLanbeNex}",
-                    lanbeNex: response.HasLanbenex ? response.Lanbenex : null);
+                    lanbenex: response.HasLanbenex ? response.Lanbenex : null);
             }
         }
 
@@ -790,7 +790,7 @@ public sealed class ComTaskStreamingTask(
         // Unknown LanbeNex. Not handled by this ComTask. Might be unknown to the DB, too.
 
         _logger.Error(null, $"Got Response for unknown LanbeNex {response.Lanbenex}: Not managed by this ComTask.",
-            lanbeNex: response.HasLanbenex ? response.Lanbenex : null);
+            lanbenex: response.HasLanbenex ? response.Lanbenex : null);
 
         return null;
     }

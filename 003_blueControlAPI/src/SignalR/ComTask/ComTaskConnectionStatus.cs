@@ -16,11 +16,11 @@ public record ComTaskConnection(long Id, GeraeteType GeraeteType, string Host, u
 {
     public static ComTaskConnection FromComTaskConnection(IComTaskConnection comTaskConnection)
     {
-        // Any case other than Zkz maps to Whg, so a new ComTaskCase value would silently report as
-        // Whg.
+        // Any case other than Zkz maps to ComServer, so a new ComTaskCase value would silently report as
+        // ComServer.
         return new ComTaskConnection(
             comTaskConnection.ConnectionDeviceId,
-            comTaskConnection.Case == ComTaskCase.Zkz ? GeraeteType.Zkz : GeraeteType.Whg,
+            comTaskConnection.Case == ComTaskCase.Zkz ? GeraeteType.Zkz : GeraeteType.ComServer,
             comTaskConnection.Host,
             comTaskConnection.Port);
     }

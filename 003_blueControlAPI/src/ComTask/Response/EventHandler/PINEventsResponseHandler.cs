@@ -32,7 +32,7 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
         Handlers = RegisterHandlers();
     }
 
-    public async Task HandleEvent(TelteTix.ICommReadEventsResponse responseEvent, long? tuerkomponenteId, long? zkzId, IApiEnvironment apiEnvironment)
+    public async Task HandleEvent(WhComm.ICommReadEventsResponse responseEvent, long? tuerkomponenteId, long? zkzId, IApiEnvironment apiEnvironment)
     {
         // SingleOrDefault throws when more than one registered handler claims the same response,
         // so the predicates below must stay mutually exclusive for any one event.
@@ -50,7 +50,7 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
                 var dcId = tuerkomponenteId ?? throw new InvalidOperationException("Door component ID must be provided for TAP event handling.");
                 // The cast relies on a TAP handler only claiming TAP responses through
                 // HasAuthority.
-                await tapEventHandler.HandleResponseAsync((TelteTix.Tap.ReadEventsResponse)responseEvent, dcId, apiEnvironment);
+                await tapEventHandler.HandleResponseAsync((WhComm.Tap.ReadEventsResponse)responseEvent, dcId, apiEnvironment);
                 break;
             }
             case EventHandlerFactory.IZkzEventHandler zkzEventHandler:
@@ -58,7 +58,7 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
                 // ZKZ handlers need the access terminal ID, which is passed separately from the
                 // door component ID.
                 var zkzDeviceId = zkzId ?? throw new InvalidOperationException("ZKZ ID must be provided for ZKZ event handling.");
-                await zkzEventHandler.HandleResponseAsync((TelteTix.Zkz.ReadEventsResponse)responseEvent, zkzDeviceId, apiEnvironment);
+                await zkzEventHandler.HandleResponseAsync((WhComm.Zkz.ReadEventsResponse)responseEvent, zkzDeviceId, apiEnvironment);
                 break;
             }
             default:
@@ -88,7 +88,7 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
                     await _schliessmedienManager.SetNewPinAsync(identMedium, data.Hash.ToByteArray(), data.SilentAlarmHash.ToByteArray(), data.Salt.ToByteArray());
                 }),
             _handlerFactory.CreateZkzEventInformationHandler(
-                e => e.Status == global::blueControlAPI.TelteTix.Events.ZkzEvents.Types.EventInformation.Types.Status.NewPinCode,
+                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.NewPinCode,
                 async (_, e, _, identMedium, _) =>
                 {
                     var data = e.InfoNewPinCodeData.PinCodeHashData;
@@ -102,7 +102,7 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
                     await _schliessmedienManager.ResetPinAttemptsAsync(identMedium);
                 }),
             _handlerFactory.CreateZkzEventInformationHandler(
-                e => e.Status == global::blueControlAPI.TelteTix.Events.ZkzEvents.Types.EventInformation.Types.Status.PinOk,
+                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.PinOk,
                 async (_, _, _, identMedium, _) =>
                 {
                     await _schliessmedienManager.ResetPinAttemptsAsync(identMedium);
@@ -115,7 +115,7 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
                     await _alarmeManager.AlarmEventAsync(global::blueControlAPI.Helper.GlobalEnums.Alarmtypen.StillerAlarm, dc.Id, identMedium.Id, null, string.Empty, time);
                 }),
             _handlerFactory.CreateZkzEventInformationHandler(
-                e => e.Status == global::blueControlAPI.TelteTix.Events.ZkzEvents.Types.EventInformation.Types.Status.SilentAlarm,
+                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.SilentAlarm,
                 async (time, _, dc, identMedium, _) =>
                 {
                     await _alarmeManager.AlarmEventAsync(global::blueControlAPI.Helper.GlobalEnums.Alarmtypen.StillerAlarm, dc.Id, identMedium.Id, null, string.Empty, time);

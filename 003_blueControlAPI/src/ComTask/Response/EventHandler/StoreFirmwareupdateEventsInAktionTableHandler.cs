@@ -9,7 +9,7 @@ namespace blueControlAPI.ComTask.Response.EventHandler;
 
 public class StoreFirmwareupdateEventsInAktionTableHandler : IComTaskEventHandler
 {
-    public async Task HandleEvent(TelteTix.ICommReadEventsResponse responseEvent, long? tuerkomponenteId, long? zkzId, IApiEnvironment apiEnvironment)
+    public async Task HandleEvent(WhComm.ICommReadEventsResponse responseEvent, long? tuerkomponenteId, long? zkzId, IApiEnvironment apiEnvironment)
     {
         // Only TAP responses belonging to a known door component carry update events for this
         // table; anything else is skipped.

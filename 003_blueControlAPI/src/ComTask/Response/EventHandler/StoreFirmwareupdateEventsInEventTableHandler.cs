@@ -57,13 +57,13 @@ public class StoreFirmwareupdateEventsInEventTableHandler : IComTaskEventHandler
         // Determine the event code
         var eventCode = eventData.Update?.PayloadCase switch
         {
-            TelteTix.Events.Update.PayloadOneofCase.FirmwareUpdateAuthorized => 0,
-            TelteTix.Events.Update.PayloadOneofCase.FirmwareUpdateUploadComplete => 1,
-            TelteTix.Events.Update.PayloadOneofCase.FirmwareUpdateVerified => 2,
-            TelteTix.Events.Update.PayloadOneofCase.FirmwareUpdateInstallationStarted => 3,
-            TelteTix.Events.Update.PayloadOneofCase.FirmwareUpdateInstallationFinished => 4,
-            TelteTix.Events.Update.PayloadOneofCase.FirmwareUpdateAborted => 5,
-            TelteTix.Events.Update.PayloadOneofCase.FirmwareUpdateErrorLoadUpdateContinuationData => 6,
+            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateAuthorized => 0,
+            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateUploadComplete => 1,
+            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateVerified => 2,
+            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateInstallationStarted => 3,
+            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateInstallationFinished => 4,
+            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateAborted => 5,
+            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateErrorLoadUpdateContinuationData => 6,
             _ => throw new ArgumentOutOfRangeException($"Invalid payload case {eventData.Update?.PayloadCase}.")
         };
 

@@ -194,29 +194,29 @@ public partial class StoreTapEventsInEventTableHandler(ILogger<StoreTapEventsInE
                 dbEvent.Berechtigt = true;
                 return (dbEvent, null);
             case TapEvents.PayloadOneofCase.EventSystem:
-                dbEvent.EventCode = (int)EventCodes.ControlMonitoringIntervalSend;
+                dbEvent.EventCode = (int)TapEventCode.EventSystem;
                 dbEvent.EventCategory = EventCategory.Status;
                 // A null Berechtigt marks the event as hidden; status and monitoring payloads use
                 // this.
                 dbEvent.Berechtigt = null; // hide event
                 return (dbEvent, @event.TapEvents.EventSystem);
             case TapEvents.PayloadOneofCase.EventError:
-                dbEvent.EventCode = (int)EventCodes.ControlErrorTapToControlMessageQueue;
+                dbEvent.EventCode = (int)TapEventCode.EventError;
                 dbEvent.EventCategory = EventCategory.BookUp;
                 dbEvent.Berechtigt = false;
                 return (dbEvent, @event.TapEvents.EventError);
             case TapEvents.PayloadOneofCase.SuccessBookupInterval:
-                dbEvent.EventCode = (int)EventCodes.TapIdentmediumIntervalBooking;
+                dbEvent.EventCode = (int)TapEventCode.SuccessBookUpInterval;
                 dbEvent.EventCategory = EventCategory.BookUp;
                 dbEvent.Berechtigt = true;
                 return (dbEvent, @event.TapEvents.SuccessBookupInterval);
             case TapEvents.PayloadOneofCase.SuccessBookupData:
-                dbEvent.EventCode = (int)EventCodes.TapIdentmediumBooking;
+                dbEvent.EventCode = (int)TapEventCode.SuccessBookUpData;
                 dbEvent.EventCategory = EventCategory.BookUp;
                 dbEvent.Berechtigt = true;
                 return (dbEvent, @event.TapEvents.SuccessBookupData);
             case TapEvents.PayloadOneofCase.VnEvents:
-                dbEvent.EventCode = (int)EventCodes.VnTransaktionEvents;
+                dbEvent.EventCode = (int)TapEventCode.VnEvents;
                 if (@event.TapEvents.VnEvents.Event.PayloadCase is TransponderEvent.PayloadOneofCase.ReaderStateChanged) // hide event
                 {
                     dbEvent.EventCategory = EventCategory.Status;
@@ -235,37 +235,37 @@ public partial class StoreTapEventsInEventTableHandler(ILogger<StoreTapEventsInE
                 dbEvent.UhrzeitUngueltig = @event.TapEvents.VnEvents.Event.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.Time;
                 return (dbEvent, @event.TapEvents.VnEvents);
             case TapEvents.PayloadOneofCase.RVnTransactLocal:
-                dbEvent.EventCode = (int)EventCodes.RVnTransaktionLocal;
+                dbEvent.EventCode = (int)TapEventCode.RVnTransactLocal;
                 dbEvent.EventCategory = EventCategory.BookUp;
                 dbEvent.Berechtigt = true;
                 return (dbEvent, @event.TapEvents.RVnTransactLocal);
             case TapEvents.PayloadOneofCase.RVnTransactGlobalViral:
-                dbEvent.EventCode = (int)EventCodes.RVnTransaktionGlobalViral;
+                dbEvent.EventCode = (int)TapEventCode.RVnTransactGlobalViral;
                 dbEvent.EventCategory = EventCategory.BookUp;
                 dbEvent.Berechtigt = true;
                 return (dbEvent, @event.TapEvents.RVnTransactGlobalViral);
             case TapEvents.PayloadOneofCase.EventInformation:
-                dbEvent.EventCode = (int)EventCodes.EventInformation;
+                dbEvent.EventCode = (int)TapEventCode.EventInformation;
                 dbEvent.EventCategory = @event.TapEvents.EventInformation.Status == TapEvents.Types.EventInformation.Types.Status.Warning32 ? EventCategory.Status: EventCategory.BookUp;
                 dbEvent.Berechtigt = true;
                 return (dbEvent, @event.TapEvents.EventInformation);
             case TapEvents.PayloadOneofCase.AccessAuthorized:
-                dbEvent.EventCode = (int)EventCodes.TapGateway7037AccessAuthorized;
+                dbEvent.EventCode = (int)TapEventCode.AccessAuthorized;
                 dbEvent.EventCategory = EventCategory.Access;
                 dbEvent.Berechtigt = true;
                 return (dbEvent, @event.TapEvents.AccessAuthorized);
             case TapEvents.PayloadOneofCase.AccessBlocked:
-                dbEvent.EventCode = (int)EventCodes.TapGateway7037AccessBlocked;
+                dbEvent.EventCode = (int)TapEventCode.AccessBlocked;
                 dbEvent.EventCategory = EventCategory.Access;
                 dbEvent.Berechtigt = false;
                 return (dbEvent, @event.TapEvents.AccessBlocked);
             case TapEvents.PayloadOneofCase.AccessMonitoring:
-                dbEvent.EventCode = (int)EventCodes.TapGateway7037AccessMonitoring;
+                dbEvent.EventCode = (int)TapEventCode.Monitoring;
                 dbEvent.EventCategory = EventCategory.Status;
                 dbEvent.Berechtigt = null; // hide event
                 return (dbEvent, @event.TapEvents.AccessMonitoring);
             case TapEvents.PayloadOneofCase.AccessSystem:
-                dbEvent.EventCode = (int)EventCodes.TapGateway7037AccessSystem;
+                dbEvent.EventCode = (int)TapEventCode.System;
                 dbEvent.EventCategory = EventCategory.Status;
                 dbEvent.Berechtigt = null; // hide event
                 return (dbEvent, @event.TapEvents.AccessSystem);

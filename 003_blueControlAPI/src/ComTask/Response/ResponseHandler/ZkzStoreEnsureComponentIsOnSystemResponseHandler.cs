@@ -13,6 +13,7 @@ using blueControlAPI.Worker;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Common;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using System;

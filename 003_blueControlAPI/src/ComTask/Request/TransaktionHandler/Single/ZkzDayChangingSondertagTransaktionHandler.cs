@@ -3,6 +3,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
 {

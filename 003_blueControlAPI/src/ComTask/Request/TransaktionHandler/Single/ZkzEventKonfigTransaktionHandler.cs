@@ -6,6 +6,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 
 using EventConfig = blueControlAPI.WhComm.Zkz.EventConfig;
 using Types = blueControlAPI.WhComm.Zkz.EventConfig.Types;

@@ -11,8 +11,8 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 /// </summary>
 public class ZkzInitTransaktionHandler : IZkzComTaskSingleTransaktionHandler
 {
-    public Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp =>
-        Helper.GlobalEnums.TransaktionsTyp.InitKomponenteVn;
+    public blueControlAPI.Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp =>
+        blueControlAPI.Helper.GlobalEnums.TransaktionsTyp.InitKomponenteVn;
     
     public int TransaktionArt => 0;
     

@@ -4,6 +4,7 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using System.Threading.Tasks;

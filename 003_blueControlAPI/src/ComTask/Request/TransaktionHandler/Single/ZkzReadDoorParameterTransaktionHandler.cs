@@ -11,7 +11,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 /// </summary>
 public class ZkzReadDoorParameterTransaktionHandler : IZkzComTaskSingleTransaktionHandler
 {
-    public Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => Helper.GlobalEnums.TransaktionsTyp.ReadKomponenteVn;
+    public blueControlAPI.Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => blueControlAPI.Helper.GlobalEnums.TransaktionsTyp.ReadKomponenteVn;
     
     public int TransaktionArt => 0;
     

@@ -11,7 +11,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 /// </summary>
 public class ZkzReadInfoTransaktionHandler : IZkzComTaskSingleTransaktionHandler
 {
-    public Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => Helper.GlobalEnums.TransaktionsTyp.ZkzReadInfo;
+    public blueControlAPI.Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => blueControlAPI.Helper.GlobalEnums.TransaktionsTyp.ZkzReadInfo;
     
     public int TransaktionArt => 0;
     

@@ -10,7 +10,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 
 public class ZkzReplaceMainModuleTransaktionHandler : IZkzComTaskSingleTransaktionHandler
 {
-    public Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => Helper.GlobalEnums.TransaktionsTyp.ZkzReplaceMainModule;
+    public blueControlAPI.Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => blueControlAPI.Helper.GlobalEnums.TransaktionsTyp.ZkzReplaceMainModule;
     
     public int TransaktionArt => 0;
     

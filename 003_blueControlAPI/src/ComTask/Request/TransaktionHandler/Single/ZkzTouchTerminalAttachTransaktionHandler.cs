@@ -6,6 +6,7 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 using Microsoft.EntityFrameworkCore;
 using System.Threading.Tasks;
 
@@ -65,10 +66,10 @@ public partial class ZkzTouchTerminalAttachTransaktionHandler : BaseZkzComTaskSi
             AttachPinTerminal = new AttachPinTerminalCommand
             {
                 DoorNumber = (uint)tuerkomponente.ZkzModulAdresse!.Value,
-                Settings = TelteTixTouchTerminalConverter.GetTouchTerminalSettings(
+                Settings = WhCommTouchTerminalConverter.GetTouchTerminalSettings(
                     tuerkomponente.TouchTerminal, 
                     systemeinstellungen),
-                Texts = TelteTixTouchTerminalConverter.GetTouchTerminalTexts(
+                Texts = WhCommTouchTerminalConverter.GetTouchTerminalTexts(
                     tuerkomponente, 
                     apiEnvironment.Loc),
                 Lanbenex = tuerkomponente.TouchTerminal.LanbeNex,

@@ -5,6 +5,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Common;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 using Microsoft.EntityFrameworkCore;
 
 // ReSharper disable once CheckNamespace

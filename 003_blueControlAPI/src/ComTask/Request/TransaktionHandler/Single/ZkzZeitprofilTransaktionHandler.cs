@@ -6,6 +6,7 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.WhComm.Common;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 
 // ReSharper disable once CheckNamespace
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;

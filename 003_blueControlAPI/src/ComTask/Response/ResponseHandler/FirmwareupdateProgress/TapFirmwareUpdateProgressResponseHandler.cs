@@ -32,7 +32,7 @@ public partial class TapFirmwareUpdateProgressResponseHandler(ILogger<TapFirmwar
   {
     // Only Tap sync requests with a SyncResponse are handled here. Any other pairing is logged and
     // ends reading with the default result, so no progress is tracked for it.
-    if (request.Case != ComTaskSyncRequest.CaseType.TapSyncRequest || request.TapSyncRequest is null ||
+    if (request.Case != ComTaskCase.Tap || request.TapSyncRequest is null ||
         response is not SyncResponse castedResponse)
     {
       ComTaskResponseHandlerLog.LogInvalidRequestOrResponseForHandler(

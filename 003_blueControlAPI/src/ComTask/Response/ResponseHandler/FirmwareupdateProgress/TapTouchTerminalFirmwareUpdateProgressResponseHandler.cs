@@ -48,7 +48,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
         {
             // Guards against requests routed here that are not tap requests or replies that are
             // not sync responses; these end the task without touching the database.
-            if (request.Case != Request.ComTaskSyncRequest.CaseType.TapSyncRequest || request.TapSyncRequest is not { } requestContent
+            if (request.Case != ComTaskCase.Tap || request.TapSyncRequest is not { } requestContent
                 || response is not SyncResponse responseContent)
             {
                 logger.LogInvalidRequestOrResponseForHandler(nameof(TapTouchTerminalFirmwareUpdateProgressResponseHandler), ComTaskCase.Tap, request, response);
@@ -80,7 +80,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
             switch (result.Case)
             {
                 case FirmwareupdateProgressHandlerResult.ResultCase.UpdateStarted:
-                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, Helper.GlobalEnums.SystemEreignis.TuerkomponenteTouchTerminalFirmwareUpdateStart, tuerkomponenteId);
+                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteTouchTerminalFirmwareUpdateStart, tuerkomponenteId);
                     await WriteTuerkomponenteAktionAsync(apiEnvironment, Datamodell.DTO.TuerkomponentenAktionDTO.Type.TouchTerminalFirmwareUpdateInstallationStarted, tuerkomponenteId);
                     return ComTaskResponseHandlerResult.ContinueReading;
 
@@ -94,7 +94,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
                 case FirmwareupdateProgressHandlerResult.ResultCase.Error:
                     LogFirmwareupdateError(tuerkomponenteId, touchTerminalLanbeNex, responseContent.Error);
 
-                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, Helper.GlobalEnums.SystemEreignis.TuerkomponenteTouchTerminalFirmwareUpdateError, tuerkomponenteId);
+                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteTouchTerminalFirmwareUpdateError, tuerkomponenteId);
                     await WriteTuerkomponenteAktionAsync(apiEnvironment, Datamodell.DTO.TuerkomponentenAktionDTO.Type.TouchTerminalFirmwareUpdateAborted, tuerkomponenteId);
                     return ComTaskResponseHandlerResult.Default;
 
@@ -118,7 +118,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
         /// </summary>
         private async Task HandleFirmwareupdateFinishedAsync(IApiEnvironment apiEnvironment, long tuerkomponenteId, string firmwareVersion)
         {
-            await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, Helper.GlobalEnums.SystemEreignis.TuerkomponenteTouchTerminalFirmwareUpdateEnd, tuerkomponenteId);
+            await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteTouchTerminalFirmwareUpdateEnd, tuerkomponenteId);
             await WriteTuerkomponenteAktionAsync(apiEnvironment, Datamodell.DTO.TuerkomponentenAktionDTO.Type.TouchTerminalFirmwareUpdateInstallationFinished, tuerkomponenteId);
 
             // Update database of TouchTerminal

@@ -73,7 +73,7 @@ public partial class ZkzAttachedComponentFirmwareupdateProgressResponseHandler: 
             case FirmwareupdateProgressHandlerResult.ResultCase.UpdateStarted:
                 if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Tuerkomponente)
                 {
-                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateStart, updateTargetLanbeNex);
+                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateStart, updateTargetLanbeNex);
                 }
                 else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.TouchTerminal)
                 {
@@ -117,7 +117,7 @@ public partial class ZkzAttachedComponentFirmwareupdateProgressResponseHandler: 
                 LogFirmwareupdateError(updateTargetLanbeNex, syncResponse.Error);
                 if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Tuerkomponente)
                 {
-                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateError, updateTargetLanbeNex);
+                    await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateError, updateTargetLanbeNex);
                 }
                 else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.TouchTerminal)
                 {
@@ -164,7 +164,7 @@ public partial class ZkzAttachedComponentFirmwareupdateProgressResponseHandler: 
 
     private async Task HandleOnlinereaderFirmwareupdateFinishedAsync(IApiEnvironment apiEnvironment, uint tuerkomponenteLanbeNex, string firmwareVersion)
     {
-        await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateEnd, tuerkomponenteLanbeNex);
+        await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateEnd, tuerkomponenteLanbeNex);
         // An empty or whitespace version still records the update end, but leaves the stored
         // version and the availability unchanged.
         if (!string.IsNullOrWhiteSpace(firmwareVersion))
