@@ -84,7 +84,7 @@ public class ComServerZkzComTaskConnection : IComTaskConnection, IEquatable<ComS
     public ComTaskComponent? GetComponentByLanbeNex(long lanbeNex)
     {
         // Hubs are searched first, so a hub sharing a lanbeNex with a door component wins.
-        var zkz = _zkzs.Values.FirstOrDefault(it => it.LanbeNex == lanbeNex);
+        ComTaskComponent? zkz = _zkzs.Values.FirstOrDefault(it => it.LanbeNex == lanbeNex);
         return zkz ?? Tuerkomponenten.GetByLanbeNex(lanbeNex);
     }
 

@@ -60,9 +60,9 @@ public class ComTaskLogger(ILogger logger)
         Log(LogLevel.Debug, null, message, lanbenex, connection);
     }
 
-    public void Error(Exception ex, string message, long? lanbenex = null, IComTaskConnection? connection = null)
+    public void Error(Exception? exception, string message, long? lanbenex = null, IComTaskConnection? connection = null)
     {
-        Log(LogLevel.Error, ex, message, lanbenex, connection);
+        Log(LogLevel.Error, exception, message, lanbenex, connection);
     }
 
     public void Info(string message, long? lanbenex = null, IComTaskConnection? connection = null)

@@ -380,7 +380,7 @@ public sealed class ComTaskStreamingTask(
             await _requestChannel.OnResponseReceivedAsync(request, response)
                 .ConfigureAwait(false);
 
-            _comTaskConnection.OnResponseReceived(failed: true);
+            _comTaskConnection.OnResponseReceived(isConnectionFailedResponse: true);
             _comTaskConnection.SetSyncRequestConnection(recoverFromErrorRequest, lanbenex);
             await streamingConnection.WriteAsync(recoverFromErrorRequest, cancellationToken)
                 .ConfigureAwait(false);

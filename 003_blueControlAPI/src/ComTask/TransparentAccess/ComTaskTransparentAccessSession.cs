@@ -112,7 +112,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
         // untouched.
         if (!comTaskComponent.SupportsSession)
         {
-            throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture));
+            throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture), null);
         }
 
         // Start building requests.
@@ -124,14 +124,14 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
 
         if (sessionStartRequest == null)
         {
-            throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture));
+            throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture), null);
         }
 
         ComTaskSyncRequest? sessionStopRequest = comTask.Connection.GetSessionStopRequest(lanbenex);
 
         if (sessionStopRequest == null)
         {
-            throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture));
+            throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture), null);
         }
 
         // Checked after all requests are built, so every validation failure happens while
@@ -163,6 +163,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
             if (sessionStartResponse.Error is { } error)
             {
                 comTask.Logger.Error(
+                    exception: null,
                     message: $"Transparent access session start request for component {lanbenex} failed with error: {sessionStartResponse.Error.Message}",
                     lanbenex: lanbenex
                 );
@@ -171,7 +172,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
                 // unsupported, not as a generic error.
                 if (error.InfoCase == ErrorResponse.InfoOneofCase.SessionNotSupported)
                 {
-                    throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture));
+                    throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture), null);
                 }
 
                 error.ThrowError();
@@ -397,6 +398,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
                 })
             {
                 _comTask.Logger.Error(
+                    exception: null,
                     message: $"Transparent access session stop request for component {Lanbenex} failed with error: {sessionStopResponse.Error?.Message}",
                     lanbenex: Lanbenex
                 );

@@ -103,7 +103,7 @@ public partial class WebSerialConnectionManager : IWebSerialConnectionManager, I
             );
 
         _transientConnectionCache.Set(key: transientConnectionId,
-                                      value: new TransientWebSerialConnectionInfo(anlageId: anlageId, userId: userId),
+                                      value: new TransientWebSerialConnectionInfo(AnlageId: anlageId, UserId: userId),
                                       options: options);
 
         LogNewTransientConnection(transientConnectionId);

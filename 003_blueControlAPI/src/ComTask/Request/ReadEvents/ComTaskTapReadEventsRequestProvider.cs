@@ -5,8 +5,8 @@ namespace blueControlAPI.ComTask.Request.ReadEvents
 {
   internal sealed class ComTaskTapReadEventsRequestProvider(
     TimeProvider timeProvider,
-    IReadOnlyCollection<ComTaskTuerkomponente> components,
-    Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory)
+    Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory,
+    IReadOnlyCollection<ComTaskTuerkomponente> components)
     : ComTaskReadEventsRequestProvider<ComTaskTuerkomponente, TapEventType>(timeProvider, components)
   {
     private readonly Factory.IComTaskSyncRequestFactory _requestFactory = comTaskSyncRequestFactory;

@@ -5,8 +5,8 @@ namespace blueControlAPI.ComTask.Request.ReadEvents
 {
   internal sealed class ComTaskZkzReadEventsRequestProvider(
     TimeProvider timeProvider,
-    IReadOnlyCollection<ComTaskZkzComponent> components,
-    Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory)
+    Factory.IComTaskSyncRequestFactory comTaskSyncRequestFactory,
+    IReadOnlyCollection<ComTaskZkzComponent> components)
     : ComTaskReadEventsRequestProvider<ComTaskZkzComponent, ZkzEventType>(timeProvider, components)
   {
     private readonly Factory.IComTaskSyncRequestFactory _requestFactory = comTaskSyncRequestFactory;

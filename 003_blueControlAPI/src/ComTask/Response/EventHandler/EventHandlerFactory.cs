@@ -187,7 +187,7 @@ namespace blueControlAPI.ComTask.Response.EventHandler
         /// </summary>
         private async Task<Schliessmedium> ResolveIdentificationMediumAsync(uint? lanbenex)
         {
-            if (lanbenex is not uint lanbenex)
+            if (lanbenex is null)
             {
                 // A missing LANBENEX gives no medium. The wrapper then logs it as unknown instead of
                 // calling the action.

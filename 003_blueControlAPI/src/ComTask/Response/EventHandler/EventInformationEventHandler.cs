@@ -217,10 +217,10 @@ public partial class EventInformationEventHandler(ILogger<EventInformationEventH
         await identmedienManager.AddAkkuHistorieAsync(
             identmedium.Id,
             new AktivschluesselAkkuzustand(
-                Datum: eventUtcDateTme,
-                Kapazitaet: rest,
-                ErsetzenInMonaten: beaBatteryStatusData.WarningBatteryLow,
-                LadeZyklen: beaBatteryStatusData.BatteryChargeCycles),
+                DateTimeUtc: eventUtcDateTme,
+                RestkapazitaetProzent: rest,
+                LadungNiedrig: beaBatteryStatusData.WarningBatteryLow,
+                Ladezyklen: beaBatteryStatusData.BatteryChargeCycles),
             principal);
     }
 

@@ -5,6 +5,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
+using EventId = blueControlAPI.Datamodell.DTO.EventId;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;
 

@@ -9,6 +9,7 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Events;
 using Google.Protobuf;
+using EventId = blueControlAPI.Datamodell.DTO.EventId;
 
 namespace blueControlAPI.ComTask.Response.EventHandler
 {

@@ -7,6 +7,7 @@ using blueControlAPI.ComTask.Request;
 using blueControlAPI.Worker;
 using blueControlAPI.Worker.MasterData;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Group
 {

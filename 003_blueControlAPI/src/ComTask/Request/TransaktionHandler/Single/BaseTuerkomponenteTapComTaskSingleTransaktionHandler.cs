@@ -25,7 +25,7 @@ public abstract class BaseTuerkomponenteTapComTaskSingleTransaktionHandler : ITa
         var tuerkomponente = tuerkomponentenManager.GetByIdWithAktorlist(tuerkomponenteId);
         // Throws ObjectNotFound naming the id when the door unit does not exist, so subclasses
         // always receive a non-null unit.
-        tuerkomponente ??=
+        tuerkomponente = tuerkomponente ??
             throw new ObjectNotFound(nameof(Tuerkomponente) + " " +
                                      tuerkomponenteId);
 

@@ -67,7 +67,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
 
             return new ComTaskTransaktionHandlerResult
             {
-                SyncRequests = new(syncRequest)
+                SyncRequests = [syncRequest]
             };
         }
 

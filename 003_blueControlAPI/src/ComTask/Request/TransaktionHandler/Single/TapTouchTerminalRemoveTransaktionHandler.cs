@@ -26,7 +26,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
 
             return Task.FromResult(new ComTaskTransaktionHandlerResult
             {
-                SyncRequests = new(new ComTaskSyncRequest(tapSyncRequestMessage))
+                SyncRequests = [new ComTaskSyncRequest(tapSyncRequestMessage)]
             });
         }
     }

@@ -132,7 +132,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
 
             return new()
             {
-                SyncRequests = new(new ComTaskSyncRequest(tapSyncRequestMessage))
+                SyncRequests = [new ComTaskSyncRequest(tapSyncRequestMessage)]
             };
         }
     }

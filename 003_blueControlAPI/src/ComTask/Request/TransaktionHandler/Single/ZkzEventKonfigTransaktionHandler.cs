@@ -79,7 +79,7 @@ public class ZkzEventKonfigTransaktionHandler : BaseZkzComTaskSingleTransaktionH
 
         ComTaskTransaktionHandlerResult result = new()
         {
-            SyncRequests = new(new ComTaskSyncRequest(syncRequest))
+            SyncRequests = [new ComTaskSyncRequest(syncRequest)]
         };
 
         return result;

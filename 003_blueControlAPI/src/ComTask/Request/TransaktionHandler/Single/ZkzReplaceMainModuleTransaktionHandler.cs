@@ -4,6 +4,7 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 using System.Threading.Tasks;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
