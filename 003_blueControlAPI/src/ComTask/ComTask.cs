@@ -9,37 +9,21 @@ using blueControlAPI.ComTask.Request.Channel;
 using blueControlAPI.ComTask.SubTasks;
 using blueControlAPI.Datamodell;
 using blueControlAPI.Datamodell.Conventions;
-using blueControlAPI.Entity;
-using blueControlAPI.Entity.Uebertragung;
 using Microsoft.EntityFrameworkCore;
 using static blueControlAPI.ComTask.Helper.ComTaskTransaktionDataManager;
-using static blueControlAPI.ComTask.Helper.ComTaskParameterManager;
-using static blueControlAPI.ComTask.Helper.ComTaskParameterManager.SyncMode;
-using static blueControlAPI.ComTask.Helper.ComTaskGruppenDownloadManager;
-using blueControlAPI.ComTask.Loader;
-using blueControlAPI.ComTask.Loader.ObjectLoader;
 using blueControlAPI.HostedServices;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ErrorMonitoring;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm;
-using blueControlAPI.Messaging.IncommingMessage.Converter;
-using blueControlAPI.Messaging.IncommingMessage.Parser;
-using blueControlAPI.Messaging.OutgoingMessage.Converter;
 using blueControlAPI.WhComm.DTO;
 using blueControlAPI.Worker.Comm;
 using Microsoft.Extensions.Primitives;
-using blueControlAPI.Auswertung.AlarmSearch;
 using blueControlAPI.ComTask.Connection;
 using blueControlAPI.ComTask.Connection.Streaming;
-using blueControlAPI.ComTask.Request.Types;
-using blueControlAPI.Entity.Ereignis;
-using blueControlAPI.ComTask.Controller.Pause;
 using blueControlAPI.Observability;
 using Grpc.Core;
 using Polly;
-using static blueControlAPI.ComTask.Helper.ComTaskSyncRequestHelper;
-using blueControlAPI.Interface.Streaming;
 using Microsoft.Extensions.Options;
 using blueControlAPI.Extensions;
 using Microsoft.Kiota.Abstractions;
@@ -47,7 +31,7 @@ using Microsoft.VisualStudio.Threading;
 
 namespace blueControlAPI.ComTask;
 
-public sealed class ComTask :  IComTask, ITransientRequestQueueAccessor, IPausableTask, IAsyncDisposable
+public sealed class ComTask :  IComTask, ITransientRequestQueueAccessor, IPausableTask, System.IAsyncDisposable
 {
     #region Fields
 
