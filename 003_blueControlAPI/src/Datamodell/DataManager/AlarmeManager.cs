@@ -62,7 +62,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// <summary>
         /// IQueryable<Alarm> mit Mandantenfilter zurückgeben
         /// </summary>
-        public override IQueryable<Alarm> EntityQueryBase => GetMandantFilter() is var mandantFilter && mandantFilter != null ? base.EntityQueryBase.Where(mandantFilter.Value.Filter) : base.EntityQueryBase;
+        public override IQueryable<Alarm> EntityQueryBase => GetMandantFilter() is var mandantFilter && mandantFilter != null ? base.EntityQueryBase.Where(mandantFilter.Value.filter) : base.EntityQueryBase;
 
         public override Alarm? GetByIdExternal(long id) => EntityDbSet.GetByIdWithFilter(id, GetMandantFilter());
         public override async Task<Alarm?> GetByIdExternalAsync(long id) =>  await EntityDbSet.GetByIdWithFilterAsync(id, GetMandantFilter());
@@ -363,7 +363,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// Returns null when there is no current tenant. In that case the queries above stay
         /// unfiltered.
         /// </summary>
-        public (Expression<Func<Alarm, bool>> Filter, Lazy<Func<Alarm, bool>> FilterDelegate)? GetMandantFilter()
+        public (Expression<Func<Alarm, bool>> filter, Lazy<Func<Alarm, bool>> filterFunc)? GetMandantFilter()
         {
             var mandant = ApiEnvironment.GetMandant();
             if(mandant == null)
@@ -378,7 +378,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// The cached filter is used only when the given tenant is the current one by Id. Any other
         /// tenant gets a freshly built filter, and the cache is not touched.
         /// </summary>
-        public (Expression<Func<Alarm, bool>> Filter, Lazy<Func<Alarm, bool>> FilterDelegate) GetMandantFilter(Mandant mandant)
+        public (Expression<Func<Alarm, bool>> filter, Lazy<Func<Alarm, bool>> filterFunc) GetMandantFilter(Mandant mandant)
         {
             var aktuellerMandant = ApiEnvironment.GetMandant();
             if(aktuellerMandant != null && aktuellerMandant.Id == mandant.Id)
@@ -545,7 +545,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         continue;
                     }
 
-                    var gefilterteAlarme = EntityDbSet.Where(GetMandantFilter(mandant).Filter);
+                    var gefilterteAlarme = EntityDbSet.Where(GetMandantFilter(mandant).filter);
                     alarmStatusMessage = await GetAlarmStatusMessageAsync(FilterOffeneAlarme(gefilterteAlarme));
                 }
                 else
@@ -628,7 +628,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         }
                         var tuerkomponenteInTenant = tenantPredicates.GetOrAdd(mandant,
                             (m, tuerkomponentenManager) => tuerkomponentenManager.Value.GetMandantFilter(m)
-                                .FilterDelegate.Value,
+                                .filterFunc.Value,
                             tuerkomponentenManager);
 
                         if(!tuerkomponenteInTenant(tuerkomponente))

@@ -33,7 +33,7 @@ public class BenutzerManager(IApiEnvironment apiEnv)
             // Every external lookup goes through the mandant filter, so users of other tenants
             // behave as not found.
             return filter.HasValue
-                ? base.EntityQueryBase.Where(filter.Value.Expression)
+                ? base.EntityQueryBase.Where(filter.Value.filter)
                 : base.EntityQueryBase;
         }
     }
@@ -519,7 +519,7 @@ public class BenutzerManager(IApiEnvironment apiEnv)
     /// Gets the mandant filter for the current context.
     /// </summary>
     /// <returns>The filter expression and compiled function, or null if no mandant is set.</returns>
-    public (Expression<Func<Benutzer, bool>> Expression, Lazy<Func<Benutzer, bool>> Compiled)? GetMandantFilter()
+    public (Expression<Func<Benutzer, bool>> filter, Lazy<Func<Benutzer, bool>> filterFunc)? GetMandantFilter()
     {
         var mandant = ApiEnvironment.GetMandant();
         // With no current mandant there is no filter, and queries cover all users.
@@ -531,7 +531,7 @@ public class BenutzerManager(IApiEnvironment apiEnv)
     /// </summary>
     /// <param name="mandant">The mandant to build the filter for.</param>
     /// <returns>The filter expression and compiled function.</returns>
-    public (Expression<Func<Benutzer, bool>> Expression, Lazy<Func<Benutzer, bool>> Compiled) GetMandantFilter(Mandant mandant)
+    public (Expression<Func<Benutzer, bool>> filter, Lazy<Func<Benutzer, bool>> filterFunc) GetMandantFilter(Mandant mandant)
     {
         var currentMandant = ApiEnvironment.GetMandant();
 

@@ -50,7 +50,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 			if (mandantFilter is { } filter)
 			{
 				return base.EntityQueryBase
-					.Where(filter.expression);
+					.Where(filter.filter);
 			}
 			return base.EntityQueryBase;
 		}
@@ -465,7 +465,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 	/// Gets the main Mandant filter expression and func for this data manager.
 	/// </summary>
 	/// <returns>A tuple with the filter expression and compiled func, or null if no Mandant filtering should be applied.</returns>
-	public (Expression<Func<BenutzergruppeBerechtigung, bool>> expression, Lazy<Func<BenutzergruppeBerechtigung, bool>> func)? GetMandantFilter()
+	public (Expression<Func<BenutzergruppeBerechtigung, bool>> filter, Lazy<Func<BenutzergruppeBerechtigung, bool>> filterFunc)? GetMandantFilter()
 	{
 		var mandant = ApiEnvironment.GetMandant();
 		if (mandant == null) return null;
@@ -477,7 +477,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 	/// Gets the main Mandant filter expression and func for this data manager using a specified Mandant.
 	/// </summary>
 	/// <returns>A tuple with the filter expression and compiled func for a specified Mandant entity.</returns>
-	public (Expression<Func<BenutzergruppeBerechtigung, bool>> expression, Lazy<Func<BenutzergruppeBerechtigung, bool>> func) GetMandantFilter(Mandant mandant)
+	public (Expression<Func<BenutzergruppeBerechtigung, bool>> filter, Lazy<Func<BenutzergruppeBerechtigung, bool>> filterFunc) GetMandantFilter(Mandant mandant)
 	{
 		var currentMandant = ApiEnvironment.GetMandant();
 		// Only the current request's Mandant goes through the cache, so a filter built for another

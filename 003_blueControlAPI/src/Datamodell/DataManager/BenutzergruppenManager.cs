@@ -38,7 +38,7 @@ public class BenutzergruppenManager : BaseWertemengenManager<Benutzergruppe, Ben
             // Without a current tenant the base query is returned unfiltered.
             return mandantFilter == null
                 ? base.EntityQueryBase
-                : base.EntityQueryBase.Where(mandantFilter.Value.Filter);
+                : base.EntityQueryBase.Where(mandantFilter.Value.filter);
         }
     }
 
@@ -191,7 +191,7 @@ public class BenutzergruppenManager : BaseWertemengenManager<Benutzergruppe, Ben
         await CheckEntityBeforeUpdateAsync(Mapper.Map<Benutzergruppe>(entity), entityDb, specialFlag, principal);
     }
 
-    public (Expression<Func<Benutzergruppe, bool>> Filter, Lazy<Func<Benutzergruppe, bool>> Compiled)? GetMandantFilter()
+    public (Expression<Func<Benutzergruppe, bool>> filter, Lazy<Func<Benutzergruppe, bool>> filterFunc)? GetMandantFilter()
     {
         var mandant = ApiEnvironment.GetMandant();
         if (mandant == null)
@@ -202,7 +202,7 @@ public class BenutzergruppenManager : BaseWertemengenManager<Benutzergruppe, Ben
         return BuildMandantFilterWithCache(mandant);
     }
 
-    public (Expression<Func<Benutzergruppe, bool>> Filter, Lazy<Func<Benutzergruppe, bool>> Compiled) GetMandantFilter(Mandant mandant)
+    public (Expression<Func<Benutzergruppe, bool>> filter, Lazy<Func<Benutzergruppe, bool>> filterFunc) GetMandantFilter(Mandant mandant)
     {
         var aktuellerMandant = ApiEnvironment.GetMandant();
         // Only the current tenant's filter goes into the cache. Filters for any other tenant are

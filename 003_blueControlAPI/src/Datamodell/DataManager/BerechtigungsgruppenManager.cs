@@ -361,14 +361,14 @@ namespace blueControlAPI.Datamodell.DataManager
             public AssignedComponentTypes AssignedComponentTypes { get; set; }
         }
 
-        public (Expression<Func<Berechtigungsgruppe, bool>> MandantFilter, Lazy<Func<Berechtigungsgruppe, bool>> CompiledMandantFilter)? GetMandantFilter()
+        public (Expression<Func<Berechtigungsgruppe, bool>> filter, Lazy<Func<Berechtigungsgruppe, bool>> filterFunc)? GetMandantFilter()
         {
             var mandant = ApiEnvironment.GetMandant();
             if (mandant == null) return null;
             return BuildMandantFilterWithCache(mandant);
         }
 
-        public (Expression<Func<Berechtigungsgruppe, bool>> MandantFilter, Lazy<Func<Berechtigungsgruppe, bool>> CompiledMandantFilter) GetMandantFilter(Mandant mandant)
+        public (Expression<Func<Berechtigungsgruppe, bool>> filter, Lazy<Func<Berechtigungsgruppe, bool>> filterFunc) GetMandantFilter(Mandant mandant)
         {
             var envMandant = ApiEnvironment.GetMandant();
             if (envMandant != null && envMandant.Id == mandant.Id)

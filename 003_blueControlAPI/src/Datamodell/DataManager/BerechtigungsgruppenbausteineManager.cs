@@ -74,7 +74,7 @@ public class BerechtigungsgruppenbausteineManager(
     {
       var mandantPair = GetMandantFilter();
       return mandantPair != null
-        ? base.EntityQueryBase.Where(mandantPair.Value.Expression)
+        ? base.EntityQueryBase.Where(mandantPair.Value.filter)
         : base.EntityQueryBase;
     }
   }
@@ -352,7 +352,7 @@ public class BerechtigungsgruppenbausteineManager(
   /// Without a current tenant this returns null, and callers then apply no tenant restriction at
   /// all.
   /// </summary>
-  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> Expression, Lazy<Func<Berechtigungsgruppenbaustein, bool>> CompiledFunction)? GetMandantFilter()
+  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> filter, Lazy<Func<Berechtigungsgruppenbaustein, bool>> filterFunc)? GetMandantFilter()
   {
     var mandant = ApiEnvironment.GetMandant();
     return mandant == null ? null : BuildMandantFilterWithCache(mandant);
@@ -362,7 +362,7 @@ public class BerechtigungsgruppenbausteineManager(
   /// The cache is used only for the current tenant, so a lookup for another tenant never overwrites
   /// the cached filter.
   /// </summary>
-  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> Expression, Lazy<Func<Berechtigungsgruppenbaustein, bool>> CompiledFunction) GetMandantFilter(Mandant mandant)
+  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> filter, Lazy<Func<Berechtigungsgruppenbaustein, bool>> filterFunc) GetMandantFilter(Mandant mandant)
   {
     var apiMandant = ApiEnvironment.GetMandant();
     // If the passed mandant matches the current mandant, reuse the cache.

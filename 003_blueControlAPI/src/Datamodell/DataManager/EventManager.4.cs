@@ -137,7 +137,7 @@ private EventCategory GetEventCategory(TkAccessEvent.Types.AccessStandardEvent.T
 /// <summary>
 /// Returns null when no current Mandant exists, so callers must then skip tenant filtering.
 /// </summary>
-public (Expression<Func<Event, bool>> Expression, Lazy<Func<Event, bool>> Compiled)? GetMandantFilter()
+public (Expression<Func<Event, bool>> filter, Lazy<Func<Event, bool>> filterFunc)? GetMandantFilter()
 {
     var mandant = ApiEnvironment.GetMandant();
     return mandant == null ? null : BuildMandantFilterWithCache(mandant);
@@ -147,7 +147,7 @@ public (Expression<Func<Event, bool>> Expression, Lazy<Func<Event, bool>> Compil
 /// The cache is used only when the requested Mandant has the Id of the current one; other tenants
 /// get a freshly built filter every time.
 /// </summary>
-public (Expression<Func<Event, bool>> Expression, Lazy<Func<Event, bool>> Compiled) GetMandantFilter(Mandant mandant)
+public (Expression<Func<Event, bool>> filter, Lazy<Func<Event, bool>> filterFunc) GetMandantFilter(Mandant mandant)
 {
     var currentMandant = ApiEnvironment.GetMandant();
     return currentMandant is not null && currentMandant.Id == mandant.Id

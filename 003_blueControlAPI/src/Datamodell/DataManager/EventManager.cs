@@ -111,7 +111,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 if (mandantFilter == null)
                     return base.EntityQueryBase;
 
-                return base.EntityQueryBase.Where(mandantFilter.Value.expression);
+                return base.EntityQueryBase.Where(mandantFilter.Value.filter);
             }
         }
 

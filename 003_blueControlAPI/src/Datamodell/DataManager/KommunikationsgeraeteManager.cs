@@ -50,7 +50,7 @@ namespace blueControlAPI.Datamodell.DataManager
 		/// Every list, count and lookup built on this query sees only the current tenant's devices;
 		/// without a tenant the query is unfiltered.
 		/// </summary>
-		public override IQueryable<Kommunikationsgeraet> EntityQueryBase => (GetMandantFilter() is { } filter) ? base.EntityQueryBase.Where(filter.Expr) : base.EntityQueryBase;
+		public override IQueryable<Kommunikationsgeraet> EntityQueryBase => (GetMandantFilter() is { } filter) ? base.EntityQueryBase.Where(filter.filter) : base.EntityQueryBase;
 		/// <summary>
 		/// Lookups by id go through the tenant filter, so an id from another tenant yields null
 		/// rather than the entity.
@@ -231,7 +231,7 @@ namespace blueControlAPI.Datamodell.DataManager
 			return foundIds.Count == 1 ? foundIds[0] : null;
 		}
 
-		public (Expression<Func<Kommunikationsgeraet, bool>> Expr, Lazy<Func<Kommunikationsgeraet, bool>> Compiled)? GetMandantFilter()
+		public (Expression<Func<Kommunikationsgeraet, bool>> filter, Lazy<Func<Kommunikationsgeraet, bool>> filterFunc)? GetMandantFilter()
 		{
 			var mandant = ApiEnvironment.GetMandant();
 			if (mandant is null) return null;
@@ -244,7 +244,7 @@ namespace blueControlAPI.Datamodell.DataManager
 		/// tenant; other tenants get an uncached filter so the cache stays tied to the user's
 		/// tenant.
 		/// </summary>
-		public (Expression<Func<Kommunikationsgeraet, bool>> Expr, Lazy<Func<Kommunikationsgeraet, bool>> Compiled) GetMandantFilter(Mandant mandant)
+		public (Expression<Func<Kommunikationsgeraet, bool>> filter, Lazy<Func<Kommunikationsgeraet, bool>> filterFunc) GetMandantFilter(Mandant mandant)
 		{
 			var currentUserMandant = ApiEnvironment.GetMandant();
 			if (currentUserMandant is not null && currentUserMandant.Id == mandant.Id)

@@ -355,7 +355,7 @@ public partial class MiddlewareZugangManager : BaseDataManager<MiddlewareZugang,
     }
     #endregion
     #region other Getter
-    public (Expression<Func<MiddlewareZugang, bool>> query, Lazy<Func<MiddlewareZugang, bool>> compiledQuery)? GetMandantFilter()
+    public (Expression<Func<MiddlewareZugang, bool>> filter, Lazy<Func<MiddlewareZugang, bool>> filterFunc)? GetMandantFilter()
     {
         // Without a current tenant no filter applies and queries run unrestricted.
         var mandant = ApiEnvironment.GetMandant();
@@ -372,7 +372,7 @@ public partial class MiddlewareZugangManager : BaseDataManager<MiddlewareZugang,
     /// </summary>
     /// <param name="mandant">The external mandant to filter by.</param>
     /// <returns>A tuple containing the expression tree and compiled function.</returns>
-    public (Expression<Func<MiddlewareZugang, bool>> query, Lazy<Func<MiddlewareZugang, bool>> compiledQuery) GetMandantFilter(Mandant mandant)
+    public (Expression<Func<MiddlewareZugang, bool>> filter, Lazy<Func<MiddlewareZugang, bool>> filterFunc) GetMandantFilter(Mandant mandant)
     {
         var currentMandant = ApiEnvironment.GetMandant();
         // Only the current tenant's filter goes into the single-slot cache, so foreign lookups
@@ -421,7 +421,7 @@ public partial class MiddlewareZugangManager : BaseDataManager<MiddlewareZugang,
         {
             var filter = GetMandantFilter();
             // Every base query is limited to the current tenant when one is set.
-            return filter == null ? base.EntityQueryBase : base.EntityQueryBase.Where(filter.Value.query);
+            return filter == null ? base.EntityQueryBase : base.EntityQueryBase.Where(filter.Value.filter);
         }
     }
 

@@ -414,7 +414,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         var filter = GetMandantFilterForModification();
         if (filter != null)
         {
-            if (!filter.Value.testFunc.Value(entity))
+            if (!filter.Value.filterFunc.Value(entity))
                 throw new ObjectIsInvalid();
         }
         return Task.CompletedTask;
@@ -445,7 +445,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
             var filter = GetMandantFilterForModification();
             if (filter != null)
             {
-                if (!filter.Value.testFunc.Value(entityDb))
+                if (!filter.Value.filterFunc.Value(entityDb))
                     throw new UpdateNotAllowed();
             }
         }
@@ -467,7 +467,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
             var filter = GetMandantFilterForModification();
             if (filter != null)
             {
-                if (!filter.Value.testFunc.Value(entityToDB))
+                if (!filter.Value.filterFunc.Value(entityToDB))
                     throw new UpdateNotAllowed();
             }
         }
@@ -487,7 +487,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
             {
                 // Both the stored state and the incoming state must pass the filter, so a person
                 // can neither be taken from nor moved into a foreign Mandant.
-                if (!filter.Value.testFunc.Value(entityDb) || !filter.Value.testFunc.Value(entity))
+                if (!filter.Value.filterFunc.Value(entityDb) || !filter.Value.filterFunc.Value(entity))
                     throw new UpdateNotAllowed();
             }
         }
@@ -504,7 +504,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         var filter = GetMandantFilterForModification();
         if (filter != null)
         {
-            if (!filter.Value.testFunc.Value(entity))
+            if (!filter.Value.filterFunc.Value(entity))
                 throw new DeleteNotAllowed();
         }
 

@@ -71,7 +71,7 @@ public partial class PersonManager :
     }
   }
 
-  public (Expression<Func<Person, bool>> Filter, Lazy<Func<Person, bool>> CompiledFilter)? GetMandantFilter()
+  public (Expression<Func<Person, bool>> filter, Lazy<Func<Person, bool>> filterFunc)? GetMandantFilter()
   {
     var mandant = ApiEnvironment.GetMandant();
     if (mandant is null)
@@ -86,7 +86,7 @@ public partial class PersonManager :
   /// </summary>
   /// <param name="mandant"></param>
   /// <returns></returns>
-  public (Expression<Func<Person, bool>> Filter, Lazy<Func<Person, bool>> CompiledFilter) GetMandantFilter(Mandant mandant)
+  public (Expression<Func<Person, bool>> filter, Lazy<Func<Person, bool>> filterFunc) GetMandantFilter(Mandant mandant)
   {
     // in Soap requests, this will always be null !!!
     var mandantContextMandant = ApiEnvironment.GetMandant();

@@ -60,7 +60,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 // Once a tenant filter exists, reads are restricted by its expression; the
                 // expression is passed to Where, so EF Core translates it to SQL instead of
                 // filtering in memory.
-                return base.EntityQueryBase.Where(mandantFilter.Value.expression);
+                return base.EntityQueryBase.Where(mandantFilter.Value.filter);
             }
         }
 
@@ -77,7 +77,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 }
                 // Changes are limited by a separate filter, so a person can be readable through
                 // EntityQueryBase yet absent here.
-                return base.EntityQueryBase.Where(mandantFilter.Value.expression);
+                return base.EntityQueryBase.Where(mandantFilter.Value.filter);
             }
         }
 

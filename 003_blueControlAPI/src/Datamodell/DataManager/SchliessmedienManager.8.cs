@@ -54,7 +54,7 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
         return this.EntityQueryBase.AnyAsync(im => im.Bauform == SchliessmediumDTO.Bauformen.AktiverSchluessel && im.Defekt == false);
     }
 
-    public (Expression<Func<Schliessmedium, bool>> expressionTree, Lazy<Func<Schliessmedium, bool>?> compiled)? GetMandantFilter()
+    public (Expression<Func<Schliessmedium, bool>> filter, Lazy<Func<Schliessmedium, bool>?> filterFunc)? GetMandantFilter()
     {
         // Get mandant for current user.
         var mandant = ApiEnvironment.GetMandant();
@@ -69,7 +69,7 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
         return BuildMandantFilterWithCache(personenFilter, mandant.Id);
     }
 
-    public (Expression<Func<Schliessmedium, bool>> expressionTree, Lazy<Func<Schliessmedium, bool>?> compiled) GetMandantFilter(Mandant mandant)
+    public (Expression<Func<Schliessmedium, bool>> filter, Lazy<Func<Schliessmedium, bool>?> filterFunc) GetMandantFilter(Mandant mandant)
     {
 
         var personenManager = ApiEnvironment.ResolveService<IPersonManager>();
@@ -114,7 +114,7 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
 
 
 
-    public (Expression<Func<Schliessmedium, bool>> expressionTree, Lazy<Func<Schliessmedium, bool>?> compiled)? GetMandantFilterForModification()
+    public (Expression<Func<Schliessmedium, bool>> filter, Lazy<Func<Schliessmedium, bool>?> filterFunc)? GetMandantFilterForModification()
     {
         // Get mandant for current user.
         var mandant = ApiEnvironment.GetMandant();
@@ -129,7 +129,7 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
         return BuildMandantFilterWithCacheForModification(personenFilter, mandant.Id);
     }
 
-    public (Expression<Func<Schliessmedium, bool>> expressionTree, Lazy<Func<Schliessmedium, bool>?> compiled) GetMandantFilterForModification(Mandant mandant)
+    public (Expression<Func<Schliessmedium, bool>> filter, Lazy<Func<Schliessmedium, bool>?> filterFunc) GetMandantFilterForModification(Mandant mandant)
     {
 
         var personenManager = ApiEnvironment.ResolveService<IPersonManager>();

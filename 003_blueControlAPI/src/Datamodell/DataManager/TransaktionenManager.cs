@@ -525,7 +525,7 @@ public sealed partial class TransaktionenManager(IApiEnvironment apiEnvironment)
         return mandant is null ? null : BuildMandantFilterWithCache(mandant);
     }
 
-    public (Expression<Func<Transaktion, bool>> Expression, Lazy<Func<Transaktion, bool>> CompiledFunc) GetMandantFilter(
+    public (Expression<Func<Transaktion, bool>> filter, Lazy<Func<Transaktion, bool>> filterFunc) GetMandantFilter(
         Mandant mandant)
     {
         var ownMandant = ApiEnvironment.GetMandant();

@@ -43,7 +43,7 @@ public partial class TuerkomponentenManager
 	}
 
 
-	public (Expression<Func<Tuerkomponente, bool>> Expression, Lazy<Func<Tuerkomponente, bool>> CompiledFunc)? GetMandantFilter()
+	public (Expression<Func<Tuerkomponente, bool>> filter, Lazy<Func<Tuerkomponente, bool>> filterFunc)? GetMandantFilter()
 	{
 		var mandant = ApiEnvironment.GetMandant();
 		// Without a tenant in the environment there is no restriction to apply, so null is
@@ -54,7 +54,7 @@ public partial class TuerkomponentenManager
 		return BuildMandantFilterWithCache(tuerenManager.GetMandantFilter(mandant), mandant.Id);
 	}
 
-	public (Expression<Func<Tuerkomponente, bool>> Expression, Lazy<Func<Tuerkomponente, bool>> CompiledFunc) GetMandantFilter(Mandant mandant)
+	public (Expression<Func<Tuerkomponente, bool>> filter, Lazy<Func<Tuerkomponente, bool>> filterFunc) GetMandantFilter(Mandant mandant)
 	{
 		var tuerenManager = ApiEnvironment.ResolveService<ITuerenManager>();
 		var apiMandant = ApiEnvironment.GetMandant();
@@ -82,7 +82,7 @@ public partial class TuerkomponentenManager
 	}
 
 
-	public (Expression<Func<Tuerkomponente, bool>> Expression, Lazy<Func<Tuerkomponente, bool>> CompiledFunc)? GetMandantFilterForModification()
+	public (Expression<Func<Tuerkomponente, bool>> filter, Lazy<Func<Tuerkomponente, bool>> filterFunc)? GetMandantFilterForModification()
 	{
 		var mandant = ApiEnvironment.GetMandant();
 		if (mandant == null)
@@ -91,7 +91,7 @@ public partial class TuerkomponentenManager
 		return BuildMandantFilterWithCacheForModification(tuerenManager.GetMandantFilterForModification(mandant), mandant.Id);
 	}
 
-	public (Expression<Func<Tuerkomponente, bool>> Expression, Lazy<Func<Tuerkomponente, bool>> CompiledFunc) GetMandantFilterForModification(Mandant mandant)
+	public (Expression<Func<Tuerkomponente, bool>> filter, Lazy<Func<Tuerkomponente, bool>> filterFunc) GetMandantFilterForModification(Mandant mandant)
 	{
 		var tuerenManager = ApiEnvironment.ResolveService<ITuerenManager>();
 		var apiMandant = ApiEnvironment.GetMandant();

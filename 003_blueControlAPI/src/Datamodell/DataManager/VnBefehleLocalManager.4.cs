@@ -190,7 +190,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
     /// <summary>
     /// A null result means no current tenant, so the caller applies no tenant restriction.
     /// </summary>
-    public (System.Linq.Expressions.Expression<Func<VnBefehlLocal, bool>> Expression, Lazy<Func<VnBefehlLocal, bool>> Predicate)? GetMandantFilter()
+    public (System.Linq.Expressions.Expression<Func<VnBefehlLocal, bool>> filter, Lazy<Func<VnBefehlLocal, bool>> filterFunc)? GetMandantFilter()
     {
         var mandant = ApiEnvironment.GetMandant();
         if (mandant is null)
@@ -198,7 +198,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
         return BuildMandantFilterWithCache(mandant);
     }
 
-    public (System.Linq.Expressions.Expression<Func<VnBefehlLocal, bool>> Expression, Lazy<Func<VnBefehlLocal, bool>> Predicate) GetMandantFilter(Mandant mandant)
+    public (System.Linq.Expressions.Expression<Func<VnBefehlLocal, bool>> filter, Lazy<Func<VnBefehlLocal, bool>> filterFunc) GetMandantFilter(Mandant mandant)
     {
         var currentMandant = ApiEnvironment.GetMandant();
         // Only the current tenant's filter goes through the cache. Any other tenant gets a freshly
