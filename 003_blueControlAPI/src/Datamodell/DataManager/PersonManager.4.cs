@@ -110,99 +110,99 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         string filterText
     )
     {
-        var persons = EntityQueryBase;
+        var persons = AddSimpleTextFilter(EntityQueryBase, filterText);
 
-        if (abteilungen is not null)
+        if (abteilungen is { Count: > 0 })
         {
             persons = persons.Where(p => p.AbteilungId != null && abteilungen.Contains(p.AbteilungId.Value));
         }
 
-        if (firmen is not null)
+        if (firmen is { Count: > 0 })
         {
             persons = persons.Where(p => p.FirmaId != null && firmen.Contains(p.FirmaId.Value));
         }
 
-        if (kostenstellen is not null)
+        if (kostenstellen is { Count: > 0 })
         {
             persons = persons.Where(p => p.KostenstelleId != null && kostenstellen.Contains(p.KostenstelleId.Value));
         }
 
-        if (standorte is not null)
+        if (standorte is { Count: > 0 })
         {
             persons = persons.Where(p => p.StandortId != null && standorte.Contains(p.StandortId.Value));
         }
 
-        if (regionen is not null)
+        if (regionen is { Count: > 0 })
         {
             persons = persons.Where(p => p.RegionId != null && regionen.Contains(p.RegionId.Value));
         }
 
-        if (schliessgruppen is not null)
+        if (schliessgruppen is { Count: > 0 })
         {
             persons = persons.Where(p => p.SchliessgruppeId != null && schliessgruppen.Contains(p.SchliessgruppeId.Value));
         }
 
-        if (verwaltungsstellen is not null)
+        if (verwaltungsstellen is { Count: > 0 })
         {
             persons = persons.Where(p => p.VerwaltungsstelleId != null && verwaltungsstellen.Contains(p.VerwaltungsstelleId.Value));
         }
 
-        if (personenarten is not null)
+        if (personenarten is { Count: > 0 })
         {
             persons = persons.Where(p => p.Personenart != null && personenarten.Contains(p.Personenart.Value));
         }
 
-        if (personReserveWm1 is not null)
+        if (personReserveWm1 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveWm1Id != null && personReserveWm1.Contains(p.PersonReserveWm1Id.Value));
         }
 
-        if (personReserveWm2 is not null)
+        if (personReserveWm2 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveWm2Id != null && personReserveWm2.Contains(p.PersonReserveWm2Id.Value));
         }
 
-        if (personReserveWm3 is not null)
+        if (personReserveWm3 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveWm3Id != null && personReserveWm3.Contains(p.PersonReserveWm3Id.Value));
         }
 
-        if (personReserveWm4 is not null)
+        if (personReserveWm4 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveWm4Id != null && personReserveWm4.Contains(p.PersonReserveWm4Id.Value));
         }
 
-        if (personReserveWm5 is not null)
+        if (personReserveWm5 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveWm5Id != null && personReserveWm5.Contains(p.PersonReserveWm5Id.Value));
         }
 
-        if (personReserveStr1 is not null)
+        if (personReserveStr1 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveStr1Id != null && personReserveStr1.Contains(p.PersonReserveStr1Id));
         }
 
-        if (personReserveStr2 is not null)
+        if (personReserveStr2 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveStr2Id != null && personReserveStr2.Contains(p.PersonReserveStr2Id));
         }
 
-        if (personReserveStr3 is not null)
+        if (personReserveStr3 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveStr3Id != null && personReserveStr3.Contains(p.PersonReserveStr3Id));
         }
 
-        if (personReserveStr4 is not null)
+        if (personReserveStr4 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveStr4Id != null && personReserveStr4.Contains(p.PersonReserveStr4Id));
         }
 
-        if (personReserveStr5 is not null)
+        if (personReserveStr5 is { Count: > 0 })
         {
             persons = persons.Where(p => p.PersonReserveStr5Id != null && personReserveStr5.Contains(p.PersonReserveStr5Id));
         }
 
-        if (loeschkennzeichen is not null)
+        if (loeschkennzeichen is { Count: > 0 })
         {
             // Value 1 selects rows flagged true; any other value, as the -1 used by the assignment
             // lookup, selects rows where the flag is null. Rows flagged false are never matched by
@@ -213,17 +213,17 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
             persons = persons.Where(p => p.Loeschkennzeichen != null && loeschkennzeichenBools.Contains(p.Loeschkennzeichen.Value) || containsNull && p.Loeschkennzeichen == null );
         }
 
-        if (anreden is not null)
+        if (anreden is { Count: > 0 })
         {
             persons = persons.Where(p => p.AnredeId != null && anreden.Contains(p.AnredeId));
         }
 
-        if (staatsangehoerigkeiten is not null)
+        if (staatsangehoerigkeiten is { Count: > 0 })
         {
             persons = persons.Where(p => p.StaatsangehoerigkeitId != null && staatsangehoerigkeiten.Contains(p.StaatsangehoerigkeitId));
         }
 
-        if (taetigkeiten is not null)
+        if (taetigkeiten is { Count: > 0 })
         {
             persons = persons.Where(p => p.TaetigkeitId != null && taetigkeiten.Contains(p.TaetigkeitId));
         }

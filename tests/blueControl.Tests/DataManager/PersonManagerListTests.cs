@@ -1,0 +1,186 @@
+using AutoMapper;
+using AutoMapper.EquivalencyExpression;
+using blueControlAPI.Anlagenverwaltung.Datamodell.DatabaseContext;
+using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DatabaseContext;
+using blueControlAPI.Datamodell.DataManager;
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
+using blueControlAPI.Helper;
+using blueControlAPI.Helper.Authentication;
+using blueControlAPI.Helper.DbColumnEncryption.Providers;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper.Authentication;
+using blueControlAPI.Resources.Localization;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Localization;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+namespace blueControl.Tests.DataManager;
+
+/// <summary>
+/// The person list of the web API (PersonenController.GetItemsAsync) is IPersonManager.GetPersonsAsync.
+/// Here it runs on the project's own ApiDbContext, on EF Core's SQLite provider in memory.
+/// </summary>
+public sealed class PersonManagerListTests : IAsyncLifetime
+{
+    private readonly SqliteConnection _connection = new("DataSource=:memory:");
+    private ApiDbContext _dbContext;
+    private ServiceProvider _services;
+    private TestApiEnvironment _apiEnvironment;
+    private long _einkaufId;
+    private long _vertriebId;
+
+    public async Task InitializeAsync()
+    {
+        await _connection.OpenAsync();
+        var optionsBuilder = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite(_connection);
+        // Marks the context as a unit-test context, so OnModelCreating leaves out the seed data.
+        ((IDbContextOptionsBuilderInfrastructure)optionsBuilder).AddOrUpdateExtension(new UnitTestOptionsExtension());
+        _dbContext = new ApiDbContext(optionsBuilder.Options, TimeProvider.System, new NoDbColumnEncryptionProvider());
+        await _dbContext.Database.EnsureCreatedAsync();
+
+        var mapper = new MapperConfiguration(config =>
+        {
+            config.AddCollectionMappers();
+            config.AddMaps(typeof(MappingProfiles).Assembly);
+        }, NullLoggerFactory.Instance).CreateMapper();
+
+        var services = new ServiceCollection();
+        services.AddSingleton(TimeProvider.System);
+        services.AddScoped<ISystemeinstellungenManager, SystemeinstellungenManager>();
+        services.AddScoped<IApiEnvironment>(sp => _apiEnvironment);
+        _services = services.BuildServiceProvider();
+        _apiEnvironment = new TestApiEnvironment(_dbContext, mapper, _services);
+
+        var einkauf = new Abteilung { Bezeichnung = "Einkauf" };
+        var vertrieb = new Abteilung { Bezeichnung = "Vertrieb" };
+        _dbContext.Abteilungen.AddRange(einkauf, vertrieb);
+        await _dbContext.SaveChangesAsync();
+        _einkaufId = einkauf.Id;
+        _vertriebId = vertrieb.Id;
+
+        _dbContext.Personen.AddRange(
+            new Person { Vorname = "Anna", Nachname = "Zeller", Personalnummer = "3", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Person },
+            new Person { Vorname = "Bernd", Nachname = "Albrecht", Personalnummer = "1", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Person },
+            new Person { Vorname = "Clara", Nachname = "Meier", Personalnummer = "2", AbteilungId = _vertriebId, Personenart = PersonDTO.Personenarten.Person },
+            new Person { Vorname = "Dora", Nachname = "Ohne", Personalnummer = "4", AbteilungId = null, Personenart = PersonDTO.Personenarten.Person });
+        await _dbContext.SaveChangesAsync();
+        _dbContext.ChangeTracker.Clear();
+    }
+
+    public async Task DisposeAsync()
+    {
+        await _dbContext.DisposeAsync();
+        await _services.DisposeAsync();
+        await _connection.DisposeAsync();
+    }
+
+    [Fact]
+    public async Task DepartmentFilterReturnsOnlyThatDepartmentsPersonsSortedByName()
+    {
+        var personManager = new PersonManager(_apiEnvironment);
+
+        var result = await personManager.GetPersonsAsync(new PersonDTO.ListQueryParameters
+        {
+            Abteilungen = [_einkaufId],
+            Page = 0,
+            PageSize = 10,
+            SortBy = nameof(PersonDTO.Nachname),
+            Sort = SortType.ASC,
+        });
+
+        Assert.Equal(["Albrecht", "Zeller"], result.Data.Select(p => p.Nachname));
+        Assert.All(result.Data, p => Assert.Equal(_einkaufId, p.AbteilungId));
+        Assert.Equal(2, result.Paging.TotalRecordCount);
+    }
+
+    [Fact]
+    public async Task EmptyFilterListsRestrictNothingAndTheTextFilterNarrowsByName()
+    {
+        var personManager = new PersonManager(_apiEnvironment);
+
+        var all = await personManager.GetPersonsAsync(new PersonDTO.ListQueryParameters
+        {
+            Page = 0,
+            PageSize = 10,
+            SortBy = nameof(PersonDTO.Nachname),
+            Sort = SortType.ASC,
+        });
+        var byText = await personManager.GetPersonsAsync(new PersonDTO.ListQueryParameters
+        {
+            FilterText = "mei",
+            Page = 0,
+            PageSize = 10,
+            SortBy = nameof(PersonDTO.Nachname),
+            Sort = SortType.ASC,
+        });
+
+        Assert.Equal(["Albrecht", "Meier", "Ohne", "Zeller"], all.Data.Select(p => p.Nachname));
+        Assert.Equal(["Meier"], byText.Data.Select(p => p.Nachname));
+    }
+
+    /// <summary>
+    /// The options extension ApiDbContext.UnitTestActive looks for.
+    /// </summary>
+    private sealed class UnitTestOptionsExtension : ITestExtension
+    {
+        public bool IsUnitTest => true;
+
+        public DbContextOptionsExtensionInfo Info => new ExtensionInfo(this);
+
+        public void ApplyServices(IServiceCollection services) { }
+
+        public void Validate(IDbContextOptions options) { }
+
+        private sealed class ExtensionInfo(IDbContextOptionsExtension extension) : DbContextOptionsExtensionInfo(extension)
+        {
+            public override bool IsDatabaseProvider => false;
+            public override string LogFragment => "UnitTest ";
+            public override int GetServiceProviderHashCode() => 0;
+            public override bool ShouldUseSameServiceProvider(DbContextOptionsExtensionInfo other) => other is ExtensionInfo;
+            public override void PopulateDebugInfo(IDictionary<string, string> debugInfo) => debugInfo["UnitTest"] = "1";
+        }
+    }
+
+    /// <summary>
+    /// The request environment the managers are handed: the test's context, mapper and services,
+    /// a system user and no tenant (so no tenant filter applies).
+    /// </summary>
+    private sealed class TestApiEnvironment(ApiDbContext dbContext, IMapper mapper, IServiceProvider services) : IApiEnvironment
+    {
+        private readonly IBlueControlPrincipal _principal = new BlueControlPrincipal(1, 1);
+
+        public ApiDbContext DbContext => dbContext;
+        public AvDbContext AvDbContext => null;
+        public IMapper Mapper => mapper;
+        public IStringLocalizer<L10n> Loc => null;
+        public AppSettings Settings { get; } = new();
+        public ILogger Log => NullLogger.Instance;
+
+        public long GetAnlagenId() => 1;
+        public Anlage GetAnlage() => null;
+        public void SetAnlagenId(long anlagenId) { }
+        public long GetUserId() => _principal.UserId;
+        public Benutzer GetUser() => null;
+        public Mandant GetMandant() => null;
+        public void SetUser(Benutzer benutzer) { }
+        public string GetUserSessionId() => string.Empty;
+        public IBlueControlPrincipal GetUserPrincipal() => _principal;
+        public IBlueControlPrincipal GetSystemUserPrincipal() => _principal;
+
+        public TService ResolveService<TService>() where TService : class => services.GetRequiredService<TService>();
+        public object ResolveService(Type serviceType) => services.GetRequiredService(serviceType);
+        public IEnumerable<TService> ResolveServices<TService>() where TService : class => services.GetServices<TService>();
+
+        public void Dispose() { }
+        public ValueTask DisposeAsync() => ValueTask.CompletedTask;
+    }
+}
