@@ -1,6 +1,5 @@
 using AutoMapper;
 using AutoMapper.EquivalencyExpression;
-using blueControlAPI.Anlagenverwaltung.Datamodell;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DatabaseContext;
 using blueControlAPI.ApiControllers;
 using blueControlAPI.ComTask;

@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.DataManager;

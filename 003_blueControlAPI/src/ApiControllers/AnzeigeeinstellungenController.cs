@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.DataManager;

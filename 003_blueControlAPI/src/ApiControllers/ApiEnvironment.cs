@@ -5,7 +5,6 @@ using blueControlAPI.Anlagenverwaltung.Datamodell.DatabaseContext;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.Extensions;

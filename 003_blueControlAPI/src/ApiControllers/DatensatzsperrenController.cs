@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
-using blueControlAPI.DatenManager;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -1,11 +1,9 @@
-using blueControlAPI.Datamodell.DBContextFactories;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using QuavavikCsv;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using blueControlAPI.Datamodell.DbModell;

@@ -1,9 +1,7 @@
 using Microsoft.AspNetCore.Mvc;
 
-using blueControlAPI.Chaching;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Mapper;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.HttpResults;

@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
-using blueControlAPI.Helper.AuthentificationHandler.PolicyDefinitions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.DataManager;

@@ -1,7 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Query;
-using blueControlAPI.Datamodell.Query.DTOs;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;

@@ -1,7 +1,7 @@
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;

@@ -11,7 +11,6 @@ using blueControlAPI.Interface.Helper;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using System.Text.Json.Serialization.Metadata;
-using blueControlAPI.Datamodell.Helper;
 
 namespace blueControlAPI.ApiControllers;
 

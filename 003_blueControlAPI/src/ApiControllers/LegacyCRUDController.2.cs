@@ -4,7 +4,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.DataManager;

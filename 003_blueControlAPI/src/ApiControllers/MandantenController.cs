@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Environment;
-using blueControlAPI.Handler;
 using blueControlAPI.Helper;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

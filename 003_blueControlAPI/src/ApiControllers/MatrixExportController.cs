@@ -1,7 +1,5 @@
 using System.Net;
 using Microsoft.AspNetCore.Mvc;
-using blueControlAPI.BusinessLogic.Base;
-using blueControlAPI.Datamodell.DTO.Base;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;

@@ -10,7 +10,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Primitives;
 using blueControlAPI.Helper.ActionFilter;
 using System.Text;
-using schliessungsanlage_datenbank;
 using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 namespace blueControlAPI.ApiControllers;

@@ -1,4 +1,3 @@
-using blueControlAPI.BusinessLogic.Base;
 using blueControlAPI.Datamodell.DbModell;
 using Microsoft.AspNetCore.Mvc;
 using System.Net;

@@ -1,6 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;

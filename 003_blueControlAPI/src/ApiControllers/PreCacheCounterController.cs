@@ -1,5 +1,5 @@
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;

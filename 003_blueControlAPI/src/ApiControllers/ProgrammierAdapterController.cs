@@ -1,4 +1,3 @@
-using blueControlAPI.Controller.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;

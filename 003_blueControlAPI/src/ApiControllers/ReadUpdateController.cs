@@ -5,7 +5,7 @@ using System.Text.Json.Serialization.Metadata;
 using System.Threading.Tasks;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;

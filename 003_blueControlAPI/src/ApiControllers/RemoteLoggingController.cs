@@ -5,7 +5,6 @@ using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Helper.Logging;
-using blueControlAPI.Interface.Controller;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Logging;

@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Interface.Controller;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Http.HttpResults;

@@ -1,19 +1,15 @@
 using AutoMapper;
-using blueControlAPI.Audit;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
-using blueControlAPI.Interface.Controller;
 using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Mvc;
 using System.Text.Json.Serialization.Metadata;
-using blueControlAPI.Datamodell.BaseClasses;
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using blueControlAPI.Helper.ActionFilter;
-using blueControlAPI.Datamodell.DbModell.Converter;
 using blueControlAPI.Interface.DataManager;
 
 namespace blueControlAPI.ApiControllers;

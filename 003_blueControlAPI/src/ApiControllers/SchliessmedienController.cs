@@ -19,7 +19,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 using System.Globalization;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Resources.Localization;
 
 namespace blueControlAPI.ApiControllers;

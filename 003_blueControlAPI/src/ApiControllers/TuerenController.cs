@@ -1,13 +1,11 @@
-using blueControlAPI.Config;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
-using blueControlAPI.Helper.Lists;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Resources.Localization;

@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.DataTransferObjects.LegacyDto;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;

@@ -1,16 +1,3 @@
-using briroTo.DataManager;
-using briroTo.Datamodell.DbModell;
-using briroTo.Datamodell.DTO;
-using briroTo.Datamodell.DTO.Requests;
-using briroTo.Helper;
-using briroTo.Helper.ActionFilter;
-using briroTo.Helper.CrudRelated;
-using briroTo.Helper.Extensions;
-using briroTo.Helper.HttpResults;
-using briroTo.Interface.General;
-using briroTo.Interface.Helper;
-using briroTo.Interface.DataManager;
-using FrontendControllerInheritances;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;

@@ -1,13 +1,3 @@
-using briroTo.Datamodell.DTO;
-using briroTo.Helper;
-using briroTo.Helper.ActionFilter;
-using briroTo.Helper.Extensions;
-using briroTo.Helper.HttpResults;
-using briroTo.Interface.DataManager;
-using briroTo.Interface.General;
-using briroTo.Interface.Helper;
-using briroTo.Interface.Helper.DependencyInjection;
-using FrontendControllerInheritances;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using static briroTo.Datamodell.DTO.BenutzergruppeBerechtigungDTO;

@@ -1,13 +1,11 @@
-using blueControlAPI.Configuration.Database.Models.Dbo;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
-using blueControlAPI.Datamodell.DTO.BerechtigungDTO;
-using blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
-using blueControlAPI.Helper.ApiHelper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.General;

@@ -1,5 +1,4 @@
 using blueControlAPI.Middleware.V1.DTOs;
-using blueControlAPI.Models.HelperClasses;
 using Microsoft.AspNetCore.Mvc;
 using System.Text.Json;
 using System.Text.Json.Serialization;

@@ -1,8 +1,8 @@
 using blueControlAPI.ApiControllers;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
-using blueControlAPI.Datamodell.DTO.BerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BerechtigungDTO;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;

@@ -5,7 +5,6 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Middleware.V1.DTOs;
-using blueControlAPI.Middleware.V1.Worker.Gast;
 using blueControlAPI.Worker.Comm;
 using blueControlAPI.Worker.Gast;
 using Microsoft.EntityFrameworkCore.Storage;

@@ -1,12 +1,4 @@
-using briroTo.Anlagenverwaltung.Datamodell.DTO;
 using briroTo.ApiControllers;
-using briroTo.Datamodell.DTO;
-using briroTo.Helper;
-using briroTo.Helper.ActionFilter;
-using briroTo.Helper.Extensions;
-using briroTo.Helper.HttpResults;
-using briroTo.Interface.DataManager;
-using briroTo.Interface.General;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 

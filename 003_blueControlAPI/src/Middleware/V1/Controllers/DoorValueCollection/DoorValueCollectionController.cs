@@ -2,9 +2,6 @@ namespace blueControlAPI.Middleware.V1.Controllers.DoorValueCollection;
 
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Identification.HideableValues;
-using blueControlAPI.Datamodell.DTO.Identification.HideableValues.SectorSettings;
-using blueControlAPI.Datamodell.DTO.Identification.HideableValues.SectorSettings.DirectCentral;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Middleware.V1.DTOs;
 using Microsoft.AspNetCore.Authorization;
