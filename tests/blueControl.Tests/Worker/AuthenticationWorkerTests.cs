@@ -7,6 +7,7 @@ using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.DbColumnEncryption.Providers;
@@ -17,7 +18,10 @@ using blueControlAPI.Resources.Localization;
 using blueControlAPI.Worker.Authentication;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -28,8 +32,8 @@ using Anlage = blueControlAPI.Anlagenverwaltung.Datamodell.DbModell.Anlage;
 namespace blueControl.Tests.Worker;
 
 /// <summary>
-/// Sign-in through AuthenticationWorker with the project's own BenutzerManager and password hasher on an
-/// in-memory ApiDbContext. Only the services the sign-in of a plain user (no card, no 4/6-eyes group)
+/// Sign-in through AuthenticationWorker with the project's own BenutzerManager and password hasher on the
+/// project's ApiDbContext over SQLite in memory. Only the services the sign-in of a plain user (no card, no 4/6-eyes group)
 /// merely resolves are stand-ins.
 /// </summary>
 public class AuthenticationWorkerTests
@@ -137,6 +141,7 @@ public class AuthenticationWorkerTests
     private sealed class TestEnvironment : IDisposable
     {
         public Clock Clock { get; } = new();
+        private readonly SqliteConnection _connection = new("DataSource=:memory:");
         private readonly ApiDbContext _db;
         private readonly IApiEnvironment _apiEnvironment;
         private readonly Dictionary<Type, object> _services = new();
@@ -144,10 +149,12 @@ public class AuthenticationWorkerTests
 
         public TestEnvironment()
         {
-            var options = new DbContextOptionsBuilder<ApiDbContext>()
-                .UseInMemoryDatabase($"auth-{Guid.NewGuid():N}")
-                .Options;
-            _db = new ApiDbContext(options, Clock, new NoDbColumnEncryptionProvider());
+            _connection.Open();
+            var optionsBuilder = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite(_connection);
+            // Marks the context as a unit-test context, so OnModelCreating leaves out the seed data.
+            ((IDbContextOptionsBuilderInfrastructure)optionsBuilder).AddOrUpdateExtension(new UnitTestOptionsExtension());
+            _db = new ApiDbContext(optionsBuilder.Options, Clock, new NoDbColumnEncryptionProvider());
+            _db.Database.EnsureCreated();
             var anlage = new Anlage { Id = 1, Anlagennummer = "1", Datenbankname = "test" };
             IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<Benutzer, LoginDTO>(), NullLoggerFactory.Instance).CreateMapper();
 
@@ -207,7 +214,34 @@ public class AuthenticationWorkerTests
             return await _db.Benutzer.AsNoTracking().SingleAsync(b => b.BenutzerName == UserName);
         }
 
-        public void Dispose() => _db.Dispose();
+        public void Dispose()
+        {
+            _db.Dispose();
+            _connection.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The options extension ApiDbContext.UnitTestActive looks for.
+    /// </summary>
+    private sealed class UnitTestOptionsExtension : ITestExtension
+    {
+        public bool IsUnitTest => true;
+
+        public DbContextOptionsExtensionInfo Info => new ExtensionInfo(this);
+
+        public void ApplyServices(IServiceCollection services) { }
+
+        public void Validate(IDbContextOptions options) { }
+
+        private sealed class ExtensionInfo(IDbContextOptionsExtension extension) : DbContextOptionsExtensionInfo(extension)
+        {
+            public override bool IsDatabaseProvider => false;
+            public override string LogFragment => "UnitTest ";
+            public override int GetServiceProviderHashCode() => 0;
+            public override bool ShouldUseSameServiceProvider(DbContextOptionsExtensionInfo other) => other is ExtensionInfo;
+            public override void PopulateDebugInfo(IDictionary<string, string> debugInfo) => debugInfo["UnitTest"] = "1";
+        }
     }
 
     /// <summary>
