@@ -89,7 +89,7 @@ public static class CommClientErrorExtensions
                                   ErrorResponse.InfoOneofCase.CommandNotSupportedError => response.CommandNotSupportedError.FwVersionRequirement is { } fwReq
                                                                                               ? new CustomException.CommCommandNotSupportedMinimumFirmwareRequiredException(fwReq.FoundVersion, response.CommandNotSupportedError.CommandName, fwReq.MinimumVersion, "minimum expected firmware version: " + fwReq.MinimumVersion + "; actual firmware version: " + fwReq.FoundVersion).SetCurrentStackTrace()
                                                                                               : new CustomException.CommCommandNotSupportedException(response.CommandNotSupportedError.CommandName, (string.IsNullOrWhiteSpace(response.CommandNotSupportedError.Description) ? response.Message : (response.Message + " - " + response.CommandNotSupportedError.Description))).SetCurrentStackTrace(),
-                                  ErrorResponse.InfoOneofCase.BxpHasOpenTransactionsOrEventsError => new CustomException.ProgrammiergeraetHasOpenTransactions(response.BxpHasOpenTransactionsOrEventsError.CurrentSystemNumber).SetCurrentStackTrace(),
+                                  ErrorResponse.InfoOneofCase.BxpHasOpenTransactionsOrEventsError => new CustomException.ProgrammiergeraetHasOpenTransactions(response.BxpHasOpenTransactionsOrEventsError.CurrentSystemNumber, response.Message).SetCurrentStackTrace(),
                                   _ => new CustomException.CommGeneralError(response.Message).SetCurrentStackTrace()
                               };
 
