@@ -21,6 +21,7 @@ using Microsoft.Kiota.Abstractions;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using System.Threading;
+using Person = blueControlAPI.Datamodell.DbModell.Person;
 
 namespace blueControlAPI.Worker
 {

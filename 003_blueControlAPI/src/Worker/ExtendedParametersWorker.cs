@@ -16,6 +16,7 @@ using blueControlAPI.WhComm.Tap;
 using blueControlAPI.WhComm.Zkz;
 using System.Buffers;
 using System.Text;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 
 namespace blueControlAPI.Worker
 {

@@ -9,7 +9,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.System;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Resources.Localization;
 using blueControlAPI.SignalR.Progress;

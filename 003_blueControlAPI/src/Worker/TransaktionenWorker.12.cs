@@ -11,7 +11,7 @@ namespace blueControlAPI.Worker
     public partial class TransaktionenWorker
     {
         public async Task EndTimesForGrantAbgeschlossenSetzen(
-            IApiEnvironment apiEnvironment, Identmedium identmedium, long aid,
+            IApiEnvironment apiEnvironment, Schliessmedium identmedium, long aid,
             List<Transaktion> transaktionen, CancellationToken ct)
         {
             // Permissions already cross-completed for this medium up to change number aid

@@ -1,18 +1,10 @@
-using blueControlAPI.Code.Aktor;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Wh;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.CustomException;
-using blueControlAPI.Helper.Mapper;
-using blueControlAPI.Interface.Comm;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.WH;
-using blueControlAPI.Worker.Comm.Packet;
 using blueControlAPI.WhComm;
-using blueControlAPI.WhComm.Packet;
 using CommandLine;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
@@ -30,7 +22,6 @@ using static blueControlAPI.Datamodell.DTO.ZkzListDTO;
 using static blueControlAPI.Datamodell.DbModell.Zkz;
 using static blueControlAPI.Datamodell.DTO.Wh.WhOutPackExpDTO;
 using Microsoft.Extensions.Logging;
-using blueControlAPI.Code.Hash;
 using static blueControlAPI.Worker.TransaktionenWorker;
 
 namespace blueControlAPI.Worker

@@ -4,21 +4,12 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.Memmory.Interface;
-using blueControlAPI.Interface.Datamodell.Tracking;
-using blueControlAPI.DataManager;
 using Microsoft.Extensions.Configuration;
-using blueControlAPI.Helper.File.Interface;
-using blueControlAPI.Helper.HttpClient.Interface;
 using Google.Protobuf.WellKnownTypes;
 using Google.Protobuf;
 using Newtonsoft.Json;
 using Microsoft.Extensions.Options;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Helper.Tracking;
-using blueControlAPI.Interface.Zutrittslogik.Berechtigung;
-using blueControlAPI.Interface.Datamodell.Tracking.Change;
-using blueControlAPI.Datamodell.Memmory;
 using blueControlAPI.Datamodell;
 
 namespace blueControlAPI.Worker

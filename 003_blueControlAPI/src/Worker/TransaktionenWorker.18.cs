@@ -4,26 +4,21 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
-using blueControlAPI.Datamodell.mapper;
 using Microsoft.EntityFrameworkCore.Migrations.Operations;
 using System.Net.Security;
 using Grpc.Net.Client.Balancer;
 
 using Microsoft.AspNetCore.Http.Features;
-using blueControlAPI.Datamodell.Hardware.Blueflex;
 
 using blueControlAPI.WhComm;
 
-using blueControlAPI.Business.Controller.Helper;
 using blueControlAPI.Datamodell.DbModell;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using Microsoft.SqlServer.Management.Smo;
-using blueControlAPI.Datamodell.DTO.TuerkomponenteHelper.Feature;
 using blueControlAPI.Datamodell.DTO.TuerkomponenteHelper;
 using blueControlAPI.Datamodell.DTO.Helper;
 using blueControlAPI.Interface.Helper;
-using blueControlAPI.Helper.Werk365Communication;
 using Newtonsoft.Json.Linq;
 using Seq.Api;
 using Microsoft.Extensions.Configuration;
@@ -34,19 +29,12 @@ using Microsoft.Graph;
 using Microsoft.Graph.Models;
 using Microsoft.VisualBasic;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Datamodell.Hardware.Blueflex.AdapterV200;
 using System.Text.Json;
-using blueControlAPI.Business.Controller.Einstellungen;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using System.Security.Cryptography;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Http;
 using System.ComponentModel.DataAnnotations;
-using blueControlAPI.Datamodell.DTO.BlueFlex;
-using blueControlAPI.Datamodell.DTO.Berechtigung;
-using blueControlAPI.BaseClassHelper;
-using blueControlAPI.Business.Enum;
-using blueControlAPI.Business;
 
 namespace blueControlAPI.Worker
 {

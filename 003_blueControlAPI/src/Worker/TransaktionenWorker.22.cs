@@ -1,14 +1,9 @@
-using blueControlAPI.Context;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.DTO;
-using blueControlAPI.Hanler;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Manager;
-using blueControlAPI.Manager.Sperren;
 using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.VisualStudio.Threading;

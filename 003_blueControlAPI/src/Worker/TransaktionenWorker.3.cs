@@ -1,11 +1,8 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.Parameter;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Interface.DataGetter;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Worker.Helper;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

@@ -1,15 +1,10 @@
 using System;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Report;
-using blueControlAPI.EIntE.ParameterDependency;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Time;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.Funktional;
 using blueControlAPI.Interface.General;
-using blueControlAPI.Services;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -1,31 +1,17 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.ModProgSupport.Translation;
-using blueControlAPI.Controllers.Shared;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DnC;
-using blueControlAPI.Datamodell.DnC.Parameter;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.XmlModell;
-using blueControlAPI.Exceptions;
-using blueControlAPI.Helper.Configuration;
-using blueControlAPI.Helper.Constants;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.IO.Log;
-using blueControlAPI.Helper.IO.XmlHelper;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.WhComm;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Resources;
 using blueControlAPI.Resources.Localization;
-using blueControlAPI.SignalR.Hubs;
-using blueControlAPI.SignalR.Messages;
 using blueControlAPI.SignalR.Progress;
-using WhComm.Proto.ProtoModell;
 
 namespace blueControlAPI.Worker;
 

@@ -1,16 +1,11 @@
-using blueControlAPI.Datamodell.AutoMapper;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.CacheManager;
-using blueControlAPI.Helper.DI;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.General;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Helper.LogCache;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.SignalR.Main;
 using blueControlAPI.SignalR.Progress;

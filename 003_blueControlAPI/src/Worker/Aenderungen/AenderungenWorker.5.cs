@@ -1,12 +1,6 @@
-using blueControlAPI.Comm;
-using blueControlAPI.Comm.Constant;
-using blueControlAPI.Comm.Enums;
-using blueControlAPI.Contracts.Responses;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Interface.Repository;
-using blueControlAPI.Interface.Service;
 using blueControlAPI.Interface.Worker;
 using Microsoft.EntityFrameworkCore;
 using ListManagerParameters = blueControlAPI.Datamodell.DTO.AenderungDTO.ListManagerParameters;

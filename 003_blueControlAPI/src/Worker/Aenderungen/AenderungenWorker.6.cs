@@ -12,8 +12,6 @@ using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using static blueControlAPI.Datamodell.DTO.TuerDTO;
 using blueControlAPI.Datamodell.DTO.TuergruppeDTO;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DbModell.Extensions;
-using blueControlAPI.Datamodell.Sperrliste;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.Worker;

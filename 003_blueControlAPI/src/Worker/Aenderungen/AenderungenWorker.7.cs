@@ -1,14 +1,9 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.SearchConditions;
-using blueControlAPI.Datamodell.SqlModell;
-using blueControlAPI.Datamodell.SqlModell.Sicht;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Interface.AppStart;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.Helper.Apm;
 using blueControlAPI.Interface.Worker;
 using Microsoft.EntityFrameworkCore;
 using System.Runtime.CompilerServices;

@@ -1,11 +1,8 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.DbModell.Types;
-using blueControlAPI.Datamodell.Queries.TransaktionQueries;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.Logging.Topics;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.SignalR;

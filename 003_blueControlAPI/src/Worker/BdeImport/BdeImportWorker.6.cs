@@ -1,6 +1,5 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.BDE;
-using blueControlAPI.Datamodell.BDE.Exceptions;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
@@ -16,12 +15,10 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Logging;
 using blueControlAPI.SignalR.Main;
 using blueControlAPI.SignalR.Progress;
 using blueControlAPI.WhComm.Info;
 using Microsoft.EntityFrameworkCore;
-using OfflineReader.Helper;
 
 namespace blueControlAPI.Worker.BdeImport;
 

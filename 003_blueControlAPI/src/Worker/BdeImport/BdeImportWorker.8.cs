@@ -1,10 +1,5 @@
-using blueControlAPI.ExternalSystem.Models;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.ExternalServices.SchliessanlageComm;
-using blueControlAPI.Interface.Background;
-using blueControlAPI.Interface.Business;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Service;
 using static blueControlAPI.Helper.GlobalEnums;
 
 namespace blueControlAPI.Worker.BdeImport

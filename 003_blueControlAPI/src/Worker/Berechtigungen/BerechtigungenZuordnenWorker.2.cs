@@ -1,11 +1,7 @@
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Extensions.DataModel;
-using blueControlAPI.Datamodell.Filter;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Berechtigungen;
 using blueControlAPI.Interface.Worker.Berechtigungen;
-using blueControlAPI.WhComm.Settings;
-using blueControlAPI.Worker.Berechtigungen.Extensions.Datamodell;
 
 namespace blueControlAPI.Worker.Berechtigungen;
 

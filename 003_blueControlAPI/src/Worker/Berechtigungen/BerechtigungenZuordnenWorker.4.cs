@@ -1,5 +1,4 @@
 using AutoMapper;
-using blueControlAPI.Business.RepoCommands;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.DataManager;

@@ -1,8 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Model.Common;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.GlobalConstants;
 using blueControlAPI.Interface.Worker.Berechtigungen;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;

@@ -7,6 +7,7 @@ using blueControlAPI.WhComm.Connection;
 using blueControlAPI.WhComm.Progadapt;
 using static blueControlAPI.WhComm.Progadapt.Progadapt;
 using Google.Protobuf;
+using Common = blueControlAPI.WhComm.Common;
 using Grpc.Core;
 
 namespace blueControlAPI.Worker.Comm;

@@ -1,7 +1,6 @@
 using static blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Converter;
-using blueControlAPI.Helper.DataCompression;
 using blueControlAPI.Helper.Grpc;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
@@ -19,21 +18,14 @@ using System.Threading.Tasks;
 using Transponder = blueControlAPI.WhComm.Transponder.Transponder;
 using Datamodell = blueControlAPI.Datamodell;
 using blueControlAPI.Resources.ApiStructs.Door.CmdList;
-using blueControlAPI.Common.Types.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using static blueControlAPI.Datamodell.Consts.DbConst;
 using static blueControlAPI.Helper.ApiConst;
-using blueControlAPI.Common.Types.Exceptions.Database;
-using blueControlAPI.Common.Types.Exceptions.DataManager;
-using blueControlAPI.Common.Types.Exceptions.DataAccess;
-using blueControlAPI.Common.Types.Exceptions.Communication.Grpc;
-using blueControlAPI.Common.Types.Exceptions.UsbConnection;
 using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.Common.Types.Exceptions.Communication;
 using blueControlAPI.Worker.CommClient;
 using blueControlAPI.Datamodell.DbModell;
 using AutoMapper;
@@ -42,8 +34,6 @@ using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using static blueControlAPI.WhComm.Transponder.ReadActivationCardAndImportActFileResponseOrError;
 using blueControlAPI.Helper.Authentication;
-using blueControlAPI.Common.Identifiers;
-using blueControlAPI.Common.Types;
 
 namespace blueControlAPI.Worker.Comm;
 

@@ -30,7 +30,6 @@ using static blueControlAPI.Datamodell.DTO.BatterietypDTO;
 using DayChanging = blueControlAPI.WhComm.Common.DayChanging;
 using PermanentUnlockingConfig = blueControlAPI.WhComm.Common.PermanentUnlockingConfig;
 using CommonTimeProfile = blueControlAPI.WhComm.Common.TimeProfile;
-using blueControlAPI.Datamodell.DTO.Batterie;
 using blueControlAPI.Resources.Localization;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.DataManager;

@@ -1,6 +1,5 @@
 using System.Runtime.ExceptionServices;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DbModell.Queries;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.PersonDTO;
 using blueControlAPI.Helper.Authentication;

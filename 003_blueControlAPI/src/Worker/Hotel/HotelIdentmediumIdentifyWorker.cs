@@ -17,7 +17,7 @@ using blueControlAPI.Resources.Localization;
 using blueControlAPI.SignalR.Progress;
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
-using static blueControlAPI.WhComm.Tap;
+using blueControlAPI.WhComm.Tap;
 
 namespace blueControlAPI.Worker.Hotel;
 

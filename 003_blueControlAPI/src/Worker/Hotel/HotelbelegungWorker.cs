@@ -6,10 +6,9 @@ namespace blueControlAPI.Worker.Hotel
     using blueControlAPI.Helper;
     using blueControlAPI.Interface.DataManager;
     using blueControlAPI.Interface.General;
-    using blueControlAPI.Interface.Worker.Hotel;
     using Microsoft.EntityFrameworkCore;
     using System.Linq.Expressions;
-    using static Interface.Worker.Hotel.IHotelbelegungWorker;
+    using static blueControlAPI.Worker.Hotel.IHotelbelegungWorker;
 
     public class HotelbelegungWorker : IHotelbelegungWorker
     {

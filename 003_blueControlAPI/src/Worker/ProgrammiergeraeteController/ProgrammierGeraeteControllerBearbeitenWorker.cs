@@ -1,4 +1,3 @@
-using blueControlAPI.DataAccess.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;

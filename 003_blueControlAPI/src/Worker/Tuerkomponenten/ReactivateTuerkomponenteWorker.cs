@@ -1,14 +1,10 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Interface.Communication.BlueControl.Tuerkomponenten;
-using blueControlAPI.Interface.Communication.Firmwareupdates;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Interface.Worker.Firmwareupdates;
 using blueControlAPI.Interface.Worker.Tuerkomponenten;
 using blueControlAPI.SignalR.Progress;
-using blueControlAPI.SignalR.Progress.Client;
 using Google.Protobuf;
 using Microsoft.EntityFrameworkCore;
 using Serilog;
