@@ -6,7 +6,7 @@ namespace blueControlAPI.Datamodell.DTO;
 /// <param name="FreigabeBis">Wirkt sich nur bei <see cref="TueroeffnungsModus.FreigabeAufZeit"/> aus</param>
 public record TuerkomponenteOeffnenDto(
 	uint? AktorNummer,
-	TueroeffnungsModus Modus,
+	TuerkomponenteOeffnenDto.TueroeffnungsModus Modus,
 	DateTimeOffset? FreigabeBis
 )
 {

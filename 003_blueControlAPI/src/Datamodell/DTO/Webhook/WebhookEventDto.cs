@@ -22,8 +22,8 @@ public record WebhookEventDto(
 	long Id,
 	EventCategory EventCategory,
 	EventId EventId,
-	IdentmediumDto Identmedium,
-	DoorcomponentDto? Doorcomponent,
+	WebhookEventDto.IdentmediumDto Identmedium,
+	WebhookEventDto.DoorcomponentDto? Doorcomponent,
 	DateTime Timestamp,
 	Boolean? Authorized)
 {
