@@ -3,7 +3,7 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.WhComm.Common;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
