@@ -6,6 +6,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 
 using EventConfig = blueControlAPI.WhComm.Zkz.EventConfig;
 using Types = blueControlAPI.WhComm.Zkz.EventConfig.Types;
@@ -78,7 +79,7 @@ public class ZkzEventKonfigTransaktionHandler : BaseZkzComTaskSingleTransaktionH
 
         ComTaskTransaktionHandlerResult result = new()
         {
-            SyncRequests = new(new ComTaskSyncRequest(syncRequest))
+            SyncRequests = [new ComTaskSyncRequest(syncRequest)]
         };
 
         return result;

@@ -4,13 +4,14 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 using System.Threading.Tasks;
 
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 
 public class ZkzReplaceMainModuleTransaktionHandler : IZkzComTaskSingleTransaktionHandler
 {
-    public Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => Helper.GlobalEnums.TransaktionsTyp.ZkzReplaceMainModule;
+    public blueControlAPI.Helper.GlobalEnums.TransaktionsTyp TransaktionsTyp => blueControlAPI.Helper.GlobalEnums.TransaktionsTyp.ZkzReplaceMainModule;
     
     public int TransaktionArt => 0;
     
