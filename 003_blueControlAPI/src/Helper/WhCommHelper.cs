@@ -12,6 +12,8 @@ using Microsoft.AspNetCore.Http;
 
 namespace blueControlAPI.Helper;
 
+using Timestamp = Google.Protobuf.WellKnownTypes.Timestamp; // LinqKit declares a global namespace Timestamp that would hide the type
+
 public static class WhCommHelper
 {
     /// <summary>

@@ -4,7 +4,7 @@ using blueControlAPI.Helper.ErrorMonitoring.Sentry;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.WhComm.Monitoring;
-using blueControlAPI.WhComm.Monitoring.Monitoring;
+using static blueControlAPI.WhComm.Monitoring.Monitoring;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Sentry;

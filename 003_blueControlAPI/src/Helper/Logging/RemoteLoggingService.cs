@@ -11,7 +11,7 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Helper.Logging;
 using blueControlAPI.SignalR.Main;
 using blueControlAPI.WhComm.Monitoring;
-using blueControlAPI.WhComm.Monitoring.Monitoring;
+using static blueControlAPI.WhComm.Monitoring.Monitoring;
 
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
