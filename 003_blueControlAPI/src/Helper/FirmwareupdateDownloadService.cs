@@ -119,7 +119,7 @@ public class FirmwareupdateDownloadService : IFirmwareupdateDownloadService
 	/// </param>
 	public async Task<ByteString> DownloadUpdateFileAsync(
 		string updateFilenameOrUrl,
-		Func<(long BytesDownloaded, long TotalSize), Task>? onProgressChanged)
+		Func<(long bytesRead, long totalBytes), Task>? onProgressChanged)
 	{
 		if (!this.IsValidUpdateFilenameOrUrl(updateFilenameOrUrl))
 			return ByteString.Empty;
