@@ -81,7 +81,6 @@ namespace blueControlAPI.ComTask
             services.AddScoped<IComTaskResponseHandler, ZkzStoreBackupConfigResponseHandler>();
             services.AddScoped<IComTaskResponseHandler, ZkzStoreDeActivateServiceModeResponseHandler>();
             services.AddScoped<IComTaskResponseHandler, ZkzStoreInfoResponseHandler>();
-            services.AddScoped<IComTaskResponseHandler, ZkzStoreDoorParameterResponseHandler>();
             services.AddScoped<IComTaskResponseHandler, ZkzOpenDoorResponseHandler>();
             services.AddScoped<IComTaskResponseHandler, ZkzWriteBackupDataCommandResponseHandler>();
             // Tap-Transaktionen

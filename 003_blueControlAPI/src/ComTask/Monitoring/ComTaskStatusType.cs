@@ -12,4 +12,12 @@ public enum ComTaskStatusType
     PartialError,
     PartialErrorInTransmission,
     Error,
+
+    // Read by the monitor, the health check and the component status; appended so the values
+    // above keep their numbers.
+    Unbekannt,
+    Running,
+    Halted,
+    Warning,
+    Delayed,
 }

@@ -32,7 +32,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
         /// <inheritdoc/>
         public bool CanHandle(ComTaskSyncRequest request, ICommSyncResponse response)
         {
-            return request.Case == ComTaskSyncRequest.MessageOneofCase.TapSyncRequest
+            return request.Case == ComTaskCase.Tap
                    && response is blueControlAPI.WhComm.Tap.SyncResponse
                    {
                        Error.TapGetKeyEntryError: not null
