@@ -106,7 +106,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
             int openTransactionCount;
 
             {
-                openTransactionCount = await ComTask.Helper.ComTaskTransaktionDataManager.CountOpenAndInTransmissionTransactionsForComponentAsync(apiEnvironment, component);
+                openTransactionCount = await Helper.ComTaskTransaktionDataManager.CountOpenAndInTransmissionTransactionsForComponentAsync(apiEnvironment, component);
             }
 
             var properties = new Dictionary<string, object?>

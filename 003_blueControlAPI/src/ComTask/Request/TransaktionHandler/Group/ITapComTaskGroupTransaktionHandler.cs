@@ -16,7 +16,7 @@ public interface ITapComTaskGroupTransaktionHandler : IComTaskGroupTransaktionHa
 	{
 		// Only terminal components are accepted, and only transaction types listed by the
 		// implementing handler.
-		return component.Type == ComTaskComponent.ComTaskComponentType.Tap
+		return component.Type == ComTaskComponentType.Tuerkomponente
 		       && TransaktionsTypen.Contains(transaktion.Transaktionstyp);
 	}
 

@@ -60,7 +60,7 @@ public partial class TapControlUnitFirmwareUpdateProgressResponseHandler : BaseF
     {
         // The request must be a Tap request and the reply a SyncResponse; anything else is logged
         // and handled as a finished exchange.
-        if (request.Case is not ComTaskSyncRequest.ComTaskSyncRequestOneofCase.TapSyncRequest
+        if (request.Case is not ComTaskCase.Tap
             || request.TapSyncRequest is not SyncRequest tapSyncRequest
             || response is not SyncResponse syncResponse)
         {
