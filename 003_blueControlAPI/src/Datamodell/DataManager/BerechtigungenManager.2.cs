@@ -170,7 +170,7 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
     /// </summary>
     /// <param name="identmediumId"></param>
     /// <returns></returns>
-    public async Task<(List<Gruppenschliessung> gruppenschliessungen, List<Einzelschliessung> einzelschliessungen)> GetIdentmediumBerechtigungenUndZuordnungenAsync(long identmediumId)
+    public async Task<(List<Gruppenschliessung> gruppenschliessungenLoaded, List<Einzelschliessung> einzelschliessungenLoaded)> GetIdentmediumBerechtigungenUndZuordnungenAsync(long identmediumId)
     {
         // The two queries run one after the other. Each one only loads the navigation its callers
         // need.
@@ -312,18 +312,18 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
 
     #region Material Identmedien Regie
 
-    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbaustein,
-        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppeDTOs,
-        List<EinzelschliessungDTO> aktorOnlineUndOfflineEinzelschliessungDTOs)> GetListByAktorDtosAsync(List<AktorDTO> aktoren, bool getAll = true)
+    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbausteine,
+        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppen,
+        List<EinzelschliessungDTO> einzelschliessungen)> GetListByAktorDtosAsync(List<AktorDTO> aktoren, bool getAll = true)
     {
         // Duplicate Aktor ids collapse in the set, so each Aktor is queried only once.
         var aktorIds = aktoren.Select(a => a.Id).ToHashSet();
         return await GetListByAktorIdsAsync(aktorIds, getAll);
     }
 
-    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbausteinDTOs,
-        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppeDTOs,
-        List<EinzelschliessungDTO> aktorOnlineUndOfflineEinzelschliessungDTOs)>
+    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbausteine,
+        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppen,
+        List<EinzelschliessungDTO> einzelschliessungen)>
         GetListByAktorIdsAsync(IReadOnlySet<long> aktorenIds, bool getAll = true)
     {
         // When getAll is false, both group lists stay empty, and the Einzelschliessungen are

@@ -279,7 +279,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// <param name="lanbenex">The LANBENEX to be checked.</param>
         /// <param name="cancellationToken">CancellationToken.</param>
         /// <returns>Result indicating whether the LANBENEX is available or which ID it is locked by.</returns>
-        public async Task<(LanbenexUniqueCheckResultDTO.Objekt ObjektTyp, OptionalResult<long?> LockId)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken)
+        public async Task<(LanbenexUniqueCheckResultDTO.Objekt objekt, OptionalResult<long?> objektID)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken)
         {
             // Returns the ID of the adapter holding this LANBENEX, or an empty result when the LANBENEX
             // is free.

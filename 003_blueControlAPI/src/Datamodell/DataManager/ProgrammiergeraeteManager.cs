@@ -9,7 +9,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.WhComm.Bxp;
-using blueControlAPI.WhComm.Connection.BxpConnection.Types;
+using static blueControlAPI.WhComm.Connection.BxpConnection.Types;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.EntityFrameworkCore;

@@ -4,7 +4,7 @@ using blueControlAPI.Datamodell.Aenderungsprotokoll;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.Aenderungsprotokoll;
+using static blueControlAPI.Helper.Aenderungsprotokoll;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;

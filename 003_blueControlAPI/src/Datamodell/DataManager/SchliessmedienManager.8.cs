@@ -171,7 +171,7 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
     }
 
 
-    public async Task<(LanbenexUniqueCheckResultDTO.Objekt objekt, OptionalResult<long?> idWithFilterState)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken)
+    public async Task<(LanbenexUniqueCheckResultDTO.Objekt objekt, OptionalResult<long?> objektID)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken)
     {
         // The LanbeNex lookup is limited by the current user's mandant filter. The result carries
         // both the conflicting ID and the filter state.

@@ -89,7 +89,7 @@ namespace blueControlAPI.Datamodell.DataManager
             var batteryInfo = (itemDto is not null && !itemDto.PassivZylinder && itemDto.MitBatteriemanagement == true)
                 ? GetLatestBatteryData(itemDto.Id)
                 : (null, itemDto.BatterieRestkapazitaet, false, false, false);
-            itemDto.BatterieLetztesEreignis            = batteryInfo.LetztesEreignis;
+            itemDto.BatterieLetztesEreignis            = batteryInfo.Zeitpunkt;
             itemDto.BatterieRestkapazitaet             = batteryInfo.Restkapazitaet;
             itemDto.BatterieInnenwiderstandKritisch    = batteryInfo.InnenwiderstandKritisch;
             itemDto.BatterieLebensdauerUeberschritten  = batteryInfo.LebensdauerUeberschritten;
@@ -127,7 +127,7 @@ namespace blueControlAPI.Datamodell.DataManager
             var batteryInfo = (itemDto is not null && !itemDto.PassivZylinder && itemDto.MitBatteriemanagement == true)
                 ? await GetLatestBatteryDataAsync(itemDto.Id, itemDto.BatterieRestkapazitaet)
                 : (null, itemDto.BatterieRestkapazitaet, false, false, false);
-            itemDto.BatterieLetztesEreignis            = batteryInfo.LetztesEreignis;
+            itemDto.BatterieLetztesEreignis            = batteryInfo.Zeitpunkt;
             itemDto.BatterieRestkapazitaet             = batteryInfo.Restkapazitaet;
             itemDto.BatterieInnenwiderstandKritisch    = batteryInfo.InnenwiderstandKritisch;
             itemDto.BatterieLebensdauerUeberschritten  = batteryInfo.LebensdauerUeberschritten;

@@ -7,7 +7,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DbModell.DfgKalender;
+using static blueControlAPI.Datamodell.DbModell.DfgKalender;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Converter;
 using blueControlAPI.Helper.Extensions;

@@ -130,7 +130,7 @@ public partial class TuerkomponentenManager
 	public async Task<long?> GetFirstAktorIdByTouchTerminalIdAsync(long touchTerminalId) => await DbContext.Aktoren.Where(a => a.Tuerkomponente != null && a.Tuerkomponente.TouchTerminalId == touchTerminalId).OrderBy(a => a.Aktornummer).Select(a => a.Id).FirstOrDefaultAsync();
 
 
-	public async Task<(LanbenexUniqueCheckResultDTO.Objekt MatchedObjectType, OptionalResult<long?>)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken) =>
+	public async Task<(LanbenexUniqueCheckResultDTO.Objekt objekt, OptionalResult<long?> objektID)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken) =>
 			(LanbenexUniqueCheckResultDTO.Objekt.Tuerkomponente,
 				await EntityDbSet.GetIdWithFilterAsync(e => e.LanbeNex == lanbenex || e.TouchTerminal != null &&  e.TouchTerminal.LanbeNex == lanbenex, GetMandantFilter(), cancellationToken));
 

@@ -13,12 +13,12 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation;
+using static blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 using blueControlAPI.Worker;
 using blueControlAPI.Worker.Berechtigungen;
 using blueControlAPI.WhComm.Common;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 

@@ -10,10 +10,10 @@ using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation.SetLockBit;
+using static blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation.SetLockBit;
 using blueControlAPI.WhComm.Common;
-using blueControlAPI.WhComm.Events.TapEvents;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 using blueControlAPI.Worker;
 using blueControlAPI.Worker.Berechtigungen;
 using Microsoft.AspNetCore.Routing;
@@ -79,7 +79,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
     /// </summary>
     /// <param name="identmedium">Datenbankentität des Identmediums</param>
     /// <param name="responses">Antworten vom WH-System der lokalen Transaktionen des Identmediums</param>
-    public async Task StoreTransponderResponsesAsync(Schliessmedium identmedium, IReadOnlyCollection<(LocalRVnTransaction localRVnTransaction, VnBefehlLocal vnBefehl, VnBefehlLocalIdentmedium vnBefehlLocalIdentmedium)> responses)
+    public async Task StoreTransponderResponsesAsync(Schliessmedium identmedium, IReadOnlyCollection<(LocalRVnTransaction localRVnTransaction, VnBefehlLocal vnBefehlLocal, VnBefehlLocalIdentmedium vnBefehlLocalIdentmedium)> responses)
     {
         foreach (var (localRVnTransaction, vnBefehl, vnBefehlLocalIdentmedium) in responses)
         {

@@ -2,7 +2,7 @@ using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Helper.Extensions.IQueryableMethods;
+using static blueControlAPI.Helper.Extensions.IQueryableMethods;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;

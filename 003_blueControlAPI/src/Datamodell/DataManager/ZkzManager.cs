@@ -1709,7 +1709,7 @@ public partial class ZkzManager : BaseDataManager<Zkz, ZkzDTO>, IZkzManager, ILa
         return filter;
     }
 
-    public async Task<(LanbenexUniqueCheckResultDTO.Objekt objectType, OptionalResult<long?> id)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken)
+    public async Task<(LanbenexUniqueCheckResultDTO.Objekt objekt, OptionalResult<long?> objektID)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken)
     {
         var existingIdsResult = await EntityDbSet.GetIdWithFilterAsync(e =>
             e.LanbeNex == lanbenex ||

@@ -7,7 +7,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tap;
 

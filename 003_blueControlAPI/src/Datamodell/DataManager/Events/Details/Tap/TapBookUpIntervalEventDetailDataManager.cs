@@ -6,7 +6,7 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Resources.Localization;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tap;
 

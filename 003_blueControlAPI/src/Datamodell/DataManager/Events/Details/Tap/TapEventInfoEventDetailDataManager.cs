@@ -10,7 +10,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Resources.Localization;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tap;

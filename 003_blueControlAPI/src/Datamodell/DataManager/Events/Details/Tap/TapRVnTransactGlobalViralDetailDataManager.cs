@@ -9,7 +9,7 @@ using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Resources.Localization;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 using System.Linq.Expressions;
 using System.Text.Json;
 

@@ -10,7 +10,7 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Resources.Localization;
 using blueControlAPI.WhComm.Common;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 using System.Linq.Expressions;
 using System.Text.Json;
 

@@ -5,7 +5,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Bxp.TimeZoneEvent.Types;
-using blueControlAPI.WhComm.Events.TransponderEvent.Types;
+using static blueControlAPI.WhComm.Events.TransponderEvent.Types;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;
 

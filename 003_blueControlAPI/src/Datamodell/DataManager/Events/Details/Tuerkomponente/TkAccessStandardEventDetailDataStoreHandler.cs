@@ -6,7 +6,7 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.WhComm.Bxp.TkAccessEvent.Types;
+using static blueControlAPI.WhComm.Bxp.TkAccessEvent.Types;
 using Microsoft.EntityFrameworkCore;
 using AccessStandardTkEvent = blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStandard;
 

@@ -6,7 +6,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.WhComm.Events.Update.Types;
+using static blueControlAPI.WhComm.Events.Update.Types;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.Firmwareupdate;
 
