@@ -127,6 +127,20 @@ public partial class TuerkomponentenManager
                                                                      && tk.MitFreierSchrankwahl == true);
 
     /// <summary>
+    /// The active free-locker-choice components (not defective, not in the depot), keyed and ordered
+    /// by component id, with the name of their door; a component without a door gets an empty name.
+    /// </summary>
+    public async Task<IDictionary<uint, string>> GetFreieSchrankwahlOrderedComponentIdToNameMappingsAsync()
+    {
+        var mappings = await EntityQueryBase
+            .Where(tk => tk.Defekt != true && tk.Depot == false && tk.MitFreierSchrankwahl == true)
+            .Select(tk => new { tk.KomponentenId, Name = tk.Tuer != null ? tk.Tuer.Tuername : null })
+            .ToListAsync();
+
+        return new SortedDictionary<uint, string>(mappings.ToDictionary(m => (uint)m.KomponentenId, m => m.Name ?? string.Empty));
+    }
+
+    /// <summary>
     /// The static helper is used inside the query expression, so it must stay translatable by EF
     /// Core. The null-forgiving access relies on the helper having already required a communication
     /// device id.

@@ -25,7 +25,7 @@ public partial class TuerkomponentenManager
 		if (!includeDepot)
 			query = query.Where(tk => !tk.Depot);
 		if (!includeDefekt)
-			query = query.Where(tk => !tk.Defekt);
+			query = query.Where(tk => tk.Defekt != true);
 		if (bauform != null)
 			query = query.Where(tk => (Bauformen?)tk.Bauform == bauform);
 
@@ -40,6 +40,34 @@ public partial class TuerkomponentenManager
 
 		// An empty selection gives null and counts as "none older".
 		return minimumObservedVersion != null && new VersionTriplet(minimumObservedVersion).CompareToOwnImplementation(firmware) < 0;
+	}
+
+	/// <summary>
+	/// Offline components in operation (not in the depot) and not defective whose recorded firmware
+	/// is below <paramref name="minimumFirmwareVersion"/>; a component without a recorded firmware
+	/// version does not match.
+	/// </summary>
+	public Expression<Func<Tuerkomponente, bool>> BuildNotDefectOfflineTuerkomponenteWithFirmwareBelowPredicate(VersionTriplet minimumFirmwareVersion)
+	{
+		int major = minimumFirmwareVersion.Major, minor = minimumFirmwareVersion.Minor, patch = minimumFirmwareVersion.Patch;
+		return tk => !tk.Depot && tk.Defekt != true && !tk.OnlineKomponente
+			&& tk.FirmwareversionMajor != null && tk.FirmwareversionMinor != null && tk.FirmwareversionPatch != null
+			&& (tk.FirmwareversionMajor < major
+				|| tk.FirmwareversionMajor == major && (tk.FirmwareversionMinor < minor
+					|| tk.FirmwareversionMinor == minor && tk.FirmwareversionPatch < patch));
+	}
+
+	/// <summary>
+	/// Switches hotel version control (the Hotelkomponente flag) on or off for the given components;
+	/// only components whose flag differs are changed, ids outside the tenant or unknown are ignored.
+	/// </summary>
+	public async Task SetHotelVersionControlAsync(IReadOnlySet<long> tuerkomponentenIds, bool enabled, IBlueControlPrincipal principal)
+	{
+		var tuerkomponenten = await EntityQueryBase.Where(tk => tuerkomponentenIds.Contains(tk.Id) && tk.Hotelkomponente != enabled).ToListAsync();
+		foreach (var tuerkomponente in tuerkomponenten)
+			tuerkomponente.Hotelkomponente = enabled;
+
+		await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal));
 	}
 
 
