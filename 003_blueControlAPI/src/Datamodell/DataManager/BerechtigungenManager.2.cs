@@ -170,7 +170,7 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
     /// </summary>
     /// <param name="identmediumId"></param>
     /// <returns></returns>
-    public async Task<(List<Gruppenschliessung> gruppenschliessungenLoaded, List<Einzelschliessung> einzelschliessungenLoaded)> GetIdentmediumBerechtigungenUndZuordnungenAsync(long identmediumId)
+    public async Task<(List<Gruppenschliessung> gruppenschliessungen, List<Einzelschliessung> einzelschliessungen)> GetIdentmediumBerechtigungenUndZuordnungenAsync(long identmediumId)
     {
         // The two queries run one after the other. Each one only loads the navigation its callers
         // need.

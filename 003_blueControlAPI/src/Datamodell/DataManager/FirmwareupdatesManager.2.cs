@@ -106,7 +106,7 @@ namespace blueControlAPI.Datamodell.DataManager
     /// The online counts come from UpdateableComponentsCountsOnlineAsync; the total is counted
     /// separately from it.
     /// </summary>
-    public async Task<(int, int, int)> UpdateableComponentsCountsAsync()
+    public async Task<(int total, int programmiergeraeteOnline, int tuerkomponenten)> UpdateableComponentsCountsAsync()
     {
       (var programmiergeraeteOnline, var tuerkomponenten, _) = await UpdateableComponentsCountsOnlineAsync();
 

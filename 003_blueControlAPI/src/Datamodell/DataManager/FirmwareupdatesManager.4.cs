@@ -262,7 +262,7 @@ public partial class FirmwareupdatesManager :
     /// <summary>
     /// Find the latest firmwareupdates we want to apply (in order). If some of the versions in the infos are null, the firmwareupdate is null too
     /// </summary>
-    public (Firmwareupdate? mainUpdate, Firmwareupdate? postInitUpdate) FindLatestFirmwareupdatesToApplyInOrder(
+    public (Firmwareupdate? tuerkomponenteFirmwareupdate, Firmwareupdate? steuereinheitFirmwareupdate) FindLatestFirmwareupdatesToApplyInOrder(
         ITuerkomponenteVersionInfos tuerkomponenteVersionInfos, long? preferredFirmwareupdateId)
     {
         // The door component versions are mandatory. Missing ones yield no update for either
@@ -278,7 +278,7 @@ public partial class FirmwareupdatesManager :
     /// <summary>
     /// Find the latest firmwareupdates we want to apply (in order)
     /// </summary>
-    public (Firmwareupdate? mainUpdate, Firmwareupdate? postInitUpdate) FindLatestFirmwareupdatesToApplyInOrder(
+    public (Firmwareupdate? tuerkomponenteFirmwareupdate, Firmwareupdate? steuereinheitFirmwareupdate) FindLatestFirmwareupdatesToApplyInOrder(
         VersionTriplet hardwareVersionTuerkomponente, VersionTriplet firmwareVersionTuerkomponente,
         VersionTriplet? hardwareVersionSteuereinheit, VersionTriplet? firmwareVersionSteuereinheit,
         long? preferredFirmwareupdateId)
@@ -330,7 +330,7 @@ public partial class FirmwareupdatesManager :
             .FirstOrDefault();
     }
 
-    public async Task<(long? mainUpdateId, long? postInitUpdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(
+    public async Task<(long? tuerkomponenteFirmwareupdateId, long? steuereinheitFirmwareupdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(
         ITuerkomponenteVersionInfos tuerkomponenteVersionInfos, long? preferredFirmwareupdateId)
     {
         var(hardwareVersionTk, firmwareVersionTk, hardwareVersionSteuereinheit, firmwareVersionSteuereinheit) = tuerkomponenteVersionInfos.GetVersionTriplets();

@@ -18,7 +18,7 @@ namespace blueControlAPI.Datamodell.DataManager
     {
         #region Multiple Firmwareupdates
 
-        public async Task<(long? mainUpdateId, long? postInitUpdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(
+        public async Task<(long? tuerkomponenteFirmwareupdateId, long? steuereinheitFirmwareupdateId)> FindLatestFirmwareupdateIdsToApplyInOrderAsync(
             VersionTriplet hardwareVersionTuerkomponente,
             VersionTriplet firmwareVersionTuerkomponente,
             VersionTriplet hardwareVersionSteuereinheit,
@@ -61,7 +61,7 @@ namespace blueControlAPI.Datamodell.DataManager
             return result?.Id;
         }
 
-        public async Task<(long firmwareupdateId, VersionTriplet hardwareJumperVersion)?> FindLatestFirmwareupdateInfoAsync(VersionTriplet hardwareVersion, VersionTriplet firmwareVersion)
+        public async Task<(long Id, VersionTriplet Version)?> FindLatestFirmwareupdateInfoAsync(VersionTriplet hardwareVersion, VersionTriplet firmwareVersion)
         {
             var tuerkomponenteFirmwareupdates = FwUpdatesFor(hardwareVersion, firmwareVersion);
             var result = await FindLatestFirmwareupdateAsync(tuerkomponenteFirmwareupdates);
@@ -116,7 +116,7 @@ namespace blueControlAPI.Datamodell.DataManager
             return result is null ? null : (result.HwVersionSystemId, result.HwVersionTypId);
         }
 
-        public (bool result, VersionTriplet updateHardwareVersion, VersionTriplet updateFirmwareVersionTuerkomponente) CheckUpdateApplicable(Tuerkomponente tuerkomponente, Firmwareupdate firmwareupdate)
+        public (bool isUpdateForSteuereinheit, VersionTriplet tuerkomponenteHWVersion, VersionTriplet tuerkomponenteFWVersion) CheckUpdateApplicable(Tuerkomponente tuerkomponente, Firmwareupdate firmwareupdate)
         {
             // Only when both control unit versions are set is the control unit considered. If
             // either is missing, only the door component is checked and false is returned for the

@@ -44,7 +44,7 @@ public class SchliessmedienwechselHistorieManager : ISchliessmedienwechselHistor
         return PagedResult<SchliessmediumwechselHistorieDTO>.GetPagedResult(_mapper, query, page, pageSize, sortBy, sort);
     }
 
-    public async Task<(SchliessmediumwechselHistorie, bool)> GetForIdentmediumAsync(long identmediumId, long? id = null)
+    public async Task<(SchliessmediumwechselHistorie item, bool neustesItem)> GetForIdentmediumAsync(long identmediumId, long? id = null)
     {
         if (id == null)
         {

@@ -48,7 +48,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// </summary>
         private event Action<string, Uri, PageInfo>? BeforeDrawPdf;
 
-        public async Task<(byte[] Data, string Name)> CreateProtokollAsync(ProtokollArt protokollArt,
+        public async Task<(byte[] dokument, string fileName)> CreateProtokollAsync(ProtokollArt protokollArt,
             Schliessmedium schliessmedium, Person person, long? wechselHistorieId, IBlueControlPrincipal principal, Sprache sprache) {
             try {
                 var (protokollVorlage, fileContent, templateDir) = await GetBaseTemplateAsync(sprache, protokollArt, person.FirmaId);

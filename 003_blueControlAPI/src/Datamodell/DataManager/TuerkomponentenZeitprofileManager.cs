@@ -300,7 +300,7 @@ public class TuerkomponentenZeitprofileManager : ITuerkomponentenZeitprofileMana
             .ToHashSetAsync();
 
     /// <inheritdoc cref="ITuerkomponentenZeitprofileManager.GetTuerkomponentenAndZkzIdsByZeitprofilIdAsync"/>
-    public async Task<(IReadOnlySet<long>, IReadOnlySet<long>)> GetTuerkomponentenAndZkzIdsByZeitprofilIdAsync(long zeitprofilId)
+    public async Task<(IReadOnlySet<long> TuerkomponentenIds, IReadOnlySet<long> ZkzIds)> GetTuerkomponentenAndZkzIdsByZeitprofilIdAsync(long zeitprofilId)
     {
         var tuerkomponentenIds = new HashSet<long>();
         var zkzIds = new HashSet<long>();

@@ -79,7 +79,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
     /// </summary>
     /// <param name="identmedium">Datenbankentität des Identmediums</param>
     /// <param name="responses">Antworten vom WH-System der lokalen Transaktionen des Identmediums</param>
-    public async Task StoreTransponderResponsesAsync(Schliessmedium identmedium, IReadOnlyCollection<(LocalRVnTransaction localRVnTransaction, VnBefehlLocal vnBefehlLocal, VnBefehlLocalIdentmedium vnBefehlLocalIdentmedium)> responses)
+    public async Task StoreTransponderResponsesAsync(Schliessmedium identmedium, IReadOnlyCollection<(LocalRVnTransaction localRVnTransaction, VnBefehlLocal vnBefehl, VnBefehlLocalIdentmedium vnBefehlLocalIdentmedium)> responses)
     {
         foreach (var (localRVnTransaction, vnBefehl, vnBefehlLocalIdentmedium) in responses)
         {
