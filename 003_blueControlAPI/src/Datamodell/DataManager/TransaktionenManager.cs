@@ -1,3 +1,5 @@
+using System.Linq.Expressions;
+
 namespace blueControlAPI.Datamodell.DataManager;
 
 public sealed partial class TransaktionenManager(IApiEnvironment apiEnvironment) : BaseDataManager<Transaktion, TransaktionDTO>(apiEnvironment), ITransaktionenManager
