@@ -21,7 +21,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// target states first.
         /// </summary>
         public async Task<(List<EinzelschliessungDTO> List, BerechtigungsSperrStatus Status)> SchliessmediumBerechtigungenEntsperrenAsync(
-            Schliessmedium identmedium, bool neueWhSchliessmediumId, bool withRights, Interface.Helper.Authentication.IBlueControlPrincipal principal)
+            Schliessmedium identmedium, bool neueWhSchliessmediumId, bool withRights, IBlueControlPrincipal principal)
         {
             var identmediumSperrStatus = BerechtigungsSperrStatus.NichtGesperrt;
 
@@ -195,7 +195,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             await _berechtigungenProtokollWriter.WriteProtokollAsync(berechtDtoList, principal, AktionsTyp.Geaendert).ConfigureAwait(false);
 
-            await ApiEnvironment.ResolveService<Interface.Worker.IAenderungenWorker>().SendTransactionStatusChangedAsync();
+            await ApiEnvironment.ResolveService<blueControlAPI.Interface.Worker.IAenderungenWorker>().SendTransactionStatusChangedAsync();
 
             return (berechtDtoList, identmediumSperrStatus);
         }
@@ -206,7 +206,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// block below runs only if the principal has the matching right: Schreib for type changes,
         /// Zeitplan for time profiles, and Offenbuchung for deleting entries without an actor.
         /// </summary>
-        public async Task FinishPendingIdentmediumPermissionsAsync(long identmediumId, Interface.Helper.Authentication.IBlueControlPrincipal principal)
+        public async Task FinishPendingIdentmediumPermissionsAsync(long identmediumId, IBlueControlPrincipal principal)
         {
             if (principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Schreib))
             {
@@ -222,7 +222,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 if (listOffeneBerechtigungen.Count > 0 && principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Offenbuchung))
                 {
                     await UpdateRangeAsync(listOffeneBerechtigungen, false, principal).ConfigureAwait(false);
-                    await ApiEnvironment.ResolveService<Interface.Worker.Berechtigungen.IBerechtigungTransaktionWorker>().VnBerechtigungenFreigebenAsync(Mapper.Map<List<BerechtigungDTO>>(listOffeneBerechtigungen), false, false, null, principal).ConfigureAwait(false);
+                    await ApiEnvironment.ResolveService<blueControlAPI.Interface.Worker.Berechtigungen.IBerechtigungTransaktionWorker>().VnBerechtigungenFreigebenAsync(Mapper.Map<List<BerechtigungDTO>>(listOffeneBerechtigungen), false, false, null, principal).ConfigureAwait(false);
                 }
                 else
                 {
@@ -230,7 +230,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     // back to their old type and status. This happens only if the type is one of
                     // the listed non-GHS types.
                     var listOffeneBerechtigungIds = listOffeneBerechtigungen.Select(ber => ber.Id).ToList();
-                    var listOffeneTransaktionen = await ApiEnvironment.ResolveService<Interface.DataManager.IBerechtigungenTransaktionenManager>().GetByBerechtigungIdsAsync(listOffeneBerechtigungIds).ConfigureAwait(false);
+                    var listOffeneTransaktionen = await ApiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IBerechtigungenTransaktionenManager>().GetByBerechtigungIdsAsync(listOffeneBerechtigungIds).ConfigureAwait(false);
                     var listUpdateTransaktionen = new List<BerechtigungenTransaktion>();
 
                     var berechtigungsarten = new List<BerechtigungsArtEinzelschliessung>
@@ -282,7 +282,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                     if (listUpdateTransaktionen.Count > 0)
                     {
-                        await ApiEnvironment.ResolveService<Interface.DataManager.IBerechtigungenTransaktionenManager>().UpdateRangeAsync(listUpdateTransaktionen, false, principal).ConfigureAwait(false);
+                        await ApiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IBerechtigungenTransaktionenManager>().UpdateRangeAsync(listUpdateTransaktionen, false, principal).ConfigureAwait(false);
                     }
                 }
             }
@@ -350,7 +350,7 @@ namespace blueControlAPI.Datamodell.DataManager
             if (generalmedien.Count == 0)
                 return;
 
-            var berechtigungenGeneralIdentmediumWorker = ApiEnvironment.ResolveService<Interface.Worker.Berechtigungen.IBerechtigungenGeneralIdentmediumWorker>();
+            var berechtigungenGeneralIdentmediumWorker = ApiEnvironment.ResolveService<blueControlAPI.Interface.Worker.Berechtigungen.IBerechtigungenGeneralIdentmediumWorker>();
 
             var listBerechtigungen = new List<Einzelschliessung>();
             foreach (var generalmedium in generalmedien)
@@ -371,7 +371,7 @@ namespace blueControlAPI.Datamodell.DataManager
             
             await _berechtigungenProtokollWriter.WriteProtokollAsync(Mapper.Map<List<EinzelschliessungDTO>>(listBerechtigungen), ApiEnvironment.GetUserPrincipal(), AktionsTyp.Angelegt).ConfigureAwait(false);
 
-            await ApiEnvironment.ResolveService<Interface.Worker.IAenderungenWorker>().SendTransactionStatusChangedAsync();
+            await ApiEnvironment.ResolveService<blueControlAPI.Interface.Worker.IAenderungenWorker>().SendTransactionStatusChangedAsync();
         }
 
 
@@ -490,7 +490,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 await DbContext.SaveChangesAsync(ApiEnvironment.GetUser()).ConfigureAwait(false);
 
                 await UpdateRangeAsync(berechtUpdateList, false, ApiEnvironment.GetUserPrincipal()).ConfigureAwait(false);
-                var berechtigungenWorker = ApiEnvironment.ResolveService<Interface.Worker.Berechtigungen.IBerechtigungTransaktionWorker>();
+                var berechtigungenWorker = ApiEnvironment.ResolveService<blueControlAPI.Interface.Worker.Berechtigungen.IBerechtigungTransaktionWorker>();
                 await berechtigungenWorker.VnBerechtigungenFreigebenAsync(Mapper.Map<List<EinzelschliessungDTO>>(berechtUpdateList), false, false).ConfigureAwait(false);
             }
         }

@@ -21,7 +21,7 @@ namespace blueControlAPI.Datamodell.DataManager;
 public class KryptokeysManager :
     BaseDataManager<Kryptokey, KryptokeyDTO>, IKryptokeysManager
 {
-    public KryptokeysManager(Interface.General.IApiEnvironment apiEnvironment) : base(apiEnvironment)
+    public KryptokeysManager(IApiEnvironment apiEnvironment) : base(apiEnvironment)
     {
     }
 

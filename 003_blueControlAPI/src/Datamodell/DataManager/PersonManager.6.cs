@@ -21,7 +21,7 @@ namespace blueControlAPI.Datamodell.DataManager;
 
 public partial class PersonManager :
   BaseDataManager<Person, PersonDTO>,
-  Interface.DataManager.IPersonManager
+  IPersonManager
 {
   public async Task<IQueryable<Person>> GetQueryableByFilterAsync(long mandantenId, List<FilterGroupDTO<PersonDTO.MandantenFilterFeldId>> filter)
   {
@@ -231,7 +231,7 @@ public partial class PersonManager :
     if (schliessmedien.Count > 1 && schliessmedienHandling == PersonDTO.IdentificationMediaHandlingOnDelete.MoveToDepotAndNeutralize)
       throw new PersonDeleteSchliessmediumNeutralNotPossible();
 
-    var schliessmedienManager = ApiEnvironment.ResolveService<Interface.DataManager.ISchliessmedienManager>();
+    var schliessmedienManager = ApiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.ISchliessmedienManager>();
     foreach (var schliessmedium in schliessmedien)
     {
       // Defective media go to the depot without neutralizing, whatever handling was chosen.

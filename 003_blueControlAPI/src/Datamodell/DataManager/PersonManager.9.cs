@@ -4,7 +4,7 @@ using DbModell;
 using Helper.Extensions;
 using Helper;
 using Datamodell.DTO;
-using Interface.DataManager;
+using blueControlAPI.Interface.DataManager;
 
 /// <summary>
 /// Datenmanager Personen

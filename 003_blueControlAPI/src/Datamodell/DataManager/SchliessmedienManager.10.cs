@@ -199,7 +199,7 @@ public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, Sch
     /// </summary>
     /// <param name="identificationMedium">The identification medium for which to request the PIN-reset.</param>
     /// <param name="triggeringUser">The user that issued the PIN-reset request.</param>
-    public async Task PinResetAsync(Schliessmedium identificationMedium, Interface.Helper.Authentication.IBlueControlPrincipal triggeringUser)
+    public async Task PinResetAsync(Schliessmedium identificationMedium, IBlueControlPrincipal triggeringUser)
     {
         identificationMedium.PinResetRequested = true;
 
@@ -290,7 +290,7 @@ public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, Sch
     /// <param name="changedEntity">The <see cref="Schliessmedium"/> which was changed.</param>
     /// <param name="originalEntity">The original entity from the database.</param>
     /// <param name="changingUser">The user who made the change.</param>
-    private void ChangeEntityBeforeUpdateAsync_DetectAndResetPin(Schliessmedium changedEntity, Schliessmedium originalEntity, Interface.Helper.Authentication.IBlueControlPrincipal changingUser)
+    private void ChangeEntityBeforeUpdateAsync_DetectAndResetPin(Schliessmedium changedEntity, Schliessmedium originalEntity, IBlueControlPrincipal changingUser)
     {
         // Toggling PIN use in either direction forces a reset, so a PIN set earlier never applies
         // after re-enabling.
@@ -330,7 +330,7 @@ public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, Sch
                originalEntity.PinResetRequested != changedEntity.PinResetRequested;
     }
 
-    private async ValueTask CreatePinTransactionsIfNecessaryAsync(Schliessmedium entityToDb, Schliessmedium oldEntityDb, Interface.Helper.Authentication.IBlueControlPrincipal principal)
+    private async ValueTask CreatePinTransactionsIfNecessaryAsync(Schliessmedium entityToDb, Schliessmedium oldEntityDb, IBlueControlPrincipal principal)
     {
         // Uses the same change test as the audit stamp, so readers receive master data only when
         // PIN-relevant data actually changed.

@@ -109,7 +109,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// Fills in host-derived values and then saves through the normal update path, so
         /// validation and the after-update hooks also run here.
         /// </summary>
-        public async Task SetBackendDatenAsync(Interface.Helper.Authentication.IBlueControlPrincipal principal)
+        public async Task SetBackendDatenAsync(IBlueControlPrincipal principal)
         {
             var systemeinstellungen = await GetSystemeinstellungenDtoAsync();
             var backupPath = Environment.GetEnvironmentVariable("BACKUP_PATH");
@@ -216,7 +216,7 @@ namespace blueControlAPI.Datamodell.DataManager
             ApiEnvironment.DbContext.SaveChanges(ApiEnvironment.GetUser());
         }
 
-        public async Task IncrementHotlineCodeCounterAsync(Interface.Helper.Authentication.IBlueControlPrincipal principal)
+        public async Task IncrementHotlineCodeCounterAsync(IBlueControlPrincipal principal)
         {
             var systemeinstellungen = await GetSystemeinstellungenAsync();
 
@@ -233,7 +233,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// Adding is a no-op: the single settings record must never be duplicated.
         /// </summary>
         public override Task AddAsync(Systemeinstellungen entity,
-                                      Interface.Helper.Authentication.IBlueControlPrincipal principal,
+                                      IBlueControlPrincipal principal,
                                       bool withTransaction = true)
         {
             return Task.CompletedTask;
@@ -242,7 +242,7 @@ namespace blueControlAPI.Datamodell.DataManager
         protected override async Task CheckEntityBeforeUpdateAsync(SystemeinstellungenDTO entity,
                                                                    Systemeinstellungen entityDb,
                                                                    bool specialFlag,
-                                                                    Interface.Helper.Authentication.IBlueControlPrincipal principal)
+                                                                    IBlueControlPrincipal principal)
         {
             if (entity == null)
             {
@@ -303,7 +303,7 @@ namespace blueControlAPI.Datamodell.DataManager
         protected override Task CheckEntityBeforeUpdateAsync(Systemeinstellungen entity,
                                                              Systemeinstellungen entityDb,
                                                              bool specialFlag,
-                                                             Interface.Helper.Authentication.IBlueControlPrincipal principal)
+                                                             IBlueControlPrincipal principal)
         {
             if (entity.MaxAnzahlIdentmediumSchrankbelegungen < 1 || entity.MaxAnzahlIdentmediumSchrankbelegungen > 2)
             {
@@ -312,7 +312,7 @@ namespace blueControlAPI.Datamodell.DataManager
             return Task.CompletedTask;
         }
 
-        protected override async Task AfterUpdateAsync(Systemeinstellungen entityToDB, Systemeinstellungen oldEntityDB, Interface.Helper.Authentication.IBlueControlPrincipal principal)
+        protected override async Task AfterUpdateAsync(Systemeinstellungen entityToDB, Systemeinstellungen oldEntityDB, IBlueControlPrincipal principal)
         {
             if (oldEntityDB.RemoteErrorMonitoring && !entityToDB.RemoteErrorMonitoring)
             {
@@ -346,7 +346,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     }
 
                     await transaktionenManager.AddRangeAsync(listTransaktionen, ApiEnvironment.GetUserPrincipal());
-                    await ApiEnvironment.ResolveService<Interface.Worker.IAenderungenWorker>().SendTransactionStatusChangedAsync();
+                    await ApiEnvironment.ResolveService<blueControlAPI.Interface.Worker.IAenderungenWorker>().SendTransactionStatusChangedAsync();
                 }
             }
 
@@ -376,7 +376,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// Deleting is a no-op so the single settings record always remains.
         /// </summary>
         public override Task DeleteAsync(Systemeinstellungen entity,
-                                         Interface.Helper.Authentication.IBlueControlPrincipal principal,
+                                         IBlueControlPrincipal principal,
                                          GlobalEnums.AktionsTyp aktionstyp = GlobalEnums.AktionsTyp.Geloescht,
                                          bool withTransaction = true)
         {

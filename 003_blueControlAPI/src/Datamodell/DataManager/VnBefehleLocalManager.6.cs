@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace blueControlAPI.Datamodell.DataManager
 {
-    public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>, Interface.DataManager.IVnBefehleLocalManager
+    public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>, IVnBefehleLocalManager
     {
         public async Task UpdateIdentmediumBooking(HashSet<long> ids, long identmediumId, long identmediumAId, DateTime bookUpTime, IBlueControlPrincipal principal)
         {
