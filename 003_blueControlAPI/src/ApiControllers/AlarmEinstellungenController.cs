@@ -14,6 +14,7 @@ using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -18,6 +18,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore.Metadata.Internal;
 using Microsoft.Extensions.Logging;
 using Microsoft.VisualStudio.Threading;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 namespace blueControlAPI.ApiControllers;
 

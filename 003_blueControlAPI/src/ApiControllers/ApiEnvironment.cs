@@ -68,7 +68,7 @@ namespace blueControlAPI.ApiControllers
         /// for its generated log methods.
         /// </summary>
         ILogger IApiEnvironment.Log => Log;
-        private ILogger<ApiEnvironment> Log { get; }
+        private readonly ILogger<ApiEnvironment> Log;
 
         /// <summary>
         /// Built lazily on first access, because it depends on the current principal's site, which

@@ -10,7 +10,6 @@ using blueControlAPI.SignalR.Progress;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
-using static blueControlAPI.Helper.Constants.ActionFilterConstants;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -7,7 +7,7 @@ using blueControlAPI.Interface.Worker;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
-using static blueControlAPI.Helper.Constants.ActionFilterConstants;
+using blueControlAPI.Helper.HttpResults;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Worker;
+using blueControlAPI.Helper.HttpResults;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -5,6 +5,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
+using blueControlAPI.Helper.HttpResults;
 
 namespace blueControlAPI.ApiControllers;
 

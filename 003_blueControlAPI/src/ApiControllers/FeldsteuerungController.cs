@@ -5,6 +5,7 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.HttpResults;
+using Microsoft.AspNetCore.Http.HttpResults;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

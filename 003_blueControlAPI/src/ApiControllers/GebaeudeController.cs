@@ -9,6 +9,7 @@ using JetBrains.Annotations;
 using blueControlAPI.Helper;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
+using blueControlAPI.Helper.HttpResults;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -9,6 +9,7 @@ using blueControlAPI.Helper.Attributes.Validation;
 using System.ComponentModel.DataAnnotations;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
+using Microsoft.AspNetCore.Http.HttpResults;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.SignalR.Main;
@@ -21,6 +22,7 @@ using Microsoft.Extensions.Localization;
 using System.Globalization;
 using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Resources.Localization;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 namespace blueControlAPI.ApiControllers;
 
@@ -122,8 +124,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     public async Task<Results<JsonOkResult<PagedResult<SchliessmediumGetDTO>>, ForbidHttpResult>> GetItems([FromQuery] SchliessmediumDTO.ListQueryParameters queryParameters)
     {
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienAnzeigen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienAnzeigen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -139,8 +141,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     public async Task<Results<JsonOkResult<PagedResult<IdentmediumMitVnBefehlsStatusDTO>>, ForbidHttpResult>> GetItemsForVnBefehlAsync([FromQuery] SchliessmediumDTO.VnListQueryParameters queryParameters)
     {
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienAnzeigen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienAnzeigen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -185,8 +187,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     public override async Task<Results<JsonOkResult<PagedResult<SchliessmediumGetDTO>>, ForbidHttpResult>> Find([FromQuery] Dictionary<string, string> findRequestParams)
     {
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienAnzeigen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienAnzeigen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -202,8 +204,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
 
     public override async Task<Results<JsonOkResult<PagedResult<SchliessmediumGetDTO>>, ForbidHttpResult>> Filter(Dictionary<string, string> filter, FindPagingQueryParameters paging)
     {
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienAnzeigen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienAnzeigen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -223,8 +225,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     {
         // Reading a medium from the writing node app requires an add permission, not a view
         // permission.
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienHinzufuegen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienHinzufuegen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienHinzufuegen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienHinzufuegen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -245,8 +247,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<JsonOkResult<SchliessmediumIdentDTO>, ForbidHttpResult>> SchliessmediumIdentifizierenAsync()
     {
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienAnzeigen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienAnzeigen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -272,7 +274,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     {
         // A null result here means only missing permission, because an unknown id has already
         // thrown ObjectNotFound.
-        var entityDto = await GetByIdDtoIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSynchronisieren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSynchronisieren);
+        var entityDto = await GetByIdDtoIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSynchronisieren, BerechtigungsobjektId.GeneralschliessmedienSynchronisieren);
         if (entityDto == null)
         {
             return FrontendControllerBase.BuildUnauthorizedForbidResult();
@@ -293,7 +295,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, JsonForbidResult<StandardErrorDto>>> SchliessmediumSynchronisierenVnAsync(long id, bool syncViaBxp = false, long? newValidityAufbuchIntervallId = null)
     {
-        var entityDto = await GetByIdDtoIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSynchronisieren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSynchronisieren);
+        var entityDto = await GetByIdDtoIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSynchronisieren, BerechtigungsobjektId.GeneralschliessmedienSynchronisieren);
         if (entityDto == null)
         {
             return FrontendControllerBase.BuildUnauthorizedForbidResult();
@@ -311,7 +313,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
 
     [HttpPost("schliessmediumSyncVnBulk")]
     [CheckSystemLizenz(LizenzDTO.Basislizenzen.Advanced)]
-    [CheckBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSynchronisieren)]
+    [CheckBerechtigung(BerechtigungsobjektId.SchliessmedienSynchronisieren)]
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, BadRequest>> BulkSchliessmediumSynchronisierenAsync(BulkSchliessmedienSynchronisierenDto bulkSyncDto)
@@ -361,7 +363,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, ForbidHttpResult>> SchliessmediumToDepotAsync(long id, bool? neutralize, long? mandantId)
     {
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienDepotZuordnen, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienDepotZuordnen);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienDepotZuordnen, BerechtigungsobjektId.GeneralschliessmedienDepotZuordnen);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -382,7 +384,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
                 return TypedResults.Forbid();
             }
         }
-        else if (mandantId != null && !CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.MandantenBearbeiten))
+        else if (mandantId != null && !CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.MandantenBearbeiten))
         {
             return TypedResults.Forbid();
         }
@@ -405,7 +407,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, ForbidHttpResult>> SchliessmediumPersonZuordnungAsync(long schliessmediumId, long personId)
     {
-        var schliessmedium = await GetByIdIfAuthorizedAsync(schliessmediumId, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienPersonZuordnen, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienPersonZuordnen);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(schliessmediumId, BerechtigungsobjektId.SchliessmedienPersonZuordnen, BerechtigungsobjektId.GeneralschliessmedienPersonZuordnen);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -421,7 +423,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, ForbidHttpResult>> PinResetAsync(long identmediumId)
     {
-        var schliessmedium = await GetByIdIfAuthorizedAsync(identmediumId, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienBearbeiten, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienBearbeiten);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(identmediumId, BerechtigungsobjektId.SchliessmedienBearbeiten, BerechtigungsobjektId.GeneralschliessmedienBearbeiten);
         if (schliessmedium != null)
         {
             await jud.PinResetAsync(schliessmedium, ApiEnvironment.GetUserPrincipal());
@@ -436,7 +438,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, ForbidHttpResult>> SchliessmediumDefektMarkierenAsync(long id, SchliessmediumDTO.IdentmediumDefektMarkierenModus mode = SchliessmediumDTO.IdentmediumDefektMarkierenModus.AlsDefektMarkierenUndNeutralisieren)
     {
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienDefektMarkieren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienDefektMarkieren);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienDefektMarkieren, BerechtigungsobjektId.GeneralschliessmedienDefektMarkieren);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -456,12 +458,12 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     {
         // Direct blocking needs an extra permission. It is checked before the medium is loaded, so
         // the lookup and the not-found case are never reached without it.
-        if (direct && !CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperrenDirekt))
+        if (direct && !CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienSperrenDirekt))
         {
             return TypedResults.Forbid();
         }
 
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSperren);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSperren, BerechtigungsobjektId.GeneralschliessmedienSperren);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -493,7 +495,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, ForbidHttpResult>> SchliessmediumEntsperrenAsync(long id, bool withRights = true)
     {
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSperren);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSperren, BerechtigungsobjektId.GeneralschliessmedienSperren);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -520,12 +522,12 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     public async Task<Results<NoContent, ForbidHttpResult>> SchliessmediumSperrenVnAsync(long id, List<long>? tuerids = null, bool direct = false)
     {
         // Same direct-blocking rule as the offline endpoint, checked before loading.
-        if (direct && !CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperrenDirekt))
+        if (direct && !CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienSperrenDirekt))
         {
             return TypedResults.Forbid();
         }
 
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSperren);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSperren, BerechtigungsobjektId.GeneralschliessmedienSperren);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -552,7 +554,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     {
         // validUntil must lie between 10 days before now and 32 days after now. The minus one tick
         // excludes exactly 32 days, so 31 days 23:59:59.9999999 is the latest accepted offset.
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSperren);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSperren, BerechtigungsobjektId.GeneralschliessmedienSperren);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -574,7 +576,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, ForbidHttpResult>> SchliessmediumEntsperrenViralAsync([Required] long id)
     {
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSperren);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSperren, BerechtigungsobjektId.GeneralschliessmedienSperren);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -595,7 +597,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<Results<NoContent, ForbidHttpResult>> SchliessmediumEntsperrenVnAsync(long id, bool withRights = true)
     {
-        var schliessmedium = await GetByIdIfAuthorizedAsync(id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienSperren, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienSperren);
+        var schliessmedium = await GetByIdIfAuthorizedAsync(id, BerechtigungsobjektId.SchliessmedienSperren, BerechtigungsobjektId.GeneralschliessmedienSperren);
         if (schliessmedium == null)
         {
             return TypedResults.Forbid();
@@ -619,7 +621,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     /// <param name="schliessmediumIdQuelle">`Schliessmedium` id of the VN medium from which the rights are copied</param>
     /// <param name="schliessmediumIdZiel">`Schliessmedium` id of the VN medium to which the rights are copied</param>
     [HttpPut("schliessmediumRechteKopieren")]
-    [CheckBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienKopieren)]
+    [CheckBerechtigung(BerechtigungsobjektId.SchliessmedienKopieren)]
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<NoContent> SchliessmediumRechteKopierenAsync(long schliessmediumIdQuelle, long schliessmediumIdZiel)
@@ -652,7 +654,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     {
         // The id is taken from the body, and the rest of the DTO is handed to the worker as the
         // data for the VN medium.
-        var identmedium = await GetByIdIfAuthorizedAsync(entityDto.Id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienConvertToVn, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienConvertToVn);
+        var identmedium = await GetByIdIfAuthorizedAsync(entityDto.Id, BerechtigungsobjektId.SchliessmedienConvertToVn, BerechtigungsobjektId.GeneralschliessmedienConvertToVn);
         if (identmedium == null)
         {
             return TypedResults.Forbid();
@@ -687,8 +689,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     {
         // Lacking both convert permissions does not produce a Forbid. The endpoint still answers
         // 200, carrying a UserUnauthorized precondition result.
-        if (CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienConvertToVn) is false
-            && CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienConvertToVn) is false)
+        if (CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienConvertToVn) is false
+            && CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienConvertToVn) is false)
         {
             return TypedResults.Ok(
                 CheckIdentmedienConvertToVnPreconditionsDTO.UserUnauthorized(),
@@ -728,7 +730,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return TypedResults.BadRequest();
         }
 
-        var entities = await GetByIdsIfAuthorizedAsync(ids, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienConvertToVn, RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienConvertToVn);
+        var entities = await GetByIdsIfAuthorizedAsync(ids, BerechtigungsobjektId.SchliessmedienConvertToVn, BerechtigungsobjektId.GeneralschliessmedienConvertToVn);
         // Missing ids have already thrown, so a shorter list means some media were filtered out
         // for permission. The whole batch is then refused rather than converting only part of it.
         if (entities.Count < ids.Count)
@@ -748,7 +750,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
 
     [HttpPut("convertVnToVnGeneral")]
     [CheckSystemLizenz(LizenzDTO.Basislizenzen.Advanced)]
-    [CheckBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienHinzufuegen)]
+    [CheckBerechtigung(BerechtigungsobjektId.GeneralschliessmedienHinzufuegen)]
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<NoContent> SchliessmediumConvertVnToVnGeneralAsync([FromBody] SchliessmediumDTO entityDto)
@@ -768,13 +770,13 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [HttpGet("csvExport")]
     [ProducesResponseType(typeof(FileStreamResult), 200, "text/csv; charset=utf-8")]
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
-    [CheckBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienExportieren)]
+    [CheckBerechtigung(BerechtigungsobjektId.SchliessmedienExportieren)]
     public async Task<Results<FileContentHttpResult, ForbidHttpResult>> CsvExport([FromQuery] SchliessmediumDTO.ListQueryParameters queryParameters, CancellationToken cancellationToken)
     {
         // The export attribute only requires export permission. The view permissions decide which
         // groups of media, general or ordinary, are included.
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienAnzeigen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienAnzeigen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -813,11 +815,11 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(FileStreamResult), 200, "application/pdf")]
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
-    [CheckBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienExportieren)]
+    [CheckBerechtigung(BerechtigungsobjektId.SchliessmedienExportieren)]
     public async Task<Results<FileContentHttpResult, ForbidHttpResult>> PdfExport([FromQuery] SchliessmediumDTO.ListQueryParameters queryParameters, CancellationToken cancellationToken)
     {
-        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen);
-        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.GeneralschliessmedienAnzeigen);
+        var berechtigungSchliessmedien = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen);
+        var berechtigungSchliessmedienGeneral = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienAnzeigen);
         if (!berechtigungSchliessmedien && !berechtigungSchliessmedienGeneral)
         {
             return TypedResults.Forbid();
@@ -851,7 +853,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     /// Checks whether a given queried value is a [`Schliessmedium`'s `WHSchliessmediumId`.](#tag/Schliessmedien/paths/~1api~1schliessmedien~1get~1WHSchliessmediumId/get) Unlike [`exists?ignoreCurrentValueUsage='WHSchliessmediumId'`](#tag/System-settings/paths/~1api~1systemeinstellungen~1exists~1ignoreCurrentValueUsage%3D%27WHSchliessmediumId%27/get), this will also returns `true` if the value is the old `WHSchliessmediumId` of another `Schliessmedium`.
     /// </summary>
     [HttpPost("exists/WHSchliessmediumId")]
-    [CheckBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen)]
+    [CheckBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen)]
     public async Task<JsonOkResult<UniqueCheckResultDTO<int>>> IsWHSchliessmediumIdInUseAsync(UniqueCheckRequestDTO<int> query, CancellationToken cancellationToken)
     {
         // A value counts as in use if it is the current WHSchliessmediumId or any entry in
@@ -869,7 +871,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     /// Checks wether the queried `LanbeNex` is in use by any object. `LanbeNex` is unique across all objects.
     /// </summary>
     [HttpPost("exists/LanbeNex")]
-    [CheckBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.SchliessmedienAnzeigen)]
+    [CheckBerechtigung(BerechtigungsobjektId.SchliessmedienAnzeigen)]
     public async Task<JsonOkResult<UniqueCheckResultDTO<uint>>> IsLanbeNexInUseAsync(UniqueCheckRequestDTO<uint> query, CancellationToken cancellationToken)
     {
         // Only the id of the using object is needed, so the first tuple element is discarded.
@@ -879,7 +881,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     }
     #endregion
 
-    private async Task<SchliessmediumDTO?> GetByIdDtoIfAuthorizedAsync(long id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId berechtigungsId, RolleBerechtigungslisteEintraegeBerechtigungsobjektId generalBerechtigungsId)
+    private async Task<SchliessmediumDTO?> GetByIdDtoIfAuthorizedAsync(long id, BerechtigungsobjektId berechtigungsId, BerechtigungsobjektId generalBerechtigungsId)
     {
         var schliessmedienBerechtigung = CheckBenutzergruppenBerechtigung(berechtigungsId);
         var generalBerechtigung = CheckBenutzergruppenBerechtigung(generalBerechtigungsId);
@@ -897,7 +899,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             schliessmedienBerechtigung ? entityDto : null;
     }
 
-    private async Task<Schliessmedium?> GetByIdIfAuthorizedAsync(long id, RolleBerechtigungslisteEintraegeBerechtigungsobjektId berechtigungsId, RolleBerechtigungslisteEintraegeBerechtigungsobjektId generalBerechtigungsId)
+    private async Task<Schliessmedium?> GetByIdIfAuthorizedAsync(long id, BerechtigungsobjektId berechtigungsId, BerechtigungsobjektId generalBerechtigungsId)
     {
         var schliessmedienBerechtigung = CheckBenutzergruppenBerechtigung(berechtigungsId);
         var generalBerechtigung = CheckBenutzergruppenBerechtigung(generalBerechtigungsId);
@@ -914,7 +916,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             schliessmedienBerechtigung ? entity : null;
     }
 
-    private async Task<List<Schliessmedium>> GetByIdsIfAuthorizedAsync(IReadOnlySet<long> ids, RolleBerechtigungslisteEintraegeBerechtigungsobjektId berechtigungsId, RolleBerechtigungslisteEintraegeBerechtigungsobjektId generalBerechtigungsId)
+    private async Task<List<Schliessmedium>> GetByIdsIfAuthorizedAsync(IReadOnlySet<long> ids, BerechtigungsobjektId berechtigungsId, BerechtigungsobjektId generalBerechtigungsId)
     {
         var schliessmedienBerechtigung = CheckBenutzergruppenBerechtigung(berechtigungsId);
         var generalBerechtigung = CheckBenutzergruppenBerechtigung(generalBerechtigungsId);
@@ -947,8 +949,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return result;
         }
 
-        var berechtigungFirmwareupdate = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.EinstellungenFirmwareupdates);
-        var berechtigungImport = CheckBenutzergruppenBerechtigung(RolleBerechtigungslisteEintraegeBerechtigungsobjektId.Importfunktionen);
+        var berechtigungFirmwareupdate = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.EinstellungenFirmwareupdates);
+        var berechtigungImport = CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.Importfunktionen);
 
         // An update ready for installation needs the firmware-update permission. One that cannot
         // be downloaded needs the import permission, and one available for download needs both.

@@ -9,6 +9,7 @@ using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading;
 using System.Threading.Tasks;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 
 namespace blueControlAPI.ApiControllers

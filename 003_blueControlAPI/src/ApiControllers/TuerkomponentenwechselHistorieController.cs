@@ -6,6 +6,7 @@ using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Mvc;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 
 namespace blueControlAPI.ApiControllers

@@ -17,6 +17,8 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using blueControlAPI.Helper.HttpResults;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -8,6 +8,8 @@ using Microsoft.AspNetCore.Mvc;
 using System.Text.Json.Serialization.Metadata;
 using System.Threading;
 using System.Threading.Tasks;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using blueControlAPI.Helper.HttpResults;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -1,10 +1,19 @@
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Helper;
+using blueControlAPI.Helper.ActionFilter;
+using blueControlAPI.Helper.Extensions;
+using blueControlAPI.Helper.HttpResults;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Text.Json.Serialization.Metadata;
-using static briroTo.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
-namespace briroTo.ApiControllers
+namespace blueControlAPI.ApiControllers
 {
     /// <summary>
     /// Sites controller. Besides the generic CRUD endpoints, it adds paging filtered by region and

@@ -1,8 +1,17 @@
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Helper;
+using blueControlAPI.Helper.ActionFilter;
+using blueControlAPI.Helper.Extensions;
+using blueControlAPI.Helper.HttpResults;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper;
+using blueControlAPI.Interface.Helper.DependencyInjection;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using static briroTo.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
-namespace briroTo.ApiControllers
+namespace blueControlAPI.ApiControllers
 {
     /// <summary>
     /// Read-only system information: privacy data, installation details and the documentation link.

@@ -14,6 +14,7 @@ using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using IEventDetailDataProvider = blueControlAPI.Interface.DataManager.Events.Details.IEventDetailDataProvider;
+using EventCategory = blueControlAPI.Middleware.V1.DTOs.EventCategory;
 
 namespace blueControlAPI.Middleware.V1.Controllers;
 

@@ -1,8 +1,16 @@
-using briroTo.ApiControllers;
+using blueControlAPI.Anlagenverwaltung.Datamodell.DTO;
+using blueControlAPI.ApiControllers;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Helper;
+using blueControlAPI.Helper.ActionFilter;
+using blueControlAPI.Helper.Extensions;
+using blueControlAPI.Helper.HttpResults;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 
-namespace briroTo.Anlagenverwaltung.ApiController;
+namespace blueControlAPI.Anlagenverwaltung.ApiController;
 
 /// <summary>
 /// Licence endpoints, each gated only by the LizenzenZusatzmodule permission. No licence filter
