@@ -2,21 +2,28 @@ using blueControlAPI.Anlagenverwaltung.Datamodell.DatabaseContext;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.Interface;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace blueControl.Tests.Datamodell;
 
 /// <summary>
 /// EF Core builds and validates both models from the entities and the contexts' configuration;
-/// no database is opened.
+/// no database is opened. The API context runs as under unit tests, so its seed data (which reads
+/// the translation files) stays out.
 /// </summary>
 public class DbContextModelTests
 {
     [Fact]
     public void ApiDbContextModelMapsGroupPermissionToItsPermissionGroup()
     {
-        using var context = ApiDbContext.CreateInstance(null, "Server=localhost", null, TimeProvider.System);
+        var builder = new DbContextOptionsBuilder<ApiDbContext>();
+        ((IDbContextOptionsBuilderInfrastructure)builder).AddOrUpdateExtension(new UnitTestExtension());
+        using var context = ApiDbContext.CreateInstance(builder.Options, "Server=localhost", null, TimeProvider.System);
+        Assert.True(context.UnitTestActive());
 
         // EventManager filters group permissions by their permission group (and LDAP/Entra mappings on it).
         var gruppenschliessung = context.Model.FindEntityType(typeof(Gruppenschliessung));
@@ -39,5 +46,23 @@ public class DbContextModelTests
         var index = Assert.Single(anlage.GetIndexes(), i => i.Properties.Count == 1 && i.Properties[0].Name == nameof(Anlage.Anlagennummer));
         Assert.True(index.IsUnique);
         Assert.Equal("UQ_tblAnlagen_Anlagennummer", index.GetDatabaseName());
+    }
+
+    private sealed class UnitTestExtension : ITestExtension
+    {
+        private DbContextOptionsExtensionInfo _info;
+        public bool IsUnitTest => true;
+        public DbContextOptionsExtensionInfo Info => _info ??= new ExtensionInfo(this);
+        public void ApplyServices(IServiceCollection services) { }
+        public void Validate(IDbContextOptions options) { }
+
+        private sealed class ExtensionInfo(IDbContextOptionsExtension extension) : DbContextOptionsExtensionInfo(extension)
+        {
+            public override bool IsDatabaseProvider => false;
+            public override string LogFragment => "UnitTest ";
+            public override int GetServiceProviderHashCode() => 0;
+            public override bool ShouldUseSameServiceProvider(DbContextOptionsExtensionInfo other) => other is ExtensionInfo;
+            public override void PopulateDebugInfo(IDictionary<string, string> debugInfo) => debugInfo["UnitTest"] = "1";
+        }
     }
 }

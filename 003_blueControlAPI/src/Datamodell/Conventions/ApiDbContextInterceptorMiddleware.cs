@@ -17,7 +17,7 @@ internal sealed class ApiDbContextInterceptorMiddleware : IMiddleware
         // command.
         if (context.User?.Identity?.IsAuthenticated == true)
         {
-            Interface.General.IApiEnvironment apiEnvironment = context.RequestServices.GetRequiredService<Interface.General.IApiEnvironment>();
+            blueControlAPI.Interface.General.IApiEnvironment apiEnvironment = context.RequestServices.GetRequiredService<blueControlAPI.Interface.General.IApiEnvironment>();
             ApiDbContextInterceptor.Current = apiEnvironment.DbContext;
         }
 

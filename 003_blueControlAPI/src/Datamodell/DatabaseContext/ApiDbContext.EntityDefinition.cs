@@ -47,6 +47,9 @@ public sealed partial class ApiDbContext
             entity.Property(e => e.EventFilter).HasConversion(ToJson<Webhook.EventQueryParameters>());
         });
 
+        // The blocking periods of a DFG calendar are kept as one JSON column of its row.
+        modelBuilder.Entity<DfgKalender>().OwnsMany(e => e.SperrZeitraeume, eintrag => eintrag.ToJson());
+
         modelBuilder.Entity<VnBefehl>().Property(e => e.Command).HasConversion<IApiDoorCmdDataConverter>();
         modelBuilder.Entity<VnBefehlLocalIdentmedium>().Property(e => e.ResponseData).HasConversion<IApiDoorRespDataConverter>();
     }

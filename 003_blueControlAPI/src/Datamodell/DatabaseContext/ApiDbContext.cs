@@ -82,7 +82,7 @@ public sealed partial class ApiDbContext : DbContext
     /// True only when the unit-test extension is present and reports IsUnitTest; a missing
     /// extension counts as a normal run.
     /// </summary>
-    public bool UnitTestActive() => _options.FindExtension<ITestExtension>()?.IsUnitTest == true;
+    public bool UnitTestActive() => _options.Extensions.OfType<ITestExtension>().FirstOrDefault()?.IsUnitTest == true;
     /// <summary>
     /// Stamps audit fields before delegating; calling the inherited SaveChanges without a user
     /// skips the stamping.

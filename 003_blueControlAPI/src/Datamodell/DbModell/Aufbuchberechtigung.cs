@@ -1,3 +1,4 @@
+using blueControlAPI.Interface.General;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using Microsoft.EntityFrameworkCore;

@@ -37,7 +37,7 @@ namespace blueControlAPI.Datamodell.DbModell
 
 		/// <summary> HotÜbertragung, ColdÜbertragung (Dienstauftrag an Knoten ist erforderlich), Ereignis (von Knoten aus) </summary>
 		[Column("transaktionstyp")]
-		public TransaktionsTyp Transaktionstyp { get; set; } = TransaktionsTyp.Hot;
+		public TransaktionsTyp Transaktionstyp { get; set; } = TransaktionsTyp.Default;
 
 		/// <summary>Typ der geschriebenen Transaktion gemäß enumTransaktionstypen (normal= ohne Warten, 64 = wartend...)
 		///	<br />     1 = Normale Transaktion              </br>
@@ -71,7 +71,7 @@ namespace blueControlAPI.Datamodell.DbModell
 
 		/// <summary> F, ET, A, V, VE, Ausgelagert </summary>
 		[Column("transaktionsstatus")]
-		public TransaktionsStatus Transaktionsstatus { get; set; } = TransaktionsStatus.Ausgelagert;
+		public TransaktionsStatus Transaktionsstatus { get; set; } = TransaktionsStatus.Default;
 
 		/// Abhängige Transaktionen, die zusammengehören
 		[Column("transaktionsgruppe")]
@@ -98,7 +98,7 @@ namespace blueControlAPI.Datamodell.DbModell
 
 		/// <summary> Transport durch USB, VN Treiber, Onlinetreiber </summary>
 		[Column("transport")]
-		public TransaktionsTransport Transport { get; set; } = TransaktionsTransport.TVnBefehle;
+		public TransaktionsTransport Transport { get; set; } = TransaktionsTransport.Default;
 
 		/// <summary> Medium auf der die Daten eingeschrieben wurden. Kann Transponder, USB-Stick, Token, Onlinetreiber... sein. </summary>
 		[Column("transportiert_id")]

@@ -1,7 +1,7 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.DTO.ZeitprofilHeaderDTO;
+using static blueControlAPI.Datamodell.DTO.ZeitprofilHeaderDTO;
 using blueControlAPI.Datamodell.DTO.ZeitprofilTageslistenDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Exceptions;

@@ -1,7 +1,7 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.DTO.ZkzDTO;
+using static blueControlAPI.Datamodell.DTO.ZkzDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Interface.DataManager;
