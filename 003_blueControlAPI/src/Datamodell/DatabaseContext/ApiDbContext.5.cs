@@ -1,5 +1,7 @@
 using blueControlAPI.Datamodell.DbModell;
-using static blueControlAPI.Datamodell.DTO.EventDTO;
+using blueControlAPI.Datamodell.DTO.EventDTO;
+using blueControlAPI.Datamodell.DbModell.ExternalRef;
+using blueControlAPI.Datamodell.DbModell.Promentor;
 
 using Microsoft.EntityFrameworkCore;
 
