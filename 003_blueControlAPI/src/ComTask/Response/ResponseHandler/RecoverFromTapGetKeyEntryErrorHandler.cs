@@ -32,7 +32,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
         /// <inheritdoc/>
         public bool CanHandle(ComTaskSyncRequest request, ICommSyncResponse response)
         {
-            return request.Case == ComTaskSyncRequest.MessageOneofCase.TapSyncRequest
+            return request.Case == ComTaskCase.Tap
                    && response is blueControlAPI.WhComm.Tap.SyncResponse
                    {
                        Error.TapGetKeyEntryError: not null
@@ -106,7 +106,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
             int openTransactionCount;
 
             {
-                openTransactionCount = await ComTask.Helper.ComTaskTransaktionDataManager.CountOpenAndInTransmissionTransactionsForComponentAsync(apiEnvironment, component);
+                openTransactionCount = await Helper.ComTaskTransaktionDataManager.CountOpenAndInTransmissionTransactionsForComponentAsync(apiEnvironment, component);
             }
 
             var properties = new Dictionary<string, object?>
