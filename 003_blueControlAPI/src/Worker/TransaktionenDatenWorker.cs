@@ -19,7 +19,6 @@ using blueControlAPI.Worker.CommClient;
 using blueControlAPI.WhComm.Door;
 using blueControlAPI.WhComm.Info;
 using Microsoft.EntityFrameworkCore;
-using IByteBufferWriter = blueControlAPI.WhComm.IByteBufferWriter;
 
 namespace blueControlAPI.Worker;
 

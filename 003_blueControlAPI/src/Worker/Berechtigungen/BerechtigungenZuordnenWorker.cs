@@ -14,6 +14,7 @@ using blueControlAPI.Interface;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Helper.Authentication;
 using LinqKit;
+using AutoMapper;
 
 namespace blueControlAPI.Worker.Berechtigungen;
 

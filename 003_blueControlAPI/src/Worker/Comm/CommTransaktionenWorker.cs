@@ -13,7 +13,6 @@ using blueControlAPI.WhComm.Connection;
 using blueControlAPI.Worker.CommClient;
 using Google.Protobuf;
 using Microsoft.Extensions.Logging;
-using Error = blueControlAPI.WhComm.Common.Error;
 
 namespace blueControlAPI.Worker.Comm;
 

@@ -6,7 +6,6 @@ using blueControlAPI.SignalR.Progress;
 using blueControlAPI.WebSerial.Connection;
 using blueControlAPI.WebSerial.StreamTask;
 using blueControlAPI.WhComm;
-using Constants = blueControlAPI.WhComm.Constants;
 
 namespace blueControlAPI.Worker.Hotel;
 

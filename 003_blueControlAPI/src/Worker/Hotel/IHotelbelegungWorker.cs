@@ -10,7 +10,6 @@ using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
 using Polly;
 using System.Threading.Tasks;
-using Constants = blueControlAPI.WhComm.Constants;
 
 namespace blueControlAPI.Worker.Hotel;
 
