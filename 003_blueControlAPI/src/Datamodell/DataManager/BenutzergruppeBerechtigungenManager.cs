@@ -141,6 +141,11 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 	}
 
 	/// <summary>
+	/// Synchronous form of <see cref="HasAdminBerechtigungenAsync"/>, whose work completes without awaiting.
+	/// </summary>
+	public bool HasAdminBerechtigungen(long benutzergruppeId) => HasAdminBerechtigungenAsync(benutzergruppeId).GetAwaiter().GetResult();
+
+	/// <summary>
 	/// Returns true if the User group owns Admin Berechtigungsobjekt Ids.
 	/// </summary>
 	public async Task<bool> HasAdminBerechtigungenAsync(long benutzergruppeId)

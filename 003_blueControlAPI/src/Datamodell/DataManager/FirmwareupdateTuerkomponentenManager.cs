@@ -302,7 +302,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 return true;
             }
 
-            var aktiveFirmwareUpdateTransaktionExists = await _transaktionenManager.GetActiveVnFirmwareupdateTransaktionen().AnyAsync(it => it.AktorId == aktor.Id);
+            var aktiveFirmwareUpdateTransaktionExists = await _transaktionenManager.GetActiveVnFirmwareupdateTransaktionen(FirmwareupdateVnTransaktionsArt.Default).AnyAsync(it => it.AktorId == aktor.Id);
 
             if (aktiveFirmwareUpdateTransaktionExists)
             {

@@ -260,6 +260,25 @@ public partial class FirmwareupdatesManager :
     }
 
     /// <summary>
+    /// Every firmware update that applies to each of the door components with the given WHU-IDs
+    /// (LanbeNex), as pairs of component and update; a component without recorded hardware and
+    /// firmware versions gives none.
+    /// </summary>
+    public IEnumerable<(Tuerkomponente tuerkomponente, Firmwareupdate firmwareupdate)> GetFirmwareupdatesForTuerkomponentenWhUids(IReadOnlyCollection<long> whUids)
+    {
+        var tuerkomponenten = DbContext.Tuerkomponenten.Where(tk => whUids.Contains(tk.LanbeNex)).ToList();
+        foreach (var tuerkomponente in tuerkomponenten)
+        {
+            var (hardwareVersion, firmwareVersion, _, _) = ((ITuerkomponenteVersionInfos)tuerkomponente).GetVersionTriplets();
+            if (hardwareVersion is null || firmwareVersion is null)
+                continue;
+
+            foreach (var firmwareupdate in FwUpdatesFor(hardwareVersion, firmwareVersion).ToList())
+                yield return (tuerkomponente, firmwareupdate);
+        }
+    }
+
+    /// <summary>
     /// Find the latest firmwareupdates we want to apply (in order). If some of the versions in the infos are null, the firmwareupdate is null too
     /// </summary>
     public (Firmwareupdate? tuerkomponenteFirmwareupdate, Firmwareupdate? steuereinheitFirmwareupdate) FindLatestFirmwareupdatesToApplyInOrder(

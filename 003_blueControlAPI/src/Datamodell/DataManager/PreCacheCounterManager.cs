@@ -96,6 +96,13 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         /// <summary>
+        /// Increment PreCache-Counter for the object of the entity type <typeparamref name="TEntity"/>.
+        /// </summary>
+        public void InkrementPreCacheCounter<TEntity>(IBlueControlPrincipal principal)
+            where TEntity : class, Interface.IHasFeldsteuerungObjektId<TEntity>
+            => InkrementPreCacheCounter(TEntity.GetFeldsteuerungObjektId(), principal);
+
+        /// <summary>
         /// Increment PreCache-Counter for specific object.
         /// </summary>
         /// <param name="objektId">Object id</param>

@@ -474,6 +474,24 @@ public sealed partial class TransaktionenManager(IApiEnvironment apiEnvironment)
                 t.Transaktionsstatus == TransaktionsStatus.OnlineUebertragungAbgeschlossen)
             .Where(t => t.Aid <= maxAenderungsIndex);
 
+    /// <summary>
+    /// Firmware update transactions of actors (door components, or with TouchTerminal their touch
+    /// terminals) that are still open, i.e. neither unset nor completed; any tenant.
+    /// </summary>
+    public IQueryable<Transaktion> GetActiveVnFirmwareupdateTransaktionen(FirmwareupdateVnTransaktionsArt transaktionsArt) =>
+        GetActiveFirmwareupdateTransaktionen().Where(t => t.AktorId != null && t.TransaktionsArt == (int)transaktionsArt);
+
+    /// <summary>
+    /// Firmware update transactions of control units (a control unit and no actor) that are still open.
+    /// </summary>
+    public IQueryable<Transaktion> GetActiveZkzFirmwareupdateTransaktionen() =>
+        GetActiveFirmwareupdateTransaktionen().Where(t => t.AktorId == null && t.ZkzId != null);
+
+    private IQueryable<Transaktion> GetActiveFirmwareupdateTransaktionen() =>
+        DbContext.Transaktionen.Where(t => t.Transaktionstyp == TransaktionsTyp.FirmwareupdateVn
+                                           && t.Transaktionsstatus != TransaktionsStatus.Default
+                                           && t.Transaktionsstatus != TransaktionsStatus.Abgeschlossen);
+
     public IEnumerable<TransaktionDTO> GetItemsByAktorAndType(List<long> aktorIds, TransaktionsTyp typ,
         DateTime minErstelltDatum) =>
         EntityDtoQueryBase
