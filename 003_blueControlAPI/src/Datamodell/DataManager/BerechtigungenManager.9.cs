@@ -62,6 +62,14 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
 				.EinzelschliessungVnAnOfflineTkVersioniert
 		];
 
+	/// <summary>
+	/// Whether any single permission for an offline component is stored, of the kinds carried on the
+	/// identification medium (<see cref="VnEinzelschliessungenAufDemIdentmedium"/>), which limit the
+	/// locking in time.
+	/// </summary>
+	public async Task<bool> ExistsZeitlicheEinzelschliessungAnOfflineTkAsync() =>
+		await DbContext.Einzelschliessungen.AnyAsync(e => VnEinzelschliessungenAufDemIdentmedium.Contains(e.Berechtigungsart));
+
 	internal static void AddToListAndSetStatusBasedOnStatusList(
 		List<Berechtigung> itemsZuAktualisieren, Berechtigung zuordnung,
 		HashSet<BerechtigungsStatus> statusList)

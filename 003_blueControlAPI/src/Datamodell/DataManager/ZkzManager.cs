@@ -796,6 +796,16 @@ public partial class ZkzManager : BaseDataManager<Zkz, ZkzDTO>, IZkzManager, ILa
     }
 
     /// <summary>
+    /// A main-module replacement is in progress while a replacement transaction of the control unit
+    /// is still open (neither unset nor completed).
+    /// </summary>
+    public async Task<bool> IsMainModuleReplacementInProgressAsync(long id) =>
+        await DbContext.Transaktionen.AnyAsync(t => t.ZkzId == id
+                                                  && t.Transaktionstyp == TransaktionsTyp.ZkzReplaceMainModule
+                                                  && t.Transaktionsstatus != TransaktionsStatus.Default
+                                                  && t.Transaktionsstatus != TransaktionsStatus.Abgeschlossen);
+
+    /// <summary>
     /// Replace the main module lanbenex.
     /// </summary>
     /// <param name="id">The identifier of the zkz.</param>
