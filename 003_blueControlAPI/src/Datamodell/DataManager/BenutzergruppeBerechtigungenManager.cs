@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.General;

@@ -3,7 +3,6 @@ using AutoMapper.QueryableExtensions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.Error;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;

@@ -10,7 +10,6 @@ using Microsoft.AspNetCore.Mvc;
 using ICSharpCode.SharpZipLib.Zip;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Filter;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;

@@ -8,7 +8,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Filter;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Services;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;

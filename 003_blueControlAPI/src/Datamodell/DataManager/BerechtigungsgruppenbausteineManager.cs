@@ -1,5 +1,4 @@
 using blueControlAPI.WhComm;
-using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;

@@ -1,15 +1,11 @@
 using System.Buffers.Binary;
 using System.Text.Json;
-using blueControlAPI.Datamodell.Attributes;
-using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.WebSocketStore.Types;
-using blueControlAPI.Middleware.ExceptionHandler;
 using blueControlAPI.WhComm.Bxp;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;

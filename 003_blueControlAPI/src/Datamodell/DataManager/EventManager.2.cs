@@ -10,7 +10,6 @@ using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Resources;
 using blueControlAPI.Worker.UpdateSettersSinks;
-using blueControlAPI.WT0_Schnittstelle.Commands.Receive.Responses.Events;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Events;
 using Microsoft.AspNetCore.Components;

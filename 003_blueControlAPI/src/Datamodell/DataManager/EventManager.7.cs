@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.DependencyInjection;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using Microsoft.EntityFrameworkCore;

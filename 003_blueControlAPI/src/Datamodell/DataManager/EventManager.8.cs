@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Interface.ApiEnvironment;
 using blueControlAPI.Interface.DataManager;
 using Microsoft.EntityFrameworkCore;
 

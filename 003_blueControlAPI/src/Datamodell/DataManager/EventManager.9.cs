@@ -2,7 +2,6 @@ using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DTO.Webhook;
-using blueControlAPI.Datamodell.Struct;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;

@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.Context;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;

@@ -10,7 +10,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.DataManager.Helper;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Connection;

@@ -6,7 +6,6 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Protokoll;
 using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Datamodell.DataManager;

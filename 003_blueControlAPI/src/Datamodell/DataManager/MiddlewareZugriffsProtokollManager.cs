@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.Exceptions;

@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.Authentication;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;

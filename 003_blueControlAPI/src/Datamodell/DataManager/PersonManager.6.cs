@@ -4,9 +4,7 @@ using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Mapping;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
 using LinqKit;
@@ -15,7 +13,6 @@ using IMandantenFilterGroup = blueControlAPI.Datamodell.Interface.IFilterGroup<b
 using AutoMapper;
 using blueControlAPI.Helper.Extensions;
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.Helper.Result;
 
 namespace blueControlAPI.Datamodell.DataManager;
 

@@ -3,8 +3,6 @@ using System.Globalization;
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Module;
-using blueControlAPI.Exceptions;
 using blueControlAPI.Helper;
 using static blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;

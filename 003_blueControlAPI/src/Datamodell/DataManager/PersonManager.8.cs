@@ -10,7 +10,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.WhComm.Client.Interface;
 using static blueControlAPI.Datamodell.DTO.PersonDTO;
 
 namespace blueControlAPI.Datamodell.DataManager;

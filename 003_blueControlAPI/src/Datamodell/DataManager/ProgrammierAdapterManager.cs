@@ -1,12 +1,10 @@
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.DependencyInjection;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
-using blueControlAPI.Interface.Datamodell.CustomException;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.WhComm.Bxp;

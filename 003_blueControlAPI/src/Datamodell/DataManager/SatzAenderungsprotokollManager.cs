@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using System.Text.Json;
-using blueControlAPI.Datamodell.Aenderungsprotokoll;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;

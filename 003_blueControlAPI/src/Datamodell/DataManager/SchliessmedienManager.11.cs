@@ -1,5 +1,4 @@
 using AutoMapper;
-using blueControlAPI.Controllers;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;

@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
@@ -10,13 +9,11 @@ using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Interface.Worker.Berechtigungen;
 using System.Collections.Frozen;
-using blueControlAPI.Datamodell.NativeDbProcHelperModelle.Schliessmedium;
 using Microsoft.EntityFrameworkCore;
 using Serilog;
 using WhModell = blueControlAPI.WhComm.Abstraction.Modell;
 using WhBaumer261Modell = blueControlAPI.WhComm.Baumer261.Modell;
 using System.Collections.Concurrent;
-using blueControlAPI.Datamodell.DataManager.Native.SchliessmedienManager;
 using System.Collections.Immutable;
 using System.Runtime.CompilerServices;
 

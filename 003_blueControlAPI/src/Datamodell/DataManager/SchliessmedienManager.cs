@@ -1,9 +1,6 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Benutzer;
-using blueControlAPI.Datamodell.DTO.Schliessanlage.Schliessmedium;
-using blueControlAPI.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface;
@@ -12,7 +9,6 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.Simulator;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Interface.Worker.Berechtigungen;
 using blueControlAPI.Resources;

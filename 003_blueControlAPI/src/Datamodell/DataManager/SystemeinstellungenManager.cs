@@ -14,7 +14,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
 using MimeKit;
-using MimeKit.Security;
 
 using System.Resources;
 

@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Response;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.Authentication;

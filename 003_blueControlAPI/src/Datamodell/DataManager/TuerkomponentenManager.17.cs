@@ -1,7 +1,6 @@
 using blueControlAPI.ComTask.Helper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Filter;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.DependencyInjection;

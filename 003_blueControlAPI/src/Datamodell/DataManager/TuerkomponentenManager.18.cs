@@ -1,5 +1,4 @@
 using AutoMapper;
-using blueControlAPI.Context;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
@@ -11,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using WhComm;
 
 namespace blueControlAPI.Datamodell.DataManager
 {

@@ -2,7 +2,6 @@ using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.AktorDTO;
-using blueControlAPI.Datamodell.Helper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;

@@ -8,7 +8,6 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Interface.WhComm;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Interface.Worker.Berechtigungen;
 using blueControlAPI.SignalR.Progress;

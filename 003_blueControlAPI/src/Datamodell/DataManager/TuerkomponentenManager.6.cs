@@ -20,7 +20,7 @@ using blueControlAPI.WhComm.Tap;
 using Google.Protobuf.Collections;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using static blueControlAPI.Helper.ZylStructs;
+using static blueControlAPI.Datamodell.ZylStructs;
 
 namespace blueControlAPI.Datamodell.DataManager;
 

@@ -1,13 +1,9 @@
-using blueControlAPI.Datamodell.Context;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Mapper;
-using blueControlAPI.Exceptions;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Structs;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 

@@ -1,16 +1,9 @@
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.QueryResult_DTO.VnBefehl;
-using blueControlAPI.Datamodell.DTO.QueryResult_DTO.VnBefehlLocal;
-using blueControlAPI.Datamodell.QueryParameters;
-using blueControlAPI.Datamodell.QueryParameters.VnBefehl;
-using blueControlAPI.Datamodell.QueryParameters.VnBefehlLocal;
-using blueControlAPI.Datamodell.QueryParameters.VnBefehlLocalIdentmedium;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Service;
 using blueControlAPI.Worker.UpdateSettersSinks;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;

@@ -6,7 +6,6 @@ using blueControlAPI.Datamodell.DTO.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using LinqKit;
-using blueControlAPI.Interface.MasterData;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details
 {

@@ -2,7 +2,6 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DTO.Events.Details;
-using blueControlAPI.Datamodell.DTO.Events.Details.Tuerkomponente;
 using System.Linq.Expressions;
 using LinqKit;
 using blueControlAPI.Interface.DataManager;

@@ -4,7 +4,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.WhComm.Bxp.TimeZoneEvent.Types;
 using static blueControlAPI.WhComm.Events.TransponderEvent.Types;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;

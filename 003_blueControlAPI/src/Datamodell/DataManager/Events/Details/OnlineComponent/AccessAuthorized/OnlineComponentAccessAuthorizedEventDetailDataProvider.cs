@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DTO;
 using LinqKit;
 using System.Linq.Expressions;
 using blueControlAPI.Resources.Localization;
-using blueControlAPI.Extensions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Datamodell.DatabaseContext;
 using Microsoft.EntityFrameworkCore;
