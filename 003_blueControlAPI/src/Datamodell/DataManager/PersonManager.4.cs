@@ -16,7 +16,6 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using Microsoft.EntityFrameworkCore;
-using Schliessanlage = blueControlAPI.Datamodell.DTO.Schliessanlage;
 using static blueControlAPI.Helper.GlobalEnums;
 
 #endregion

@@ -389,6 +389,12 @@ public partial class PersonManager
     }
 
     /// <summary>
+    /// The text filter with the reserve fields the given environment shows in its list.
+    /// </summary>
+    public Expression<Func<Person, bool>> BuildFilterPredicateByText(IApiEnvironment apiEnvironment, string filterText, bool defaultExpression)
+        => BuildFilterPredicateByText(filterText, defaultExpression, GetReserveFelderForTextFilter(apiEnvironment));
+
+    /// <summary>
     /// Ermittelt die Reservefelder (Str1-5, Wm1-5), die in der Liste angezeigt werden.
     /// </summary>
     public static IReadOnlySet<PersonDTO.FeldId> GetReserveFelderForTextFilter(IApiEnvironment apiEnvironment)

@@ -9,7 +9,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using DataTablesResult = blueControlAPI.Interface.DataManager.DataTablesResult;
 namespace blueControlAPI.Datamodell.DataManager;
 
 public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPersonManager, ISupportsFilterText<PersonManager, Person, PersonDTO.FeldId>

@@ -78,6 +78,12 @@ public partial class SchliessmedienManager
         return ergebnis;
     }
 
+    /// <summary>
+    /// The text filter with the reserve fields the given environment shows in its list.
+    /// </summary>
+    public Expression<Func<Schliessmedium, bool>> BuildFilterPredicateByText(IApiEnvironment apiEnvironment, string filterText, bool defaultExpression)
+        => BuildFilterPredicateByText(filterText, defaultExpression, GetReserveFelderForTextFilter(apiEnvironment));
+
     public static IReadOnlySet<SchliessmediumDTO.FeldId> GetReserveFelderForTextFilter(
         IApiEnvironment apiEnvironment
     )

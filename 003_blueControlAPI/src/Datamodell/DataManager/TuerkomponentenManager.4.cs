@@ -404,6 +404,12 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
         }
     }
 
+    /// <summary>
+    /// The text filter with the reserve fields the given environment shows in its list.
+    /// </summary>
+    public Expression<Func<Tuerkomponente, bool>> BuildFilterPredicateByText(IApiEnvironment apiEnvironment, string filterText, bool defaultExpression)
+        => BuildFilterPredicateByText(filterText, defaultExpression, GetReserveFelderForTextFilter(apiEnvironment));
+
     public static IReadOnlySet<TuerkomponenteDTO.FeldId> GetReserveFelderForTextFilter(IApiEnvironment apiEnvironment)
         => ImmutableHashSet<TuerkomponenteDTO.FeldId>.Empty;
 
