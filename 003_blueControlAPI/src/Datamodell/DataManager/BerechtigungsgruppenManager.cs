@@ -347,6 +347,14 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         /// <summary>
+        /// Whether any actor is assigned to the group, counting the same assignments as
+        /// AssignedComponentTypeQuery, but without its grouping.
+        /// </summary>
+        public bool PruefeZuordnung(long dbId) =>
+            DbContext.AktorZuBerechtigungsgruppen.Any(azbg => azbg.BerechtigungsgruppeId == dbId
+                && azbg.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppe.ZuordnungAktorZuGruppenschliessung);
+
+        /// <summary>
         /// This returns true only when every assigned actor is online. A mixed set or an empty set
         /// returns false.
         /// </summary>

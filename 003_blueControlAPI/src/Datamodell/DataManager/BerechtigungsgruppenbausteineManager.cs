@@ -328,6 +328,16 @@ public class BerechtigungsgruppenbausteineManager(
     return !nurOnlineZuordnung;
   }
 
+  /// <summary>
+  /// Whether any actor is assigned to the group component, counting the same assignments as
+  /// AssignedComponentTypeQuery, but without its grouping.
+  /// </summary>
+  public bool PruefeZuordnung(long dbId)
+  {
+    return DbContext.AktorZuBerechtigungsgruppenbausteinen.Any(azbgb => azbgb.BerechtigungsgruppenbausteinId == dbId
+      && azbgb.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppenbaustein.ZuordnungAktorZuGruppenbaustein);
+  }
+
   public bool PruefeNurOnlineZuordnungVorhanden(long dbId)
   {
     return GetAssignedComponentTypes(dbId) == AssignedComponentTypes.OnlineOnly;
