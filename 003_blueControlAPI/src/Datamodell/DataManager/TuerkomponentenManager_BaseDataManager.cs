@@ -14,7 +14,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// Gibt die Eigenschaften der Tuerkomponente als <see cref="Datamodell.DataManager.EntityProperties{T}"/> Objekt zurück.
         /// </summary>
         /// <returns>Die Eigenschaften des Tuerkomponente Entitys gekapselt in ein <see cref="Datamodell.DataManager.EntityProperties{T}"/> Objekt</returns>
-        public override async Task<EntityProperties<TuerkomponenteDTO>> GetEntityPropertiesAsync()
+        public async Task<EntityProperties<TuerkomponenteDTO>> GetEntityPropertiesAsync()
         {
             var properties = new EntityProperties<TuerkomponenteDTO, TuerkomponenteDTO.FeldId>(ApiEnvironment);
 
