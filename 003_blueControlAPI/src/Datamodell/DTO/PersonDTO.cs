@@ -148,6 +148,14 @@ namespace blueControlAPI.Datamodell.DTO
         public long? StandortId { get; set; }
         public long? VerwaltungsstelleId { get; set; }
 
+        /// <summary>
+        /// Loaded objects next to their foreign keys; on adding, the controller moves their ids
+        /// into the key fields and clears them.
+        /// </summary>
+        public StandortDTO? Standort { get; set; }
+        public WertemengeDTO? Abteilung { get; set; }
+        public RegionDTO? Region { get; set; }
+
         public string? Bemerkungen { get; set; }
         public DateTime? Geburtsdatum { get; set; }
         public DateTime? Eintrittsdatum { get; set; }
