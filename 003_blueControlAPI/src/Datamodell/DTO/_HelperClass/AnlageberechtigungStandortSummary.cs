@@ -1,4 +1,4 @@
-namespace blueControlAPI.Datamodell.DTO._HelperClass;
+namespace blueControlAPI.Datamodell.DTO;
 
 /// <summary>
 /// Per-location summary of identification media, grouped by form factor.
