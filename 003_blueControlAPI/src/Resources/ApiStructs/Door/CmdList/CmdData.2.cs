@@ -1,5 +1,4 @@
 using blueControlAPI.Resources.ApiStructs.Door.Access;
-using blueControlAPI.Resources.ApiStructs.Door.Data;
 
 using System;
 using System.Buffers;

@@ -7,7 +7,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Text;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
-using blueControlAPI.Resources.ApiStructs.Door.Exceptions;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 using System.CodeDom.Compiler;
 

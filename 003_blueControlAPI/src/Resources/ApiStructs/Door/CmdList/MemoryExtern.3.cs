@@ -5,8 +5,6 @@ using System.Collections.Immutable;
 
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
-using blueControlAPI.Resources.ApiStructs.Door.Command;
-using blueControlAPI.Resources.ApiStructs.Door.Command.Access;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 
 namespace blueControlAPI.Resources.ApiStructs.Door.CmdList;

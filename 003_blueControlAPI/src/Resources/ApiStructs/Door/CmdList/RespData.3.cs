@@ -1,4 +1,3 @@
-using blueControlAPI.Resources.ApiStructs.Door.Data;
 
 using System;
 using System.CodeDom.Compiler;

@@ -6,7 +6,6 @@ using System.Collections.Immutable;
 using System.Diagnostics.CodeAnalysis;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
-using blueControlAPI.Resources.ApiStructs.Door.Exceptions;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;

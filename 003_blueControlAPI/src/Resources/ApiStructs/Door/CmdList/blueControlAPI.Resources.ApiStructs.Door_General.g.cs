@@ -9,8 +9,6 @@ using System.Collections.Immutable;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Door;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
-using blueControlAPI.Resources.ApiStructs.Door.Enum;
-using blueControlAPI.Resources.ApiStructs.Door.Functions;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 
 internal static partial class General

@@ -7,7 +7,6 @@ using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 
 using blueControlAPI.Resources.ApiStructs.Door.Types;
-using blueControlAPI.Resources.ApiStructs.Door.Config;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using blueControlAPI.Resources.ApiStructs.Interfaces;
 using blueControlAPI.Helper;
