@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
-using blueControlAPI.Datamodell.Helper;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;

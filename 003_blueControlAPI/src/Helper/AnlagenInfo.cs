@@ -1,4 +1,4 @@
-using blueControlAPI.Datamodell.DTO.LizenzDTO;
+using static blueControlAPI.Datamodell.DTO.LizenzDTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;

@@ -3,7 +3,6 @@ using System.Runtime.ExceptionServices;
 
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Enumeration;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.Helper;
 

@@ -1,5 +1,5 @@
 using System;
-using blueControlAPI.Datamodell.DTO.LizenzDTO;
+using static blueControlAPI.Datamodell.DTO.LizenzDTO;
 using blueControlAPI.Datamodell.Interface;
 
 namespace blueControlAPI.Helper

@@ -1,5 +1,5 @@
 using System.Globalization;
-using blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
+using static blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;

@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper;
-using blueControlAPI.Support;
 using blueControlAPI.WhComm.Common;
 
 namespace blueControlAPI.Helper;

@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Extensions;
-using blueControlAPI.Helper.General;
 using blueControlAPI.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

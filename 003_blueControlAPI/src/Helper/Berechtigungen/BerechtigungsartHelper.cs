@@ -1,10 +1,3 @@
-using blueControlAPI.Datamodell.DAO;
-using blueControlAPI.Datamodell.DAO.Berechtigungen;
-using blueControlAPI.Datamodell.DAO.Schliessanlage;
-using blueControlAPI.Datamodell.DTO.Berechtigung;
-using blueControlAPI.Datamodell.DTO.Server;
-using blueControlAPI.Datamodell.DTO.Zutrittsliste;
-using blueControlAPI.Service.General;
 
 namespace blueControlAPI.Helper.Berechtigungen;
 

@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.Text;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Interfaces;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -1,4 +1,3 @@
-using blueControlAPI.DataManager.Extensions;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Helper.Extensions;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 namespace blueControlAPI.Helper.ErrorMonitoring.Sentry.ExceptionFilters;
 
 using System.Collections.Frozen;
-using Grpc.Core;
+using global::Grpc.Core;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Caching.Memory;
 using global::Sentry.Extensibility;
