@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.General;
@@ -139,6 +138,11 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 		return await EntityDbSet.Where(p => p.BenutzergruppeId == benutzer.BenutzergruppeId) //Von dem Benutzer aktuell am Client eingeloggte Benutzergruppen-Berechtigungen abfragen.
 			.AnyAsync(e => e.Berechtigungsobjekt == berechtigungsobjektId);
 	}
+
+	/// <summary>
+	/// Synchronous form of <see cref="HasAdminBerechtigungenAsync"/>, whose work completes without awaiting.
+	/// </summary>
+	public bool HasAdminBerechtigungen(long benutzergruppeId) => HasAdminBerechtigungenAsync(benutzergruppeId).GetAwaiter().GetResult();
 
 	/// <summary>
 	/// Returns true if the User group owns Admin Berechtigungsobjekt Ids.

@@ -8,7 +8,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Filter;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.Services;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
@@ -61,6 +60,14 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
 			BerechtigungsArtEinzelschliessung
 				.EinzelschliessungVnAnOfflineTkVersioniert
 		];
+
+	/// <summary>
+	/// Whether any single permission for an offline component is stored, of the kinds carried on the
+	/// identification medium (<see cref="VnEinzelschliessungenAufDemIdentmedium"/>), which limit the
+	/// locking in time.
+	/// </summary>
+	public async Task<bool> ExistsZeitlicheEinzelschliessungAnOfflineTkAsync() =>
+		await DbContext.Einzelschliessungen.AnyAsync(e => VnEinzelschliessungenAufDemIdentmedium.Contains(e.Berechtigungsart));
 
 	internal static void AddToListAndSetStatusBasedOnStatusList(
 		List<Berechtigung> itemsZuAktualisieren, Berechtigung zuordnung,

@@ -1,5 +1,4 @@
 using blueControlAPI.WhComm;
-using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
@@ -327,6 +326,16 @@ public class BerechtigungsgruppenbausteineManager(
 
     var nurOnlineZuordnung = PruefeNurOnlineZuordnungVorhanden(zuordnungAktor.BerechtigungsgruppenbausteinId);
     return !nurOnlineZuordnung;
+  }
+
+  /// <summary>
+  /// Whether any actor is assigned to the group component, counting the same assignments as
+  /// AssignedComponentTypeQuery, but without its grouping.
+  /// </summary>
+  public bool PruefeZuordnung(long dbId)
+  {
+    return DbContext.AktorZuBerechtigungsgruppenbausteinen.Any(azbgb => azbgb.BerechtigungsgruppenbausteinId == dbId
+      && azbgb.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppenbaustein.ZuordnungAktorZuGruppenbaustein);
   }
 
   public bool PruefeNurOnlineZuordnungVorhanden(long dbId)

@@ -10,7 +10,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
-using blueControlAPI.DataManager.Helper;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Connection;
@@ -257,6 +256,25 @@ public partial class FirmwareupdatesManager :
         }
 
         return firmwareupdate;
+    }
+
+    /// <summary>
+    /// Every firmware update that applies to each of the door components with the given WHU-IDs
+    /// (LanbeNex), as pairs of component and update; a component without recorded hardware and
+    /// firmware versions gives none.
+    /// </summary>
+    public IEnumerable<(Tuerkomponente tuerkomponente, Firmwareupdate firmwareupdate)> GetFirmwareupdatesForTuerkomponentenWhUids(IReadOnlyCollection<long> whUids)
+    {
+        var tuerkomponenten = DbContext.Tuerkomponenten.Where(tk => whUids.Contains(tk.LanbeNex)).ToList();
+        foreach (var tuerkomponente in tuerkomponenten)
+        {
+            var (hardwareVersion, firmwareVersion, _, _) = ((ITuerkomponenteVersionInfos)tuerkomponente).GetVersionTriplets();
+            if (hardwareVersion is null || firmwareVersion is null)
+                continue;
+
+            foreach (var firmwareupdate in FwUpdatesFor(hardwareVersion, firmwareVersion).ToList())
+                yield return (tuerkomponente, firmwareupdate);
+        }
     }
 
     /// <summary>
