@@ -3,15 +3,12 @@ using System.Globalization;
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Module;
-using blueControlAPI.Exceptions;
 using blueControlAPI.Helper;
 using static blueControlAPI.Helper.GlobalEnums;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using DataTablesResult = blueControlAPI.Interface.DataManager.DataTablesResult;
 namespace blueControlAPI.Datamodell.DataManager;
 
 public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPersonManager, ISupportsFilterText<PersonManager, Person, PersonDTO.FeldId>
