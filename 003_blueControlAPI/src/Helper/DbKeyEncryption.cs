@@ -253,7 +253,7 @@ internal static partial class DbKeyEncryption
         var config = new MapperConfiguration(cfg =>
                                              {
                                                  cfg.CreateMap<Anlage, AnlageDTO>();
-                                             }, NullLoggerFactory.Instance);
+                                             });
 
         IMapper mapper = config.CreateMapper();
         // A local AnlagenManager with a minimal mapper, because the application's dependency

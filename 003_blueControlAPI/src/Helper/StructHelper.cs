@@ -64,6 +64,16 @@ namespace blueControlAPI.Helper
         }
 
         /// <summary>
+        /// Reads a big-endian integer; bigEndian is the isUnsigned flag of
+        /// <see cref="IBinaryInteger{TSelf}.ReadBigEndian(ReadOnlySpan{byte}, bool)"/>, so a buffer
+        /// shorter than the type is zero-extended when true.
+        /// </summary>
+        public static T ReadAsBigEndian<T>(ReadOnlySpan<byte> source, bool bigEndian) where T : IBinaryInteger<T>
+        {
+            return T.ReadBigEndian(source, bigEndian);
+        }
+
+        /// <summary>
         /// Returns the number of bytes written; the span must hold at least the type's byte count.
         /// </summary>
         public static int WriteLittleEndian<T>(this T value, Span<byte> span) where T : IBinaryInteger<T>

@@ -12,7 +12,7 @@ namespace blueControlAPI.Helper.Extensions
         {
             // A new mapper configuration is built on every call; the self-map copies public
             // members into a fresh instance.
-            var config = new MapperConfiguration(cfg => cfg.CreateMap<TEntity, TEntity>(), NullLoggerFactory.Instance);
+            var config = new MapperConfiguration(cfg => cfg.CreateMap<TEntity, TEntity>());
             var mapper = config.CreateMapper();
             var copy = mapper.Map<TEntity>(source);
             // Audit fields are cleared so the copy counts as a new, unsaved record rather than
@@ -34,7 +34,7 @@ namespace blueControlAPI.Helper.Extensions
 
         public static TEntityDTO CopyDTO<TEntityDTO>(this TEntityDTO source) where TEntityDTO : BaseDataFieldsDTO
         {
-            var config = new MapperConfiguration(cfg => cfg.CreateMap<TEntityDTO, TEntityDTO>(), NullLoggerFactory.Instance);
+            var config = new MapperConfiguration(cfg => cfg.CreateMap<TEntityDTO, TEntityDTO>());
             var mapper = config.CreateMapper();
             var copy = mapper.Map<TEntityDTO>(source);
             copy.Geaendert = null;
