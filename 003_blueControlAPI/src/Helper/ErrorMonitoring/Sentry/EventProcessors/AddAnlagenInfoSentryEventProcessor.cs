@@ -32,7 +32,7 @@ public class AddAnlagenInfoSentryEventProcessor : ISentryEventProcessor
                 @event.SetTag(AnlagennummerTag, anlagenInfo.Anlagennummer);
             }
 
-            @event.SetTag(BasisLizenzTypTag, BasislizenzFormatter.ToStringBasislizenzen(anlagenInfo.Basislizenz));
+            @event.SetTag(BasisLizenzTypTag, DataModelEnumExtensions.ToStringBasislizenzen(anlagenInfo.Basislizenz));
         }
 
         return @event;
