@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.DataManager;
@@ -15,6 +14,7 @@ using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 namespace blueControlAPI.ApiControllers;
 

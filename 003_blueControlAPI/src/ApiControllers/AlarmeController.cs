@@ -8,7 +8,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
 using blueControlAPI.Interface.DataManager;
@@ -19,6 +18,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore.Metadata.Internal;
 using Microsoft.Extensions.Logging;
 using Microsoft.VisualStudio.Threading;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -5,7 +5,6 @@ using blueControlAPI.Anlagenverwaltung.Datamodell.DatabaseContext;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.Extensions;
@@ -69,7 +68,7 @@ namespace blueControlAPI.ApiControllers
         /// for its generated log methods.
         /// </summary>
         ILogger IApiEnvironment.Log => Log;
-        private ILogger<ApiEnvironment> Log { get; }
+        private readonly ILogger<ApiEnvironment> Log;
 
         /// <summary>
         /// Built lazily on first access, because it depends on the current principal's site, which

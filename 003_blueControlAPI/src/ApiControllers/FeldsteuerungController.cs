@@ -1,12 +1,11 @@
 using Microsoft.AspNetCore.Mvc;
 
-using blueControlAPI.Chaching;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Mapper;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.HttpResults;
+using Microsoft.AspNetCore.Http.HttpResults;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -1,12 +1,12 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Interface.Controller;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using System.Text.Json.Serialization.Metadata;
+using blueControlAPI.Helper.HttpResults;
 
 namespace blueControlAPI.ApiControllers;
 

@@ -3,8 +3,8 @@ using blueControlAPI.ComTask.Helper;
 using blueControlAPI.ComTask.Request;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO.Expert;
-using blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
-using blueControlAPI.Datamodell.DTO.TuerkomponentenAktionDTO;
+using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
+using static blueControlAPI.Datamodell.DTO.TuerkomponentenAktionDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.Grpc;
@@ -16,6 +16,7 @@ using blueControlAPI.WhComm.Tap;
 using blueControlAPI.WhComm.Zkz;
 using System.Buffers;
 using System.Text;
+using Zkz = blueControlAPI.Datamodell.DbModell.Zkz;
 
 namespace blueControlAPI.Worker
 {

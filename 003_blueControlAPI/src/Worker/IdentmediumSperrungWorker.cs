@@ -1,6 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.LizenzDTO;
+using static blueControlAPI.Datamodell.DTO.LizenzDTO;
 using blueControlAPI.Datamodell.DTO.SchliessmediumaktionDTO;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Helper;
@@ -9,7 +9,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.Interface.System;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Resources.Localization;
 using blueControlAPI.SignalR.Progress;

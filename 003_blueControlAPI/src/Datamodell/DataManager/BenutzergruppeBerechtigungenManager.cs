@@ -7,7 +7,6 @@ using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.General;
@@ -50,7 +49,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 			if (mandantFilter is { } filter)
 			{
 				return base.EntityQueryBase
-					.Where(filter.expression);
+					.Where(filter.filter);
 			}
 			return base.EntityQueryBase;
 		}
@@ -139,6 +138,11 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 		return await EntityDbSet.Where(p => p.BenutzergruppeId == benutzer.BenutzergruppeId) //Von dem Benutzer aktuell am Client eingeloggte Benutzergruppen-Berechtigungen abfragen.
 			.AnyAsync(e => e.Berechtigungsobjekt == berechtigungsobjektId);
 	}
+
+	/// <summary>
+	/// Synchronous form of <see cref="HasAdminBerechtigungenAsync"/>, whose work completes without awaiting.
+	/// </summary>
+	public bool HasAdminBerechtigungen(long benutzergruppeId) => HasAdminBerechtigungenAsync(benutzergruppeId).GetAwaiter().GetResult();
 
 	/// <summary>
 	/// Returns true if the User group owns Admin Berechtigungsobjekt Ids.
@@ -465,7 +469,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 	/// Gets the main Mandant filter expression and func for this data manager.
 	/// </summary>
 	/// <returns>A tuple with the filter expression and compiled func, or null if no Mandant filtering should be applied.</returns>
-	public (Expression<Func<BenutzergruppeBerechtigung, bool>> expression, Lazy<Func<BenutzergruppeBerechtigung, bool>> func)? GetMandantFilter()
+	public (Expression<Func<BenutzergruppeBerechtigung, bool>> filter, Lazy<Func<BenutzergruppeBerechtigung, bool>> filterFunc)? GetMandantFilter()
 	{
 		var mandant = ApiEnvironment.GetMandant();
 		if (mandant == null) return null;
@@ -477,7 +481,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 	/// Gets the main Mandant filter expression and func for this data manager using a specified Mandant.
 	/// </summary>
 	/// <returns>A tuple with the filter expression and compiled func for a specified Mandant entity.</returns>
-	public (Expression<Func<BenutzergruppeBerechtigung, bool>> expression, Lazy<Func<BenutzergruppeBerechtigung, bool>> func) GetMandantFilter(Mandant mandant)
+	public (Expression<Func<BenutzergruppeBerechtigung, bool>> filter, Lazy<Func<BenutzergruppeBerechtigung, bool>> filterFunc) GetMandantFilter(Mandant mandant)
 	{
 		var currentMandant = ApiEnvironment.GetMandant();
 		// Only the current request's Mandant goes through the cache, so a filter built for another

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Mapper;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface;
@@ -312,18 +311,18 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
 
     #region Material Identmedien Regie
 
-    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbaustein,
-        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppeDTOs,
-        List<EinzelschliessungDTO> aktorOnlineUndOfflineEinzelschliessungDTOs)> GetListByAktorDtosAsync(List<AktorDTO> aktoren, bool getAll = true)
+    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbausteine,
+        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppen,
+        List<EinzelschliessungDTO> einzelschliessungen)> GetListByAktorDtosAsync(List<AktorDTO> aktoren, bool getAll = true)
     {
         // Duplicate Aktor ids collapse in the set, so each Aktor is queried only once.
         var aktorIds = aktoren.Select(a => a.Id).ToHashSet();
         return await GetListByAktorIdsAsync(aktorIds, getAll);
     }
 
-    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbausteinDTOs,
-        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppeDTOs,
-        List<EinzelschliessungDTO> aktorOnlineUndOfflineEinzelschliessungDTOs)>
+    public async Task<(List<AktorZuBerechtigungsgruppenbausteinDTO> aktorZuBerechtigungsgruppenbausteine,
+        List<AktorZuBerechtigungsgruppeDTO> aktorZuBerechtigungsgruppen,
+        List<EinzelschliessungDTO> einzelschliessungen)>
         GetListByAktorIdsAsync(IReadOnlySet<long> aktorenIds, bool getAll = true)
     {
         // When getAll is false, both group lists stay empty, and the Einzelschliessungen are

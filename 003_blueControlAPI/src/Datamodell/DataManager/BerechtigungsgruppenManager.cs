@@ -347,6 +347,14 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         /// <summary>
+        /// Whether any actor is assigned to the group, counting the same assignments as
+        /// AssignedComponentTypeQuery, but without its grouping.
+        /// </summary>
+        public bool PruefeZuordnung(long dbId) =>
+            DbContext.AktorZuBerechtigungsgruppen.Any(azbg => azbg.BerechtigungsgruppeId == dbId
+                && azbg.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppe.ZuordnungAktorZuGruppenschliessung);
+
+        /// <summary>
         /// This returns true only when every assigned actor is online. A mixed set or an empty set
         /// returns false.
         /// </summary>
@@ -361,14 +369,14 @@ namespace blueControlAPI.Datamodell.DataManager
             public AssignedComponentTypes AssignedComponentTypes { get; set; }
         }
 
-        public (Expression<Func<Berechtigungsgruppe, bool>> MandantFilter, Lazy<Func<Berechtigungsgruppe, bool>> CompiledMandantFilter)? GetMandantFilter()
+        public (Expression<Func<Berechtigungsgruppe, bool>> filter, Lazy<Func<Berechtigungsgruppe, bool>> filterFunc)? GetMandantFilter()
         {
             var mandant = ApiEnvironment.GetMandant();
             if (mandant == null) return null;
             return BuildMandantFilterWithCache(mandant);
         }
 
-        public (Expression<Func<Berechtigungsgruppe, bool>> MandantFilter, Lazy<Func<Berechtigungsgruppe, bool>> CompiledMandantFilter) GetMandantFilter(Mandant mandant)
+        public (Expression<Func<Berechtigungsgruppe, bool>> filter, Lazy<Func<Berechtigungsgruppe, bool>> filterFunc) GetMandantFilter(Mandant mandant)
         {
             var envMandant = ApiEnvironment.GetMandant();
             if (envMandant != null && envMandant.Id == mandant.Id)

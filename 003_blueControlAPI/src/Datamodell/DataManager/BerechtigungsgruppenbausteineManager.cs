@@ -1,5 +1,4 @@
 using blueControlAPI.WhComm;
-using blueControlAPI.Datamodell.DbContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
@@ -74,7 +73,7 @@ public class BerechtigungsgruppenbausteineManager(
     {
       var mandantPair = GetMandantFilter();
       return mandantPair != null
-        ? base.EntityQueryBase.Where(mandantPair.Value.Expression)
+        ? base.EntityQueryBase.Where(mandantPair.Value.filter)
         : base.EntityQueryBase;
     }
   }
@@ -329,6 +328,16 @@ public class BerechtigungsgruppenbausteineManager(
     return !nurOnlineZuordnung;
   }
 
+  /// <summary>
+  /// Whether any actor is assigned to the group component, counting the same assignments as
+  /// AssignedComponentTypeQuery, but without its grouping.
+  /// </summary>
+  public bool PruefeZuordnung(long dbId)
+  {
+    return DbContext.AktorZuBerechtigungsgruppenbausteinen.Any(azbgb => azbgb.BerechtigungsgruppenbausteinId == dbId
+      && azbgb.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppenbaustein.ZuordnungAktorZuGruppenbaustein);
+  }
+
   public bool PruefeNurOnlineZuordnungVorhanden(long dbId)
   {
     return GetAssignedComponentTypes(dbId) == AssignedComponentTypes.OnlineOnly;
@@ -352,7 +361,7 @@ public class BerechtigungsgruppenbausteineManager(
   /// Without a current tenant this returns null, and callers then apply no tenant restriction at
   /// all.
   /// </summary>
-  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> Expression, Lazy<Func<Berechtigungsgruppenbaustein, bool>> CompiledFunction)? GetMandantFilter()
+  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> filter, Lazy<Func<Berechtigungsgruppenbaustein, bool>> filterFunc)? GetMandantFilter()
   {
     var mandant = ApiEnvironment.GetMandant();
     return mandant == null ? null : BuildMandantFilterWithCache(mandant);
@@ -362,7 +371,7 @@ public class BerechtigungsgruppenbausteineManager(
   /// The cache is used only for the current tenant, so a lookup for another tenant never overwrites
   /// the cached filter.
   /// </summary>
-  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> Expression, Lazy<Func<Berechtigungsgruppenbaustein, bool>> CompiledFunction) GetMandantFilter(Mandant mandant)
+  public (Expression<Func<Berechtigungsgruppenbaustein, bool>> filter, Lazy<Func<Berechtigungsgruppenbaustein, bool>> filterFunc) GetMandantFilter(Mandant mandant)
   {
     var apiMandant = ApiEnvironment.GetMandant();
     // If the passed mandant matches the current mandant, reuse the cache.

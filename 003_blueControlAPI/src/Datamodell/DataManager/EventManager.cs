@@ -1,4 +1,3 @@
-using blueControlAPI.Datamodell.Context;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
@@ -111,7 +110,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 if (mandantFilter == null)
                     return base.EntityQueryBase;
 
-                return base.EntityQueryBase.Where(mandantFilter.Value.expression);
+                return base.EntityQueryBase.Where(mandantFilter.Value.filter);
             }
         }
 

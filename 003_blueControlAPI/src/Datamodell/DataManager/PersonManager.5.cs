@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper.Authentication;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
@@ -388,6 +387,12 @@ public partial class PersonManager
         
         return result;
     }
+
+    /// <summary>
+    /// The text filter with the reserve fields the given environment shows in its list.
+    /// </summary>
+    public Expression<Func<Person, bool>> BuildFilterPredicateByText(IApiEnvironment apiEnvironment, string filterText, bool defaultExpression)
+        => BuildFilterPredicateByText(filterText, defaultExpression, GetReserveFelderForTextFilter(apiEnvironment));
 
     /// <summary>
     /// Ermittelt die Reservefelder (Str1-5, Wm1-5), die in der Liste angezeigt werden.

@@ -4,9 +4,7 @@ using System.Linq.Expressions;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
-using blueControlAPI.Datamodell.Mapping;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
 using LinqKit;
@@ -15,13 +13,12 @@ using IMandantenFilterGroup = blueControlAPI.Datamodell.Interface.IFilterGroup<b
 using AutoMapper;
 using blueControlAPI.Helper.Extensions;
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.Helper.Result;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
 public partial class PersonManager :
   BaseDataManager<Person, PersonDTO>,
-  Interface.DataManager.IPersonManager
+  IPersonManager
 {
   public async Task<IQueryable<Person>> GetQueryableByFilterAsync(long mandantenId, List<FilterGroupDTO<PersonDTO.MandantenFilterFeldId>> filter)
   {
@@ -71,7 +68,7 @@ public partial class PersonManager :
     }
   }
 
-  public (Expression<Func<Person, bool>> Filter, Lazy<Func<Person, bool>> CompiledFilter)? GetMandantFilter()
+  public (Expression<Func<Person, bool>> filter, Lazy<Func<Person, bool>> filterFunc)? GetMandantFilter()
   {
     var mandant = ApiEnvironment.GetMandant();
     if (mandant is null)
@@ -86,7 +83,7 @@ public partial class PersonManager :
   /// </summary>
   /// <param name="mandant"></param>
   /// <returns></returns>
-  public (Expression<Func<Person, bool>> Filter, Lazy<Func<Person, bool>> CompiledFilter) GetMandantFilter(Mandant mandant)
+  public (Expression<Func<Person, bool>> filter, Lazy<Func<Person, bool>> filterFunc) GetMandantFilter(Mandant mandant)
   {
     // in Soap requests, this will always be null !!!
     var mandantContextMandant = ApiEnvironment.GetMandant();
@@ -231,7 +228,7 @@ public partial class PersonManager :
     if (schliessmedien.Count > 1 && schliessmedienHandling == PersonDTO.IdentificationMediaHandlingOnDelete.MoveToDepotAndNeutralize)
       throw new PersonDeleteSchliessmediumNeutralNotPossible();
 
-    var schliessmedienManager = ApiEnvironment.ResolveService<Interface.DataManager.ISchliessmedienManager>();
+    var schliessmedienManager = ApiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.ISchliessmedienManager>();
     foreach (var schliessmedium in schliessmedien)
     {
       // Defective media go to the depot without neutralizing, whatever handling was chosen.

@@ -2,7 +2,6 @@ using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.AktorDTO;
-using blueControlAPI.Datamodell.Helper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
@@ -89,7 +88,7 @@ namespace blueControlAPI.Datamodell.DataManager
             var batteryInfo = (itemDto is not null && !itemDto.PassivZylinder && itemDto.MitBatteriemanagement == true)
                 ? GetLatestBatteryData(itemDto.Id)
                 : (null, itemDto.BatterieRestkapazitaet, false, false, false);
-            itemDto.BatterieLetztesEreignis            = batteryInfo.LetztesEreignis;
+            itemDto.BatterieLetztesEreignis            = batteryInfo.Zeitpunkt;
             itemDto.BatterieRestkapazitaet             = batteryInfo.Restkapazitaet;
             itemDto.BatterieInnenwiderstandKritisch    = batteryInfo.InnenwiderstandKritisch;
             itemDto.BatterieLebensdauerUeberschritten  = batteryInfo.LebensdauerUeberschritten;
@@ -127,7 +126,7 @@ namespace blueControlAPI.Datamodell.DataManager
             var batteryInfo = (itemDto is not null && !itemDto.PassivZylinder && itemDto.MitBatteriemanagement == true)
                 ? await GetLatestBatteryDataAsync(itemDto.Id, itemDto.BatterieRestkapazitaet)
                 : (null, itemDto.BatterieRestkapazitaet, false, false, false);
-            itemDto.BatterieLetztesEreignis            = batteryInfo.LetztesEreignis;
+            itemDto.BatterieLetztesEreignis            = batteryInfo.Zeitpunkt;
             itemDto.BatterieRestkapazitaet             = batteryInfo.Restkapazitaet;
             itemDto.BatterieInnenwiderstandKritisch    = batteryInfo.InnenwiderstandKritisch;
             itemDto.BatterieLebensdauerUeberschritten  = batteryInfo.LebensdauerUeberschritten;

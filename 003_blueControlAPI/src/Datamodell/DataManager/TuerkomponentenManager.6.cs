@@ -7,7 +7,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DbModell.DfgKalender;
+using static blueControlAPI.Datamodell.DbModell.DfgKalender;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Converter;
 using blueControlAPI.Helper.Extensions;
@@ -20,7 +20,7 @@ using blueControlAPI.WhComm.Tap;
 using Google.Protobuf.Collections;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using static blueControlAPI.Helper.ZylStructs;
+using static blueControlAPI.Datamodell.ZylStructs;
 
 namespace blueControlAPI.Datamodell.DataManager;
 

@@ -2,8 +2,7 @@ using System.Runtime.ExceptionServices;
 using System.Text.Json;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.Also.Systemprotokoll;
-using blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
+using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
@@ -14,7 +13,7 @@ using Microsoft.EntityFrameworkCore.Storage;
 
 namespace blueControlAPI.Worker.Aenderungen;
 
-internal sealed class AenderungenWorker : AenderungenWorkerBase, IAenderungenWorker
+internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAenderungenWorker
 {
     /// <summary>
     /// The lock status is checked first. Any pending, in-transit or failed lock or unlock wins over

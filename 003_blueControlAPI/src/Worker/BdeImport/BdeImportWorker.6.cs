@@ -1,13 +1,12 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.BDE;
-using blueControlAPI.Datamodell.BDE.Exceptions;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BatterietypDTO;
-using blueControlAPI.Datamodell.DTO.LizenzDTO;
+using static blueControlAPI.Datamodell.DTO.BatterietypDTO;
+using static blueControlAPI.Datamodell.DTO.LizenzDTO;
 using blueControlAPI.Datamodell.DTO.ParameterSetDTO;
-using blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
+using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.HostedServices.BackgroundTaskQueue;
@@ -16,12 +15,10 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
-using blueControlAPI.Logging;
 using blueControlAPI.SignalR.Main;
 using blueControlAPI.SignalR.Progress;
 using blueControlAPI.WhComm.Info;
 using Microsoft.EntityFrameworkCore;
-using OfflineReader.Helper;
 
 namespace blueControlAPI.Worker.BdeImport;
 

@@ -5,8 +5,9 @@ using blueControlAPI.Interface.Worker;
 using blueControlAPI.WebSerial.Connection;
 using blueControlAPI.WhComm.Connection;
 using blueControlAPI.WhComm.Progadapt;
-using blueControlAPI.WhComm.Progadapt.Progadapt;
+using static blueControlAPI.WhComm.Progadapt.Progadapt;
 using Google.Protobuf;
+using Common = blueControlAPI.WhComm.Common;
 using Grpc.Core;
 
 namespace blueControlAPI.Worker.Comm;

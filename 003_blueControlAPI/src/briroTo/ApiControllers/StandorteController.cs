@@ -1,23 +1,19 @@
-using briroTo.DataManager;
-using briroTo.Datamodell.DbModell;
-using briroTo.Datamodell.DTO;
-using briroTo.Helper;
-using briroTo.Helper.ActionFilter;
-using briroTo.Helper.CrudRelated;
-using briroTo.Helper.Extensions;
-using briroTo.Helper.HttpResults;
-using briroTo.Helper.PerformanceMonitoring;
-using briroTo.Interface.DataManager;
-using briroTo.Interface.General;
-using briroTo.Interface.Helper;
-using FrontendControllerInheritances;
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Helper;
+using blueControlAPI.Helper.ActionFilter;
+using blueControlAPI.Helper.Extensions;
+using blueControlAPI.Helper.HttpResults;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
+using blueControlAPI.Interface.Helper;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Text.Json.Serialization.Metadata;
-using static briroTo.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 
-namespace briroTo.ApiControllers
+namespace blueControlAPI.ApiControllers
 {
     /// <summary>
     /// Sites controller. Besides the generic CRUD endpoints, it adds paging filtered by region and

@@ -1,7 +1,7 @@
 using System.Net.Mime;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
@@ -14,6 +14,7 @@ using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using IEventDetailDataProvider = blueControlAPI.Interface.DataManager.Events.Details.IEventDetailDataProvider;
+using EventCategory = blueControlAPI.Middleware.V1.DTOs.EventCategory;
 
 namespace blueControlAPI.Middleware.V1.Controllers;
 

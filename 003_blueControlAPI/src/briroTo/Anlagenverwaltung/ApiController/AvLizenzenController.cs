@@ -1,16 +1,16 @@
-using briroTo.Anlagenverwaltung.Datamodell.DTO;
-using briroTo.ApiControllers;
-using briroTo.Datamodell.DTO;
-using briroTo.Helper;
-using briroTo.Helper.ActionFilter;
-using briroTo.Helper.Extensions;
-using briroTo.Helper.HttpResults;
-using briroTo.Interface.DataManager;
-using briroTo.Interface.General;
+using blueControlAPI.Anlagenverwaltung.Datamodell.DTO;
+using blueControlAPI.ApiControllers;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Helper;
+using blueControlAPI.Helper.ActionFilter;
+using blueControlAPI.Helper.Extensions;
+using blueControlAPI.Helper.HttpResults;
+using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.General;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 
-namespace briroTo.Anlagenverwaltung.ApiController;
+namespace blueControlAPI.Anlagenverwaltung.ApiController;
 
 /// <summary>
 /// Licence endpoints, each gated only by the LizenzenZusatzmodule permission. No licence filter
