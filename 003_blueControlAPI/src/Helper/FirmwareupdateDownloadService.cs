@@ -118,7 +118,7 @@ public class FirmwareupdateDownloadService : IFirmwareupdateDownloadService
 	/// </param>
 	public async Task<ByteString> DownloadUpdateFileAsync(
 		string updateFilenameOrUrl,
-		Func<(long bytesRead, long totalBytes), Task>? onProgressChanged)
+		Func<(long BytesDownloaded, long TotalSize), Task>? onProgressChanged)
 	{
 		if (!this.IsValidUpdateFilenameOrUrl(updateFilenameOrUrl))
 			return ByteString.Empty;
