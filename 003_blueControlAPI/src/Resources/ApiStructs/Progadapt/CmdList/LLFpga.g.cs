@@ -173,10 +173,10 @@ internal static class LLFpga
 
                 var result = new RespData
                 {
-                    FPGAFWVersionMAJOR = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1)),
-                    FPGAFWVersionMINOR = StructHelper.ReadAsLittleEndian<byte>(span.Slice(1, 1)),
-                    FPGAFWVersionPATCH = StructHelper.ReadAsLittleEndian<byte>(span.Slice(2, 1)),
-                    FPGACreationTimestamp = StructHelper.ReadAsLittleEndian<uint>(span.Slice(3, 4)),
+                    FPGAFWVersionMAJOR = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), true),
+                    FPGAFWVersionMINOR = StructHelper.ReadAsLittleEndian<byte>(span.Slice(1, 1), true),
+                    FPGAFWVersionPATCH = StructHelper.ReadAsLittleEndian<byte>(span.Slice(2, 1), true),
+                    FPGACreationTimestamp = StructHelper.ReadAsLittleEndian<uint>(span.Slice(3, 4), true),
                 };
 
                 return result;
@@ -290,7 +290,7 @@ internal static class LLFpga
 
                 var result = new CmdData
                 {
-                    RegisterAdresse = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1)),
+                    RegisterAdresse = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), true),
                 };
 
                 return result;
@@ -396,7 +396,7 @@ internal static class LLFpga
 
                 var result = new RespData
                 {
-                    RegisterDaten = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1)),
+                    RegisterDaten = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), true),
                 };
 
                 return result;
@@ -498,8 +498,8 @@ internal static class LLFpga
 
                 var result = new CmdData
                 {
-                    RegisterAdresse = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1)),
-                    RegisterDaten = StructHelper.ReadAsLittleEndian<byte>(span.Slice(1, 1)),
+                    RegisterAdresse = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), true),
+                    RegisterDaten = StructHelper.ReadAsLittleEndian<byte>(span.Slice(1, 1), true),
                 };
 
                 return result;
@@ -875,7 +875,7 @@ internal static class LLFpga
 
                 var result = new CmdData
                 {
-                    Frequency = StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4)),
+                    Frequency = StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4), true),
                 };
 
                 return result;
@@ -981,7 +981,7 @@ internal static class LLFpga
 
                 var result = new RespData
                 {
-                    Frequency = StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4)),
+                    Frequency = StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4), true),
                 };
 
                 return result;
@@ -1173,7 +1173,7 @@ internal static class LLFpga
 
                 var result = new RespData
                 {
-                    Frequency = StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4)),
+                    Frequency = StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4), true),
                 };
 
                 return result;

@@ -201,12 +201,12 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
 
                     var data = new RespData()
                     {
-                        McuIdcode = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4), isNumericCastPossible: true),
-                        McuUid0 = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(4, 4), isNumericCastPossible: true),
-                        McuUid1 = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(8, 4), isNumericCastPossible: true),
-                        McuUid2 = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(12, 4), isNumericCastPossible: true),
-                        McuFlashSize = (ushort)StructHelper.ReadAsLittleEndian<ushort>(span.Slice(16, 2), isNumericCastPossible: true),
-                        McuRdpByte = (byte)StructHelper.ReadAsLittleEndian<byte>(span.Slice(18, 1), isNumericCastPossible: true),
+                        McuIdcode = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4), isUnsigned: true),
+                        McuUid0 = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(4, 4), isUnsigned: true),
+                        McuUid1 = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(8, 4), isUnsigned: true),
+                        McuUid2 = (uint)StructHelper.ReadAsLittleEndian<uint>(span.Slice(12, 4), isUnsigned: true),
+                        McuFlashSize = (ushort)StructHelper.ReadAsLittleEndian<ushort>(span.Slice(16, 2), isUnsigned: true),
+                        McuRdpByte = (byte)StructHelper.ReadAsLittleEndian<byte>(span.Slice(18, 1), isUnsigned: true),
                     };
 
                     return data;
@@ -290,7 +290,7 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
 
                     var data = new CmdData()
                     {
-                        mode = (byte)StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isNumericCastPossible: true),
+                        mode = (byte)StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isUnsigned: true),
                     };
 
                     return data;
@@ -534,7 +534,7 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
 
                     var data = new RespData()
                     {
-                        temperatur = (sbyte)StructHelper.ReadAsLittleEndian<sbyte>(span.Slice(0, 1), isNumericCastPossible: false),
+                        temperatur = (sbyte)StructHelper.ReadAsLittleEndian<sbyte>(span.Slice(0, 1), isUnsigned: false),
                     };
 
                     return data;

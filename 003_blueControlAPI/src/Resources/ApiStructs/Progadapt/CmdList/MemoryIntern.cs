@@ -75,7 +75,7 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                     if (span.Length < BinarySize) throw new ConvertErrorInStructHelper();
                     return new CmdData
                     {
-                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2)),
+                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
                         Data = span.Slice(2).ToArray(),
                     };
                 }
@@ -265,7 +265,7 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                     if (span.Length < BinarySize) throw new ConvertErrorInStructHelper();
                     return new CmdData
                     {
-                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2)),
+                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
                         Data = span.Slice(2).ToArray(),
                     };
                 }
@@ -454,8 +454,8 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                     if (span.Length != BinarySize) throw new ConvertErrorInStructHelper();
                     return new CmdData
                     {
-                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2)),
-                        NumberOfBytes = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(2, 2)),
+                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
+                        NumberOfBytes = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(2, 2), true),
                     };
                 }
 
@@ -652,8 +652,8 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                     if (span.Length != BinarySize) throw new ConvertErrorInStructHelper();
                     return new CmdData
                     {
-                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2)),
-                        NumberOfBytes = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(2, 2)),
+                        ByteOffset = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
+                        NumberOfBytes = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(2, 2), true),
                     };
                 }
 
