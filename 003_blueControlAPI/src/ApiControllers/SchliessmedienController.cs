@@ -550,7 +550,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [CheckSystemLizenz(LizenzDTO.Basislizenzen.Advanced)]
     [ProducesResponseType(typeof(StandardErrorDto), 400)]
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
-    public async Task<Results<JsonOkResult<VnBefehlGlobalDTO>, ForbidHttpResult>> SchliessmediumSperrenViralAsync([Required] long id, [Required][DateTimeIsInRangeAroundNow(negativeOffsetTicks: 10 * TimeSpan.TicksPerDay, positiveOffsetTicks: 32 * TimeSpan.TicksPerDay - 1)] DateTime validUntil)
+    public async Task<Results<JsonOkResult<VnBefehlGlobalDTO>, ForbidHttpResult>> SchliessmediumSperrenViralAsync([Required] long id, [Required][DateTimeIsInRangeAroundNow(startOffsetInTicks: -10 * TimeSpan.TicksPerDay, endOffsetInTicks: 32 * TimeSpan.TicksPerDay - 1)] DateTime validUntil)
     {
         // validUntil must lie between 10 days before now and 32 days after now. The minus one tick
         // excludes exactly 32 days, so 31 days 23:59:59.9999999 is the latest accepted offset.
