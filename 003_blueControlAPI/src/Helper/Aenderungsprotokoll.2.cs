@@ -45,9 +45,9 @@ namespace blueControlAPI.Helper
         /// <returns>Einen asynchronen <see cref="Task"/>.</returns>
         public async Task WriteProtokollAsync(TEntity newEntity, TEntity? oldEntity, AktionsTyp aktionsTyp, string indexBezeichnung, IBlueControlPrincipal principal)
         {
-            // NichtZugewiesen is never logged; the call ends before any record is built, even when
+            // None is never logged; the call ends before any record is built, even when
             // oldEntity is null.
-            if (aktionsTyp == AktionsTyp.NichtZugewiesen)
+            if (aktionsTyp == AktionsTyp.None)
             {
                 return;
             }
@@ -61,10 +61,10 @@ namespace blueControlAPI.Helper
             };
 
 
-            // Create, copy, delete and generate actions are logged as a bare record without field
+            // Create and delete actions are logged as a bare record without field
             // details, so oldEntity is not needed for them and the record is added without saving
             // changes here.
-            if (aktionsTyp is AktionsTyp.Anlegen or AktionsTyp.AnlegenAlsKopie or AktionsTyp.Löschen or AktionsTyp.Erzeugen)
+            if (aktionsTyp is AktionsTyp.Angelegt or AktionsTyp.Geloescht)
             {
                 SatzAenderungsprotokollManager satzAenderungsprotokollManager = new(_apiEnvironment);
                 await satzAenderungsprotokollManager.AddAsync(satzItem, principal, false);
@@ -103,7 +103,8 @@ namespace blueControlAPI.Helper
         public async Task WriteProtokollRangeAsync(IEnumerable<(long Id, AktionsTyp Aktion, string Bez)> entries, IBlueControlPrincipal principal)
         {
             // One record entry per tuple with no field comparison; an empty sequence produces an
-            // empty list that is still handed to the manager, and nothing is saved here.
+            // empty list that is still handed to the manager, which stores it without a transaction
+            // of its own.
             var protokolle = entries.Select(tuple =>
                 new SatzAenderungsprotokoll
                 {
@@ -115,7 +116,7 @@ namespace blueControlAPI.Helper
                 }).ToList();
 
             var satzAenderungsprotokollManager = new SatzAenderungsprotokollManager(_apiEnvironment);
-            await satzAenderungsprotokollManager.AddRangeAsync(protokolle, principal, saveChanges: false);
+            await satzAenderungsprotokollManager.AddRangeAsync(protokolle, principal, false);
         }
 
 

@@ -43,8 +43,8 @@ public static class ByteArray
         public override string ToString() => ToSpacedHexString(_bytes);
     }
 
-    public static string ToHexString(ByteString bytes) => Convert.ToHexString(bytes.Span);
-    public static string ToHexString(byte[] bytes) => bytes is null or { Length: 0 } ? string.Empty : Convert.ToHexString(bytes);
+    public static string ToHexString(this ByteString bytes) => Convert.ToHexString(bytes.Span);
+    public static string ToHexString(this byte[] bytes) => bytes is null or { Length: 0 } ? string.Empty : Convert.ToHexString(bytes);
 
     public static string ToSpacedHexString(ByteString bytes) => ToSpacedHexString(bytes.Span);
     public static string ToSpacedHexString(ReadOnlySpan<byte> bytes) => string.Create(SpacedHexCharsLength(bytes), bytes, ToSpacedHexChars);
@@ -69,7 +69,7 @@ public static class ByteArray
     /// Accepts an optional 0x prefix and single spaces between byte pairs. It returns null for
     /// malformed input and an empty array for empty input.
     /// </summary>
-    public static byte[] FromHexString(ReadOnlySpan<char> hex)
+    public static byte[] FromHexString(this ReadOnlySpan<char> hex)
     {
         hex = hex.Trim(' ');
         if (hex.StartsWith("0x".AsSpan(), StringComparison.OrdinalIgnoreCase))

@@ -43,6 +43,13 @@ public partial class FindByReflection
             .MakeGenericMethod(dbModell)
             .Invoke(null, new object[] { apiEnvironment }) as IBaseDataManager;
     }
+    /// <summary>
+    /// The data manager a model names through its <see cref="IHasDataManager{TEntity}"/> implementation.
+    /// </summary>
+    private static IBaseDataManager? GetManagerFromInterface<TModell>(IApiEnvironment apiEnvironment)
+        where TModell : class, IHasDataManager<TModell>
+        => TModell.GetDataManager(apiEnvironment);
+
     public async Task<string> GetBezeichnungAsync(Type dbModell, long id)
     {
         var mngrToDbModell = GetManagerToDbModell(dbModell, apiEnv);

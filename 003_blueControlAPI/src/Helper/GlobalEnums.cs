@@ -891,6 +891,8 @@ namespace blueControlAPI.Helper
             IpV6 = 2,
             IpV4Dhcp = 3,
             IpV6Dhcp = 4,
+            IpV4Static = 5,
+            IpV6Static = 6,
         }
 
         /// <summary>

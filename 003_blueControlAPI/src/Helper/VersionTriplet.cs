@@ -1,5 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
+using System.Linq.Expressions;
+using Microsoft.EntityFrameworkCore.Query;
 
 namespace blueControlAPI.Helper;
 
@@ -133,4 +135,54 @@ public sealed class VersionTriplet : IComparable<VersionTriplet>, IEquatable<Ver
     public static bool operator <=(VersionTriplet left, VersionTriplet right) => Comparer<VersionTriplet>.Default.Compare(left, right) <= 0;
 
     public static bool operator >=(VersionTriplet left, VersionTriplet right) => Comparer<VersionTriplet>.Default.Compare(left, right) >= 0;
+
+    /// <summary>
+    /// Builds an expression that compares the version given by the three parts of <typeparamref name="TLeft"/> with the
+    /// version given by the three parts of <typeparamref name="TRight"/>, part by part (major, then minor, then patch),
+    /// with <paramref name="comparison"/> (Equal, NotEqual, LessThan, LessThanOrEqual, GreaterThan, GreaterThanOrEqual).
+    /// The expression uses only comparisons of the parts, so a query provider can translate it.
+    /// </summary>
+    public static Expression<Func<TLeft, TRight, bool>> BuildComparison<TLeft, TRight>(
+        Expression<Func<TLeft, int>> leftMajor, Expression<Func<TLeft, int>> leftMinor, Expression<Func<TLeft, int>> leftPatch,
+        ExpressionType comparison,
+        Expression<Func<TRight, int>> rightMajor, Expression<Func<TRight, int>> rightMinor, Expression<Func<TRight, int>> rightPatch)
+    {
+        var left = Expression.Parameter(typeof(TLeft), "left");
+        var right = Expression.Parameter(typeof(TRight), "right");
+        Expression Part<T>(Expression<Func<T, int>> part, ParameterExpression parameter)
+            => ReplacingExpressionVisitor.Replace(part.Parameters[0], parameter, part.Body);
+
+        var (lMajor, lMinor, lPatch) = (Part(leftMajor, left), Part(leftMinor, left), Part(leftPatch, left));
+        var (rMajor, rMinor, rPatch) = (Part(rightMajor, right), Part(rightMinor, right), Part(rightPatch, right));
+
+        Expression body;
+        switch (comparison)
+        {
+            case ExpressionType.Equal:
+            case ExpressionType.NotEqual:
+                body = Expression.AndAlso(Expression.Equal(lMajor, rMajor),
+                    Expression.AndAlso(Expression.Equal(lMinor, rMinor), Expression.Equal(lPatch, rPatch)));
+                if (comparison == ExpressionType.NotEqual)
+                    body = Expression.Not(body);
+                break;
+            case ExpressionType.LessThan:
+            case ExpressionType.LessThanOrEqual:
+            case ExpressionType.GreaterThan:
+            case ExpressionType.GreaterThanOrEqual:
+                // A higher part decides unless it is equal; only the patch part takes the given comparison as it is.
+                var strict = comparison is ExpressionType.LessThan or ExpressionType.LessThanOrEqual
+                    ? ExpressionType.LessThan
+                    : ExpressionType.GreaterThan;
+                body = Expression.OrElse(Expression.MakeBinary(strict, lMajor, rMajor),
+                    Expression.AndAlso(Expression.Equal(lMajor, rMajor),
+                        Expression.OrElse(Expression.MakeBinary(strict, lMinor, rMinor),
+                            Expression.AndAlso(Expression.Equal(lMinor, rMinor),
+                                Expression.MakeBinary(comparison, lPatch, rPatch)))));
+                break;
+            default:
+                throw new ArgumentOutOfRangeException(nameof(comparison), comparison, null);
+        }
+
+        return Expression.Lambda<Func<TLeft, TRight, bool>>(body, left, right);
+    }
 }

@@ -74,10 +74,10 @@ public class AlarmDTO : BaseDataFieldsDTO
         /// </summary>
         public List<long> ToQuitt { get; set; } = [];
         /// <summary>
-        /// The default sort refers to the Erstellt column of AlarmDiagsLS, not to a property of
+        /// The default sort refers to the Erstellt column of the alarm rows, not to a property of
         /// this DTO.
         /// </summary>
-        public override string SortBy { get; set; } = nameof(AlarmDiagsLS.Erstellt);
+        public override string SortBy { get; set; } = nameof(Alarm.Erstellt);
         /// <summary>
         /// Both bounds are optional, so the time range may be open at either end.
         /// </summary>

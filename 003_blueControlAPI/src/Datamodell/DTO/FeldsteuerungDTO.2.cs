@@ -5,45 +5,8 @@ using blueControlAPI.Helper.Extensions;
 
 namespace blueControlAPI.Datamodell.DTO;
 
-public class FeldsteuerungDTO
+public partial class FeldsteuerungDTO
 {
-    /// <summary>
-    /// Values are fixed integer ids that other data refers to, so existing numbers must not be
-    /// renumbered or reused; add new members with new values only.
-    /// </summary>
-    public enum FeldsteuerungObjektId : int
-    {
-        Test                        =       1,
-        Unbekannt                   =       2,
-        Aktivitaet                  =       3,
-        Anwesenheitsart             =       4,
-        Aufbuchberechtigung         =       5,
-        AufbuchberechtigungOrt      =       6,
-        AufbuchberechtigungZeit     =       7,
-        AufbuchIntervall            =       8,
-        AusbuchberechtigungGRP      =       9,
-        Ausweis                     =       10,
-        Ausweisart                  =       11,
-        BdeDatei                    =       12,
-        Benutzer                    =       13,
-        Benutzergruppe              =       14,
-        BenutzergruppeAktivitaet    =       15,
-        BenutzergruppeBenutzer      =       16,
-        BenutzergruppeFeldsteuerung =       17,
-        BenutzergruppeFeldsteuerungObjekt   =   18,
-        BenutzergruppeOberflaeche   =       19,
-        BenutzergruppeProjektort    =       20,
-        BenutzergruppeUntergeordnet =       21,
-        BenutzergruppeWhukomponente =       22,
-        Exportformat                =       23,
-        ExportformatExportfeld      =       24,
-        Feiertag                    =       25,
-        Fertigungsgruppe            =       26,
-        FertigungsgruppeGrpTaetigkeit       =       27,
-        Fertigungsplatz             =       28,
-        FertigungsplatzGrpTaetigkeit        =       29,
-    }
-
     /// <summary>
     /// Per-field display information for one entity type, selected by ObjektId.
     /// </summary>

@@ -9,7 +9,7 @@ namespace blueControlAPI.Datamodell.DTO;
 /// Describes one field of one object type: the screens it shows on (Liste, Wizard, Details),
 /// whether it is required or a default, and which editions (Basic, Advanced, Ultimate) include it.
 /// </summary>
-public class FeldsteuerungDTO : BaseDataFieldsDTO
+public partial class FeldsteuerungDTO : BaseDataFieldsDTO
 {
     /// <summary>
     /// Values are grouped in numeric ranges by area, and the numbers are not contiguous, so a new
@@ -77,6 +77,7 @@ public class FeldsteuerungDTO : BaseDataFieldsDTO
         TuerReserveWm5 = 136,
         TuerReserveBezeichnung = 137,
         DfgKalender = 140,
+        DfgWochentag = 141,
         ProtokolleTab = 150,
         SystemProtokoll = 151,
         SatzAenderungsProtokoll = 152,

@@ -13,6 +13,7 @@ public class LizenzDTO : BaseDataFieldsDTO, Interface.ILizenzDTO
     /// </summary>
     public enum Modulnummern
     {
+        Null = -1,
         Basislizenz = 0,
         Mandantensteuerung = 7,
         Hotelverwaltung = 31,

@@ -70,7 +70,7 @@ public class StandardErrorDto
 			{
 				// Any other exception is mapped to a common error code, with empty additional
 				// info.
-				var error = new CustomException.CommonError(exception);
+				var error = new CustomException.CommonError(exception, null);
 				Code = error.Code;
 				// Kept as a fallback so Message never ends up null.
 				Message = exception.Message ?? "";

@@ -1,6 +1,5 @@
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.Converter;
 using blueControlAPI.Resources.Localization;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Localization;

@@ -1,6 +1,7 @@
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Resources.Localization;
+using blueControl.Interceptors;
 
 using Microsoft.Extensions.Localization;
 

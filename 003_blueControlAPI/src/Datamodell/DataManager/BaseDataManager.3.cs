@@ -78,7 +78,7 @@ public abstract class BaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : B
   public virtual async Task<List<TEntityGetDTO>> GetItemListAsync()
   {
     var entityDtoList = await EntityDtoQueryBase.ToListAsync();
-    return await entityDtoList.ApplyAsync(HydrateDtoAsync);
+    return await entityDtoList.ApplyAsync<List<TEntityGetDTO>, TEntityGetDTO>(HydrateDtoAsync);
   }
 
   public virtual List<TEntityGetDTO> GetByIdAndChangeDate(List<long> idList, List<DateTime?> geaendertList)
@@ -134,7 +134,7 @@ public abstract class BaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : B
   {
     // Base fields are reset on the incoming DTO before mapping, so a new record never takes over
     // values supplied by the client.
-    _ = entityDTO.ClearBaseFields();
+    entityDTO.ClearBaseFields();
     var entity = Mapper.Map<TEntity>(entityDTO);
     await AddAsync(entity, principal, withTransaction);
     return entity;
@@ -144,7 +144,7 @@ public abstract class BaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : B
       bool withTransaction = true)
   {
     // Clears base fields on the caller's DTO instances, not on copies.
-    var entityList = entityDtoList.Select(e => { _ = e.ClearBaseFields(); return e; }).ToList();
+    var entityList = entityDtoList.Select(e => { e.ClearBaseFields(); return e; }).ToList();
     var entities = Mapper.Map<List<TEntity>>(entityList);
     await AddRangeAsync(entities, principal, withTransaction: withTransaction);
     return entities;
@@ -173,7 +173,7 @@ public abstract class BaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : B
 
         // Checks the lock after the pre-update checks and before the DTO is copied, so a locked
         // record is never modified.
-        _ = await datensatzSperre.CheckForDatensatzsperreAsync(entityDb, await GetBenutzerAsync(principal));
+        await datensatzSperre.CheckForDatensatzsperreAsync(entityDb, await GetBenutzerAsync(principal));
         CopyFromDTO(entityDTO, entityDb);
 
         // Called after CopyFromDTO, so it receives the already modified tracked entity. How it
@@ -215,7 +215,7 @@ public abstract class BaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : B
       finally
       {
         if (entityDb is not null)
-          _ = await datensatzSperre.DeleteDatensatzsperreAsync(entityDb, await GetBenutzerAsync(principal));
+          await datensatzSperre.DeleteDatensatzsperreAsync(entityDb, await GetBenutzerAsync(principal));
       }
     }
     finally
@@ -278,7 +278,7 @@ public abstract class BaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : B
         }
 
         // Locks are checked for all loaded records at once, before anything is copied.
-        _ = await datensatzSperre.CheckForDatensatzsperreRangeAsync(entitiesDb.Values.AsReadOnlyList(), await GetBenutzerAsync(principal));
+        await datensatzSperre.CheckForDatensatzsperreRangeAsync(entitiesDb.Values.AsReadOnlyList(), await GetBenutzerAsync(principal));
 
         foreach (var entityDto in entityList)
         {
@@ -338,7 +338,7 @@ public abstract class BaseDataManager<TEntity, TEntityGetDTO, TEntitySetDTO> : B
       {
         // Releases locks for every loaded record, even when the failure happened before any lock
         // check ran.
-        _ = await datensatzSperre.DeleteDatensatzsperreRangeAsync(entitiesDb.Values.AsReadOnlyList(), await GetBenutzerAsync(principal));
+        await datensatzSperre.DeleteDatensatzsperreRangeAsync(entitiesDb.Values.AsReadOnlyList(), await GetBenutzerAsync(principal));
       }
     }
     finally

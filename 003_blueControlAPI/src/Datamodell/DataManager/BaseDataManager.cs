@@ -90,7 +90,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // Ids that do not exist are simply absent from the result, so callers compare the
             // counts themselves. An empty id collection gives an empty list. The id is the primary
             // key, so SortedList.Add cannot meet a duplicate key here.
-            return await EntityDbSet.Where(entity => ids.Contains(entity.Id)).AggregateAsync(new SortedList<long, TEntity>(),
+            return await EntityDbSet.Where(entity => ids.Contains(entity.Id)).AsAsyncEnumerable().AggregateAsync(new SortedList<long, TEntity>(),
                 (list, item) =>
                 {
                     list.Add(item.Id, item);
@@ -117,7 +117,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// </summary>
         public virtual async Task<SortedList<long, TEntity>> GetByIdsExternalAsync(IReadOnlyCollection<long> ids)
         {
-            return await EntityDbSet.Where(entity => ids.Contains(entity.Id)).AggregateAsync(new SortedList<long, TEntity>(),
+            return await EntityDbSet.Where(entity => ids.Contains(entity.Id)).AsAsyncEnumerable().AggregateAsync(new SortedList<long, TEntity>(),
                 (list, item) =>
                 {
                     list.Add(item.Id, item);

@@ -1,6 +1,3 @@
-global using blueControlAPI.Datamodell.DataManager;
-global using static blueControlAPI.Helper.GlobalEnums;
-global using blueControlAPI.Interface.General;
 using System.Collections.Generic;
 using blueControlAPI.Datamodell.DataManager.NotificationProvider;
 using blueControlAPI.Datamodell.DTO;

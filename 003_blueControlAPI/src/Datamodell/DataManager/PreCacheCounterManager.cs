@@ -216,16 +216,16 @@ namespace blueControlAPI.Datamodell.DataManager
                 case FeldsteuerungObjektId.SchliessmedienAktionen:
                     objektName = "SchliessmediumAktion";
                     break;
-                case FeldsteuerungObjektId.Systemprotokoll:
+                case FeldsteuerungObjektId.SystemProtokoll:
                     objektName = "Systemprotokoll";
                     break;
                 case FeldsteuerungObjektId.SchliessmedienAkkuHistorie:
                     objektName = "SchliessmediumAkkuHistorie";
                     break;
-                case FeldsteuerungObjektId.SatzAenderungsprotokoll:
+                case FeldsteuerungObjektId.SatzAenderungsProtokoll:
                     objektName = "SatzAenderungsprotokoll";
                     break;
-                case FeldsteuerungObjektId.FeldAenderungsprotokoll:
+                case FeldsteuerungObjektId.FeldAenderungsProtokoll:
                     objektName = "FeldAenderungsprotokoll";
                     break;
                 case FeldsteuerungObjektId.TuerkomponentenAktionen:

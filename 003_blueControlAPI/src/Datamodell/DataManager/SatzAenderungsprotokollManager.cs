@@ -239,5 +239,17 @@ public partial class SatzAenderungsprotokollManager : BaseDataManager<SatzAender
         return expr;
         
     }
-    
+
+    /// <summary>
+    /// An entry belongs to the mandant of the user who wrote it: a user whose group is the mandant's. Entries written
+    /// without a user belong to no mandant.
+    /// </summary>
+    private (Expression<Func<SatzAenderungsprotokoll, bool>>, Lazy<Func<SatzAenderungsprotokoll, bool>>) BuildMandantFilter(Mandant mandant)
+    {
+        var benutzer = DbContext.Benutzer;
+        var mandantId = mandant.Id;
+        Expression<Func<SatzAenderungsprotokoll, bool>> filter = e => e.ErstelltBenutzerId != null
+            && benutzer.Any(b => b.Id == e.ErstelltBenutzerId && b.Benutzergruppe != null && b.Benutzergruppe.MandantId == mandantId);
+        return (filter, new Lazy<Func<SatzAenderungsprotokoll, bool>>(filter.Compile));
+    }
 }

@@ -1,6 +1,5 @@
 using System.Text.Json;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Helper.Converter;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
@@ -50,9 +49,14 @@ public sealed partial class ApiDbContext
         // The blocking periods of a DFG calendar are kept as one JSON column of its row.
         modelBuilder.Entity<DfgKalender>().OwnsMany(e => e.SperrZeitraeume, eintrag => eintrag.ToJson());
 
-        modelBuilder.Entity<VnBefehl>().Property(e => e.Command).HasConversion<IApiDoorCmdDataConverter>();
-        modelBuilder.Entity<VnBefehlLocalIdentmedium>().Property(e => e.ResponseData).HasConversion<IApiDoorRespDataConverter>();
+        VnBefehlDefinition(modelBuilder);
     }
+
+    /// <summary>
+    /// The stored door commands and responses (ApiDbContext.VnBefehl.cs), whose converters read them with the
+    /// door command parsers.
+    /// </summary>
+    static partial void VnBefehlDefinition(ModelBuilder modelBuilder);
 
     private static void PrefixColumns<TModul>(OwnedNavigationBuilder<Zkz, TModul> modul, string prefix) where TModul : class
     {

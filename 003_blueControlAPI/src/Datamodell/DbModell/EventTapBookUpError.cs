@@ -3,7 +3,7 @@ using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
-using blueControlAPI.WhComm.Events.TapEvents.Types;
+using static blueControlAPI.WhComm.Events.TapEvents.Types;
 
 namespace blueControlAPI.Datamodell.DbModell;
 

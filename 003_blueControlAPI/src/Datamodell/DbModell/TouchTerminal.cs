@@ -65,7 +65,7 @@ namespace blueControlAPI.Datamodell.DbModell
 
 		/// <summary> Aufbau der Tür am Touch Terminal </summary>
 		[Column("door_type")]
-		public TouchTerminalDTO.DoorTypes DoorType { get; set; } = TouchTerminalDTO.DoorTypes.OneDoor;
+		public TouchTerminalDTO.DoorTypes DoorType { get; set; } = TouchTerminalDTO.DoorTypes.Door;
 
 		/// <summary>
 		/// Off by default, so a freshly created terminal does not demand a PIN.

@@ -8,8 +8,6 @@ using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Resources.ApiStructs.Door.CmdList;
-using blueControlAPI.Resources.Messages.Door;
-using blueControlAPI.Resources.ApiStructs.Door.RespList;
 using blueControlAPI.Interface.Helper.Authentication;
 
 namespace blueControlAPI.Datamodell.DbModell

@@ -2,7 +2,6 @@ using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
 using static blueControlAPI.Datamodell.DTO.ZeitprofilHeaderDTO;
-using blueControlAPI.Datamodell.DTO.ZeitprofilTageslistenDTO;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Interface.DataManager;
@@ -12,7 +11,6 @@ using Microsoft.Extensions.Logging;
 using Serilog;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using static blueControlAPI.Datamodell.DTO.ZeitprofilTageslistenDTO.ZeitprofilTageslistenDTO;
 
 namespace blueControlAPI.Datamodell.DbModell
 {

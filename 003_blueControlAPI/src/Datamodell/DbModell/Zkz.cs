@@ -6,7 +6,6 @@ using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Attributes;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
-using blueControlAPI.WhComm.AccessControl;
 using ICSharpCode.SharpZipLib.Tar;
 using Serilog;
 using System.ComponentModel.DataAnnotations;

@@ -13,6 +13,13 @@ namespace blueControlAPI.Helper.Extensions
             where TSource : struct
             => source.Where(i => i.HasValue).Select(i => i!.Value);
 
+        /// <summary>
+        /// Filters by a predicate given both as expression and as compiled delegate: a query takes the expression, so
+        /// a query provider can translate it; items in memory take the delegate, compiled once on first use.
+        /// </summary>
+        public static IEnumerable<TSource> FilterByPredicate<TSource>(this IEnumerable<TSource> source, Expression<Func<TSource, bool>> predicate, Lazy<Func<TSource, bool>> compiledPredicate)
+            => source is IQueryable<TSource> query ? query.Where(predicate) : source.Where(compiledPredicate.Value);
+
         public static IEnumerable<TSource> IfWhere<TSource>(this IEnumerable<TSource> source, bool applyPredicate, Func<TSource, bool> predicate)
             => applyPredicate ? source.Where(predicate) : source;
 

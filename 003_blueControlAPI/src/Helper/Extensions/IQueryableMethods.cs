@@ -211,6 +211,30 @@ namespace blueControlAPI.Helper.Extensions
 
 		#endregion ChainSpecialLogic
 
+		#region ContainsByField
+
+		/// <summary>
+		/// Keeps the items whose text in <paramref name="field"/> contains <paramref name="filter"/>, ignoring case; items
+		/// whose field is null are left out. Without a field the items stay as they are.
+		/// </summary>
+		public static IQueryable<TSource> ContainsByField<TSource>(this IQueryable<TSource> items, Expression<Func<TSource, string?>>? field, string filter)
+		{
+			if (field is null)
+				return items;
+			var filterLower = filter.ToLower();
+			// Read from a closure, so a query provider passes the filter as a parameter.
+			Expression<Func<string>> filterValue = () => filterLower;
+			var value = field.Body;
+			var notNull = Expression.NotEqual(value, Expression.Constant(null, typeof(string)));
+			var contains = Expression.Call(
+				Expression.Call(value, typeof(string).GetMethod(nameof(string.ToLower), Type.EmptyTypes)!),
+				typeof(string).GetMethod(nameof(string.Contains), [typeof(string)])!,
+				filterValue.Body);
+			return items.Where(Expression.Lambda<Func<TSource, bool>>(Expression.AndAlso(notNull, contains), field.Parameters));
+		}
+
+		#endregion ContainsByField
+
 		#region ConcatAll
 
 		/// <summary>
@@ -607,7 +631,7 @@ namespace blueControlAPI.Helper.Extensions
 
 			// The selector body is rebound to the parameter of the replacements, so that both can
 			// be merged into one lambda with a single parameter.
-			var updatedSelector = ExpressionMethods.SwitchParameters(selector.Body, selector.Parameters, replacementsParameterExpression);
+			var updatedSelector = ExpressionMethods.SwitchParameters(selector.Body, selector.Parameters, [replacementsParameterExpression]);
 			// The rewritten selector body is used as the source of the copied properties.
 			// Overrides therefore replace values in the selector result, not in the raw source.
 			var updatedSelectorAndReplacementsSelector = GetCopySelectorWithOverrides(replacements, overrideMemberInitExpression, updatedSelector);
@@ -784,7 +808,7 @@ namespace blueControlAPI.Helper.Extensions
 				// + b, the result is x => InputOne(x) + InputTwo(x).
 				var transformedParameters = Expression.Lambda<Func<TIn, TOut>>
 					(
-						ExpressionMethods.SwitchParameters(selector.Body, selector.Parameters, InputOne.Body, InputTwo.Body, InputThree.Body),
+						ExpressionMethods.SwitchParameters(selector.Body, selector.Parameters, [InputOne.Body, InputTwo.Body, InputThree.Body]),
 						selector.Name,
 						selector.TailCall,
 						InputOne.Parameters
@@ -818,7 +842,7 @@ namespace blueControlAPI.Helper.Extensions
 				// input, and the lambda takes the parameter of input one.
 				var transformedParameters = Expression.Lambda<Func<TIn, TOut>>
 					(
-						ExpressionMethods.SwitchParameters(selector.Body, selector.Parameters, InputOne.Body, InputTwo.Body, InputThree.Body, InputFour.Body),
+						ExpressionMethods.SwitchParameters(selector.Body, selector.Parameters, [InputOne.Body, InputTwo.Body, InputThree.Body, InputFour.Body]),
 						selector.Name,
 						selector.TailCall,
 						InputOne.Parameters

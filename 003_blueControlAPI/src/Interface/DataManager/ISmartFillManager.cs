@@ -8,7 +8,7 @@ namespace blueControlAPI.Interface.DataManager;
 /// </summary>
 public interface ISmartFillManager
 {
-    Task<List<string>> GetAnredenAsync(string text);
-    Task<List<string>> GetStaatsangehoerigkeitenAsync(string text);
-    Task<List<string>> GetTaetigkeitAsync(string text);
+    Task<List<string>> GetAnredenAsync(string? text = null);
+    Task<List<string>> GetStaatsangehoerigkeitenAsync(string? text = null);
+    Task<List<string>> GetTaetigkeitAsync(string? text = null);
 }

@@ -16,6 +16,7 @@ using blueControlAPI.WhComm.Steuereinheit;
 using blueControlAPI.WhComm.Tap;
 using blueControlAPI.WhComm.Transponder;
 using blueControlAPI.WhComm.Zkz;
+using Zkz = blueControlAPI.WhComm.Zkz.Zkz;
 using blueControlAPI.Worker.CommClient.ClientInterceptor;
 using Grpc.Net.Client;
 using Microsoft.Extensions.Configuration;

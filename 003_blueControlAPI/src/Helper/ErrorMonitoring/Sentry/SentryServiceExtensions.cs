@@ -66,9 +66,8 @@ public static class SentryServiceExtensions
         // loaded from configuration.
         if (!IsSentryEnabledByConfiguration(context.Configuration))
         {
-            // A null DSN plus InitializeSdk false keeps the SDK from starting at all.
+            // A null DSN keeps the SDK from starting at all.
             options.Dsn = null;
-            (options as SentryLoggingOptions).InitializeSdk = false;
             return;
         }
 

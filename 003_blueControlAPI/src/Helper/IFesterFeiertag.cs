@@ -1,0 +1,10 @@
+using System;
+
+namespace blueControlAPI.Helper;
+
+/// <summary>
+/// A holiday that falls on its FestDatum every year.
+/// </summary>
+public interface IFesterFeiertag : IFeiertag
+{
+}
