@@ -1,6 +1,6 @@
 namespace blueControlAPI.Resources.ApiStructs.Door.MemoryIntern;
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.WhCommHelper;
+using static blueControlAPI.Helper.WhCommHelper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 using System.Collections.Immutable;

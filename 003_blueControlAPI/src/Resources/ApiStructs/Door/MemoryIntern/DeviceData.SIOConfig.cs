@@ -1,5 +1,5 @@
 using System.Collections.Immutable;
-using blueControlAPI.Helper.WhCommHelper;
+using static blueControlAPI.Helper.WhCommHelper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 

@@ -1103,9 +1103,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.MemoryIntern
 			/// <param name="data">The fully for building LanMessage</param>
 			/// <param name="dataStartsAt">The database based offset when the data Span save not at database starting point</param>
 			/// <returns>BaudRate</returns>
-			public static TelteTixHelper.CytaZa GetBaudRateFrom(ReadOnlySpan<byte> data, int dataStartsAt = 363)
+			public static WhCommHelper.CytaZa GetBaudRateFrom(ReadOnlySpan<byte> data, int dataStartsAt = 363)
 			{
-				return TelteTixHelper.CytaZa.FromSpan(data.Slice(364 - dataStartsAt, 3));
+				return WhCommHelper.CytaZa.FromSpan(data.Slice(364 - dataStartsAt, 3));
 			}
 
 			/// <summary>

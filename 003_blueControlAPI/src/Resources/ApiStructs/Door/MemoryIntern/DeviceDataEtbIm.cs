@@ -485,7 +485,7 @@ internal static class DeviceDataEtbIm
         public const ushort _Length = 12;
 
         public static byte GetInterfaceUsageFrom(ReadOnlySpan<byte> data, int dataStartsAt = 363) => blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<byte>(data.Slice(start: ((int)InterfaceUsage - dataStartsAt), length: (int)InterfaceUsage_Length));
-        public static TelteTixHelper.CytaZa GetBaudRateFrom(ReadOnlySpan<byte> data, int dataStartsAt = 363) => blueControlAPI.Helper.TelteTixHelper.CytaZa.FromSpan(data.Slice(start: ((int)BaudRate - dataStartsAt), length: (int)BaudRate_Length));
+        public static WhCommHelper.CytaZa GetBaudRateFrom(ReadOnlySpan<byte> data, int dataStartsAt = 363) => blueControlAPI.Helper.WhCommHelper.CytaZa.FromSpan(data.Slice(start: ((int)BaudRate - dataStartsAt), length: (int)BaudRate_Length));
         public static Array8 GetReservedFrom(ReadOnlySpan<byte> data, int dataStartsAt = 363) => Resources.ApiStructs.Door.Types.Array8.FromSpan(data.Slice(start: ((int)Reserved - dataStartsAt), length: (int)Reserved_Length));
     }
 

@@ -1,5 +1,5 @@
 using blueControlAPI.Helper;
-using blueControlAPI.Helper.WhCommHelper;
+using static blueControlAPI.Helper.WhCommHelper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 
