@@ -16,7 +16,6 @@ using blueControlAPI.Helper;
 using blueControlAPI.Helper.ErrorMonitoring;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm;
-using blueControlAPI.WhComm.DTO;
 using blueControlAPI.Worker.Comm;
 using Microsoft.Extensions.Primitives;
 using blueControlAPI.ComTask.Connection;
@@ -25,7 +24,6 @@ using blueControlAPI.Observability;
 using Grpc.Core;
 using Polly;
 using Microsoft.Extensions.Options;
-using blueControlAPI.Extensions;
 using Microsoft.Kiota.Abstractions;
 using Microsoft.VisualStudio.Threading;
 

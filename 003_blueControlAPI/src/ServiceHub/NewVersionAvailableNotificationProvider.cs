@@ -1,5 +1,4 @@
 using blueControlAPI.Datamodell.DataManager.NotificationProvider;
-using blueControlAPI.Datamodell.Services;
 using blueControlAPI.Helper.Extensions;
 using Microsoft.AspNetCore.Http.HttpResults;
 

@@ -3,7 +3,6 @@ using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.ComTask.Component;
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.Datamodell.Enums;
 using blueControlAPI.ComTask.Connection;
 using System.Buffers.Text;
 

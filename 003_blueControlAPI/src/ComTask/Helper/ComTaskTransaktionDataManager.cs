@@ -5,7 +5,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using static blueControlAPI.Datamodell.DTO.ZkzDTO;
-using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.HostedServices.BackgroundTaskQueue;

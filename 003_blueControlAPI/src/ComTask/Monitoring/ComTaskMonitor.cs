@@ -3,7 +3,6 @@ using blueControlAPI.ComTask.Connection;
 using blueControlAPI.Datamodell.Conventions;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Exceptions;
 using blueControlAPI.Helper;
 using blueControlAPI.HostedServices;
 using blueControlAPI.Interface.DataManager;

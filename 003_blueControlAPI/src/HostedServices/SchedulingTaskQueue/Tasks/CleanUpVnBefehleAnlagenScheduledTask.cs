@@ -1,14 +1,10 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DbModell.Converter;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Resources.ApiStructs.Door.CmdList;
-using blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation.SetLockBit;
-using blueControlAPI.Resources.ApiStructs.Door.CmdList.Triggers;
-using blueControlAPI.Structs;
 using Microsoft.EntityFrameworkCore;
 using SetLockBitCmdData = blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation.SetLockBit.CmdData;
 

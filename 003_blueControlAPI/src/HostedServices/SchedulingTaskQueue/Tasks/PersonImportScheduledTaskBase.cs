@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Threading;
 using System.Threading.Tasks;
-using blueControlAPI.Auxiliary;
 using blueControlAPI.Datamodell.Conventions;
 using blueControlAPI.Interface.General;
 using Microsoft.Extensions.DependencyInjection;

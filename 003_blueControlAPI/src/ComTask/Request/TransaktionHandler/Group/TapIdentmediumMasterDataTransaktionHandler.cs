@@ -1,7 +1,6 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.Extensions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

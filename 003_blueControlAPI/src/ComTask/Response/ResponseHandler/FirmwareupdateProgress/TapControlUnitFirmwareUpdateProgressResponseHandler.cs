@@ -3,7 +3,6 @@ using blueControlAPI.ComTask.Request;
 using blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm;
