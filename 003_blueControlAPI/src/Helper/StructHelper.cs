@@ -58,9 +58,17 @@ namespace blueControlAPI.Helper
         /// Reads a little-endian integer; isUnsigned decides whether a buffer shorter than the type
         /// is zero- (true) or sign-extended (false).
         /// </summary>
-        public static T ReadAsLittleEndian<T>(ReadOnlySpan<byte> source, bool isUnsigned) where T : IBinaryInteger<T>
+        public static T ReadAsLittleEndian<T>(this ReadOnlySpan<byte> source, bool isUnsigned) where T : IBinaryInteger<T>
         {
             return T.ReadLittleEndian(source, isUnsigned);
+        }
+
+        /// <summary>
+        /// Reads a little-endian integer, zero-extended for an unsigned type and sign-extended for a signed one.
+        /// </summary>
+        public static T ReadAsLittleEndian<T>(this ReadOnlySpan<byte> source) where T : IBinaryInteger<T>
+        {
+            return T.ReadLittleEndian(source, !T.IsNegative(T.Zero - T.One));
         }
 
         /// <summary>
