@@ -312,13 +312,13 @@ public class ComTaskMonitor
                 if (await mandantenManager.GetByIdAsync(mandantId) is { } mandant)
                 {
                     List<long> tuerkomponenten = await tuerkomponentenManager.EntityDbSet
-                        .Where(tuerkomponentenManager.GetMandantFilter(mandant).Filter)
+                        .Where(tuerkomponentenManager.GetMandantFilter(mandant).filter)
                         .Where(tuerkomponente => tuerkomponente.OnlineKomponente && tuerkomponente.Defekt != true && tuerkomponente.Depot == false)
                         .Select(tuerkomponente => tuerkomponente.Id)
                         .ToListAsync();
                     IdFilter visibleDoorComponents = IdFilter.FromList(tuerkomponenten);
                     List<long> zkzs = await zkzManager.EntityDbSet
-                        .Where(zkzManager.GetMandantFilter(mandant).Filter)
+                        .Where(zkzManager.GetMandantFilter(mandant).filter)
                         .Select(zkzs => zkzs.Id)
                         .ToListAsync();
                     IdFilter visibleZkzs = IdFilter.FromList(zkzs);

@@ -43,7 +43,7 @@ namespace blueControlAPI.WebSerial.StreamTask
             // stream is opened.
             if (!_webSerialConnectionManager.TryGetConnection(connectionId, out WebSerialConnection? connection))
             {
-                throw new WebSerialConnectionNotFound(connectionId);
+                throw new WebSerialConnectionNotFound(connectionId, null);
             }
 
             IWhCommWebSerialStreamConnection webSerialStreamConnection = await EstablishStreamingConnectionAsync(connection!, apiEnvironment, cancellationToken);
@@ -56,7 +56,7 @@ namespace blueControlAPI.WebSerial.StreamTask
 
             WhCommWebSerialStreamTask streamingTask = new WhCommWebSerialStreamTask(
                 apiEnvironment: apiEnvironment,
-                webSerialConnection: connection,
+                connection: connection,
                 serviceScopeFactory: _serviceScopeFactory);
 
             // Setup errors up to this point reach the caller. From here on, the session runs in

@@ -77,7 +77,7 @@ namespace blueControlAPI.HostedServices.SchedulingTaskQueue.Tasks
                 .MaxAsync(tk => (uint?)tk.LanbeNex, cancellationToken);
 
             var maxTap = await db.Tuerkomponenten
-                .Where(tk => tk.Bauform == ((int?)Bauformen.Aufbuchleser)
+                .Where(tk => tk.Bauform == Bauformen.Aufbuchleser
                 && tk.LanbeNex > 1090519040 && tk.LanbeNex <= 1107296255)
                 .MaxAsync(tk => (uint?)tk.LanbeNex, cancellationToken);
 

@@ -62,6 +62,6 @@ public sealed class OptimizeDatabaseScheduledTask : SystemScheduledTask
     {
         // Saturday is taken from local time, not UTC, so a run shortly after midnight depends on
         // the server's time zone.
-        await dbContext.OptimizeDatabaseAsync(apiEnvironment, logger, apiEnvironment.GetSystemUserPrincipal(), isSaturday: timeProvider.GetLocalNow().DayOfWeek == DayOfWeek.Saturday, cancellationToken: cancellationToken);
+        await dbContext.OptimizeDatabaseAsync(apiEnvironment, logger, apiEnvironment.GetSystemUserPrincipal(), withIndexRebuild: timeProvider.GetLocalNow().DayOfWeek == DayOfWeek.Saturday, cancellationToken: cancellationToken);
     }
 }

@@ -52,8 +52,8 @@ namespace blueControlAPI.HostedServices.SchedulingTaskQueue.Tasks
             {
                 await alarmeManager.AlarmEventAsync(
                     Alarmtypen.TuerkomponenteBatterieLebensdauerUeberschritten,
-                    tk.Id,
-                    utcNow: utcDateTime
+                    tk.Id, null, null, string.Empty,
+                    utcDateTime
                 );
             }
         }
