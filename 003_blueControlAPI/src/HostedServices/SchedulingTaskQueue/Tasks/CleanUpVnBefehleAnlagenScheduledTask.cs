@@ -5,6 +5,7 @@ using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Resources.ApiStructs.Door.CmdList;
+using static blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation.SetLockBit;
 using Microsoft.EntityFrameworkCore;
 using SetLockBitCmdData = blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation.SetLockBit.CmdData;
 
