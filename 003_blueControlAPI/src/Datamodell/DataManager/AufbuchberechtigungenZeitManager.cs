@@ -43,5 +43,14 @@ namespace blueControlAPI.Datamodell.DataManager
             foreach (AufbuchberechtigungZeit aufbuchberechtigungZeit in items)
                 await DeleteAsync(aufbuchberechtigungZeit, ApiEnvironment.GetUserPrincipal(), AktionsTyp.Geloescht, true);
         }
+
+        /// <summary>
+        /// Gets all authorizations (Aufbuchberechtigung per period) for a specific book record authorization (Aufbuchberechtigung).
+        /// </summary>
+        /// <param name="id">The ID of the book record authorization (Aufbuchberechtigung).</param>
+        public List<AufbuchberechtigungZeitDTO> GetItemsByAufbuchberechtigungId(long id)
+        {
+            return Mapper.Map<List<AufbuchberechtigungZeitDTO>>(DbContext.AufbuchberechtigungZeit.Where(e => e.AufbuchberechtigungId == id).ToList());
+        }
     }
 }

@@ -20,7 +20,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// blocked or is already blocked or waiting to be unblocked, so a caller has to set the
         /// target states first.
         /// </summary>
-        public async Task<(List<EinzelschliessungDTO> List, BerechtigungsSperrStatus Status)> SchliessmediumBerechtigungenEntsperrenAsync(
+        public async Task<(List<EinzelschliessungDTO> notApplicableForSchliessmedium, BerechtigungsSperrStatus state)> SchliessmediumBerechtigungenEntsperrenAsync(
             Schliessmedium identmedium, bool neueWhSchliessmediumId, bool withRights, IBlueControlPrincipal principal)
         {
             var identmediumSperrStatus = BerechtigungsSperrStatus.NichtGesperrt;

@@ -189,11 +189,11 @@ namespace blueControlAPI.Datamodell.DataManager
             }
         }
 
-        public (WeakReference<Mandant> weakRef, (Expression<Func<AktorZuBerechtigungsgruppenbaustein, bool>> expression, Lazy<Func<AktorZuBerechtigungsgruppenbaustein, bool>> func)
-            , (Expression<Func<AktorZuBerechtigungsgruppe, bool>> expression, Lazy<Func<AktorZuBerechtigungsgruppe, bool>> func)
-            , (Expression<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>> expression, Lazy<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>> func)
-            , (Expression<Func<Gruppenschliessung, bool>> expression, Lazy<Func<Gruppenschliessung, bool>> func)
-            , (Expression<Func<Einzelschliessung, bool>> expression, Lazy<Func<Einzelschliessung, bool>> func))?
+        public (WeakReference<Mandant>, (Expression<Func<AktorZuBerechtigungsgruppenbaustein, bool>>, Lazy<Func<AktorZuBerechtigungsgruppenbaustein, bool>>)
+            , (Expression<Func<AktorZuBerechtigungsgruppe, bool>>, Lazy<Func<AktorZuBerechtigungsgruppe, bool>>)
+            , (Expression<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>>, Lazy<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>>)
+            , (Expression<Func<Gruppenschliessung, bool>>, Lazy<Func<Gruppenschliessung, bool>>)
+            , (Expression<Func<Einzelschliessung, bool>>, Lazy<Func<Einzelschliessung, bool>>))?
             GetMandantFilter()
         {
             var mandant = ApiEnvironment.GetMandant();
@@ -206,11 +206,11 @@ namespace blueControlAPI.Datamodell.DataManager
             return BuildMandantFilterWithCache(mandant);
         }
 
-        public (WeakReference<Mandant> weakRef, (Expression<Func<AktorZuBerechtigungsgruppenbaustein, bool>> expression, Lazy<Func<AktorZuBerechtigungsgruppenbaustein, bool>> func)
-            , (Expression<Func<AktorZuBerechtigungsgruppe, bool>> expression, Lazy<Func<AktorZuBerechtigungsgruppe, bool>> func)
-            , (Expression<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>> expression, Lazy<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>> func)
-            , (Expression<Func<Gruppenschliessung, bool>> expression, Lazy<Func<Gruppenschliessung, bool>> func)
-            , (Expression<Func<Einzelschliessung, bool>> expression, Lazy<Func<Einzelschliessung, bool>> func))
+        public (WeakReference<Mandant>, (Expression<Func<AktorZuBerechtigungsgruppenbaustein, bool>>, Lazy<Func<AktorZuBerechtigungsgruppenbaustein, bool>>)
+            , (Expression<Func<AktorZuBerechtigungsgruppe, bool>>, Lazy<Func<AktorZuBerechtigungsgruppe, bool>>)
+            , (Expression<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>>, Lazy<Func<BerechtigungsgruppenbausteinZuBerechtigungsgruppe, bool>>)
+            , (Expression<Func<Gruppenschliessung, bool>>, Lazy<Func<Gruppenschliessung, bool>>)
+            , (Expression<Func<Einzelschliessung, bool>>, Lazy<Func<Einzelschliessung, bool>>))
             GetMandantFilter(Mandant mandant)
         {
             var cachedEnvMandant = ApiEnvironment.GetMandant();

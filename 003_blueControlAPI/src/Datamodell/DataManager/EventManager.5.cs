@@ -16,7 +16,6 @@ using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
-using EventId = blueControlAPI.Datamodell.DTO.EventId;
 
 namespace blueControlAPI.Datamodell.DataManager
 {

@@ -201,7 +201,7 @@ namespace blueControlAPI.Datamodell.DataManager
             Level = LogLevel.Information,
             Message = "Received VnEvent of type {EventType} from transponder for unknown component(s). Identmedium WhId: {WhId} Tuerkomponente ComponentId: {ComponentId}"
         )]
-        private partial void UnknownVnEventWithIdentmediumWhIdTuerkomponenteComponentId(object EventType, object identmediumWhId, object componentId);
+        private partial void UnknownVnEventWithIdentmediumWhIdTuerkomponenteComponentId(object EventType, object whId, object componentId);
 
         /// <summary>
         /// This is the only VnEvent case logged as Warning: the identmedium is unknown and no
@@ -212,7 +212,7 @@ namespace blueControlAPI.Datamodell.DataManager
             Level = LogLevel.Warning,
             Message = "Received VnEvent of type {EventType} from transponder for unknown component. Identmedium WhId: {WhId}"
         )]
-        private partial void UnknownVnEventWithIdentmediumWhId(object EventType, object identmediumWhId);
+        private partial void UnknownVnEventWithIdentmediumWhId(object EventType, object whId);
 
         #endregion
     }

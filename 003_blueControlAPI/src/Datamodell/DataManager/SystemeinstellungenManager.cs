@@ -288,7 +288,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // AfterUpdateAsync.
             if (!entityDb.RemoteErrorMonitoring && entity.RemoteErrorMonitoring)
             {
-                LogErrorMonitoringActivation();
+                LogErrorMonitoringActivation(_logger);
                 Activate();
                 await UpdateCommServiceErrorMonitoringConfigurationAsync(ApiEnvironment);
                 await Helper.AnlagenHeartbeatService.SendAnlagenHeartbeatAsync(ApiEnvironment);
@@ -315,7 +315,7 @@ namespace blueControlAPI.Datamodell.DataManager
         {
             if (oldEntityDB.RemoteErrorMonitoring && !entityToDB.RemoteErrorMonitoring)
             {
-                LogErrorMonitoringDeactivation();
+                LogErrorMonitoringDeactivation(_logger);
                 Deactivate();
                 await UpdateCommServiceErrorMonitoringConfigurationAsync(ApiEnvironment);
             }
@@ -397,9 +397,9 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         [LoggerMessage(LogLevel.Information, "Activating error monitoring")]
-        private partial void LogErrorMonitoringActivation();
+        private static partial void LogErrorMonitoringActivation(ILogger logger);
 
         [LoggerMessage(LogLevel.Information, "Deactivating error monitoring")]
-        private partial void LogErrorMonitoringDeactivation();
+        private static partial void LogErrorMonitoringDeactivation(ILogger logger);
     }
 }

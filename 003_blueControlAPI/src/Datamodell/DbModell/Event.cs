@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using blueControlAPI.Datamodell.DTO;
-using EventId = blueControlAPI.Datamodell.DTO.EventId;
 using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;

@@ -2,7 +2,6 @@ using System.Linq;
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.WhComm.Protocol.Extensions;
 
 namespace blueControlAPI.Datamodell.Mappings
 {

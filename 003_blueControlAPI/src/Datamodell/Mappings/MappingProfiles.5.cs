@@ -1,19 +1,12 @@
 using System.Collections.Generic;
 
 using AutoMapper;
-using blueControl.Datamodell.DbModell_PSA;
 
-using blueControl.Datamodell.WHClassLib.TourPlan;
-using blueControl.Helper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Hubs;
-using blueControlAPI.Service;
 using Microsoft.EntityFrameworkCore;
-using blueControlAPI.Datamodell.HelperClasses;
 
 using static blueControlAPI.Helper.GlobalEnums;
-using static blueControlAPI.Datamodell.HelperClasses.Aggregatorlist;
 
 namespace blueControlAPI.Datamodell.Mappings
 {
@@ -26,6 +19,20 @@ namespace blueControlAPI.Datamodell.Mappings
         /// </summary>
         public MappingProfiles()
         {
+            Alarm();
+            Mandant();
+            OrganizationalStructure();
+            Location();
+            MiddlewareAccount();
+            PersonValueCollections();
+            Door();
+            DoorComponent();
+            VnCommand();
+            Hotel();
+            Permissions();
+            LockingMedia();
+            SystemData();
+
             //Quelle Ziel
             //damit kann ich von Person nach PersonDTO mappen,aber nicht die navigation Properties , um die kümmer ich mich aber mit dem Options - der ist nämlich bidirektional
             CreateMap<Person, PersonDTO>()

@@ -9,9 +9,9 @@ namespace blueControlAPI.Datamodell.Mappings;
 /// computed display strings' source fields and the Person paths, so mapping a DTO back never writes
 /// version parts or holder details onto the entity.
 /// </summary>
-public class MappingProfiles : Profile
+public partial class MappingProfiles : Profile
 {
-    public MappingProfiles()
+    private void LockingMedia()
     {
         // Both display strings need all three version parts non-null, otherwise they are empty
         // rather than partial. Major 2, minor 5, patch 1 gives "2.5.1"; a null patch gives "".

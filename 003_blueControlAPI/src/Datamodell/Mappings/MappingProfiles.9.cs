@@ -4,9 +4,9 @@ using blueControlAPI.Datamodell.DTO;
 
 namespace blueControlAPI.Datamodell.Mappings;
 
-public class MappingProfiles : Profile
+public partial class MappingProfiles : Profile
 {
-    public MappingProfiles()
+    private void SystemData()
     {
         #region Systemdaten
 

@@ -1,10 +1,8 @@
 using System.Linq;
 using System.Security.Cryptography;
 using AutoMapper;
-using blueControlAPI.Data;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
-using blueControlAPI.Datamodell.TransportModels;
 
 namespace blueControlAPI.Datamodell.Mappings
 {

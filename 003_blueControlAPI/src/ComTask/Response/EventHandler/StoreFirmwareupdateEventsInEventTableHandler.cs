@@ -5,7 +5,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
-using EventId = blueControlAPI.Datamodell.DTO.EventId;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;
 

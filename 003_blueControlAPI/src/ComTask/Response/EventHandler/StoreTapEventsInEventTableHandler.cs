@@ -13,7 +13,6 @@ using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Events;
 using blueControlAPI.WhComm.Tap;
 using Microsoft.Extensions.Logging;
-using EventId = blueControlAPI.Datamodell.DTO.EventId;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;
 

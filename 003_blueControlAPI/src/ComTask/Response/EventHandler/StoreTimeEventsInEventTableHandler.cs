@@ -9,7 +9,6 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Events;
 using Google.Protobuf;
-using EventId = blueControlAPI.Datamodell.DTO.EventId;
 
 namespace blueControlAPI.ComTask.Response.EventHandler
 {
