@@ -22,6 +22,8 @@ public abstract class FrontendControllerBase(IApiEnvironment apiEnvironment) : A
 {
     internal static FrontendControllerSerializerContext SerializerContext => FrontendControllerSerializerContext.Default;
 
+    protected static JsonOkResult<TValue> Ok<TValue>(TValue? value, JsonTypeInfo<TValue> jsonTypeInfo) => TypedResultsMethods.Ok(value, jsonTypeInfo);
+
     /// <summary>
     /// Builds a typed Forbid result for a user who lacks the required authorization.
     /// </summary>
@@ -30,7 +32,7 @@ public abstract class FrontendControllerBase(IApiEnvironment apiEnvironment) : A
         UserHasNotTheAuthorization exception = new();
         // No localizer and no stack trace are passed, so the error body does not expose server
         // internals.
-        StandardErrorDto errorDto = new(exception, localizer: null, addStackTrace: false);
+        StandardErrorDto errorDto = new(exception, localizer: null, devEnv: false);
         return TypedResultsMethods.Forbid(errorDto, SerializerContext.StandardErrorDto);
     }
 }

@@ -17,6 +17,8 @@ namespace blueControlAPI.Helper.Extensions;
 /// </summary>
 public static class TypedResultsMethods
 {
+    extension(TypedResults)
+    {
     public static JsonOkResult<TValue> Ok<TValue>(TValue? value, JsonTypeInfo<TValue> jsonTypeInfo) => new(value, jsonTypeInfo);
     /// <summary>
     /// The uri may be null, in which case the overload below is used.
@@ -37,4 +39,5 @@ public static class TypedResultsMethods
     /// </summary>
     public static JsonForbidResult<StandardErrorDto> Forbid(JsonTypeInfo<StandardErrorDto> jsonTypeInfo, IStringLocalizer<L10n>? loc = null) => Forbid(CheckBerechtigungAttribute.CreateErrorResponse(loc), jsonTypeInfo);
     public static JsonPaymentRequiredResult<TValue> PaymentRequired<TValue>(TValue? value, JsonTypeInfo<TValue> jsonTypeInfo) => new(value, jsonTypeInfo);
+    }
 }
