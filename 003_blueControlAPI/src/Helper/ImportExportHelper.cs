@@ -10,7 +10,7 @@ public static partial class ImportExportHelper
     /// Parses a JSON array of [fieldIndex, flag] pairs. For example, "[[3,true],[1,false]]" gives
     /// [(3,true),(1,false)]. Null throws, and an empty string gives an empty list.
     /// </summary>
-    public static List<(ushort, bool)> ParseFieldOrderString(string? felderReihenfolge)
+    public static List<(ushort FeldId, bool VisibilityFlag)> ParseFieldOrderString(string? felderReihenfolge)
     {
         if (felderReihenfolge == null)
             throw new ObjectIsNull();

@@ -32,24 +32,24 @@ namespace blueControlAPI.Helper
             return ReadAsLittleEndian<Int32>(array, array.Length < sizeof(Int32));
         }
 
-        public static UInt32 LittleEndianBufToUInt32(byte[] array)
+        public static UInt32 LittleEndianBufToUInt32(this byte[] array)
         {
             // Always passes true, so every buffer is read as unsigned, whatever its length.
             return ReadAsLittleEndian<UInt32>(array, true);
         }
 
-        public static Int64 LittleEndianBufToInt64(byte[] array)
+        public static Int64 LittleEndianBufToInt64(this byte[] array)
         {
             // The flag passed on is true only when the buffer is shorter than eight bytes.
             return ReadAsLittleEndian<Int64>(array, array.Length < sizeof(Int64));
         }
 
-        public static byte[] UInt32ToLittleEndianBuf(UInt32 value)
+        public static byte[] UInt32ToLittleEndianBuf(this UInt32 value)
         {
             return ToLittleEndianBuf(value);
         }
 
-        public static byte[] Int64ToLittleEndianBuf(Int64 value)
+        public static byte[] Int64ToLittleEndianBuf(this Int64 value)
         {
             return ToLittleEndianBuf(value);
         }

@@ -76,10 +76,10 @@ public class FirmwareupdateDownloadWorker : IFirmwareupdateDownloadWorker
 		await SendProgressAsync(progressStep.CopyWithSubProgressScaledIntoTotal(95)); // End: 95%
 
 		ByteString bundleData = await _downloadService.DownloadUpdateFileAsync(updateFilenameOrUrl, async progress => {
-			// Floors to whole percent; with 512 of 2048 bytes done this gives 25. TotalBytes of
+			// Floors to whole percent; with 512 of 2048 bytes done this gives 25. TotalSize of
 			// zero would divide by zero in floating point and yield a non-finite value before the
 			// cast.
-			var totalProgressPercent = (int) Math.Floor((double)progress.CurrentBytes / progress.TotalBytes * 100);
+			var totalProgressPercent = (int) Math.Floor((double)progress.BytesDownloaded / progress.TotalSize * 100);
 			// auf 1 genauer Prozentwert ist überschritten: Graph updaten
 			if (totalProgressPercent > progressStep.CurrentStep)
 			{

@@ -142,7 +142,7 @@ public abstract class ImportExportWorker<TEntitySetDTO> where TEntitySetDTO : cl
 
 		// Only the attendance view needs to know which person and door fields are flagged for
 		// lists, so the query runs for that view alone and is null otherwise.
-		var listenFelder = _objektId == FeldsteuerungObjektId.AuswertAnwesenheitsview
+		var listenFelder = _objektId == FeldsteuerungObjektId.Anwesenheit
 			? await _apiEnvironment.ResolveService<IFeldsteuerungManager>().EntityQueryBase.
 				Where(fs => fs.Liste == true &&
 					(fs.ObjektId == FeldsteuerungObjektId.Person &&
@@ -201,15 +201,7 @@ public abstract class ImportExportWorker<TEntitySetDTO> where TEntitySetDTO : cl
 			}.
 			IfAppend(lizenz != Basislizenzen.Basic, FeldId.Kategorie).
 			Cast<ushort>()],
-			FeldsteuerungObjektId.AuswertPersonenBuchungenVerkuerzt =>
-			[..new FeldId[]{
-					FeldId.Vorname,
-					FeldId.Nachname,
-					FeldId.Personalnummer,
-					FeldId.LanbeNexSchliessmedium
-			}.
-			Cast<ushort>()],
-			FeldsteuerungObjektId.AuswertAnwesenheitsview =>
+			FeldsteuerungObjektId.Anwesenheit =>
 			[..new AnwesenheitFeldId[]
 				{
 					AnwesenheitFeldId.Anwesend,

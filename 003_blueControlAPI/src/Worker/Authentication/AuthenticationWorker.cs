@@ -295,8 +295,8 @@ public sealed partial class AuthenticationWorker : IAuthenticationWorker
             // that opened a WebSerial connection close one here.
             if (_webSerialAuthenticationTokenHandler.TryValidateAndParseToken(authUser.WebSerialConnectionToken, out var tokenResult))
             {
-                LogClosingWebSerialAuthConnectionAfterSuccesfulLogin(tokenResult.Value.webSerialConnectionId);
-                await _webSerialConnectionManager.TryCloseConnectionAsync(tokenResult.Value.webSerialConnectionId);
+                LogClosingWebSerialAuthConnectionAfterSuccesfulLogin(tokenResult.Value.ConnectionId);
+                await _webSerialConnectionManager.TryCloseConnectionAsync(tokenResult.Value.ConnectionId);
             }
         }
         else
