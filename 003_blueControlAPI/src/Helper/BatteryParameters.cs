@@ -22,12 +22,12 @@ public record BatteryParameters(long Id, uint CompType, uint BatteryTypeId, uint
         // An unknown update priority falls back to "update at next opportunity" rather than
         // throwing.
         return new BatteryParameters(Id: bt.Id, bt.CompType, bt.BatteryTypeId, bt.TableVersion,
-            HardwareversionMin: new VersionTriplet(Major: BlueEvo, Minor: hwTypeId, Patch: int.CreateChecked(bt.HwIterationMin)),
-            HardwareversionMax: new VersionTriplet(Major: BlueEvo, Minor: hwTypeId, Patch: int.CreateChecked(bt.HwIterationMax)),
-            FirmwareversionMin: new VersionTriplet(Major: int.CreateChecked(bt.MajorMin), Minor: int.CreateChecked(bt.MinorMin),
-                Patch: int.CreateChecked(bt.PatchMin)),
-            FirmwareversionMax: new VersionTriplet(Major: int.CreateChecked(bt.MajorMax), Minor: int.CreateChecked(bt.MinorMax),
-                Patch: int.CreateChecked(bt.PatchMax)),
+            HardwareversionMin: new VersionTriplet(major: BlueEvo, minor: hwTypeId, patch: int.CreateChecked(bt.HwIterationMin)),
+            HardwareversionMax: new VersionTriplet(major: BlueEvo, minor: hwTypeId, patch: int.CreateChecked(bt.HwIterationMax)),
+            FirmwareversionMin: new VersionTriplet(major: int.CreateChecked(bt.MajorMin), minor: int.CreateChecked(bt.MinorMin),
+                patch: int.CreateChecked(bt.PatchMin)),
+            FirmwareversionMax: new VersionTriplet(major: int.CreateChecked(bt.MajorMax), minor: int.CreateChecked(bt.MinorMax),
+                patch: int.CreateChecked(bt.PatchMax)),
             UpdateTiming: bt.UpdatePriority switch
             {
                 BatteryTableEntry.Types.UpdatePriority.NoUpdateNecessary => TuerkomponenteDTO.BatterieTypUpdateTimings.KeinUpdateNoetig,

@@ -19,7 +19,7 @@ public class PersNrSort : Comparer<PersonDTO>
     {
         // Swapping the arguments reverses every rule below, including the Id tie-break and the
         // placing of blank staff numbers.
-        if (sort == SortType.Descending)
+        if (sort == SortType.DESC)
         {
             (x, y) = (y, x);
         }
