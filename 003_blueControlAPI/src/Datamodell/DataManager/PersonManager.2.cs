@@ -60,7 +60,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
             e => e.AbteilungId,
             (e, v) => e.AbteilungId = v);
 
-        entityProperties.AddForeignEntityProperty<IFirmenManager>(PersonDTO.FeldId.Firma, L10n.Unternehmen,
+        entityProperties.AddForeignEntityProperty<IFirmenManager>(PersonDTO.FeldId.Unternehmen, L10n.Unternehmen,
             e => e.FirmaId,
             (e, v) => e.FirmaId = v);
 
@@ -143,23 +143,23 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         // A null Bezeichnung in the table becomes an empty caption here; a missing row is not
         // covered by the ?? and still throws.
-        entityProperties.AddForeignEntityProperty<IPersonReserveWm1Manager>(PersonDTO.FeldId.PersonReserveWm1, personReserveBezeichnungen[0] ?? "",
+        entityProperties.AddForeignEntityProperty<IPersonReserveWm1Manager>(PersonDTO.FeldId.PersonReserveWm1Id, personReserveBezeichnungen[0] ?? "",
             e => e.PersonReserveWm1Id,
             (e, v) => e.PersonReserveWm1Id = v);
 
-        entityProperties.AddForeignEntityProperty<IPersonReserveWm2Manager>(PersonDTO.FeldId.PersonReserveWm2, personReserveBezeichnungen[1] ?? "",
+        entityProperties.AddForeignEntityProperty<IPersonReserveWm2Manager>(PersonDTO.FeldId.PersonReserveWm2Id, personReserveBezeichnungen[1] ?? "",
             e => e.PersonReserveWm2Id,
             (e, v) => e.PersonReserveWm2Id = v);
 
-        entityProperties.AddForeignEntityProperty<IPersonReserveWm3Manager>(PersonDTO.FeldId.PersonReserveWm3, personReserveBezeichnungen[2] ?? "",
+        entityProperties.AddForeignEntityProperty<IPersonReserveWm3Manager>(PersonDTO.FeldId.PersonReserveWm3Id, personReserveBezeichnungen[2] ?? "",
             e => e.PersonReserveWm3Id,
             (e, v) => e.PersonReserveWm3Id = v);
 
-        entityProperties.AddForeignEntityProperty<IPersonReserveWm4Manager>(PersonDTO.FeldId.PersonReserveWm4, personReserveBezeichnungen[3] ?? "",
+        entityProperties.AddForeignEntityProperty<IPersonReserveWm4Manager>(PersonDTO.FeldId.PersonReserveWm4Id, personReserveBezeichnungen[3] ?? "",
             e => e.PersonReserveWm4Id,
             (e, v) => e.PersonReserveWm4Id = v);
 
-        entityProperties.AddForeignEntityProperty<IPersonReserveWm5Manager>(PersonDTO.FeldId.PersonReserveWm5, personReserveBezeichnungen[4] ?? "",
+        entityProperties.AddForeignEntityProperty<IPersonReserveWm5Manager>(PersonDTO.FeldId.PersonReserveWm5Id, personReserveBezeichnungen[4] ?? "",
             e => e.PersonReserveWm5Id,
             (e, v) => e.PersonReserveWm5Id = v);
 
@@ -210,12 +210,12 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         // Geaendert through ZuordnungZusatzkennungen are read-only because their setter is null;
         // Geaendert is shown with a time component, unlike the plain dates above.
-        entityProperties.AddEntityProperty(PersonDTO.FeldId.Geaendert, L10n.Aenderungsdatum,
+        entityProperties.AddEntityProperty(PersonDTO.FeldId.Aenderungsdatum, L10n.Aenderungsdatum,
             e => e.Geaendert,
             null,
             PropertyTyp.DateTime);
 
-        entityProperties.AddEntityProperty(PersonDTO.FeldId.Loeschkennzeichen, L10n.Geloescht,
+        entityProperties.AddEntityProperty(PersonDTO.FeldId.Geloescht, L10n.Geloescht,
             e => e.Loeschkennzeichen,
             null);
 

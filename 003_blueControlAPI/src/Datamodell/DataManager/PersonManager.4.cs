@@ -148,7 +148,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         if (personenarten is { Count: > 0 })
         {
-            persons = persons.Where(p => p.Personenart != null && personenarten.Contains(p.Personenart.Value));
+            persons = persons.Where(p => personenarten.Contains(p.Personenart));
         }
 
         if (personReserveWm1 is { Count: > 0 })
@@ -178,27 +178,27 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         if (personReserveStr1 is { Count: > 0 })
         {
-            persons = persons.Where(p => p.PersonReserveStr1Id != null && personReserveStr1.Contains(p.PersonReserveStr1Id));
+            persons = persons.Where(p => p.PersonReserveStr1 != null && personReserveStr1.Contains(p.PersonReserveStr1));
         }
 
         if (personReserveStr2 is { Count: > 0 })
         {
-            persons = persons.Where(p => p.PersonReserveStr2Id != null && personReserveStr2.Contains(p.PersonReserveStr2Id));
+            persons = persons.Where(p => p.PersonReserveStr2 != null && personReserveStr2.Contains(p.PersonReserveStr2));
         }
 
         if (personReserveStr3 is { Count: > 0 })
         {
-            persons = persons.Where(p => p.PersonReserveStr3Id != null && personReserveStr3.Contains(p.PersonReserveStr3Id));
+            persons = persons.Where(p => p.PersonReserveStr3 != null && personReserveStr3.Contains(p.PersonReserveStr3));
         }
 
         if (personReserveStr4 is { Count: > 0 })
         {
-            persons = persons.Where(p => p.PersonReserveStr4Id != null && personReserveStr4.Contains(p.PersonReserveStr4Id));
+            persons = persons.Where(p => p.PersonReserveStr4 != null && personReserveStr4.Contains(p.PersonReserveStr4));
         }
 
         if (personReserveStr5 is { Count: > 0 })
         {
-            persons = persons.Where(p => p.PersonReserveStr5Id != null && personReserveStr5.Contains(p.PersonReserveStr5Id));
+            persons = persons.Where(p => p.PersonReserveStr5 != null && personReserveStr5.Contains(p.PersonReserveStr5));
         }
 
         if (loeschkennzeichen is { Count: > 0 })
@@ -214,17 +214,17 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         if (anreden is { Count: > 0 })
         {
-            persons = persons.Where(p => p.AnredeId != null && anreden.Contains(p.AnredeId));
+            persons = persons.Where(p => p.Anrede != null && anreden.Contains(p.Anrede));
         }
 
         if (staatsangehoerigkeiten is { Count: > 0 })
         {
-            persons = persons.Where(p => p.StaatsangehoerigkeitId != null && staatsangehoerigkeiten.Contains(p.StaatsangehoerigkeitId));
+            persons = persons.Where(p => p.Staatsangehoerigkeit != null && staatsangehoerigkeiten.Contains(p.Staatsangehoerigkeit));
         }
 
         if (taetigkeiten is { Count: > 0 })
         {
-            persons = persons.Where(p => p.TaetigkeitId != null && taetigkeiten.Contains(p.TaetigkeitId));
+            persons = persons.Where(p => p.Taetigkeit != null && taetigkeiten.Contains(p.Taetigkeit));
         }
 
         if (withAssignment is not null)

@@ -453,19 +453,19 @@ public partial class PersonManager
             innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveStr5),
                 p => p.PersonReserveStr5 != null && p.PersonReserveStr5.ToLower().Contains(element));
 
-            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm1),
+            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm1Id),
                 p => p.PersonReserveWm1 != null && p.PersonReserveWm1.Bezeichnung != null
                                                && p.PersonReserveWm1.Bezeichnung.ToLower().Contains(element));
-            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm2),
+            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm2Id),
                 p => p.PersonReserveWm2 != null && p.PersonReserveWm2.Bezeichnung != null
                                                && p.PersonReserveWm2.Bezeichnung.ToLower().Contains(element));
-            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm3),
+            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm3Id),
                 p => p.PersonReserveWm3 != null && p.PersonReserveWm3.Bezeichnung != null
                                                && p.PersonReserveWm3.Bezeichnung.ToLower().Contains(element));
-            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm4),
+            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm4Id),
                 p => p.PersonReserveWm4 != null && p.PersonReserveWm4.Bezeichnung != null
                                                && p.PersonReserveWm4.Bezeichnung.ToLower().Contains(element));
-            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm5),
+            innerPredicate = innerPredicate.IfOr(reserveFelder.Contains(PersonDTO.FeldId.PersonReserveWm5Id),
                 p => p.PersonReserveWm5 != null && p.PersonReserveWm5.Bezeichnung != null
                                                && p.PersonReserveWm5.Bezeichnung.ToLower().Contains(element));
 

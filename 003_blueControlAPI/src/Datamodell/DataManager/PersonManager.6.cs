@@ -125,7 +125,7 @@ public partial class PersonManager :
     return (queryFilter, compiled);
   }
 
-  public (Expression<Func<Person, bool>>, Lazy<Func<Person, bool>>)? GetMandantFilterForModification()
+  public (Expression<Func<Person, bool>> filter, Lazy<Func<Person, bool>> filterFunc)? GetMandantFilterForModification()
   {
     var mandant = ApiEnvironment.GetMandant();
     if (mandant is null)
@@ -140,7 +140,7 @@ public partial class PersonManager :
   /// </summary>
   /// <param name="mandant"></param>
   /// <returns></returns>
-  public (Expression<Func<Person, bool>>, Lazy<Func<Person, bool>>) GetMandantFilterForModification(Mandant mandant)
+  public (Expression<Func<Person, bool>> filter, Lazy<Func<Person, bool>> filterFunc) GetMandantFilterForModification(Mandant mandant)
   {
     // in Soap requests, this will always be null !!!
     var mandantContextMandant = ApiEnvironment.GetMandant();

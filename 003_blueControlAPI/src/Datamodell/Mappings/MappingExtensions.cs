@@ -1,6 +1,5 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.DTO.Additions;
 using blueControlAPI.Middleware.V1.DTOs;
 using System.Linq.Expressions;
 

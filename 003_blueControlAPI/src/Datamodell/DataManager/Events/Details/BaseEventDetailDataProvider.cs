@@ -44,6 +44,35 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details
         protected virtual EventDetailDTO? GetEventDetails(TEventDetailEntity @event) => null;
 
         /// <summary>
+        /// Reads the detail row stored for the event and builds its detail view; an event without
+        /// a detail row gives null.
+        /// </summary>
+        public EventDetailDTO GetEventDetails(long eventId, byte[] eventPayload, byte[] detailInfoPayload)
+        {
+            var eventIdSelector = GetEventIdSelector();
+            var detail = ApiEnvironment.DbContext.Set<TEventDetailEntity>().AsExpandable()
+                .FirstOrDefault(e => eventIdSelector.Invoke(e) == eventId);
+            return detail == null ? null : GetEventDetails(detail);
+        }
+
+        /// <summary>
+        /// Matches the events whose detail row fulfils one of the filters this provider handles;
+        /// null when none of the filters concerns it.
+        /// </summary>
+        public Expression<Func<Event, bool>> GetDetailFilter(IReadOnlySet<EventDetailFilter> filters)
+        {
+            var predicate = PredicateBuilder.New<TEventDetailEntity>(false);
+            foreach (var filter in filters)
+                ApplyDetailFilter(filter, predicate);
+
+            if (!predicate.IsStarted)
+                return null;
+
+            var detailEventIds = ApiEnvironment.DbContext.Set<TEventDetailEntity>().Where(predicate).Select(GetEventIdSelector());
+            return ev => detailEventIds.Contains(ev.Id);
+        }
+
+        /// <summary>
         /// An expression rather than a delegate, so LinqKit and Entity Framework can translate it
         /// into the query.
         /// </summary>

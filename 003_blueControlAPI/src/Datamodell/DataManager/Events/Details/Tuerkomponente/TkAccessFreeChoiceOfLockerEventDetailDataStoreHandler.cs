@@ -8,7 +8,7 @@ using static blueControlAPI.WhComm.Events.TransponderEvent.Types;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;
 
-public class TkAccessFreeChoiceOfLockerEventDetailDataStoreHandler : BaseEventDetailDataStoreHandler<blueControlAPI.TelteTix.Bxp.TkAccessEvent.Types.AccessFreeChoiceOfLockerEvent>
+public class TkAccessFreeChoiceOfLockerEventDetailDataStoreHandler : BaseEventDetailDataStoreHandler<blueControlAPI.WhComm.Bxp.TkAccessEvent.Types.AccessFreeChoiceOfLockerEvent>
 {
     private const EventId ResponsibleForEventId = EventId.Access;
     private const int ResponsibleForEventCode = 4;
@@ -38,7 +38,7 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataStoreHandler : BaseEventDe
     /// Stores the detail row for an access event and adjusts the parent event. Returns false when
     /// the medium has event logging disabled, true once the row is added.
     /// </summary>
-    protected override async Task<bool> StoreEventDetailsAsync(Event @event, blueControlAPI.TelteTix.Bxp.TkAccessEvent.Types.AccessFreeChoiceOfLockerEvent accessEvent, ApiDbContext apiDbContext, long? tuerkomponenteId, EventIdentmediumInfo eventIdentmediumInfo)
+    protected override async Task<bool> StoreEventDetailsAsync(Event @event, blueControlAPI.WhComm.Bxp.TkAccessEvent.Types.AccessFreeChoiceOfLockerEvent accessEvent, ApiDbContext apiDbContext, long? tuerkomponenteId, EventIdentmediumInfo eventIdentmediumInfo)
     {
         AccessFreeChoiceOfLocker accessInfo = accessEvent.AccessInfo;
         // The clock alarm needs a door component id, so events without a component skip the alarm
@@ -101,11 +101,11 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataStoreHandler : BaseEventDe
     /// Stores the same detail row from a transponder event payload. Returns false when the payload
     /// is not a free-choice-of-locker access or the medium has logging disabled.
     /// </summary>
-    public async Task<bool> StoreVnAccessFreeChoiceOfLockerPayloadAsync(Tuerkomponente tuerkomponente, Event @event, TelteTix.Events.TransponderEvent transponderEvent, uint mediumId, EventIdentmediumInfo eventIdentmediumInfo)
+    public async Task<bool> StoreVnAccessFreeChoiceOfLockerPayloadAsync(DbModell.Tuerkomponente tuerkomponente, Event @event, blueControlAPI.WhComm.Events.TransponderEvent transponderEvent, uint mediumId, EventIdentmediumInfo eventIdentmediumInfo)
     {
         // Guards against other payload kinds in the oneof; nothing on the event is changed in that
         // case.
-        if (transponderEvent.PayloadCase != TelteTix.Events.TransponderEvent.PayloadOneofCase.AccessFreeChoiceOfLocker)
+        if (transponderEvent.PayloadCase != blueControlAPI.WhComm.Events.TransponderEvent.PayloadOneofCase.AccessFreeChoiceOfLocker)
         {
             return false;
         }
@@ -123,7 +123,7 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataStoreHandler : BaseEventDe
         
         // The count is taken only when the oneof carries AnzahlSchliessungen rather than a time;
         // otherwise the event keeps whatever count it already had.
-        uint? anzahlSchliessungen = transponderEvent.TimeOrAnzSchlCase == TelteTix.Events.TransponderEvent.TimeOrAnzSchlOneofCase.AnzahlSchliessungen && !autoUmschaltung ?
+        uint? anzahlSchliessungen = transponderEvent.TimeOrAnzSchlCase == blueControlAPI.WhComm.Events.TransponderEvent.TimeOrAnzSchlOneofCase.AnzahlSchliessungen && !autoUmschaltung ?
             transponderEvent.AnzahlSchliessungen : null;
         if (anzahlSchliessungen != null)
         {
@@ -232,7 +232,7 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataStoreHandler : BaseEventDe
     /// Raises the invalid-clock alarm for the door component whenever the reported UTC time is not
     /// valid, stamped with the current server time from the TimeProvider.
     /// </summary>
-    private async Task GenerateAlarmForAccessEventIfNeededAsync(TelteTix.Events.TransponderEvent.Types.AccessFreeChoiceOfLocker accessEvent, long tuerkomponenteId)
+    private async Task GenerateAlarmForAccessEventIfNeededAsync(blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessFreeChoiceOfLocker accessEvent, long tuerkomponenteId)
     {
         if (!accessEvent.UtcValid)
         {

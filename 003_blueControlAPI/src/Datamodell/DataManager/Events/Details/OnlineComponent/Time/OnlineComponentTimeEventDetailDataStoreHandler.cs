@@ -53,7 +53,6 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.T
         /// stored.
         /// </summary>
         public async Task<bool> StoreEventPayloadAsync<TEventPayload>(Event @event, TEventPayload eventPayload, ApiDbContext dbContext, long? tuerkomponenteId, EventIdentmediumInfo eventIdentmediumInfo)
-            where TEventPayload : IMessage<TEventPayload>
         {
             EventOnlineComponentTime? eventOnlineComponentTime = null;
 
