@@ -1,6 +1,5 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
-using blueControlAPI.Datamodell.Mappings.Interfaces;
 using blueControlAPI.Helper;
 using blueControlAPI.Middleware.V1.DTOs;
 
