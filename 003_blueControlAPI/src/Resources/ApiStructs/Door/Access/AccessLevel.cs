@@ -287,6 +287,19 @@ public enum AccessLevel
     bcMemoryAccessRohlingAnlageW,
     qmBeauftragter,
     uC,
+    FertigungsProgr,
+    FertigungsProgRest,
+    FertigungsRead,
+    FertigungsReadRohling,
+    RohlingProg,
+    RohlingProgRest,
+    RohlingRead,
+    RohlingReadFertigung,
+    WsspProgSlave,
+    WsspReadSlaveInfFertigungsAnlage,
+    WsspReadSlaveInfKundenEbene,
+    WsspReadSlaveInfRohlingMaster,
+    WsspReadSlaveInfRohlingSlave,
 }
 
 [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]

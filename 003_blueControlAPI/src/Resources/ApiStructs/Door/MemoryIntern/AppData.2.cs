@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
-using blueControlAPI.Resources.ApiStructs.Interfaces;
 using blueControlAPI.Helper;
 
 
