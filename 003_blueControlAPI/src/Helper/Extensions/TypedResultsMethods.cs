@@ -41,3 +41,13 @@ public static class TypedResultsMethods
     public static JsonPaymentRequiredResult<TValue> PaymentRequired<TValue>(TValue? value, JsonTypeInfo<TValue> jsonTypeInfo) => new(value, jsonTypeInfo);
     }
 }
+
+/// <summary>
+/// The same results called on the value (value.Ok(typeInfo)) and on the location uri
+/// (uri.Created(value, typeInfo)).
+/// </summary>
+public static class TypedResultsValueMethods
+{
+    public static JsonOkResult<TValue> Ok<TValue>(this TValue? value, JsonTypeInfo<TValue> jsonTypeInfo) => TypedResultsMethods.Ok(value, jsonTypeInfo);
+    public static JsonCreatedResult<TValue> Created<TValue>(this string? uri, TValue? value, JsonTypeInfo<TValue> jsonTypeInfo) => TypedResultsMethods.Created(uri, value, jsonTypeInfo);
+}
