@@ -1,6 +1,7 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
+using blueControlAPI.Helper;
 using blueControlAPI.Helper.ActionFilter;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Helper.HttpResults;
@@ -48,9 +49,9 @@ where TEntitySetDTO : BaseDataFieldsDTO
         return Url.Action(nameof(GetById), new { id = result.Id }).Created(resultDto, TypeInfoSingleResult);
     }
     /// <summary>
-    /// BerechtigungsobjektId.None turns the check off, so every user may create.
+    /// ApiConst.JederDarf turns the check off, so every user may create.
     /// </summary>
-    protected virtual bool CheckBenutzergruppenBerechtigungPost(TEntitySetDTO entity) => BerechtigungsobjektIdHinzufuegen == BerechtigungsobjektId.None || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdHinzufuegen);
+    protected virtual bool CheckBenutzergruppenBerechtigungPost(TEntitySetDTO entity) => BerechtigungsobjektIdHinzufuegen == ApiConst.JederDarf || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdHinzufuegen);
     [HttpDelete("{id}", Order = 11)]
     [ProducesResponseType<StandardErrorDto>(StatusCodes.Status404NotFound, "application/json")]
     public virtual async Task<Results<NoContent, ForbidHttpResult>> Delete(long id)
@@ -62,13 +63,13 @@ where TEntitySetDTO : BaseDataFieldsDTO
             return TypedResults.Forbid();
         if(entity is null)
             throw new ObjectIsNull();
-        _ = await DataManager.DeleteAsync(entity, ApiEnvironment.GetUserPrincipal(), AktionsTyp.Geloescht);
+        await DataManager.DeleteAsync(entity, ApiEnvironment.GetUserPrincipal(), AktionsTyp.Geloescht);
         return TypedResults.NoContent();
     }
     /// <summary>
     /// Same rule as for create: None lets every user delete.
     /// </summary>
-    protected virtual bool CheckBenutzergruppenBerechtigungDelete(TEntity entity) => BerechtigungsobjektIdLoeschen == BerechtigungsobjektId.None || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdLoeschen);
+    protected virtual bool CheckBenutzergruppenBerechtigungDelete(TEntity entity) => BerechtigungsobjektIdLoeschen == ApiConst.JederDarf || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdLoeschen);
     /// <summary>
     /// Locking is allowed to anyone who passes the base lock check or has delete rights. With
     /// BerechtigungsobjektIdLoeschen set to None, it is always allowed.
@@ -76,5 +77,5 @@ where TEntitySetDTO : BaseDataFieldsDTO
     protected override bool CheckBenutzergruppenBerechtigungSperren(IReadOnlyList<long> idList) =>
         base.CheckBenutzergruppenBerechtigungSperren(idList)
         ||
-        BerechtigungsobjektIdLoeschen == BerechtigungsobjektId.None || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdLoeschen);
+        BerechtigungsobjektIdLoeschen == ApiConst.JederDarf || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdLoeschen);
 }

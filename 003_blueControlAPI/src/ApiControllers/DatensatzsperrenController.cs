@@ -17,7 +17,7 @@ namespace blueControlAPI.ApiControllers;
 public sealed class DatensatzsperrenController : CRUDController<Datensatzsperre, DatensatzsperreDTO>
 {
     public DatensatzsperrenController(IApiEnvironment apiEnv, IDatensatzsperrenManager manager)
-    : base(apiEnv, manager, BerechtigungsobjektId.None, BerechtigungsobjektId.None, BerechtigungsobjektId.None, BerechtigungsobjektId.None)
+    : base(apiEnv, manager, ApiConst.JederDarf, ApiConst.JederDarf, ApiConst.JederDarf, ApiConst.JederDarf)
     { }
     /// <summary>
     /// These type infos come from the source-generated SerializerContext, and all responses are

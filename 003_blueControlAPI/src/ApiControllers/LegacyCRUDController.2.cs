@@ -73,7 +73,7 @@ public abstract class LegacyCRUDController<TEntity, TEntityGetDTO, TEntitySetDTO
 
     protected virtual bool CheckBenutzergruppenBerechtigungPost(TEntity entity)
     {
-        if (BerechtigungsobjektIdHinzufuegen == BerechtigungsobjektId.Unbenannt)
+        if (BerechtigungsobjektIdHinzufuegen == ApiConst.JederDarf)
         {
             return true;
         }
@@ -107,7 +107,7 @@ public abstract class LegacyCRUDController<TEntity, TEntityGetDTO, TEntitySetDTO
 
     protected virtual bool CheckBenutzergruppenBerechtigungDelete(TEntity? entity)
     {
-        if (BerechtigungsobjektIdLoeschen == BerechtigungsobjektId.Unbenannt)
+        if (BerechtigungsobjektIdLoeschen == ApiConst.JederDarf)
         {
             return true;
         }
@@ -117,7 +117,7 @@ public abstract class LegacyCRUDController<TEntity, TEntityGetDTO, TEntitySetDTO
 
     protected override bool CheckBenutzergruppenBerechtigungSperren(IReadOnlyList<long> idList)
     {
-        if (base.CheckBenutzergruppenBerechtigungSperren(idList) || BerechtigungsobjektIdLoeschen == BerechtigungsobjektId.Unbenannt)
+        if (base.CheckBenutzergruppenBerechtigungSperren(idList) || BerechtigungsobjektIdLoeschen == ApiConst.JederDarf)
         {
             return true;
         }

@@ -57,7 +57,7 @@ public abstract class ReadController<TEntity, TEntityGetDTO, TEntitySetDTO>(
     }
 
     protected virtual bool CheckBenutzergruppenBerechtigungGetById(TEntityGetDTO entityDto) =>
-        BerechtigungsobjektIdAnzeigen == BerechtigungsobjektId.Unbekannt
+        BerechtigungsobjektIdAnzeigen == ApiConst.JederDarf
         || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdAnzeigen);
 
     /// <summary>
@@ -195,5 +195,5 @@ public abstract class ReadController<TEntity, TEntityGetDTO, TEntitySetDTO>(
     }
 
     protected bool CheckBenutzergruppenBerechtigung(BerechtigungsobjektId objectId) =>
-        objectId == BerechtigungsobjektId.Unbekannt || BerechtigungsManager.IsBenutzerBerechtigt(objectId);
+        objectId == ApiConst.JederDarf || BerechtigungsManager.IsBenutzerBerechtigt(objectId);
 }

@@ -77,7 +77,7 @@ public abstract class ReadUpdateController<TEntity, TEntityGetDTO, TEntitySetDTO
             return TypedResults.Forbid();
         }
 
-        await DataManager.UpdateAsync(id, entity, forceGeaendertam: true, principal: ApiEnvironment.GetUserPrincipal(), true);
+        await DataManager.UpdateAsync(id, entity, specialFlag: true, principal: ApiEnvironment.GetUserPrincipal(), true);
         return TypedResults.NoContent();
     }
 
@@ -113,7 +113,7 @@ public abstract class ReadUpdateController<TEntity, TEntityGetDTO, TEntitySetDTO
                 .ToList();
             await DataManager.UpdateRangeAsync(
                 dtoListFiltered,
-                forceGeaendertam: true,
+                specialFlag: true,
                 principal: ApiEnvironment.GetUserPrincipal(),
                 false
             );
@@ -129,7 +129,7 @@ public abstract class ReadUpdateController<TEntity, TEntityGetDTO, TEntitySetDTO
     }
 
     protected virtual bool CheckBenutzergruppenBerechtigungPut(TEntitySetDTO entityDto) =>
-        BerechtigungsobjektIdBearbeiten == BerechtigungsobjektId.Unbekannt
+        BerechtigungsobjektIdBearbeiten == ApiConst.JederDarf
         || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdBearbeiten);
 
     /// <summary>
@@ -181,7 +181,7 @@ public abstract class ReadUpdateController<TEntity, TEntityGetDTO, TEntitySetDTO
     }
 
     protected virtual bool CheckBenutzergruppenBerechtigungSperren(IReadOnlyList<long> idList) =>
-        BerechtigungsobjektIdBearbeiten == BerechtigungsobjektId.Unbekannt
+        BerechtigungsobjektIdBearbeiten == ApiConst.JederDarf
         || BerechtigungsManager.IsBenutzerBerechtigt(BerechtigungsobjektIdBearbeiten);
 
     /// <summary>

@@ -81,7 +81,7 @@ public abstract class CrudControllerBase<TManager, TEntity, TGetDto, TSetDto>(IA
             entity = ApiEnvironment.Mapper.Map(item, entity);
             // The route id wins over any id mapped from the body.
             entity.Id = id;
-            await DataManager.UpdateAsync(id, entity, principal: ApiEnvironment.GetUserPrincipal(), aufArchivdatenPruefen: true);
+            await DataManager.UpdateAsync(id, entity, principal: ApiEnvironment.GetUserPrincipal(), specialFlag: true);
 
             return TypedResults.NoContent();
         }
