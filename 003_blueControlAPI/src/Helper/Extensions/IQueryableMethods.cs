@@ -575,7 +575,7 @@ namespace blueControlAPI.Helper.Extensions
 		/// <summary>
 		/// Nutzt zwingend <see cref="Queryable.Select{TSource,TResult}(IQueryable{TSource},Expression{Func{TSource,TResult}})"/> mit <c>id</c> und <c>used</c>.
 		/// </summary>
-		public static async Task<OptionalResult<long?>> GetIdWithFilterAsync<TEntity>(this IQueryable<TEntity> queryable, Expression<Func<TEntity, bool>> predicate, (Expression<Func<TEntity, bool>> predicate, Lazy<Func<TEntity, bool>> compiledPredicate)? filter, CancellationToken cancellationToken) where TEntity : BaseDataFields
+		public static async Task<OptionalResult<long?>> GetIdWithFilterAsync<TEntity>(this IQueryable<TEntity> queryable, Expression<Func<TEntity, bool>> predicate, (Expression<Func<TEntity, bool>> predicate, Lazy<Func<TEntity, bool>> compiledPredicate)? filter = null, CancellationToken cancellationToken = default) where TEntity : BaseDataFields
 		{
 			// If there is no filter, every row counts as used, so the first match always yields
 			// its id.
