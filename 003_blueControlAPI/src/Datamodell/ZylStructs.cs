@@ -160,7 +160,7 @@ public static class ZylStructs
     /// <para>[8..10] = <see cref="offset"/></para>
     /// </summary>
     [StructHelperBehavior(StructHelperSupport.BinaryListData)]
-    public record struct DstInterval : IData, IBinaryListData<DstInterval>
+    public record struct DstInterval : IData, IBinaryListData
     {
         /// <summary>
         /// 4 bytes start, 4 bytes end, 2 bytes signed offset, all little-endian.
@@ -184,7 +184,7 @@ public static class ZylStructs
 
         readonly int IData.GetBinaryLength() => GetBinaryLength();
 
-        public readonly void ToSpan(in Span<byte> span)
+        public readonly void ToSpan(Span<byte> span)
         {
             if (span.Length != BinarySize)
                 throw new ConvertErrorInStructHelper();
@@ -216,7 +216,7 @@ public static class ZylStructs
     /// <para>[8] = <see cref="tag"/></para>
     /// </summary>
     [StructHelperBehavior(StructHelperSupport.BinaryListData)]
-    public record struct DayChanging : IData, IBinaryListData<DayChanging>
+    public record struct DayChanging : IData, IBinaryListData
     {
         /// <summary>
         /// 4 bytes start, 4 bytes end, then 1 byte for the day kind.
@@ -263,7 +263,7 @@ public static class ZylStructs
             set => _ende = WhCommHelper.GetSeconds2019FromDateTime(value);
         }
 
-        public readonly void ToSpan(in Span<byte> span)
+        public readonly void ToSpan(Span<byte> span)
         {
             if (span.Length != BinarySize)
                 throw new ConvertErrorInStructHelper();
@@ -288,7 +288,7 @@ public static class ZylStructs
     }
 
     [StructHelperBehavior(StructHelperSupport.BinaryListData)]
-    public record struct PermissionsActuator : IData, IBinaryListData<PermissionsActuator>
+    public record struct PermissionsActuator : IData, IBinaryListData
     {
         public const int BinarySize = 1;
 
@@ -390,7 +390,7 @@ public static class ZylStructs
 
         public GlobalEnums.KomponenteAktorBerechtigung Berechtigung { readonly get => afgp; set => afgp = value; }
 
-        public readonly void ToSpan(in Span<byte> span)
+        public readonly void ToSpan(Span<byte> span)
         {
             if (span.Length != BinarySize)
                 throw new ConvertErrorInStructHelper();
@@ -412,7 +412,7 @@ public static class ZylStructs
         }
     }
 
-    public struct DfgKalenderEintrag : IData, IBinaryListData<DfgKalenderEintrag>
+    public struct DfgKalenderEintrag : IData, IBinaryListData
     {
         /// <summary>
         /// Beginn des Kalenderzeitraumes. Angabe in Minuten-Schritten (blueEvo) seit 2019.
@@ -447,7 +447,8 @@ public static class ZylStructs
         /// Two 4-byte little-endian minute counts: Beginn at 0..4, Ende at 4..8.
         /// </summary>
         public static int GetBinaryLength() => 8;
-        public void ToSpan(in Span<byte> span)
+        readonly int IData.GetBinaryLength() => GetBinaryLength();
+        public void ToSpan(Span<byte> span)
         {
             if (span.Length != GetBinaryLength())
                 throw new ConvertErrorInStructHelper();

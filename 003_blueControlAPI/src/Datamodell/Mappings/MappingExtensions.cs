@@ -83,6 +83,18 @@ public static class MappingExtensions
 	}
 
 	/// <summary>
+	/// Mappt ein Enum des DB Models auf das Enum des DTOs mit denselben Zahlenwerten (wie ein Cast),
+	/// als Ausdruck, damit es auch in ProjectTo-Abfragen übersetzt wird.
+	/// </summary>
+	/// <param name="options">Die Member-Konfiguration des DTO-Members</param>
+	/// <param name="sourceMember">Der Enum-Member des DB Models</param>
+	public static void MapDtoEnumFrom<TSource, TDestination, TMember, TSourceMember>(
+			this IMemberConfigurationExpression<TSource, TDestination, TMember> options,
+			Expression<Func<TSource, TSourceMember>> sourceMember)
+		=> options.MapFrom(Expression.Lambda<Func<TSource, TMember>>(
+				Expression.Convert(sourceMember.Body, typeof(TMember)), sourceMember.Parameters));
+
+	/// <summary>
 	/// Bei Mappings zum DB Model werden hier die TrackingFelder des
 	/// DB Models (Erstell- / Änderungsdaten und Benutzer) ignoriert,
 	/// damit diese nicht aus dem Quellobjekt übernommen werden.

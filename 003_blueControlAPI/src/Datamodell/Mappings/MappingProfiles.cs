@@ -1,6 +1,7 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
 
 namespace blueControlAPI.Datamodell.Mappings
 {

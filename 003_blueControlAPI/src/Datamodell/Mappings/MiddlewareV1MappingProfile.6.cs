@@ -28,7 +28,8 @@ public partial class MiddlewareV1MappingProfile : Profile
         // Weekday flags are nullable in the database and published as false when null, so reading
         // a record and writing it back can turn null into false. Each of the four intervals is
         // built from the columns with the same index suffix; a new interval slot needs its own
-        // suffixed columns and a further ForMember.
+        // suffixed columns and a further ForMember. An interval is emitted only when its start lies
+        // strictly before its end; an empty, reversed or unset one maps to null.
         CreateMap<ZeitprofilTagesliste, TimeProfileIntervalsDto>()
             .ForMember(d => d.Number,        o => o.MapFrom(s => s.TageslistenNummer))
             .ForMember(d => d.ApplyOnMondays,   o => o.MapFrom(s => s.Montag ?? false))
@@ -40,26 +41,18 @@ public partial class MiddlewareV1MappingProfile : Profile
             .ForMember(d => d.ApplyOnSundays,   o => o.MapFrom(s => s.Sonntag ?? false))
             .ForMember(d => d.ApplyOnHolidays,    o => o.MapFrom(s => s.Feiertag ?? false))
             .ForMember(d => d.ApplyOnSpecialDays, o => o.MapFrom(s => s.Sondertag ?? false))
-            .ForMember(d => d.Interval0, o => o.MapFrom(s => new TimeProfileIntervalDto(
-                s.NachtkommtV0, s.NachtgehtZeit0, s.NachtgehtV0,
-                s.ArbeitstagBeginnZeit0, s.ArbeitstagBeginnV0,
-                s.ArbeitstagEndeZeit0, s.ArbeitstagEndeV0,
-                s.NachtschichtBeginnV0, s.NachtschichtEndeV0)))
-            .ForMember(d => d.Interval1, o => o.MapFrom(s => new TimeProfileIntervalDto(
-                s.NachtkommtV1, s.NachtgehtZeit1, s.NachtgehtV1,
-                s.ArbeitstagBeginnZeit1, s.ArbeitstagBeginnV1,
-                s.ArbeitstagEndeZeit1, s.ArbeitstagEndeV1,
-                s.NachtschichtBeginnV1, s.NachtschichtEndeV1)))
-            .ForMember(d => d.Interval2, o => o.MapFrom(s => new TimeProfileIntervalDto(
-                s.NachtkommtV2, s.NachtgehtZeit2, s.NachtgehtV2,
-                s.ArbeitstagBeginnZeit2, s.ArbeitstagBeginnV2,
-                s.ArbeitstagEndeZeit2, s.ArbeitstagEndeV2,
-                s.NachtschichtBeginnV2, s.NachtschichtEndeV2)))
-            .ForMember(d => d.Interval3, o => o.MapFrom(s => new TimeProfileIntervalDto(
-                s.NachtkommtV3, s.NachtgehtZeit3, s.NachtgehtV3,
-                s.ArbeitstagBeginnZeit3, s.ArbeitstagBeginnV3,
-                s.ArbeitstagEndeZeit3, s.ArbeitstagEndeV3,
-                s.NachtschichtBeginnV3, s.NachtschichtEndeV3)))
+            .ForMember(d => d.Interval0, o => o.MapFrom(s => s.StartZeitintervall0 < s.EndeZeitintervall0
+                ? new TimeProfileIntervalDto(s.StartZeitintervall0.Value, s.EndeZeitintervall0.Value)
+                : null))
+            .ForMember(d => d.Interval1, o => o.MapFrom(s => s.StartZeitintervall1 < s.EndeZeitintervall1
+                ? new TimeProfileIntervalDto(s.StartZeitintervall1.Value, s.EndeZeitintervall1.Value)
+                : null))
+            .ForMember(d => d.Interval2, o => o.MapFrom(s => s.StartZeitintervall2 < s.EndeZeitintervall2
+                ? new TimeProfileIntervalDto(s.StartZeitintervall2.Value, s.EndeZeitintervall2.Value)
+                : null))
+            .ForMember(d => d.Interval3, o => o.MapFrom(s => s.StartZeitintervall3 < s.EndeZeitintervall3
+                ? new TimeProfileIntervalDto(s.StartZeitintervall3.Value, s.EndeZeitintervall3.Value)
+                : null))
             .ReverseMapMiddlewareDto<ZeitprofilTagesliste, TimeProfileIntervalsDto>();
     }
 

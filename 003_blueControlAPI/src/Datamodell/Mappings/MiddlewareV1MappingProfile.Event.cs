@@ -1,6 +1,7 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Middleware.V1.DTOs;
+using EventCategory = blueControlAPI.Middleware.V1.DTOs.EventCategory;
 
 namespace blueControlAPI.Datamodell.Mappings;
 

@@ -26,11 +26,11 @@ partial class MiddlewareV1MappingProfile
                 .ForMember(d => d.AuthorizationGroupModuleId, o => o.MapFrom(s => s.BerechtigungsgruppenbausteinId))
                 .ForMember(d => d.TargetPermission, o => o.MapDtoEnumFrom(s => s.Berechtigungsart))
                 .ForMember(d => d.PreviousPermission, o => o.MapFrom(s => (SingleActuatorPermissionType?)s.BerechtigungsartAlt))
-                .ForMember(d => d.TargetTimeProfileId, o => o.MapFrom(s => s.ZeitprofilId))
-                .ForMember(d => d.PreviousTimeProfileId, o => o.MapFrom(s => s.ZeitprofilIdAlt))
+                .ForMember(d => d.TargetTimeProfileId, o => o.MapFrom(s => s.ZeitprofilBerechtId))
+                .ForMember(d => d.PreviousTimeProfileId, o => o.MapFrom(s => s.ZeitprofilBerechtIdAlt))
                 .ForMember(d => d.BlockStatus, o => o.MapFrom(s => (BlockingStatus)s.Sperrstatus))
-                .ForMember(d => d.TargetValidity, o => o.MapDtoFrom(s => s))
-                .ForMember(d => d.PreviousValidity, o => o.MapDtoFrom(s => s))
+                .ForMember(d => d.TargetValidity, o => o.MapFrom(s => new ValidityIntervalDto(s.GueltigVon ?? ApiConst.MinBlueEvoDate, s.GueltigBis)))
+                .ForMember(d => d.PreviousValidity, o => o.MapFrom(s => s.GueltigVonAlt != null || s.GueltigBisAlt != null ? new ValidityIntervalDto(s.GueltigVonAlt ?? ApiConst.MinBlueEvoDate, s.GueltigBisAlt) : null))
                 .ForMember(d => d.ChangeCounter, o => o.MapFrom(s => s.Aenderungsnummer)));
         #endregion
 
@@ -59,8 +59,8 @@ partial class MiddlewareV1MappingProfile
                     );
                 })
                 .ForMember(d => d.PreviousTimeProfileId, o => o.MapFrom(s => s.ZeitprofilBerechtIdAlt))
-                .ForMember(d => d.TargetValidity, o => o.MapDtoFrom(s => s))
-                .ForMember(d => d.PreviousValidity, o => o.MapDtoFrom(s => s))
+                .ForMember(d => d.TargetValidity, o => o.MapFrom(s => new ValidityIntervalDto(s.GueltigVon ?? ApiConst.MinBlueEvoDate, s.GueltigBis)))
+                .ForMember(d => d.PreviousValidity, o => o.MapFrom(s => s.GueltigVonAlt != null || s.GueltigBisAlt != null ? new ValidityIntervalDto(s.GueltigVonAlt ?? ApiConst.MinBlueEvoDate, s.GueltigBisAlt) : null))
                 .ForMember(d => d.ChangeCounter, o => o.MapFrom(s => s.Aenderungsnummer)));
         #endregion
 
@@ -81,20 +81,18 @@ partial class MiddlewareV1MappingProfile
         where TSource : Berechtigung
         where TDestination : PermissionDto
     {
-        // Shared base for all permission maps: every source is cast to IChangedPermission and
-        // every destination to IChangedPermissionDto, so each type mapped through here has to
-        // implement those interfaces or the cast fails at mapping time.
+        // Shared base for all permission maps: the status and the replaced status of the permission.
         return CreateMap<TSource, TDestination>()
-            .ForMember(d => d.TargetStatus, o => o.MapDtoEnumFrom(s => s.Berechtigungsstatus))
+            .ForMember(d => d.TargetStatus, o => o.MapDtoEnumFrom(s => s.Status))
             .ForMember(d =>
-                ((IChangedPermissionDto)d).PreviousStatus,
+                d.PreviousStatus,
                 o =>
                 {
                     // PreviousStatus is only written when a replaced status exists; with a null
-                    // ErsetzterBerechtigungsstatus the destination keeps its current value instead
+                    // StatusAlt the destination keeps its current value instead
                     // of receiving a mapped null.
-                    o.PreCondition(s => ((IChangedPermission)s).ErsetzterBerechtigungsstatus != null);
-                    o.MapDtoEnumFrom(s => ((IChangedPermission)s).ErsetzterBerechtigungsstatus);
+                    o.PreCondition(s => s.StatusAlt != null);
+                    o.MapDtoEnumFrom(s => s.StatusAlt);
                 });
     }
     #endregion

@@ -5,6 +5,7 @@ using blueControlAPI.Resources.Localization;
 using Microsoft.Extensions.Localization;
 using Google.Protobuf.Collections;
 using System.Text;
+using TelteTix = blueControlAPI.WhComm;
 namespace blueControlAPI.Helper.Converter
 {
     public static class TimeProfilConverter
