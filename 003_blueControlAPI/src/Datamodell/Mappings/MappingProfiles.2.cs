@@ -16,7 +16,7 @@ namespace blueControlAPI.Datamodell.Mappings
 				.ForMember(d => d.Bauform, o => o.MapFrom(s => s.Bauform ?? Bauformen.Undefiniert))
 				.ForMember(d => d.MitAnbindungPINTerminal, o => o.Ignore())
 				.ForMember(d => d.Anlagennummer, o => o.Ignore())
-				.ForMember(d => d.Servicekomponente, opt => opt.ConvertUsing(new BoolWithDatenstand()))
+				.ForMember(d => d.Servicekomponente, MapCommIstServiceTuerkomponente)
 				.ReverseMap()
 				.ForMember(d => d.Bauform, o => o.MapFrom(s => s.Bauform))
 				;
@@ -35,17 +35,17 @@ namespace blueControlAPI.Datamodell.Mappings
 			// is loaded; the reverse map ignores these paths so saving a component never creates
 			// or alters its door.
 			CreateMap<Tuerkomponente, TuerkomponenteDTO>()
-				.ForMember(tk => tk.Tuernummer, opt => opt.ConvertUsing(new NullCheck<int?>(), tk => tk.Tuer.Tuernummer))
+				.ForMember(tk => tk.Tuernummer, MapTuernummer)
 				.ForMember(tk => tk.Tuername, opt => opt.MapFrom(tk => tk.Tuer != null ? tk.Tuer.Tuername : null))
-				.ForMember(tk => tk.TuergruppeId, opt => opt.ConvertUsing(new NullCheck<long?>(), tk => tk.Tuer.TuergruppeId))
-				.ForMember(tk => tk.StandortId, opt => opt.ConvertUsing(new NullCheck<long?>(), tk => tk.Tuer.StandortId))
+				.ForMember(tk => tk.TuergruppeId, MapTuergruppeId)
+				.ForMember(tk => tk.StandortId, MapStandortId)
 				.ForMember(d => d.BatterieLetztesEreignis, o => o.Ignore())
 				.ForMember(d => d.BatterieInnenwiderstandKritisch, o => o.Ignore())
 				.ForMember(d => d.BatterieLebensdauerUeberschritten, o => o.Ignore())
 				.ForMember(d => d.BatterieKapazitaetVerbraucht, o => o.Ignore())
-				.ForMember(d => d.MitAnbindungTouchTerminal, opt => opt.ConvertUsing(new BoolWithDatenstand()))
-				.ForMember(d => d.MitPinFunktion, opt => opt.ConvertUsing(new BoolWithDatenstand()))
-				.ForMember(d => d.Servicekomponente, opt => opt.ConvertUsing(new BoolWithDatenstand()))
+				.ForMember(d => d.MitAnbindungTouchTerminal, opt => opt.Ignore())
+				.ForMember(d => d.MitPinFunktion, opt => opt.Ignore())
+				.ForMember(d => d.Servicekomponente, MapIstServiceTuerkomponente)
 				.ReverseMap()
 				.ForPath(tk => tk.Tuer.Tuernummer, o => o.Ignore())
 				.ForPath(tk => tk.Tuer.Tuername, o => o.Ignore())
@@ -56,10 +56,10 @@ namespace blueControlAPI.Datamodell.Mappings
 			// Read-only status matrix with no ReverseMap, so matrix rows are never written back to
 			// components; battery flags are ignored here and must be filled in after mapping.
 			CreateMap<Tuerkomponente, TuerkomponenteMatrixDTO>()
-				.ForMember(tk => tk.Tuernummer, opt => opt.ConvertUsing(new NullCheck<int?>(), tk => tk.Tuer.Tuernummer))
+				.ForMember(tk => tk.Tuernummer, MapMatrixTuernummer)
 				.ForMember(tk => tk.Tuername, opt => opt.MapFrom(tk => tk.Tuer != null ? tk.Tuer.Tuername : null))
-				.ForMember(tk => tk.TuergruppeId, opt => opt.ConvertUsing(new NullCheck<long?>(), tk => tk.Tuer.TuergruppeId))
-				.ForMember(tk => tk.StandortId, opt => opt.ConvertUsing(new NullCheck<long?>(), tk => tk.Tuer.StandortId))
+				.ForMember(tk => tk.TuergruppeId, MapMatrixTuergruppeId)
+				.ForMember(tk => tk.StandortId, MapMatrixStandortId)
 				.ForMember(d => d.BatterieInnenwiderstandKritisch, o => o.Ignore())
 				.ForMember(d => d.BatterieLebensdauerUeberschritten, o => o.Ignore())
 				.ForMember(d => d.BatterieKapazitaetVerbraucht, o => o.Ignore())
@@ -118,15 +118,15 @@ namespace blueControlAPI.Datamodell.Mappings
 				;
 
 			// TouchTerminal fields are flattened in via IncludeMembers; Id and LanbeNex are mapped
-			// explicitly so a component without a terminal yields 0 instead of failing, and empty
-			// version strings become null.
+			// explicitly so a component without a terminal yields 0 instead of failing, and the
+			// version strings are built from their parts (null when a part is missing).
 			CreateMap<Tuerkomponente, TouchTerminalKurzDTO>()
 				.IncludeMembers(s => s.TouchTerminal)
 				.ForMember(d => d.Tuerkomponente, opt => opt.MapFrom(tk => tk))
 				.ForMember(d => d.Id, opt => opt.MapFrom(tk => tk.TouchTerminal != null ? tk.TouchTerminal.Id : 0L))
 				.ForMember(d => d.LanbeNex, opt => opt.MapFrom(tk => tk.TouchTerminal != null ? tk.TouchTerminal.LanbeNex : 0u))
-				.ForMember(d => d.Hardwareversion, opt => opt.ConvertUsing(new NullAndEmptyToNull()))
-				.ForMember(dto => dto.Firmwareversion, opt => opt.ConvertUsing(new NullAndEmptyToNull()))
+				.ForMember(d => d.Hardwareversion, MapHardwareversion)
+				.ForMember(dto => dto.Firmwareversion, MapFirmwareversion)
 				;
 
 			// Snapshot of the service-relevant state; missing battery management counts as false

@@ -37,30 +37,33 @@ namespace blueControlAPI.Datamodell.Mappings
             //damit kann ich von Person nach PersonDTO mappen,aber nicht die navigation Properties , um die kümmer ich mich aber mit dem Options - der ist nämlich bidirektional
             CreateMap<Person, PersonDTO>()
                 .ReverseMap()
-                .ForMember(des => des.Schliessmedien, opt => opt.Ignore())
-                .ForMember(des => des.Datenquelle, opt => opt.Ignore());
+                .ForMember(des => des.Identmedien, opt => opt.Ignore())
+                .ForMember(des => des.ErstelltDatenquelle, opt => opt.Ignore())
+                .ForMember(des => des.GeaendertDatenquelle, opt => opt.Ignore());
                 
 
 
             CreateMap<Person, PersonBasisDTO>()
                 .ReverseMap()
-                .ForMember(des => des.Datenquelle, opt => opt.Ignore());
+                .ForMember(des => des.ErstelltDatenquelle, opt => opt.Ignore())
+                .ForMember(des => des.GeaendertDatenquelle, opt => opt.Ignore());
             CreateMap<Person, PersonDisplayDataDTO>()
                 .ReverseMap()
-                .ForMember(des => des.Datenquelle, opt => opt.Ignore());
+                .ForMember(des => des.ErstelltDatenquelle, opt => opt.Ignore())
+                .ForMember(des => des.GeaendertDatenquelle, opt => opt.Ignore());
 
             // The version strings exist only if all three parts are set. For example, major 2,
             // minor 1, patch 7 gives "2.1.7". If any part is null, the string is null, so a
             // partial version never shows as "2..7".
             CreateMap<TouchTerminal, TouchTerminalDTO>()
-                .ForMember(des => des.FirmwareversionAsString,
+                .ForMember(des => des.Firmwareversion,
                     opt => opt.MapFrom(src =>
                         src.FirmwareversionMajor != null
                         && src.FirmwareversionMinor != null
                         && src.FirmwareversionPatch != null
                         ? src.FirmwareversionMajor + "." + src.FirmwareversionMinor + "." + src.FirmwareversionPatch
                         : null))
-                .ForMember(des => des.HardwareversionAsString,
+                .ForMember(des => des.Hardwareversion,
                     opt => opt.MapFrom(src =>
                         src.HardwareversionSystemId != null
                         && src.HardwareversionTypId != null
@@ -81,14 +84,14 @@ namespace blueControlAPI.Datamodell.Mappings
             // terminal.
             CreateMap<TouchTerminal, TouchTerminalKurzDTO>()
                 .ForMember(des => des.Tuerkomponente, opt => opt.Ignore())
-                .ForMember(des => des.FirmwareversionAsString,
+                .ForMember(des => des.Firmwareversion,
                     opt => opt.MapFrom(src =>
                         src.FirmwareversionMajor != null
                         && src.FirmwareversionMinor != null
                         && src.FirmwareversionPatch != null
                         ? src.FirmwareversionMajor + "." + src.FirmwareversionMinor + "." + src.FirmwareversionPatch
                         : null))
-                .ForMember(des => des.HardwareversionAsString,
+                .ForMember(des => des.Hardwareversion,
                     opt => opt.MapFrom(src =>
                         src.HardwareversionSystemId != null
                         && src.HardwareversionTypId != null
@@ -102,26 +105,18 @@ namespace blueControlAPI.Datamodell.Mappings
                 .ForMember(des => des.Tuerkomponente, opt => opt.Ignore());
 
 
-            // The result code, count and description are left empty in the sub-result and must be
-            // set after mapping.
-            CreateMap<PowerSearchResultDTO, PowerSearchSubResultDTO>()
-                .ForMember(s => s.ResultCode, opt => opt.Ignore())
-                .ForMember(s => s.ResultCount, opt => opt.Ignore())
-                .ForMember(s => s.ResultDescription, opt => opt.Ignore());
+            CreateMap<PowerSearchResultDTO, PowerSearchSubResultDTO>();
 
 
 
-            CreateMap<PreCacheCounter, PreCacheCounterDTO>()
-                .ForMember(r => r.List, opt => opt.Ignore());
+            CreateMap<PreCacheCounter, PreCacheCounterDTO>();
 
             CreateMap<Programmierkarte, ProgrammierkarteDTO>()
                 .ForMember(z => z.Benutzer, opt => opt.Ignore());
 
-            // A locking medium can fill a programming card DTO. LetzteAenderung, Sektor and
-            // Benutzer are not taken from it and stay at their defaults.
+            // A locking medium can fill a programming card DTO. Benutzer is not taken from it and
+            // stays at its default.
             CreateMap<Schliessmedium, ProgrammierkarteDTO>()
-                .ForMember(z => z.LetzteAenderung, opt => opt.Ignore())
-                .ForMember(z => z.Sektor, opt => opt.Ignore())
                 .ForMember(z => z.Benutzer, opt => opt.Ignore());
 
         }

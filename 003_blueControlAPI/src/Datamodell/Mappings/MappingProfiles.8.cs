@@ -17,12 +17,12 @@ public partial class MappingProfiles : Profile
         // rather than partial. Major 2, minor 5, patch 1 gives "2.5.1"; a null patch gives "".
         CreateMap<Schliessmedium, SchliessmediumGetDTO>()
             .ForMember(
-                dest => dest.FirmwareversionDisplay,
+                dest => dest.Firmwareversion,
                 opt => opt.MapFrom(src =>
                      (src.FirmwareversionMajor != null && src.FirmwareversionMinor != null && src.FirmwareversionPatch != null
                      ? src.FirmwareversionMajor + "." + src.FirmwareversionMinor + "." + src.FirmwareversionPatch : string.Empty)))
             .ForMember(
-                dest => dest.HardwareversionDisplay,
+                dest => dest.Hardwareversion,
                 opt => opt.MapFrom(tt =>
                      (tt.HardwareversionSystemId != null && tt.HardwareversionTypId != null && tt.HardwareversionIteration != null
                      ? tt.HardwareversionSystemId + "." + tt.HardwareversionTypId + "." + tt.HardwareversionIteration : string.Empty)))
@@ -48,34 +48,24 @@ public partial class MappingProfiles : Profile
         // fields stay at their defaults here, because Schliessmedium supplies no source for them
         // and they are ignored.
         CreateMap<Schliessmedium, IdentmediumMitVnBefehlsStatusDTO>()
-            .ForMember(dest => dest.PersonAnrede, opt => opt.MapFrom(s => s.Person.Anrede))
-            .ForMember(dest => dest.PersonVorname, opt => opt.MapFrom(s => s.Person.Vorname))
-            .ForMember(dest => dest.PersonNachname, opt => opt.MapFrom(s => s.Person.Nachname))
-            .ForMember(dest => dest.PersonPersonalnummer, opt => opt.MapFrom(s => s.Person.Personalnummer))
-            .ForMember(dest => dest.PersonAbteilungId, opt => opt.MapFrom(s => s.Person.AbteilungId))
-            .ForMember(dest => dest.PersonStandortId, opt => opt.MapFrom(s => s.Person.StandortId))
-            .ForMember(dest => dest.PersonFirmaId, opt => opt.MapFrom(s => s.Person.FirmaId))
+            .ForMember(dest => dest.Anrede, opt => opt.MapFrom(s => s.Person.Anrede))
+            .ForMember(dest => dest.Vorname, opt => opt.MapFrom(s => s.Person.Vorname))
+            .ForMember(dest => dest.Nachname, opt => opt.MapFrom(s => s.Person.Nachname))
+            .ForMember(dest => dest.Personalnummer, opt => opt.MapFrom(s => s.Person.Personalnummer))
+            .ForMember(dest => dest.AbteilungId, opt => opt.MapFrom(s => s.Person.AbteilungId))
+            .ForMember(dest => dest.StandortId, opt => opt.MapFrom(s => s.Person.StandortId))
+            .ForMember(dest => dest.FirmaId, opt => opt.MapFrom(s => s.Person.FirmaId))
             .ForMember(dest => dest.TransaktionsStatus, opt => opt.Ignore())
-            .ForMember(dest => dest.BefehlAm, opt => opt.Ignore())
-            .ForMember(dest => dest.BefehlBis, opt => opt.Ignore())
-            .ForMember(dest => dest.TransaktionStatusGeaendertAm, opt => opt.Ignore())
             .ForMember(
-                dest => dest.FirmwareversionDisplay,
+                dest => dest.Firmwareversion,
                 opt => opt.MapFrom(tt =>
                      (tt.FirmwareversionMajor != null && tt.FirmwareversionMinor != null && tt.FirmwareversionPatch != null
                      ? tt.FirmwareversionMajor + "." + tt.FirmwareversionMinor + "." + tt.FirmwareversionPatch : string.Empty)))
             .ForMember(
-                dest => dest.HardwareversionDisplay,
+                dest => dest.Hardwareversion,
                 opt => opt.MapFrom(tt =>
                      (tt.HardwareversionSystemId != null && tt.HardwareversionTypId != null && tt.HardwareversionIteration != null
                      ? tt.HardwareversionSystemId + "." + tt.HardwareversionTypId + "." + tt.HardwareversionIteration : string.Empty)))
-            .ForMember(dest => dest.Batteriestand, opt => opt.Ignore())
-            .ForMember(dest => dest.VnBefehlId, opt => opt.Ignore())
-            .ForMember(dest => dest.VnTransaktionId, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentmediumDurchsucht, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentmediumGepingt, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentmediumStatusChangedOn, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentmediumStatus, opt => opt.Ignore())
             .ReverseMap()
             .ForPath(dest => dest.Person.Anrede, opt => opt.Ignore())
             .ForPath(dest => dest.Person.Vorname, opt => opt.Ignore())

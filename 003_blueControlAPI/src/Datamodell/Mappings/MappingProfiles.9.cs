@@ -10,53 +10,34 @@ public partial class MappingProfiles : Profile
     {
         #region Systemdaten
 
-       // InstallationTime is filled from InstallationTimeProtected, and the DTO's own protected
-       // field and the service version fields stay unset by this map.
+       // InstallationTime is filled from InstallationTimeProtected.
        CreateMap<Systemdaten, SystemdatenDTO>()
             .ForMember(dest => dest.InstallationTime,
                 otp => otp.MapFrom(s => s.InstallationTimeProtected))
-            .ForMember(dest => dest.InstallationTimeProtected,
-                otp => otp.Ignore())
-            .ForMember(dest => dest.ServiceVersion, otp => otp.Ignore())
-            .ForMember(dest => dest.ServiceVersionTimestamp, otp => otp.Ignore())
             ;
 
         // InstallationTime is ignored, so a DTO coming in can never overwrite the stored
         // installation time.
         CreateMap<SystemdatenDTO, Systemdaten>()
-            .ForMember(x => x.InstallationTime, otp => otp.Ignore())
+            .ForMember(x => x.InstallationTimeProtected, otp => otp.Ignore())
             ;
 
-        // Only plant info is copied. Operation mode, plant number and the daylight-saving fields
-        // keep whatever the target DTO already holds.
+        // Only plant info is copied.
         CreateMap<SystemAnlagenInfoDTO, SystemdatenDTO>()
-            .ForMember(dest => dest.AnlagenOperationMode, otp => otp.Ignore())
-            .ForMember(dest => dest.AnlagennummerWHU, otp => otp.Ignore())
-            .ForMember(dest => dest.AnlagenOperationModeTimestamp, otp => otp.Ignore())
-            .ForMember(dest => dest.DstGueltigVon, otp => otp.Ignore())
-            .ForMember(dest => dest.DstWinterzeit, otp => otp.Ignore())
-            .ForMember(dest => dest.DstWirksam, otp => otp.Ignore())
-            .ForMember(dest => dest.DstGueltigBis, otp => otp.Ignore())
             ;
 
         #endregion
 
         #region SysteminfoHeader
 
-        // Update status, contact person and partition lock flag are not filled by this map.
         CreateMap<SysteminfoHeader, SysteminfoHeaderDTO>()
-            .ForMember(x => x.Updatestatus, otp => otp.Ignore())
-            .ForMember(x => x.Ansprechpartner, otp => otp.Ignore())
-            .ForMember(x => x.SystemPartitionsGesperrt, otp => otp.Ignore())
             ;
 
         #endregion
 
         #region SchliessmediumAktion
 
-        // AktionszeitpunktUtc is not filled by this map.
         CreateMap<SchliessmediumAktion, SchliessmediumAktionDTO>()
-            .ForMember(dest => dest.AktionszeitpunktUtc, otp => otp.Ignore())
             ;
 
 
@@ -69,14 +50,14 @@ public partial class MappingProfiles : Profile
             .ForMember(dest => dest.TuerkomponenteId, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.TuerkomponenteId : (long?)null))
             .ForMember(dest => dest.Bauform, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.Bauform : null))
             .ForMember(dest => dest.Zusatzkennung, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.Zusatzkennung : null))
-            .ForMember(dest => dest.KomponentenId, otp => otp.MapFrom(s => s.Aktor != null ? (int?)s.Aktor.Tuerkomponente.KomponentenId : (int?)null))
+            .ForMember(dest => dest.TuerkomponentenId, otp => otp.MapFrom(s => s.Aktor != null ? (int?)s.Aktor.Tuerkomponente.KomponentenId : (int?)null))
             .ForMember(dest => dest.TuerId, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.TuerId : (long?)null))
             .ForMember(dest => dest.Tuername, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null ? s.Aktor.Tuerkomponente.Tuer.Tuername : null))
-            .ForMember(dest => dest.TuergruppenId, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null ? (long?)s.Aktor.Tuerkomponente.Tuer.StandortId : (long?)null))
+            .ForMember(dest => dest.StandortId, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null ? (long?)s.Aktor.Tuerkomponente.Tuer.StandortId : (long?)null))
             .ForMember(dest => dest.Standort, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null && s.Aktor.Tuerkomponente.Tuer.Standort != null ? s.Aktor.Tuerkomponente.Tuer.Standort.Bezeichnung : null))
             .ForMember(dest => dest.Tuergruppe, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null && s.Aktor.Tuerkomponente.Tuer.Tuergruppe != null ? s.Aktor.Tuerkomponente.Tuer.Tuergruppe.Bezeichnung : null))
 
-            .ForMember(dest => dest.WHUTuerkomponenteId, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.LanbeNex : (long?)null))
+            .ForMember(dest => dest.LanbeNex, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.LanbeNex : (long?)null))
             ;
 
         // Reverse map: the nested Aktor, Tuerkomponente, Tuer, Standort and Tuergruppe paths are
@@ -95,42 +76,18 @@ public partial class MappingProfiles : Profile
             .ForPath(dest => dest.Aktor.Tuerkomponente.Tuer.Standort.Bezeichnung, otp => otp.Ignore())
             ;
 
-        // Only the command status data is taken over from the DTO. Transponder IDs, strings and
-        // counters, LanbeNex, permissions and time profile are left untouched on the target medium.
+        // Only the command status data is taken over from the DTO. LanbeNex is left untouched on
+        // the target medium.
         CreateMap<IdentmediumMitVnBefehlsStatusDTO, Schliessmedium>()
-            .ForMember(dest => dest.Namenszusatz, otp => otp.Ignore())
-            .ForMember(dest => dest.Berechtigungen, otp => otp.Ignore())
-            .ForMember(dest => dest.Zeitprofil, otp => otp.Ignore())
-            .ForMember(dest => dest.TransponderId1, otp => otp.Ignore())
             .ForMember(dest => dest.LanbeNex, otp => otp.Ignore())
-            .ForMember(dest => dest.TransponderId2, otp => otp.Ignore())
-            .ForMember(dest => dest.TransponderId3, otp => otp.Ignore())
-            .ForMember(dest => dest.TransponderId4, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderstring1, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderstring2, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderstring3, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderstring4, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderzaehler1, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderzaehler2, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderzaehler3, otp => otp.Ignore())
-            .ForMember(dest => dest.Transponderzaehler4, otp => otp.Ignore())
             ;
 
-        // Tageslisten is not mapped, so the DTO's day lists stay at their default.
+        // ZPTageslisten is not mapped, so the DTO's day lists stay at their default.
         CreateMap<ZeitprofilHeader, ZeitprofilHeaderDTO>()
-            .ForMember(dest => dest.Tageslisten, otp => otp.Ignore())
+            .ForMember(dest => dest.ZPTageslisten, otp => otp.Ignore())
             ;
 
-        // Datum is not mapped from the entity.
         CreateMap<Sondertag, SondertagDTO>()
-            .ForMember(dest => dest.Datum, otp => otp.Ignore())
-            ;
-
-        // HatTuerkomponenten stays null when the collection is null, so "not loaded" can be told
-        // apart from "no components" (false).
-        CreateMap<Tuer, TuerDTO>()
-            .ForMember(dest => dest.HatTuerkomponenten, otp => otp.MapFrom(s => s.Tuerkomponenten == null ? (bool?)null : s.Tuerkomponenten.Count > 0))
-            .ForMember(dest => dest.AlleKomponentenIds, otp => otp.MapFrom(s => s.Tuerkomponenten == null ? null : string.Join(',', s.Tuerkomponenten.Select(tk => (int)(tk.Bauform ?? TuerkomponenteDTO.Bauformen.Undefiniert)).OrderBy(b => b))))
             ;
 
         // TuerId and TuerkomponentenIds are not taken from Zkz.

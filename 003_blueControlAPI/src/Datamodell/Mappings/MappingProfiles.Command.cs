@@ -12,13 +12,12 @@ namespace blueControlAPI.Datamodell.Mappings
             // Global and viral commands share one entity; IsViral alone decides which type the DTO
             // reports, so a viral command is never reported as Global.
             CreateMap<VnBefehlGlobal, VnBefehlDTO>().ForMember(d => d.Typ, o => o.MapFrom(s => s.IsViral ? VnBefehlDTO.BefehlsTyp.Viral : VnBefehlDTO.BefehlsTyp.Global));
-            // A credential counts as written when it has no door components or none of them is
-            // still Open; one Open component keeps it out. Example: 3 selected, one with an Open
-            // component, gives 3 selected and 2 written.
+            // A credential counts as booked up once it has a booking time; a response counts as
+            // successful when its result is Success.
             CreateMap<VnBefehlGlobal, VnBefehlGlobalDTO>().ForMember(d => d.Typ, o => o.MapFrom(s => s.IsViral ? VnBefehlDTO.BefehlsTyp.Viral : VnBefehlDTO.BefehlsTyp.Global))
                 .ForMember(d => d.IdentmedienAusgewaehltCount, o => o.MapFrom(s => s.Identmedien.Count()))
-                .ForMember(d => d.IdentmedienAufgebuchtCount, o => o.MapFrom(s => s.Identmedien.Where(i => (i.TurKomponenten == null) || !i.TurKomponenten.Any(b => b.Status == BefehlStatus.Open)).Count()))
-                .ForMember(d => d.SuccessResponsesCount, o => o.MapFrom(s => s.Responses.Count(r => r.RawText == "<response>OK</response>")))
+                .ForMember(d => d.IdentmedienAufgebuchtCount, MapGlobalAnzahlGebucht)
+                .ForMember(d => d.SuccessResponsesCount, MapGlobalAnzahlErfolgreich)
                 .ReverseMapDTO();
             // ExecutionTime and ProgrammierteTuerkomponenten get no value from this map and must
             // be filled elsewhere.
@@ -33,7 +32,7 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<VnBefehlLocal, VnBefehlLocalDTO>()
                 .ForMember(d => d.Typ, o => o.MapFrom(_ => VnBefehlDTO.BefehlsTyp.Local))
                 .ForMember(d => d.IdentmedienAusgewaehltCount, o => o.MapFrom(s => s.Identmedien.Count()))
-                .ForMember(d => d.IdentmedienAufgebuchtCount, o => o.MapFrom(s => s.Identmedien.Where(i => (i.TurKomponenten == null) || !i.TurKomponenten.Any(b => b.Status == BefehlStatus.Open)).Count()))
+                .ForMember(d => d.IdentmedienAufgebuchtCount, MapLocalAnzahlGebucht)
                 .ReverseMapDTO();
             CreateMap<VnBefehlLocalIdentmedium, VnBefehlLocalIdentmediumDTO>()
                 .ReverseMapDTO();

@@ -77,9 +77,11 @@ namespace blueControlAPI.Datamodell.Mappings
         private void Door()
         {
             CreateMap<Tuer, TuerDTO>()
-                .ForMember(d => d.Zuordnung, o => o.MapFrom(s => (bool?)(s.Zuordnung != null)))
-                .ForMember(d => d.ZuordnungBauformen, o => o.MapFrom(s => s.Zuordnung.Bauform))
-                .ForMember(d => d.ZuordnungDisableGueltigBis, o => o.MapFrom(s => s.Zuordnung.DisableGültigBis))
+                // Zuordnung stays null when the collection is null, so "not loaded" can be told
+                // apart from "no components" (false).
+                .ForMember(d => d.Zuordnung, o => o.MapFrom(s => s.Tuerkomponenten == null ? (bool?)null : s.Tuerkomponenten.Count > 0))
+                .ForMember(d => d.ZuordnungBauformen, o => o.MapFrom(s => s.Tuerkomponenten == null ? null : string.Join(',', s.Tuerkomponenten.Select(tk => (int)(tk.Bauform ?? TuerkomponenteDTO.Bauformen.Undefiniert)).OrderBy(b => b))))
+                .ForMember(d => d.ZuordnungDisableGueltigBis, MapGueltigBisDeaktiviert)
                 .ForMember(d => d.TuerkomponentenList, o =>
                 {
                     o.MapFrom(s => s.Tuerkomponenten);
