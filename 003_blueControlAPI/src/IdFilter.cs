@@ -1,5 +1,7 @@
 using System.Collections.Immutable;
 
+namespace blueControlAPI.Helper;
+
 /// <summary>
 /// Immutable filter on record IDs. It either allows all IDs, allows none, or allows only an
 /// explicit set.

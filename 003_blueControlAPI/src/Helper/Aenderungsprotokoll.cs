@@ -1,4 +1,5 @@
 using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
 using System.Text.Json.Serialization;
 
 namespace blueControlAPI.Helper;
@@ -12,6 +13,13 @@ public static partial class Aenderungsprotokoll
     /// Placeholder written instead of a value that must not appear in clear text.
     /// </summary>
     internal const string WertMaskiert = "*****";
+
+    /// <summary>
+    /// Creates the Aenderungsprotokoll of <typeparamref name="TEntity"/>, under the table id the entity type gives itself.
+    /// </summary>
+    public static Aenderungsprotokoll<TEntity> For<TEntity>(IApiEnvironment apiEnvironment)
+        where TEntity : BaseDataFields, IHasFeldsteuerungObjektId<TEntity>
+        => new(apiEnvironment, TEntity.GetFeldsteuerungObjektId());
 
     /// <summary>
     /// Builds classic index description.

@@ -69,7 +69,7 @@ public static class PagedResult
     }
 
     /// <inheritdoc cref="Slice{T}(IQueryable{T}, int, int, bool)"/>
-    public static async Task<SliceResult<T>> SliceAsync<T>(IQueryable<T> items, int page, int pageSize, bool skipTotal)
+    public static async Task<SliceResult<T>> SliceAsync<T>(this IQueryable<T> items, int page, int pageSize, bool skipTotal = false)
     {
         List<T> itemsList;
         if (page < 0 || pageSize <= 0)
@@ -115,7 +115,7 @@ public static class PagedResult
 
     /// <inheritdoc cref="Slice{TEntity}(AutoMapper.IMapper, IQueryable{TEntity}, int, int, string, SortType, Expression{Func{TEntityDTO, object}}[])"/>
     [DebuggerStepThrough]
-    public static async Task<SliceResult<T>> SliceAsync<T>(IQueryable<T> items, int page, int pageSize, string? sortBy, SortType sort, bool skipTotal)
+    public static async Task<SliceResult<T>> SliceAsync<T>(this IQueryable<T> items, int page, int pageSize, string? sortBy, SortType sort, bool skipTotal)
     {
         items = ApplySortingParameters(items, sortBy, sort);
 
@@ -142,7 +142,7 @@ public static class PagedResult
 
     /// <inheritdoc cref="GetPagedResult{TEntity}(AutoMapper.IMapper, IQueryable{TEntity}, int, int, string, SortType, Expression{Func{TEntityDTO, object}}[])"/>
     [DebuggerStepThrough]
-    public static async Task<PagedResult<T>> GetPagedResultAsync<T>(IQueryable<T> items, int page, int pageSize, string? sortBy, SortType sort, bool skipTotal)
+    public static async Task<PagedResult<T>> GetPagedResultAsync<T>(this IQueryable<T> items, int page, int pageSize, string? sortBy, SortType sort, bool skipTotal = false)
     {
         var result = await SliceAsync(items, page, pageSize, sortBy, sort, skipTotal);
         return FromSliceResult(result, page, pageSize);
@@ -151,13 +151,13 @@ public static class PagedResult
     /// <summary>
     /// Creates the related <see cref="PagedResult{T}"/> with its inner data from <paramref name="sliceResult"/>.
     /// </summary>
-    public static PagedResult<T> FromSliceResult<T>(SliceResult<T> sliceResult, int page, int pageSize)
+    public static PagedResult<T> FromSliceResult<T>(this SliceResult<T> sliceResult, int page, int pageSize)
     {
         return new PagedResult<T>(sliceResult.list, page, pageSize, sliceResult.totalCount);
     }
 
     /// <inheritdoc cref="GetPagedResult{TEntity}(AutoMapper.IMapper, IQueryable{TEntity}, int, int, string, SortType, Expression{Func{TEntityDTO, object}}[])"/>
-    public static async Task<PagedResult<T>> GetPagedResultAsync<T>(IQueryable<T> items, PagingQueryParameters pagingParameters)
+    public static async Task<PagedResult<T>> GetPagedResultAsync<T>(this IQueryable<T> items, PagingQueryParameters pagingParameters)
     {
         var result = await GetPagedResultAsync(items, pagingParameters.Page, pagingParameters.PageSize, pagingParameters.SortBy, pagingParameters.Sort, pagingParameters.SkipTotal);
         return result;
@@ -165,7 +165,7 @@ public static class PagedResult
 
     #region Helper
 
-    internal static IQueryable<T> ApplySortingParameters<T>(IQueryable<T> items, string? sortBy, SortType sort)
+    internal static IQueryable<T> ApplySortingParameters<T>(this IQueryable<T> items, string? sortBy, SortType sort)
     {
         bool useThenById = !string.Equals(nameof(BaseDataFields.Id), sortBy, StringComparison.OrdinalIgnoreCase) && (typeof(T).IsAssignableTo(typeof(BaseDataFields)) || typeof(T).IsAssignableTo(typeof(BaseDataFieldsDTO)));
         if (!string.IsNullOrEmpty(sortBy))

@@ -6,6 +6,12 @@ namespace blueControlAPI.Helper.Extensions
 {
     public static class EnumExtensions
     {
+        /// <summary>
+        /// Whether <paramref name="value"/> is one of the named members of its enum (the generated
+        /// EnumIsDefinedInterceptors answer the same per enum with a switch).
+        /// </summary>
+        public static bool IsDefined<T>(this T value) where T : struct, Enum => Enum.IsDefined(value);
+
         public static string GetOriginalName<T>(this T value) where T : struct, Enum
         {
             // Undefined values, such as a cast integer with no named member, have no name and
@@ -20,7 +26,7 @@ namespace blueControlAPI.Helper.Extensions
             }
             return descriptionAttribute.Name;
         }
-        public static T FromOriginalName<T>(string originalName) where T : struct, Enum
+        public static T FromOriginalName<T>(this string originalName) where T : struct, Enum
         {
             Type type = typeof(T);
             // Scans declared members in order; the first member whose original name matches
@@ -48,7 +54,7 @@ namespace blueControlAPI.Helper.Extensions
         /// Matches translations under the current culture ignoring case, e.g. "ja" matches "Ja";
         /// the first member that matches is returned, or null when none does.
         /// </summary>
-        public static T? FromLocalized<T>(string value, Func<T, string> translator) where T : struct, Enum
+        public static T? FromLocalized<T>(this string value, Func<T, string> translator) where T : struct, Enum
         {
             foreach (var enumValue in Enum.GetValues<T>())
             {

@@ -156,6 +156,106 @@ namespace blueControlAPI.Helper.Extensions
 
 		#endregion IfWhere...
 
+		#region IsOneOfIfSet
+
+		/// <summary>
+		/// Keeps the items whose <paramref name="selector"/> value is one of <paramref name="values"/>; without values the items stay as they are.
+		/// </summary>
+		/// <remarks>
+		/// <see cref="DatensatzOhneWertLong"/> (-1) among the values also keeps the items without a value (<see langword="null"/>).
+		/// </remarks>
+		public static IQueryable<TSource> IsOneOfIfSet<TSource, TValue>(this IQueryable<TSource> source, Expression<Func<TSource, TValue?>> selector, IEnumerable<TValue>? values) where TValue : struct, INumber<TValue>
+		{
+			if (values is null || values.AsReadOnlyList() is not { Count: > 0 } valueList)
+				return source;
+			// -1 stands for "no value", as DatensatzOhneWertLong and DatensatzOhneWertInt say.
+			var ohneWert = -TValue.One;
+			List<TValue?> ids = valueList.Where(v => v != ohneWert).Select(v => (TValue?)v).ToList();
+			if (valueList.Any(v => v == ohneWert))
+				ids.Add(null);
+			return source.Where(BuildContainsPredicate(selector, ids));
+		}
+
+		/// <inheritdoc cref="IsOneOfIfSet{TSource,TValue}(IQueryable{TSource},Expression{Func{TSource,TValue?}},IEnumerable{TValue}?)"/>
+		public static IQueryable<TSource> IsOneOfIfSet<TSource, TValue>(this IQueryable<TSource> source, Expression<Func<TSource, TValue>> selector, IEnumerable<TValue>? values)
+		{
+			if (values is null || values.AsReadOnlyList() is not { Count: > 0 } valueList)
+				return source;
+			if (typeof(TValue) == typeof(string) && valueList.Contains((TValue)(object)DatensatzOhneWertString))
+			{
+				// "" (DatensatzOhneWertString) stands for "no text": null or empty.
+				List<TValue> texts = valueList.Where(v => !Equals(v, DatensatzOhneWertString)).Append((TValue)(object)string.Empty).ToList();
+				var isIn = BuildContainsPredicate(selector, texts);
+				var isNull = Expression.Equal(selector.Body, Expression.Constant(null, typeof(TValue)));
+				return source.Where(Expression.Lambda<Func<TSource, bool>>(Expression.OrElse(isIn.Body, isNull), selector.Parameters));
+			}
+			return source.Where(BuildContainsPredicate(selector, valueList.ToList()));
+		}
+
+		/// <summary>
+		/// Keeps the items whose flag is one of the states in <paramref name="values"/>: 1 true, 0 false (see <see cref="TranslateBoolFilter"/>).
+		/// </summary>
+		/// <param name="useFallback">Without values only the items whose flag is false stay; otherwise all items stay.</param>
+		/// <param name="negate">Reads the flag inverted.</param>
+		public static IQueryable<TSource> IsOneOfIfSet<TSource>(this IQueryable<TSource> source, Expression<Func<TSource, bool>> selector, IEnumerable<long>? values, bool useFallback = false, bool negate = false)
+		{
+			var (_, hasFalse, hasTrue) = TranslateBoolFilter(values ?? [], useFallback);
+			if (hasFalse && hasTrue)
+				return source;
+			Expression flag = negate ? Expression.Not(selector.Body) : selector.Body;
+			Expression body = (hasFalse, hasTrue) switch
+			{
+				(false, true) => flag,
+				(true, false) => Expression.Not(flag),
+				_ => Expression.Constant(false),
+			};
+			return source.Where(Expression.Lambda<Func<TSource, bool>>(body, selector.Parameters));
+		}
+
+		/// <summary>
+		/// Keeps the items whose nullable flag is one of the states in <paramref name="values"/>: 1 true, 0 false, -1 (<see cref="DatensatzOhneWertLong"/>) no value.
+		/// </summary>
+		/// <param name="useFallback">Without values only the items whose flag is false stay; otherwise all items stay.</param>
+		/// <param name="nullIsFalse">A flag without value counts as false.</param>
+		public static IQueryable<TSource> IsOneOfIfSet<TSource>(this IQueryable<TSource> source, Expression<Func<TSource, bool?>> selector, IEnumerable<long>? values, bool useFallback, bool nullIsFalse)
+		{
+			var (hasUntouched, hasFalse, hasTrue) = TranslateBoolFilter(values ?? [], useFallback);
+			if (nullIsFalse)
+				hasUntouched = hasFalse;
+			if (hasUntouched && hasFalse && hasTrue)
+				return source;
+			Expression Is(bool? value) => Expression.Equal(selector.Body, Expression.Constant(value, typeof(bool?)));
+			Expression body = Expression.Constant(false);
+			if (hasTrue)
+				body = Expression.OrElse(body, Is(true));
+			if (hasFalse)
+				body = Expression.OrElse(body, Is(false));
+			if (hasUntouched)
+				body = Expression.OrElse(body, Is(null));
+			return source.Where(Expression.Lambda<Func<TSource, bool>>(body, selector.Parameters));
+		}
+
+		/// <summary>
+		/// Keeps the items whose id (<paramref name="selector"/>) <paramref name="idFilter"/> lets through: all, none or those of its list.
+		/// </summary>
+		public static IQueryable<TSource> ApplyIdFilter<TSource>(this IQueryable<TSource> source, Expression<Func<TSource, long>> selector, IdFilter idFilter) =>
+			idFilter.FilterType switch
+			{
+				IdFilter.Type.All => source,
+				IdFilter.Type.None => source.Where(_ => false),
+				_ => source.Where(BuildContainsPredicate(selector, idFilter.Ids.ToList())),
+			};
+
+		private static Expression<Func<TSource, bool>> BuildContainsPredicate<TSource, TValue>(Expression<Func<TSource, TValue>> selector, List<TValue> values)
+		{
+			// Read from a closure, so a query provider passes the values as a parameter.
+			Expression<Func<IEnumerable<TValue>>> valuesClosure = () => values;
+			var contains = Expression.Call(typeof(Enumerable), nameof(Enumerable.Contains), [typeof(TValue)], valuesClosure.Body, selector.Body);
+			return Expression.Lambda<Func<TSource, bool>>(contains, selector.Parameters);
+		}
+
+		#endregion IsOneOfIfSet
+
 		#region Translate...
 
 		/// <summary>
@@ -345,6 +445,12 @@ namespace blueControlAPI.Helper.Extensions
 			// The value is cast to nullable so that Max on an empty set returns null instead of
 			// throwing.
 			var value = await items.Select(selector).MaxAsync(v => (TValue?)v);
+			return value is { } v ? v + TValue.One : minValue;
+		}
+		/// <inheritdoc cref="GetNextValueAsync{TEntity,TValue}(IQueryable{TEntity},Expression{Func{TEntity,TValue}},TValue)"/>
+		public static TValue GetNextValue<TEntity, TValue>(this IQueryable<TEntity> items, Expression<Func<TEntity, TValue>> selector, TValue minValue) where TValue : struct, INumber<TValue>
+		{
+			var value = items.Select(selector).Max(v => (TValue?)v);
 			return value is { } v ? v + TValue.One : minValue;
 		}
 
