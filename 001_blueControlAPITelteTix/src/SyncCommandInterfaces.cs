@@ -58,3 +58,15 @@ namespace blueControlAPI.WhComm.Zkz {
     }
   }
 }
+
+namespace blueControlAPI.WhComm.Transponder {
+  public sealed partial class SyncResponse : IOneOfResult {
+    public string ResultCaseName => ResultCase.ToString();
+  }
+}
+
+namespace blueControlAPI.WhComm.Common {
+  public sealed partial class UpdateFirmwareResponseOrError : IOneOfResult {
+    public string ResultCaseName => ResultCase.ToString();
+  }
+}

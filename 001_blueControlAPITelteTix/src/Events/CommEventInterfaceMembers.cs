@@ -1,5 +1,12 @@
 namespace blueControlAPI.WhComm.Events {
 
+  public sealed partial class Time {
+    /// <summary>
+    /// The message set in the payload oneof; null when none is set.
+    /// </summary>
+    public global::Google.Protobuf.IMessage Payload => payload_ as global::Google.Protobuf.IMessage;
+  }
+
   public sealed partial class Update {
     /// <summary>
     /// The message set in the payload oneof; null when none is set.
@@ -50,6 +57,41 @@ namespace blueControlAPI.WhComm.Events {
         bool IAccessMonitoring.Door2PowerOff => false;
         bool IAccessMonitoring.Door2PowerOn => false;
         bool IAccessMonitoring.DoorAlarmRelayOn => false;
+      }
+
+      public sealed partial class SuccessBookupData : ICommTapEvent {
+        uint? ICommTapEvent.IdentmediumLanbeNex => IdMedium;
+
+        /// <summary>
+        /// This message carries no component id, so it always reports null.
+        /// </summary>
+        uint? ICommTapEvent.TuerkomponenteComponentId => null;
+      }
+
+      public sealed partial class VnEvents : ICommTapEvent {
+        /// <summary>
+        /// Medium and door component of the transponder event; null when no event is set.
+        /// </summary>
+        uint? ICommTapEvent.IdentmediumLanbeNex => Event?.IdMedium;
+        uint? ICommTapEvent.TuerkomponenteComponentId => Event?.ComponentId;
+      }
+
+      public sealed partial class RVnTransactLocal : ICommTapEvent {
+        uint? ICommTapEvent.IdentmediumLanbeNex => IdMedium;
+
+        /// <summary>
+        /// This message carries no component id, so it always reports null.
+        /// </summary>
+        uint? ICommTapEvent.TuerkomponenteComponentId => null;
+      }
+
+      public sealed partial class RVnTransactGlobalViral : ICommTapEvent {
+        uint? ICommTapEvent.IdentmediumLanbeNex => IdMedium;
+
+        /// <summary>
+        /// This message carries no component id, so it always reports null.
+        /// </summary>
+        uint? ICommTapEvent.TuerkomponenteComponentId => null;
       }
     }
   }

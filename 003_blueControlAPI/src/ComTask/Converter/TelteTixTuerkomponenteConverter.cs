@@ -24,16 +24,16 @@ internal static class WhCommTuerkomponenteConverter
     public static DauerfreigabeModi DauerfreigabeModusFromTelteTixOfficeMode(DoorParameter.Types.OfficeMode officeMode) =>
         officeMode switch
         {
-            DoorParameter.Types.OfficeMode.Disabled => DauerfreigabeModi.Deaktiviert,
-            DoorParameter.Types.OfficeMode.ManEMAMSchedule => DauerfreigabeModi.ManuellEinManuellAusSchlBerech,
-            DoorParameter.Types.OfficeMode.ManEMANoTime => DauerfreigabeModi.ManuellEinManuellAusUneinge,
-            DoorParameter.Types.OfficeMode.AEMANoManual => DauerfreigabeModi.AutoEinAutoAusKeinManuell,
-            DoorParameter.Types.OfficeMode.AEMAManOPendingMAP => DauerfreigabeModi.AutoEinAutoAusManuellDfgZp,
-            DoorParameter.Types.OfficeMode.AEMAManOPendingSchedule => DauerfreigabeModi.AutoEinAutoAusManuellSchlBerech,
-            DoorParameter.Types.OfficeMode.AMAMEPendingManP => DauerfreigabeModi.AutoAusManuellEinManuellDfgZp,
-            DoorParameter.Types.OfficeMode.AMAMEPendingSchedule => DauerfreigabeModi.AutoAusManuellEinManuellSchlBerech,
-            DoorParameter.Types.OfficeMode.AMARelative => DauerfreigabeModi.AutoAusRelativ,
-            DoorParameter.Types.OfficeMode.Presence => DauerfreigabeModi.Praesenzdauerfreigabe,
+            DoorParameter.Types.OfficeMode.Deaktiviert => DauerfreigabeModi.Deaktiviert,
+            DoorParameter.Types.OfficeMode.ManuellEinAusInnerhalbDerSchluesselberechtigung => DauerfreigabeModi.ManuellEinManuellAusSchlBerech,
+            DoorParameter.Types.OfficeMode.ManuellEinInnerhalbDerSchluesselberechtigungManuellAusUneingeschraenkt => DauerfreigabeModi.ManuellEinManuellAusUneinge,
+            DoorParameter.Types.OfficeMode.AutoEinAutoAusKeinManuellerEingriff => DauerfreigabeModi.AutoEinAutoAusKeinManuell,
+            DoorParameter.Types.OfficeMode.AutoEinAutoAusManuellEinManuellAusInnerhalbDfgZeitprofil => DauerfreigabeModi.AutoEinAutoAusManuellDfgZp,
+            DoorParameter.Types.OfficeMode.AutoEinAutoAusManuellEinManuellAusInnerhalbDerSchluesselberechtigung => DauerfreigabeModi.AutoEinAutoAusManuellSchlBerech,
+            DoorParameter.Types.OfficeMode.AutoAusManuellEinManuellAusInnerhalbDfgZeitprofil => DauerfreigabeModi.AutoAusManuellEinManuellDfgZp,
+            DoorParameter.Types.OfficeMode.AutoAusManuellEinManuellAusInnerhalbDerSchluesselberechtigung => DauerfreigabeModi.AutoAusManuellEinManuellSchlBerech,
+            DoorParameter.Types.OfficeMode.AutoAusRelativManuellEinManuellAusInnerhalbDerSchluesselberechtigung => DauerfreigabeModi.AutoAusRelativ,
+            DoorParameter.Types.OfficeMode.Praesenzdauerfreigabe => DauerfreigabeModi.Praesenzdauerfreigabe,
             _ => throw new ArgumentOutOfRangeException(nameof(officeMode), officeMode, null)
         };
 
@@ -46,17 +46,17 @@ internal static class WhCommTuerkomponenteConverter
     public static DoorParameter.Types.OfficeMode DauerfreigabeModusToWhCommOfficeMode(DauerfreigabeModi? dauerfreigabeModus) =>
         dauerfreigabeModus switch
         {
-            DauerfreigabeModi.Deaktiviert => DoorParameter.Types.OfficeMode.Disabled,
-            null => DoorParameter.Types.OfficeMode.Disabled,
-            DauerfreigabeModi.ManuellEinManuellAusSchlBerech => DoorParameter.Types.OfficeMode.ManEMAMSchedule,
-            DauerfreigabeModi.ManuellEinManuellAusUneinge => DoorParameter.Types.OfficeMode.ManEMANoTime,
-            DauerfreigabeModi.AutoEinAutoAusKeinManuell => DoorParameter.Types.OfficeMode.AEMANoManual,
-            DauerfreigabeModi.AutoEinAutoAusManuellDfgZp => DoorParameter.Types.OfficeMode.AEMAManOPendingMAP,
-            DauerfreigabeModi.AutoEinAutoAusManuellSchlBerech => DoorParameter.Types.OfficeMode.AEMAManOPendingSchedule,
-            DauerfreigabeModi.AutoAusManuellEinManuellDfgZp => DoorParameter.Types.OfficeMode.AMAMEPendingManP,
-            DauerfreigabeModi.AutoAusManuellEinManuellSchlBerech => DoorParameter.Types.OfficeMode.AMAMEPendingSchedule,
-            DauerfreigabeModi.AutoAusRelativ => DoorParameter.Types.OfficeMode.AMARelative,
-            DauerfreigabeModi.Praesenzdauerfreigabe => DoorParameter.Types.OfficeMode.Presence,
+            DauerfreigabeModi.Deaktiviert => DoorParameter.Types.OfficeMode.Deaktiviert,
+            null => DoorParameter.Types.OfficeMode.Deaktiviert,
+            DauerfreigabeModi.ManuellEinManuellAusSchlBerech => DoorParameter.Types.OfficeMode.ManuellEinAusInnerhalbDerSchluesselberechtigung,
+            DauerfreigabeModi.ManuellEinManuellAusUneinge => DoorParameter.Types.OfficeMode.ManuellEinInnerhalbDerSchluesselberechtigungManuellAusUneingeschraenkt,
+            DauerfreigabeModi.AutoEinAutoAusKeinManuell => DoorParameter.Types.OfficeMode.AutoEinAutoAusKeinManuellerEingriff,
+            DauerfreigabeModi.AutoEinAutoAusManuellDfgZp => DoorParameter.Types.OfficeMode.AutoEinAutoAusManuellEinManuellAusInnerhalbDfgZeitprofil,
+            DauerfreigabeModi.AutoEinAutoAusManuellSchlBerech => DoorParameter.Types.OfficeMode.AutoEinAutoAusManuellEinManuellAusInnerhalbDerSchluesselberechtigung,
+            DauerfreigabeModi.AutoAusManuellEinManuellDfgZp => DoorParameter.Types.OfficeMode.AutoAusManuellEinManuellAusInnerhalbDfgZeitprofil,
+            DauerfreigabeModi.AutoAusManuellEinManuellSchlBerech => DoorParameter.Types.OfficeMode.AutoAusManuellEinManuellAusInnerhalbDerSchluesselberechtigung,
+            DauerfreigabeModi.AutoAusRelativ => DoorParameter.Types.OfficeMode.AutoAusRelativManuellEinManuellAusInnerhalbDerSchluesselberechtigung,
+            DauerfreigabeModi.Praesenzdauerfreigabe => DoorParameter.Types.OfficeMode.Praesenzdauerfreigabe,
             _ => throw new ArgumentOutOfRangeException(nameof(dauerfreigabeModus), dauerfreigabeModus, null)
         };
 
@@ -69,10 +69,10 @@ internal static class WhCommTuerkomponenteConverter
     public static WhComm.Tap.OpenDoorCommand.Types.Mode RemoteReleaseModusToTapWhCommValue(ITuerkomponentenManager.RemoteReleaseModus modus) =>
         modus switch
         {
-            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => WhComm.Tap.OpenDoorCommand.Types.Mode.SetPermanent,
-            ITuerkomponentenManager.RemoteReleaseModus.Reset => WhComm.Tap.OpenDoorCommand.Types.Mode.Reset,
-            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => WhComm.Tap.OpenDoorCommand.Types.Mode.Temporary,
-            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => WhComm.Tap.OpenDoorCommand.Types.Mode.UnlockTime,
+            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => WhComm.Tap.OpenDoorCommand.Types.Mode.OpenPermanent,
+            ITuerkomponentenManager.RemoteReleaseModus.Reset => WhComm.Tap.OpenDoorCommand.Types.Mode.ResetActor,
+            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => WhComm.Tap.OpenDoorCommand.Types.Mode.OpenWithActorDynamicTime,
+            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => WhComm.Tap.OpenDoorCommand.Types.Mode.OpenWithStandardReleaseTime,
             _ => throw new ArgumentOutOfRangeException(nameof(modus))
         };
 
@@ -85,10 +85,10 @@ internal static class WhCommTuerkomponenteConverter
     public static WhComm.Zkz.OpenDoorCommand.Types.Mode RemoteReleaseModusToZkzWhCommValue(ITuerkomponentenManager.RemoteReleaseModus modus) =>
         modus switch
         {
-            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => WhComm.Zkz.OpenDoorCommand.Types.Mode.SetPermanent,
-            ITuerkomponentenManager.RemoteReleaseModus.Reset => WhComm.Zkz.OpenDoorCommand.Types.Mode.Reset,
-            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => WhComm.Zkz.OpenDoorCommand.Types.Mode.Temporary,
-            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => WhComm.Zkz.OpenDoorCommand.Types.Mode.UnlockTime,
+            ITuerkomponentenManager.RemoteReleaseModus.DauerhaftFreigeben => WhComm.Zkz.OpenDoorCommand.Types.Mode.OpenPermanent,
+            ITuerkomponentenManager.RemoteReleaseModus.Reset => WhComm.Zkz.OpenDoorCommand.Types.Mode.ResetActor,
+            ITuerkomponentenManager.RemoteReleaseModus.FreigabeAufZeit => WhComm.Zkz.OpenDoorCommand.Types.Mode.OpenWithActorDynamicTime,
+            ITuerkomponentenManager.RemoteReleaseModus.NachFreigabeZeitAusTuerparametern => WhComm.Zkz.OpenDoorCommand.Types.Mode.OpenWithStandardReleaseTime,
             _ => throw new ArgumentOutOfRangeException(nameof(modus))
         };
 }

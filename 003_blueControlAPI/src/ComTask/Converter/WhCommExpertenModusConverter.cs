@@ -63,7 +63,7 @@ internal static class WhCommExpertenModusConverter
             case TimestampValueUpdateDto timestampValueUpdateDto:
                 // Timestamp.FromDateTime rejects any DateTime whose Kind is not Utc, so the value
                 // is marked as UTC first; its clock value is not shifted.
-                parameterUpdate = new ParameterUpdate { Path = { parameterUpdateDto.Path }, TimestampValue = Timestamp.FromDateTime(timestampValueUpdateDto.Value.AssumeUtcKind()) };
+                parameterUpdate = new ParameterUpdate { Path = { parameterUpdateDto.Path }, TimestampValue = global::Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(timestampValueUpdateDto.Value.AssumeUtcKind()) };
                 break;
             default:
                 throw new ArgumentOutOfRangeException(nameof(parameterUpdateDto), parameterUpdateDto.GetType().Name, "Unsupported value type");
@@ -155,6 +155,7 @@ internal static class WhCommExpertenModusConverter
             Key = parameter.Key,
             Name = parameter.Name,
             Comment = parameter.Comment,
+            Value = null!, // set below, once the value case is known
         };
 
         ValueDto value;
@@ -220,7 +221,7 @@ internal static class WhCommExpertenModusConverter
                     MinValue = timestampValue.MinValue.ToDateTimeUtc(),
                     MaxValue = timestampValue.MaxValue.ToDateTimeUtc(),
                     DefaultValue = timestampValue.DefaultValue.ToDateTimeUtc(),
-                    Precision = timestampValue.Precision,
+                    Precision = (TimestampValuePrecision)timestampValue.Precision,
                 };
                 break;
             default:

@@ -55,19 +55,19 @@ namespace blueControlAPI.Datamodell.DataManager
             // Log the completion of the step that has just been left.
             var aktion = previousStep switch
             {
-                FirmwareUpdateProgress.Types.Step.Verify => hardwareType switch
+                FirmwareUpdateProgress.Types.Step.ValidatingUpdateFile => hardwareType switch
                 {
                     HardwareTyp.EtbMotoreinheit => TuerkomponentenAktionDTO.Type.MotorUnitFirmwareUpdateVerified,
                     HardwareTyp.Steuereinheit => TuerkomponentenAktionDTO.Type.ControlUnitFirmwareUpdateVerified,
                     _ => TuerkomponentenAktionDTO.Type.FirmwareUpdateVerified,
                 },
-                FirmwareUpdateProgress.Types.Step.Authorize => hardwareType switch
+                FirmwareUpdateProgress.Types.Step.AuthorizeUpdate => hardwareType switch
                 {
                     HardwareTyp.EtbMotoreinheit => TuerkomponentenAktionDTO.Type.MotorUnitFirmwareUpdateAuthorized,
                     HardwareTyp.Steuereinheit => TuerkomponentenAktionDTO.Type.ControlUnitFirmwareUpdateAuthorized,
                     _ => TuerkomponentenAktionDTO.Type.FirmwareUpdateAuthorized,
                 },
-                FirmwareUpdateProgress.Types.Step.Upload => hardwareType switch
+                FirmwareUpdateProgress.Types.Step.UploadUpdate => hardwareType switch
                 {
                     HardwareTyp.EtbMotoreinheit => TuerkomponentenAktionDTO.Type.MotorUnitFirmwareUpdateUploadComplete,
                     HardwareTyp.Steuereinheit => TuerkomponentenAktionDTO.Type.ControlUnitFirmwareUpdateUploadComplete,
@@ -86,13 +86,13 @@ namespace blueControlAPI.Datamodell.DataManager
             // Log the start of the step that has just been entered.
             aktion = progress.Step switch
             {
-                FirmwareUpdateProgress.Types.Step.Install => hardwareType switch
+                FirmwareUpdateProgress.Types.Step.InstallUpdate => hardwareType switch
                 {
                     HardwareTyp.EtbMotoreinheit => TuerkomponentenAktionDTO.Type.MotorUnitFirmwareUpdateInstallationStarted,
                     HardwareTyp.Steuereinheit => TuerkomponentenAktionDTO.Type.ControlUnitFirmwareUpdateInstallationStarted,
                     _ => TuerkomponentenAktionDTO.Type.FirmwareUpdateInstallationStarted,
                 },
-                FirmwareUpdateProgress.Types.Step.Finished => hardwareType switch
+                FirmwareUpdateProgress.Types.Step.Done => hardwareType switch
                 {
                     HardwareTyp.EtbMotoreinheit => TuerkomponentenAktionDTO.Type.MotorUnitFirmwareUpdateInstallationFinished,
                     HardwareTyp.Steuereinheit => TuerkomponentenAktionDTO.Type.ControlUnitFirmwareUpdateInstallationFinished,

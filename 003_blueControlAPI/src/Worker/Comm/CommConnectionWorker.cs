@@ -72,7 +72,7 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
                 return new GeraeteDTO(1, (long)response.Response.Lanbenex, GeraeteType.Bxp,
                     null, "BXP", ipOrHostname, port, null, null);
 
-            case GetConnectedDeviceTypeResponse.Types.Type.Etb:
+            case GetConnectedDeviceTypeResponse.Types.Type.Comserver:
                 // A COM server requires at least the advanced licence, so the basic licence is
                 // rejected here.
                 if (await anlagenInfo.IsBasicLizenzAsync())
@@ -81,13 +81,13 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
                 }
 
                 // Vendors other than Wut or Moxa are kept as Unbekannt instead of being rejected.
-                var serverHersteller = response.Response.Vendor.Equals(GetConnectedDeviceTypeResponse.Types.Vendor.Wut) ? COMServerHersteller.WundT :
+                var serverHersteller = response.Response.Vendor.Equals(GetConnectedDeviceTypeResponse.Types.Vendor.WiesemannUndTheis) ? COMServerHersteller.WundT :
                     response.Response.Vendor.Equals(GetConnectedDeviceTypeResponse.Types.Vendor.Moxa) ? COMServerHersteller.Moxa :
                     COMServerHersteller.Unbekannt;
 
                 return new GeraeteDTO(1, null, GeraeteType.ComServer, serverHersteller, "", ipOrHostname, port, null, null);
 
-            case GetConnectedDeviceTypeResponse.Types.Type.EpgEle:
+            case GetConnectedDeviceTypeResponse.Types.Type.Zkz:
                 // The EpgEle device type is accepted only with the ultimate licence.
                 if (!await anlagenInfo.IsUltimateLizenzAsync())
                 {
@@ -97,7 +97,7 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
                 return new GeraeteDTO(1, (long)response.Response.Lanbenex, GeraeteType.Zkz,
                     null, "BE ZKZ", ipOrHostname, port, null, null);
 
-            case GetConnectedDeviceTypeResponse.Types.Type.Unknown:
+            case GetConnectedDeviceTypeResponse.Types.Type.UnknownType:
                 return new GeraeteDTO(1, null, GeraeteType.Unbekannt, null, "", ipOrHostname, port, null, null);
 
             // A type value not handled above is reported as if no device had been found.
@@ -129,7 +129,7 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         var request = new CheckConnectionPathRequest
         {
             BxpConnection = bxpConnection,
-            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.ProgadaptBxpEtb,
+            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.Progadapt,
         };
 
         var response = await _connectionClient.CheckConnectionPathAsync(request);
@@ -137,7 +137,7 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         {
             // NoDevice means nothing answered on the path, which is a normal outcome and yields
             // three nulls; every other error is thrown.
-            if (error.InfoCase == WhComm.Common.ErrorResponse.InfoOneofCase.NoDevice)
+            if (error.InfoCase == WhComm.Common.ErrorResponse.InfoOneofCase.NoDeviceFoundError)
             {
                 return (null, null, null);
             }
@@ -151,8 +151,8 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         var eKernV2 = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.Bxp); // Hier sind die Typen etwas irreführend, EKernV2 wird als BXP bezeichnet.
         // Crossed on purpose to match the line above; changing only one of the two would report
         // the same device twice.
-        var bxp = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.EKernV2); // Hier sind die Typen etwas irreführend, BXP wird als EKernV2 bezeichnet.
-        var etb = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.MbusDevice);
+        var bxp = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.Bxprffe); // Hier sind die Typen etwas irreführend, BXP wird als EKernV2 bezeichnet.
+        var etb = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.Progadapt);
 
         // Callers read the tuple by position, so the order eKernV2, bxp, etb must stay as declared
         // in the return type.
@@ -180,10 +180,10 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         var request = new CheckConnectionPathRequest
         {
             ProgadaptConnection = progadaptConnection,
-            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.ProgadaptBxpEtb,
+            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.Progadapt,
         };
 
-        var result = await CheckSingleConnectionPathAsync(request, CheckConnectionPathResponse.Types.Typ.MbusDevice);
+        var result = await CheckSingleConnectionPathAsync(request, CheckConnectionPathResponse.Types.Typ.Progadapt);
         return result;
     }
 
@@ -192,10 +192,10 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         var request = new CheckConnectionPathRequest
         {
             ProgadaptConnection = await MakeProgadaptConnectionAsync(benutzer, userSessionId),
-            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.ProgadaptEpg,
+            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.Door,
         };
 
-        var result = await CheckSingleConnectionPathAsync(request, CheckConnectionPathResponse.Types.Typ.Epg);
+        var result = await CheckSingleConnectionPathAsync(request, CheckConnectionPathResponse.Types.Typ.Door);
         return result;
     }
 
@@ -204,25 +204,25 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         var request = new CheckConnectionPathRequest
         {
             ProgadaptConnection = await MakeProgadaptConnectionAsync(benutzer, userSessionId),
-            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.ProgadaptEpgBxpEtb,
+            SearchDepth = CheckConnectionPathRequest.Types.SearchDepth.ControlOrEtbMotorUnit,
         };
 
         var response = await _connectionClient.CheckConnectionPathAsync(request);
         // Unlike the other checks, every error except NoDevice is handed to ThrowIfError here, so
         // a missing device gives (null, null) instead of an exception.
-        if (response.Error is { } error && error.InfoCase == WhComm.Common.ErrorResponse.InfoOneofCase.NoDevice)
+        if (response.Error is { } error && error.InfoCase == WhComm.Common.ErrorResponse.InfoOneofCase.NoDeviceFoundError)
         {
             return (null, null);
         }
 
         response.Error.ThrowIfError();
 
-        var doorInfo = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.Epg);
+        var doorInfo = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.Door);
 
         // A door reports its communication unit either as an EpgEle or as an EtbMotor entry; the
         // EpgEle entry wins when both are present.
-        var commUnitInfo = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.EpgEle)
-                  ?? GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.EtbMotor);
+        var commUnitInfo = GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.ControlUnit)
+                  ?? GetCommInfoDto(response, CheckConnectionPathResponse.Types.Typ.EtbMotorUnit);
 
         return (DoorInfo: doorInfo, CommUnitInfo: commUnitInfo);
     }
@@ -236,7 +236,7 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         var response = await _connectionClient.CheckConnectionPathAsync(checkConnectionPathRequest);
         if (response.Error is { } error)
         {
-            if (error.InfoCase == WhComm.Common.ErrorResponse.InfoOneofCase.NoDevice)
+            if (error.InfoCase == WhComm.Common.ErrorResponse.InfoOneofCase.NoDeviceFoundError)
             {
                 return null;
             }
@@ -277,29 +277,29 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
     /// </summary>
     internal static HardwareTyp FromWhCommVersionHardwareType(WhComm.Common.HardwareType hardwareType) => hardwareType switch
     {
-        WhComm.Common.HardwareType.Bja81 => HardwareTyp.EKern01,
-        WhComm.Common.HardwareType.Bja82 => HardwareTyp.EKern21,
-        WhComm.Common.HardwareType.Etb => HardwareTyp.EtbIm,
+        WhComm.Common.HardwareType.Zyl01 => HardwareTyp.EKern01,
+        WhComm.Common.HardwareType.Zyl21 => HardwareTyp.EKern21,
+        WhComm.Common.HardwareType.EtbIm => HardwareTyp.EtbIm,
         WhComm.Common.HardwareType.OfflineLeser => HardwareTyp.OfflineLeser,
-        WhComm.Common.HardwareType.eKern => HardwareTyp.BE6x,
-        WhComm.Common.HardwareType.eKern7 => HardwareTyp.BE80,
-        WhComm.Common.HardwareType.Ir => HardwareTyp.EtbIr,
-        WhComm.Common.HardwareType.StandardControlUnit => HardwareTyp.Steuereinheit,
+        WhComm.Common.HardwareType.Be6X => HardwareTyp.BE6x,
+        WhComm.Common.HardwareType.Be80 => HardwareTyp.BE80,
+        WhComm.Common.HardwareType.EtbIr => HardwareTyp.EtbIr,
+        WhComm.Common.HardwareType.Steuereinheit => HardwareTyp.Steuereinheit,
         WhComm.Common.HardwareType.Tt35 => HardwareTyp.TT35Anzeigedisplay,
-        WhComm.Common.HardwareType.EtbMotor => HardwareTyp.EtbMotoreinheit,
+        WhComm.Common.HardwareType.EtbMotoreinheit => HardwareTyp.EtbMotoreinheit,
         WhComm.Common.HardwareType.OfflineLeserSr => HardwareTyp.OfflineLeserSr,
-        WhComm.Common.HardwareType.Ele => HardwareTyp.ZKZ,
+        WhComm.Common.HardwareType.Zkz => HardwareTyp.ZKZ,
         WhComm.Common.HardwareType.Tap => HardwareTyp.TAP,
         WhComm.Common.HardwareType.OnlineLeser => HardwareTyp.OnlineLeser,
         WhComm.Common.HardwareType.TapSr => HardwareTyp.TapSr,
         WhComm.Common.HardwareType.OnlineLeserSr => HardwareTyp.OnlineLeserSr,
-        WhComm.Common.HardwareType.ProgadaptV2 => HardwareTyp.Programmieradapter,
-        WhComm.Common.HardwareType.BxpLinuxTx28RfFrontend => HardwareTyp.BxpRfFrontend,
+        WhComm.Common.HardwareType.ProgAdapterV0V1 => HardwareTyp.Programmieradapter,
+        WhComm.Common.HardwareType.BxpRfFrontend => HardwareTyp.BxpRfFrontend,
         WhComm.Common.HardwareType.BxpLinuxTx28 => HardwareTyp.BxpLinuxTx28,
-        WhComm.Common.HardwareType.ProgadaptV3 => HardwareTyp.ProgrammieradapterLayoutV3,
+        WhComm.Common.HardwareType.ProgAdapterV3V4 => HardwareTyp.ProgrammieradapterLayoutV3,
         WhComm.Common.HardwareType.BxpLinuxTxmp => HardwareTyp.BxpLinuxTxmp,
         WhComm.Common.HardwareType.BxpLinuxTxmpYocto5 => HardwareTyp.BxpLinuxTxmpYocto5,
-        WhComm.Common.HardwareType.SecurityControl => HardwareTyp.BEA,
+        WhComm.Common.HardwareType.Bea => HardwareTyp.BEA,
         WhComm.Common.HardwareType.BsBxpLinuxTx28 => HardwareTyp.BsBxpLinuxTx28,
         WhComm.Common.HardwareType.BsBxpLinuxTxmp => HardwareTyp.BsBxpLinuxTxmp,
         WhComm.Common.HardwareType.BsBxpLinuxTxmpYocto5 => HardwareTyp.BsBxpLinuxTxmpYocto5,

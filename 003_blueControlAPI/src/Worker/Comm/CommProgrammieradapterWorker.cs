@@ -55,10 +55,10 @@ public sealed class CommProgrammieradapterWorker : CommBaseWorker, ICommProgramm
             var progress = response.AssertExpectedResultCase(p => p.Progress);
             await onUpdateProgress(progress);
 
-            // The version is recorded on the serial connection manager when the TestingFirmware
+            // The version is recorded on the serial connection manager when the NewVersion
             // step reports one; a later matching step overwrites it.
             if (progress is not null
-                && progress.Step == Common.FirmwareUpdateProgress.Types.Step.TestingFirmware
+                && progress.Step == Common.FirmwareUpdateProgress.Types.Step.NewVersion
                 && progress.Version is not null)
             {
                 var webSerialConnectionManager = ApiEnvironment.ResolveService<IWebSerialConnectionManager>();

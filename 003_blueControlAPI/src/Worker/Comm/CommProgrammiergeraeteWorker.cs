@@ -566,7 +566,7 @@ public sealed class CommProgrammiergeraeteWorker :
         {
             var progress = response.AssertExpectedResultCase(p => p.Progress);
             await onUpdateProgress(progress);
-            if (progress is { Step: FirmwareUpdateProgress.Types.Step.Version, Version: { } version })
+            if (progress is { Step: FirmwareUpdateProgress.Types.Step.NewVersion, Version: { } version })
             {
                 var webSerialConnectionManager = ApiEnvironment.ResolveService<IWebSerialConnectionManager>();
                 webSerialConnectionManager.SetBxpRfFrontendFirmwareVersion(lanbeNex, version.Version_);
@@ -601,7 +601,7 @@ public sealed class CommProgrammiergeraeteWorker :
         {
             var progress = response.AssertExpectedResultCase(p => p.Progress);
             await onUpdateProgress(progress);
-            if (progress is { Step: FirmwareUpdateProgress.Types.Step.Version, Version: { } version })
+            if (progress is { Step: FirmwareUpdateProgress.Types.Step.NewVersion, Version: { } version })
             {
                 var webSerialConnectionManager = ApiEnvironment.ResolveService<IWebSerialConnectionManager>();
                 webSerialConnectionManager.SetBxpLinuxFirmwareVersion(lanbeNex, version.Version_);

@@ -579,19 +579,19 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
             var progress = response.UpdateBeaFirmware;
             await onUpdateProgress(progress.Progress);
             // The progress step that carries the installed version is remembered and the loop
-            // keeps reading. The loop ends at Completed or when the server closes the stream.
-            if (progress.Progress is { Step: FirmwareUpdateProgress.Types.Step.InstalledVersionFw, Version.Version_: { } versionString }
+            // keeps reading. The loop ends at Done or when the server closes the stream.
+            if (progress.Progress is { Step: FirmwareUpdateProgress.Types.Step.NewVersion, Version.Version_: { } versionString }
                 && VersionTriplet.TryParse(versionString, out installedVersion))
             {
                 continue;
             }
-            if (progress.Progress.Step == FirmwareUpdateProgress.Types.Step.Completed)
+            if (progress.Progress.Step == FirmwareUpdateProgress.Types.Step.Done)
             {
                 break;
             }
         }
         await sync.CompleteWriteAsync();
-        // Without a parseable installed version, the update counts as failed even if Completed was
+        // Without a parseable installed version, the update counts as failed even if Done was
         // received.
         if (installedVersion == null)
         {

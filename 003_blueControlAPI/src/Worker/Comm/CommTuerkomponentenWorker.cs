@@ -433,7 +433,7 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
             {
                 StartTime = startTimeUtc.ToCheckedTimestamp(),
                 EndTime = endTimeUtc.ToCheckedTimestamp(),
-                Day = isFeiertag ? DayChanging.Types.Day.Holiday : DayChanging.Types.Day.SpecialDay
+                Day = isFeiertag ? DayChanging.Types.Day.Feiertag : DayChanging.Types.Day.Sondertag
             };
             yield return dayChanging;
         }
@@ -800,8 +800,8 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
             FreeChoiceOfLockerConfig.Types.Mode.Standard => FreieSchrankwahlModes.Standard,
             FreeChoiceOfLockerConfig.Types.Mode.AutoOpenRelativeTime => FreieSchrankwahlModes.AutoOpenRelativeTime,
             FreeChoiceOfLockerConfig.Types.Mode.AutoOpenFixedTime => FreieSchrankwahlModes.AutoOpenFixedTime,
-            FreeChoiceOfLockerConfig.Types.Mode.AutoLockRelativeTime => FreieSchrankwahlModes.AutoLockRelativeTime,
-            FreeChoiceOfLockerConfig.Types.Mode.AutoLockFixedTime => FreieSchrankwahlModes.AutoLockFixedTime,
+            FreeChoiceOfLockerConfig.Types.Mode.AutoBlockRelativeTime => FreieSchrankwahlModes.AutoLockRelativeTime,
+            FreeChoiceOfLockerConfig.Types.Mode.AutoBlockFixedTime => FreieSchrankwahlModes.AutoLockFixedTime,
             _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
         };
 
@@ -812,8 +812,8 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
             FreieSchrankwahlModes.Standard => FreeChoiceOfLockerConfig.Types.Mode.Standard,
             FreieSchrankwahlModes.AutoOpenRelativeTime => FreeChoiceOfLockerConfig.Types.Mode.AutoOpenRelativeTime,
             FreieSchrankwahlModes.AutoOpenFixedTime => FreeChoiceOfLockerConfig.Types.Mode.AutoOpenFixedTime,
-            FreieSchrankwahlModes.AutoLockRelativeTime => FreeChoiceOfLockerConfig.Types.Mode.AutoLockRelativeTime,
-            FreieSchrankwahlModes.AutoLockFixedTime => FreeChoiceOfLockerConfig.Types.Mode.AutoLockFixedTime,
+            FreieSchrankwahlModes.AutoLockRelativeTime => FreeChoiceOfLockerConfig.Types.Mode.AutoBlockRelativeTime,
+            FreieSchrankwahlModes.AutoLockFixedTime => FreeChoiceOfLockerConfig.Types.Mode.AutoBlockFixedTime,
             _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
         };
 

@@ -128,9 +128,9 @@ public static class CommonRequestFactory
             DisplayStartMinuteOfDay = 0,
             DisplayStopMinuteOfDay = 0,
         };
-        // In ModeNone only the base fields are sent. The display configuration and all time fields
+        // In Disabled mode only the base fields are sent. The display configuration and all time fields
         // keep their defaults.
-        if (freeChoiceOfLockerConfig.Mode == WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.ModeNone)
+        if (freeChoiceOfLockerConfig.Mode == WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.Disabled)
         {
             return freeChoiceOfLockerConfig;
         }
@@ -139,16 +139,16 @@ public static class CommonRequestFactory
         // midnight; for example, 06:30 becomes 390.
         freeChoiceOfLockerConfig.AutoOpenOrBlockAbsoluteMinute = tuerkomponente.FreieSchrankwahlAutoOpenOrLockFixedTime is { } attempTime &&
                                                                  freeChoiceOfLockerConfig.Mode is
-                                                                     WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.ModeAutoOpenLockAttemptAbsolute
-                                                                     or WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.ModeAutoBlockLockAttemptAbsolute
+                                                                     WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.AutoOpenFixedTime
+                                                                     or WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.AutoBlockFixedTime
             ? (uint)attempTime.TotalMinutes()
             : 0;
 
         // The relative minutes only apply to the two relative modes. In every other mode the value
         // is 0.
         freeChoiceOfLockerConfig.AutoOpenOrBlockRelativeMinutes = freeChoiceOfLockerConfig.Mode
-                                                                     is WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.ModeAutoOpenAttempRelative
-                                                                     or WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.ModeAutoBlockAttempRelative
+                                                                     is WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.AutoOpenRelativeTime
+                                                                     or WhComm.Door.FreeChoiceOfLockerConfig.Types.Mode.AutoBlockRelativeTime
             ? (uint)(tuerkomponente.FreieSchrankwahlAutoOpenOrLockRelativeMinutes ?? 0)
             : 0;
 

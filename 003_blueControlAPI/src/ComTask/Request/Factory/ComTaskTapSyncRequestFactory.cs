@@ -98,13 +98,13 @@ public partial class ComTaskTapSyncRequestFactory : IComTaskTapSyncRequestFactor
             );
         }
 
-        // The first event decides the acknowledged type; any event kind other than relay, touchpad
-        // or NFC (including an unset oneof) throws.
+        // The first event decides the acknowledged type; any event kind other than time, update
+        // or TAP events (including an unset oneof) throws.
         TapEventType tapEventType = eventList[0].EventCase switch
         {
-            ReadEventsResponse.Types.Event.EventOneofCase.BleRelay => TapEventType.BleRelayEvent,
-            ReadEventsResponse.Types.Event.EventOneofCase.TouchPad => TapEventType.TouchpadEvent,
-            ReadEventsResponse.Types.Event.EventOneofCase.Nfc => TapEventType.NfcEvent,
+            ReadEventsResponse.Types.Event.EventOneofCase.Time => TapEventType.Time,
+            ReadEventsResponse.Types.Event.EventOneofCase.Update => TapEventType.Update,
+            ReadEventsResponse.Types.Event.EventOneofCase.TapEvents => TapEventType.TapEvents,
             _ => throw new ArgumentException(
                 $"Unexpected event type {eventList[0].EventCase} ({eventList[0].EventCase:D}) in response.",
                 nameof(eventResponse)

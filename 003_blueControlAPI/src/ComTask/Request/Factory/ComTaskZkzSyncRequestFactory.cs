@@ -115,9 +115,9 @@ namespace blueControlAPI.ComTask.Request.Factory
             // type.
             ZkzEventType pickUpEventType = eventList[0].EventCase switch
             {
-                ReadEventsResponse.Types.Event.EventOneofCase.IdentMediumIdentified => ZkzEventType.ZetBlueZkzPickupTypesIdentMedium,
-                ReadEventsResponse.Types.Event.EventOneofCase.ActorTriggered => ZkzEventType.ZetBlueZkzPickupTypesActor,
-                ReadEventsResponse.Types.Event.EventOneofCase.SectionLocked => ZkzEventType.ZetBlueZkzPickupTypesSection,
+                ReadEventsResponse.Types.Event.EventOneofCase.Time => ZkzEventType.Time,
+                ReadEventsResponse.Types.Event.EventOneofCase.Update => ZkzEventType.Update,
+                ReadEventsResponse.Types.Event.EventOneofCase.ZkzEvents => ZkzEventType.ZkzEvents,
                 _ => throw new ArgumentException(
                     $"Unexpected event type {eventList[0].EventCase} ({(ushort)eventList[0].EventCase}) in response.",
                     nameof(eventResponse))
@@ -177,9 +177,9 @@ namespace blueControlAPI.ComTask.Request.Factory
             UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType type = attachedComponentBauform switch
             {
                 TuerkomponenteDTO.Bauformen.Onlineleser =>
-                    UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Reader,
+                    UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.OnlineLeser,
                 TuerkomponenteDTO.Bauformen.TouchTerminal =>
-                    UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.PinTerminal,
+                    UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.PinTastatur,
                 _ => throw new ArgumentOutOfRangeException(nameof(attachedComponentBauform), attachedComponentBauform,
                     $@"Invalid Bauform {attachedComponentBauform}")
             };

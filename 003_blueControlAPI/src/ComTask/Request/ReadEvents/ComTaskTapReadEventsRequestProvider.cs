@@ -17,12 +17,9 @@ namespace blueControlAPI.ComTask.Request.ReadEvents
     /// </summary>
     protected override IReadOnlyList<TapEventType> EventTypes { get; } =
     [
-      TapEventType.Item1,
-      TapEventType.Item2,
-      TapEventType.Item3,
-      TapEventType.Item4,
-      TapEventType.Item5,
-      TapEventType.Item6,
+      TapEventType.Time,
+      TapEventType.Update,
+      TapEventType.TapEvents,
     ];
 
     protected override ComTaskSyncRequest MakeReadEventsRequest(TapEventType eventType)

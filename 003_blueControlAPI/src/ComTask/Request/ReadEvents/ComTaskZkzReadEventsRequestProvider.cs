@@ -12,15 +12,14 @@ namespace blueControlAPI.ComTask.Request.ReadEvents
     private readonly Factory.IComTaskSyncRequestFactory _requestFactory = comTaskSyncRequestFactory;
 
     /// <summary>
-    /// Order sets the polling sequence per component: log first, then actuator, media and media
-    /// control command events.
+    /// Order sets the polling sequence per component: time first, then firmware update and ZKZ
+    /// events.
     /// </summary>
     protected override IReadOnlyList<ZkzEventType> EventTypes { get; } =
     [
-      ZkzEventType.Log,
-      ZkzEventType.Aktor,
-      ZkzEventType.ZkzMedia,
-      ZkzEventType.ZkzMediaControlCommand
+      ZkzEventType.Time,
+      ZkzEventType.Update,
+      ZkzEventType.ZkzEvents
     ];
 
     protected override ComTaskSyncRequest MakeReadEventsRequest(ZkzEventType eventType)

@@ -90,19 +90,19 @@ public partial class EventInformationEventHandler(ILogger<EventInformationEventH
                         principal);
                     break;
 
-                case Status.BeaSetTimeStarted:
+                case Status.InfoBeaSetUtcTime:
                     await HandleBeaSetTimeEventAsync(identmedium, informationEvent, eventUtcDateTme, aktionenManager, principal);
                     break;
 
-                case Status.BeaBatteryStatusMsg:
+                case Status.InfoBeaBatteryStatus:
                     await HandleBeaBatteryStatusEventAsync(identmedium, informationEvent, eventUtcDateTme, identmedienManager, principal);
                     break;
 
-                case Status.VnTransactionBookup:
+                case Status.InfoVnTransactionBookup:
                     await HandleVnTransactionBookupEventAsync(identmedium, informationEvent, eventUtcDateTme, vnBefehleGlobalManager, principal);
                     break;
 
-                case Status.VnTransactionDelete:
+                case Status.InfoVnTransactionDelete:
                     await HandleVnTransactionDeleteEventAsync(identmedium, informationEvent, eventUtcDateTme, vnBefehleGlobalManager, principal);
                     break;
 

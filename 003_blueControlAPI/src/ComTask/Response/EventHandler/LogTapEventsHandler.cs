@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using static blueControlAPI.WhComm.Tap.ReadEventsResponse.Types;
 
 using LogLevel = Microsoft.Extensions.Logging.LogLevel;
+using Event = blueControlAPI.WhComm.Tap.ReadEventsResponse.Types.Event;
 
 namespace blueControlAPI.ComTask.Response.EventHandler;
 

@@ -79,7 +79,7 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
         // ReSharper disable ConvertToLambdaExpression
         [
             _handlerFactory.CreateTapEventInformationHandler(
-                e => e.Status == EventInformation.Types.Status.NewPinCode,
+                e => e.Status == EventInformation.Types.Status.InfoNewPinCode,
                 async (_, e, _, identMedium, _) =>
                 {
                     var data = e.InfoNewPinCodeData.PinCodeHashData;
@@ -88,53 +88,53 @@ internal class PINEventsResponseHandler : IComTaskEventHandler
                     await _schliessmedienManager.SetNewPinAsync(identMedium, data.Hash.ToByteArray(), data.SilentAlarmHash.ToByteArray(), data.Salt.ToByteArray());
                 }),
             _handlerFactory.CreateZkzEventInformationHandler(
-                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.NewPinCode,
+                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.InfoNewPinCode,
                 async (_, e, _, identMedium, _) =>
                 {
                     var data = e.InfoNewPinCodeData.PinCodeHashData;
                     await _schliessmedienManager.SetNewPinAsync(identMedium, data.Hash.ToByteArray(), data.SilentAlarmHash.ToByteArray(), data.Salt.ToByteArray());
                 }),
             _handlerFactory.CreateTapEventInformationHandler(
-                e => e.Status == EventInformation.Types.Status.PinOk,
+                e => e.Status == EventInformation.Types.Status.InfoPinCodeRetryCounterReset,
                 async (_, _, _, identMedium, _) =>
                 {
                     // A correct PIN clears the wrong-attempt count for that identification medium.
                     await _schliessmedienManager.ResetPinAttemptsAsync(identMedium);
                 }),
             _handlerFactory.CreateZkzEventInformationHandler(
-                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.PinOk,
+                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.InfoPinCodeRetryCounterReset,
                 async (_, _, _, identMedium, _) =>
                 {
                     await _schliessmedienManager.ResetPinAttemptsAsync(identMedium);
                 }),
             _handlerFactory.CreateTapEventInformationHandler(
-                e => e.Status == EventInformation.Types.Status.SilentAlarm,
+                e => e.Status == EventInformation.Types.Status.InfoSilentAlarm,
                 async (time, _, dc, identMedium, _) =>
                 {
                     // The alarm carries the event's own time rather than the time it was read out.
                     await _alarmeManager.AlarmEventAsync(global::blueControlAPI.Helper.GlobalEnums.Alarmtypen.StillerAlarm, dc.Id, identMedium.Id, null, string.Empty, time);
                 }),
             _handlerFactory.CreateZkzEventInformationHandler(
-                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.SilentAlarm,
+                e => e.Status == global::blueControlAPI.WhComm.Events.ZkzEvents.Types.EventInformation.Types.Status.InfoSilentAlarm,
                 async (time, _, dc, identMedium, _) =>
                 {
                     await _alarmeManager.AlarmEventAsync(global::blueControlAPI.Helper.GlobalEnums.Alarmtypen.StillerAlarm, dc.Id, identMedium.Id, null, string.Empty, time);
                 }),
             _handlerFactory.CreateEventErrorHandler(
-                e => e.Status == EventError.Types.Status.AccessDenied,
+                e => e.Status == EventError.Types.Status.ErrorPinCode,
                 async (time, e, dc, identMedium, _) =>
                 {
                     // Other access-denied sub-statuses fall through without changing the PIN
                     // state.
-                    if (e.SubStatus is EventError.Types.SubStatus.InvalidPinFirstTime or EventError.Types.SubStatus.InvalidPinThirdTime)
+                    if (e.SubStatus is EventError.Types.SubStatus.PinCodeWrong or EventError.Types.SubStatus.PinCodeRetry)
                     {
                         // Only the first wrong entry is counted here; the third wrong entry locks
                         // the PIN instead of incrementing again.
-                        if (e.SubStatus == EventError.Types.SubStatus.InvalidPinFirstTime)
+                        if (e.SubStatus == EventError.Types.SubStatus.PinCodeWrong)
                             await _schliessmedienManager.IncreasePinCodeAttemptCounterAsync(identMedium);
 
                         // Pin wrong, lock pin code
-                        if (e.SubStatus == EventError.Types.SubStatus.InvalidPinThirdTime)
+                        if (e.SubStatus == EventError.Types.SubStatus.PinCodeRetry)
                         {
                             // The PIN is locked before the alarm is raised, so the medium is
                             // locked even if raising the alarm fails.

@@ -37,25 +37,25 @@ public class StoreFirmwareupdateEventsInAktionTableHandler : IComTaskEventHandle
         {
             switch (eventData.Update.PayloadCase)
             {
-                case Update.PayloadOneofCase.FirmwareUpdateAuthorized:
+                case Update.PayloadOneofCase.Authorized:
                     aktion = TuerkomponentenAktionDTO.Type.FirmwareUpdateAuthorized;
                     break;
-                case Update.PayloadOneofCase.FirmwareUpdateUploadComplete:
+                case Update.PayloadOneofCase.UploadComplete:
                     aktion = TuerkomponentenAktionDTO.Type.FirmwareUpdateUploadComplete;
                     break;
-                case Update.PayloadOneofCase.FirmwareUpdateVerified:
+                case Update.PayloadOneofCase.Verified:
                     aktion = TuerkomponentenAktionDTO.Type.FirmwareUpdateVerified;
                     break;
-                case Update.PayloadOneofCase.FirmwareUpdateInstallationStarted:
+                case Update.PayloadOneofCase.InstallationStarted:
                     aktion = TuerkomponentenAktionDTO.Type.FirmwareUpdateInstallationStarted;
                     break;
-                case Update.PayloadOneofCase.FirmwareUpdateInstallationFinished:
+                case Update.PayloadOneofCase.InstallationFinished:
                     aktion = TuerkomponentenAktionDTO.Type.FirmwareUpdateInstallationFinished;
                     break;
-                case Update.PayloadOneofCase.FirmwareUpdateAborted:
+                case Update.PayloadOneofCase.Aborted:
                     aktion = TuerkomponentenAktionDTO.Type.FirmwareUpdateAborted;
                     break;
-                case Update.PayloadOneofCase.FirmwareUpdateErrorLoadUpdateContinuationData:
+                case Update.PayloadOneofCase.ErrorLoadUpdateContinuationData:
                     aktion = TuerkomponentenAktionDTO.Type.FirmwareUpdateErrorLoadUpdateContinuationData;
                     break;
                 case Update.PayloadOneofCase.None:

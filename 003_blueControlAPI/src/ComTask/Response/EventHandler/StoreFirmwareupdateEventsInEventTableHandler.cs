@@ -57,13 +57,13 @@ public class StoreFirmwareupdateEventsInEventTableHandler : IComTaskEventHandler
         // Determine the event code
         var eventCode = eventData.Update?.PayloadCase switch
         {
-            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateAuthorized => 0,
-            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateUploadComplete => 1,
-            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateVerified => 2,
-            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateInstallationStarted => 3,
-            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateInstallationFinished => 4,
-            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateAborted => 5,
-            WhComm.Events.Update.PayloadOneofCase.FirmwareUpdateErrorLoadUpdateContinuationData => 6,
+            WhComm.Events.Update.PayloadOneofCase.Authorized => 0,
+            WhComm.Events.Update.PayloadOneofCase.UploadComplete => 1,
+            WhComm.Events.Update.PayloadOneofCase.Verified => 2,
+            WhComm.Events.Update.PayloadOneofCase.InstallationStarted => 3,
+            WhComm.Events.Update.PayloadOneofCase.InstallationFinished => 4,
+            WhComm.Events.Update.PayloadOneofCase.Aborted => 5,
+            WhComm.Events.Update.PayloadOneofCase.ErrorLoadUpdateContinuationData => 6,
             _ => throw new ArgumentOutOfRangeException($"Invalid payload case {eventData.Update?.PayloadCase}.")
         };
 

@@ -231,7 +231,7 @@ public partial class StoreTapEventsInEventTableHandler(ILogger<StoreTapEventsInE
                 dbEvent.TransmissionMethod = EventTransmissionMethod.ViaTap;
                 // The time counts as valid only when the transponder sent an actual time rather
                 // than the alternative count field.
-                dbEvent.UhrzeitUngueltig = @event.TapEvents.VnEvents.Event.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.Time;
+                dbEvent.UhrzeitUngueltig = @event.TapEvents.VnEvents.Event.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.TimeUtc;
                 return (dbEvent, @event.TapEvents.VnEvents);
             case TapEvents.PayloadOneofCase.RVnTransactLocal:
                 dbEvent.EventCode = (int)TapEventCode.RVnTransactLocal;

@@ -40,9 +40,9 @@ namespace blueControlAPI.ComTask.Response.EventHandler
                 // than skipped.
                 var aktion = time.PayloadCase switch
                 {
-                    Time.PayloadOneofCase.Invalid => TuerkomponentenAktionDTO.Type.TimeInvalid,
-                    Time.PayloadOneofCase.VnTime => TuerkomponentenAktionDTO.Type.TimeSetVn,
-                    Time.PayloadOneofCase.Failed => TuerkomponentenAktionDTO.Type.TimeSetFailed,
+                    Time.PayloadOneofCase.UtcTimeInvalid => TuerkomponentenAktionDTO.Type.TimeInvalid,
+                    Time.PayloadOneofCase.UtcTimeSet => TuerkomponentenAktionDTO.Type.TimeSetVn,
+                    Time.PayloadOneofCase.UtcTimeSetFailed => TuerkomponentenAktionDTO.Type.TimeSetFailed,
                     Time.PayloadOneofCase.None => TuerkomponentenAktionDTO.Type.None,
                     _ => throw new ArgumentOutOfRangeException()
                 };

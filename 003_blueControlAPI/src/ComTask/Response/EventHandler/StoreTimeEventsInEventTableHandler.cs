@@ -102,9 +102,9 @@ namespace blueControlAPI.ComTask.Response.EventHandler
                 EventCategory = EventCategory.Status,
                 EventCode = eventData.Time.PayloadCase switch
                 {
-                    Time.PayloadOneofCase.VnTime => 1,
-                    Time.PayloadOneofCase.Invalid => 2,
-                    Time.PayloadOneofCase.Failed => 3,
+                    Time.PayloadOneofCase.UtcTimeSet => 1,
+                    Time.PayloadOneofCase.UtcTimeInvalid => 2,
+                    Time.PayloadOneofCase.UtcTimeSetFailed => 3,
                     _ => throw new ArgumentOutOfRangeException(
                         $"Invalid payload case {eventData.Time.PayloadCase}.")
                 }

@@ -43,7 +43,7 @@ namespace blueControlAPI.ComTask.Response.EventHandler
 
             //Select only events with zkz payload
             var events = eventResponse.EventList
-                .Where(t => t.EventCase == ReadEventsResponse.Types.Event.EventOneofCase.Zkz)
+                .Where(t => t.EventCase == ReadEventsResponse.Types.Event.EventOneofCase.ZkzEvents)
                 .ToList();
 
             if (events.Count == 0) return;
@@ -52,7 +52,7 @@ namespace blueControlAPI.ComTask.Response.EventHandler
             var zkzManager = apiEnvironment.ResolveService<IZkzManager>();
             // An unknown zkz id throws before any event is stored.
             var zkz = await zkzManager.GetByIdAsync(zkzId.Value)
-                      ?? throw new CustomException.ObjectNotFound($"{nameof(Zkz)} {zkzId}");
+                      ?? throw new CustomException.ObjectNotFound($"{nameof(Datamodell.DbModell.Zkz)} {zkzId}");
 
             var tuerkomponentenManager = apiEnvironment.ResolveService<ITuerkomponentenManager>();
             // The dictionary is keyed by module address, and components without an address are

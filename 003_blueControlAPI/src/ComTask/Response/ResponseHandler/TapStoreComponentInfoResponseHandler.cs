@@ -31,11 +31,11 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
             _logger = logger;
         }
 
-        public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.StoreComponentInfo;
+        public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.ReadComponentInfo;
 
         public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes =>
         [
-            SyncResponse.ResultOneofCase.StoreComponentInfoResult
+            SyncResponse.ResultOneofCase.ComponentInfo
         ];
 
         public async Task<ComTaskResponseHandlerResult> HandleResponseAsync(IApiEnvironment apiEnvironment, ComTaskSyncRequest request, ICommSyncResponse response, ComTaskComponent component, IReadOnlyCollection<long> transaktionIds)

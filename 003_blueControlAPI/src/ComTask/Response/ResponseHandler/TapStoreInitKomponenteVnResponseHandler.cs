@@ -22,12 +22,12 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
             _logger = logger;
         }
 
-        public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.StoreInitKomponenteVn;
+        public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.InitAllStdList;
 
-        public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes => [SyncResponse.ResultOneofCase.Success];
+        public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes => [SyncResponse.ResultOneofCase.Ok];
 
         /// <summary>
-        /// Handles a success reply to a StoreInitKomponenteVn command for a door component. Every
+        /// Handles a success reply to a InitAllStdList command for a door component. Every
         /// exit returns the default result, so failures are only logged and never reported back to
         /// the caller.
         /// </summary>
@@ -36,8 +36,8 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
             // Both the request command and the reply result must match this handler. A mismatched
             // pair is logged and ignored rather than thrown, so one bad reply cannot abort the
             // processing of others.
-            if (request.TapSyncRequest is not { CommandCase: SyncRequest.CommandOneofCase.StoreInitKomponenteVn }
-                || response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.Success })
+            if (request.TapSyncRequest is not { CommandCase: SyncRequest.CommandOneofCase.InitAllStdList }
+                || response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.Ok })
             {
                 ComTaskResponseHandlerLog.LogInvalidRequestOrResponseForHandler(_logger, nameof(TapStoreInitKomponenteVnResponseHandler), ComTaskCase.Tap, request, response);
                 return ComTaskResponseHandlerResult.Default;

@@ -14,7 +14,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
     internal sealed class TapViralVirtualNetworkCommandsResponseHandler : ITapComTaskResponseHandler
     {
         public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.WriteViralCVnTransactions;
-        public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes => [SyncResponse.ResultOneofCase.Success];
+        public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes => [SyncResponse.ResultOneofCase.Ok];
 
         private ILogger<TapViralVirtualNetworkCommandsResponseHandler> _logger;
 
@@ -31,9 +31,9 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
                                 IReadOnlyCollection<long> transaktionIds)
         {
             // The request must carry a WriteViralCVnTransactions payload and the reply must be
-            // Success. Otherwise the pair is logged and nothing is marked.
+            // Ok. Otherwise the pair is logged and nothing is marked.
             if (request.TapSyncRequest is not { WriteViralCVnTransactions: { } writeViralCVnTransactions }
-                || response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.Success })
+                || response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.Ok })
             {
                 ComTaskResponseHandlerLog.LogInvalidRequestOrResponseForHandler(_logger, nameof(TapViralVirtualNetworkCommandsResponseHandler), ComTaskCase.Tap, request, response);
                 return ComTaskResponseHandlerResult.Default;

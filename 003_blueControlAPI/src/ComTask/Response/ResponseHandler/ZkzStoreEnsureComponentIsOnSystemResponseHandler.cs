@@ -44,7 +44,7 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
     }
 
     public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.EnsureComponentIsOnSystem;
-    public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes => [SyncResponse.ResultOneofCase.EnsureComponentIsOnSystem];
+    public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes => [SyncResponse.ResultOneofCase.EnsureComponentIsOnSystemResponse];
 
     [SuppressMessage("Style", "IDE0063:Simplify Code", Justification = "Keep declared mode for same code style")]
     public async Task<ComTaskResponseHandlerResult> HandleResponseAsync(IApiEnvironment apiEnvironment, ComTaskSyncRequest request, ICommSyncResponse response, Component.ComTaskComponent component, IReadOnlyCollection<long> transaktionIds)

@@ -15,11 +15,11 @@ public partial class ZkzStoreInfoResponseHandler : IZkzComTaskResponseHandler
 {
     private const string HandlerName = nameof(ZkzStoreInfoResponseHandler);
 
-    public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.IdentifyGenerally;
+    public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.Identify;
 
     public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes =>
     [
-        SyncResponse.ResultOneofCase.IdentifyGenerally
+        SyncResponse.ResultOneofCase.ComponentInfo
     ];
 
     public async Task<ComTaskResponseHandlerResult> HandleResponseAsync(

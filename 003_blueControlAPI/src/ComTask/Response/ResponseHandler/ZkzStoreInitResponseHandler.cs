@@ -14,11 +14,11 @@ public partial class ZkzStoreInitResponseHandler : IZkzComTaskResponseHandler
 {
     private const string HandlerName = nameof(ZkzStoreInitResponseHandler);
 
-    public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.InitStoreFinishedZkz;
+    public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.InitAllStdList;
 
     public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes =>
     [
-        SyncResponse.ResultOneofCase.InitStoreFinishedZkz
+        SyncResponse.ResultOneofCase.Ok
     ];
 
     public async Task<ComTaskResponseHandlerResult> HandleResponseAsync(
@@ -29,7 +29,7 @@ public partial class ZkzStoreInitResponseHandler : IZkzComTaskResponseHandler
 
         // Only the InitStoreFinishedZkz result counts as the end of the first synchronisation; any
         // other reply is logged and ignored.
-        if (response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.InitStoreFinishedZkz })
+        if (response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.Ok })
         {
             ComTaskResponseHandlerLog.LogInvalidResponseForHandler(logger, HandlerName, request, response);
             return ComTaskResponseHandlerResult.Default;

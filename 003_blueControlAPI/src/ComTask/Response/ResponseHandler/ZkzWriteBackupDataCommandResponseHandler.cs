@@ -17,13 +17,12 @@ public partial class ZkzWriteBackupDataCommandResponseHandler : IZkzComTaskRespo
     public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.WriteBackupData;
 
     /// <summary>
-    /// ReleaseNachLeserDeaktiviert is routed here but fails the result check below, so it is only
-    /// logged as invalid.
+    /// Error is routed here too, so a failed write is logged with its info case below.
     /// </summary>
     public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes =>
     [
-        SyncResponse.ResultOneofCase.InitStoreFinishedZkz,
-        SyncResponse.ResultOneofCase.ReleaseNachLeserDeaktiviert
+        SyncResponse.ResultOneofCase.Ok,
+        SyncResponse.ResultOneofCase.Error
     ];
 
     public async Task<ComTaskResponseHandlerResult> HandleResponseAsync(
@@ -42,7 +41,7 @@ public partial class ZkzWriteBackupDataCommandResponseHandler : IZkzComTaskRespo
             return ComTaskResponseHandlerResult.Default;
         }
 
-        if (response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.InitStoreFinishedZkz })
+        if (response is not SyncResponse { ResultCase: SyncResponse.ResultOneofCase.Ok })
         {
             ComTaskResponseHandlerLog.LogInvalidResponseForHandler(logger, HandlerName, request, response);
             return ComTaskResponseHandlerResult.Default;

@@ -48,7 +48,7 @@ public class TapFirmwareupdateTransaktionHandler : BaseTuerkomponenteTapComTaskS
             && tuerkomponente.LanbeNexSteuereinheit is not null
         ){
             var steuereinheitRequest = ComTaskTapSyncRequestFactory.MakeUpdateAttachedComponentFirmwareRequest(
-                WhComm.Tap.UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.SteuerEinheit, tuerkomponente.LanbeNexSteuereinheit.Value, steuereinheitSwupdate.Updatedaten
+                WhComm.Tap.UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Steuereinheit, tuerkomponente.LanbeNexSteuereinheit.Value, steuereinheitSwupdate.Updatedaten
             );
             // When both updates are sent, only one carries the transaction id, so the transaction
             // completes once; the other uses 0.

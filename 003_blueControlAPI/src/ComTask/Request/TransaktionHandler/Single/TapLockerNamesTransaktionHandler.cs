@@ -1,3 +1,4 @@
+using blueControlAPI.ComTask.Request.Factory;
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 
 public partial class TapLockerNamesTransaktionHandler(ILogger<TapLockerNamesTransaktionHandler> logger) : BaseTuerkomponenteTapComTaskSingleTransaktionHandler

@@ -1,3 +1,4 @@
+using blueControlAPI.WhComm.Tap;
 namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using blueControlAPI.WhComm.Tap;
 using blueControlAPI.ComTask.Converter;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper.Extensions;

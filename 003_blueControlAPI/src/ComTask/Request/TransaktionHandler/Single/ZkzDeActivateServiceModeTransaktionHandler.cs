@@ -21,7 +21,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
                 RequestId = (ulong)transaktion.Id,
                 ActivateServiceMode = new ActivateServiceModeCommand
                 {
-                    ActiveUntil = isActivate ? Timestamp.FromDateTimeOffset(DateTimeOffset.ParseExact(transaktion.Daten, "O", CultureInfo.InvariantCulture)) : null
+                    ActiveUntil = isActivate ? global::Google.Protobuf.WellKnownTypes.Timestamp.FromDateTimeOffset(DateTimeOffset.ParseExact(transaktion.Daten, "O", CultureInfo.InvariantCulture)) : null
                 }
             };
 

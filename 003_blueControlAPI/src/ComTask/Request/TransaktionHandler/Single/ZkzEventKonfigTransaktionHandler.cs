@@ -98,12 +98,12 @@ public class ZkzEventKonfigTransaktionHandler : BaseZkzComTaskSingleTransaktionH
     );
 
     /// <summary>
-    /// Only an explicit true means print; false and null (setting never stored) both become
-    /// Nichtdrucken, so an unset group is silenced rather than left at a controller default.
+    /// Only an explicit true means record (booking buffer); false and null (setting never stored)
+    /// both become KeineAufzeichnung, so an unset group is silenced rather than left at a controller default.
     /// </summary>
     private static Types.Buchungsart GetBuchungsart(bool? value) => value == true
-        ? Types.Buchungsart.Drucken
-        : Types.Buchungsart.Nichtdrucken;
+        ? Types.Buchungsart.BuchungspufferPrio0
+        : Types.Buchungsart.KeineAufzeichnung;
 
     /// <summary>
     /// Every field of the group is set explicitly, so each event in the message carries the chosen

@@ -37,7 +37,7 @@ public class FirmwareupdateProgressHandler
                 FirmwareupdateProgressHandlerResult.ResultCase.UnknownResponseType,
                 null, null, currentStep);
 
-        if (progress.Step == FirmwareUpdateProgress.Types.Step.FinishedOk)
+        if (progress.Step == FirmwareUpdateProgress.Types.Step.Done)
         {
             _currentStep.TryRemove(request.RequestId, out _);
             _newVersion.TryRemove(request.RequestId, out var version);
@@ -72,7 +72,7 @@ public class FirmwareupdateProgressHandler
         // returned with every later response until the update finishes or fails.
         if (progress is
             {
-                Step: FirmwareUpdateProgress.Types.Step.UpdateFileDownloaded,
+                Step: FirmwareUpdateProgress.Types.Step.UpdateFileVersion,
                 Version: { Version_: { } v }
             })
         {

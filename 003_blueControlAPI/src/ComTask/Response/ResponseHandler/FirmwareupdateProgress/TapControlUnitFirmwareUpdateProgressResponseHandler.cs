@@ -47,7 +47,7 @@ public partial class TapControlUnitFirmwareUpdateProgressResponseHandler : BaseF
         // Only control unit updates are claimed here; other attached component types on the same
         // command are left to other handlers.
         return request.TapSyncRequest is { CommandCase: SyncRequest.CommandOneofCase.UpdateAttachedComponentFirmwareCommand } tapSyncRequest
-            && tapSyncRequest.UpdateAttachedComponentFirmwareCommand is { AttachedComponentType: UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.ControlUnit } updateAttachedComponentFirmwareCommand;
+            && tapSyncRequest.UpdateAttachedComponentFirmwareCommand is { AttachedComponentType: UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Steuereinheit } updateAttachedComponentFirmwareCommand;
     }
 
     /// <summary>

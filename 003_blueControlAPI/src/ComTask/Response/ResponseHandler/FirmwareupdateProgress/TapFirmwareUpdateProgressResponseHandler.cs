@@ -15,13 +15,13 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
 public partial class TapFirmwareUpdateProgressResponseHandler(ILogger<TapFirmwareUpdateProgressResponseHandler> logger)
   : BaseFirmwareupdateProgressResponseHandler, ITapComTaskResponseHandler
 {
-  public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.FirmwareupdateProgress;
+  public SyncRequest.CommandOneofCase SyncRequestType => SyncRequest.CommandOneofCase.UpdateFirmwareCommand;
 
   public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes
   {
     get
     {
-      yield return SyncResponse.ResultOneofCase.FirmwareupdateProgress;
+      yield return SyncResponse.ResultOneofCase.FirmwareUpdateProgress;
       yield return SyncResponse.ResultOneofCase.Error;
     }
   }

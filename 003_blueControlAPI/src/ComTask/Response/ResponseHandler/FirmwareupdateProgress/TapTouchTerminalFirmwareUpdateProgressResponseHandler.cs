@@ -23,7 +23,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
         /// </summary>
         public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes => [
             SyncResponse.ResultOneofCase.Ok,
-            SyncResponse.ResultOneofCase.UpdateAttachedComponentFirmwareResponse
+            SyncResponse.ResultOneofCase.FirmwareUpdateProgress
         ];
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
             return tapSyncRequest is not null
                 && tapSyncRequest.CommandCase == SyncRequestType
                 && tapSyncRequest.UpdateAttachedComponentFirmwareCommand is { } updateRequest
-                && updateRequest.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.TouchTerminal;            
+                && updateRequest.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.PinTastatur;            
         }
 
         public async Task<ComTaskResponseHandlerResult> HandleResponseAsync(IApiEnvironment apiEnvironment, ComTaskSyncRequest request, ICommSyncResponse response, ComTaskComponent component, IReadOnlyCollection<long> transaktionIds)

@@ -35,7 +35,7 @@ public partial class ZkzAttachedComponentFirmwareupdateProgressResponseHandler: 
     /// </summary>
     public IEnumerable<SyncResponse.ResultOneofCase> SyncResponseTypes =>
     [
-        SyncResponse.ResultOneofCase.UpdateAttachedComponentFirmwareResult,
+        SyncResponse.ResultOneofCase.FirmwareUpdateProgress,
         SyncResponse.ResultOneofCase.Error,
     ];
 
@@ -71,11 +71,11 @@ public partial class ZkzAttachedComponentFirmwareupdateProgressResponseHandler: 
         switch (handlerResult.Case)
         {
             case FirmwareupdateProgressHandlerResult.ResultCase.UpdateStarted:
-                if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Tuerkomponente)
+                if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.OnlineLeser)
                 {
                     await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateStart, updateTargetLanbeNex);
                 }
-                else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.TouchTerminal)
+                else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.PinTastatur)
                 {
                     // The touch terminal has no action log of its own, so its owning door
                     // component is looked up to record the start. If none exists, no action is
@@ -96,11 +96,11 @@ public partial class ZkzAttachedComponentFirmwareupdateProgressResponseHandler: 
                 return ComTaskResponseHandlerResult.ContinueReading;
 
             case FirmwareupdateProgressHandlerResult.ResultCase.UpdateFinished:
-                if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.TouchTerminal)
+                if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.PinTastatur)
                 {
                     await HandleTouchTerminalFirmwareupdateFinishedAsync(apiEnvironment, updateTargetLanbeNex, handlerResult.FirmwareVersion);
                 }
-                else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Tuerkomponente)
+                else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.OnlineLeser)
                 {
                     await HandleOnlinereaderFirmwareupdateFinishedAsync(apiEnvironment, updateTargetLanbeNex, handlerResult.FirmwareVersion);
                 }
@@ -115,11 +115,11 @@ public partial class ZkzAttachedComponentFirmwareupdateProgressResponseHandler: 
 
             case FirmwareupdateProgressHandlerResult.ResultCase.Error:
                 LogFirmwareupdateError(updateTargetLanbeNex, syncResponse.Error);
-                if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.Tuerkomponente)
+                if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.OnlineLeser)
                 {
                     await WriteTuerkomponenteSystemprotokollAsync(apiEnvironment, blueControlAPI.Helper.GlobalEnums.SystemEreignis.TuerkomponenteFirmwareUpdateError, updateTargetLanbeNex);
                 }
-                else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.TouchTerminal)
+                else if (updateAttachedComponentCommand.AttachedComponentType == UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.PinTastatur)
                 {
                     // As at start, a touch terminal without a door component gets no abort action.
                     // The error itself has already been logged above.

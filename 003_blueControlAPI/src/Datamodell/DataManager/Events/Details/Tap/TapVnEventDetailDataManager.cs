@@ -208,7 +208,7 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
         // time was then not taken from the lock.
         @event.UhrzeitUngueltig = eventErstellt.Date.Year > _timeProvider.GetUtcNow().Year ||
                                   (mediumEvent.PayloadCase == TransponderEvent.PayloadOneofCase.AccessStandard &&
-                                   mediumEvent.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.Time); // Startzeit wird nicht verwendet
+                                   mediumEvent.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.TimeUtc); // Startzeit wird nicht verwendet
 
         //Statistikhistorie erstellen
         var tbhEntry = saveBatteryData
