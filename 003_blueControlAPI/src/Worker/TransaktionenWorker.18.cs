@@ -16,8 +16,6 @@ using blueControlAPI.Datamodell.DbModell;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using Microsoft.SqlServer.Management.Smo;
-using blueControlAPI.Datamodell.DTO.TuerkomponenteHelper;
-using blueControlAPI.Datamodell.DTO.Helper;
 using blueControlAPI.Interface.Helper;
 using Newtonsoft.Json.Linq;
 using Seq.Api;
@@ -56,7 +54,7 @@ namespace blueControlAPI.Worker
         /// <param name="gruppe">Gruppe der Transaktion</param>
         /// <param name="preCacheAenderungenErhoehen">Meldet die Statusänderung, sofern die Komponente kein Aufbuchleser ist</param>
         /// <returns>Liefert die erzeugte Transaktion oder aber auch null</returns>
-        public async Task<Transaktion> ErzeugeTransaktionAsync<TTransaktionArt>(TTransaktionArt transaktionsArt, TransaktionsTyp transaktionsTyp, long refId, string data = null, long? zkzId = null, Tuerkomponente tuerkomponente = null, long? identmediumId = null, long aId = 0, int gruppe = 0, bool preCacheAenderungenErhoehen = false) where TTransaktionArt : struct, Enum, IConvertible
+        public async Task<Transaktion> ErzeugeTransaktionAsync<TTransaktionArt>(long refId, Tuerkomponente tuerkomponente, long? zkzId, TransaktionsTyp transaktionsTyp, TTransaktionArt transaktionsArt, long aId = 0, string data = null, int gruppe = 0, bool preCacheAenderungenErhoehen = false, long? identmediumId = null) where TTransaktionArt : struct, Enum, IConvertible
         {
 
             // Without a reference id or a target cylinder id there is nothing to address, so no
@@ -119,10 +117,6 @@ namespace blueControlAPI.Worker
                 case Helper.GlobalEnums.TransaktionsTyp.DownUmschalttag:
                 case Helper.GlobalEnums.TransaktionsTyp.DownAufbuchkalender:
                 case Helper.GlobalEnums.TransaktionsTyp.FirmwareupdateVn:
-                case Helper.GlobalEnums.TransaktionsTyp.DownMedien:
-                case Helper.GlobalEnums.TransaktionsTyp.FirmwareupdateSps:
-                case Helper.GlobalEnums.TransaktionsTyp.DownRfidSenseData:
-                case Helper.GlobalEnums.TransaktionsTyp.DownNfcData:
                     aktorId = refId;
                     // An aktorId of 0 matches open transactions of any actor. FirstOrDefault
                     // removes at most one waiting duplicate, even if several match. The removal is
@@ -131,8 +125,7 @@ namespace blueControlAPI.Worker
                         (p.ZkzId == zkzId) &&
                         ((int)p.Transaktionstyp == (int)transaktionsTyp) &&
                         (p.TransaktionsArt == artTransRawValue) &&
-                        ((int)p.Transaktionsstatus == (int)TransaktionStatus.OffenSchliessmedium ||
-                        (int)p.Transaktionsstatus == (int)TransaktionStatus.OffenPers));
+                        p.Transaktionsstatus == TransaktionsStatus.Offen);
                     if (trans != null)
                     {
                         _dbContext.Transaktionen.Remove(trans);
@@ -146,8 +139,7 @@ namespace blueControlAPI.Worker
                         (p.ZkzId == zkzId) &&
                         ((int)p.Transaktionstyp == (int)transaktionsTyp) &&
                         (p.TransaktionsArt == artTransRawValue) &&
-                        ((int)p.Transaktionsstatus == (int)TransaktionStatus.OffenSchliessmedium ||
-                        (int)p.Transaktionsstatus == (int)TransaktionStatus.OffenPers) && p.Daten == data);
+                        p.Transaktionsstatus == TransaktionsStatus.Offen && p.Daten == data);
                     if (timeProfileTrans != null)
                     {
                         _dbContext.Transaktionen.Remove(timeProfileTrans);
@@ -159,7 +151,6 @@ namespace blueControlAPI.Worker
                 // These types only take the actor from refId. Nothing already waiting is removed,
                 // so identical transactions can pile up.
                 case Helper.GlobalEnums.TransaktionsTyp.DownDfgKalender:
-                case Helper.GlobalEnums.TransaktionsTyp.DownMd:
                 case Helper.GlobalEnums.TransaktionsTyp.DownSchliessmedium:
                 case Helper.GlobalEnums.TransaktionsTyp.DownSchliessmediumKomplett:
                 case Helper.GlobalEnums.TransaktionsTyp.WriteActorConfig:
@@ -178,8 +169,8 @@ namespace blueControlAPI.Worker
 
             // The new transaction stores aId as its reference, not refId. Its permission is always
             // null on this path, and an aktorId of 0 is stored as null.
-            retTrans = ErzeugeOffeneTransaktion(transaktionsTyp: transaktionsTyp, refId: aId, data: data, gruppe: gruppe, zutrittsberechtigung: zutrittsberechtigung, identmediumId: identmediumId, aktorId: (aktorId != 0 ? aktorId : null), zkzId: zkzId,
-                typeID: artTransRawValue);
+            retTrans = ErzeugeOffeneTransaktion(typTrans: transaktionsTyp, aId: aId, data: data, gruppe: gruppe, berechtRef: zutrittsberechtigung, identmediumId: identmediumId, aktorId: (aktorId != 0 ? aktorId : null), zkzId: zkzId,
+                artTransRawValue: artTransRawValue);
 
             // The change service is told only after the transaction has been created. With the
             // flag rules above, this happens only for a non-Aufbuchleser component and only when

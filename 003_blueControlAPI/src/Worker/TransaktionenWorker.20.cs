@@ -26,8 +26,8 @@ namespace blueControlAPI.Worker
         /// Returns an empty list when neither input names a medium. Media whose ID is not found in
         /// the database are skipped.
         /// </summary>
-        public async Task<List<Transaktion>> AddPersoenlicheBerechtigungenForIdentmedien(ISet<long> identmediumIdsMitAidInkrement,
-          IReadOnlyDictionary<long, ISet<long>> identmediumIdMindestensAnTuerkomponentenIds, bool incrementIdentmediumAId, bool withTransaction = false)
+        public async Task<List<Transaktion>> ErzeugeVnKomplettTransaktionenAsync(ISet<long> identmediumIdsMitAidInkrement,
+          IReadOnlyDictionary<long, ISet<long>> identmediumIdMindestensAnTuerkomponentenIds, bool incrementIdentmediumAId = true, bool withTransaction = false)
         {
             // Copies the input so the union below does not modify the caller's set.
             var identmediumIds = new HashSet<long>(identmediumIdsMitAidInkrement);
@@ -103,7 +103,7 @@ namespace blueControlAPI.Worker
                         // communication device are never created.
                         var transaktion = await ErzeugeTransaktionAsync(aktorId, tuerkomponente, tuerkomponente.ZkzId,
                           TransaktionsTyp.DownSchliessmediumKomplett, TransaktionsArt.Default, identmedium.AId!, "",
-                            1, false, schliessmediumId: identmedium.Id);
+                            1, false, identmediumId: identmedium.Id);
                         // A null result is dropped without an error.
                         if (transaktion != null)
                         {

@@ -170,7 +170,7 @@ namespace blueControlAPI.Worker {
         /// Builds the entity only. Creator and approver are the current user with the same UTC
         /// timestamp, and the status always starts as Offen.
         /// </summary>
-        private Transaktion ErzeugeOffeneTransaktion(TransaktionsTyp typTrans, long aId, string data, int gruppe, long? berechtRef, long? identmediumId, long? aktorId, long? zkzId, int artTransRawValue) {
+        private Transaktion ErzeugeOffeneTransaktion(TransaktionsTyp typTrans, long aId, string data, int gruppe, long? berechtRef, long? identmediumId, long? aktorId, long? zkzId, int artTransRawValue = 0) {
             long REF_USER_ID = ilh.GetUserId();
             DateTime timestamp = _timeProvider.GetUtcNow().UtcDateTime;
             Transaktion transaktion = new Transaktion {

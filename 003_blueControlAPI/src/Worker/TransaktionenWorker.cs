@@ -25,6 +25,7 @@ namespace blueControlAPI.Worker;
 public partial class TransaktionenWorker
 {
     private IApiEnvironment ilh;
+    private IApiEnvironment _serviceResolver => ilh;
     /// <summary>
     /// These are upper limits on BXP components and commands.
     /// </summary>
@@ -88,7 +89,7 @@ public partial class TransaktionenWorker
         {
             // The code assumes every selected change has a RefId and a RefVersion. Either one
             // being null throws.
-            Transaktion? t = await ErzeugeTransaktionAsync(aenderung.RefId.Value, default, default, TransaktionsTyp.Stammdaten, aenderung.Typ, aenderung.RefVersion.Value);
+            Transaktion? t = await ErzeugeTransaktionAsync(aenderung.RefId.Value, default, default, TransaktionsTyp.Default, aenderung.Typ, aenderung.RefVersion.Value);
 
             if (t != null)
             {
@@ -116,18 +117,18 @@ public partial class TransaktionenWorker
         foreach (AenderungDTO? aenderungDto in listBerechtigungAenderungen.Where(
                      aenderungDto => aenderungDto is
                      {
-                         // Only authorization-type changes below Stammdaten are taken, and
+                         // Only authorization-type changes below Feiertage are taken, and
                          // BerechtigungenKomplett is excluded. Changes without a RefId are
                          // skipped, and a missing version becomes 0.
                          Status: TransaktionsStatus.Offen or TransaktionsStatus.PgFehler,
-                         Typ: < AenderungsTyp.Stammdaten and not AenderungsTyp.BerechtigungenKomplett
+                         Typ: < AenderungsTyp.Feiertage and not AenderungsTyp.BerechtigungenKomplett
                      }
                  ))
             if (aenderungDto.RefId != null)
             {
                 long id = (long)aenderungDto.RefId;
                 long version = aenderungDto.RefVersion ?? 0;
-                if (await ErzeugeTransaktionAsync(id, default, default, TransaktionsTyp.Berechtigung,
+                if (await ErzeugeTransaktionAsync(id, default, default, TransaktionsTyp.DownBerechtigung,
                     aenderungDto.Typ, version) is { } t)
                     listTransaktionen.Add(t);
             }
@@ -317,156 +318,6 @@ public partial class TransaktionenWorker
             ITransaktionenManager transManager = ilh.ResolveService<ITransaktionenManager>();
             // The jobs are saved after the medium update. Removed old jobs are tracked on the same
             // context and are persisted with this save, or with a later one.
-            await transManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
-        }
-
-        return listTransaktionen;
-    }
-
-    /// <summary>
-    /// Erzeugt VN Komplett-Transaktionen
-    /// </summary>
-    /// <param name="identmediumIdsMitAidInkrement">Liste der VN Identmedien, für die ein AID Inkrement erfolgen soll.</param>
-    /// <param name="identmediumIdMindestensAnTuerkomponentenIds">Liste der Tuerkomponenten für die Identmedien. Tuerkomponenten an denen die Identmedien des Identmediumids Schlüssel speichern können sollen. Wird eine Tuerkomponente Id angegeben, meint das die Verfügbarkeit im VN, unabhängig davon, ob an der Tuerkomponente ein entsprechender Aufbuchleser konfiguriert ist.</param>
-    public async Task<List<Transaktion>> ErzeugeVnKomplettTransaktionenAsync(ISet<long> identmediumIdsMitAidInkrement,
-        IReadOnlyDictionary<long, ISet<long>>? identmediumIdMindestensAnTuerkomponentenIds, bool incrementIdentmediumAId = true, bool withTransaction = false)
-    {
-        if (identmediumIdsMitAidInkrement == null || identmediumIdsMitAidInkrement.Count < 1)
-            return [];
-        
-        List<Schliessmedium> identmedienMitAid = _schliessmedienManager.GetSchliessmedienByIdList(identmediumIdsMitAidInkrement);
-        // Enrolled media are handled by the read-access path. Only non-enrolled media get complete
-        // VN jobs, so their data is always "close".
-        identmedienMitAid.RemoveAll(im => im == null || im.Aufbuchung); //Identmedien die aufgebucht werden, müssen aus dieser Liste raus
-
-        // Liste an Transaktionen erzeugen
-        List<Transaktion> listTransaktionen = [];
-
-        foreach (Schliessmedium? identmedium in identmedienMitAid)
-        {
-            // The AID is raised before the location check, so media without active locations still
-            // get a new AID saved below even though no job is created.
-            if (incrementIdentmediumAId)
-            {
-                identmedium.AId = _schliessmedienManager.GetNextSchliessmediumAId(identmedium);
-            }
-
-            if (!_schliessmedienManager.HatAktiveBerechtigungsorte(identmedium))
-                continue;
-
-            // entsprechend des Identmediums die Aufbuchleser holen
-            ICollection<AufbuchberechtigungOrt> aufbuchOrte = identmedium.Aufbuchberechtigung!.AufbuchberechtigungOrtList!;
-
-            foreach (AufbuchberechtigungOrt? ort in aufbuchOrte!)
-            {
-                long? zkz = null;
-                long? aktor = null;
-                // ZKZ-managed components take precedence. An Economy3G component with known actors
-                // is addressed directly. Any other component is considered handled by the branch
-                // below only if it has a ZKZ; otherwise it is skipped here.
-                if (ort.Tuerkomponente?.ZkzId is { } zkzId)
-                {
-                    zkz = zkzId;
-                }
-                else if (ort.Tuerkomponente?.Typ == TuerkomponentenTyp.Economy3G && ort.Tuerkomponente.AktorenList != null && ort.Tuerkomponente.AktorenList.Count > 0)
-                {
-                    aktor = ort.Tuerkomponente.AktorenList[0].Id;
-                }
-                else
-                {
-                    continue;
-                }
-
-                blueControlAPI.Datamodell.DbModell.Transaktion? t;
-                if (zkz is { } zkzx)
-                {
-                    Transaktion? alteTransaktion = await _dbContext.Transaktionen.FirstOrDefaultAsync(p =>
-                                            p.Transaktionstyp == TransaktionsTyp.DownKomplettVn
-                                            && p.AktorId == null
-                                            && p.ZkzId ==  zkzx // Bestehende Transaktion an der Tuerkomponente vorhanden?
-                                            && p.BerechtigungId == null
-                                            && p.SchliessmediumId == identmedium.Id
-                                            && p.Aid <= identmedium.AId
-                                            && (p.Transaktionsstatus == TransaktionsStatus.Offen || p.Transaktionsstatus == TransaktionsStatus.OnlineFreigegeben || p.Transaktionsstatus == TransaktionsStatus.Abgeschlossenfehlerhaft));
-                    if (alteTransaktion != null)
-                    {
-                        _dbContext.Transaktionen.Remove(alteTransaktion);
-                    }
-
-                    t = ErzeugeOffeneTransaktion(TransaktionsTyp.DownKomplettVn, identmedium.AId,
-                    identmedium.Aufbuchung ? string.Empty : TransaktionsdatenClose, 1, default, identmedium.Id, default,
-                    zkzx);
-                    t.Transaktionsstatus = TransaktionsStatus.OnlineFreigegeben;
-                }
-                else
-                {
-                    // If no minimum map is given, every location qualifies. Otherwise the
-                    // component must be listed for this medium. A medium missing from the map is
-                    // skipped.
-                    if (identmediumIdMindestensAnTuerkomponentenIds is null || ort.Tuerkomponente is null ||
-                        identmediumIdMindestensAnTuerkomponentenIds.TryGetValue(identmedium.Id,
-                            out ISet<long>? mindestVorhandenAnIds) && mindestVorhandenAnIds.Contains(ort.TuerkomponenteId))
-                    {
-                        await _dbContext.EnsureReferenceLoadedAsync(ort, o => o.Tuerkomponente);
-                        if (ort.Tuerkomponente.AktorenList is null or { Count: 0 })
-                        {
-                            IAktorenManager aktorenManager = ilh.ResolveService<IAktorenManager>();
-                            ort.Tuerkomponente.AktorenList = await aktorenManager.GetDtoByTuerkomponenteIdAsync(ort.Tuerkomponente.Id);   
-                        }
-                        // This replaces the actor chosen above with the first actor of the
-                        // reloaded list.
-                        aktor = ort.Tuerkomponente.AktorenList[0].Id;
-                    }
-                    else
-                    {
-                        continue;
-                    }
-
-                    Transaktion? alteTransaktion = await _dbContext.Transaktionen.FirstOrDefaultAsync(p =>
-                                                p.Transaktionstyp == TransaktionsTyp.DownKomplettVn
-                                                && p.AktorId == aktor
-                                                && p.ZkzId == null
-                                                && p.BerechtigungId == null
-                                                && p.SchliessmediumId == identmedium.Id
-                                                && p.Aid <= identmedium.AId
-                                                && (p.Transaktionsstatus == TransaktionsStatus.Offen || p.Transaktionsstatus == TransaktionsStatus.OnlineFreigegeben || p.Transaktionsstatus == TransaktionsStatus.Abgeschlossenfehlerhaft));
-
-                    if (alteTransaktion != null)
-                    {
-                        _dbContext.Transaktionen.Remove(alteTransaktion);
-                    }
-
-                    t = ErzeugeOffeneTransaktion(TransaktionsTyp.DownKomplettVn, identmedium.AId,
-                        identmedium.Aufbuchung ? string.Empty : TransaktionsdatenClose, 1, default, identmedium.Id,
-                        aktor,
-                        zkz);
-                    t.Transaktionsstatus = TransaktionsStatus.OnlineFreigegeben;
-                }
-                
-                listTransaktionen.Add(t);
-            }
-        }
-
-        if (incrementIdentmediumAId)
-        {
-            // Identmedium speichern (AID lastvirtualnetworkreadaccess setzen) auf jeden Fall in der DB
-            bool previousSkipCreateTransactionsForModificationsInAfterUpdate = _schliessmedienManager.SkipCreateTransactionsForModificationsInAfterUpdate;
-            try
-            {
-                _schliessmedienManager.SkipCreateTransactionsForModificationsInAfterUpdate = true;
-                await _schliessmedienManager.UpdateRangeAsync(identmedienMitAid
-                    .AsReadOnlyCollection(), false, ilh.GetUserPrincipal());
-            }
-            finally
-            {
-                _schliessmedienManager.SkipCreateTransactionsForModificationsInAfterUpdate = previousSkipCreateTransactionsForModificationsInAfterUpdate;
-            }
-        }
-
-        if (listTransaktionen.Count > 0)
-        {
-            ITransaktionenManager transManager =
-                ilh.ResolveService<ITransaktionenManager>();
             await transManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
         }
 
