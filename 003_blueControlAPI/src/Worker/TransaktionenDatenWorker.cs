@@ -296,7 +296,7 @@ internal sealed partial class TransaktionenDatenWorker
             firstIndex = profilNr - 2;
 
             var profil = tuerkomponentenManager.GetTimeProfileByNr((int)profilNr);
-            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.DataValid)
+            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.Valid)
             {
                 readOnlyTimeProfiles = [profil];
             }
@@ -314,7 +314,7 @@ internal sealed partial class TransaktionenDatenWorker
             // time-profile list.
             firstIndex = 63;
             var profil = tuerkompDto.ZeitprofildauerfreigabeId.HasValue ? tuerkomponentenManager.GetTimeProfileById(tuerkompDto.ZeitprofildauerfreigabeId.Value) : null;
-            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.DataValid)
+            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.Valid)
             {
                 readOnlyTimeProfiles = [profil];
             }
@@ -346,7 +346,7 @@ internal sealed partial class TransaktionenDatenWorker
                     zylTimeProfile.ToSpan(entry);
                 }
                 var pgCommand = CreateMemoryExternStandardListWriteEntriesCommand(
-                    StandardList.TimeProfile,
+                    StandardList.TimeProfiles,
                     firstIndex++,
                     1,
                     entry);
@@ -356,7 +356,7 @@ internal sealed partial class TransaktionenDatenWorker
         else
         {
             var pgCommand = CreateMemoryExternStandardListWriteEntriesCommand(
-                    StandardList.TimeProfile,
+                    StandardList.TimeProfiles,
                     firstIndex,
                     1,
                     [0, 1]); // invalid
@@ -466,5 +466,41 @@ internal sealed partial class TransaktionenDatenWorker
             },
         };
         return pgCommand;
+    }
+
+    /// <summary>
+    /// Writes the single entry at index offset.
+    /// </summary>
+    static PgCommand CreateMemoryExternStandardListWriteEntriesCommand<TEntry>(StandardList liste, uint offset, TEntry entry)
+        where TEntry : blueControlAPI.Resources.ApiStructs.IData
+    {
+        var entries = new byte[entry.GetBinaryLength()];
+        entry.ToSpan(entries);
+        return CreateMemoryExternStandardListWriteEntriesCommand(liste, offset, 1, entries);
+    }
+
+    /// <summary>
+    /// Writes the entries one after another from index offset on, split into as many commands as
+    /// maxCommandLength needs; each command carries whole entries, at least one.
+    /// </summary>
+    static List<PgCommand> CreateMemoryExternStandardListWriteEntriesCommands<TEntry>(StandardList liste, uint offset, IReadOnlyList<TEntry> entries, ushort maxCommandLength)
+        where TEntry : blueControlAPI.Resources.ApiStructs.IData
+    {
+        var pgCommands = new List<PgCommand>();
+        for (var first = 0; first < entries.Count;)
+        {
+            var binaryLength = entries[first].GetBinaryLength();
+            var count = Math.Clamp(maxCommandLength / Math.Max(binaryLength, 1), 1, entries.Count - first);
+            var data = new byte[count * binaryLength];
+            for (var i = 0; i < count; i++)
+            {
+                entries[first + i].ToSpan(data.AsSpan(i * binaryLength, binaryLength));
+            }
+
+            pgCommands.Add(CreateMemoryExternStandardListWriteEntriesCommand(liste, offset + (uint)first, (uint)count, data));
+            first += count;
+        }
+
+        return pgCommands;
     }
 }

@@ -211,9 +211,8 @@ namespace blueControlAPI.Worker
                     }
                     else
                     {
-                        // PgFehler maps to a communication error, Abgeschlossenfehlerhaft to a
-                        // did-not-work error.
-                        BerechtigungsStatus expectedStatus = trans.Transaktionsstatus == TransaktionsStatus.PgFehler ? BerechtigungsStatus.FehlerKeineKomunikation : BerechtigungsStatus.FehlerHat_Nicht_Funktioniert;
+                        // PgFehler and Abgeschlossenfehlerhaft both map to Fehler.
+                        BerechtigungsStatus expectedStatus = BerechtigungsStatus.Fehler;
                         if (berecht.Status != expectedStatus)
                         {
                             berecht.Status = expectedStatus;
@@ -289,7 +288,7 @@ namespace blueControlAPI.Worker
 
                     // A successful component command carries the new battery type in its data; the
                     // component takes it over as current.
-                    if (trans.TransaktionsArt == (int)TransaktionsArt.KomponenteCommand && trans.Daten != null)
+                    if (trans.TransaktionsArt == (int)DownKomponenteTransaktionsArt.BatteryConfig && trans.Daten != null)
                     {
                         Match match = TransaktionenDatenWorker.KomponentCommandDatenRegex().Match(trans.Daten);
                         if (match != null && match.Success)
@@ -359,9 +358,9 @@ namespace blueControlAPI.Worker
                             // logged repair action has a timestamp.
                             if (trans.Zeitpunktabschluss == DateTime.MinValue) { trans.Zeitpunktabschluss = ilh.ResolveService<TimeProvider>().GetUtcNow().UtcDateTime; }
 
-                            // Clears only the ConfigIsMissing flag; other recommended repairs are
+                            // Clears only the AktorConfigDef flag; other recommended repairs are
                             // kept.
-                            tuerkomponente.RecommendedRepairs = tuerkomponente.RecommendedRepairs & ~TuerkomponenteDTO.RecommendedRepair.ConfigIsMissing;
+                            tuerkomponente.RecommendedRepairs = tuerkomponente.RecommendedRepairs & ~TuerkomponenteDTO.RecommendedRepair.AktorConfigDef;
                             await aktionManager.LogAktionAsync(TuerkomponentenAktionDTO.Type.RepairActorConfig, tuerkomponente, trans.Zeitpunktabschluss);
                         }
                     }

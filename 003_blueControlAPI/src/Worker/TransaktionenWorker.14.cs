@@ -99,7 +99,7 @@ public partial class TransaktionenWorker
                                                                      // against the old Praesenzzeit.
                                                                      MitDauerfreigabe: true,
                                                                      // neue Komponente soll kein Pr.. (mehr) haben aber Dauerfreigabe ist noch gegeben
-                                                                     Betriebsart: TuerkomponenteDTO.Betriebsarten.EmaBerechtigung or TuerkomponenteDTO.Betriebsarten.Aus
+                                                                     Betriebsart: TuerkomponenteDTO.Betriebsarten.EmaBerechtigung or TuerkomponenteDTO.Betriebsarten.Standard
                                                                  }) => (
                     1,//optimalerweise wäre hier 0 aber da das für die Logik des WHC nicht relevant ist, machen wir keine extra Abfrage woher die Schleife kommt und setzen einfach 1 da wahrscheinlich 1 im Normalfall gesetzt ist
                     kompEntityAlt.Praesenzzeit,
@@ -147,7 +147,7 @@ public partial class TransaktionenWorker
                 DownKomponenteTransaktionsArt.FreieSchrankwahlDisplayStartMinuteOfDay => (kompEntityNeu.FreieSchrankwahlDisplayStartTime, kompEntityAlt?.FreieSchrankwahlDisplayStartTime, false),
                 DownKomponenteTransaktionsArt.FreieSchrankwahlDisplayStopMinuteOfDay => (kompEntityNeu.FreieSchrankwahlDisplayStopTime, kompEntityAlt?.FreieSchrankwahlDisplayStopTime, false),
                 DownKomponenteTransaktionsArt.BatterieManagement => (kompEntityNeu.MitBatteriemanagement, kompEntityAlt?.MitBatteriemanagement, false),
-                DownKomponenteTransaktionsArt.PassivZylinder when TuerkomponentenManager.CanBePassiveCylinder(kompEntityNeu) == CanBePassiveCylinderResult.YES =>
+                DownKomponenteTransaktionsArt.PassivZylinder when TuerkomponentenManager.CanBePassiveCylinder(kompEntityNeu) == FeatureCheckResult.Supported =>
                     (kompEntityNeu.PassivZylinder, kompEntityAlt?.PassivZylinder ?? false, false),
                 DownKomponenteTransaktionsArt.KomponentenName => (kompEntityNeu.KomponentenId, kompEntityAlt != null ? kompEntityNeu.KomponentenId : null, false),
                 DownKomponenteTransaktionsArt.SupportAccessWithVersionControl => (kompEntityNeu.Hotelkomponente, kompEntityAlt?.Hotelkomponente ?? false, false),

@@ -16,11 +16,8 @@ using System.Data;
 using System.Linq;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using static blueControlAPI.Datamodell.DTO.ManuelleBefehleDTO;
 using static blueControlAPI.Helper.GlobalEnums;
-using static blueControlAPI.Datamodell.DTO.ZkzListDTO;
 using static blueControlAPI.Datamodell.DbModell.Zkz;
-using static blueControlAPI.Datamodell.DTO.Wh.WhOutPackExpDTO;
 using Microsoft.Extensions.Logging;
 using static blueControlAPI.Worker.TransaktionenWorker;
 
@@ -34,7 +31,7 @@ namespace blueControlAPI.Worker
         /// them in one batch. Returns false when the region id is missing or zero, or when no
         /// transaction was produced; only then is nothing stored.
         /// </summary>
-        public async Task<bool> StarteTransaktionenVonFeiertagsRegionen(long? regionId, long? tuerId, bool withTransaction)
+        public async Task<bool> ErzeugeFeiertagRegionenTransaktionenAsync(long? regionId, long? tuerId = null, bool withTransaction = false)
         {
             if (regionId == null || regionId == 0)
             {

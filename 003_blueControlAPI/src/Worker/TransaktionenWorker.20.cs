@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using static blueControlAPI.Helper.GlobalEnums;
-using static blueControlAPI.WhComm.WhCommClient;
 
 
 namespace blueControlAPI.Worker
@@ -85,7 +84,7 @@ namespace blueControlAPI.Worker
                 // The union removes duplicates, so a door that is both permitted and required
                 // yields only one transaction per medium. The indexer throws if a door ID has no
                 // Tuerkomponente row.
-                foreach (var tuerkomponente in IEnumerableMethods.ToUnionHashSet(tuerkomponenteIdsAtInAufbuchberechtigung, tuerkomponenteIdsMindestensAnAufbuchTuerkomponententen)
+                foreach (var tuerkomponente in IEnumerableMethods.ToUnionHashSet<long>([tuerkomponenteIdsAtInAufbuchberechtigung, tuerkomponenteIdsMindestensAnAufbuchTuerkomponententen])
                     .Select(tuerkomponenteId => tuerkomponentenById[tuerkomponenteId]))
                 {
                     if (TuerkomponentenManager.IsAktiverAufbuchleserMitKommunikationsgeraet(tuerkomponente))

@@ -18,19 +18,19 @@ public partial class TransaktionenWorker
     /// <remarks>
    /// Unter Zuhilfenahme der versendeten Firmwareupdates soll die oder die ID's des zu ladenden Updates gefunden werden.
    /// </remarks>
-   public async Task<List<CommTuerkomponenteFirmwareupdate>> GetFirmwareupdateIdsAsync(List<FirmwareupdateTuerkomponente> firmwareupdateTuerkomponenten)
+   public async Task<List<CommTuerkomponenteFirmwareupdate>> GetCommTuerkomponentenFirmwareupdatesAsync(List<FirmwareupdateTuerkomponente> firmwareupdateTuerkomponenten)
    {
        List<CommTuerkomponenteFirmwareupdate> commTuerkomponenteFirmwareupdates = [];
 
        // Resolved once per call and shared by every entry in the loop.
-       var firmwareupdateManager = ((IServiceResolver)_context).ResolveService<IFirmwareupdatesManager>();
-       var tuerkomponentenManager = ((IServiceResolver)_context).ResolveService<ITuerkomponentenManager>();
+       var firmwareupdateManager = ((IServiceResolver)ilh).ResolveService<IFirmwareupdatesManager>();
+       var tuerkomponentenManager = ((IServiceResolver)ilh).ResolveService<ITuerkomponentenManager>();
 
        foreach (FirmwareupdateTuerkomponente fut in firmwareupdateTuerkomponenten)
        {
            // Loads the component navigation, which would otherwise be null when it has not been
            // fetched yet and would make the component look ineligible.
-           await _context.DbContext.EnsureReferenceLoadedAsync(fut, x => x.Tuerkomponente);
+           await ilh.DbContext.EnsureReferenceLoadedAsync(fut, x => x.Tuerkomponente);
 
            // Only components that are not online and have all six hardware version parts for both
            // the component and the control unit are reworked. A single missing part sends the
@@ -105,8 +105,8 @@ public partial class TransaktionenWorker
                            Firmwareupdate = await firmwareupdateManager.GetByIdAsync(steuereinheitFirmwareupdateId.Value) ?? throw new ObjectNotFound($"{nameof(Firmwareupdate)} {steuereinheitFirmwareupdateId.Value}"),
                            Tuerkomponente = await tuerkomponentenManager.GetByIdAsync(tuerkomponenteId) ?? throw new ObjectNotFound($"{nameof(Tuerkomponente)} {tuerkomponenteId}"),
                            UpdateTarget = tuerkomponenteVersionInfosDTO.HardwareversionTypIdSteuereinheit == 11 // Noolite
-                           ? CommTuerkomponenteFirmwareupdate.FirmwareupdateTarget.NooliteHex
-                           : CommTuerkomponenteFirmwareupdate.FirmwareupdateTarget.ComponentControlUnit
+                           ? CommTuerkomponenteFirmwareupdate.FirmwareupdateTarget.EtbMotorUnit
+                           : CommTuerkomponenteFirmwareupdate.FirmwareupdateTarget.ControlUnit
                        };
                    }
 

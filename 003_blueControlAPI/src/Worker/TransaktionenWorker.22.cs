@@ -7,13 +7,12 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.VisualStudio.Threading;
-using static blueControlAPI.Datamodell.DTO.TransaktionsDTOs;
 
 namespace blueControlAPI.Worker
 {
     public partial class TransaktionenWorker
     {
-        public async Task<bool> AnlageAenderung()
+        public async Task<bool> PruefeErzeugeNeueFeiertagOderSwTransaktionenAsync()
         {
             DateTime now = _timeProvider.GetUtcNow().UtcDateTime;
             // Anything whose last holiday or switching date lies before two years from now is

@@ -11,7 +11,6 @@ using System.Text;
 using System.Threading.Tasks;
 using static blueControlAPI.Helper.Extensions.EnumExtensions;
 using static blueControlAPI.Helper.GlobalEnums;
-using static blueControlAPI.Helper.GlobalStructs;
 
 namespace blueControlAPI.Worker
 {
@@ -86,8 +85,8 @@ namespace blueControlAPI.Worker
 
         private async Task<List<Transaktion>> BuildSwUmschalttageTransactionsForZkzsAsync(IdFilter zkzIdFilter)
         {
-            // filterIsLocked: false is passed through to the control-unit read.
-            var zkzs = await ReadZkzsByIdFilterAsync(zkzIdFilter, filterIsLocked: false);
+            // onlyActive: false is passed through to the control-unit read.
+            var zkzs = await ReadZkzsByIdFilterAsync(zkzIdFilter, false);
             var transactions = new List<Transaktion>(zkzs.Count);
 
             foreach (var zkz in zkzs)
@@ -121,7 +120,7 @@ namespace blueControlAPI.Worker
 
         /// <summary>
         /// Takes out of tuerkomponentenIds every reader whose actor has a booking-calendar
-        /// transaction this year in state Gesendet, Gelesen or Abgeschlossen. Transactions in any
+        /// transaction this year in state OnlineInUebertragung, OnlineUebertragungAbgeschlossen or Abgeschlossen. Transactions in any
         /// other state keep the reader in the set.
         /// </summary>
         private void RemoveRecentlySyncedTuerkomponenten(List<TuerkomponenteDTO> aufbuchleser, HashSet<long> tuerkomponentenIds)
@@ -148,7 +147,7 @@ namespace blueControlAPI.Worker
             // point in 2025 it is 2025-01-01T00:00Z, so a calendar sent in December of the year
             // before does not count.
             var syncStartOfYear = new DateOnly(_timeProvider.GetUtcNow().Year, 1, 1).ToDateTime(TimeOnly.MinValue, DateTimeKind.Utc);
-            var dtos = this._transaktionManager.GetItemsByAktorAndType(aktorIds, TransaktionsTyp.DownAufbuchkalender, fromDate: syncStartOfYear);
+            var dtos = this._transaktionManager.GetItemsByAktorAndType(aktorIds, TransaktionsTyp.DownAufbuchkalender, minErstelltDatum: syncStartOfYear);
             foreach(var dto in dtos)
             {
                 // The indexer throws if a returned transaction has a null AktorId or an actor
@@ -157,8 +156,8 @@ namespace blueControlAPI.Worker
                 var tuerkomponenteId = aktorIdToTuerkomponenteId[dto.AktorId!.Value];
                 switch (dto.Transaktionsstatus)
                 {
-                    case TransaktionsStatus.Gesendet:
-                    case TransaktionsStatus.Gelesen:
+                    case TransaktionsStatus.OnlineInUebertragung:
+                    case TransaktionsStatus.OnlineUebertragungAbgeschlossen:
                     case TransaktionsStatus.Abgeschlossen:
                         if (tuerkomponentenIds.Contains(tuerkomponenteId))
                         { 
@@ -336,7 +335,7 @@ namespace blueControlAPI.Worker
                     tuerkomponenteAktor.Id,
                     tuerkomponente,
                     tuerkomponente.ZkzId,
-                    TransaktionsTyp.DownOThTuerkomponente,
+                    TransaktionsTyp.ReadKomponenteVn,
                     TransaktionsArt.Default);
 
                 if (transaktionTuerkomponente is not null)
@@ -359,7 +358,7 @@ namespace blueControlAPI.Worker
         /// </summary>
         public async Task<List<Transaktion>> BuildBackupZkzConfigTransactionsAsync(IReadOnlyCollection<long> zkzIds)
         {
-            var zkzs = await ReadZkzsByIdFilterAsync(zkzIds, filterIsLocked: false);
+            var zkzs = await ReadZkzsByIdFilterAsync(zkzIds, false);
             var transactions = new List<Transaktion>(zkzs.Count);
 
             foreach(var zkz in zkzs)
@@ -377,7 +376,7 @@ namespace blueControlAPI.Worker
         /// </summary>
         public async Task<List<Transaktion>> BuildReadZkzInfoTransactionsAsync(IReadOnlyCollection<long> zkzIds)
         {
-            var zkzs = await ReadZkzsByIdFilterAsync(zkzIds, filterIsLocked: false);
+            var zkzs = await ReadZkzsByIdFilterAsync(zkzIds, false);
             var transactions = new List<Transaktion>(zkzs.Count);
 
             foreach (var zkz in zkzs)
@@ -442,112 +441,6 @@ namespace blueControlAPI.Worker
             }
 
             return transactions;
-        }
-
-        /// <summary>
-        /// Single-medium convenience overload. The components are read by id, and the one medium is
-        /// wrapped in a list.
-        /// </summary>
-        public async Task<List<Transaktion>> ErzeugeStammdatenTransaktionAsync(
-            IReadOnlyCollection<long> tuerkomponentenIds,
-            Schliessmedium identmedium,
-            bool closeTransaktion,
-            bool withTransaction = false)
-        {
-            var tuerkomponenten = await ReadTuerkomponentenByIdFilterAsync(tuerkomponentenIds);
-            var transactions = await ErzeugeStammdatenTransaktionAsync(
-                tuerkomponenten,
-                [identmedium],
-                closeTransaktion,
-                withTransaction);
-
-            return transactions;
-        }
-
-        /// <summary>
-        /// Sends the same master-data XML for all given media to each component that has an actor,
-        /// and saves the transactions. Returns the created transactions, or an empty list when none
-        /// were created.
-        /// </summary>
-        public async Task<List<Transaktion>> ErzeugeStammdatenTransaktionAsync(
-            IReadOnlyCollection<Tuerkomponente> tuerkomponenten,
-            IReadOnlyCollection<Schliessmedium> identmedien,
-            bool closeTransaktion,
-            bool withTransaction = false)
-        {
-            var tuerkomponentenIdFilter = new IdFilter(tuerkomponenten.Select(x => x.Id).ToList());
-            var aktorenTuerkomponenten = await _aktorenManager.GetItemsByTuerkomponenteFilterAsync(tuerkomponentenIdFilter);
-
-            // ToDictionary throws if one component has two different actor ids. Distinct only
-            // folds identical pairs.
-            var tuerkomponentenAktorId = aktorenTuerkomponenten
-                .Select(a => new { a.TuerkomponenteId, a.Id })
-                .Distinct()
-                .ToDictionary(x => x.TuerkomponenteId, x => x.Id);
-
-            var transaktionen = new List<Transaktion>(tuerkomponenten.Count);
-
-            foreach (var tuerkomponente in tuerkomponenten)
-            {
-                if (!tuerkomponentenAktorId.ContainsKey(tuerkomponente.Id))
-                    continue;
-
-                var transaktion = await ErzeugeTransaktionAsync(
-                    tuerkomponentenAktorId[tuerkomponente.Id],
-                    tuerkomponente,
-                    null,
-                    TransaktionsTyp.DownStammdaten,
-                    TransaktionsArt.Default,
-                    data: MakeTransaktionValueList(identmedien, closeTransaktion),
-                    isXmlData: true);
-
-                if (transaktion is not null)
-                {
-                    transaktionen.Add(transaktion);
-                    // The status of an online component is only updated when the transaction
-                    // closes the upload.
-                    if (closeTransaktion)
-                        _ = UpdateStatusIfOnlineKomponente(tuerkomponente, transaktion);
-                }
-            }
-
-            if (transaktionen.Count == 0)
-                return transaktionen;
-
-            await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
-            return transaktionen;
-
-            static string MakeTransaktionValueList(IReadOnlyCollection<Schliessmedium> identmedien, bool closeTransaktion)
-            {
-                var confidentGruppe = "";
-                // If any medium is confident, the whole document uses the "_F" root element,
-                // including for non-confident media in the same batch.
-                if(identmedien.Any(x => x.IsConfidentSchliessmedium))
-                {
-                    confidentGruppe = "_F";
-                }
-
-                // The declaration says Windows-1252. Whatever encodes this string for delivery has
-                // to match it.
-                var header = 
-                    "<?xml version='1.0' encoding='Windows-1252' standalone='yes'?>" + 
-                    "<Mastro" + confidentGruppe + ">";
-                var footer = 
-                    "</Mastro" + confidentGruppe + ">";
-
-                var xml = new StringBuilder(header);
-                foreach (var tmStammdatum in identmedien)
-                {
-                    var properties = BuildStammdatumXml(tmStammdatum, closeTransaktion, confidentGruppe);
-                    // Media that produce no XML are left out, so the document can end up with an
-                    // empty root element.
-                    if(properties.Length > 0)
-                        xml.Append(properties);
-                }
-
-                xml.Append(footer);
-                return xml.ToString();
-            }
         }
     }
 }

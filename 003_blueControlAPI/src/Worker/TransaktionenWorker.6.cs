@@ -47,10 +47,10 @@ public partial class TransaktionenWorker
 
                 if (tuerkomponente is not null && checkedTuerkomponenten.Add(tuerkomponente.Id))
                 {
-                    if (tuerkomponente.RecommendedRepairs != TuerkomponentenWartungsEmpfehlung.Keine)
+                    if (tuerkomponente.RecommendedRepairs != TuerkomponenteDTO.RecommendedRepair.Ok)
                     {
                         var manager = ilh.ResolveService<ITuerkomponentenManager>();
-                        var repairTransaktionen = await manager.GetOrCreateRepairTransactionsAsync(tuerkomponente);
+                        var repairTransaktionen = await manager.GetOrCreateRepairTransactionsAsync([tuerkomponente]);
                         foreach (var repairTransaktion in repairTransaktionen)
                         {
                             // A repair transaction that is already in the list is moved, not added
@@ -85,10 +85,10 @@ public partial class TransaktionenWorker
                     if (tuerkomponente is not null)
                     {
                         // A battery-configuration transaction is only wanted when a new battery
-                        // type is set, the timing is above Automatisch and the list holds none for
+                        // type is set, the timing is above KeinUpdateNoetig and the list holds none for
                         // this component yet.
                         if (tuerkomponente.NeueBatterietypId is not null &&
-                            tuerkomponente.BatterieTypUpdateTiming > BatteristatusUpdateTiming.Automatisch &&
+                            tuerkomponente.BatterieTypUpdateTiming > TuerkomponenteDTO.BatterieTypUpdateTimings.KeinUpdateNoetig &&
                             !transaktionen.Exists(t => t is
                             {
                                 Transaktionstyp: TransaktionsTyp.DownKomponente,
@@ -197,7 +197,7 @@ public partial class TransaktionenWorker
 
         var firmwareupdateTuerkomponenten = createFirmwareupdateTuerkomponenten
             ? (await firmwareupdateTuerkomponentenManager
-                .GetOrAddForWhUidsIfNeededAsync(lstComponents.Select(t => t.LanbeNex).ToHashSet()))
+                .GetOrAddForWhUidsIfNeededAsync(lstComponents.Select(t => (long)t.Lanbenex).ToHashSet()))
                 .ToList()
             : [];
 
@@ -220,7 +220,7 @@ public partial class TransaktionenWorker
 
         // Transactions of the list that did not end up in a component package keep their status.
         var transmittedTransactionIds = lstComponents
-            .SelectMany(pgk => pgk.TransactionIds)
+            .SelectMany(pgk => pgk.CommandList.Select(c => (long)c.TransaktionsId))
             .ToHashSet();
 
         await TransaktionenAlsUebertragenSpeichern(listTransaktionen
@@ -278,7 +278,7 @@ public partial class TransaktionenWorker
                     // A blocking transaction moves the block status to "on the way"; the
                     // authorisation status itself stays as it is, and the medium is collected for
                     // recalculation.
-                    if (berecht.Sperrstatus != BerechtigungsSperrStatus.Neutral)
+                    if (berecht.Sperrstatus != BerechtigungsSperrStatus.NichtGesperrt)
                     {
                         // Sperrungstransaktion
                         berecht.Sperrstatus =
@@ -348,7 +348,7 @@ public partial class TransaktionenWorker
             s.Sperrstatus = newStatus;
 
             // Gesamtsperrung korrigieren
-            if (newStatus == BerechtigungsSperrStatus.Neutral)
+            if (newStatus == BerechtigungsSperrStatus.NichtGesperrt)
                 s.Gesperrt = false;
 
             await schliessmediumManager.UpdateAsync(s.Id, s, false, ilh.GetUserPrincipal(), false);

@@ -278,7 +278,7 @@ public partial class TransaktionenWorker
     {
         var transaktionenManager = ilh.ResolveService<ITransaktionenManager>();
         var listTransaktionen = await ilh.EnqueueAwaitableAction(async (_, ct) =>
-            await transaktionenManager.GetOpenTransactionsForZkzsQuery([zkzId])
+            await transaktionenManager.GetOpenTransactionsForZkzsQuery([zkzId], false)
                 .IfNotEmptyThenWhere(aktorIds, ids => t => t.AktorId == null || ids.Contains((long)t.AktorId))
                 .ToListAsync(ct), $"GetOpenTransactionsForZkz({zkzId})");
         if (listTransaktionen.Count <= 0)

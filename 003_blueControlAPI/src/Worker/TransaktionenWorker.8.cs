@@ -50,7 +50,7 @@ namespace blueControlAPI.Worker {
                 // accumulate across the loop. Every type other than DownBerechtigung goes through
                 // the parameter handler.
                 response = transEntry.Transaktionstyp switch {
-                    TransaktionsTyp.DownBerechtigung => await TransaktionVerarbeitungRespBerechtigungAsync(transEntry, smIdsmitSperrTransaktionenList, berechtUpdateList, response, TransaktionsTransport.Programmiergeraet, isCommWaiting: true),
+                    TransaktionsTyp.DownBerechtigung => await TransaktionVerarbeitungRespBerechtigungAsync(transEntry, smIdsmitSperrTransaktionenList, berechtUpdateList, response, TransaktionsTransport.Programmiergeraet, changeOnlyLocalPermissions: true),
                     _ => TransaktionVerarbeitungRespParameter(transEntry, response),
                 };
             }
@@ -122,7 +122,7 @@ namespace blueControlAPI.Worker {
             // repeated calls with the same number cause no update.
             if(berechtigung.Aenderungsnummer != aId) {
                 berechtigung.Aenderungsnummer = aId;
-                await _berechtManager.UpdateAsync(berechtigung.Id, berechtigung, ignoreChangeNoCheck: true, authUser: ilh.GetUserPrincipal());
+                await _berechtManager.UpdateAsync(berechtigung.Id, berechtigung, true, ilh.GetUserPrincipal());
             }
 
             Transaktion transaktion = await _dbContext.Transaktionen.FirstOrDefaultAsync(p => p.AktorId == aktorId && p.ZkzId == zkzId && p.BerechtigungId == berechtigung.Id && (p.Transaktionsstatus == TransaktionsStatus.Offen || p.Transaktionsstatus == TransaktionsStatus.Abgeschlossenfehlerhaft));

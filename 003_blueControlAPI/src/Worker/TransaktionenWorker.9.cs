@@ -71,9 +71,9 @@ namespace blueControlAPI.Worker
                         {
                             // A transfer can be confirmed yet still carry a nonzero response code,
                             // status or decryption flag. This guarded case must stay above the
-                            // plain ConfirmedCompleted case, or such results would be marked
+                            // plain Success case, or such results would be marked
                             // completed.
-                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ConfirmedCompleted
+                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Success
                             when cmdTransaction.RespCode != 0 || cmdTransaction.RespStatus != 0 || cmdTransaction.RespDecryptionError:
                                 ilh.Log.LogWarning(
                                     "Transaction with id {transaktionId} failed after successful transfer to component with RespCode: {respCode} ({respCodeText}), RespStatus: {respStatus} ({respStatusText}) and RespDecryptionError: {respDecryptionError}",
@@ -86,7 +86,7 @@ namespace blueControlAPI.Worker
                                 (transaktion.Fehlercode, transaktion.Fehlertext) = GetTransaktionFehlercode(cmdTransaction);
                                 transaktion.Transaktionsstatus = TransaktionsStatus.PgFehler;
                                 break;
-                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ConfirmedCompleted:
+                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Success:
                                 // A transaction can be reported by several components. Once one
                                 // report set PgFehler, a later completed report must not overwrite
                                 // it.
@@ -94,29 +94,26 @@ namespace blueControlAPI.Worker
                                     break;
                                 TransaktionAbschliessen(transaktion, tuerkomponente);
                                 break;
-                            // Unknown has no guard and always becomes PgFehler. The when clause
-                            // applies only to the ProgOperationFailed label. When that transaction
+                            // Undefined has no guard and always becomes PgFehler. The when clause
+                            // applies only to the ErrorTransport label. When that transaction
                             // is already PgFehler, it falls through to the case below, which sets
                             // the same fields again.
-                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Unknown:
-                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ProgOperationFailed
+                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Undefined:
+                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ErrorTransport
                             when transaktion.Transaktionsstatus != TransaktionsStatus.PgFehler:
                                 (transaktion.Fehlercode, transaktion.Fehlertext) = GetTransaktionFehlercode(cmdTransaction);
                                 transaktion.Transaktionsstatus = TransaktionsStatus.PgFehler;
                                 break;
-                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.CommandError:
-                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ProgOperationFailed:
+                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ErrorResponse:
+                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ErrorTransport:
                                 (transaktion.Fehlercode, transaktion.Fehlertext) = GetTransaktionFehlercode(cmdTransaction);
                                 transaktion.Transaktionsstatus = TransaktionsStatus.PgFehler;
                                 break;
-                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.ConfirmedPending:
+                            case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Open:
                                 // Pending never downgrades an existing error.
                                 if (transaktion.Transaktionsstatus == TransaktionsStatus.PgFehler)
                                     break;
-                                // Both checks read the status from before this assignment. For
-                                // example, an earlier Abgeschlossen or ImPg status together with a
-                                // blocked BerechtigungGhs gives ImPgKonvertiert.
-                                transaktion.Transaktionsstatus = (IsAbgeschlosseneGeneralSperrung(transaktion) || IsBerechtigungTransaktionForIdentmediumConvertedToVn(transaktion)) ? TransaktionsStatus.ImPgKonvertiert : TransaktionsStatus.ImPg;
+                                transaktion.Transaktionsstatus = TransaktionsStatus.ImPg;
                                 break;
                             default:
                                 (transaktion.Fehlercode, transaktion.Fehlertext) = GetTransaktionFehlercode(cmdTransaction);
@@ -249,7 +246,7 @@ namespace blueControlAPI.Worker
                     // logged, authorization at AuthRespTime and completion at InfoRespTime.
                     if (updateTransaction is
                         {
-                            Status: SyncBxpResponse.Types.ComponentUpdateTransactionStatus.ConfirmedCompleted,
+                            Status: SyncBxpResponse.Types.ComponentUpdateTransactionStatus.Success,
                             UpdateSuccessful: true
                         })
                     {
@@ -298,7 +295,7 @@ namespace blueControlAPI.Worker
                             tuerkomponente.Firmwareversion = updateTransaction.Version.FwVersion;
                         }
                     }
-                    else if (updateTransaction is { Status: SyncBxpResponse.Types.ComponentUpdateTransactionStatus.ConfirmedAborted })
+                    else if (updateTransaction is { Status: SyncBxpResponse.Types.ComponentUpdateTransactionStatus.Error })
                     {
                         _logger.LogError("Received failed firmwareupdate transaction from BXP for door component {TuerkomponenteId}. UpdateFileName {UpdateFileName}", tuerkomponente.Id, updateTransaction.UpdateFileName);
 
@@ -351,7 +348,7 @@ namespace blueControlAPI.Worker
 
                     // check if the update is successful, so that the running firmware version is equal or larger than fwv in firmwareupdate table
                     // when control/motor unit is successful but door unit is off, the control/motor unit update data should be deleted from the firmwareupgarde_tuerkomponente table
-                    if (updateTransactions.Count < 2 || updateTransactions.All(transaction => transaction is { Status: SyncBxpResponse.Types.ComponentUpdateTransactionStatus.ConfirmedCompleted, UpdateSuccessful: true}))
+                    if (updateTransactions.Count < 2 || updateTransactions.All(transaction => transaction is { Status: SyncBxpResponse.Types.ComponentUpdateTransactionStatus.Success, UpdateSuccessful: true}))
                     {
                         await ilh.DbContext.EnsureReferenceLoadedAsync(fwut, e => e.Firmwareupdate);
                         await ilh.DbContext.EnsureCollectionLoadedAsync(fwut.Firmwareupdate, e => e.FirmwareupdateKompatibilitaeten);
