@@ -399,7 +399,7 @@ namespace blueControlAPI.Worker
       // initialize. A restore from this path therefore reads the data set first.
       backup = new Backup
       {
-        Action = BackupActionType.DatabaseLog,
+        Action = BackupActionType.Log,
         Database = databaseName,
         Devices = { new BackupDeviceItem(fullBackupPath, DeviceType.File) },
         FormatMedia = false,

@@ -48,8 +48,7 @@ public class TokenBlacklistManager(IApiEnvironment apiEnvironment)
 		};
 		await AddAsync(
 			blacklistToken,
-			principal,
-			specialFlag: true);
+			principal);
 	}
 
 	/// <inheritdoc />

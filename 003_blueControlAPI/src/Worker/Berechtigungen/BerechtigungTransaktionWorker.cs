@@ -71,7 +71,7 @@ public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
             var ohneTransaktion = !tk.OnlineKomponente
                 && (!im.Aufbuchung
                     || (berechtigung.Berechtigungsart != BerechtigungsArtEinzelschliessung.KeineBerechtigung
-                        && berechtigung.Sperrstatus is BerechtigungsSperrStatus.Entsperrt or BerechtigungsSperrStatus.Gesperrt
+                        && berechtigung.Sperrstatus is BerechtigungsSperrStatus.NichtGesperrt or BerechtigungsSperrStatus.Gesperrt
                         && BerechtigungsartHelper.IsOfflineBerechtigung(berechtigung.Berechtigungsart)));
             if(!ohneTransaktion) {
                 if (tk.OnlineKomponente) {

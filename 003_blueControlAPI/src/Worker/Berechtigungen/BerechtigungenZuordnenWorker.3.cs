@@ -314,7 +314,7 @@ namespace blueControlAPI.Worker.Berechtigungen
                     && existingZuordnung.Sperrstatus is not (
                         GlobalEnums.BerechtigungsSperrStatus.NichtGesperrt or
                         GlobalEnums.BerechtigungsSperrStatus.SollEntsperrtWerden or
-                        GlobalEnums.BerechtigungsSperrStatus.Entsperrt or
+                        GlobalEnums.BerechtigungsSperrStatus.EntsperrungUnterwegs or
                         GlobalEnums.BerechtigungsSperrStatus.EntsperrungFehler)
                     ? existingZuordnung.Sperrstatus
                     : existingZuordnung == null
@@ -338,7 +338,7 @@ namespace blueControlAPI.Worker.Berechtigungen
                     : existingZuordnung.Sperrstatus is
                         GlobalEnums.BerechtigungsSperrStatus.NichtGesperrt or
                         GlobalEnums.BerechtigungsSperrStatus.SollEntsperrtWerden or
-                        GlobalEnums.BerechtigungsSperrStatus.Entsperrt or
+                        GlobalEnums.BerechtigungsSperrStatus.EntsperrungUnterwegs or
                         GlobalEnums.BerechtigungsSperrStatus.EntsperrungFehler
                         ? existingZuordnung.Sperrstatus
                         : GlobalEnums.BerechtigungsSperrStatus.SollEntsperrtWerden;
