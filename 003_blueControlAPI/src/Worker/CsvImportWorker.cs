@@ -83,13 +83,13 @@ public static class CsvImportWorker
         // Bsp.: PersonWorker läd für MailAccount einen AdService FÜR den Benutzer
         addAsync ??= async (entity, principal) => await dataManager.AddAsync(entity, principal);
 
-        // cleanOptionalRelations is true, so an update from a file replaces optional relations
+        // specialFlag is true, so an update from a file replaces optional relations
         // rather than merging them.
         updateAsync ??= async (entityDto, principal) => await dataManager.UpdateAsync(
             entityDto.Id,
             entityDto,
-            cleanOptionalRelations: true,
-            accessToken: principal);
+            specialFlag: true,
+            principal: principal);
 
         var entityProperties = await dataManager.GetEntityPropertiesAsync();
         

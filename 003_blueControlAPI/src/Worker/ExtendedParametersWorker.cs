@@ -302,7 +302,7 @@ namespace blueControlAPI.Worker
             // One action record of type SetExtendedParameters is added per call, even when both
             // the component and its touch terminal were changed. The timestamp comes from the
             // injected TimeProvider in UTC, so tests can control it.
-            await tukomponenteAktionManager.AddAsync(new()
+            await tukomponenteAktionManager.AddAsync(new TuerkomponentenAktion()
             {
                 AktionType = Datamodell.DTO.TuerkomponentenAktionDTO.Type.SetExtendedParameters,
                 Tuerkomponente = doorComponent,

@@ -812,7 +812,7 @@ public class TuerkomponenteDTO : BaseDataFieldsDTO, ITuerkomponenteVersionInfos,
     /// <param name="NumberOfAccessAttempts">Anzahl Schließversuche</param>
     /// <param name="NumberOfAccessAttemptsSinceLastBatteryChange">Anzahl Schließversuche seitdem letztem Wechsel</param>
     /// <param name="BatteryChangeInfo">Batteriewechselinformation</param>
-    public record SchliessungenUndBatterieNutzung(DateTime EventTime, TuerkomponentenSchliessungenHistorieDTO.EventTypen EventType, int Restkapazitaet, TuerkomponenteDTO.BatterieStatus BatterieStatus, uint NumberOfAccessAttempts, uint NumberOfAccessAttemptsSinceLastBatteryChange, TuerkomponenteDTO.BatteryChangeInfo BatteryChangeInfo);
+    public record SchliessungenUndBatterieNutzung(DateTime EventTime, TuerkomponentenSchliessungenHistorieDTO.EventTypen EventType, int Restkapazitaet, TuerkomponenteDTO.BatterieStatus BatterieStatus, uint NumberOfAccessAttempts, uint NumberOfAccessAttemptsSinceLastBatteryChange, TuerkomponenteDTO.BatteryChangeInfo BatteryChangeInfo = null);
 
     #region Nested Types
     /// <summary>

@@ -89,7 +89,7 @@ namespace blueControlAPI.Worker.Systemstatus
 
 		private SeqSettings GetLocalLoggingConfig()
 		{
-			return _loggingOptionsMonitor.Get(nameof(LoggingType.Local));
+			return _loggingOptionsMonitor.Get(LoggingServiceExtensions.LocalSeqLoggingOptionsName);
 		}
 
 		/// <summary>
