@@ -150,7 +150,7 @@ public class AktorenManager : BaseWertemengenManager<Aktor, AktorDTO>, IAktorenM
         var emaAktorIds = await EntityQueryBase.
             Where(a2 => aktorenIds.Contains(a2.Id)
                         && (a2.Tuerkomponente.EmaKomponente == true ||
-                            a2.Tuerkomponente.Betriebsart == (int?) TuerkomponenteDTO.Betriebsarten.EmaBerechtigung) &&
+                            a2.Tuerkomponente.Betriebsart == TuerkomponenteDTO.Betriebsarten.EmaBerechtigung) &&
                         EntityQueryBase.Any(a1 => a1.TuerkomponenteId == a2.TuerkomponenteId &&
                                                   a1.Aktornummer < a2.Aktornummer))
             .Select(a2 => a2.Id)

@@ -121,7 +121,7 @@ public class FirmwareupdateZkzManager(IApiEnvironment apiEnvironment) : BaseData
         IQueryable<FirmwareupdateZkz> query = EntityQueryBase
             .Include(it => it.Firmwareupdate)
             .Include(it => it.Zkz)
-            .Where(it => it.GeplanterZeitpunkt is null || it.GeplanterZeitpunkt <= now);
+            .Where(it => it.GeplanterZeitpunkt == null || it.GeplanterZeitpunkt <= now);
         return query;
     }
     protected override async Task CheckEntityBeforeAddingAsync(FirmwareupdateZkz entity)

@@ -70,7 +70,7 @@ public class KommunikationsgruppenManager : BaseWertemengenManager<Kommunikation
 		var tuerkomponentenManager = ApiEnvironment.ResolveService<ITuerkomponentenManager>();
 		// Reads the WHU id for the error message through the manager's query, which may be
 		// filtered; if nothing is found there, the message gets an empty text.
-		var lanbeNex = await tuerkomponentenManager.EntityQueryBase.Where(t => t.KommunikationsgruppeId == entity.Id).Select(tk => tk.LanbeNex).FirstOrDefaultAsync();
+		var lanbeNex = await tuerkomponentenManager.EntityQueryBase.Where(t => t.KommunikationsgruppeId == entity.Id).Select(tk => (long?)tk.LanbeNex).FirstOrDefaultAsync();
 		string lanbeNexText = (lanbeNex.HasValue) ? lanbeNex.Value.ToString() : "";
 		throw new DeleteKommunikationsgruppeNotAllowed(lanbeNexText);
 	}

@@ -127,9 +127,10 @@ public partial class NetzwerkKonfigurationManager(IApiEnvironment apiEnvironment
         // Existing rows are padded with nulls up to configCount and then zipped with the DTOs to
         // the longer length. Either side of a pair can therefore be null. For example, 2 stored
         // rows and 3 DTOs give the pairs (row, dto), (row, dto), (null, dto).
-        foreach (var (konfiguration, konfigDto) in entities[networkType].TakeAtLeastWithFallback(configCount, _ => null).ZipToGreaterLength(dtos))
+        foreach (var (storedKonfiguration, konfigDto) in entities[networkType].TakeAtLeastWithFallback(configCount, _ => (NetzwerkKonfiguration?)null).ZipToGreaterLength(dtos))
         {
             counter++;
+            var konfiguration = storedKonfiguration;
             // Pairs past configCount only serve to drop surplus stored rows. A null stored row
             // here means only extra DTOs remain, so those DTOs are ignored and the loop stops.
             if (counter >= configCount)

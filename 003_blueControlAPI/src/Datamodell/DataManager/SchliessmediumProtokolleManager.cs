@@ -368,8 +368,8 @@ namespace blueControlAPI.Datamodell.DataManager
                 return;
 
             schliessmedium.Ausgegeben = protokollArt switch {
-                ProtokollArt.Ausgabeprotokoll => SchliessmediumDTO.AusgabeKennzeichen.DurchSchliessung,
-                _ => SchliessmediumDTO.AusgabeKennzeichen.Frei
+                ProtokollArt.Ausgabeprotokoll => SchliessmediumDTO.AusgabeKennzeichen.Ausgegeben,
+                _ => SchliessmediumDTO.AusgabeKennzeichen.NichtAusgegeben
             };
             
             await _schliessmedienManager.UpdateAsync(schliessmedium.Id, schliessmedium, false, principal, false);

@@ -207,21 +207,21 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataProvider(IApiEnvironment a
             case EventDetailFilter.SchliessmediumZeitlichGueltig:
                 // The anonymity and medium guard mirrors the placeholder condition. Without it,
                 // anonymous events would match a medium filter without showing its text.
-                predicate.Or(p => p is { AnonymeProtokollierung: false, IdentmediumId: not null } && p.AccessMediumValid);
+                predicate.Or(p => !p.AnonymeProtokollierung && p.IdentmediumId != null && p.AccessMediumValid);
                 break;
 
             case EventDetailFilter.SchliessmediumZeitlichUngueltig:
-                predicate.Or(p => p is { AnonymeProtokollierung: false, IdentmediumId: not null } && !p.AccessMediumValid);
+                predicate.Or(p => !p.AnonymeProtokollierung && p.IdentmediumId != null && !p.AccessMediumValid);
                 break;
 
             case EventDetailFilter.SchliessmediumGesperrtHeader:
                 // Unlike the validity text, the lock filters do not exclude AutoLock or AutoOpen,
                 // matching the lock texts.
-                predicate.Or(p => p is { AnonymeProtokollierung: false, IdentmediumId: not null } && p.LockBitAccessMedium);
+                predicate.Or(p => !p.AnonymeProtokollierung && p.IdentmediumId != null && p.LockBitAccessMedium);
                 break;
                 
             case EventDetailFilter.SchliessmediumGesperrtSperrliste:
-                predicate.Or(p => p is { AnonymeProtokollierung: false, IdentmediumId: not null } && p.LockBitDoorComponent);
+                predicate.Or(p => !p.AnonymeProtokollierung && p.IdentmediumId != null && p.LockBitDoorComponent);
                 break;
 
             // Both filters map to one condition because both texts are added under the same
@@ -229,8 +229,8 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataProvider(IApiEnvironment a
             case EventDetailFilter.FreieSchrankwahl:
             case EventDetailFilter.BerechtigteSchliessungAktor1:
                 predicate.Or(p =>
-                    p is { AnonymeProtokollierung: false, IdentmediumId: not null } &&
-                    p is { AutoLock: false, AutoOpen: false } &&
+                    !p.AnonymeProtokollierung && p.IdentmediumId != null &&
+                    !p.AutoLock && !p.AutoOpen &&
                     (p.DoorWillBeOpened || p.DoorWillBeClosed));
                 break;
 
@@ -238,9 +238,9 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataProvider(IApiEnvironment a
                 // This mirrors the unberechtigte_Schliessung branch: both door flags false and at
                 // least one failure reason.
                 predicate.Or(p =>
-                    p is { AnonymeProtokollierung: false, IdentmediumId: not null } &&
-                    p is { AutoLock: false, AutoOpen: false } &&
-                    p is { DoorWillBeOpened: false, DoorWillBeClosed: false } &&
+                    !p.AnonymeProtokollierung && p.IdentmediumId != null &&
+                    !p.AutoLock && !p.AutoOpen &&
+                    !p.DoorWillBeOpened && !p.DoorWillBeClosed &&
                     (!p.AccessMediumValid || p.LockBitAccessMedium ||
                      p.LockBitDoorComponent ||
                      p.MaxOccupationsReached || p.MaxGroupOccupationsReached));
