@@ -31,7 +31,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             catch (Exception e)
             {
-                e.HandleException();
+                ExceptionHandler.HandleException(e);
                 throw;
             }
         }
@@ -44,7 +44,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             catch (Exception e)
             {
-                e.HandleException();
+                ExceptionHandler.HandleException(e);
                 throw;
             }
         }
@@ -58,7 +58,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             catch (Exception e)
             {
-                e.HandleException();
+                ExceptionHandler.HandleException(e);
                 throw;
             }
         }
@@ -130,7 +130,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             catch (Exception e)
             {
-                e.HandleException();
+                ExceptionHandler.HandleException(e);
                 throw;
             }
         }
@@ -184,7 +184,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             catch (Exception e)
             {
-                e.HandleException();
+                ExceptionHandler.HandleException(e);
                 throw;
             }
         }
@@ -223,7 +223,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             catch (Exception e)
             {
-                e.HandleException();
+                ExceptionHandler.HandleException(e);
                 throw;
             }
         }
@@ -236,7 +236,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 .IfHasValueThenWhere(benutzerId, benutzerId => ds => ds.BenutzerId == benutzerId)
                 .Where(e => e.Objekt == objekt && indexIds.Contains(e.IndexId));
 
-            await DbContext.SafeExecuteDeleteAsync(delete, await ApiEnvironment.GetUserAsync(), CancellationToken.None);
+            await DbContext.SafeExecuteDeleteAsync(delete, ApiEnvironment.GetUser(), CancellationToken.None);
         }
 
         public async Task DeleteAllSperrenAsync()

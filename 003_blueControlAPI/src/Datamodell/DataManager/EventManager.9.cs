@@ -32,7 +32,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
         ITuerkomponentenManager tuerkomponentenManager = this.ApiEnvironment.ResolveService<ITuerkomponentenManager>();
         // Only readers that are not marked defective, not in the depot, and are online or booking
         // readers are offered as filter options. A Defekt value of null still counts as usable.
-        IQueryable<Tuerkomponente> tuerkomponenteQuery = tuerkomponentenManager.EntityQueryBase.Where(static tk => tk.Defekt != true && tk.Depot == false && (tk.Bauform == (int)TuerkomponenteDTO.Bauformen.Onlineleser || tk.Bauform == (int)TuerkomponenteDTO.Bauformen.Aufbuchleser));
+        IQueryable<Tuerkomponente> tuerkomponenteQuery = tuerkomponentenManager.EntityQueryBase.Where(static tk => tk.Defekt != true && tk.Depot == false && (tk.Bauform == TuerkomponenteDTO.Bauformen.Onlineleser || tk.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser));
         return await PagedResult<TuerkomponenteKurzDTO>.GetPagedResultAsync(this.ApiEnvironment.Mapper, tuerkomponenteQuery, queryParameters.Page, queryParameters.PageSize, queryParameters.SortBy, queryParameters.Sort);
     }
 

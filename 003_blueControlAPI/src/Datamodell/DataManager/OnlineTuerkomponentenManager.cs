@@ -122,7 +122,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // Each row is one actuator with its component, so a component with several actuators
             // shows up more than once here.
             var query = DbContext.Aktoren
-                .Where(aktor => aktor.Tuerkomponente.Bauform == (int?)TuerkomponenteDTO.Bauformen.Aufbuchleser &&
+                .Where(aktor => aktor.Tuerkomponente.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser &&
                                 aktor.Tuerkomponente.OnlineKomponente == true &&
                                 aktor.Tuerkomponente.Depot == false &&
                                 aktor.Tuerkomponente.Defekt != true &&

@@ -295,14 +295,14 @@ namespace blueControlAPI.Datamodell.DataManager
                 .Where(transaktion => transaktion.SchliessmediumId != null
                     && transaktion.Aktor != null
                     && transaktion.Aktor.Tuerkomponente.Bauform != TuerkomponenteDTO.Bauformen.Aufbuchleser
-                    && (transaktion.Transaktionstyp == 10
-                        || transaktion.Transaktionstyp == 30
-                        || transaktion.Transaktionstyp == 32
-                        || transaktion.Transaktionstyp == 201)
-                    && (transaktion.Transaktionsstatus == 30
-                        || transaktion.Transaktionsstatus == 31
-                        || transaktion.Transaktionsstatus == 32
-                        || transaktion.Transaktionsstatus == 39))
+                    && ((int)transaktion.Transaktionstyp == 10
+                        || (int)transaktion.Transaktionstyp == 30
+                        || (int)transaktion.Transaktionstyp == 32
+                        || (int)transaktion.Transaktionstyp == 201)
+                    && ((int)transaktion.Transaktionsstatus == 30
+                        || (int)transaktion.Transaktionsstatus == 31
+                        || (int)transaktion.Transaktionsstatus == 32
+                        || (int)transaktion.Transaktionsstatus == 39))
                 .Where(predicate);
         }
     }

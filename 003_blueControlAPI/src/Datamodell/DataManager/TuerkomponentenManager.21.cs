@@ -27,7 +27,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 .Select(tk => new BdeExistingTuerkomponenteInfo(
                     tk.Id,
                     tk.KomponentenId,
-                    tk.Bauform == (int)Bauformen.Aufbuchleser && tk.ZutrittAktiv == false)
+                    tk.Bauform == Bauformen.Aufbuchleser && tk.ZutrittAktiv == false)
                 )
                 .ToDictionaryAsync(tk => tk.KomponentenId);
 
