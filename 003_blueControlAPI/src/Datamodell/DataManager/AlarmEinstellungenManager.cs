@@ -1,3 +1,4 @@
+using blueControl.Interceptors;
 using AutoMapper.QueryableExtensions;
 
 using blueControlAPI;

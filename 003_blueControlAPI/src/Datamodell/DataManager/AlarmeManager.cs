@@ -247,7 +247,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         lastAlarm.AlarmUhrzeit = alarmUhrzeit;
                     }
                     lastAlarm.Alarmzaehler++;
-                    await UpdateAsync(lastAlarm.Id, lastAlarm, skipSaveChanges: false,
+                    await UpdateAsync(lastAlarm.Id, lastAlarm, specialFlag: false,
                         principal: ApiEnvironment.GetUserPrincipal(), false);
                     return;
                 }
@@ -262,7 +262,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 AlarmRefId = refId,
                 AlarmUhrzeit = alarmUhrzeit
             };
-            await AddAsync(alarm, ApiEnvironment.GetUserPrincipal(), skipSaveChanges: false);
+            await AddAsync(alarm, ApiEnvironment.GetUserPrincipal());
             
             // Only alarms shown on the dashboard change the pushed counts, so other types skip the
             // refresh.
@@ -311,7 +311,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         var uhrzeitAlarmQuittiert = _timeProvider.GetUtcNow().UtcDateTime;
                         alarm.UhrzeitAlarmQuittiert = uhrzeitAlarmQuittiert;
                         alarm.BenutzerAlarmQuittiertId = ApiEnvironment.GetUserId();
-                        await UpdateAsync(alarm.Id, alarm, skipSaveChanges: true,
+                        await UpdateAsync(alarm.Id, alarm, specialFlag: true,
                             principal: ApiEnvironment.GetUserPrincipal(), false);
                         // Records a follow-up event for the default alarm type, with the
                         // acknowledged alarm's Id as reference. Because a reference is set,

@@ -331,7 +331,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 "Populating existing book up authorizations with the following new book up reader locations: {bookupReaderIDs}",
                 bookupReaderIDs);
 
-            IDbContextTransaction? transaction = await BeginTransactionIfNeededAsync();
+            IDbContextTransaction? transaction = await BeginTransactionIfNeededAsync(true);
 
             try
             {

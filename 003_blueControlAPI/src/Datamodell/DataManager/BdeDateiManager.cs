@@ -89,8 +89,8 @@ public class BdeDateiManager(IApiEnvironment apiEnvironment) : BaseDataManager<B
                     existingBdeDaten.BdeBerechtigungen = JsonSerializer.Serialize(schliessplan.BdeKomponentenberechtigungen, BdeImportJsonSerializerContext.Default.ListBdeKomponentenberechtigung);
                 }
 
-                await UpdateAsync(existingBdeDaten.Id, existingBdeDaten, notifyClients: false,
-                    principal: ApiEnvironment.GetUserPrincipal(), validateUserIdAllowed: true);
+                await UpdateAsync(existingBdeDaten.Id, existingBdeDaten, specialFlag: false,
+                    principal: ApiEnvironment.GetUserPrincipal(), withTransaction: true);
             }
             else //Sonst wird nichts aktualisiert, kein Protokoll eintrag wird erstellt und der existierende Schließplan aus der DB wird in die übergebenen bdeDaten übernommen
                 bdeDaten.BdeDaten!.BdeSchliessplan = JsonSerializer.Deserialize(existingBdeDaten.KompletteBdeDatei, BdeImportJsonSerializerContext.Default.BdeSchliessplan)!;
@@ -107,7 +107,7 @@ public class BdeDateiManager(IApiEnvironment apiEnvironment) : BaseDataManager<B
                 KompletteBdeDatei = JsonSerializer.Serialize(schliessplan, BdeImportJsonSerializerContext.Default.BdeSchliessplan)
             };
 
-            await AddAsync(bdeDatenNew, principal: ApiEnvironment.GetUserPrincipal(), validateUserIdAllowed: true);
+            await AddAsync(bdeDatenNew, principal: ApiEnvironment.GetUserPrincipal(), withTransaction: true);
         }
     }
 
@@ -162,8 +162,8 @@ public class BdeDateiManager(IApiEnvironment apiEnvironment) : BaseDataManager<B
 
                 existingBdeDaten.BdeBerechtigungen = JsonSerializer.Serialize(existingBerechtigungenList, BdeImportJsonSerializerContext.Default.ListBdeKomponentenberechtigung);
 
-                await UpdateAsync(existingBdeDaten.Id, existingBdeDaten, notifyClients: false,
-                    principal: ApiEnvironment.GetUserPrincipal(), validateUserIdAllowed: true);
+                await UpdateAsync(existingBdeDaten.Id, existingBdeDaten, specialFlag: false,
+                    principal: ApiEnvironment.GetUserPrincipal(), withTransaction: true);
             }
         }
     }
@@ -202,8 +202,8 @@ public class BdeDateiManager(IApiEnvironment apiEnvironment) : BaseDataManager<B
 
                     bdeDatei.BdeBerechtigungen = JsonSerializer.Serialize(berechtigungen, BdeImportJsonSerializerContext.Default.ListBdeKomponentenberechtigung);
 
-                    await UpdateAsync(bdeDatei.Id, bdeDatei, notifyClients: false,
-                        principal: ApiEnvironment.GetUserPrincipal(), validateUserIdAllowed: true);
+                    await UpdateAsync(bdeDatei.Id, bdeDatei, specialFlag: false,
+                        principal: ApiEnvironment.GetUserPrincipal(), withTransaction: true);
                     // Only the first file whose stored rights list deserializes is rewritten; the
                     // loop stops there even if later files hold rights for the same component.
                     return;
@@ -254,8 +254,8 @@ public class BdeDateiManager(IApiEnvironment apiEnvironment) : BaseDataManager<B
             // Written back unconditionally, even when no protocol changed.
             existingBdeDaten.BdeBerechtigungen = JsonSerializer.Serialize(existingBdeBerechtigungen, BdeImportJsonSerializerContext.Default.ListBdeKomponentenberechtigung);
 
-            await UpdateAsync(existingBdeDaten.Id, existingBdeDaten, notifyClients: false,
-                principal: principal, validateUserIdAllowed: true);
+            await UpdateAsync(existingBdeDaten.Id, existingBdeDaten, specialFlag: false,
+                principal: principal, withTransaction: true);
         }
     }
 

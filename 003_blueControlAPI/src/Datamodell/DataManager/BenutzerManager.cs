@@ -603,8 +603,8 @@ public class BenutzerManager(IApiEnvironment apiEnv)
             return;
 
         // A user in a group that uses programming devices needs a device and an access
-        // configuration other than Keiner.
-        if (benutzer.ProgrammiergeraetId == null || benutzer.ProgrammiergeraetKonfig == ProgrammiergeraetKonfigZugriff.Keiner)
+        // configuration other than NoConfig.
+        if (benutzer.ProgrammiergeraetId == null || benutzer.ProgrammiergeraetKonfig == ProgrammiergeraetKonfigZugriff.NoConfig)
             throw new NoProgrammiergeraetAssigned();
 
         // When the group logs in with a card, a programming card is required as well.

@@ -49,11 +49,11 @@ namespace blueControlAPI.Datamodell.DataManager
 
             // Übersetzung des Bezeichnungsfeld
             theQuery = theQuery
-                .SortItemsByLocalizedProperty(item => item.Bezeichnung?.Replace("@@", "") ?? "", ApiEnvironment.Loc, queryParameters, [nameof(LandDTO.Bezeichnung)]);
+                .SortItemsByLocalizedProperty(item => item.Bezeichnung?.Replace("@@", "") ?? "", ApiEnvironment.Loc, queryParameters, nameof(LandDTO.Bezeichnung));
 
             // Übersetzung des Beschreibungsfeld
             theQuery = theQuery
-                .SortItemsByLocalizedProperty(item => item.Beschreibung?.Replace("@@", "") ?? "", ApiEnvironment.Loc, queryParameters, [nameof(LandDTO.Beschreibung)]);
+                .SortItemsByLocalizedProperty(item => item.Beschreibung?.Replace("@@", "") ?? "", ApiEnvironment.Loc, queryParameters, nameof(LandDTO.Beschreibung));
 
             // Paging is applied only after the localized sorting, so page contents follow the
             // translated order.

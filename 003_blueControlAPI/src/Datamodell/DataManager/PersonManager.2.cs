@@ -217,11 +217,11 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         entityProperties.AddEntityProperty(PersonDTO.FeldId.Geloescht, L10n.Geloescht,
             e => e.Loeschkennzeichen,
-            null);
+            null, PropertyTyp.None);
 
         entityProperties.AddEntityProperty(PersonDTO.FeldId.Zuordnung, L10n.Zuordnung,
             e => e.Zuordnung,
-            null);
+            null, PropertyTyp.None);
 
         // The type argument pins the property type to long for the Id accessor.
         entityProperties.AddEntityProperty<long>(PersonDTO.FeldId.Id, L10n.ID,
@@ -235,11 +235,11 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         // The stored data-source value is translated with ApiEnvironment.Loc at read time, so the
         // shown text follows the current language. Having no setter makes the field read-only.
         entityProperties.AddEntityProperty(PersonDTO.FeldId.ErstelltDatenquelle, L10n.ErstelltDatenquelle,
-            e => e.ErstelltDatenquelle.DatenquelleUebersetzen(ApiEnvironment.Loc),
+            e => DatenquelleUebersetzen(e.ErstelltDatenquelle, ApiEnvironment.Loc),
             null);
 
         entityProperties.AddEntityProperty(PersonDTO.FeldId.GeaendertDatenquelle, L10n.GeaendertDatenquelle,
-            e => e.GeaendertDatenquelle.DatenquelleUebersetzen(ApiEnvironment.Loc),
+            e => DatenquelleUebersetzen(e.GeaendertDatenquelle, ApiEnvironment.Loc),
             null);
 
         // The getter returns the localized name of the enum value, and the setter maps that

@@ -229,12 +229,11 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         if (withAssignment is not null)
         {
-            // Without a set Schliessanlage (null or 0) this filter matches no person at all,
-            // whichever value withAssignment has. Only Identmedien passing the Mandant filter of
-            // that Schliessanlage count as an assignment.
+            // Only Identmedien passing the Mandant filter of the locking media count as an assignment.
+            var schliessmedienFilter = ((IMandantFilteredDataManager<Schliessmedium>)ApiEnvironment.ResolveService<ISchliessmedienManager>()).GetMandantFilter()?.filter ?? (s => true);
             persons = persons.Where
             (
-                p => (SchliessanlageId ?? 0) != 0 && (!withAssignment.Value && !p.Identmedien.AsQueryable().FilterByMandantExpression(SchliessanlageId ?? 0, SchliessmediumManager.MandantFilter).Any() || withAssignment.Value && p.Identmedien.AsQueryable().FilterByMandantExpression(SchliessanlageId ?? 0, SchliessmediumManager.MandantFilter).Any())
+                p => !withAssignment.Value && !p.Identmedien.AsQueryable().Any(schliessmedienFilter) || withAssignment.Value && p.Identmedien.AsQueryable().Any(schliessmedienFilter)
             );
         }
 
@@ -311,11 +310,10 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
 
         if (sortBy.Equals("ZuordnungBauformen", StringComparison.OrdinalIgnoreCase))
         {
-            // Identmedien whose Bauform is missing from BauformMedium are ranked as 1. Persons
-            // with more Identmedien sort after those with fewer before the Bauform rank is
-            // compared.
+            // Persons with more Identmedien sort after those with fewer before the lowest
+            // Bauform is compared.
             return (
-                persons.OrderBy(i => i.Identmedien.Count, sort).ThenBy(i => i.Identmedien.Min(im => (BauformMedium.ContainsKey(im.Bauform) ? BauformMedium[im.Bauform] : 1)), sort),
+                persons.OrderBy(i => i.Identmedien.Count, sort).ThenBy(i => i.Identmedien.Min(im => im.Bauform), sort),
                 string.Empty, false);
         }
 

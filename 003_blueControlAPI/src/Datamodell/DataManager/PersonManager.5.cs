@@ -304,17 +304,13 @@ public partial class PersonManager
     {
         if (intervalValue < 1) return 0;
 
-        var plausibilityManager = ApiEnvironment.ResolveService<IPlausibilityManager>();
-        var protokollManager = ApiEnvironment.ResolveService<ISatzAenderungsprotokollManager>();
-
         var dateTimeHelper = ApiEnvironment.ResolveService<IDateTimeHelper>();
         var deletionDateTime = dateTimeHelper.SubtractZeitIntervalltypDate(intervalType, intervalValue);
-        // A guest is chosen only when it is not already marked for deletion and each of its dates
-        // is either empty or at or before the cutoff.
+        // A guest (Personenart Gast) is chosen only when it is not already marked for deletion
+        // and its entry and exit dates are each either empty or at or before the cutoff.
         var query = EntityQueryBase
-            .Where(e => e.Loeschdatum == null && e.Loeschkennzeichen != true && e.Gastperson == true &&
-                        (e.Von == null || e.Von <= deletionDateTime) && (e.Bis == null || e.Bis <= deletionDateTime) &&
-                        (e.Gueltigbis2 == null || e.Gueltigbis2 <= deletionDateTime));
+            .Where(e => e.Loeschdatum == null && e.Loeschkennzeichen != true && e.Personenart == PersonDTO.Personenarten.Gast &&
+                        (e.Eintrittsdatum == null || e.Eintrittsdatum <= deletionDateTime) && (e.Austrittsdatum == null || e.Austrittsdatum <= deletionDateTime));
         
         var items = await query.ToListAsync();
         
@@ -323,27 +319,6 @@ public partial class PersonManager
             // Guests are only flagged, not removed. Nothing here saves the change, so persisting
             // it is left to the caller's unit of work.
             item.Loeschkennzeichen = true;
-            // This condition is always false for the rows loaded by the query, which already
-            // require each date to be at or before the cutoff.
-            if(item.Von > deletionDateTime)
-                item.Von = null;
-            if(item.Bis > deletionDateTime)
-                item.Bis = null;
-            if(item.Gueltigbis2 > deletionDateTime)
-                item.Gueltigbis2 = null;
-            
-            // Plausibilitätsstatus zurücksetzen
-            var notPlausibleItems = await plausibilityManager.GetAllNotPlausiblesForChannelAsync(ProtokollDatenkanaele.Person, [item.Id], true);
-            if(notPlausibleItems.Count != 0)
-                foreach (var notPlausibleItem in notPlausibleItems)
-                    await plausibilityManager.DeleteAsync(notPlausibleItem.Id, true, principal);
-
-            bool protokollSuccess = await protokollManager.AddPersonProtokollDeleteTypAsync
-                (item.Id, ProtokollFunktionsTyp.Automatisch, principal);
-            // A failed protocol entry stops the loop with an exception, so later guests are not
-            // processed.
-            if (!protokollSuccess)
-                throw new Exception($"Error: 'AddPersonProtokollDeleteTypAsync' für Item {item.Id} fehlgeschlagen.");
         }
         return items.Count;
     }
@@ -356,36 +331,12 @@ public partial class PersonManager
     public async Task<List<PersonDisplayDataDTO>> GetDisplayDataAsync(HashSet<long> ids, 
         List<PersonDTO.Personenarten>? personenarten = null)
     {
-        var rohdaten = await EntityQueryBase.Where(e => ids.Contains(e.Id))
-            .Select(p => new
-            {
-                p.Id,
-                p.Gastperson,
-                Person = p.Nachname + ", " + p.Vorname,
-                Personalnummer = p.Personalnummer,
-            }).ToListAsync();
-        
-        // The person type is looked up separately. Any type other than Normal is added to the name
-        // in parentheses.
-        var personarten = (await GetByIdsDTOSendPersonenartenAsync(rohdaten.Select(x => x.Id).ToHashSet()))
-            .ToDictionary(x => x.Id, x => x.Personenart);
-        
-        var result = new List<PersonDisplayDataDTO>();
-        // With no type filter, every person is returned. With a filter, persons whose type is
-        // unknown are dropped.
-        if (personenarten is null || personenarten.Count == 0)
-            result = rohdaten.Select(e => new PersonDisplayDataDTO(e.Id, 
-                personarten.GetValueOrDefault(e.Id) is { } z and not PersonDTO.Personenarten.Normal ? 
-                    e.Person + " (" + PersonDTO.StrPersonenart(z) + ")" : e.Person,
-                personarten.GetValueOrDefault(e.Id))).ToList();
-        else
-            result = rohdaten.Where(e => personarten.GetValueOrDefault(e.Id) is { } z && personenarten.Contains(z))
-                .Select(e => new PersonDisplayDataDTO(e.Id, 
-                    personarten.GetValueOrDefault(e.Id) is { } z and not PersonDTO.Personenarten.Normal 
-                        ? e.Person + " (" + PersonDTO.StrPersonenart(z) + ")" 
-                        : e.Person, personarten.GetValueOrDefault(e.Id))).ToList();
-        
-        return result;
+        // An empty personenarten list applies no type restriction, while an empty ids set returns
+        // no rows.
+        return await EntityQueryBase.Where(p => ids.Contains(p.Id))
+            .IfNotEmptyThenWhere(personenarten, static personenarten => p => personenarten.Contains(p.Personenart))
+            .SafeProjectTo<Person, PersonDisplayDataDTO>(Mapper)
+            .ToListAsync();
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
     [LoggerMessage(Message = "Could not delete person {personId} during range-delete. Resuming with next person", Level = LogLevel.Information)]
     private partial void LogCouldNotDeletePersonDuringRangeDelete(long personId, Exception exception);
 
-    private void ImportFelderModuleEnumAfterMap(Person person, string value)
+    private void SetPersonalnummer(Person person, string value)
     {
         string? personalnummer;
         Systemeinstellungen systemeinstellungen = ((IServiceResolver)ApiEnvironment).ResolveService<ISystemeinstellungenManager>().GetSystemeinstellungen();
@@ -56,7 +56,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         person.Personalnummer = personalnummer;
     }
 
-    private async Task<long?> MapBezeichnungToIdAsync<T>(string bezeichnung)
+    private async Task<long?> IdBezeichnungEntfernungsmanagerOderNew<T>(string bezeichnung)
         where T : class, IBaseDataManager
     {
         // A null name maps to no id; any other name is looked up and, if absent, added as a new
@@ -69,7 +69,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
     }
 
     [return: NotNullIfNotNull("value")]
-    internal static DateTime? ParseTimeToUtcOrNull(string? value)
+    internal static DateTime? ParseNullableDate(string? value)
     {
         if (!string.IsNullOrEmpty(value))
         {

@@ -59,9 +59,9 @@ public class ProtokollArchivManager : BaseDataManager<ProtokollArchiv, Protokoll
             archiv.RueckgabeprotokollDokument = dokument;
         }
 
-        // This does not save; the caller has to call SaveChanges, which lets the archive entry be
-        // stored together with its other changes.
-        await AddAsync(archiv, principal, saveChanges: false);
+        // This opens no transaction of its own, which lets the archive entry be stored together
+        // with the caller's other changes.
+        await AddAsync(archiv, principal, withTransaction: false);
     }
 
     public override async Task<PagedResult<ProtokollArchivDTO>> GetItemsAsync(BaseDataListQueryParameters queryParameters)

@@ -160,12 +160,12 @@ public partial class ProtokollVorlagenManager(IApiEnvironment apiEnvironment)
     {
         var loc = ApiEnvironment.Loc;
         var sprache = vorlage.SpracheCbNr;
-        // Every Art other than Aushaendigung gets the return whitelist; the names are localized in
+        // Every Art other than Ausgabeprotokoll gets the return whitelist; the names are localized in
         // the template's own language, so a placeholder valid in one language may be rejected in
         // another.
         return vorlage.Art switch
         {
-            ProtokollArt.Aushaendigung =>
+            ProtokollArt.Ausgabeprotokoll =>
             [
                 loc.ValueForKey(L10n.Protokoll.PlatzhalterNachname, sprache),
                 loc.ValueForKey(L10n.Protokoll.PlatzhalterVorname, sprache),

@@ -1,3 +1,4 @@
+using blueControl.Interceptors;
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;

@@ -125,9 +125,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 systemeinstellungen.ZeitZone = TimeZoneHelper.DefaultTimeZone().Id;
             }
 
-            // The backend call check is bypassed because this is called by the server itself
-            // rather than by a client request.
-            await UpdateAsync(1, systemeinstellungen, false, principal, overrideBackendCallCheck: true);
+            await UpdateAsync(1, systemeinstellungen, false, principal);
         }
 
         public RegexPasswortrichtlinienDTO GetRegexPasswortrichtlinien()
@@ -179,21 +177,21 @@ namespace blueControlAPI.Datamodell.DataManager
                 string mailSubject = ApiEnvironment.Loc.ValueForKey(L10n.Mail.TestMailSubject);
 
                 MimeEntity bodyPayload = await templateEngine.RenderEMailTemplateAsync(
-                    unterfolder: "TestMailTemplate",
-                    bodyText: ApiEnvironment.Loc.ValueForKey(L10n.Mail.TestMailBody),
-                    titleText: mailSubject,
-                    headline: ApiEnvironment.Loc.ValueForKey(L10n.Mail.TestMailHeadline));
+                    "TestMailTemplate",
+                    ApiEnvironment.Loc.ValueForKey(L10n.Mail.TestMailBody),
+                    mailSubject,
+                    ApiEnvironment.Loc.ValueForKey(L10n.Mail.TestMailHeadline));
 
                 MailSender.SendMail(
-                    _logger: ApiEnvironment.ResolveService<ILogger<MailSender>>(),
-                    recipient: InternetAddressList.Parse(mailRecipient),
-                    subject: mailSubject,
-                    payload: bodyPayload,
-                    host: mailHost,
-                    username: mailUsername,
-                    password: mailPassword,
-                    port: mailPort,
-                    encryption: mailEncryption
+                    ApiEnvironment.ResolveService<ILogger<MailSender>>(),
+                    InternetAddressList.Parse(mailRecipient),
+                    mailSubject,
+                    bodyPayload,
+                    mailHost,
+                    mailUsername,
+                    mailPassword,
+                    mailPort,
+                    mailEncryption
                 );
             }
             catch (Exception ex)
@@ -223,7 +221,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // it never leaves four bits.
             systemeinstellungen.HotlineCodeCounter = (byte)((systemeinstellungen.HotlineCodeCounter + 1) % 16);
 
-            await UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, principal, overrideBackendCallCheck: true);
+            await UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, principal);
         }
 
         public override bool WriteAenderungsprotokoll => true;

@@ -66,7 +66,7 @@ public class SysteminfoHeaderManager : BaseDataManager<SysteminfoHeader, Systemi
             // not used, and entityDTO.Id decides.
             if (entityDTO.Id == 0)
             {
-                await base.AddAsync(systemInfoHeader, principal, specialFlag: false);
+                await base.AddAsync(systemInfoHeader, principal, withTransaction: false);
             }
             else
             {
@@ -84,7 +84,7 @@ public class SysteminfoHeaderManager : BaseDataManager<SysteminfoHeader, Systemi
                     var systeminfoAnsprechpartnerManager = new SysteminfoAnsprechpartnerManager(ApiEnvironment);
                     if (item.Id == 0)
                     {
-                        await systeminfoAnsprechpartnerManager.AddAsync(Mapper.Map<SysteminfoAnsprechpartner>(item), principal, specialFlag: false);
+                        await systeminfoAnsprechpartnerManager.AddAsync(Mapper.Map<SysteminfoAnsprechpartner>(item), principal, withTransaction: false);
                     }
                     else
                     {

@@ -49,7 +49,7 @@ public class TokenBlacklistManager(IApiEnvironment apiEnvironment)
 		await AddAsync(
 			blacklistToken,
 			principal,
-			specialFlag: true);
+			withTransaction: true);
 	}
 
 	/// <inheritdoc />

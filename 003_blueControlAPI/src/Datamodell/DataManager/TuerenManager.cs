@@ -290,7 +290,7 @@ public class TuerenManager : BaseDataManager<Tuer, TuerDTO>, ITuerenManager, ISu
 
         // The following fields are read-only: they have no setter.
         entityProperties.AddEntityProperty(TuerDTO.FeldId.Aenderungsdatum, L10n.Aenderungsdatum, e => e.Geaendert, null, GlobalEnums.PropertyTyp.DateTime);
-        entityProperties.AddEntityProperty(TuerDTO.FeldId.Zuordnung, L10n.Zuordnung, e => e.Zuordnung, null);
+        entityProperties.AddEntityProperty(TuerDTO.FeldId.Zuordnung, L10n.Zuordnung, e => e.Zuordnung, null, GlobalEnums.PropertyTyp.None);
         entityProperties.AddEntityProperty<long>(TuerDTO.FeldId.Id, L10n.ID, e => e.Id, null);
 
         return entityProperties;
