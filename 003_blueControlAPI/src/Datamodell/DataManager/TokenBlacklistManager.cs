@@ -48,7 +48,8 @@ public class TokenBlacklistManager(IApiEnvironment apiEnvironment)
 		};
 		await AddAsync(
 			blacklistToken,
-			principal);
+			principal,
+			withTransaction: true);
 	}
 
 	/// <inheritdoc />
