@@ -95,6 +95,14 @@ public partial class MappingProfiles : Profile
             .ForMember(dest => dest.TuerId, otp => otp.Ignore())
             .ForMember(dest => dest.TuerkomponentenIds, otp => otp.Ignore())
             ;
+
+        // The short form a door component (TuerkomponenteDTO.Zkz) carries of its access control unit.
+        CreateMap<Zkz, ZkzKurzDTO>();
+
+        // The permanent-release calendar of a door component (TuerkomponenteDTO.DfgKalender); the
+        // reverse map is the one DfgKalenderManager.CopyFromDTO applies.
+        CreateMap<DfgKalender.DfgKalenderEintrag, DfgKalenderDTO.SperrZeitraumDTO>().ReverseMap();
+        CreateMap<DfgKalender, DfgKalenderDTO>().ReverseMapDTO();
     }
 
 
