@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Diagnostics.CodeAnalysis;
-using blueControlAPI.Contracts.Api;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using blueControlAPI.Resources.ApiStructs.Door.Types;

@@ -78,7 +78,7 @@ partial class HardwareLeser
                 if (span.Length != BinarySize)
                     throw new ConvertErrorInStructHelper();
 
-                WriteLittleEndian<ushort>(Repetitions, span.Slice(0, 2));
+                Helper.StructHelper.WriteLittleEndian<ushort>(Repetitions, span.Slice(0, 2));
             }
 
             public static CmdData FromSpan(ReadOnlySpan<byte> span, out int bytesRead)
@@ -97,7 +97,7 @@ partial class HardwareLeser
 
                 return new CmdData
                 {
-                    Repetitions = ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
+                    Repetitions = Helper.StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
                 };
             }
 

@@ -87,8 +87,8 @@ partial class HardwareLeser
                 if (span.Length != BinarySize)
                     throw new ConvertErrorInStructHelper();
 
-                WriteLittleEndian<ushort>(Repetitions, span.Slice(0, 2));
-                WriteLittleEndian<byte>(KeyNo, span.Slice(2, 1));
+                Helper.StructHelper.WriteLittleEndian<ushort>(Repetitions, span.Slice(0, 2));
+                Helper.StructHelper.WriteLittleEndian<byte>(KeyNo, span.Slice(2, 1));
             }
 
             public static CmdData FromSpan(ReadOnlySpan<byte> span, out int bytesRead)
@@ -107,8 +107,8 @@ partial class HardwareLeser
 
                 return new CmdData
                 {
-                    Repetitions = ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
-                    KeyNo = ReadAsLittleEndian<byte>(span.Slice(2, 1), true),
+                    Repetitions = Helper.StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
+                    KeyNo = Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(2, 1), true),
                 };
             }
 

@@ -79,9 +79,9 @@ partial class HardwareLeser
                 if (span.Length != BinarySize)
                     throw new ConvertErrorInStructHelper();
 
-                WriteLittleEndian<ushort>(Repetitions, span.Slice(0, 2));
-                WriteLittleEndian<uint>(ByteOffset, span.Slice(2, 4));
-                WriteLittleEndian<uint>(ByteCount, span.Slice(6, 4));
+                Helper.StructHelper.WriteLittleEndian<ushort>(Repetitions, span.Slice(0, 2));
+                Helper.StructHelper.WriteLittleEndian<uint>(ByteOffset, span.Slice(2, 4));
+                Helper.StructHelper.WriteLittleEndian<uint>(ByteCount, span.Slice(6, 4));
             }
 
             public static CmdData FromSpan(ReadOnlySpan<byte> span, out int bytesRead)
@@ -100,9 +100,9 @@ partial class HardwareLeser
 
                 return new CmdData
                 {
-                    Repetitions = ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
-                    ByteOffset = ReadAsLittleEndian<uint>(span.Slice(2, 4), true),
-                    ByteCount = ReadAsLittleEndian<uint>(span.Slice(6, 4), true),
+                    Repetitions = Helper.StructHelper.ReadAsLittleEndian<ushort>(span.Slice(0, 2), true),
+                    ByteOffset = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(2, 4), true),
+                    ByteCount = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(6, 4), true),
                 };
             }
 

@@ -10,12 +10,6 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             internal sealed partial record CmdData
                 : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData, global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<global::blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareZylinder01.WriteRtcRegister.CmdData>
             {
-                public required global::System.UInt16 OffsetRegister { get; init; }
-
-                public required global::System.UInt16 NumberofRegisters { get; init; }
-
-                public required global::System.Byte[] RtcRegister { get; init; }
-
                 public global::System.UInt16 GetCmdCode() => 32772;
                 
                 /// <summary>

@@ -1,14 +1,12 @@
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using blueControlAPI.Resources.ApiStructs.Door;
 using blueControlAPI.Helper;
-using blueControlAPI.Manager;
 
 using System.CodeDom.Compiler;
 using System.Collections.Immutable;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using static blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel;
-using ProBaseNet.DatabaseDriver.Model;
 using static blueControlAPI.Resources.ApiStructs.Door.Access.ComponentState;
 #nullable enable
 
@@ -201,9 +199,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList;
     
             public static IReadOnlySet<AccessLevel> GetAccessLevelsFor(ComponentState componentState) => componentState switch
             {
-                FertigungsAnlage => AccessLevelsFertigungsAnlage,
-                RohlingAnlage => AccessLevelsRohlingAnlage,
-                KundenAnlage => AccessLevelsKundenAnlage,
+                ComponentState.FertigungsAnlage => AccessLevelsFertigungsAnlage,
+                ComponentState.RohlingAnlage => AccessLevelsRohlingAnlage,
+                ComponentState.KundenAnlage => AccessLevelsKundenAnlage,
                 _ => throw new ArgumentOutOfRangeException(nameof(componentState), componentState, "Unknown Component State"),
             };
     
@@ -388,9 +386,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList;
     
             public static IReadOnlySet<AccessLevel> GetAccessLevelsFor(ComponentState componentState) => componentState switch
             {
-                FertigungsAnlage => AccessLevelsFertigungsAnlage,
-                RohlingAnlage => AccessLevelsRohlingAnlage,
-                KundenAnlage => AccessLevelsKundenAnlage,
+                ComponentState.FertigungsAnlage => AccessLevelsFertigungsAnlage,
+                ComponentState.RohlingAnlage => AccessLevelsRohlingAnlage,
+                ComponentState.KundenAnlage => AccessLevelsKundenAnlage,
                 _ => throw new ArgumentOutOfRangeException(nameof(componentState), componentState, "Unknown Component State"),
             };
     

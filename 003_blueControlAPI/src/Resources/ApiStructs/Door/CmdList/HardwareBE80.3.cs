@@ -21,16 +21,16 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList {
             {
                 public required byte PwmBlue
                 {
-                    get => cgqa;
+                    get => pwmBlue;
 
-                    init => cgqa = value;
+                    init => pwmBlue = value;
                 }
 
                 public required ushort TimeMs
                 {
-                    get => cgqb;
+                    get => timeMs;
 
-                    init => cgqb = value;
+                    init => timeMs = value;
                 }
 
 
@@ -150,10 +150,10 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList {
                 [SetsRequiredMembers]
                 private CmdData(CmdData original)
                 {
-                    this.cgpy = original.cgpy;
-                    this.cgpz = original.cgpz;
-                    this.cgqa = original.cgqa;
-                    this.cgqb = original.cgqb;
+                    this.pwmRed = original.pwmRed;
+                    this.pwmGreen = original.pwmGreen;
+                    this.pwmBlue = original.pwmBlue;
+                    this.timeMs = original.timeMs;
                 }
 
                 public CmdData()

@@ -3,6 +3,7 @@ using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
 using blueControlAPI.Helper;
+using JetBrains.Annotations;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using System.Collections.Immutable;
 

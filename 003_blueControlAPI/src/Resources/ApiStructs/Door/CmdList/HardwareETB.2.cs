@@ -219,9 +219,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
                     return new HardwareETB.ReadDebugAccessLockStatus.RespData()
                     {
-                        Status = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<byte>(span: span.Slice(0, 1), isBinary: true),
-                        Dlw = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(span: span.Slice(1, 4), isBinary: true),
-                        Alw = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(span: span.Slice(5, 4), isBinary: true),
+                        Status = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<byte>(source: span.Slice(0, 1), isUnsigned: true),
+                        Dlw = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(source: span.Slice(1, 4), isUnsigned: true),
+                        Alw = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(source: span.Slice(5, 4), isUnsigned: true),
                     };
                 }
 
@@ -325,7 +325,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
                     return new HardwareETB.RunService.CmdData()
                     {
-                        Wert = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(span: span.Slice(0, 4), isBinary: true),
+                        Wert = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(source: span.Slice(0, 4), isUnsigned: true),
                     };
                 }
 
@@ -428,7 +428,7 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
                     return new HardwareETB.RunService.RespData()
                     {
-                        Wert = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(span: span.Slice(0, 4), isBinary: true),
+                        Wert = blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(source: span.Slice(0, 4), isUnsigned: true),
                     };
                 }
 
@@ -484,33 +484,33 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
             {
                 public const int BinarySize = 16;
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool BATOFFon { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool BATOFFon { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool UTlaston { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool UTlaston { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool NotEEon { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool NotEEon { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool NotEECapon { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool NotEECapon { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool Mon { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool Mon { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool MnotSleepon { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool MnotSleepon { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool MDirectionon { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool MDirectionon { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool LedBlueOn { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool LedBlueOn { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool LedRedOn { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool LedRedOn { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool LedGreenOn { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool LedGreenOn { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool BuzzerClk { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool BuzzerClk { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool BuzzerCpm1 { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool BuzzerCpm1 { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool BuzzerCpm2 { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool BuzzerCpm2 { get; init; }
 
-                public required blueControlAPI.Resources.ApiStructs.Door.CommonTypes.Bool VTuneon { get; init; }
+                public required blueControlAPI.Resources.ApiStructs.Door.CmdList.Bool VTuneon { get; init; }
 
                 public required ushort TimeMs { get; init; }
 

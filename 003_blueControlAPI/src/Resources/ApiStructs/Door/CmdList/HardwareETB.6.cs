@@ -27,7 +27,7 @@ internal static partial class HardwareETB
 			[global::System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
 			private RespData(RespData original)
 			{
-				this.cgea = original.cgea;
+				this.V33_off_time_after_battery_off = original.V33_off_time_after_battery_off;
 			}
 
 			public RespData()

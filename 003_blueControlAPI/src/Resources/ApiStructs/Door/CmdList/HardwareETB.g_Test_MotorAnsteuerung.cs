@@ -30,9 +30,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                 [global::System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
                 private RespData(HardwareETB.TestEepromStuetzcap.RespData original)
                 {
-                    // The copy constructor copies only cgem, so any other state it holds is not
+                    // The copy constructor copies only TestResult, so any other state it holds is not
                     // carried into a `with` copy.
-                    cgem = original.cgem;
+                    TestResult = original.TestResult;
                 }
                 public RespData() // we need this to override the hidden ctor
                 {
@@ -162,8 +162,8 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
                     var returnValue = new HardwareETB.TestMotorAnsteuerung.CmdData()
                     {
-                        Motorposition = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, LenMotorposition), checkSize:true), // Field Motorposition
-                        TimeToMeasureMs = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(LenMotorposition, LenTimeToMeasureMs), checkSize:true), // Field TimeToMeasureMs
+                        Motorposition = StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, LenMotorposition), isUnsigned: true), // Field Motorposition
+                        TimeToMeasureMs = StructHelper.ReadAsLittleEndian<ushort>(span.Slice(LenMotorposition, LenTimeToMeasureMs), isUnsigned: true), // Field TimeToMeasureMs
                     };
 
                     return returnValue;

@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Collections.Immutable;
 using System.Diagnostics.CodeAnalysis;
-using blueControlAPI.Controller;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 
@@ -39,7 +38,6 @@ internal static partial class HardwareLeser
             public required byte MfcrValueQ
             {
                 get => mfcrValueQ;
-                [SetsRequiredMembers]
                 init => mfcrValueQ = value;
             }
 
@@ -49,7 +47,6 @@ internal static partial class HardwareLeser
             public required byte MfcrValueI
             {
                 get => mfcrValueI;
-                [SetsRequiredMembers]
                 init => mfcrValueI = value;
             }
 
@@ -119,7 +116,6 @@ internal static partial class HardwareLeser
             public required ushort TimeRfOnMs
             {
                 get => timeRfOnMs;
-                [SetsRequiredMembers]
                 init => timeRfOnMs = value;
             }
 
@@ -129,7 +125,6 @@ internal static partial class HardwareLeser
             public required Bool ClkToTestpin
             {
                 get => clkToTestpin;
-                [SetsRequiredMembers]
                 init => clkToTestpin = value;
             }
 
@@ -267,7 +262,6 @@ internal static partial class HardwareLeser
             public required Bool ReSlaveHigh
             {
                 get => reSlaveHigh;
-                [SetsRequiredMembers]
                 init => reSlaveHigh = value;
             }
 
@@ -277,7 +271,6 @@ internal static partial class HardwareLeser
             public required Bool TxSlaveHigh
             {
                 get => txSlaveHigh;
-                [SetsRequiredMembers]
                 init => txSlaveHigh = value;
             }
 
@@ -287,7 +280,6 @@ internal static partial class HardwareLeser
             public required Bool ReMasterHigh
             {
                 get => reMasterHigh;
-                [SetsRequiredMembers]
                 init => reMasterHigh = value;
             }
 
@@ -297,7 +289,6 @@ internal static partial class HardwareLeser
             public required Bool TxMasterHigh
             {
                 get => txMasterHigh;
-                [SetsRequiredMembers]
                 init => txMasterHigh = value;
             }
 
@@ -307,7 +298,6 @@ internal static partial class HardwareLeser
             public required ushort TimeMs
             {
                 get => timeMs;
-                [SetsRequiredMembers]
                 init => timeMs = value;
             }
 
@@ -392,7 +382,6 @@ internal static partial class HardwareLeser
             public required byte RXSlaveHigh
             {
                 get => rxSlaveHigh;
-                [SetsRequiredMembers]
                 init => rxSlaveHigh = value;
             }
 
@@ -402,7 +391,6 @@ internal static partial class HardwareLeser
             public required byte RXMasterHigh
             {
                 get => rxMasterHigh;
-                [SetsRequiredMembers]
                 init => rxMasterHigh = value;
             }
 

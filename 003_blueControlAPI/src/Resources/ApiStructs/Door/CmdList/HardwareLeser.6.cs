@@ -1,5 +1,4 @@
 using blueControlAPI.Helper;
-using blueControlAPI.Resources.ApiInformation;
 using blueControlAPI.Resources.ApiStructs;
 using blueControlAPI.Resources.ApiStructs.Door;
 using blueControlAPI.Resources.ApiStructs.Door.Access;

@@ -16,12 +16,10 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList {
 	#endregion HardwareLeser, Naming Zone
 
 		#region EmvTestMemoryExtern, Naming Zone
-		[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 		internal static partial class EmvTestMemoryExtern {
 		#endregion EmvTestMemoryExtern, Naming Zone
 
 			#region CmdData
-			[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 			internal sealed partial record CmdData:IApiDoorCmdData<CmdData> {
 
 				public static System.Collections.Generic.IReadOnlySet<AccessLevel> GetAccessLevelsFor(

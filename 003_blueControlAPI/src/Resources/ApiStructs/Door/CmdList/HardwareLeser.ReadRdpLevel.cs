@@ -58,7 +58,7 @@ internal static partial class HardwareLeser
 
                 return new RespData
                 {
-                    RdpLevel = span[..1].ReadAsLittleEndian<byte>(unsigned: true)
+                    RdpLevel = span[..1].ReadAsLittleEndian<byte>(isUnsigned: true)
                 };
             }
             public bool Equals(RespData? other)
@@ -226,7 +226,7 @@ internal static partial class HardwareLeser
 
                 return new RespData
                 {
-                    Temperatur = span[..1].ReadAsLittleEndian<sbyte>(unsigned: false)
+                    Temperatur = span[..1].ReadAsLittleEndian<sbyte>(isUnsigned: false)
                 };
             }
             public bool Equals(RespData? other)

@@ -152,13 +152,13 @@ internal static partial class HardwareLeser
                 {
 
                     TimeInterval = global::blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(
-                        span: span.Slice(start: 0, length: 4)
+                        source: span.Slice(start: 0, length: 4)
                     ),
                     ColorLed1 = global::blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<byte>(
-                        span: span.Slice(start: 4, length: 1)
+                        source: span.Slice(start: 4, length: 1)
                     ),
                     ColorLed2 = global::blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<byte>(
-                        span: span.Slice(start: 5, length: 1)
+                        source: span.Slice(start: 5, length: 1)
                     ),
                 };
             }
@@ -420,7 +420,7 @@ internal static partial class HardwareLeser
                 {
 
                     TimeInterval = global::blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<uint>(
-                        span: span.Slice(start: 0, length: 4)
+                        source: span.Slice(start: 0, length: 4)
                     ),
                 };
             }
@@ -666,10 +666,10 @@ internal static partial class HardwareLeser
                 {
 
                     OffsetRegister = global::blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<ushort>(
-                        span: span.Slice(start: 0, length: 2)
+                        source: span.Slice(start: 0, length: 2)
                     ),
                     NumberofRegisters = global::blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<ushort>(
-                        span: span.Slice(start: 2, length: 2)
+                        source: span.Slice(start: 2, length: 2)
                     ),
                 };
             }

@@ -10,8 +10,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Text;
-using blueControlAPI.TCPIP.Base;
-using blueControlAPI.blueControl;
 using System.Security;
 using System.Text.Json.Serialization;
 using System.Runtime.CompilerServices;

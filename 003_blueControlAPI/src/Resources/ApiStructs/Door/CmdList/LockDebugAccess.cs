@@ -1,4 +1,3 @@
-using blueControlAPI.Resources.ApiStructs.CommHandler.Common;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using System;
 using System.Collections.Generic;

@@ -62,9 +62,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     }
                     return new CmdData()
                     {
-                        StandardList = (StandardList)Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isBool: true),
-                        Offset = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(1, 4), isBool: true),
-                        NumberOfEntries = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(5, 4), isBool: true),
+                        StandardList = (StandardList)Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isUnsigned: true),
+                        Offset = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(1, 4), isUnsigned: true),
+                        NumberOfEntries = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(5, 4), isUnsigned: true),
                     };
                 }
 
@@ -221,9 +221,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     }
                     return new CmdData()
                     {
-                        StandardList = (StandardList)Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isBool: true),
-                        Offset = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(1, 4), isBool: true),
-                        NumberOfEntries = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(5, 4), isBool: true),
+                        StandardList = (StandardList)Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isUnsigned: true),
+                        Offset = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(1, 4), isUnsigned: true),
+                        NumberOfEntries = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(5, 4), isUnsigned: true),
                         Entries = span.Slice(9, span.Length - 9).ToArray(),
                     };
                 }
@@ -376,9 +376,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
                     }
                     return new CmdData()
                     {
-                        Actuator = (Actuator)Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isBool: true),
-                        GroupIndex = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(1, 4), isBool: true),
-                        Value = Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(5, 1), isBool: true),
+                        Actuator = (Actuator)Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), isUnsigned: true),
+                        GroupIndex = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(1, 4), isUnsigned: true),
+                        Value = Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(5, 1), isUnsigned: true),
                     };
                 }
 

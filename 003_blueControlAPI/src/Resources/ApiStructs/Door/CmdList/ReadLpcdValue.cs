@@ -1,5 +1,4 @@
 using blueControlAPI.Helper;
-using blueControlAPI.Resources.ApiStructs.CommHandler.Common;
 using blueControlAPI.Resources.ApiStructs.Door.Access;
 using blueControlAPI.Resources.ApiStructs.Door.Types;
 using System;

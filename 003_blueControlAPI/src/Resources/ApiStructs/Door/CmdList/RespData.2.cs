@@ -38,7 +38,7 @@ partial class HardwareLeser
                 if (span.Length != BinarySize)
                     throw new ConvertErrorInStructHelper();
 
-                WriteLittleEndian<uint>(Time, span.Slice(0, 4));
+                Helper.StructHelper.WriteLittleEndian<uint>(Time, span.Slice(0, 4));
             }
 
             public static RespData FromSpan(ReadOnlySpan<byte> span, out int bytesRead)
@@ -57,7 +57,7 @@ partial class HardwareLeser
 
                 return new RespData
                 {
-                    Time = ReadAsLittleEndian<uint>(span.Slice(0, 4), true),
+                    Time = Helper.StructHelper.ReadAsLittleEndian<uint>(span.Slice(0, 4), true),
                 };
             }
 

@@ -115,10 +115,10 @@ internal static partial class HardwareBE80
                 // The copy constructor copies the four backing fields directly; a field added to
                 // the layout must be copied here as well, or a `with` expression silently drops
                 // it.
-                this.cgny = original.cgny;
-                this.cgnz = original.cgnz;
-                this.cgoa = original.cgoa;
-                this.cgob = original.cgob;
+                this.BatterieVoltage = original.BatterieVoltage;
+                this.MCUVoltage = original.MCUVoltage;
+                this.UsbVoltage = original.UsbVoltage;
+                this.Temperature = original.Temperature;
             }
 
             /// <inheritdoc cref="RespData(RespData)"/>

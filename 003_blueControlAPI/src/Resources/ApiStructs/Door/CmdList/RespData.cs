@@ -40,7 +40,7 @@ partial class HardwareLeser
                 if (span.Length != BinarySize)
                     throw new ConvertErrorInStructHelper();
 
-                WriteLittleEndian<byte>(Value, span.Slice(0, 1));
+                Helper.StructHelper.WriteLittleEndian<byte>(Value, span.Slice(0, 1));
             }
 
             public static RespData FromSpan(ReadOnlySpan<byte> span, out int bytesRead)
@@ -59,7 +59,7 @@ partial class HardwareLeser
 
                 return new RespData
                 {
-                    Value = ReadAsLittleEndian<byte>(span.Slice(0, 1), true),
+                    Value = Helper.StructHelper.ReadAsLittleEndian<byte>(span.Slice(0, 1), true),
                 };
             }
 

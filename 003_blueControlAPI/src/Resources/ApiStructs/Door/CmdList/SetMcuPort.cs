@@ -21,9 +21,9 @@ internal static partial class HardwareZylinder21
             public static IReadOnlySet<AccessLevel> GetAccessLevelsFor(Access.ComponentState componentState)
                 => componentState switch
                    {
-                       FertigungsAnlage => AccessLevelsFertigungsAnlage,
-                       RohlingAnlage    => AccessLevelsRohlingAnlage,
-                       KundenAnlage     => AccessLevelsKundenAnlage,
+                       ComponentState.FertigungsAnlage => AccessLevelsFertigungsAnlage,
+                       ComponentState.RohlingAnlage    => AccessLevelsRohlingAnlage,
+                       ComponentState.KundenAnlage     => AccessLevelsKundenAnlage,
                        _                => throw new ArgumentOutOfRangeException(nameof(componentState), componentState, "Unknown Component State")
                    };
         }

@@ -578,7 +578,7 @@ internal static class DeviceDataEtbIm
         public static ushort GetAccessCounterDiffFrom(ReadOnlySpan<byte> data, int dataStartsAt = 407) => blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<ushort>(data.Slice(start: ((int)AccessCounterDiff - dataStartsAt), length: (int)AccessCounterDiff_Length));
         public static ushort GetZeitDiffFrom(ReadOnlySpan<byte> data, int dataStartsAt = 407) => blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<ushort>(data.Slice(start: ((int)ZeitDiff - dataStartsAt), length: (int)ZeitDiff_Length));
         public static ushort GetVoltage1DiffFrom(ReadOnlySpan<byte> data, int dataStartsAt = 407) => blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<ushort>(data.Slice(start: ((int)Voltage1Diff - dataStartsAt), length: (int)Voltage1Diff_Length));
-        public static sbyte GetTemperaturDiffFrom(ReadOnlySpan<byte> data, int dataStartsAt = 407) => blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<sbyte>(data.Slice(start: ((int)TemperaturDiff - dataStartsAt), length: (int)TemperaturDiff_Length), isLittleEndian: false);
+        public static sbyte GetTemperaturDiffFrom(ReadOnlySpan<byte> data, int dataStartsAt = 407) => blueControlAPI.Helper.StructHelper.ReadAsLittleEndian<sbyte>(data.Slice(start: ((int)TemperaturDiff - dataStartsAt), length: (int)TemperaturDiff_Length), isUnsigned: false);
         public static Array17 GetReservedFrom(ReadOnlySpan<byte> data, int dataStartsAt = 407) => Resources.ApiStructs.Door.Types.Array17.FromSpan(data.Slice(start: ((int)Reserved - dataStartsAt), length: (int)Reserved_Length));
     }
 
