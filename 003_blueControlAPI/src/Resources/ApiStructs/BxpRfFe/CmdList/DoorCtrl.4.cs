@@ -89,8 +89,8 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 [global::System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
                 private CmdData(CmdData original)
                 {
-                    this.cemk = original.cemk;
-                    this.ceml = original.ceml;
+                    this.ByteCount = original.ByteCount;
+                    this.DataBytes = original.DataBytes;
                 }
             }
             [System.CodeDom.Compiler.GeneratedCode(

@@ -56,8 +56,8 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
                 private CmdData(CmdData original)
                 {
-                    cenf = original.cenf;
-                    ceng = original.ceng;
+                    Lanbenex = original.Lanbenex;
+                    AutoStopConnectionTimeout = original.AutoStopConnectionTimeout;
                 }
 
                 public CmdData()

@@ -870,6 +870,27 @@ internal static partial class DoorCtrl
                 }
 
             }
+
+            public static RespData FromSpan(ReadOnlySpan<byte> span, out int bytesRead)
+            {
+                if (span.Length < BinarySize)
+                {
+                    throw new ConvertErrorInStructHelper();
+                }
+
+                bytesRead = BinarySize;
+                return FromSpan(span.Slice(0, BinarySize));
+            }
+
+            public static RespData FromSpan(ReadOnlySpan<byte> span)
+            {
+                if (span.Length != BinarySize)
+                {
+                    throw new ConvertErrorInStructHelper();
+                }
+
+                return new RespData();
+            }
         }
     }
 }

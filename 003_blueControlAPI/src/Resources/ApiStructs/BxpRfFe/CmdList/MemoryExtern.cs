@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using blueControlAPI.Helper;
 using blueControlAPI.Resources.ApiStructs.BxpRfFe.Access;
 using blueControlAPI.Resources.ApiStructs.BxpRfFe.Types;
+using VariableSystemData = blueControlAPI.Resources.ApiStructs.Door.CmdList.VariableSystemData;
 
 namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList {
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]

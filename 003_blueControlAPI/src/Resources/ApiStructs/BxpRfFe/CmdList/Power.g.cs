@@ -27,7 +27,7 @@ static class Power
     /// Power KillPower DTO Datei
     /// </summary>
     [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
-    static class KillPower
+    internal static class KillPower
     {        
         /// <summary>
         /// Id der Struct
