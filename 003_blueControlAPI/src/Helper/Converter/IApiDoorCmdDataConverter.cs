@@ -221,4 +221,19 @@ namespace blueControlAPI.Helper.Converter
         }
 
     }
+
+    /// <summary>
+    /// The conversions in the form callers use them: as extension methods on the command.
+    /// </summary>
+    internal static class IApiDoorCmdDataConverterExtensions
+    {
+        public static LocalCVnTransaction ConvertToLocalCVnTransaction(this IApiDoorCmdData cmdData)
+            => IApiDoorCmdDataConverter.ConvertToLocalCVnTransaction(cmdData);
+
+        public static VnBefehlType ConvertToVnBefehlType(this IApiDoorCmdData cmdData)
+            => IApiDoorCmdDataConverter.ConvertToVnBefehlType(cmdData);
+
+        public static ViralCVnTransaction ConvertToViralCVnTransaction(this IApiDoorCmdData cmdData)
+            => IApiDoorCmdDataConverter.ConvertToViralCVnTransaction(cmdData);
+    }
 }
