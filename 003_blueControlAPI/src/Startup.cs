@@ -172,7 +172,7 @@ namespace blueControlAPI
                 options.ServicesStopConcurrently = true;
             });
 
-            services.AddSingleton<IActionResultTypeMapper, ActionResultTypeMapper>();
+            // IActionResultTypeMapper: MVC registers its own (internal) ActionResultTypeMapper with AddControllers.
 
             services.AddOpenTelemetryExport(Configuration);
 

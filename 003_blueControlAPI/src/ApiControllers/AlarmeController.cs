@@ -28,6 +28,12 @@ public sealed class AlarmeController : ReadUpdateController<Alarm, AlarmDTO>
 {
     private IAlarmeManager _manager;
 
+    public AlarmeController(IApiEnvironment apiEnv, IAlarmeManager manager)
+        : base(apiEnv, manager, BerechtigungsobjektId.AlarmmeldungenAnzeigen, BerechtigungsobjektId.AlarmmeldungenQuittieren)
+    {
+        _manager = manager;
+    }
+
     protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<AlarmDTO>TypeInfoSingleResult => SerializerContext.AlarmDTO;
     protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<PagedResult<AlarmDTO>>TypeInfoPagedResult => SerializerContext.PagedResultAlarmDTO;
     protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<List<AlarmDTO>? > TypeInfoListResult => SerializerContext.ListAlarmDTO;

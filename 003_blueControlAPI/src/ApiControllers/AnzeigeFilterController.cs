@@ -33,7 +33,7 @@ namespace blueControlAPI.ApiControllers
         private readonly IAnzeigeFilterManager _manager;
 
         public AnzeigeFilterController(IApiEnvironment apiEnvironment, IAnzeigeFilterManager manager)
-            : base(apiEnvironment, manager, BerechtigungsobjektId.Dashboard)
+            : base(apiEnvironment, manager, BerechtigungsobjektId.Dashboard, BerechtigungsobjektId.Dashboard, BerechtigungsobjektId.Dashboard, BerechtigungsobjektId.Dashboard)
         {
             _manager = manager;
         }

@@ -17,22 +17,17 @@ using static blueControlAPI.Datamodell.DTO.BenutzergruppeBerechtigungDTO;
 namespace blueControlAPI.ApiControllers;
 
 /// <summary>
-/// Controller for booking permissions, gated as a whole on the Advanced licence. Only the view
-/// permission is passed to the base, so writes rely on the inherited actions and their checks.
+/// Controller for booking permissions, gated as a whole on the Advanced licence.
 /// </summary>
 [ApiController]
 [Route("api/aufbuchberechtigung")]
 [CheckSystemLizenz(LizenzDTO.Basislizenzen.Advanced)]
-public sealed class AufbuchberechtigungenController(Managers managers) : CRUDController<Aufbuchberechtigung, AufbuchberechtigungDTO, AufbuchberechtigungSetDTO>(
-    managers,  BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenVirtuellesNetzAnzeigen
-
+public sealed class AufbuchberechtigungenController(IApiEnvironment apiEnv, IAufbuchberechtigungenManager manager) : CRUDController<Aufbuchberechtigung, AufbuchberechtigungDTO, AufbuchberechtigungSetDTO>(
+    apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenVirtuellesNetzHinzufuegen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenVirtuellesNetzAnzeigen,
+    BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenVirtuellesNetzBearbeiten, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenVirtuellesNetzLoeschen
     )
 {
-    /// <summary>
-    /// Never assigned in the shown constructor, so it stays null unless set elsewhere;
-    /// GetItemsAsync dereferences it.
-    /// </summary>
-    private IAufbuchberechtigungenManager _manager;
+    private IAufbuchberechtigungenManager _manager = manager;
 
     /// <summary>
     /// Source-generated metadata lets System.Text.Json serialise without reflection; each override

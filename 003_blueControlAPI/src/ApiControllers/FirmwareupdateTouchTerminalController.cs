@@ -19,11 +19,13 @@ namespace blueControlAPI.ApiControllers
     [Route("api/firmwareupdateTouchTerminal")]
     public sealed class FirmwareupdateTouchTerminalController : CRUDController<FirmwareupdateTouchTerminal, FirmwareupdateTouchTerminalDTO, FirmwareupdateTouchTerminalSetDTO>
     {
-        /// <summary>
-        /// This field is never assigned in the shown code. The endpoints that use it depend on it
-        /// being set elsewhere before a request reaches them.
-        /// </summary>
         IFirmwareupdateTouchTerminalManager manager;
+
+        public FirmwareupdateTouchTerminalController(IApiEnvironment apiEnv, IFirmwareupdateTouchTerminalManager manager)
+            : base(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates)
+        {
+            this.manager = manager;
+        }
 
 
         protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<FirmwareupdateTouchTerminalDTO> TypeInfoSingleResult => SerializerContext.FirmwareupdateTouchTerminalDTO;
@@ -101,7 +103,7 @@ namespace blueControlAPI.ApiControllers
             // manager.
             var addedItems = await manager.AddOrUpdateAsync(list, ApiEnvironment.GetUserPrincipal(), true);
 
-            return addedItems.SendAsJsonOkResult<FirmwareupdateTouchTerminal, FirmwareupdateTouchTerminalDTO, JsonOkResult<List<FirmwareupdateTouchTerminalDTO>>>(); ;
+            return Ok(ApiEnvironment.Mapper.Map<List<FirmwareupdateTouchTerminalDTO>>(addedItems), TypeInfoListResult);
         }
 
 

@@ -19,11 +19,13 @@ namespace blueControlAPI.ApiControllers
     [Route("api/firmwareupdateTuerkomponenten")]
     public sealed class FirmwareupdateTuerkomponentenController : CRUDController<FirmwareupdateTuerkomponente, FirmwareupdateTuerkomponenteDTO, FirmwareupdateTuerkomponenteSetDTO>
     {
-        /// <summary>
-        /// This field is never assigned in the shown code. Cancel, create, bulk and send depend on
-        /// it being set elsewhere.
-        /// </summary>
         IFirmwareupdateTuerkomponentenManager manager;
+
+        public FirmwareupdateTuerkomponentenController(IApiEnvironment apiEnv, IFirmwareupdateTuerkomponentenManager manager)
+            : base(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates)
+        {
+            this.manager = manager;
+        }
 
 
         protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<FirmwareupdateTuerkomponenteDTO> TypeInfoSingleResult => SerializerContext.FirmwareupdateTuerkomponenteDTO;
@@ -84,7 +86,7 @@ namespace blueControlAPI.ApiControllers
             // take different manager branches.
             var addedItems = await manager.AddOrUpdateAsync(list, ApiEnvironment.GetUserPrincipal(), true);
 
-            return addedItems.SendAsJsonOkResult<FirmwareupdateTuerkomponente, FirmwareupdateTuerkomponenteDTO, JsonOkResult<List<FirmwareupdateTuerkomponenteDTO>>>(); ;
+            return Ok(ApiEnvironment.Mapper.Map<List<FirmwareupdateTuerkomponenteDTO>>(addedItems), TypeInfoListResult);
         }
 
 

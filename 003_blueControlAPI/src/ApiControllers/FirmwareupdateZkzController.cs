@@ -25,6 +25,12 @@ public sealed class FirmwareupdateZkzController : CRUDController<FirmwareupdateZ
 {
     private readonly IFirmwareupdateZkzManager firmwareupdateZkzManager;
 
+    public FirmwareupdateZkzController(IApiEnvironment apiEnv, IFirmwareupdateZkzManager manager)
+        : base(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates)
+    {
+        firmwareupdateZkzManager = manager;
+    }
+
     protected override JsonTypeInfo<FirmwareupdateZkzDTO> TypeInfoSingleResult => SerializerContext.FirmwareupdateZkzDTO;
     protected override JsonTypeInfo<PagedResult<FirmwareupdateZkzDTO>> TypeInfoPagedResult => SerializerContext.PagedResultFirmwareupdateZkzDTO;
     protected override JsonTypeInfo<List<FirmwareupdateZkzDTO>> TypeInfoListResult => SerializerContext.ListFirmwareupdateZkzDTO;

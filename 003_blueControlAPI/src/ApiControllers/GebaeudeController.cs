@@ -43,6 +43,6 @@ public sealed class GebaeudeController : CRUDController<Gebaeude, WertemengeDTO>
         var idResult = await DataManager.EntityDbSet.GetIdWithFilterAsync(e => e.Bezeichnung == query.QueriedValue, cancellationToken: cancellationToken);
         // FromOptional turns "no id found" into "not in use" and a found id into "in use by that
         // id".
-        return UniqueCheckResultDTO.FromOptional(query.QueriedValue, idResult).ToOkResult(SerializerContext.UniqueCheckResultDTOString);
+        return UniqueCheckResultDTO.FromOptional(query.QueriedValue, idResult).Ok(SerializerContext.UniqueCheckResultDTOString);
     }
 }

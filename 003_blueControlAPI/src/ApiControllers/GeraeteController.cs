@@ -27,7 +27,7 @@ public sealed class GeraeteController : FrontendControllerBase
     public async Task<JsonOkResult<PagedResult<GeraeteDTO>>> GetGeraeteAsync([FromQuery] GeraeteDTO.ListQueryParameters queryParameters)
     {
         var pagedResult = await geraeteManager.ListAllGeraeteAsync(queryParameters);
-        return pagedResult.ToOkResult(SerializerContext.PagedResultGeraeteDTO);
+        return pagedResult.Ok(SerializerContext.PagedResultGeraeteDTO);
     }
 
     [HttpGet("ipLookup")]

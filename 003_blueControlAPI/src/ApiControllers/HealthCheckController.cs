@@ -33,7 +33,7 @@ public sealed class HealthCheckController : Controller
         // Only Healthy maps to 200; both Degraded and Unhealthy return 503, still with the full
         // report in the body.
         return report.Status == HealthStatus.Healthy
-            ? report.ToOkResult(SerializerContext.HealthReport)
+            ? report.Ok(SerializerContext.HealthReport)
             : TypedResults.Json(report, SerializerContext.HealthReport, null, StatusCodes.Status503ServiceUnavailable);
     }
 }

@@ -28,8 +28,8 @@ namespace blueControlAPI.ApiControllers;
 /// </summary>
 [ApiController]
 [Route("api/personen")]
-public sealed class PersonenController(IPersonManager jtm)
-    : CRUDController<Person, PersonDTO>
+public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jtm)
+    : CRUDController<Person, PersonDTO>(apiEnv, jtm, BerechtigungsobjektId.PersonenHinzufuegen, BerechtigungsobjektId.PersonenAnzeigen, BerechtigungsobjektId.PersonenBearbeiten, BerechtigungsobjektId.PersonenLoeschen)
 {
     protected override JsonTypeInfo<PersonDTO> TypeInfoSingleResult => SerializerContext.PersonDTO;
 

@@ -23,6 +23,12 @@ public sealed class SatzAenderungsprotokollController : ReadController<SatzAende
     /// </summary>
     private ISatzAenderungsprotokollManager _kopfEntry;
 
+    public SatzAenderungsprotokollController(IApiEnvironment apiEnv, ISatzAenderungsprotokollManager manager)
+        : base(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.AenderungsprotokolleAnzeigen)
+    {
+        _kopfEntry = manager;
+    }
+
     protected override JsonTypeInfo<SatzAenderungsprotokollDTO> TypeInfoSingleResult => SerializerContext.SatzAenderungsprotokollDTO;
 
     protected override JsonTypeInfo<PagedResult<SatzAenderungsprotokollDTO>> TypeInfoPagedResult => SerializerContext.PagedResultSatzAenderungsprotokollDTO;
@@ -34,7 +40,7 @@ public sealed class SatzAenderungsprotokollController : ReadController<SatzAende
         // permission returns a Forbid result.
         if (!CheckBenutzergruppenBerechtigung(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.AenderungsprotokolleAnzeigen))
         {
-            return Forbid();
+            return TypedResults.Forbid();
         }
 
         PagedResult<SatzAenderungsprotokollDTO> pagedDTO = await _kopfEntry.GetSatzAenderungenAsync(queryParameters);
@@ -49,6 +55,6 @@ public sealed class SatzAenderungsprotokollController : ReadController<SatzAende
     [NonAction()]
     public override Task<Results<JsonOkResult<PagedResult<SatzAenderungsprotokollDTO>>, ForbidHttpResult>> GetItems(string? filterText, string? sortBy, string? sort = null, int page = 0, int pageSize = 0)
     {
-        return Task.FromResult<Results<JsonOkResult<PagedResult<SatzAenderungsprotokollDTO>>, ForbidHttpResult>>(Forbid());
+        return Task.FromResult<Results<JsonOkResult<PagedResult<SatzAenderungsprotokollDTO>>, ForbidHttpResult>>(TypedResults.Forbid());
     }
 }

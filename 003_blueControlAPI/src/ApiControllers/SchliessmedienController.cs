@@ -36,6 +36,12 @@ public sealed class SchliessmedienController : LegacyCRUDController<
 {
     private ISchliessmedienManager jud;
 
+    public SchliessmedienController(IApiEnvironment apiEnv, ISchliessmedienManager manager)
+        : base(apiEnv, manager, BerechtigungsobjektId.SchliessmedienHinzufuegen, BerechtigungsobjektId.SchliessmedienAnzeigen, BerechtigungsobjektId.SchliessmedienBearbeiten, BerechtigungsobjektId.SchliessmedienSperren)
+    {
+        jud = manager;
+    }
+
     protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<SchliessmediumGetDTO> TypeInfoSingleResult
         => SerializerContext.SchliessmediumGetDTO;
     protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<PagedResult<SchliessmediumGetDTO>> TypeInfoPagedResult

@@ -18,6 +18,12 @@ namespace blueControlAPI.ApiControllers
     {
         private ISysteminfoHistorieManager _systeminfoHistorieManager;
 
+        public SysteminfoHistorieController(IApiEnvironment apiEnv, ISysteminfoHistorieManager manager)
+            : base(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.AnlagenInformationenBearbeiten, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.AnlagenInformationenAnzeigen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.AnlagenInformationenBearbeiten, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.AnlagenInformationenBearbeiten)
+        {
+            _systeminfoHistorieManager = manager;
+        }
+
         protected override JsonTypeInfo<SysteminfoHistorieDTO> TypeInfoSingleResult => SerializerContext.SysteminfoHistorieDTO;
 
         protected override JsonTypeInfo<PagedResult<SysteminfoHistorieDTO>> TypeInfoPagedResult => SerializerContext.PagedResultSysteminfoHistorieDTO;

@@ -26,6 +26,12 @@ namespace blueControlAPI.ApiControllers
     {
         private ITuerenManager tuerenManager;
 
+        public TuerenController(IApiEnvironment apiEnv, ITuerenManager manager)
+            : base(apiEnv, manager, BerechtigungsobjektId.TuerenHinzufuegen, BerechtigungsobjektId.TuerenAnzeigen, BerechtigungsobjektId.TuerenBearbeiten, BerechtigungsobjektId.TuerenLoeschen)
+        {
+            tuerenManager = manager;
+        }
+
         /// <summary>
         /// These source-generated JSON type infos let the base controller serialize without
         /// reflection. They must match the DTO types returned by the actions.

@@ -48,7 +48,7 @@ namespace blueControlAPI.ApiControllers
     /// </summary>
     [ApiController]
     [Route("api/vnBefehl/global")]
-    public sealed class VnBefehleGlobalController(IApiEnvironment apiEnv, IVnBefehleGlobalManager manager) : ReadController<VnBefehlGlobal, VnBefehlGlobalDTO>(apiEnv, manager)
+    public sealed class VnBefehleGlobalController(IApiEnvironment apiEnv, IVnBefehleGlobalManager manager) : ReadController<VnBefehlGlobal, VnBefehlGlobalDTO>(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.BefehleAnzeigen)
     {
         /// <inheritdoc />
         protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<VnBefehlGlobalDTO> TypeInfoSingleResult => SerializerContext.VnBefehlGlobalDTO;
@@ -121,7 +121,7 @@ namespace blueControlAPI.ApiControllers
     /// </summary>
     [ApiController]
     [Route("api/vnBefehl/lokal")]
-    public sealed class VnBefehleLocalController(IApiEnvironment apiEnv, IVnBefehleLocalManager manager) : ReadController<VnBefehlLocal, VnBefehlLocalDTO>(apiEnv, manager)
+    public sealed class VnBefehleLocalController(IApiEnvironment apiEnv, IVnBefehleLocalManager manager) : ReadController<VnBefehlLocal, VnBefehlLocalDTO>(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.BefehleAnzeigen)
     {
         /// <inheritdoc />
         protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<VnBefehlLocalDTO> TypeInfoSingleResult => SerializerContext.VnBefehlLocalDTO;

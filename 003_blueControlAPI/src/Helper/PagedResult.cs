@@ -17,7 +17,7 @@ public static class PagedResult
     /// Gets a <see cref="SliceResult"/> of the given <paramref name="items"/> with all queryable parameters included such as <paramref name="page"/> and <paramref name="pageSize"/> and perform sorting and applies all <c>Including(..)</c> or <c>ThenInclude(...)</c> needed for the given DTO.
     /// </summary>
     /// <inheritdoc cref="Slice{T}(IQueryable{T}, int, int, bool)"/>
-    public static SliceResult<T> Slice<T>(IQueryable<T> items, int page, int pageSize, bool skipTotal)
+    public static SliceResult<T> Slice<T>(this IQueryable<T> items, int page, int pageSize, bool skipTotal)
     {
         List<T> itemsList;
         if (page < 0 || pageSize <= 0)

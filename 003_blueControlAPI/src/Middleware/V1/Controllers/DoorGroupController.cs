@@ -23,8 +23,8 @@ public sealed class DoorGroupController : ValueCollectionControllerBase<ITuergru
     public DoorGroupController(IApiEnvironment apiEnvironment, ITuergruppenManager dataManager,
         IBenutzergruppeBerechtigungenManager berechtigungsManager) : base(apiEnvironment, dataManager,
         berechtigungsManager,
-        BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen,
-        BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenOrgEinheitenAnzeigen)
+        [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen,
+        BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenOrgEinheitenAnzeigen])
     {
     }
 

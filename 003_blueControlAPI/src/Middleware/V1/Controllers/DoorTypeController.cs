@@ -23,8 +23,8 @@ public sealed class DoorTypeController : ValueCollectionControllerBase<ITuerarte
     public DoorTypeController(IApiEnvironment apiEnvironment, ITuerartenManager dataManager,
         IBenutzergruppeBerechtigungenManager berechtigungsManager) : base(apiEnvironment, dataManager,
         berechtigungsManager,
-        BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen,
-        BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenOrgEinheitenAnzeigen)
+        [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen,
+        BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenOrgEinheitenAnzeigen])
     {
     }
 

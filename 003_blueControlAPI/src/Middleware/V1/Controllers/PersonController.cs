@@ -27,6 +27,17 @@ public sealed class PersonController
 {
 	private IFiltrationProvider<blueControlAPI.Datamodell.DbModell.Person> filtrationProvider;
 
+	public PersonController(IApiEnvironment apiEnvironment, IPersonManager dataManager,
+		IBenutzergruppeBerechtigungenManager berechtigungsManager, IFiltrationProvider<blueControlAPI.Datamodell.DbModell.Person> filtrationProvider)
+		: base(apiEnvironment, dataManager, berechtigungsManager,
+			[BerechtigungsobjektId.PersonenHinzufuegen],
+			[BerechtigungsobjektId.PersonenAnzeigen, BerechtigungsobjektId.HotelverwaltungCheckInCheckOut],
+			[BerechtigungsobjektId.PersonenBearbeiten],
+			[BerechtigungsobjektId.PersonenLoeschen])
+	{
+		this.filtrationProvider = filtrationProvider;
+	}
+
 	protected override JsonTypeInfo<PersonWithDetailsDto> TypeInfoSingleResult =>
 		SerializerContext.PersonWithDetailsDto;
 

@@ -21,10 +21,16 @@ public sealed class TimeProfileController
         IZeitprofilHeaderManager, ZeitprofilHeader, TimeProfileDto>
 {
     /// <summary>
-    /// Only read by GetIntervalItems. No constructor is shown that assigns it, so it stays null
-    /// unless set elsewhere.
+    /// Only read by GetIntervalItems.
     /// </summary>
     private IZeitprofilTageslistenManager zeitprofilTageslistenManager;
+
+    public TimeProfileController(IApiEnvironment apiEnvironment, IZeitprofilHeaderManager dataManager,
+        IBenutzergruppeBerechtigungenManager berechtigungsManager, IZeitprofilTageslistenManager zeitprofilTageslistenManager)
+        : base(apiEnvironment, dataManager, berechtigungsManager, [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenZeitprofileAnzeigen])
+    {
+        this.zeitprofilTageslistenManager = zeitprofilTageslistenManager;
+    }
 
     protected override JsonTypeInfo<TimeProfileDto> TypeInfoSingleResult
     {

@@ -13,8 +13,10 @@ using Microsoft.EntityFrameworkCore;
 /// </summary>
 [ApiController]
 [Route("middleware/V1/doors/valueCollections")]
-public sealed class DoorValueCollectionController(IFeldsteuerungManager itm)
-    : ValueCollectionControllerBase<ITuerReserveBezeichnungenManager, TuerReserveBezeichnung, ValueCollectionDto>
+public sealed class DoorValueCollectionController(IApiEnvironment apiEnvironment, ITuerReserveBezeichnungenManager dataManager,
+    IBenutzergruppeBerechtigungenManager berechtigungsManager, IFeldsteuerungManager itm)
+    : ValueCollectionControllerBase<ITuerReserveBezeichnungenManager, TuerReserveBezeichnung, ValueCollectionDto>(apiEnvironment, dataManager, berechtigungsManager,
+        [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenOrgEinheitenAnzeigen])
 {
     protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<ValueCollectionDto> TypeInfoSingleResult => SerializerContext.ValueCollectionDto;
 

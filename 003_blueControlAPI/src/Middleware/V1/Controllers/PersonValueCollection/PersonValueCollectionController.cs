@@ -15,6 +15,14 @@ public sealed class PersonValueCollectionController
 {
     private Interface.DataManager.IFeldsteuerungManager feldsteuerungManager;
 
+    public PersonValueCollectionController(IApiEnvironment apiEnvironment, Interface.DataManager.IPersonReserveBezeichnungenManager dataManager,
+        IBenutzergruppeBerechtigungenManager berechtigungsManager, Interface.DataManager.IFeldsteuerungManager feldsteuerungManager)
+        : base(apiEnvironment, dataManager, berechtigungsManager,
+            [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenAnzeigen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenOrgEinheitenAnzeigen])
+    {
+        this.feldsteuerungManager = feldsteuerungManager;
+    }
+
     protected override JsonTypeInfo<ValueCollectionDto> TypeInfoSingleResult
         => SerializerContext.ValueCollectionDto;
 
