@@ -574,7 +574,7 @@ public class ComTasksService : IComTasksService
         {
           _logger.Error(
             ex,
-            $"Exception updating {componentConnectionStatus.Component.Type}.{nameof(Component.Kommunikationsgeraet.LetzterKontakt)} for component with LANBENEX {componentConnectionStatus.Component.LanbeNex} connected to {comTask.Connection}",
+            $"Exception updating {componentConnectionStatus.Component.Type}.{nameof(Datamodell.DbModell.Tuerkomponente.LetzterKontakt)} for component with LANBENEX {componentConnectionStatus.Component.LanbeNex} connected to {comTask.Connection}",
             connection: comTask.Connection,
             lanbenex: componentConnectionStatus.Component.LanbeNex);
         }
@@ -584,7 +584,7 @@ public class ComTasksService : IComTasksService
     {
       _logger.Error(
         ex,
-        $"Exception updating {nameof(Component.Kommunikationsgeraet.LetzterKontakt)} for components connected to {comTask.Connection}",
+        $"Exception updating {nameof(Datamodell.DbModell.Tuerkomponente.LetzterKontakt)} for components connected to {comTask.Connection}",
         connection: comTask.Connection);
     }
   }

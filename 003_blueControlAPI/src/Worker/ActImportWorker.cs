@@ -258,7 +258,7 @@ public partial class ActImportWorker(IApiEnvironment apiEnvironment, ICommSchlie
         // Only the highest-version KeyBdb entry is used as the database key. ExtractAll is taken
         // to pull those entries out of newKeys, so that list after this line is what AddRangeAsync
         // stores below.
-        if (newKeys.ExtractAll(k => k.KeyId == KeyNo.KeyBdb.GetOriginalName()).OrderByDescending(k => k.Version).TryGetFirst(out Kryptokey? bdbKey) && ByteArray.FromHexString(bdbKey.Key) is { } keyBytes)
+        if (newKeys.ExtractAll(k => k.KeyId == KeyNo.AllgADbKey.GetOriginalName()).OrderByDescending(k => k.Version).TryGetFirst(out Kryptokey? bdbKey) && ByteArray.FromHexString(bdbKey.Key) is { } keyBytes)
         {
             // An existing DbKey is never overwritten. Only an unset key is added and the database
             // re-encrypted with it, so re-importing a card cannot change the key that protects

@@ -296,7 +296,7 @@ internal sealed partial class TransaktionenDatenWorker
             firstIndex = profilNr - 2;
 
             var profil = tuerkomponentenManager.GetTimeProfileByNr((int)profilNr);
-            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.DataValid)
+            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.Valid)
             {
                 readOnlyTimeProfiles = [profil];
             }
@@ -314,7 +314,7 @@ internal sealed partial class TransaktionenDatenWorker
             // time-profile list.
             firstIndex = 63;
             var profil = tuerkompDto.ZeitprofildauerfreigabeId.HasValue ? tuerkomponentenManager.GetTimeProfileById(tuerkompDto.ZeitprofildauerfreigabeId.Value) : null;
-            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.DataValid)
+            if (profil?.Valid == blueControlAPI.WhComm.Common.TimeProfile.Types.IntervalValiditiy.Valid)
             {
                 readOnlyTimeProfiles = [profil];
             }

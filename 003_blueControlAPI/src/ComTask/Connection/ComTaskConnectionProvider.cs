@@ -7,6 +7,7 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Helper;
 using Microsoft.EntityFrameworkCore;
+using LinqKit;
 
 namespace blueControlAPI.ComTask.Connection;
 
@@ -82,12 +83,24 @@ public static partial class ComTaskConnectionProvider
         return comTaskConnections;
     }
 
-    public static IQueryable<T> GetComServerQueryable<T>(IApiEnvironment apiEnvironment, Expression<Func<Kommunikationsgeraet, T>> selector)
+    public static IQueryable<T> GetComServerQueryable<T>(this IApiEnvironment apiEnvironment, Expression<Func<Kommunikationsgeraet, T>> selector)
     {
         IKommunikationsgeraeteManager kommunikationsgeraeteManager = apiEnvironment.ResolveService<IKommunikationsgeraeteManager>();
 
         // No tracking, since these rows are only read to build connections.
         return kommunikationsgeraeteManager.EntityQueryBase.AsNoTracking().Select(selector);
+    }
+
+    /// <summary>
+    /// The selector gets each controller with its own host and port; a controller without them gets an
+    /// empty host and port 0.
+    /// </summary>
+    public static IQueryable<T> GetZkzsQueryable<T>(this IApiEnvironment apiEnvironment, Expression<Func<Zkz, string, int, T>> selector)
+    {
+        IZkzManager zkzManager = apiEnvironment.ResolveService<IZkzManager>();
+
+        // No tracking, since these rows are only read to build connections.
+        return zkzManager.EntityQueryBase.AsNoTracking().AsExpandable().Select(zkz => selector.Invoke(zkz, zkz.IpOrHost ?? "", zkz.Port ?? 0));
     }
 
     public static IQueryable<Tuerkomponente> GetTuerkomponentenNichtDefektNichtImDepotForComServerQueryable(IApiEnvironment apiEnvironment, long kommunikationsgeraetId)

@@ -796,12 +796,12 @@ public sealed class ComTaskStreamingTask(
     }
 
     /// <summary>
-    /// Only the "forgotten" and connection-failed errors mark a component as Error; other errors
+    /// Only the no-device-found (connection failed) error marks a component as Error; other errors
     /// leave its status unchanged.
     /// </summary>
     private async Task NotifyErrorAsync(ICommSyncResponse errorResponse, long componentLanbeNex)
     {
-        if (errorResponse.Error?.InfoCase is InfoOneofCase.ErrZkzVergessen or InfoOneofCase.ErrConnectionFailed)
+        if (errorResponse.Error?.InfoCase is InfoOneofCase.NoDeviceFoundError)
         {
             _currentComponentStatus[componentLanbeNex] = ComTaskStatusType.Error;
             var componentType = _comTaskConnection.Case == ComTaskCase.Zkz ? "ZKZ" : "Aufbuchleser";

@@ -170,7 +170,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
 
                 // A component that claims session support but answers this way is reported as
                 // unsupported, not as a generic error.
-                if (error.InfoCase == ErrorResponse.InfoOneofCase.SessionNotSupported)
+                if (error.InfoCase == ErrorResponse.InfoOneofCase.CommandNotSupportedError)
                 {
                     throw new ComTaskComponentSessionNotSupported(lanbenex.ToString(InvariantCulture), null);
                 }
@@ -394,7 +394,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
             if (sessionStopResponse is
                 {
                     IsOkResponse: false,
-                    Error: not { InfoCase: ErrorResponse.InfoOneofCase.SessionNotStarted },
+                    Error: not { InfoCase: ErrorResponse.InfoOneofCase.TapNoSessionActiveError },
                 })
             {
                 _comTask.Logger.Error(
@@ -472,7 +472,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
             {
                 // Only error responses are retried; a missing or unsupported session will not be
                 // fixed by retrying, so those return at once.
-                InfoCase: not (ErrorResponse.InfoOneofCase.SessionNotSupported or ErrorResponse.InfoOneofCase.SessionNotStarted)
+                InfoCase: not (ErrorResponse.InfoOneofCase.CommandNotSupportedError or ErrorResponse.InfoOneofCase.TapNoSessionActiveError)
             }
         );
 }

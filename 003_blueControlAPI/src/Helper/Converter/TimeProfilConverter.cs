@@ -5,6 +5,7 @@ using blueControlAPI.Resources.Localization;
 using Microsoft.Extensions.Localization;
 using Google.Protobuf.Collections;
 using System.Text;
+using TelteTix = blueControlAPI.WhComm;
 namespace blueControlAPI.Helper.Converter
 {
     public static class TimeProfilConverter
@@ -46,9 +47,9 @@ namespace blueControlAPI.Helper.Converter
             }
             else
             {
-                // Any non-empty input is marked PartiallyValid, whatever the individual windows
+                // Any non-empty input is marked Valid, whatever the individual windows
                 // contain.
-                var result = new TelteTix.Common.TimeProfile { Valid = TelteTix.Common.TimeProfile.Types.IntervalValiditiy.PartiallyValid };
+                var result = new TelteTix.Common.TimeProfile { Valid = TelteTix.Common.TimeProfile.Types.IntervalValiditiy.Valid };
                 TelteTix.Helper.EnsureCapacity(result.DayTimes, num_DayTimeLists);
                 for (int i = 0; i < num_DayTimeLists; i++)
                 {
@@ -103,13 +104,13 @@ namespace blueControlAPI.Helper.Converter
         private static RepeatedField<TelteTix.Common.TimeProfile.Types.DayList> FillDayList(RepeatedField<TelteTix.Common.TimeProfile.Types.DayList> dayList, ZeitprofilTageslisteDTO tagesliste)
         {
             // A comparison with true treats null like false, so unset days are left out.
-            if (tagesliste.Montag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Monday);
-            if (tagesliste.Dienstag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Tuesday);
-            if (tagesliste.Mittwoch == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Wednesday);
-            if (tagesliste.Donnerstag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Thursday);
-            if (tagesliste.Freitag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Friday);
-            if (tagesliste.Samstag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Saturday);
-            if (tagesliste.Sonntag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Sunday);
+            if (tagesliste.Montag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Montag);
+            if (tagesliste.Dienstag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Dienstag);
+            if (tagesliste.Mittwoch == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Mittwoch);
+            if (tagesliste.Donnerstag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Donnerstag);
+            if (tagesliste.Freitag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Freitag);
+            if (tagesliste.Samstag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Samstag);
+            if (tagesliste.Sonntag == true) dayList.Add(TelteTix.Common.TimeProfile.Types.DayList.Sonntag);
             if (tagesliste.Feiertag == true) dayList.Add(DayListFeiertag);
             if (tagesliste.Sondertag == true) dayList.Add(DayListSondertag);
             return dayList;
@@ -151,13 +152,13 @@ namespace blueControlAPI.Helper.Converter
             // Ordering key for Islands. Weekdays get the adjacent keys 1 to 7. Holidays (128) and
             // special days (256) sit far from those and from each other.
             var f = new Func<TelteTix.Common.TimeProfile.Types.DayList, int>(tl => tl switch {
-                TelteTix.Common.TimeProfile.Types.DayList.Monday => 1,
-                TelteTix.Common.TimeProfile.Types.DayList.Tuesday => 2,
-                TelteTix.Common.TimeProfile.Types.DayList.Wednesday => 3,
-                TelteTix.Common.TimeProfile.Types.DayList.Thursday => 4,
-                TelteTix.Common.TimeProfile.Types.DayList.Friday => 5,
-                TelteTix.Common.TimeProfile.Types.DayList.Saturday => 6,
-                TelteTix.Common.TimeProfile.Types.DayList.Sunday => 7,
+                TelteTix.Common.TimeProfile.Types.DayList.Montag => 1,
+                TelteTix.Common.TimeProfile.Types.DayList.Dienstag => 2,
+                TelteTix.Common.TimeProfile.Types.DayList.Mittwoch => 3,
+                TelteTix.Common.TimeProfile.Types.DayList.Donnerstag => 4,
+                TelteTix.Common.TimeProfile.Types.DayList.Freitag => 5,
+                TelteTix.Common.TimeProfile.Types.DayList.Samstag => 6,
+                TelteTix.Common.TimeProfile.Types.DayList.Sonntag => 7,
                 DayListFeiertag => 128,
                 DayListSondertag => 256,
                 _ => (int)tl
@@ -192,13 +193,13 @@ namespace blueControlAPI.Helper.Converter
         /// </summary>
         internal static string Day(this IStringLocalizer<L10n> loc, TelteTix.Common.TimeProfile.Types.DayList day) => day switch
         {
-            TelteTix.Common.TimeProfile.Types.DayList.Monday => loc.ValueForKey(L10n.Mo),
-            TelteTix.Common.TimeProfile.Types.DayList.Tuesday => loc.ValueForKey(L10n.Di),
-            TelteTix.Common.TimeProfile.Types.DayList.Wednesday => loc.ValueForKey(L10n.Mi),
-            TelteTix.Common.TimeProfile.Types.DayList.Thursday => loc.ValueForKey(L10n.Do),
-            TelteTix.Common.TimeProfile.Types.DayList.Friday => loc.ValueForKey(L10n.Fr),
-            TelteTix.Common.TimeProfile.Types.DayList.Saturday => loc.ValueForKey(L10n.Sa),
-            TelteTix.Common.TimeProfile.Types.DayList.Sunday => loc.ValueForKey(L10n.So),
+            TelteTix.Common.TimeProfile.Types.DayList.Montag => loc.ValueForKey(L10n.Mo),
+            TelteTix.Common.TimeProfile.Types.DayList.Dienstag => loc.ValueForKey(L10n.Di),
+            TelteTix.Common.TimeProfile.Types.DayList.Mittwoch => loc.ValueForKey(L10n.Mi),
+            TelteTix.Common.TimeProfile.Types.DayList.Donnerstag => loc.ValueForKey(L10n.Do),
+            TelteTix.Common.TimeProfile.Types.DayList.Freitag => loc.ValueForKey(L10n.Fr),
+            TelteTix.Common.TimeProfile.Types.DayList.Samstag => loc.ValueForKey(L10n.Sa),
+            TelteTix.Common.TimeProfile.Types.DayList.Sonntag => loc.ValueForKey(L10n.So),
             DayListFeiertag => loc.ValueForKey(L10n.Feiertage),
             DayListSondertag => loc.ValueForKey(L10n.Sondertage),
             _ => throw new ArgumentOutOfRangeException(nameof(day), day, null)

@@ -137,8 +137,8 @@ public sealed class CommProgrammiergeraeteWorker :
                 LanbeNex = lanbenex,
             },
             BxpConnection.Types.Connection.ConnectionOneofCase.ViaUsb or
-            BxpConnection.Types.Connection.ConnectionOneofCase.ViaWebserial or
-            BxpConnection.Types.Connection.ConnectionOneofCase.ViaWebSerial => new ProgrammiergeraetConnectionDTO()
+            BxpConnection.Types.Connection.ConnectionOneofCase.ViaSerial or
+            BxpConnection.Types.Connection.ConnectionOneofCase.ViaGrpcStream => new ProgrammiergeraetConnectionDTO()
             {
                 ConnectionType = ProgrammiergeraetConnectionDTO.ProgrammiergeraetConnectionType.Usb,
                 LanbeNex = lanbenex
@@ -351,20 +351,20 @@ public sealed class CommProgrammiergeraeteWorker :
             SyncBxpRequestFactory.CheckChangeSystemStatusCommand(bxpConnection, anlage));
         var checkChangeSystemStatusResponse = await sync.GetExpectedResultAsync(r => r.CheckChangeSystemStatusResponse);
 
-        // The change command is sent only for status Ok; it asks for no initialization because the
-        // initialize step follows as a separate command.
-        if (checkChangeSystemStatusResponse.Status == CheckChangeSystemStatusResponse.Types.Status.Ok)
+        // The change command is sent only for status NotStarted; it does not ignore open transactions
+        // or events, and the initialize step follows as a separate command.
+        if (checkChangeSystemStatusResponse.Status == CheckChangeSystemStatusResponse.Types.Status.NotStarted)
         {
             // Each command on the duplex stream must be answered before the next one is written;
             // GetExpectedResultAsync enforces that order.
-            await sync.WriteAsync(SyncBxpRequestFactory.ChangeSystemCommand(bxpConnection, anlage, initializeAfterChangeSystem: false));
+            await sync.WriteAsync(SyncBxpRequestFactory.ChangeSystemCommand(bxpConnection, anlage, ignoreOpenTransactionsAndEvents: false));
             await sync.GetExpectedResultAsync(r => r.ChangeSystemResponse);
         }
 
         // Initialization runs after a successful change and also for any status other than
-        // ConnectedToCorrectSystemAndInitialized, so a device already on this installation but not
+        // Finished, so a device already on this installation but not
         // initialized is still initialized here.
-        if (checkChangeSystemStatusResponse.Status != CheckChangeSystemStatusResponse.Types.Status.ConnectedToCorrectSystemAndInitialized)
+        if (checkChangeSystemStatusResponse.Status != CheckChangeSystemStatusResponse.Types.Status.Finished)
         {
             var initializeAfterChangeSystemRequest = await BuildInitializeAfterChangeSystemCommandAsync(bxpConnection, anlage);
             await sync.WriteAsync(initializeAfterChangeSystemRequest);
@@ -645,14 +645,14 @@ public sealed class CommProgrammiergeraeteWorker :
         var checkChangeSystemStatusResponse = response
             .AssertExpectedResultCase(r => r.CheckChangeSystemStatusResponse);
 
-        // Ok leads to change then initialize; ConnectedToCorrectSystem leads straight to
+        // NotStarted leads to change then initialize; Incomplete leads straight to
         // initialize; any other status, including already initialized, does nothing more.
         switch (checkChangeSystemStatusResponse.Status)
         {
-            case CheckChangeSystemStatusResponse.Types.Status.Ok:
+            case CheckChangeSystemStatusResponse.Types.Status.NotStarted:
                 return await factory.SendRequestThenProcess(
                     SendChangeSystemCommand, ProcessChangeSystemResult);
-            case CheckChangeSystemStatusResponse.Types.Status.ConnectedToCorrectSystem:
+            case CheckChangeSystemStatusResponse.Types.Status.Incomplete:
                 return await factory.SendRequestThenProcess(
                     SendInitializeAfterChangeSystemCommand,
                     ProcessInitializeAfterChangeSystemResult);
@@ -666,7 +666,7 @@ public sealed class CommProgrammiergeraeteWorker :
     {
         context.Progress.Message = ApiEnvironment.Loc.ValueForKey(L10n.BxpChangeSystem);
         await context.OnUpdateProgress.Invoke(context.Progress);
-        return SyncBxpRequestFactory.ChangeSystemCommand(context.BxpConnection, context.Anlage, initializeAfterChangeSystem: false);
+        return SyncBxpRequestFactory.ChangeSystemCommand(context.BxpConnection, context.Anlage, ignoreOpenTransactionsAndEvents: false);
     }
 
     private async Task<Step<SyncBxpRequest, SyncBxpResponse, TContext>>

@@ -114,7 +114,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         }
 
         // Get actuator info (battery level, etc.) if this is an active key.
-        if (readTransponderResponse.IdentifyData.Design == WhComm.Common.TransponderDesign.Beaaktivschluessel)
+        if (readTransponderResponse.IdentifyData.Design == WhComm.Common.TransponderDesign.Aktiverschluessel)
         {
             var beaInfosRequest = new SyncRequest()
             {
@@ -252,7 +252,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         }
 
         // Get actuator info (battery level, etc.) if this is an active key.
-        if (writeResponse.TransponderData.IdentifyData.Design == WhComm.Common.TransponderDesign.Beaaktivschluessel)
+        if (writeResponse.TransponderData.IdentifyData.Design == WhComm.Common.TransponderDesign.Aktiverschluessel)
         {
             await sync.WriteAsync(new SyncRequest()
             {
@@ -486,15 +486,15 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
                     throw new ActKryptokeyListIsEmpty();
                 }
                 return new(response.Response.ActivationDate.ToDateTimeUtc(), response.Response.Keys, response.Response.SystemNumber);
-            case ResultOneofCase.JsonValidationFailed:
+            case ResultOneofCase.ErrorJsonValidationFailed:
                 throw new JsonValidationFailed();
-            case ResultOneofCase.SignatureFailed:
+            case ResultOneofCase.ErrorSignatureInvalid:
                 throw new SignaturIsWrong();
-            case ResultOneofCase.DecryptionFailed:
+            case ResultOneofCase.ErrorDecryptionFailed:
                 throw new DecryptionError();
-            case ResultOneofCase.SystemNumberMismatch:
+            case ResultOneofCase.ErrorSystemNumberWrong:
                 throw new AnlagennummerIsWrong();
-            case ResultOneofCase.VersionTooOld:
+            case ResultOneofCase.ErrorVersionMismatch:
                 throw new ActVersionMismatch();
             default:
                 throw new ActKryptokeyListIsEmpty();
@@ -520,12 +520,12 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
             // through to ThrowError.
             switch (error.InfoCase)
             {
-                case ErrorResponse.InfoOneofCase.PgNotFoundError:
-                case ErrorResponse.InfoOneofCase.AuthenticationFailedError:
-                case ErrorResponse.InfoOneofCase.ProgCardNotFoundError:
+                case ErrorResponse.InfoOneofCase.NoDeviceFoundError:
+                case ErrorResponse.InfoOneofCase.KeyLoginTimestampIsDifferentError:
+                case ErrorResponse.InfoOneofCase.NoTransponderFoundError:
                     throw new ProgrammierkarteNotFound();
-                case ErrorResponse.InfoOneofCase.WrongPgVersionError:
-                case ErrorResponse.InfoOneofCase.WrongPgTypeError:
+                case ErrorResponse.InfoOneofCase.KeyWrongCardError:
+                case ErrorResponse.InfoOneofCase.KeyWrongCardTypeError:
                     throw new WrongProgrammiekarteOnPg(error.Message);
             }
             error.ThrowError();
@@ -628,15 +628,15 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         }
         if (transponderType != null)
         {
-            // After a write, a reported type of None leaves the stored type unchanged. When
+            // After a write, a reported type of Unknown leaves the stored type unchanged. When
             // reading, the reported type is always taken.
-            if (!afterWrite || transponderType != TransponderType.None)
+            if (!afterWrite || transponderType != TransponderType.Unknown)
             {
                 identmedium.Transpondertyp = (Transpondertypen)(byte)transponderType;
             }
         }
-        // The same rule applies to the design: None after a write keeps the stored design.
-        if (!afterWrite || identifyData.Design != TransponderDesign.None)
+        // The same rule applies to the design: Undefined after a write keeps the stored design.
+        if (!afterWrite || identifyData.Design != TransponderDesign.Undefined)
         {
             identmedium.Bauform = (Bauformen)(byte)identifyData.Design;
         }

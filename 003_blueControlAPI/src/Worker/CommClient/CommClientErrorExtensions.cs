@@ -66,10 +66,9 @@ public static class CommClientErrorExtensions
         CustomException exception = response.InfoCase switch
                               {
                                   ErrorResponse.InfoOneofCase.NxpError => new CustomException.CommTransponderError($"NxpStatusCode: {response.NxpError.NxpStatusCode} - {response.Message}").SetCurrentStackTrace(),
-                                  ErrorResponse.InfoOneofCase.PgComSchliessmediumMultipleIdError => new CustomException.PgComSchliessmediumWrongId().SetCurrentStackTrace(),
-                                  ErrorResponse.InfoOneofCase.PgKarteWrongBauformError => new CustomException.ProgrammierkarteWrongBauform().SetCurrentStackTrace(),
+                                  ErrorResponse.InfoOneofCase.KeyWrongCardError => new CustomException.PgComSchliessmediumWrongId().SetCurrentStackTrace(),
+                                  ErrorResponse.InfoOneofCase.KeyWrongCardTypeError => new CustomException.ProgrammierkarteWrongBauform().SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.WsspError => ExceptionFromWsspError(response, response.WsspError),
-                                  ErrorResponse.InfoOneofCase.BxpPingError => new CustomException.ProgrammiergeraetErrorPing(response.Message).SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.BxpUnexpectedLanbenexError => ExceptionFromBxpUnexpectedLanbenexError(response.BxpUnexpectedLanbenexError),
                                   ErrorResponse.InfoOneofCase.BxpError => new CustomException.CommBxpError($"{response.BxpError.StatusCode} - {response.Message}").SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.BxpRfError => new CustomException.CommBxpFeError($"{response.BxpRfError.StatusCode} - {response.Message}").SetCurrentStackTrace(),
@@ -85,7 +84,7 @@ public static class CommClientErrorExtensions
                                   ErrorResponse.InfoOneofCase.ComponentChangeSystemIncompleteError => new CustomException.CommComponentChangeSystemIncomplete(response.ComponentChangeSystemIncompleteError.SystemNumberOld, response.ComponentChangeSystemIncompleteError.SystemNumberNew, $"status: {response.ComponentChangeSystemIncompleteError.ChangeSystemStatusCode} '{response.ComponentChangeSystemIncompleteError.ChangeSystemStatusText}'").SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.WrongDoorComponentConnected => new CustomException.CommDoorWrongLanbenexConnected(response.WrongDoorComponentConnected.ExpectedLanbenex.ToString(), response.WrongDoorComponentConnected.FoundLanbenex.ToString(), $"found: {response.WrongDoorComponentConnected.FoundLanbenex}; expected: {response.WrongDoorComponentConnected.ExpectedLanbenex}").SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.ProgadaptError => new CustomException.CommProgAdaptError($"{response.ProgadaptError.StatusCode} - {response.Message}").SetCurrentStackTrace(),
-                                  ErrorResponse.InfoOneofCase.PgComSchliessmediumNotFound => new CustomException.PgComSchliessmediumNotFound(response.Message).SetCurrentStackTrace(),
+                                  ErrorResponse.InfoOneofCase.NoTransponderFoundError => new CustomException.PgComSchliessmediumNotFound(response.Message).SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.CommandNotSupportedError => response.CommandNotSupportedError.FwVersionRequirement is { } fwReq
                                                                                               ? new CustomException.CommCommandNotSupportedMinimumFirmwareRequiredException(fwReq.FoundVersion, response.CommandNotSupportedError.CommandName, fwReq.MinimumVersion, "minimum expected firmware version: " + fwReq.MinimumVersion + "; actual firmware version: " + fwReq.FoundVersion).SetCurrentStackTrace()
                                                                                               : new CustomException.CommCommandNotSupportedException(response.CommandNotSupportedError.CommandName, (string.IsNullOrWhiteSpace(response.CommandNotSupportedError.Description) ? response.Message : (response.Message + " - " + response.CommandNotSupportedError.Description))).SetCurrentStackTrace(),
@@ -133,7 +132,7 @@ public static class CommClientErrorExtensions
         // unset oneof gives "<unknown>".
         var connection = bxpUnexpectedLanbenexError.ConnectionCase switch
                          {
-                             BxpUnexpectedLanbenexError.ConnectionOneofCase.UsbConnection => "USB",
+                             BxpUnexpectedLanbenexError.ConnectionOneofCase.IsUsb => "USB",
                              BxpUnexpectedLanbenexError.ConnectionOneofCase.TcpipHostAndPort => bxpUnexpectedLanbenexError.TcpipHostAndPort,
                              BxpUnexpectedLanbenexError.ConnectionOneofCase.SerialPort => bxpUnexpectedLanbenexError.SerialPort,
                              _ => "<unknown>"

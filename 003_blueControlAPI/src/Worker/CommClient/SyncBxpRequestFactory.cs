@@ -377,9 +377,9 @@ public static class SyncBxpRequestFactory
             // suffix. Every other target keeps the defaults set above.
             switch (componentUpdate.UpdateTarget)
             {
-                case CommTuerkomponenteFirmwareupdate.FirmwareupdateTarget.EtbControlUnit:
+                case CommTuerkomponenteFirmwareupdate.FirmwareupdateTarget.ControlUnit:
                 case CommTuerkomponenteFirmwareupdate.FirmwareupdateTarget.EtbMotorUnit:
-                    wc.AttachedComponentInterface = WriteComponentUpdateTransactionsCommand.Types.AttachedComponentInterface.Steuereinheit;
+                    wc.AttachedComponentInterface = global::blueControlAPI.WhComm.Bxp.WriteComponentUpdateTransactionsCommand.Types.AttachedComponentInterface.Main;
                     // When no control-unit LANBENEX is stored, the component's own LANBENEX is used as
                     // the attached one.
                     wc.AttachedComponentLanbenex = checked((uint)(componentUpdate.Tuerkomponente.LanbeNexSteuereinheit ??

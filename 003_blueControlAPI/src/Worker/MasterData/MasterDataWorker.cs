@@ -397,7 +397,7 @@ public partial class MasterDataWorker
             {
                 Header = new Einzelschliessung.Types.Header
                 {
-                    IdType = Einzelschliessung.Types.Header.Types.IdType.Aktornummer,
+                    IdType = Einzelschliessung.Types.Header.Types.IdType.ActuatorId,
                     Id = (uint)berechtigung.Aktor.Aktornummer
                 },
                 Daten = new Einzelschliessung.Types.Daten
@@ -485,7 +485,7 @@ public partial class MasterDataWorker
             Generalschluessel = identmedium.General,
             Sperrflag = GetSperrflag(identmedium),
             TkBerechtigungenIgnorieren = GetTkBerechtigungenIgnorieren(identmedium),
-            MatrixStructure = MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.Old
+            MatrixStructure = MasterData.Types.Body.Types.Berechtigungsverwaltung.Types.MatrixStructure.OneBit
         };
     }
 

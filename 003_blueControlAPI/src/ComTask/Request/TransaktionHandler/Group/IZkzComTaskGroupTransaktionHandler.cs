@@ -14,8 +14,8 @@ public interface IZkzComTaskGroupTransaktionHandler : IComTaskGroupTransaktionHa
     }
 
     bool IComTaskTransaktionHandler.IsAppropriateStatus(TransaktionsStatus transaktionsStatus) {
-        return transaktionsStatus is TransaktionsStatus.OnlineFreigegeben or TransaktionsStatus.Uebertragen or
-            TransaktionsStatus.InUebertragung;
+        return transaktionsStatus is TransaktionsStatus.OnlineFreigegeben or TransaktionsStatus.OnlineUebertragungAbgeschlossen or
+            TransaktionsStatus.OnlineInUebertragung;
     }
 
     /// <summary>

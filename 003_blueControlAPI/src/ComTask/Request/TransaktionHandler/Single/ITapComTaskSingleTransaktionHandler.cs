@@ -27,12 +27,10 @@ public interface ITapComTaskSingleTransaktionHandler : IComTaskSingleTransaktion
     ); 
 
     /// <summary>
-    /// Only released transactions (online, automatic or manual) are turned into TAP requests.
+    /// Only online-released transactions are turned into TAP requests.
     /// </summary>
     bool IComTaskTransaktionHandler.IsAppropriateStatus( TransaktionsStatus transaktionsStatus ) => (
         transaktionsStatus == TransaktionsStatus.OnlineFreigegeben
-        || transaktionsStatus == TransaktionsStatus.AutomatischFreigegeben
-        || transaktionsStatus == TransaktionsStatus.ManuellFreigegeben
     );
 
     Task<ComTaskTransaktionHandlerResult> IComTaskSingleTransaktionHandler.MakeSyncRequestsForTransaktionAsync(

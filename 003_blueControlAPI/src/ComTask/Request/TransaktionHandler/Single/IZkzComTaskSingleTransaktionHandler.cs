@@ -27,8 +27,6 @@ public interface IZkzComTaskSingleTransaktionHandler : IComTaskSingleTransaktion
     /// </summary>
     bool IComTaskTransaktionHandler.IsAppropriateStatus( TransaktionsStatus transaktionsStatus ) => (
         transaktionsStatus == TransaktionsStatus.OnlineFreigegeben
-        || transaktionsStatus == TransaktionsStatus.AutomatischFreigegeben
-        || transaktionsStatus == TransaktionsStatus.ManuellFreigegeben
     );
 
     Task<ComTaskTransaktionHandlerResult> IComTaskSingleTransaktionHandler.MakeSyncRequestsForTransaktionAsync(

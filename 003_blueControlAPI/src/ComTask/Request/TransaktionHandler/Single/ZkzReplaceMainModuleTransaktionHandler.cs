@@ -41,7 +41,7 @@ public class ZkzReplaceMainModuleTransaktionHandler : IZkzComTaskSingleTransakti
             EnsureComponentIsOnSystem = await ComTaskZkzSyncRequestFactory.MakeEnsureComponentIsOnSystemCommandAsync(
                 apiEnvironment,
                 zkz.Id,
-                msgNotifyOnlyIfComponentIsMissing: true,
+                withLanbenexInformation: true,
                 zkz.Modul1.LanbeNex, // MLE
                 zkz.Modul2.LanbeNex, // MLV
                 zkz.Modul3.LanbeNex // MLA

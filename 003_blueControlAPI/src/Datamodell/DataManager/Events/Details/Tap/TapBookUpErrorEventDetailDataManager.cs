@@ -67,7 +67,7 @@ public class TapBookUpErrorEventDetailDataManager:
         if (filters.Contains(EventDetailFilter.AufbuchungFehler))
         {
             return @event => @event.EventId == EventId.TapEvents
-                          && @event.EventCode == (int)EventError.EventCode;
+                          && @event.EventCode == (int)TapEventCode.EventError;
         }
 
         return null;
@@ -97,7 +97,7 @@ public class TapBookUpErrorEventDetailDataManager:
 
 
     private const EventId ResponsibleForEventId = EventId.TapEvents;
-    private const int ResponsibleForEventCode = (int)EventError.EventCode;
+    private const int ResponsibleForEventCode = (int)TapEventCode.EventError;
     
     /// <summary>
     /// Liefert IDs der Ereignisse, für die dieser Provider der zuständige Detaildatenprovider ist

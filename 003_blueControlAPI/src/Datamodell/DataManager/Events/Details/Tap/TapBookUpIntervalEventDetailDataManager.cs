@@ -35,7 +35,7 @@ public class TapBookUpIntervalEventDetailDataManager:
         if (filters.Contains(EventDetailFilter.AufbuchungInterval))
         {
             return @event => @event.EventId == EventId.TapEvents
-                          && @event.EventCode == (int)EventBookUpInterval.EventCode;
+                          && @event.EventCode == (int)TapEventCode.SuccessBookUpInterval;
         }
 
         return null;
@@ -53,7 +53,7 @@ public class TapBookUpIntervalEventDetailDataManager:
 
 
     private const EventId ResponsibleForEventId = EventId.TapEvents;
-    private const int ResponsibleForEventCode = (int)EventBookUpInterval.EventCode;
+    private const int ResponsibleForEventCode = (int)TapEventCode.SuccessBookUpInterval;
     
     /// <summary>
     /// Liefert IDs der Ereignisse, für die dieser Provider der zuständige Detaildatenprovider ist

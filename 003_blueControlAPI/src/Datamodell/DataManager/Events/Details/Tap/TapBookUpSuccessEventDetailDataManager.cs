@@ -34,7 +34,7 @@ public class TapBookUpSuccessEventDetailDataManager:
         if (filters.Contains(EventDetailFilter.AufbuchungDaten))
         {
             return @event => @event.EventId == EventId.TapEvents
-                          && @event.EventCode == (int)EventBookUpSuccess.EventCode;
+                          && @event.EventCode == (int)TapEventCode.SuccessBookUpData;
         }
 
         return null;
@@ -52,7 +52,7 @@ public class TapBookUpSuccessEventDetailDataManager:
 
 
     private const EventId ResponsibleForEventId = EventId.TapEvents;
-    private const int ResponsibleForEventCode = (int)EventBookUpSuccess.EventCode;
+    private const int ResponsibleForEventCode = (int)TapEventCode.SuccessBookUpData;
     
     /// <summary>
     /// Liefert IDs der Ereignisse, für die dieser Provider der zuständige Detaildatenprovider ist

@@ -137,7 +137,7 @@ public class TapEventInfoEventDetailDataManager:
         if (filters.Contains(EventDetailFilter.AufbuchungInfo))
         {
             return @event => @event.EventId == EventId.TapEvents
-                          && @event.EventCode == (int)EventInformation.EventCode;
+                          && @event.EventCode == (int)TapEventCode.EventInformation;
         }
         return null;
     }
@@ -159,16 +159,15 @@ public class TapEventInfoEventDetailDataManager:
             // fall back below; new statuses need an entry in this switch.
             resourceKey = infoStatusRecord?.Status switch
             {
-                EventInformation.Types.Status.BookUpDataNotNecessary => L10n.Events.InfoBookUpDataNotNecessary,
-                EventInformation.Types.Status.BookUpIntervalNotNecessary => L10n.Events.InfoBookUpIntervalNotNecessary,
-                EventInformation.Types.Status.SilentAlarm => L10n.Events.InfoSilentAlarm,
-                EventInformation.Types.Status.BookUp => L10n.Events.InfoBookUp,
-                EventInformation.Types.Status.VnTransactionBookUp => L10n.Events.InfoVnTransactionBookup,
-                EventInformation.Types.Status.VnTransactionDelete => L10n.Events.InfoVnTransactionDelete,
-                EventInformation.Types.Status.NewPinCode => L10n.Events.InfoNewPinCode,
-                EventInformation.Types.Status.PinCodeRetryCounterReset => L10n.Events.InfoPinCodeRetryCounterReset,
-                EventInformation.Types.Status.BeaBatteryStatus => L10n.Events.InfoBeaBatteryStatus,
-                EventInformation.Types.Status.BeaSetUtcTime => L10n.Events.InfoBeaSetUtcTime,
+                EventInformation.Types.Status.InfoBookupDataNotNecessary => L10n.Events.InfoBookUpDataNotNecessary,
+                EventInformation.Types.Status.InfoBookupIntervalNotNecessary => L10n.Events.InfoBookUpIntervalNotNecessary,
+                EventInformation.Types.Status.InfoSilentAlarm => L10n.Events.InfoSilentAlarm,
+                EventInformation.Types.Status.InfoVnTransactionBookup => L10n.Events.InfoVnTransactionBookup,
+                EventInformation.Types.Status.InfoVnTransactionDelete => L10n.Events.InfoVnTransactionDelete,
+                EventInformation.Types.Status.InfoNewPinCode => L10n.Events.InfoNewPinCode,
+                EventInformation.Types.Status.InfoPinCodeRetryCounterReset => L10n.Events.InfoPinCodeRetryCounterReset,
+                EventInformation.Types.Status.InfoBeaBatteryStatus => L10n.Events.InfoBeaBatteryStatus,
+                EventInformation.Types.Status.InfoBeaSetUtcTime => L10n.Events.InfoBeaSetUtcTime,
                 _ => throw new ArgumentOutOfRangeException()
             };
         }
@@ -197,7 +196,7 @@ public class TapEventInfoEventDetailDataManager:
 
 
     private const EventId ResponsibleForEventId = EventId.TapEvents;
-    private const int ResponsibleForEventCode = (int)EventInformation.EventCode;
+    private const int ResponsibleForEventCode = (int)TapEventCode.EventInformation;
     
     /// <summary>
     /// Liefert IDs der Ereignisse, für die dieser Provider der zuständige Detaildatenprovider ist

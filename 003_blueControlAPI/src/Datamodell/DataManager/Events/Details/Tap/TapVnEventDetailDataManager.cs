@@ -8,6 +8,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.DataManager.Events.Details;
 using blueControlAPI.Interface.General;
 using blueControlAPI.WhComm.Common;
+using TelteTix = blueControlAPI.WhComm;
 using System.Linq.Expressions;
 using System.Text.Json;
 using blueControlAPI.Helper;

@@ -4,7 +4,7 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Resources.Localization;
-using EventListLevelReachedWhCommEvent = blueControlAPI.WhComm.Bxp.TkEventListLevelReachedEvent.Types.EventListLevelReachedEvent;
+using EventListLevelReachedWhCommEvent = blueControlAPI.WhComm.Events.TransponderEvent.Types.EventListLevelReached;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;
 

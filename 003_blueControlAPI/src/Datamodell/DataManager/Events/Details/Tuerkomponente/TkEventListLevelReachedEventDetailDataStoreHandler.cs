@@ -4,7 +4,7 @@ using blueControlAPI.Helper;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using Microsoft.EntityFrameworkCore;
-using EventListLevelReachedWhCommEvent = blueControlAPI.WhComm.Bxp.TkEventListLevelReachedEvent.Types.EventListLevelReachedEvent;
+using EventListLevelReachedWhCommEvent = blueControlAPI.WhComm.Events.TransponderEvent.Types.EventListLevelReached;
 using EventListLevelReachedTkEvent = blueControlAPI.WhComm.Events.TransponderEvent.Types.EventListLevelReached;
 
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tuerkomponente;
