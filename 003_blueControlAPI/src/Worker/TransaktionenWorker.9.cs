@@ -71,7 +71,7 @@ namespace blueControlAPI.Worker
                         {
                             // A transfer can be confirmed yet still carry a nonzero response code,
                             // status or decryption flag. This guarded case must stay above the
-                            // plain ConfirmedCompleted case, or such results would be marked
+                            // plain Success case, or such results would be marked
                             // completed.
                             case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Success
                             when cmdTransaction.RespCode != 0 || cmdTransaction.RespStatus != 0 || cmdTransaction.RespDecryptionError:
@@ -94,8 +94,8 @@ namespace blueControlAPI.Worker
                                     break;
                                 TransaktionAbschliessen(transaktion, tuerkomponente);
                                 break;
-                            // Unknown has no guard and always becomes PgFehler. The when clause
-                            // applies only to the ProgOperationFailed label. When that transaction
+                            // Undefined has no guard and always becomes PgFehler. The when clause
+                            // applies only to the ErrorTransport label. When that transaction
                             // is already PgFehler, it falls through to the case below, which sets
                             // the same fields again.
                             case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Undefined:
@@ -113,10 +113,7 @@ namespace blueControlAPI.Worker
                                 // Pending never downgrades an existing error.
                                 if (transaktion.Transaktionsstatus == TransaktionsStatus.PgFehler)
                                     break;
-                                // Both checks read the status from before this assignment. For
-                                // example, an earlier Abgeschlossen or ImPg status together with a
-                                // blocked BerechtigungGhs gives ImPgKonvertiert.
-                                transaktion.Transaktionsstatus = (IsAbgeschlosseneGeneralSperrung(transaktion) || IsBerechtigungTransaktionForIdentmediumConvertedToVn(transaktion)) ? TransaktionsStatus.ImPgKonvertiert : TransaktionsStatus.ImPg;
+                                transaktion.Transaktionsstatus = TransaktionsStatus.ImPg;
                                 break;
                             default:
                                 (transaktion.Fehlercode, transaktion.Fehlertext) = GetTransaktionFehlercode(cmdTransaction);
