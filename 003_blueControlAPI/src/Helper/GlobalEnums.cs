@@ -368,8 +368,10 @@ namespace blueControlAPI.Helper
 
         public enum AenderungsTyp
         {
+            None = 0,
             Gsb = 1,
             Gs = 2,
+            Einzelschliessung = 3,
             EinzelschliessungPlus = 4,
             EinzelschliessungMinus = 5,
             EinzelschliessungEma = 6,
@@ -420,6 +422,8 @@ namespace blueControlAPI.Helper
             BerechtigungenIdentmedium = 101,
             WriteActorConfig = 102,
             DfgKalender = 103,
+            BerechtigungSchliessmedium = 104,
+            BerechtigungPerson = 105,
         }
 
         /// <summary>

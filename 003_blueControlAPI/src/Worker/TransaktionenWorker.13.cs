@@ -14,7 +14,7 @@ public partial class TransaktionenWorker
     /// then restores the previous active state. With onlyForTuerkomponenteId set, only transactions
     /// of that component's Aktoren are closed; null closes all.
     /// </summary>
-    public async Task ActivateZkzForConnectedTuerkomponenteAsync(long zkzId, long? onlyForTuerkomponenteId = null)
+    public async Task CloseAllZkzTransactionsAsync(long zkzId, long? onlyForTuerkomponenteId = null)
     {
         var zkzManager = ilh.ResolveService<IZkzManager>();
         var zkz = await zkzManager.GetByIdAsync(zkzId) ?? throw new ObjectNotFound($"{nameof(Zkz)} {zkzId}");

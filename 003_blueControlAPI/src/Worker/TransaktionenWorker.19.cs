@@ -8,10 +8,19 @@ namespace blueControlAPI.Worker
     public partial class TransaktionenWorker
     {
         /// <summary>
+        /// For all active top-up readers.
+        /// </summary>
+        public async Task<bool> ErzeugeViralVirtualNetworkCommandsTransaktionAsync()
+        {
+            var aufbuchleser = ilh.ResolveService<IOnlineTuerkomponentenManager>().GetAktiveAufbuchleser().Select(x => x.Id).ToList();
+            return await ErzeugeViralVirtualNetworkCommandsTransaktionAsync(await ReadTuerkomponentenByIdFilterAsync(aufbuchleser));
+        }
+
+        /// <summary>
         /// Only components whose Bauform is Aufbuchleser get a transaction; all others are skipped.
         /// Returns false when none was created, including for an empty input.
         /// </summary>
-        public async Task<bool> ErzeugeTransaktionenFuerAlleTuerenAsync(IReadOnlyCollection<Tuerkomponente> tuerkomponenten, bool withTransaction)
+        public async Task<bool> ErzeugeViralVirtualNetworkCommandsTransaktionAsync(IReadOnlyCollection<Tuerkomponente> tuerkomponenten, bool withTransaction = false)
         {
             var transaktionen = new List<Transaktion>();
 

@@ -150,4 +150,100 @@ public partial class TransaktionenWorker
        // An empty input gives an empty list.
        return commTuerkomponenteFirmwareupdates;
    }
+
+   /// <summary>
+   /// Creates and saves a firmware update transaction for each door component of the list that
+   /// has an actor and no active firmware update transaction yet.
+   /// </summary>
+   public async Task<List<Transaktion>> ErzeugeVnFirmwareupdateTransaktionenAsync(IApiEnvironment apiEnvironment, IReadOnlyCollection<FirmwareupdateTuerkomponente> firmwareupdateTuerkomponenten, bool withTransaction)
+   {
+       var tuerkomponentenIds = firmwareupdateTuerkomponenten.Select(it => it.TuerkomponenteId).ToHashSet();
+       var tuerkomponenten = await apiEnvironment.DbContext.Tuerkomponenten.Where(tk => tuerkomponentenIds.Contains(tk.Id)).ToListAsync();
+       return await ErzeugeVnFirmwareupdateTransaktionenAsync(tuerkomponenten, FirmwareupdateVnTransaktionsArt.Default, withTransaction);
+   }
+
+   /// <summary>
+   /// Creates and saves a firmware update transaction for the door component of each touch
+   /// terminal of the list, unless one is already active.
+   /// </summary>
+   public async Task<List<Transaktion>> ErzeugeVnFirmwareupdateTransaktionenAsync(IApiEnvironment apiEnvironment, IReadOnlyCollection<FirmwareupdateTouchTerminal> firmwareupdateTouchTerminals, bool withTransaction)
+   {
+       var touchTerminalIds = firmwareupdateTouchTerminals.Select(it => (long?)it.TouchTerminalId).ToHashSet();
+       var tuerkomponenten = await apiEnvironment.DbContext.Tuerkomponenten.Where(tk => touchTerminalIds.Contains(tk.TouchTerminalId)).ToListAsync();
+       return await ErzeugeVnFirmwareupdateTransaktionenAsync(tuerkomponenten, FirmwareupdateVnTransaktionsArt.TouchTerminal, withTransaction);
+   }
+
+   private async Task<List<Transaktion>> ErzeugeVnFirmwareupdateTransaktionenAsync(IReadOnlyCollection<Tuerkomponente> tuerkomponenten, FirmwareupdateVnTransaktionsArt transaktionsArt, bool withTransaction)
+   {
+       // Actors that already have an active firmware update transaction get no second one.
+       var aktiveAktorIds = (await _transaktionManager.GetActiveVnFirmwareupdateTransaktionen(transaktionsArt)
+           .Select(t => t.AktorId!.Value).ToListAsync()).ToHashSet();
+       var transaktionen = new List<Transaktion>(tuerkomponenten.Count);
+       foreach (var tuerkomponente in tuerkomponenten)
+       {
+           var aktor = await _aktorenManager.GetByTuerkomponenteIdAsync(tuerkomponente.Id);
+           if (aktor is null || aktiveAktorIds.Contains(aktor.Id))
+               continue;
+
+           var transaktion = await ErzeugeTransaktionAsync(aktor.Id, tuerkomponente, tuerkomponente.ZkzId, TransaktionsTyp.FirmwareupdateVn, transaktionsArt);
+           if (transaktion is not null)
+           {
+               UpdateStatusIfOnlineKomponente(tuerkomponente, transaktion);
+               transaktionen.Add(transaktion);
+           }
+       }
+
+       if (transaktionen.Count > 0)
+           await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+       return transaktionen;
+   }
+
+   /// <summary>
+   /// Creates the firmware update transaction of one door component. With saveChanges it is saved
+   /// at once; otherwise it is only added to the context and saved with the caller's next save.
+   /// </summary>
+   public async Task<Transaktion?> ErzeugeVnFirmwareupdateTransaktionAsync(IApiEnvironment apiEnvironment, Tuerkomponente tuerkomponente, IBlueControlPrincipal principal, bool saveChanges)
+   {
+       var aktor = await _aktorenManager.GetByTuerkomponenteIdAsync(tuerkomponente.Id);
+       if (aktor is null)
+           return null;
+
+       var transaktion = await ErzeugeTransaktionAsync(aktor.Id, tuerkomponente, tuerkomponente.ZkzId, TransaktionsTyp.FirmwareupdateVn, FirmwareupdateVnTransaktionsArt.Default);
+       if (transaktion is null)
+           return null;
+
+       UpdateStatusIfOnlineKomponente(tuerkomponente, transaktion);
+       if (saveChanges)
+           await _transaktionManager.AddAsync(transaktion, principal, true);
+       else
+           apiEnvironment.DbContext.Transaktionen.Add(transaktion);
+       return transaktion;
+   }
+
+   /// <summary>
+   /// Creates, releases and saves a firmware update transaction for each control unit of the list
+   /// that has no active one yet.
+   /// </summary>
+   public async Task<List<Transaktion>> ErzeugeZkzFirmwareupdateTransaktionenAsync(IReadOnlyCollection<FirmwareupdateZkz> firmwareupdateZkzs, bool withTransaction)
+   {
+       var aktiveZkzIds = (await _transaktionManager.GetActiveZkzFirmwareupdateTransaktionen()
+           .Select(t => t.ZkzId!.Value).ToListAsync()).ToHashSet();
+       var transaktionen = new List<Transaktion>(firmwareupdateZkzs.Count);
+       foreach (var zkzId in firmwareupdateZkzs.Select(it => it.ZkzId).Distinct())
+       {
+           if (aktiveZkzIds.Contains(zkzId))
+               continue;
+
+           var transaktion = await ErzeugeTransaktionAsync(0, null, zkzId, TransaktionsTyp.FirmwareupdateVn, FirmwareupdateVnTransaktionsArt.Default);
+           if (transaktion is not null)
+           {
+               TransaktionFreigeben(transaktion);
+               transaktionen.Add(transaktion);
+           }
+       }
+
+       if (transaktionen.Count > 0)
+           await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+       return transaktionen;
+   }
 }

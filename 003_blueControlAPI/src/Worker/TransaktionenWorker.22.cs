@@ -130,7 +130,7 @@ namespace blueControlAPI.Worker
             return true;
         }
 
-        public async Task<IEnumerable<Datamodell.DbModell.Transaktion>> AbschliessenTransaktionenMitAidAsync(Schliessmedium identmedium, long aid)
+        public async Task<IEnumerable<Datamodell.DbModell.Transaktion>> TransaktionenAbschliessenAsync(Schliessmedium identmedium, long aid)
         {
             // Status 32 transactions for this medium with an Aid up to the given aid are all
             // closed together.

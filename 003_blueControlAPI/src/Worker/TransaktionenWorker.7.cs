@@ -184,6 +184,13 @@ public partial class TransaktionenWorker
         return listTransaktionen.Count + listOpenBerechtigungen.Count;
     }
 
+    /// <summary>
+    /// Closes all open transactions of the component with this id.
+    /// </summary>
+    public async Task<int> CloseAllTapTransactionsAsync(long tuerkomponenteId)
+        => await TransaktionenAbschliessenAsync(await _dbContext.Tuerkomponenten.FindAsync(tuerkomponenteId)
+            ?? throw new ObjectNotFound($"{nameof(Tuerkomponente)} {tuerkomponenteId}"));
+
     #endregion
 
     #region Parameter

@@ -37,7 +37,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
         {
             aenderungsTyp = AenderungsTyp.SperrenNeg;
         }
-        else if (sperrStatus is null || sperrStatus is BerechtigungsSperrStatus.Unbekannt)
+        else if (sperrStatus is null)
         {
             // IT-110 / IT-101
             // Aenderung mit Status null und Berechtigungsart Keineberechtigung -> Zugehörige Einzelschließung löschen
@@ -87,9 +87,9 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
 
                 case BerechtigungsArtEinzelschliessung.KeineBerechtigung
                     when berechtigungsArtAlt is
-                    BerechtigungsArtEinzelschliessung.GruppenberechtigungGhs101
-                    or BerechtigungsArtEinzelschliessung.GruppenberechtigungOffline101
-                    or BerechtigungsArtEinzelschliessung.GruppenberechtigungOffline
+                    BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp1
+                    or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp2
+                    or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp3
                     or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineZpVariabel:
                     aenderungsTyp = AenderungsTyp.SmGsNeg;
                     break;
@@ -215,12 +215,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
                 tuerkomponenten.TryAdd(tk.Id, tk);
             }
 
-            // Transactions whose door component is flagged defective get
-            // OffenAenderungsstatusGeaendert instead of plain Offen.
-            transaktion.Transaktionsstatus = 
-                transaktion?.Aktor?.Tuerkomponente?.Defekt == true
-                    ? TransaktionsStatus.OffenAenderungsstatusGeaendert
-                    : TransaktionsStatus.Offen;
+            transaktion.Transaktionsstatus = TransaktionsStatus.Offen;
 
             listTransaktionen.Add(transaktion!);
         }
@@ -296,9 +291,9 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
                 }
 
                 // This relies on the declared order of AenderungsTyp: every type at or above
-                // IdMedium is skipped, as is BerechtigungenKomplett. Adding a permission type
-                // after IdMedium in the enum would silently exclude it from being undone.
-                if (aenderungDto.Typ >= AenderungsTyp.IdMedium || aenderungDto.Typ == AenderungsTyp.BerechtigungenKomplett)
+                // Feiertage is skipped, as is BerechtigungenKomplett. Adding a permission type
+                // after Feiertage in the enum would silently exclude it from being undone.
+                if (aenderungDto.Typ >= AenderungsTyp.Feiertage || aenderungDto.Typ == AenderungsTyp.BerechtigungenKomplett)
                 {
                     continue;
                 }

@@ -73,7 +73,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
 		// 4. Transaktionen sortieren
 		listTransaktionen.Sort(
 			CompareHelper.AndThen(
-				CompareHelper.AndThen(CompareHelper.ByKey(t => t.AktorId), CompareHelper.ByKey(t => t.Erstellt)), CompareHelper.ByKey(t => t.Id)));
+				CompareHelper.AndThen(CompareHelper.ByKey((Datamodell.DbModell.Transaktion t) => t.AktorId), CompareHelper.ByKey((Datamodell.DbModell.Transaktion t) => t.Erstellt)), CompareHelper.ByKey((Datamodell.DbModell.Transaktion t) => t.Id)));
 
 		// 5. Automatische Transaktionen anhängen
 		await transaktionenWorker.AddAutomatischeTransaktionen(listTransaktionen);

@@ -6,11 +6,8 @@ using static blueControlAPI.Datamodell.DTO.BerechtigungsgruppeDTO;
 using static blueControlAPI.Datamodell.DTO.BerechtigungsgruppenbausteinDTO;
 using static blueControlAPI.Datamodell.DTO.SchliessmediumDTO;
 using static blueControlAPI.Datamodell.DTO.StandortDTO;
-using blueControlAPI.Datamodell.DTO.TuerartDTO;
-using blueControlAPI.Datamodell.DTO.TueranschlussartDTO;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using static blueControlAPI.Datamodell.DTO.TuerDTO;
-using blueControlAPI.Datamodell.DTO.TuergruppeDTO;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
@@ -33,7 +30,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
     /// sorted, and returned with summary counts. The query parameters and MaxAenderungen are
     /// changed in place, so callers see the adjusted values afterwards.
     /// </summary>
-    public async Task<AenderungsResult> GetAenderungen(ManagerParameters managerParameters, AenderungenListQueryParameters queryParameters)
+    public async Task<AenderungsResult> GetItemsAsync(AenderungDTO.ListManagerParameters managerParameters, AenderungDTO.ListQueryParameters queryParameters)
     {
         {
             // With no sort column given, the newest changes come first. Only an empty string
@@ -69,7 +66,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
                                         (transaktion.Transaktionsstatus == TransaktionsStatus.ImPg ||
                                          transaktion.Transaktionsstatus == TransaktionsStatus.ImPgWiederholung))))
                 .Join(_dbContext.Programmiergeraete, transaktion => transaktion.TransportiertId,
-                    programmiergeraet => programmiergeraet.LanbeNex,
+                    programmiergeraet => (long?)programmiergeraet.LanbeNex,
                     (transaktion, programmiergeraet) => new { transaktion, programmiergeraet })
                 .IfNotEmptyThenWhere(queryParameters.Programmiergeraete, programmiergeraete => t =>
                     programmiergeraete.Contains(t.programmiergeraet.Id))
@@ -317,7 +314,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
             (IReadOnlyList<TransaktionsStatus> transaktionsStatus, var ohneBerechtigungsTransaktionen) =
                 queryParameters.TransaktionsStatus.Count <= 0
                     ? GetTransaktionStatusFilter(TransaktionsFilter.AlleOffenOhneBerechtigung, managerParameters.NurOfflineSchliessmedien)
-                    : (queryParameters.TransaktionsStatus, true);
+                    : ((IReadOnlyList<TransaktionsStatus>)queryParameters.TransaktionsStatus, true);
 
 
             // Passes the same filters to the transaction query. Page and PageSize of 0 request the

@@ -7,7 +7,6 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Worker;
 using Microsoft.EntityFrameworkCore;
 using System.Runtime.CompilerServices;
-using static blueControlAPI.Datamodell.SqlModell.Sicht.sicht_Schliessmedien;
 
 namespace blueControlAPI.Worker.Aenderungen
 {

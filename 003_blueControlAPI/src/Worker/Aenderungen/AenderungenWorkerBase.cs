@@ -199,7 +199,7 @@ internal abstract class AenderungenWorkerBase
                         BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp1 or BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp2 or BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp3 or BerechtigungsArtEinzelschliessung.EinzelschliessungVnZp1 or BerechtigungsArtEinzelschliessung.EinzelschliessungVnZp2 or BerechtigungsArtEinzelschliessung.EinzelschliessungVnZp3 or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel => AenderungsTyp.EinzelschliessungPlusNeg,
                         _ => AenderungsTyp.EinzelschliessungMinusNeg
                     },
-                    _ => itemDto.Typ == AenderungsTyp.Default ? AenderungsTyp.Einzelschliessung : itemDto.Typ
+                    _ => itemDto.Typ == AenderungsTyp.None ? AenderungsTyp.Einzelschliessung : itemDto.Typ
                 };
                 if (!string.IsNullOrWhiteSpace(item.Schliessmediumbezeichnung))
                 {
@@ -324,6 +324,7 @@ internal abstract class AenderungenWorkerBase
             SubTyp = 100,
             EinzelAenderungen = 1,
             TuerId = item.TuerId,
+            AktorId = item.AktorId,
             TuerName = info,
             VnBefehlLocalId = item.VnBefehlLocalId
         };
@@ -356,7 +357,7 @@ internal abstract class AenderungenWorkerBase
 
                 aenderungInfo.Aufbuchung = aenderungInfo.Schliessmedium?.Aufbuchung ?? false;
 
-                if (aenderungInfo.Typ == AenderungsTyp.Default &&
+                if (aenderungInfo.Typ == AenderungsTyp.None &&
                     berechtigung is { Berechtigungsart: { } } &&
                     (aenderungInfo.Aufbuchung || (berechtigungInfo?.Tuerkomponente?.OnlineKomponente ?? false)))
                 {
@@ -461,8 +462,8 @@ internal abstract class AenderungenWorkerBase
 
             case TransaktionsTyp.DownFeiertagSondertag:
                 aenderungInfo.Typ = (item.Transaktionsart == 80)
-                    ? AenderungsTyp.FeiertageSondertagePlus
-                    : AenderungsTyp.FeiertageSondertageMinus;
+                    ? AenderungsTyp.Sondertage
+                    : AenderungsTyp.Feiertage;
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
 
@@ -499,7 +500,7 @@ internal abstract class AenderungenWorkerBase
 
             case TransaktionsTyp.DownSchliessmediumKomplett:
             {
-                aenderungInfo.Typ = item.ZkzId != null ? AenderungsTyp.ZkzSchliessmediumKomplett : AenderungsTyp.SchliessmediumKomplett;
+                aenderungInfo.Typ = item.ZkzId != null ? AenderungsTyp.ZkzIdentmediumStammdaten : AenderungsTyp.SchliessmediumKomplett;
                 aenderungInfo.Schliessmedium = item.SchliessmediumId != null
                     ? await _dbContext.Schliessmedien.FindAsync(item.SchliessmediumId)
                     : null;
@@ -569,7 +570,7 @@ internal abstract class AenderungenWorkerBase
                 return aenderungInfo;
 
             case TransaktionsTyp.InitKomponenteVn:
-                aenderungInfo.Typ = (item.ZkzId != null) ? AenderungsTyp.ZkzInitTuerkomponente : AenderungsTyp.TapInitKomponente;
+                aenderungInfo.Typ = (item.ZkzId != null) ? AenderungsTyp.ZkzInit : AenderungsTyp.TapInit;
                 aenderungInfo.EinzelAenderungen = (item.ZkzId != null) ? 1 : await _dbContext.AufbuchberechtigungZeit.CountAsync();
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
@@ -613,8 +614,8 @@ internal abstract class AenderungenWorkerBase
 
             case TransaktionsTyp.FirmwareupdateVn:
                 aenderungInfo.Typ = item.Transaktionsart == 1
-                    ? AenderungsTyp.FirmwareupdateAbbruch
-                    : (item.ZkzId != null && item.TuerkomponenteId == null) ? AenderungsTyp.ZkzFirmwareupdate : AenderungsTyp.Firmwareupdate;
+                    ? AenderungsTyp.FirmwareupdateTouchTerminal
+                    : (item.ZkzId != null && item.TuerkomponenteId == null) ? AenderungsTyp.FirmwareupdateZkz : AenderungsTyp.Firmwareupdate;
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
 
@@ -660,7 +661,7 @@ internal abstract class AenderungenWorkerBase
                 return aenderungInfo;
 
             case TransaktionsTyp.ZkzDeActivateServiceMode:
-                aenderungInfo.Typ = string.IsNullOrEmpty(daten) || daten.Length == 0 || daten == "deactivate" ? AenderungsTyp.ZkzDeactivateServiceMode : AenderungsTyp.ZkzInitMainModule;
+                aenderungInfo.Typ = string.IsNullOrEmpty(daten) || daten.Length == 0 || daten == "deactivate" ? AenderungsTyp.ZkzServiceModeDeactivated : AenderungsTyp.ZkzServiceModeActivated;
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
 

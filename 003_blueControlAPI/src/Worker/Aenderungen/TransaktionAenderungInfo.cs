@@ -32,6 +32,13 @@ public class TransaktionAenderungInfo
 
     public long? TuerId { get; set; }
 
+    public long? AktorId { get; set; }
+
+    /// <summary>
+    /// The LanbeNex of the locking medium, null without one.
+    /// </summary>
+    public long? LanbeNex => Schliessmedium?.LanbeNex;
+
     public bool Aufbuchung { get; set; }
 
     public Schliessmedium? Schliessmedium { get; set; }
