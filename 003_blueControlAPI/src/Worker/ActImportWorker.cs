@@ -57,14 +57,14 @@ public partial class ActImportWorker(IApiEnvironment apiEnvironment, ICommSchlie
         Systemeinstellungen systemSettings = await _systemeinstellungenManager.GetSystemeinstellungenAsync();
 
         SetupStatus setupState = systemSettings.SetupStatus;
-        if (setupState < SetupStatus.SetupState900)
+        if (setupState < SetupStatus.ActDatei)
         {
             throw new SystemsettingsSetupStatusTooLow();
         }
 
-        // Any state from SetupState900 up to, but not including, FinalState counts as the first
+        // Any state from ActDatei up to, but not including, SetupAbgeschlossen counts as the first
         // read of the activation card.
-        bool initialesLesenDerAktivierungskarte = setupState < SetupStatus.FinalState;
+        bool initialesLesenDerAktivierungskarte = setupState < SetupStatus.SetupAbgeschlossen;
 
         // The programming device is looked up before any key is imported. A user without one fails
         // here and no keys are written.
@@ -113,7 +113,7 @@ public partial class ActImportWorker(IApiEnvironment apiEnvironment, ICommSchlie
         {
             ITimeZoneHelper timeZoneHelper = apiEnvironment.ResolveService<ITimeZoneHelper>();
             TimeProvider timeProvider = apiEnvironment.ResolveService<TimeProvider>();
-            TimeZoneInfo tzInfo = await timeZoneHelper.GetRelatedTimeZoneAsync();
+            TimeZoneInfo tzInfo = await timeZoneHelper.GetRelatedTimeZoneAsync(null);
             double daysDifference = TimeZoneHelper.ComputeDifferenceInDays(activationDate, timeProvider.GetUtcNow().UtcDateTime, tzInfo);
             // A card whose activation date lies more than two days back (measured in the
             // installation's time zone) counts as already used by another installation. A
@@ -269,7 +269,7 @@ public partial class ActImportWorker(IApiEnvironment apiEnvironment, ICommSchlie
                 anlagenManager.AddAnlageDbKey(keyBytes, dbKeyEncryptionType, anlage.Id, false);
 
                 RecryptDatabaseWorker recryptDatabaseWorker = new();
-                await recryptDatabaseWorker.RecryptDatabaseAsync(apiEnvironment.Loc, apiEnvironment.DbContext, keyBytes);
+                await recryptDatabaseWorker.RecryptDatabaseAsync(apiEnvironment.Loc, apiEnvironment.DbContext, keyBytes, keepRecoveryModel: false);
             }
             else
             {

@@ -128,12 +128,12 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
             throw new IdentmediumIsNotLockedViral();
         }
         Benutzer benutzer = await _benutzerManager.GetByIdAsync(principal.UserId) ?? throw new UserNotExist();
-        // Weight 3 matches the three advances: two ClearSubProgressAdvancingProgressBy calls of 1
+        // TotalSteps 3 matches the three advances: two ClearSubProgressAdvancingProgressBy calls of 1
         // and the final finish.
         var progressStep = new ProgressStep(
-            weight: 3,
-            subStepCount: 0,
-            description: ikp.Loc[L10n.ProgressSteps.IdentmediumAuslesen]);
+            TotalSteps: 3,
+            CurrentStep: 0,
+            Message: ikp.Loc[L10n.ProgressSteps.IdentmediumAuslesen]);
         await SendProgressAsync(progressStep, onProgressStep);
         // pg-comm
         var (schliessmedium, akkuzustandData) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(benutzer, principal.UserSessionId,

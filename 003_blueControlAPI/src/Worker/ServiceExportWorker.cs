@@ -310,7 +310,7 @@ internal sealed partial class ServiceExportWorker(IApiEnvironment apiEnvironment
         progressStep.Message = apiEnvironment.Loc.ValueForKey(L10n.ServiceExport.BackupDatabase);
 
         var connection = (SqlConnection)dbContext.Database.GetDbConnection();
-        (string backupPathWithFileName, bool commandAborted) = await backupDatabaseWorker.ExecuteBackupSqlAsync(connection, dbName, backupPath, dbName + ".bak", progressStep, rightsMinimal: true);
+        (string backupPathWithFileName, bool commandAborted) = await backupDatabaseWorker.ExecuteBackupSqlAsync(connection, dbName, backupPath, dbName + ".bak", progressStep, copyOnly: true);
         return backupPathWithFileName;
     }
 
@@ -361,7 +361,7 @@ internal sealed partial class ServiceExportWorker(IApiEnvironment apiEnvironment
         byte[] newKey = RandomNumberGenerator.GetBytes(16);
         // Runs after anonymization, so the data re-encrypted under the new key is already
         // scrubbed.
-        await worker.RecryptDatabaseAsync(apiEnvironment.Loc, newApiDbContext, newKey, recrypt: false, async (ProgressStep step) =>
+        await worker.RecryptDatabaseAsync(apiEnvironment.Loc, newApiDbContext, newKey, keepRecoveryModel: false, async (ProgressStep step) =>
         {
             progressStep.Message = apiEnvironment.Loc.ValueForKey(L10n.ServiceExport.ReEncryptApiDbContext);
             progressStep.SetSubProgress(step);

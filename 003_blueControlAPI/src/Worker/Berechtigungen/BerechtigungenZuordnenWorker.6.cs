@@ -238,12 +238,22 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
         }
 
         /// <summary>
+        ///     Hole die Aktor-Zuordnungen der Berechtigungsgruppe der Gruppenschließung.
+        /// </summary>
+        public virtual async Task<IEnumerable<AktorZuBerechtigungsgruppeDTO>> GetSubItemsAsync(GruppenschliessungDTO item)
+        {
+            return await BerechtigungenManager.AktorZuBerechtigungsgruppeDtoQueryBase
+                .Where(z => z.BerechtigungsgruppeId == item.BerechtigungsgruppeId && z.Berechtigungsart != BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung)
+                .ToListAsync();
+        }
+
+        /// <summary>
         ///     Holt die zu reaktivierende Berechtigung für die angegebene Einzelschließung.
         /// </summary>
         /// <param name="berechtigungDto">Die Einzelschließung.</param>
         /// <param name="ausser">Nicht zu berücksichtigende Baustein- und Gruppenzuordnungen.</param>
         /// <returns>Die zu reaktivierende Einzelschließung oder null.</returns>
-        public async Task<EinzelschliessungDTO?> GetZuReaktivierendeBerechtigungAsync(EinzelschliessungDTO berechtigungDto, IReadOnlyCollection<(long? bausteinGruppenzuordnungId, long? gruppeId)>? ausser = null)
+        public async Task<EinzelschliessungDTO?> GetZuReaktivierendeBerechtigungAsync(EinzelschliessungDTO berechtigungDto, IReadOnlyCollection<(long? aktorId, long? berechtigungsobjektId)>? ausser = null)
         {
             // Both the medium and the door component must be in the cache, because their
             // Aufbuchung and OnlineKomponente flags determine the permission type of the restored

@@ -62,13 +62,19 @@ namespace blueControlAPI.Worker.Berechtigungen
             /// ZuordnungGruppe kinds count; other group locking kinds on the same medium are
             /// ignored.
             /// </summary>
-            public async Task<ZuReaktivierendeBerechtigung?> GetZuReaktivierendeBerechtigungAsync(long aktorId, long identmediumId, IReadOnlyCollection<(long? aktorId, long? identmediumId)>? ausser = null)
+            protected virtual async Task<ZuReaktivierendeBerechtigung?> GetZuReaktivierendeBerechtigungAsync(long identmediumId, long aktorId, IReadOnlyCollection<(long? BerechtigungsgruppeId, long? BerechtigungsgruppenbausteinId)>? ausser = null)
             {
-                // Only actor grants above KeineBerechtigung are candidates; entries in ausser are
-                // excluded by actor id alone, so the medium part of each tuple is not compared.
+                // Only actor grants above KeineBerechtigung are candidates; an entry in ausser with
+                // both ids excludes that group/baustein pair, with one id everything of that id.
                 var query = BerechtigungenManager.AktorZuBerechtigungsgruppeDtoQueryBase         
                      .Where(p => p.AktorId == aktorId && p.Berechtigungsart > BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung)     
-                                .ChainSpecialLogic(ausser, (q, aus) => q.Where(p => !aus.Any(a => a.aktorId == p.AktorId)))  
+                                .ChainSpecialLogic(ausser ?? [], (q, aus) => aus.Aggregate(q, (w, a) => a switch
+                                {
+                                    ({ } gruppeId, { } bausteinId) => w.Where(p => p.BerechtigungsgruppeId != gruppeId || p.BerechtigungsgruppenbausteinId != bausteinId),
+                                    ({ } nurGruppeId, null) => w.Where(p => p.BerechtigungsgruppeId != nurGruppeId),
+                                    (null, { } nurBausteinId) => w.Where(p => p.BerechtigungsgruppenbausteinId != nurBausteinId),
+                                    _ => w
+                                }))  
                                 .Join(
                               BerechtigungenManager.GruppenschliessungDtoQueryBase
                             .Where(z => z.SchliessmediumId == identmediumId &&

@@ -50,8 +50,8 @@ internal sealed class HotelCheckInWorker : WriteIdentmediumInSessionBaseWorker, 
     {
         // 0
         var progressStep = new ProgressStep(
-            maxAdvanceCount: 3,
-            message: ApiEnvironment.Loc.ValueForKey(L10n.ProgressSteps.EingabenUeberpruefen));
+            TotalSteps: 3,
+            CurrentStep: 0, Message: ApiEnvironment.Loc.ValueForKey(L10n.ProgressSteps.EingabenUeberpruefen));
         // Three steps advance the bar: waiting for the card, creating it, and finishing.
         await SendProgressAsync(progressStep, onProgressStep);
 
@@ -94,7 +94,7 @@ internal sealed class HotelCheckInWorker : WriteIdentmediumInSessionBaseWorker, 
     {
         // 0
         var progressStep = new ProgressStep(3,
-            message: ApiEnvironment.Loc.ValueForKey(L10n.ProgressSteps.EingabenUeberpruefen));
+            CurrentStep: 0, Message: ApiEnvironment.Loc.ValueForKey(L10n.ProgressSteps.EingabenUeberpruefen));
         await SendProgressAsync(progressStep, onProgressStep);
 
         var benutzer = await GetBenutzerOrThrowAsync(principal);
@@ -148,8 +148,8 @@ internal sealed class HotelCheckInWorker : WriteIdentmediumInSessionBaseWorker, 
     {
         // 0
         var progressStep = new ProgressStep(
-            maxAdvanceCount: 3,
-            message: ApiEnvironment.Loc.ValueForKey(L10n.ProgressSteps.EingabenUeberpruefen));
+            TotalSteps: 3,
+            CurrentStep: 0, Message: ApiEnvironment.Loc.ValueForKey(L10n.ProgressSteps.EingabenUeberpruefen));
         await SendProgressAsync(progressStep, onProgressStep);
 
         var benutzer = await GetBenutzerOrThrowAsync(principal);

@@ -58,8 +58,8 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             ValidateIfReplacementOfDefectComponentIsPossible(originalTuerkomponente);
 
             var progressStep = new ProgressStep(
-                total: 1,
-                message: ApiEnvironment.Loc.ValueForKey(L10n.angeschlosseneTuerkomponenteUeberpruefen));
+                TotalSteps: 1,
+                CurrentStep: 0, Message: ApiEnvironment.Loc.ValueForKey(L10n.angeschlosseneTuerkomponenteUeberpruefen));
             await SendProgressAsync(progressStep, onProgressStep);
 
             Benutzer benutzer = ApiEnvironment.GetUser();
@@ -108,14 +108,14 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             {
                 // Total of 2 steps: configuration, then generating transactions.
                 var progressStep = new ProgressStep(
-                    total: 2,
-                    message: ApiEnvironment.Loc.ValueForKey(L10n.KonfigurationUebernehmen));
+                    TotalSteps: 2,
+                    CurrentStep: 0, Message: ApiEnvironment.Loc.ValueForKey(L10n.KonfigurationUebernehmen));
                 await SendProgressAsync(progressStep, onProgressStep);
 
                 await TransferTuerkomponenteConfigurationAndBerechtigungenAndTuerzuordnungAsync(originalTuerkomponente, depotTuerkomponente);
 
                 progressStep.ClearSubProgressAdvancingProgressBy(
-                    progress: 1,
+                    steps: 1,
                     message: ApiEnvironment.Loc[L10n.TransaktionenErzeugen]);
                 await SendProgressAsync(progressStep, onProgressStep);
 
@@ -206,8 +206,8 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             // configuration (4→5), programming with 4 sub-steps (5→9), closing transactions
             // (9→10).
             var progressStep = new ProgressStep(
-                total: 10,
-                message: ApiEnvironment.Loc.ValueForKey(L10n.angeschlosseneTuerkomponenteUeberpruefen));
+                TotalSteps: 10,
+                CurrentStep: 0, Message: ApiEnvironment.Loc.ValueForKey(L10n.angeschlosseneTuerkomponenteUeberpruefen));
             await SendProgressAsync(progressStep, onProgressStep);
 
             Benutzer benutzer = ApiEnvironment.GetUser();
@@ -223,7 +223,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             }
 
             progressStep.ClearSubProgressAdvancingProgressBy(
-                progress: 1,
+                steps: 1,
                 message: ApiEnvironment.Loc[L10n.FirmwareversionUeberpruefen]);
             await SendProgressAsync(progressStep, onProgressStep);
 
@@ -243,14 +243,14 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             try
             {
                 progressStep.ClearSubProgressAdvancingProgressBy(
-                    progress: 3,
+                    steps: 3,
                     message: ApiEnvironment.Loc[L10n.KonfigurationUebernehmen]);
                 await SendProgressAsync(progressStep, onProgressStep);
 
                 await TransferTuerkomponenteConfigurationAndBerechtigungenAndTuerzuordnungAsync(originalTuerkomponente, depotTuerkomponente);
 
                 progressStep.ClearSubProgressAdvancingProgressBy(
-                    progress: 1,
+                    steps: 1,
                     message: ApiEnvironment.Loc[L10n.TuerkomponenteProgrammieren]);
                 await SendProgressAsync(progressStep, onProgressStep);
                 ICommTuerkomponentenWorker.ComponentInitParameters initParameters = await tuerkomponentenWorker.GetWhCommComponentInitParametersAsync(depotTuerkomponente);
@@ -505,9 +505,9 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             // Starts at 1 of 10. The firmware check takes 3 steps (1→4), configuration 1 step
             // (4→5), and initialisation fills 5→10.
             var progressStep = new ProgressStep(
-                total: 10,
-                progress: 1,
-                message: ApiEnvironment.Loc.ValueForKey(L10n.FirmwareversionUeberpruefen));
+                TotalSteps: 10,
+                CurrentStep: 1,
+                Message: ApiEnvironment.Loc.ValueForKey(L10n.FirmwareversionUeberpruefen));
             await SendProgressAsync(progressStep, onProgressStep);
 
             var originalVersion = originalTuerkomponente.As<ITuerkomponenteVersionInfos>().GetFirmwareversionTriplet();
@@ -524,7 +524,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             try
             {
                 progressStep.ClearSubProgressAdvancingProgressBy(
-                    progress: 3,
+                    steps: 3,
                     message: ApiEnvironment.Loc[L10n.KonfigurationUebernehmen]);
                 await SendProgressAsync(progressStep, onProgressStep);
 
@@ -536,7 +536,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                 await FirmwareupdatesManager.UpdateTuerkomponenteFirmwareupdateAvailableAsync(connectedComponentAsTuerkomponente);
 
                 progressStep.ClearSubProgressAdvancingProgressBy(
-                    progress: 1,
+                    steps: 1,
                     message: ApiEnvironment.Loc[L10n.TuerkomponenteProgrammieren]);
                 await SendProgressAsync(progressStep, onProgressStep);
 
