@@ -46,7 +46,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                 TuerkomponenteId = tuerkomponente?.Id,
 
-                UhrzeitUngueltig = transponderEvent.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.TimeCode,
+                UhrzeitUngueltig = transponderEvent.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.TimeUtc,
                 UhrzeitAbgefragt = _timeProvider.GetUtcNow().UtcDateTime,
                 UhrzeitErstellt = eventCreationTime,
 

@@ -54,12 +54,12 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tap
             // The returned door component can be null. ComponentId in the record is then null too.
             var tuerkomponente = await _vnBefehleManager.StoreResponseAsync(vnResponse);
 
-            // Maps the oneof result case to VnBefehlResult. Ok becomes Success, Error becomes
+            // Maps the oneof result case to VnBefehlResult. SuccessResultData becomes Success, ExecutionErrorCode becomes
             // ExecutionError, and any other case, including an unset one, becomes InternalError.
             var result = vnResponse.Details.ResultCase switch
             {
-                LocalRVnTransaction.ResultOneofCase.Ok => VnBefehlResult.Success,
-                LocalRVnTransaction.ResultOneofCase.Error => VnBefehlResult.ExecutionError,
+                LocalRVnTransaction.ResultOneofCase.SuccessResultData => VnBefehlResult.Success,
+                LocalRVnTransaction.ResultOneofCase.ExecutionErrorCode => VnBefehlResult.ExecutionError,
                 _ =>  VnBefehlResult.InternalError
             };
 

@@ -59,7 +59,7 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
         var (mediumEvent, transmissionMethod) = eventPayload switch
         {
             ReadVnEventsResponse.Types.Event e => (e.VnEvent, EventTransmissionMethod.Direkt),
-            TelteTix.Events.TapEvents.Types.VnEvents e => (e.Event, EventTransmissionMethod.ViaTap),
+            WhComm.Events.TapEvents.Types.VnEvents e => (e.Event, EventTransmissionMethod.ViaTap),
             _ => ((TransponderEvent?)null, EventTransmissionMethod.Direkt)
         };
 
@@ -67,7 +67,7 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
         {
             _logger.LogError("Event payload is not of expected type {expectedType} or {expectedType2}, but {actualType}",
                 typeof(ReadVnEventsResponse.Types.Event).ToString(),
-                typeof(TelteTix.Events.TapEvents.Types.VnEvents).ToString(),
+                typeof(WhComm.Events.TapEvents.Types.VnEvents).ToString(),
                 eventPayload?.GetType().ToString() ?? "null");
             return false;
         }
@@ -208,7 +208,7 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
         // time was then not taken from the lock.
         @event.UhrzeitUngueltig = eventErstellt.Date.Year > _timeProvider.GetUtcNow().Year ||
                                   (mediumEvent.PayloadCase == TransponderEvent.PayloadOneofCase.AccessStandard &&
-                                   mediumEvent.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.Time); // Startzeit wird nicht verwendet
+                                   mediumEvent.TimeOrAnzSchlCase != TransponderEvent.TimeOrAnzSchlOneofCase.TimeUtc); // Startzeit wird nicht verwendet
 
         //Statistikhistorie erstellen
         var tbhEntry = saveBatteryData
@@ -264,20 +264,20 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
         // this component.
         if (mediumEvent.Batteriewarnung.InnenwiderstandOderBatteriespannung)
         {
-            await alarmManager.AlarmEventAsync(Alarmtypen.TuerUmgehungInnenwiderstandSpannungKritisch,
-                tuerkomponente.Id, tuerId: null, zutrittsobjektId: null, "", eventErstellt);
+            await alarmManager.AlarmEventAsync(Alarmtypen.TuerkomponenteBatterieInnenwiderstandKritisch,
+                tuerkomponente.Id, identmediumId: null, refId: null, "", eventErstellt);
         }
 
         if (mediumEvent.Batteriewarnung.BatterielebensdauerUeberschritten)
         {
-            await alarmManager.AlarmEventAsync(Alarmtypen.TuerbatterielebensdauerUeberschritten, tuerkomponente.Id,
-                tuerId: null, zutrittsobjektId: null, "", eventErstellt);
+            await alarmManager.AlarmEventAsync(Alarmtypen.TuerkomponenteBatterieLebensdauerUeberschritten, tuerkomponente.Id,
+                identmediumId: null, refId: null, "", eventErstellt);
         }
 
         if (mediumEvent.Batteriewarnung.BatteriekapazitaetVerbraucht)
         {
-            await alarmManager.AlarmEventAsync(Alarmtypen.TuerBatteriekapazitaetNiedrig, tuerkomponente.Id,
-                tuerId: null, zutrittsobjektId: null, "", eventErstellt);
+            await alarmManager.AlarmEventAsync(Alarmtypen.TuerkomponenteBatterieKapazitaetVerbraucht, tuerkomponente.Id,
+                identmediumId: null, refId: null, "", eventErstellt);
         }
 
         // The save runs only when a battery history row was added. Otherwise the closure history

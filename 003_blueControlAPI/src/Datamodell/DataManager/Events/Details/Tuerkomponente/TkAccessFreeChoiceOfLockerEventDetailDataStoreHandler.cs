@@ -209,15 +209,15 @@ public class TkAccessFreeChoiceOfLockerEventDetailDataStoreHandler : BaseEventDe
     {
         switch (mode)
         {
-            case AccessFreeChoiceOfLocker.Types.Mode.Disabled:
+            case AccessFreeChoiceOfLocker.Types.Mode.Deactivated:
                 return EventTkAccessFreeChoiceOfLockerDTO.Modes.Disabled;
             case AccessFreeChoiceOfLocker.Types.Mode.Standard:
                 return EventTkAccessFreeChoiceOfLockerDTO.Modes.Standard;
-            case AccessFreeChoiceOfLocker.Types.Mode.AutoOpenRelativeTime:
+            case AccessFreeChoiceOfLocker.Types.Mode.AutoOpenRelative:
                 return EventTkAccessFreeChoiceOfLockerDTO.Modes.AutoOpenRelativeTime;
             case AccessFreeChoiceOfLocker.Types.Mode.AutoOpenFixedTime:
                 return EventTkAccessFreeChoiceOfLockerDTO.Modes.AutoOpenFixedTime;
-            case AccessFreeChoiceOfLocker.Types.Mode.AutoLockRelativeTime:
+            case AccessFreeChoiceOfLocker.Types.Mode.AutoLockRelative:
                 return EventTkAccessFreeChoiceOfLockerDTO.Modes.AutoLockRelativeTime;
             case AccessFreeChoiceOfLocker.Types.Mode.AutoLockFixedTime:
                 return EventTkAccessFreeChoiceOfLockerDTO.Modes.AutoLockFixedTime;

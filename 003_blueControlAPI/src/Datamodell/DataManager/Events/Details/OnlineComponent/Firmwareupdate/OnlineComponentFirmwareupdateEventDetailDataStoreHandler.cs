@@ -160,10 +160,10 @@ public class OnlineComponentFirmwareupdateEventDetailDataStoreHandler(IApiEnviro
             EventId = eventId,
             EventCode = OnlineComponentFirmwareupdateEventCode.Aborted,
             SignatureFirstBytes = eventPayload.SignatureFirst8Bytes.ToByteArray(),
-            AbortedOuterCommand = eventPayload.Reason == Aborted.Types.Reason.AbortedOuterCommand,
-            AbortedErrorInVerifyAndPrepare = eventPayload.Reason == Aborted.Types.Reason.AbortedErrorInVerifyAndPrepare,
-            AbortedErrorInWriteBytes = eventPayload.Reason == Aborted.Types.Reason.AbortedErrorInWriteBytes,
-            AbortedErrorInInitState = eventPayload.Reason == Aborted.Types.Reason.AbortedErrorInInitState
+            AbortedOuterCommand = eventPayload.Reason == Aborted.Types.Reason.UpdateCanceledOuterCommand,
+            AbortedErrorInVerifyAndPrepare = eventPayload.Reason == Aborted.Types.Reason.UpdateCanceledErrorInVerifyAndPrepare,
+            AbortedErrorInWriteBytes = eventPayload.Reason == Aborted.Types.Reason.UpdateCanceledErrorInWriteBytes,
+            AbortedErrorInInitState = eventPayload.Reason == Aborted.Types.Reason.UpdateCanceledErrorInInitState
         };
     }
 

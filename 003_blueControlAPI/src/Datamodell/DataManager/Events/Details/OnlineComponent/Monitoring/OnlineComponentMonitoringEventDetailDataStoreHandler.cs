@@ -113,16 +113,16 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.M
                 // The alarm time is taken from the event's creation time, not from when it is
                 // processed.
                 await _alarmeManager.AlarmEventAsync(Alarmtypen.AlarmTuerAufbruch, tuerkomponenteId,
-                                                     userId: null,
-                                                     zkwegelementId: null,
+                                                     identmediumId: null,
+                                                     refId: null,
                                                      "", @event.UhrzeitErstellt);
             }
 
             if (eventDetails.DoorTooLongOpenAlarmSet)
             {
                 await _alarmeManager.AlarmEventAsync(Alarmtypen.AlarmTuerZuLangeOffen, tuerkomponenteId,
-                                                     userId: null,
-                                                     zkwegelementId: null,
+                                                     identmediumId: null,
+                                                     refId: null,
                                                      "", @event.UhrzeitErstellt);
             }
         }

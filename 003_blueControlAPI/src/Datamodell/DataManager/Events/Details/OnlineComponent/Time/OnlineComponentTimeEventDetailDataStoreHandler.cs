@@ -91,10 +91,10 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.T
             {
                 EventId = eventId,
                 EventCode = OnlineComponentTimeEventCode.UtcTimeInvalid,
-                ErrorZugriffRtc = eventPayload.Reason == UtcTimeInvalid.Types.Reason.ZugriffRtc,
+                ErrorZugriffRtc = eventPayload.Reason == UtcTimeInvalid.Types.Reason.ErrorZugriffRtc,
                 ErrorAktuelleZeitVorStellzeit = eventPayload.Reason == UtcTimeInvalid.Types.Reason.AktuelleZeitVorStellzeit,
-                ErrorZugriffDaylightSavingTimeListe = eventPayload.Reason == UtcTimeInvalid.Types.Reason.ZugriffDaylightSavingTimeListe,
-                ErrorZugriffStellzeit = eventPayload.Reason == UtcTimeInvalid.Types.Reason.ZugriffStellzeit,
+                ErrorZugriffDaylightSavingTimeListe = eventPayload.Reason == UtcTimeInvalid.Types.Reason.ErrorZugriffDaylightSavingTimeListe,
+                ErrorZugriffStellzeit = eventPayload.Reason == UtcTimeInvalid.Types.Reason.ErrorZugriffStellzeit,
             };
         }
         /// <summary>
@@ -122,8 +122,8 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.T
             {
                 EventId = eventId,
                 EventCode = OnlineComponentTimeEventCode.UtcTimeSetFailed,
-                ErrorZugriffRtc = eventPayload.Reason == UtcTimeSetFailed.Types.Reason.ZugriffRtc,
-                ErrorSchreibenStellzeit = eventPayload.Reason == UtcTimeSetFailed.Types.Reason.SchreibenStellzeit,
+                ErrorZugriffRtc = eventPayload.Reason == UtcTimeSetFailed.Types.Reason.ErrorZugriffRtc,
+                ErrorSchreibenStellzeit = eventPayload.Reason == UtcTimeSetFailed.Types.Reason.ErrorSchreibenStellzeit,
                 NewTimeUtc = eventPayload.NewTimeUtc.ToDateTime()
             };
         }
