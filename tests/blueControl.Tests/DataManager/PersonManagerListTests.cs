@@ -51,11 +51,10 @@ public sealed class PersonManagerListTests : IAsyncLifetime
         {
             config.AddCollectionMappers();
             config.AddMaps(typeof(MappingProfiles).Assembly);
-        }, NullLoggerFactory.Instance).CreateMapper();
+        }).CreateMapper();
 
         var services = new ServiceCollection();
         services.AddSingleton(TimeProvider.System);
-        services.AddScoped<ISystemeinstellungenManager, SystemeinstellungenManager>();
         services.AddScoped<IApiEnvironment>(sp => _apiEnvironment);
         _services = services.BuildServiceProvider();
         _apiEnvironment = new TestApiEnvironment(_dbContext, mapper, _services);
@@ -68,10 +67,10 @@ public sealed class PersonManagerListTests : IAsyncLifetime
         _vertriebId = vertrieb.Id;
 
         _dbContext.Personen.AddRange(
-            new Person { Vorname = "Anna", Nachname = "Zeller", Personalnummer = "3", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Person },
-            new Person { Vorname = "Bernd", Nachname = "Albrecht", Personalnummer = "1", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Person },
-            new Person { Vorname = "Clara", Nachname = "Meier", Personalnummer = "2", AbteilungId = _vertriebId, Personenart = PersonDTO.Personenarten.Person },
-            new Person { Vorname = "Dora", Nachname = "Ohne", Personalnummer = "4", AbteilungId = null, Personenart = PersonDTO.Personenarten.Person });
+            new Person { Vorname = "Anna", Nachname = "Zeller", Personalnummer = "3", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Normal },
+            new Person { Vorname = "Bernd", Nachname = "Albrecht", Personalnummer = "1", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Normal },
+            new Person { Vorname = "Clara", Nachname = "Meier", Personalnummer = "2", AbteilungId = _vertriebId, Personenart = PersonDTO.Personenarten.Normal },
+            new Person { Vorname = "Dora", Nachname = "Ohne", Personalnummer = "4", AbteilungId = null, Personenart = PersonDTO.Personenarten.Normal });
         await _dbContext.SaveChangesAsync();
         _dbContext.ChangeTracker.Clear();
     }

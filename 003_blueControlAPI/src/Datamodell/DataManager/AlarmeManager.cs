@@ -682,7 +682,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 try
                 {
                     await mailSender.SendMailAsync(recipients, mailTemplateName, sprache, alarmName, alarmSubject,
-                        alarmName, model: viewModel);
+                        alarmName, viewModel: viewModel);
                 }
                 catch(Exception e)
                 {
@@ -743,7 +743,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             else
             {
-                alarmModel["time"] = await dateTimeHelper.ToLocalDateTimeOffsetAsync(alarm.AlarmUhrzeit);
+                alarmModel["time"] = await dateTimeHelper.ToLocalDateTimeOffsetAsync(alarm.AlarmUhrzeit, null);
             }
 
             await DbContext.EnsureReferenceLoadedAsync(alarm, a => a.Identmedium);

@@ -54,7 +54,7 @@ namespace blueControlAPI.Datamodell.DataManager
                                                                                          })
                                                                                          .ToHashSet());
             foreach(var (gruppe, statusse) in berechtigungenProGruppe)
-                    BerechtigungenManager.NeuenStatusSetzenUndGeaendetMarkieren(berechtigungenZuBeruecksichtigen, gruppe, statusse);
+                    BerechtigungenManager.AddToListAndSetStatusBasedOnStatusList(berechtigungenZuBeruecksichtigen, gruppe, statusse);
 
             // The save is skipped when nothing changed, so no update or transaction is started.
             if(berechtigungenZuBeruecksichtigen.Count > 0)

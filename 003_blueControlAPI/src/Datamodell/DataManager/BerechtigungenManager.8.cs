@@ -102,7 +102,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             else
             {
-                await UpdateStatusGruppenZuordnungAsync(relevanteGruppenIds, principal, withTransaction);
+                await UpdateBerechtigungsstatusDerGruppeUndIdentmedienInGruppe(relevanteGruppenIds, principal, withTransaction);
             }
         }
 
@@ -115,7 +115,7 @@ namespace blueControlAPI.Datamodell.DataManager
             {
                 var outstandingGroups = new HashSet<long>(OutstandingGroupsWithStatusUpdate, OutstandingGroupsWithStatusUpdate.Comparer);
 
-                await UpdateStatusGruppenZuordnungAsync(outstandingGroups, principal, withTransaction);
+                await UpdateBerechtigungsstatusDerGruppeUndIdentmedienInGruppe(outstandingGroups, principal, withTransaction);
 
                 // If the count did not change, nothing new was added during the pass, so the
                 // snapshot equals the whole set and clearing is cheaper. Otherwise only the
