@@ -9,10 +9,10 @@ public record GeraeteDTO(
   GeraeteType TypeCbNr,
   COMServerHersteller? COMServerHerstellerCbNr,
   string Bezeichnung,
-  string Ip,
-  int? Port,
-  string? Fqdn,
-  DateTime? Geaendert)
+  string Ip = "",
+  int? Port = null,
+  string? Fqdn = null,
+  DateTime? Geaendert = null)
 {   
   /// <summary>
   /// Paged device list, optionally filtered by device type and sorted by Id by default.

@@ -45,7 +45,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
         short timeZoneOffset = GetUtcMinOffset(tuerkomponente);
 
         // Set from inside the progress callback; it becomes true only when the device reports a
-        // WriteActorConfiguration step, which is the trigger for logging the repair action below.
+        // Writeactuator1/2 step, which is the trigger for logging the repair action below.
         bool actorConfigCorrected = false;
         try
         {
@@ -64,8 +64,8 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
                     // Each progress message is inspected before being forwarded, so detecting the
                     // actor configuration step never delays or suppresses the live progress
                     // update.
-                    if (response.Command ==
-                        ComponentWriteProgressResponse.Types.ComponentCommand.WriteActorConfiguration)
+                    if (response.Command is
+                        ComponentWriteProgressResponse.Types.ComponentCommand.Writeactuator1 or ComponentWriteProgressResponse.Types.ComponentCommand.Writeactuator2)
                     {
                         actorConfigCorrected = true;
                     }

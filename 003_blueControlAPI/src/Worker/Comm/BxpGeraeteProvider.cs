@@ -63,13 +63,13 @@ namespace blueControlAPI.Worker.Comm
                 // and port 0.
                 result = new GeraeteDTO(geraet.Id,
                                         geraet.LanbeNex,
-                                        gerateTyp: GeraeteType.Bxp,
-                                        comserverHersteller: null,  //nicht verwendet für BXP Geraete
+                                        TypeCbNr: GeraeteType.Bxp,
+                                        COMServerHerstellerCbNr: null,  //nicht verwendet für BXP Geraete
                                         geraet.Bezeichnung,
-                                        ip: netzwerkKonfig?.Ip ?? "",
-                                        port: netzwerkKonfig?.Port ?? 0,
-                                        fqdn: netzwerkKonfig?.Fqdn ?? "",
-                                        geaendert: geraet.Geaendert);
+                                        Ip: netzwerkKonfig?.Ip ?? "",
+                                        Port: netzwerkKonfig?.Port ?? 0,
+                                        Fqdn: netzwerkKonfig?.Fqdn ?? "",
+                                        Geaendert: geraet.Geaendert);
 
                 yield return result;
             }

@@ -1,3 +1,4 @@
+using blueControl.Interceptors;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
@@ -295,7 +296,7 @@ namespace blueControlAPI.Worker.Comm
 		///     Die Id des Standortes, zu dem die aktuelle Zeitzone angefragt wird. Wenn <see langword="null"/>, dann wird die Zeitzone
 		///     aus der Default-Systemkonfiguration verwendet.
 		/// </param>
-		protected async Task<TimeZoneConfig> TimeZoneConfigAsync(long? standortId)
+		protected async Task<TimeZoneConfig> TimeZoneConfigAsync(long? standortId = null)
 		{
 			// A null standortId selects the server's default time zone.
 			var zoneInfo = await TimeZoneHelper.GetRelatedTimeZoneAsync(standortId);

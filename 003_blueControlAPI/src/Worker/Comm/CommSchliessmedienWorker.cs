@@ -19,7 +19,7 @@ using Transponder = blueControlAPI.WhComm.Transponder.Transponder;
 using Datamodell = blueControlAPI.Datamodell;
 using blueControlAPI.Resources.ApiStructs.Door.CmdList;
 using blueControlAPI.Helper.Extensions;
-using static blueControlAPI.Datamodell.Consts.DbConst;
+using blueControlAPI.Interface.Helper.DependencyInjection;
 using static blueControlAPI.Helper.ApiConst;
 using System.IO;
 using System.Net.Http;
@@ -161,7 +161,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         {
             TranspConnection = transponderConnection,
             SystemNumber = ApiEnvironment.GetAnlage().Anlagennummer,
-            ExpectDesign = expectedBauform,
+            ExpectDesign = (WhComm.Common.TransponderDesign)expectedBauform,
         };
         var response = await _transponderClient.ReadBauformAsync(cmd);
         // A wrong card type is reported as a missing activation card. All other errors go through
@@ -206,7 +206,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
             {
                 Nxpid = identmedium.NXPId,
                 Lanbenex = lanbenex,
-                Design = identmedium.Bauform,
+                Design = (WhComm.Common.TransponderDesign)identmedium.Bauform,
             },
             IdentmediumId = identmedium.WHSchliessmediumId,
             Zusatzkennung = identmedium.Zusatzkennung,
@@ -714,8 +714,8 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         var akkuzustand = new AktivschluesselAkkuzustand(
             beaInfos.BeaTime?.ToDateTimeUtc(),
             RestkapazitaetProzent: (byte)Math.Clamp(beaInfos.RemainingBatteryCapacityInPercentage, 0, 100),
-            Warning: beaInfos.WarningBatteryLow,
-            LadezyklenAnzahl: beaInfos.BatteryChargeCycles);
+            LadungNiedrig: beaInfos.WarningBatteryLow,
+            Ladezyklen: beaInfos.BatteryChargeCycles);
         identmedium.AkkuRestkapazitaetProzent = akkuzustand.RestkapazitaetProzent;
         return akkuzustand;
     }
@@ -755,7 +755,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         // the time profile references and profiles are still written.
         if (!neutralizeIdentmedium)
         {
-            var berechtigungsmatrix = await masterDataWorker.GetBerechtigungsMatrixAsync(identmedium.Id, forTransponder: true);
+            var berechtigungsmatrix = await masterDataWorker.GetBerechtigungsMatrixAsync(identmedium.Id, komplett: true);
             command.AccessMatrix.AktoridBerechtigungMap.Add(berechtigungsmatrix);
             var einzelschliessungen = await masterDataWorker.GetVnIdentmediumAnOfflineTuerkomponentenEinzelschliessungenAsync(identmedium.Id);
             command.Einzelschliessungen.Items.AddRange(einzelschliessungen);
@@ -823,7 +823,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
             {
                 Nxpid = nxpId,
                 Lanbenex = lanbenex,
-                Design = bauform,
+                Design = (WhComm.Common.TransponderDesign)bauform,
             },
             IdentmediumId = currentWhSchliessmediumId,
             Zusatzkennung = currentZusatzkennung,

@@ -39,7 +39,7 @@ public sealed class CommTransaktionenWorker(IApiEnvironment apiEnv) : CommBaseWo
 		Func<ProgressStep, Task> onUpdateProgress
 	)
 	{
-		using var bxpConnection = await MakeBxpConnectionAsync(benutzer, userSessionId);
+		var bxpConnection = await MakeBxpConnectionAsync(benutzer, userSessionId);
 
 		var progress = new ProgressStep(1, 0, ApiEnvironment.Loc.ValueForKey(L10n.BitteEinenMomentGeduld));
 
@@ -618,7 +618,7 @@ public sealed class CommTransaktionenWorker(IApiEnvironment apiEnv) : CommBaseWo
 		List<CommTuerkomponenteFirmwareupdate> firmwareupdateTuerkomponenten,
 		Func<ProgressStep, Task> onUpdateProgress)
 	{
-		using var bxpConnection = await MakeBxpConnectionAsync(benutzer, userSessionId);
+		var bxpConnection = await MakeBxpConnectionAsync(benutzer, userSessionId);
 
 		var commProgrammiergeraeteWorker = ApiEnvironment.ResolveService<ICommProgrammiergeraeteWorker>();
 		var versionInfoResponse = await commProgrammiergeraeteWorker.GetVersionInfoAsync();
@@ -700,7 +700,7 @@ public sealed class CommTransaktionenWorker(IApiEnvironment apiEnv) : CommBaseWo
 		Func<SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse, IReadOnlyCollection<CommTuerkomponenteFirmwareupdate>, Task<IReadOnlyCollection<CommTuerkomponenteFirmwareupdate>>> mergeNewAndOldUpdates,
 		Func<ProgressStep, Task> onUpdateProgress)
 	{
-		using var bxpConnection = await MakeBxpConnectionAsync(benutzer, userSessionId);
+		var bxpConnection = await MakeBxpConnectionAsync(benutzer, userSessionId);
 
 		var commProgrammiergeraeteWorker = ApiEnvironment.ResolveService<ICommProgrammiergeraeteWorker>();
 

@@ -84,9 +84,9 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
             switch (component.KomponentenTyp)
             {
                 // fuer BEDR und BEDS BEDRFS Motoreinheit muss noch MitSteuereinheit = true sein (wenn es die Steuereinheit gibt)
-                case ComponentType.Bedr when cmpResp.EtbMotoreinheit.Response != null:
-                case ComponentType.Beds when cmpResp.EtbMotoreinheit.Response != null:
-                case ComponentType.Bedrfs when cmpResp.EtbMotoreinheit.Response != null:
+                case BatterietypDTO.ComponentType.Bedr when cmpResp.EtbMotoreinheit.Response != null:
+                case BatterietypDTO.ComponentType.Beds when cmpResp.EtbMotoreinheit.Response != null:
+                case BatterietypDTO.ComponentType.Bedrfs when cmpResp.EtbMotoreinheit.Response != null:
                     component = MapVersionSteuereinheit(component, cmpResp.EtbMotoreinheit.Response.Version);
                     component.MitAnbindungSteuereinheit = true;
                     component.LanbeNexSteuereinheit = cmpResp.EtbMotoreinheit.Response.Lanbenex;
@@ -101,7 +101,7 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
             component = MapReaderTiConfig(component, cmpResp.ReaderTiConfig);
         }
 
-        if (component.KomponentenTyp == ComponentType.Be61)
+        if (component.KomponentenTyp == BatterietypDTO.ComponentType.Be61)
         {
             component = MapBe6xInfo(component, cmpResp.Be6XInfo);
         }
@@ -549,12 +549,12 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
         {
             if (aktoren.Count > 0)
             {
-                aktoren[0].KonfigurationCbNr = readerTiConfig.Relay1DefinitionDefaultState;
+                aktoren[0].KonfigurationCbNr = (AktorDTO.AktorKonfiguration)readerTiConfig.Relay1DefinitionDefaultState;
             }
 
             if (aktoren.Count > 1)
             {
-                aktoren[1].KonfigurationCbNr = readerTiConfig.Relay2DefinitionDefaultState;
+                aktoren[1].KonfigurationCbNr = (AktorDTO.AktorKonfiguration)readerTiConfig.Relay2DefinitionDefaultState;
             }
         }
 
@@ -713,7 +713,7 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
     private CommTuerkomponenteDTO MapManufacturingConfig(CommTuerkomponenteDTO component, ManufacturingData manufacturingData)
     {
         component.Produktname = manufacturingData.ProductName;
-        component.Bauform = manufacturingData.Design;
+        component.Bauform = (Bauformen)manufacturingData.Design;
         component.VdsKomponente = manufacturingData.VdsInfo;
         component.ExKomponente = manufacturingData.ExExplosionProtectionInfo;
         component.LanbeNex = manufacturingData.Lanbenex;
@@ -722,7 +722,7 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
         component.UseKeyUnlockTime = !component.VdsKomponente;
         component.ProduktTyp = manufacturingData.ProductTyp;
         component.Sonderausfuehrung = manufacturingData.SpecialVariant;
-        component.KomponentenTyp = manufacturingData.ComponentType;
+        component.KomponentenTyp = (BatterietypDTO.ComponentType)manufacturingData.ComponentType;
         // An unknown component type is logged and kept, not rejected.
         if (!component.KomponentenTyp.IsDefined())
         {
@@ -744,12 +744,12 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
         if (component.EmaKomponente)
         {
             EmaConfig emaConfig = appFunctionConfig.EmaConfig;
-            component.EmaUmschaltmodusCbNr = emaConfig.ToggleMode;
+            component.EmaUmschaltmodusCbNr = (TuerkomponenteDTO.EmaUmschaltmodus)emaConfig.ToggleMode;
             component.EmaUmschaltzeitMs = emaConfig.ToggleControlTimeMs;
             component.EmaUmschaltungPraesenzzeitMs = emaConfig.ToggleRequestPresenceTimeMs;
-            component.EmaPegelBeiAlarmCbNr = emaConfig.LevelDefinitionAlarm;
-            component.EmaPegelWennScharfgeschaltetCbNr = emaConfig.LevelDefinitionArmed;
-            component.EmaPegelWennScharfschaltbereitCbNr = emaConfig.LevelDefinitionArmingPossible;
+            component.EmaPegelBeiAlarmCbNr = (TuerkomponenteDTO.EmaPegelAlarm)emaConfig.LevelDefinitionAlarm;
+            component.EmaPegelWennScharfgeschaltetCbNr = (TuerkomponenteDTO.EmaPegelScharfgeschaltet)emaConfig.LevelDefinitionArmed;
+            component.EmaPegelWennScharfschaltbereitCbNr = (TuerkomponenteDTO.EmaPegelScharfschaltbereit)emaConfig.LevelDefinitionArmingPossible;
             component.EmaPulslaengeMs = emaConfig.PulseTimeMs;
         }
 

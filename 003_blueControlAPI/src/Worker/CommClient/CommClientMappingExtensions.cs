@@ -127,7 +127,7 @@ public static class CommClientMappingExtensions
     {
         EthernetKonfigurationDTO ethKonfig = new();
         ethKonfig.Bezeichnung = config.DeviceName;
-        ethKonfig.IpKonfigCbNr = config.IpKonfig;
+        ethKonfig.IpKonfigCbNr = (blueControlAPI.Helper.GlobalEnums.IpKonfiguration)config.IpKonfig;
         // With DHCP the device name is also used as the FQDN. For other IP modes Fqdn is left at
         // its default.
         if (ethKonfig.IpKonfigCbNr == blueControlAPI.Helper.GlobalEnums.IpKonfiguration.IpV4Dhcp)
@@ -148,7 +148,7 @@ public static class CommClientMappingExtensions
     {
         WifiNetzwerkKonfigurationDTO wifiKonfig = new();
         wifiKonfig.Bezeichnung = config.DeviceName;
-        wifiKonfig.IpKonfigCbNr = config.IpKonfig;
+        wifiKonfig.IpKonfigCbNr = (blueControlAPI.Helper.GlobalEnums.IpKonfiguration)config.IpKonfig;
         if (wifiKonfig.IpKonfigCbNr == blueControlAPI.Helper.GlobalEnums.IpKonfiguration.IpV4Dhcp)
         {
             wifiKonfig.Fqdn = config.DeviceName;
@@ -158,7 +158,7 @@ public static class CommClientMappingExtensions
         wifiKonfig.Maske = config.Netmask;
         wifiKonfig.Port = (int)config.Port;
         wifiKonfig.Ssid = config.Ssid;
-        wifiKonfig.AuthCbNr = config.AuthMode;
+        wifiKonfig.AuthCbNr = (blueControlAPI.Helper.GlobalEnums.WifiAuthentication)config.AuthMode;
         wifiKonfig.WifiKey = config.Phrase;
         wifiKonfig.IsActive = config.Active;
         return wifiKonfig;
@@ -168,7 +168,7 @@ public static class CommClientMappingExtensions
     {
         return new WifiBxp.Types.Config
                {
-                   IpKonfig = wifiDto.IpKonfigCbNr,
+                   IpKonfig = (IpKonfig)wifiDto.IpKonfigCbNr,
                    Address = wifiDto.Ip ?? "0.0.0.0",
                    Gateway = wifiDto.Gateway ?? "0.0.0.0",
                    Netmask = wifiDto.Maske ?? "0.0.0.0",
@@ -177,7 +177,7 @@ public static class CommClientMappingExtensions
                    GatewayExist = wifiDto.Gateway?.Length != 0,
                    NetmaskExist = wifiDto.Maske?.Length != 0,
                    Active = false,
-                   AuthMode = wifiDto.AuthCbNr,
+                   AuthMode = (WifiAuthMode)wifiDto.AuthCbNr,
                    Ssid = wifiDto.Ssid ?? "",
                    Channel = 0,
                    Phrase = wifiDto.WifiKey ?? ""
@@ -188,7 +188,7 @@ public static class CommClientMappingExtensions
     {
         return new EthernetBxp.Types.Config
                {
-                   IpKonfig = ethDto.IpKonfigCbNr,
+                   IpKonfig = (IpKonfig)ethDto.IpKonfigCbNr,
                    Address = ethDto.Ip ?? "0.0.0.0",
                    Gateway = ethDto.Gateway ?? "0.0.0.0",
                    Netmask = ethDto.Maske ?? "0.0.0.0",

@@ -158,13 +158,13 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
             else if (batteryEvaluateEma && appConfig.EmaSupport)
             {
                 var emaConfig = componentInfo.AppFunctionConfig.EmaConfig;
-                tuerkomponente.EmaUmschaltmodusCbNr = emaConfig.ToggleMode;
+                tuerkomponente.EmaUmschaltmodusCbNr = (TuerkomponenteDTO.EmaUmschaltmodus)emaConfig.ToggleMode;
                 tuerkomponente.EmaUmschaltzeitMs = emaConfig.ToggleControlTimeMs;
                 // A presence time of 0 from the device is stored as null, not as 0 ms.
                 tuerkomponente.EmaUmschaltungPraesenzzeitMs = emaConfig.ToggleRequestPresenceTimeMs > 0 ? emaConfig.ToggleRequestPresenceTimeMs : null;
-                tuerkomponente.EmaPegelBeiAlarmCbNr = emaConfig.LevelDefinitionAlarm;
-                tuerkomponente.EmaPegelWennScharfgeschaltetCbNr = emaConfig.LevelDefinitionArmed;
-                tuerkomponente.EmaPegelWennScharfschaltbereitCbNr = emaConfig.LevelDefinitionArmingPossible;
+                tuerkomponente.EmaPegelBeiAlarmCbNr = (TuerkomponenteDTO.EmaPegelAlarm)emaConfig.LevelDefinitionAlarm;
+                tuerkomponente.EmaPegelWennScharfgeschaltetCbNr = (TuerkomponenteDTO.EmaPegelScharfgeschaltet)emaConfig.LevelDefinitionArmed;
+                tuerkomponente.EmaPegelWennScharfschaltbereitCbNr = (TuerkomponenteDTO.EmaPegelScharfschaltbereit)emaConfig.LevelDefinitionArmingPossible;
                 tuerkomponente.EmaPulslaengeMs = emaConfig.PulseTimeMs;
             }
             var version = componentInfo.Version;
@@ -213,10 +213,10 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
                     actuator.Aktornummer = systemParameter.ActuatorId1;
                     if (isAufbuchleser)
                     {
-                        // The default relay state maps to the actuator configuration. No external
-                        // blocking device means Offen, and any other value means Geschlossen. This
+                        // The default relay state maps to the actuator configuration. Normally open
+                        // stays NormallyOpen, and any other value means NormallyClosed. This
                         // is applied only for booking readers.
-                        actuator.KonfigurationCbNr = actuatorConfig.Relay1DefinitionDefaultState == blueControlAPI.WhComm.Common.ActuatorConfiguration.NoExternalBlockingDevice ? AktorDTO.AktorKonfiguration.Offen : AktorDTO.AktorKonfiguration.Geschlossen;
+                        actuator.KonfigurationCbNr = actuatorConfig.Relay1DefinitionDefaultState == blueControlAPI.WhComm.Common.ActuatorConfiguration.NormallyOpen ? AktorDTO.AktorKonfiguration.NormallyOpen : AktorDTO.AktorKonfiguration.NormallyClosed;
                     }
                     apiEnvironment.DbContext.Entry(actuator).State = EntityState.Modified;
                 }
@@ -229,7 +229,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
                     actuator.Aktornummer = systemParameter.ActuatorId2;
                     if (isAufbuchleser)
                     {
-                        actuator.KonfigurationCbNr = actuatorConfig.Relay2DefinitionDefaultState == blueControlAPI.WhComm.Common.ActuatorConfiguration.NoExternalBlockingDevice ? AktorDTO.AktorKonfiguration.Offen : AktorDTO.AktorKonfiguration.Geschlossen;
+                        actuator.KonfigurationCbNr = actuatorConfig.Relay2DefinitionDefaultState == blueControlAPI.WhComm.Common.ActuatorConfiguration.NormallyOpen ? AktorDTO.AktorKonfiguration.NormallyOpen : AktorDTO.AktorKonfiguration.NormallyClosed;
                     }
                     apiEnvironment.DbContext.Entry(actuator).State = EntityState.Modified;
                 }
