@@ -87,7 +87,7 @@ namespace blueControlAPI.Worker {
         /// explicit Ids also returns defective ones. Empty Bauform lists apply no restriction.
         /// </summary>
         private async Task<List<Tuerkomponente>> ReadTuerkomponentenByIdFilterAsync(IdFilter tuerkomponentenIdFilter, IReadOnlyCollection<TuerkomponenteDTO.Bauformen> bauformen = null, IReadOnlyCollection<TuerkomponenteDTO.Bauformen> excludedBauformen = null)
-            => tuerkomponentenIdFilter == IdFilter.None ? [] : await _dbContext.Tuerkomponenten.IfWhere(tuerkomponentenIdFilter.FilterType == IdFilter.Type.All, () => it => it.Defekt == false).ApplyIdFilter(it => it.Id, tuerkomponentenIdFilter).IfNotEmptyThenWhere(bauformen, ids => it => ids.Contains((TuerkomponenteDTO.Bauformen)it.TuerkomponenteBauformId)).IfNotEmptyThenWhere(excludedBauformen, ids => it => ids.Contains((TuerkomponenteDTO.Bauformen)it.TuerkomponenteBauformId) == false).ToListAsync();
+            => tuerkomponentenIdFilter == IdFilter.None ? [] : await _dbContext.Tuerkomponenten.IfWhere(tuerkomponentenIdFilter.FilterType == IdFilter.Type.All, () => it => it.Defekt == false).ApplyIdFilter(it => it.Id, tuerkomponentenIdFilter).IfNotEmptyThenWhere(bauformen, ids => it => it.Bauform != null && ids.Contains(it.Bauform.Value)).IfNotEmptyThenWhere(excludedBauformen, ids => it => it.Bauform == null || ids.Contains(it.Bauform.Value) == false).ToListAsync();
 
         private async Task<List<Zkz>> ReadZkzsByIdFilterAsync(IReadOnlyCollection<long> zkzIds, bool onlyActive = false) {
             if(zkzIds.Count <= 0)
