@@ -442,5 +442,52 @@ namespace blueControlAPI.Worker
 
             return transactions;
         }
+
+        /// <summary>
+        /// Single-medium overload. The components are read by id.
+        /// </summary>
+        public async Task<List<Transaktion>> ErzeugeStammdatenTransaktionAsync(
+            IReadOnlyCollection<long> tuerkomponentenIds,
+            Schliessmedium identmedium,
+            bool closeTransaktion,
+            bool withTransaction = false)
+            => await ErzeugeStammdatenTransaktionAsync(await ReadTuerkomponentenByIdFilterAsync(tuerkomponentenIds), [identmedium], closeTransaktion, withTransaction);
+
+        /// <summary>
+        /// Queues one complete medium download (DownSchliessmediumKomplett) per medium for each
+        /// component that has an actor, and saves them. With closeTransaktion the data is "close"
+        /// and online components get the transactions released.
+        /// </summary>
+        public async Task<List<Transaktion>> ErzeugeStammdatenTransaktionAsync(
+            IReadOnlyCollection<Tuerkomponente> tuerkomponenten,
+            IReadOnlyCollection<Schliessmedium> identmedien,
+            bool closeTransaktion,
+            bool withTransaction = false)
+        {
+            var transaktionen = new List<Transaktion>(tuerkomponenten.Count * identmedien.Count);
+            foreach (var tuerkomponente in tuerkomponenten)
+            {
+                var aktor = await _aktorenManager.GetByTuerkomponenteIdAsync(tuerkomponente.Id);
+                if (aktor is null)
+                    continue;
+
+                foreach (var identmedium in identmedien)
+                {
+                    var transaktion = await ErzeugeTransaktionAsync(aktor.Id, tuerkomponente, null,
+                        TransaktionsTyp.DownSchliessmediumKomplett, TransaktionsArt.Default, identmedium.AId,
+                        closeTransaktion ? TransaktionsdatenClose : string.Empty, 0, false, identmedium.Id);
+                    if (transaktion is null)
+                        continue;
+
+                    if (closeTransaktion)
+                        _ = UpdateStatusIfOnlineKomponente(tuerkomponente, transaktion);
+                    transaktionen.Add(transaktion);
+                }
+            }
+
+            if (transaktionen.Count > 0)
+                await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+            return transaktionen;
+        }
     }
 }
