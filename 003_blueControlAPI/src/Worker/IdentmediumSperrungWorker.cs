@@ -175,7 +175,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         // The medium is reprogrammed and stored before this transaction opens, so a failure from
         // here on rolls back only the permission and status changes, not the new
         // WHSchliessmediumId.
-        await using var transaction = await ikp.DbContext.BeginTransactionIfNeededAsync(withTransaction: true);
+        await using var transaction = await ikp.DbContext.BeginTransactionIfNeededAsync(needed: true);
         var (berechtigungen, sperrstatus) = await _berechtigungenManager.SchliessmediumBerechtigungenEntsperrenAsync(
             identmedium, true, true, principal);
 

@@ -107,7 +107,7 @@ public class OnlineleserWorker
         // the DTO, and nothing here saves it.
         if (tuerkomponenteDto.ZeitprofildauerfreigabeId.HasValue)
         {
-            tuerkomponenteDto.ArtDauerfreigabeCbNr = TuerkomponenteDTO.DauerfreigabeModi.None; // 0
+            tuerkomponenteDto.ArtDauerfreigabeCbNr = TuerkomponenteDTO.DauerfreigabeModi.Deaktiviert; // 0
             tuerkomponenteDto.ZeitprofildauerfreigabeId = null;
         }
 
@@ -195,7 +195,7 @@ public class OnlineleserWorker
             if (aktor is { Bezeichnung: null or "" })
             {
                 aktor.Bezeichnung = tuerkomponente.Tuer.Tuername;
-                await _aktorenManager.Value.UpdateAsync(aktor.Id, aktor, principal: principal);
+                await _aktorenManager.Value.UpdateAsync(aktor.Id, aktor, specialFlag: false, principal: principal);
             }
         }
 
@@ -286,7 +286,7 @@ public class OnlineleserWorker
         }
 
         // Delete aktor
-        await _aktorenManager.Value.DeleteAsync(aktor2, principal, autoSaveChanges: true);
+        await _aktorenManager.Value.DeleteAsync(aktor2, principal);
 
         // Transactions for removed berechtigungen
         var identmedien = await _identmedienManager.Value.EntityQueryBase

@@ -78,7 +78,7 @@ internal sealed class HotelCheckOutWorker(
 
             // When a transaction is already running, none may be returned (null). Commit and
             // rollback are then skipped and left to the outer transaction.
-            await using (var transaction = await ApiEnvironment.DbContext.BeginTransactionIfNeededAsync(canHaveRunningTransaction: true))
+            await using (var transaction = await ApiEnvironment.DbContext.BeginTransactionIfNeededAsync(needed: true))
             {
                 DateTime beforeTransactionsCreatedDateTime;
                 List<BerechtigungDTO> berechtigungen;

@@ -113,7 +113,7 @@ public class ServiceTuerkomponentenWorker(
       tuerkomponenteToRestore.Defekt = true;
       tuerkomponenteToRestore.Depot = true;
       tuerkomponenteToRestore.TuerId = null;
-      await TkManager.UpdateAsync(tuerkomponenteToRestore.Id, tuerkomponenteToRestore, user: ApiEnvironment.GetUserPrincipal());
+      await TkManager.UpdateAsync(tuerkomponenteToRestore.Id, tuerkomponenteToRestore, specialFlag: false, principal: ApiEnvironment.GetUserPrincipal());
 
       // Delete Service Tuerkomponente in DB
       await ServiceTkManager.DeleteByIdAsync(serviceTuerkomponente.Id, currentUser);
@@ -171,7 +171,7 @@ public class ServiceTuerkomponentenWorker(
   {
     await CommTuerkomponentenWorker.WipeComponentAsync(
       lanbeNex, benutzer, userSessionId, serviceComponentSystemParams,
-      onProgressWrite: async (ComponentWriteProgressResponse response) =>
+      onCommandExecuted: async (ComponentWriteProgressResponse response) =>
         {
           // Skips repeated callbacks for the same step and total, so the client receives one
           // progress message per sub-step.
@@ -274,7 +274,7 @@ public class ServiceTuerkomponentenWorker(
       tuerkomponente.ServiceTuerkomponenteId = serviceComponent.Id;
       if (markAsNotDefect)
         tuerkomponente.Defekt = false;
-      await TkManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, user: ApiEnvironment.GetUserPrincipal());
+      await TkManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, specialFlag: false, principal: ApiEnvironment.GetUserPrincipal());
 
 
       // Write Battery Mapping Entry
@@ -425,7 +425,7 @@ public class ServiceTuerkomponentenWorker(
   private Task ContinueIncompleteChangeSystemAsync(Benutzer benutzer, SystemParameter serviceComponentSystemParams, ProgressStep progressStep, int totalSteps, Func<ProgressStep, Task>? onProgressStep)
   {
     return CommTuerkomponentenWorker.ContinueIncompleteChangeSystemAsync(benutzer, serviceComponentSystemParams,
-                                                                         onProgressWrite: async (ComponentWriteProgressResponse response) =>
+                                                                         onCommandExecuted: async (ComponentWriteProgressResponse response) =>
                                                                          {
                                                                            // Repeated callbacks for the same step and total are
                                                                            // dropped to avoid sending identical progress

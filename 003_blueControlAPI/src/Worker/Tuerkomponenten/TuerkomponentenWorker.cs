@@ -1,3 +1,4 @@
+using blueControl.Interceptors;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
@@ -67,7 +68,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                 throw new HwVersionStringInvalid();
             }
 
-            Firmwareupdate? firmwareupdate = FirmwareupdatesManager.FindLatestOrPreferredFirmwareupdate(hardwareversionKomponente, firmwareversionKomponente);
+            Firmwareupdate? firmwareupdate = FirmwareupdatesManager.FindLatestOrPreferredFirmwareupdate(hardwareversionKomponente, firmwareversionKomponente, null);
             // The update found must itself reach the minimum version; if it stays below the
             // minimum, installing it would not help, so the request fails before anything is
             // written to the component.
