@@ -28,7 +28,7 @@ public class TuerkomponentenZeitprofilWorker(IApiEnvironment apiEnvironment) : I
             or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineZpVariabel or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel
             || 
             (
-                b?.Berechtigungsart == BerechtigungsArtEinzelschliessung.Keine && b.BerechtigungsartAlt is BerechtigungsArtEinzelschliessung
+                b?.Berechtigungsart == BerechtigungsArtEinzelschliessung.KeineBerechtigung && b.BerechtigungsartAlt is BerechtigungsArtEinzelschliessung
             .GruppenberechtigungOnLineZpFest or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpFest or BerechtigungsArtEinzelschliessung.SonderschliessungOnLineZpFest 
             or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineZpVariabel or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel))
             .Select(b => b.AktorId).ToHashSet();

@@ -14,7 +14,7 @@ namespace blueControlAPI.Datamodell.DTO;
 /// Bildet die <i>Identmediumberechtigung</i> für <b>E</b>inzel<b>s</b>chließung.
 /// </remarks>
 [JsonDerivedType(typeof(EinzelschliessungDTO), typeDiscriminator: TypeDiscriminator)]
-public class EinzelschliessungDTO : BerechtigungDTO, IIdentmediumBerechtigungDTO
+public class EinzelschliessungDTO : BerechtigungDTO, IIdentmediumBerechtigungDTO, IAktorBerechtigungDTO
 {
     /// <summary>
     /// Der in der API verwendete Wert zur Unterscheidung der Typen in abgeleitetem Typ.

@@ -39,7 +39,7 @@ namespace blueControlAPI.Helper.Berechtigungen
             var protokoll = Aenderungsprotokoll.For<Berechtigung>(_apiEnvironment);
 
             var liste = await berechtigungenList.ToAsyncEnumerable()
-                .SelectAwait(async berechtigung => (
+                .SelectAwait(async (berechtigung, _) => (
                     Id: berechtigung.Id,
                     ActionType: aktionsTyp,
                     Description: Aenderungsprotokoll.CreateIndexBezeichnung("@@GSB", await GetGruppenbausteinbezeichnungAsync(berechtigung.BerechtigungsgruppenbausteinId), "@@TK", await GetTuerkomponentenBezeichnungAsync(berechtigung.AktorId))))
@@ -57,7 +57,7 @@ namespace blueControlAPI.Helper.Berechtigungen
             var protokoll = Aenderungsprotokoll.For<Berechtigung>(_apiEnvironment);
 
             var liste = await berechtigungenList.ToAsyncEnumerable()
-                .SelectAwait(async berechtigung => (
+                .SelectAwait(async (berechtigung, _) => (
                     Id: berechtigung.Id,
                     ActionType: aktionsTyp,
                     Description: Aenderungsprotokoll.CreateIndexBezeichnung("@@GS", await GetGruppenbezeichnungAsync(berechtigung.BerechtigungsgruppeId), "@@TK", await GetTuerkomponentenBezeichnungAsync(berechtigung.AktorId))))
@@ -74,7 +74,7 @@ namespace blueControlAPI.Helper.Berechtigungen
             var protokoll = Aenderungsprotokoll.For<Berechtigung>(_apiEnvironment);
 
             var liste = await berechtigungenList.ToAsyncEnumerable()
-                .SelectAwait(async berechtigung => (
+                .SelectAwait(async (berechtigung, _) => (
                     Id: berechtigung.Id,
                     ActionType: aktionsTyp,
                     Description: Aenderungsprotokoll.CreateIndexBezeichnung("@@GS", await GetGruppenbezeichnungAsync(berechtigung.BerechtigungsgruppeId), "@@GSB", await GetGruppenbausteinbezeichnungAsync(berechtigung.BerechtigungsgruppenbausteinId))))
@@ -91,7 +91,7 @@ namespace blueControlAPI.Helper.Berechtigungen
             var protokoll = Aenderungsprotokoll.For<Berechtigung>(_apiEnvironment);
 
             var liste = await berechtigungenList.ToAsyncEnumerable()
-                .SelectAwait(async berechtigung => (
+                .SelectAwait(async (berechtigung, _) => (
                     Id: berechtigung.Id,
                     ActionType: berechtigung is {Sperrstatus: BerechtigungsSperrStatus.SollGesperrtWerden or BerechtigungsSperrStatus.SollEntsperrtWerden} ? AktionsTyp.Geaendert : aktionsTyp,
                     Description: Aenderungsprotokoll.CreateIndexBezeichnung("@@SM", await GetSchliessmediumBezeichnungAsync(berechtigung.SchliessmediumId), "@@GS", await GetGruppenbezeichnungAsync(berechtigung.BerechtigungsgruppeId))))
@@ -110,7 +110,7 @@ namespace blueControlAPI.Helper.Berechtigungen
             // SelectAwait runs one element at a time, so the name lookups never overlap on the
             // shared DbContext, and the entries keep the order of the input collection.
             var liste = await berechtigungenList.ToAsyncEnumerable()
-                .SelectAwait(async berechtigung => (
+                .SelectAwait(async (berechtigung, _) => (
                     Id: berechtigung.Id,
                     ActionType: berechtigung switch
                     {

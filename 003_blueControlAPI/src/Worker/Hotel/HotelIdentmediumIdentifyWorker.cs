@@ -200,7 +200,7 @@ public class HotelIdentmediumIdentifyWorker : IHotelIdentmediumIdentifyWorker
 
         // Bereiche finden — über Gruppenberechtigungen an Berechtigungsgruppen mit HotelBereich
         var hotelBerechtigungsgruppenIds = new HashSet<long>(gruppenschliessungen
-            .Where(ber => ber.Berechtigungsart != BerechtigungsArtGruppenschliessung.None && !BerechtigungGesperrtStatus.Contains(ber.Sperrstatus))
+            .Where(ber => ber.Berechtigungsart != BerechtigungsArtGruppenschliessung.KeineBerechtigung && !BerechtigungGesperrtStatus.Contains(ber.Sperrstatus))
             .Select(ber => ber.BerechtigungsgruppeId));
         var bereiche = await GetBereicheAsync(hotelBerechtigungsgruppenIds);
 
