@@ -166,7 +166,7 @@ public class ProgrammierkartenManager : BaseDataManager<Programmierkarte, Progra
             }
         }
 
-        var slice = list.Slice(page, pageSize, false);
+        var slice = PagedResult.Slice(list, page, pageSize, false);
         var resultList = new List<ProgrammierkarteDTO>();
         var benutzerManager = ApiEnvironment.ResolveService<IBenutzerManager>();
         foreach (var karte in slice.list)
