@@ -31,9 +31,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 
 	public static ImmutableHashSet<BenutzergruppeBerechtigungDTO.BerechtigungsobjektId> AdminBerechtigungsobjektIds { get; } =
 		[
-			BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Benutzer_anlegen,
-			BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Benutzer_aendern,
-			BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Benutzer_loeschen
+			BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.BenutzerBearbeiten
 		];
 
 	public override bool WriteAenderungsprotokoll => true;
@@ -149,7 +147,7 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 	/// </summary>
 	public async Task<bool> HasAdminBerechtigungenAsync(long benutzergruppeId)
 	{
-		// The permission list is loaded into memory and then compared against the three admin ids.
+		// The permission list is loaded into memory and then compared against the admin ids.
 		var berechtigungList =
 			BerechtigungenByBenutzergruppenId(benutzergruppeId).Select(p => p.Berechtigungsobjekt).ToList();
 		return AdminBerechtigungsobjektIds.Any(p => berechtigungList.Contains(p));
@@ -234,8 +232,8 @@ public class BenutzergruppeBerechtigungenManager : BaseDataManager<Benutzergrupp
 			{
 				if (!berechtigungsobjektList.Contains(dbBerechtigung.Berechtigungsobjekt))
 				{
-					// Removing a Benutzer_anlegen, Benutzer_aendern or Benutzer_loeschen right
-					// from the group the calling user belongs to throws before anything is saved.
+					// Removing the BenutzerBearbeiten right from the group the calling user belongs
+					// to throws before anything is saved.
 					// The transaction is then rolled back in the catch block.
 					if (AdminBerechtigungsobjektIds.Contains(dbBerechtigung.Berechtigungsobjekt) &&
 					    currentUser != null && currentUser.BenutzergruppeId == benutzergruppeId)
