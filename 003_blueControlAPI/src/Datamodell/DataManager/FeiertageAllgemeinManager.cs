@@ -143,7 +143,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 Helper.IdFilter.All
                 , Helper.IdFilter.All
                 , bezeichnung
-                , isDelete: false);
+                , false);
         }
 
         protected override async Task AfterUpdateAsync(
@@ -162,8 +162,8 @@ namespace blueControlAPI.Datamodell.DataManager
                 FeiertagAllgemein entity
                 , IBlueControlPrincipal principal)
         {
-            // Sends the change to the hardware with isDelete false even though the holiday is
-            // being deleted. The method then returns false to the base delete check.
+            // Sends the change to the hardware as after adding, even though the holiday is being
+            // deleted. The method then returns false to the base delete check.
             await AfterAddingAsync(entity, principal);
             return false;
         }

@@ -375,22 +375,16 @@ namespace blueControlAPI.Datamodell.DataManager
 
                 if (zpTageslistenList.Count > 0 || zpHeaderList.Count > 0)
                 {
-                    ISystemeinstellungenManager systemeinstellungenManager = ApiEnvironment.ResolveService<ISystemeinstellungenManager>();
-                    Systemeinstellungen systemeinstellungen = await systemeinstellungenManager.GetSystemeinstellungenAsync();
-                    // Once setup has reached FirstStart, withoutIPBus is null, so the delete
-                    // methods decide for themselves. Before that it is false.
-                    bool? withoutIPBus = (int)systemeinstellungen.SetupStatus >= (int)SystemeinstellungenDTO.Setupstatus.FirstStart ? null : false;
-
                     if (zpTageslistenList.Count > 0)
                     {
                         // Day lists are deleted before their headers because they point to the
                         // header.
-                        await zeitprofilTageslistenManager.DeleteRangeAsync(zpTageslistenList, ApiEnvironment.GetUserPrincipal(), withoutIPBus: withoutIPBus);
+                        await zeitprofilTageslistenManager.DeleteRangeAsync(zpTageslistenList, ApiEnvironment.GetUserPrincipal());
                     }
 
                     if (zpHeaderList.Count > 0)
                     {
-                        await DeleteRangeAsync(zpHeaderList, ApiEnvironment.GetUserPrincipal(), withoutIPBus: withoutIPBus);
+                        await DeleteRangeAsync(zpHeaderList, ApiEnvironment.GetUserPrincipal());
                     }
                 }
 
@@ -450,7 +444,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             try
             {
-                await UpdateAsync(headerForUpdate.Id, headerForUpdate, principal: principal, withTransaction:true);
+                await UpdateAsync(headerForUpdate.Id, headerForUpdate, specialFlag: false, principal: principal, withTransaction:true);
             }
             finally
             {
