@@ -16,7 +16,8 @@ namespace blueControlAPI.ApiControllers;
 public sealed class AnzeigeeinstellungenController(
     IApiEnvironment apiEnvironment, IAnzeigeeinstellungenManager manager) :
     LegacyCRUDController<Anzeigeeinstellung, AnzeigeeinstellungDTO>(apiEnvironment, manager,
-    readPermission: BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Dashboard
+    BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Dashboard, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Dashboard,
+    BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Dashboard, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.Dashboard
     )
 {
     private readonly IAnzeigeeinstellungenManager _manager = manager;

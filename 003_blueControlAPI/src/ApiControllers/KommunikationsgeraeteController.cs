@@ -140,7 +140,7 @@ public sealed class KommunikationsgeraeteController : CRUDController<Kommunikati
         
         // Throws ObjectIsNull when no device matches the external id, so the manager's delete is
         // never called with null.
-        entity ??= throw new ObjectIsNull();
+        entity = entity ?? throw new ObjectIsNull();
 
         await _manager.DeleteAsync(entity, ApiEnvironment.GetUserPrincipal())!;
         return TypedResults.NoContent();

@@ -21,7 +21,7 @@ public sealed class ProgrammierAdapterController : CRUDController<ProgrammierAda
     private readonly IProgrammierAdapterManager _manager;
 
     public ProgrammierAdapterController(IApiEnvironment apiEnv, IProgrammierAdapterManager manager) :
-        base(apiEnv, manager, BerechtigungsobjektId.Ignore, BerechtigungsobjektId.GeraeteAnzeigen, BerechtigungsobjektId.Ignore, BerechtigungsobjektId.GeraeteBearbeiten)
+        base(apiEnv, manager, ApiConst.KeinerDarf, BerechtigungsobjektId.GeraeteAnzeigen, ApiConst.KeinerDarf, BerechtigungsobjektId.GeraeteBearbeiten)
     {
         _manager = manager;
     }

@@ -107,7 +107,7 @@ namespace blueControlAPI.Helper
             // server culture. A missing date is stored as a null value rather than omitted.
             var infos = new Dictionary<string, object?>{
                 { "Installation Date", installationTime?.ToString("O", CultureInfo.InvariantCulture) },
-                { "SMA Support Enddate", smaValidUntil.valid?.ToString("O", CultureInfo.InvariantCulture) },
+                { "SMA Support Enddate", smaValidUntil.validUntil?.ToString("O", CultureInfo.InvariantCulture) },
                 { "Additional Licenses", modulnummern }
             };
             // The null-forgiving operator only changes the declared type; the date values can

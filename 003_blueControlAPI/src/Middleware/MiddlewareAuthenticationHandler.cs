@@ -178,9 +178,9 @@ internal class MiddlewareAuthenticationHandler : AuthenticationHandler<Authentic
           // Die Request ist nun verarbeitet.
           return AuthenticateResult.Success(new AuthenticationTicket(new BlueControlPrincipal(new ClaimsIdentity([
             new(ClaimTypes.NameIdentifier, middlewareZugang.BenutzerId.ToString(CultureInfo.InvariantCulture)),
-            new(BlueControlClaimType.ClientSessionId, SqidHelper.Encode(anlageId, middlewareZugangId)),
-            new(BlueControlClaimType.AnlagenId, anlageId.ToString(CultureInfo.InvariantCulture)),
-            new(BlueControlClaimType.MiddlewareZugangId, middlewareZugangId.ToString(CultureInfo.InvariantCulture)),
+            new(ApiConst.Claims.ClientSessionId, SqidHelper.Encode(anlageId, middlewareZugangId)),
+            new(ApiConst.Claims.AnlagenDatenbankId, anlageId.ToString(CultureInfo.InvariantCulture)),
+            new(ApiConst.Claims.MiddlewareZugangId, middlewareZugangId.ToString(CultureInfo.InvariantCulture)),
           ],
           Scheme.Name)), Scheme.Name));
         }
@@ -192,7 +192,7 @@ internal class MiddlewareAuthenticationHandler : AuthenticationHandler<Authentic
     if (errorState == AuthErrorState.NoMiddlewareAuthPresent) {
       var path = Request.Path;
       if (path.StartsWithSegments("/middleware/")) {
-        await MiddlewareLoggingAttribute.OnFailedMiddlewareAuthenticationAsync(Context, $"Authentication: {errorState}");
+        await MiddlewareLoggingAttribute.OnFailedMiddlewareAuthenticationAsync(Context, $"Authentication: {errorState}", null);
       }
 
       return AuthenticateResult.NoResult();

@@ -134,7 +134,8 @@ internal sealed class MiddlewareLoggingAttribute : Attribute, IAsyncActionFilter
             StoreException(middlewareZugriffsProtokoll, actionExecutedContext.Exception);
 
         // Log result
-        if (actionExecutedContext.Result is HttpActionResult { Result: { } innerResult })
+        // MVC wraps an IResult returned by an action in its internal HttpActionResult.
+        if (actionExecutedContext.Result?.GetType() is { Name: "HttpActionResult" } wrapperType && wrapperType.GetProperty("Result")?.GetValue(actionExecutedContext.Result) is IResult innerResult)
         {
             // Unwrap nested results
             object? resultToLog = innerResult;

@@ -42,7 +42,7 @@ namespace blueControlAPI.OpenApi
         {
             _ = services.AddSwaggerGen(options =>
             {
-                _ = options.EnableAnnotations();
+                options.EnableAnnotations();
                 options.SwaggerGeneratorOptions.XmlCommentEndOfLine = "\r\n";
 
                 string document1Version = SoftwareVersions.ComparableVersion.ToString();
@@ -290,7 +290,7 @@ namespace blueControlAPI.OpenApi
                     {
                         // Middleware doc also has the Api Controller as inherited docs in components
                         // Therefore the Swagger element is removed from the component
-                        _ = document.Components?.SecuritySchemes?.Remove(BearerAuthSecurityDefinition);
+                        document.Components?.SecuritySchemes?.Remove(BearerAuthSecurityDefinition);
                     }
 
                     return;

@@ -80,7 +80,7 @@ internal sealed partial class ServiceHubNewVersionAvailableScheduledTask : Anlag
 
     private static async Task<IReadOnlyCollection<Alarm>> RetrieveAndHandleOutdatedAlarmsAsync(IAlarmeManager alarmeManager, Semver.SemVersion currentVersion)
     {
-        var currentOpenAlerts = await alarmeManager.GetAlarmeAsync(Helper.GlobalEnums.Alarmtypen.NewVersionAvailable, null, null, false);
+        var currentOpenAlerts = await alarmeManager.GetAlarmeAsync([Helper.GlobalEnums.Alarmtypen.NewVersionAvailable], null, null, false);
         var (outdatedAlerts, currentAlerts) = currentOpenAlerts.Split(alarm => IsOutdatedUpdateAlert(alarm, currentVersion));
         if (outdatedAlerts?.Count > 0)
         {
@@ -164,7 +164,7 @@ internal sealed partial class ServiceHubNewVersionAvailableScheduledTask : Anlag
         // Unlike the open-alert query, this one passes no filter, so it can find alerts for the
         // version that were already acknowledged; one acknowledged earlier suppresses a new alarm
         // for the same version.
-        var alerts = await alarmeManager.GetAlarmeAsync(Helper.GlobalEnums.Alarmtypen.NewVersionAvailable);
+        var alerts = await alarmeManager.GetAlarmeAsync([Helper.GlobalEnums.Alarmtypen.NewVersionAvailable], null, null, null);
         if (alerts.Exists(alarm => alarm.AlarmZusatzInfo == availableVersion))
         {
             return true;

@@ -35,6 +35,11 @@ namespace blueControlAPI.Helper.Extensions
         {
             return dictionary.TryRemove(new(key, oldValue));
         }
+        /// <summary>
+        /// The value stored under <paramref name="key"/>, or else the one <paramref name="defaultValueFactory"/> makes; unlike GetOrAdd the dictionary stays as it is.
+        /// </summary>
+        public static TValue GetValue<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, Func<TKey, TValue> defaultValueFactory)
+            => dictionary.TryGetValue(key, out TValue? value) ? value : defaultValueFactory(key);
         public static TValue GetOrAdd<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, Func<TKey, TValue> valueFactory)
         {
             // A ConcurrentDictionary uses its own atomic GetOrAdd; any other dictionary gets a

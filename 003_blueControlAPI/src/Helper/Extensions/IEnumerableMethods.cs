@@ -240,7 +240,7 @@ namespace blueControlAPI.Helper.Extensions
             }
         }
 
-        public static string ToStringWithSeparator<TSource>(this IEnumerable<TSource> enumerable, char separator, string? prefix = null, string? postfix = null)
+        public static string ToStringWithSeparator<TSource>(this IEnumerable<TSource> enumerable, char separator = ',', string? prefix = null, string? postfix = null)
         {
             return enumerable.ToStringWithSeparator((sb, i) => sb.Append($"{i}"), separator, prefix, postfix);
         }
@@ -250,7 +250,7 @@ namespace blueControlAPI.Helper.Extensions
             return enumerable.ToStringWithSeparator((sb, i) => sb.Append($"{i}"), separator, prefix, postfix);
         }
 
-        public static string ToStringWithSeparator<TSource>(this IEnumerable<TSource> enumerable, Action<StringBuilder, TSource> action, char separator, string? prefix = null, string? postfix = null)
+        public static string ToStringWithSeparator<TSource>(this IEnumerable<TSource> enumerable, Action<StringBuilder, TSource> action, char separator = ',', string? prefix = null, string? postfix = null)
         {
             StringBuilder sb;
             if (!enumerable.TryGetNonEnumeratedCount(out var sourceCount))

@@ -294,6 +294,26 @@ public partial class TemplateEngine : ITemplateEngine
 		return template(viewModel, null);
 	}
 
+	/// <summary>
+	/// The Handlebars environment shared by all instances: templates are read below the application data folder.
+	/// </summary>
+	private IHandlebars GetOrCreateHandlebarsEnvironment()
+	{
+		if (_handlebarsEnvironment is { } handlebarsEnvironment)
+			return handlebarsEnvironment;
+		handlebarsEnvironment = Handlebars.Create(new HandlebarsConfiguration
+		{
+			FileSystem = new BasePathRestrictedFileSystem(_appSettingsOptions.Value.ApplicationDataFolder),
+		});
+		HandlebarsHelpers.Register(handlebarsEnvironment);
+		handlebarsEnvironment.RegisterHelper("nl2br", HandlebarsHelperMethods.Nl2Br);
+		handlebarsEnvironment.RegisterHelper("cidUriFor", HandlebarsHelperMethods.CidUriFor);
+		handlebarsEnvironment.RegisterHelper("setSubjectTo", (HandlebarsHelper)HandlebarsHelperMethods.SetSubjectTo);
+		handlebarsEnvironment.RegisterHelper("setSubjectTo", (HandlebarsBlockHelper)HandlebarsHelperMethods.SetSubjectTo);
+		_handlebarsEnvironment = handlebarsEnvironment;
+		return handlebarsEnvironment;
+	}
+
 	private string GetEMailTemplatePath(IHandlebars handlebarsEnvironment, string templateName, Sprache sprache)
 	{
 		BasePathRestrictedFileSystem fileSystem = (BasePathRestrictedFileSystem)handlebarsEnvironment.Configuration.FileSystem;

@@ -32,7 +32,7 @@ public sealed class DoorComponentController : FilteredCollectionControllerBase<I
         IBenutzergruppeBerechtigungenManager berechtigungsManager,
         IFiltrationProvider<Tuerkomponente> filtrationProvider) : base(apiEnvironment, dataManager,
         berechtigungsManager, filtrationProvider,
-        BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerkomponentenAnzeigen)
+        [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerkomponentenAnzeigen])
     {
     }
 

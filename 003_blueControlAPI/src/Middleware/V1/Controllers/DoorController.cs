@@ -22,7 +22,7 @@ public sealed class DoorController : FilteredCollectionControllerBase<ITuerenMan
     public DoorController(IApiEnvironment apiEnvironment, ITuerenManager dataManager,
         IBenutzergruppeBerechtigungenManager berechtigungsManager, IFiltrationProvider<Tuer> filtrationProvider) :
         base(apiEnvironment, dataManager, berechtigungsManager, filtrationProvider,
-            BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen)
+            [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen])
     {
     }
 
