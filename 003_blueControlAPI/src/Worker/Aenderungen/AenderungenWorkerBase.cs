@@ -298,20 +298,32 @@ internal abstract class AenderungenWorkerBase
 
     protected async Task<Dictionary<long, BerechtigungInfo>> GetBerechtigungInfosAsync(IReadOnlyCollection<long> berechtigungIds)
     {
-        var decoratedBerechtigungen = await (
-            from berechtigung in _dbContext.Einzelschliessungen
-            where berechtigungIds.Contains(berechtigung.Id)
-            join person in _dbContext.Personen on berechtigung.PersonId equals person.Id into berechtigungPersonen
-            from person in berechtigungPersonen.DefaultIfEmpty()
-            join schliessmedium in _dbContext.Schliessmedien on berechtigung.SchliessmediumId equals schliessmedium.Id
-            join komponente in _dbContext.Tuerkomponenten on berechtigung.TuerkomponenteId equals komponente.Id into berechtigungKomponenten
-            from komponente in berechtigungKomponenten.DefaultIfEmpty()
-            join gruppe in _dbContext.Berechtigungsgruppen on berechtigung.BerechtigungsgruppeId equals gruppe.Id into berechtigungGruppen
-            from gruppe in berechtigungGruppen.DefaultIfEmpty()
-            select new BerechtigungInfo(berechtigung, gruppe, schliessmedium, person, komponente)
-        ).ToDictionaryAsync(it => it.Berechtigung.Id, it => it);
+        var decoratedBerechtigungen = await _dbContext.Einzelschliessungen
+            .Where(berechtigung => berechtigungIds.Contains(berechtigung.Id))
+            .Select(berechtigung => new BerechtigungInfo
+            {
+                Aktor = berechtigung.Aktor,
+                Berechtigung = berechtigung,
+                Berechtigungsgruppe = berechtigung.Berechtigungsgruppe,
+                Berechtigungsgruppenbaustein = berechtigung.Berechtigungsgruppenbaustein,
+                Person = berechtigung.Schliessmedium.Person,
+                Schliessmedium = berechtigung.Schliessmedium,
+                Tuerkomponente = berechtigung.Aktor.Tuerkomponente,
+                Tuer = berechtigung.Aktor.Tuerkomponente.Tuer,
+                Standort = berechtigung.Aktor.Tuerkomponente.Tuer!.Standort,
+                Tuerart = berechtigung.Aktor.Tuerkomponente.Tuer!.Tuerart,
+                Tuergruppe = berechtigung.Aktor.Tuerkomponente.Tuer!.Tuergruppe,
+            })
+            .ToDictionaryAsync(it => it.Berechtigung.Id, it => it);
         return decoratedBerechtigungen;
     }
+
+    /// <summary>
+    /// Transactions of the given statuses (of the Mandant when given) without the permission
+    /// transactions, which are listed with their permissions.
+    /// </summary>
+    protected IQueryable<Transaktion> GetTransaktionenAenderungenBase(IReadOnlyCollection<TransaktionsStatus> status, Mandant? mandant)
+        => _apiEnvironment.ResolveService<ITransaktionenManager>().GetTransaktionenBaseQuery(true, status, mandant);
 
     protected async Task<TransaktionAenderungInfo> GetTransaktionAenderungInfoAsync(TransaktionDTO item, BerechtigungInfo? berechtigungInfo)
     {
