@@ -47,9 +47,9 @@ namespace blueControlAPI.Helper.Converter
             }
             else
             {
-                // Any non-empty input is marked PartiallyValid, whatever the individual windows
+                // Any non-empty input is marked Valid, whatever the individual windows
                 // contain.
-                var result = new TelteTix.Common.TimeProfile { Valid = TelteTix.Common.TimeProfile.Types.IntervalValiditiy.PartiallyValid };
+                var result = new TelteTix.Common.TimeProfile { Valid = TelteTix.Common.TimeProfile.Types.IntervalValiditiy.Valid };
                 TelteTix.Helper.EnsureCapacity(result.DayTimes, num_DayTimeLists);
                 for (int i = 0; i < num_DayTimeLists; i++)
                 {
