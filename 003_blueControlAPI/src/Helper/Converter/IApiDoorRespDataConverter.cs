@@ -44,4 +44,13 @@ namespace blueControlAPI.Helper.Converter
         public static IApiDoorRespData ConvertToRespData(ushort cmdCode, ReadOnlySpan<byte> data, out int bytesRead)
             => DataParser.ParseRespData(cmdCode, data, out bytesRead);
     }
+
+    /// <summary>
+    /// The response parsing in the form callers use it: as an extension method on the command code.
+    /// </summary>
+    internal static class IApiDoorRespDataConverterExtensions
+    {
+        public static IApiDoorRespData ConvertToRespData(this ushort cmdCode, ReadOnlySpan<byte> data, out int bytesRead)
+            => IApiDoorRespDataConverter.ConvertToRespData(cmdCode, data, out bytesRead);
+    }
 }
