@@ -28,6 +28,13 @@ public class ComTaskTuerkomponentenCollection : IReadOnlyCollection<ComTaskTuerk
         }
     }
 
+    /// <summary>
+    /// An empty collection.
+    /// </summary>
+    public ComTaskTuerkomponentenCollection() : this([])
+    {
+    }
+
     public IEnumerator<ComTaskTuerkomponente> GetEnumerator() => _tuerkomponenten.GetEnumerator();
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() =>

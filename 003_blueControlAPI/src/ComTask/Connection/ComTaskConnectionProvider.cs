@@ -103,14 +103,14 @@ public static partial class ComTaskConnectionProvider
         return zkzManager.EntityQueryBase.AsNoTracking().AsExpandable().Select(zkz => selector.Invoke(zkz, zkz.IpOrHost ?? "", zkz.Port ?? 0));
     }
 
-    public static IQueryable<Tuerkomponente> GetTuerkomponentenNichtDefektNichtImDepotForComServerQueryable(IApiEnvironment apiEnvironment, long kommunikationsgeraetId)
+    public static IQueryable<Tuerkomponente> GetTuerkomponentenNichtDefektNichtImDepotForComServerQueryable(this IApiEnvironment apiEnvironment, long kommunikationsgeraetId)
     {
         return apiEnvironment.DbContext.Tuerkomponenten
             .AsNoTracking()
             .Where(t => t.KommunikationsgeraetId == kommunikationsgeraetId && t.Defekt == false && t.Depot == false);
     }
 
-    public static IQueryable<Tuerkomponente> GetTuerkomponentenNichtDefektNichtImDepotForZkzQueryable(IApiEnvironment apiEnvironment, IEnumerable<long> zkzIds)
+    public static IQueryable<Tuerkomponente> GetTuerkomponentenNichtDefektNichtImDepotForZkzQueryable(this IApiEnvironment apiEnvironment, IEnumerable<long> zkzIds)
     {
         return apiEnvironment.DbContext.Tuerkomponenten
             .AsNoTracking()

@@ -62,7 +62,7 @@ public sealed class CommProgrammiergeraeteWorker :
 
         var systemdaten = new GeraeteSystemdaten()
         {
-            Interface = response.SystemDaten.Interface
+            Interface = (ProgrammiergeraetDTO.GeraeteSystemdatenInterface)response.SystemDaten.Interface
         };
 
         var gerate = new ProgrammiergeraetDTO()
@@ -431,7 +431,7 @@ public sealed class CommProgrammiergeraeteWorker :
         geraeteDetails.EthernetKonfigurationen = result.Response.EthernetConfig.ToDtos();
         geraeteDetails.GeraeteSystemdaten = new GeraeteSystemdaten()
         {
-            Interface = result.Response.SystemDaten.Interface,
+            Interface = (ProgrammiergeraetDTO.GeraeteSystemdatenInterface)result.Response.SystemDaten.Interface,
         };
 
         return geraeteDetails;
@@ -740,10 +740,10 @@ public sealed class CommProgrammiergeraeteWorker :
         var request = SyncBxpRequestFactory.InitializeAfterChangeSystemCommand(
             bxpConnection,
             anlage,
-            eventNotActiveFlag: ereignisModus,
-            lockWithPin: (prg.MitPinSichern, pin),
+            eventNotActiveFlag: (SystemConfig.Types.EventNotActiveFlag)ereignisModus,
+            pinConfig: (prg.MitPinSichern, pin),
             timeZoneConfig: await TimeZoneConfigAsync(),
-            componentBatteryParametersList: componentBatteryParametersList);
+            componentBatteryParameters: componentBatteryParametersList);
 
         return request;
     }

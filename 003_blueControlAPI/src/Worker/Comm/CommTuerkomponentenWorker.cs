@@ -540,7 +540,7 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
     {
         // True only when the hardware can act as a passive cylinder and the component is set to be
         // one.
-        return TuerkomponentenManager.CanBePassiveCylinder(tuerkomponente) == PassiveCylinderModel.CanBePassiveCylinder && tuerkomponente.PassivZylinder;
+        return TuerkomponentenManager.CanBePassiveCylinder(tuerkomponente) == FeatureCheckResult.Supported && tuerkomponente.PassivZylinder;
     }
 
     private static CommTuerkomponenteDTO MapReaderTiConfig(CommTuerkomponenteDTO component, ReaderTiConfig readerTiConfig)

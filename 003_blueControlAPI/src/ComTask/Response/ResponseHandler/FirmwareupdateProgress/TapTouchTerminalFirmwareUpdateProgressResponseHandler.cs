@@ -122,7 +122,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
             await WriteTuerkomponenteAktionAsync(apiEnvironment, Datamodell.DTO.TuerkomponentenAktionDTO.Type.TouchTerminalFirmwareUpdateInstallationFinished, tuerkomponenteId);
 
             // Update database of TouchTerminal
-            if (!string.IsNullOrWhiteSpace(firmwareVersion) && Helper.VersionTriplet.TryParse(firmwareVersion, out var firmwareVersionTriplet))
+            if (!string.IsNullOrWhiteSpace(firmwareVersion) && blueControlAPI.Helper.VersionTriplet.TryParse(firmwareVersion, out var firmwareVersionTriplet))
             {
                 var tuerkomponentenManager = apiEnvironment.ResolveService<ITuerkomponentenManager>();
                 var tuerkomponente = await tuerkomponentenManager.GetByIdAsync(tuerkomponenteId)
