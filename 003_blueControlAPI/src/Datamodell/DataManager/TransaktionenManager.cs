@@ -1,4 +1,8 @@
+using System.Globalization;
 using System.Linq.Expressions;
+using AutoMapper.QueryableExtensions;
+using blueControlAPI.Interface.Worker;
+using LinqKit;
 
 namespace blueControlAPI.Datamodell.DataManager;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using blueControlAPI.ComTask.Helper;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
