@@ -170,8 +170,8 @@ namespace blueControlAPI.Datamodell.DataManager
             // The connection case decides the access type: no activity counts the same as USB, and
             // an IP connection is looked up among the device's stored network configurations.
             switch (connection.ConnectionCase){
-                case Connection.ConnectionOneofCase.NoActivity:
-                case Connection.ConnectionOneofCase.Usb:
+                case Connection.ConnectionOneofCase.None:
+                case Connection.ConnectionOneofCase.ViaUsb:
                     return ProgrammiergeraetKonfigZugriff.Usb;
                 case Connection.ConnectionOneofCase.ViaIp:
                     var konfigs =
