@@ -54,8 +54,9 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tap
             // The returned door component can be null. ComponentId in the record is then null too.
             var tuerkomponente = await _vnBefehleManager.StoreResponseAsync(vnResponse);
 
-            // Maps the oneof result case to VnBefehlResult. SuccessResultData becomes Success, ExecutionErrorCode becomes
-            // ExecutionError, and any other case, including an unset one, becomes InternalError.
+            // Maps the oneof result case to VnBefehlResult. SuccessResultData becomes Success,
+            // ExecutionErrorCode becomes ExecutionError, and any other case, including an unset one,
+            // becomes InternalError.
             var result = vnResponse.Details.ResultCase switch
             {
                 LocalRVnTransaction.ResultOneofCase.SuccessResultData => VnBefehlResult.Success,
