@@ -25,7 +25,7 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.F
         private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents =
             new Dictionary<EventId, IReadOnlySet<int>>
             {
-                [EventId.Firmwareupdate] = new HashSet<int>
+                [EventId.OnlineComponentUpdate] = new HashSet<int>
                 {
                     (int)OnlineComponentFirmwareupdateEventCode.Authorized,
                     (int)OnlineComponentFirmwareupdateEventCode.UploadComplete,

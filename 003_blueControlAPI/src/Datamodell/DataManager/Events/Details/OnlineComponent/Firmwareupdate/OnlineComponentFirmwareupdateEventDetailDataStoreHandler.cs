@@ -22,7 +22,7 @@ public class OnlineComponentFirmwareupdateEventDetailDataStoreHandler(IApiEnviro
     /// </summary>
     private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents = new Dictionary<EventId, IReadOnlySet<int>>
     {
-        { EventId.OnlineComponentUpdateFw, new HashSet<int>
+        { EventId.OnlineComponentUpdate, new HashSet<int>
         {
             (int)OnlineComponentFirmwareupdateEventCode.Authorized,
             (int)OnlineComponentFirmwareupdateEventCode.UploadComplete,

@@ -29,7 +29,7 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.T
         /// </summary>
         private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents = new Dictionary<EventId, IReadOnlySet<int>>()
         {
-            { (EventId)(byte)EventId.ShComponentTime, new HashSet<int>() { 1, 2, 3 } }
+            { (EventId)(byte)EventId.OnlineComponentTime, new HashSet<int>() { 1, 2, 3 } }
         };
         public override IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEventIdsAndCodes => ResponsibleForEvents;
 
