@@ -57,9 +57,9 @@ public class OnlineComponentFirmwareupdateEventDetailDataStoreHandler(IApiEnviro
         if (eventDetail != null)
         {
             var eventOnlineComponentFirmwareupdateDataManager = apiEnvironment.ResolveService<IEventOnlineComponentFirmwareupdateDataManager>();
-            // updateDbSet is false, so this only adds the row to the caller's context. Saving is
-            // left to whoever owns dbContext, and the row commits together with the parent event.
-            await eventOnlineComponentFirmwareupdateDataManager.AddAsync(eventDetail, apiEnvironment.GetUserPrincipal(), updateDbSet: false);
+            // withTransaction is false, so no own transaction is opened and the row commits
+            // together with the parent event in the caller's transaction.
+            await eventOnlineComponentFirmwareupdateDataManager.AddAsync(eventDetail, apiEnvironment.GetUserPrincipal(), withTransaction: false);
         }
 
         // Always returns true, whether or not a detail row was added.
