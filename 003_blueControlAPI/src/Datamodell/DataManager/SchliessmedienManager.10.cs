@@ -33,7 +33,7 @@ public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, Sch
                                 .Distinct();
 
         // ToLookup enumerates the query here, synchronously; the async variant below materializes
-        // with ToListAsyncSafe before grouping.
+        // with SafeToListAsync before grouping.
         ILookup<long, GlobalEnums.TransaktionsStatus> grouped = vnStatusesRaw.ToLookup(i => i.SchliessmediumId, i => i.Transaktionsstatus);
         foreach (var group in grouped)
         {
@@ -60,7 +60,7 @@ public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, Sch
 
         // Materializes asynchronously before grouping, so grouping runs in memory instead of
         // blocking on the query.
-        var rawStatuses = await vnStatusesRaw.ToListAsyncSafe();
+        var rawStatuses = await vnStatusesRaw.SafeToListAsync();
 
         ILookup<long, GlobalEnums.TransaktionsStatus> grouped = rawStatuses.ToLookup(i => i.SchliessmediumId, i => i.Transaktionsstatus);
         foreach (var group in grouped)

@@ -305,7 +305,7 @@ namespace blueControlAPI.Datamodell.DataManager
                          SystemEreignis.SchliessmediumSynchronisiertViaUsbOrBxp,
                          identmedium.LanbeNex.ToString(),
                          principal);
-                    await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.SynchronizedViaUsb, identmedium.Id, principal: principal);
+                    await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.SynchronizedViaUsbOrProgrammingDevice, identmedium.Id, principal: principal);
                     // Runs inside the transaction, unlike the BXP path. A failure while sending
                     // prevents the commit.
                     await SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, checkAuthorization: true);

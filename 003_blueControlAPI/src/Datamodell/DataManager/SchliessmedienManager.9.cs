@@ -174,7 +174,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 }
 
                 await _aktionenManager.LogAktionAsync(
-                    SchliessmediumAktionDTO.Type.Neutralisiert,
+                    SchliessmediumAktionDTO.Type.Neutralized,
                     identmedium.Id,
                     ApiEnvironment.GetUser().ProgrammiergeraetId,
                     null,

@@ -312,10 +312,10 @@ public partial class SchliessmedienManager(IApiEnvironment apiEnvironment)
 	protected override async Task AfterAddingAsync(Schliessmedium entity, IBlueControlPrincipal principal)
 	{
 		ApiEnvironment.ResolveService<ISchliessmedienwechselHistorieManager>()
-			.AddSchliessmediumWechsel(entity.Id, entity.PersonId, depot: entity.Depot);
+			.AddSchliessmediumWechsel(entity.Id, entity.PersonId, prevPersonId: null, depot: entity.Depot);
 
 		await _aktionenManager.LogAktionAsync(
-			SchliessmediumAktionDTO.Type.NeuesSM,
+			SchliessmediumAktionDTO.Type.Added,
 			entity.Id,
 			ApiEnvironment.GetUser().ProgrammiergeraetId,
 			principalOverride: principal);
@@ -363,7 +363,7 @@ public partial class SchliessmedienManager(IApiEnvironment apiEnvironment)
 			im is { Bauform: SchliessmediumDTO.Bauformen.AktiverSchluessel, AkkuRestkapazitaetProzent: not null }), principal);
 		
 		await _aktionenManager.LogAktionAsync(
-			SchliessmediumAktionDTO.Type.NeuesSM,
+			SchliessmediumAktionDTO.Type.Added,
 			identmedien.Select(im => im.Id),
 			ApiEnvironment.GetUser().ProgrammiergeraetId,
 			principalOverride: principal);

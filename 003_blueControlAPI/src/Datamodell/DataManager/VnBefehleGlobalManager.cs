@@ -192,7 +192,7 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
         // by the same AddAsync call within the transaction.
         identmedium.ViralGesperrt = createdEntity.ValidUntil;
         await AddAsync(createdEntity, principal, withTransaction);
-        await schliessmedienAktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.SchliessmediumViralGesperrt, identmedium.Id, principal: principal);
+        await schliessmedienAktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.LockedViral, identmedium.Id, principal: principal);
 
         if (transaction != null)
             await transaction.CommitAsync();
