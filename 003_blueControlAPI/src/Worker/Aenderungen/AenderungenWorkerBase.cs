@@ -199,7 +199,7 @@ internal abstract class AenderungenWorkerBase
                         BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp1 or BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp2 or BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp3 or BerechtigungsArtEinzelschliessung.EinzelschliessungVnZp1 or BerechtigungsArtEinzelschliessung.EinzelschliessungVnZp2 or BerechtigungsArtEinzelschliessung.EinzelschliessungVnZp3 or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel => AenderungsTyp.EinzelschliessungPlusNeg,
                         _ => AenderungsTyp.EinzelschliessungMinusNeg
                     },
-                    _ => itemDto.Typ == AenderungsTyp.Default ? AenderungsTyp.Einzelschliessung : itemDto.Typ
+                    _ => itemDto.Typ == AenderungsTyp.None ? AenderungsTyp.Einzelschliessung : itemDto.Typ
                 };
                 if (!string.IsNullOrWhiteSpace(item.Schliessmediumbezeichnung))
                 {
@@ -298,20 +298,32 @@ internal abstract class AenderungenWorkerBase
 
     protected async Task<Dictionary<long, BerechtigungInfo>> GetBerechtigungInfosAsync(IReadOnlyCollection<long> berechtigungIds)
     {
-        var decoratedBerechtigungen = await (
-            from berechtigung in _dbContext.Einzelschliessungen
-            where berechtigungIds.Contains(berechtigung.Id)
-            join person in _dbContext.Personen on berechtigung.PersonId equals person.Id into berechtigungPersonen
-            from person in berechtigungPersonen.DefaultIfEmpty()
-            join schliessmedium in _dbContext.Schliessmedien on berechtigung.SchliessmediumId equals schliessmedium.Id
-            join komponente in _dbContext.Tuerkomponenten on berechtigung.TuerkomponenteId equals komponente.Id into berechtigungKomponenten
-            from komponente in berechtigungKomponenten.DefaultIfEmpty()
-            join gruppe in _dbContext.Berechtigungsgruppen on berechtigung.BerechtigungsgruppeId equals gruppe.Id into berechtigungGruppen
-            from gruppe in berechtigungGruppen.DefaultIfEmpty()
-            select new BerechtigungInfo(berechtigung, gruppe, schliessmedium, person, komponente)
-        ).ToDictionaryAsync(it => it.Berechtigung.Id, it => it);
+        var decoratedBerechtigungen = await _dbContext.Einzelschliessungen
+            .Where(berechtigung => berechtigungIds.Contains(berechtigung.Id))
+            .Select(berechtigung => new BerechtigungInfo
+            {
+                Aktor = berechtigung.Aktor,
+                Berechtigung = berechtigung,
+                Berechtigungsgruppe = berechtigung.Berechtigungsgruppe,
+                Berechtigungsgruppenbaustein = berechtigung.Berechtigungsgruppenbaustein,
+                Person = berechtigung.Schliessmedium.Person,
+                Schliessmedium = berechtigung.Schliessmedium,
+                Tuerkomponente = berechtigung.Aktor.Tuerkomponente,
+                Tuer = berechtigung.Aktor.Tuerkomponente.Tuer,
+                Standort = berechtigung.Aktor.Tuerkomponente.Tuer!.Standort,
+                Tuerart = berechtigung.Aktor.Tuerkomponente.Tuer!.Tuerart,
+                Tuergruppe = berechtigung.Aktor.Tuerkomponente.Tuer!.Tuergruppe,
+            })
+            .ToDictionaryAsync(it => it.Berechtigung.Id, it => it);
         return decoratedBerechtigungen;
     }
+
+    /// <summary>
+    /// Transactions of the given statuses (of the Mandant when given) without the permission
+    /// transactions, which are listed with their permissions.
+    /// </summary>
+    protected IQueryable<Transaktion> GetTransaktionenAenderungenBase(IReadOnlyCollection<TransaktionsStatus> status, Mandant? mandant)
+        => _apiEnvironment.ResolveService<ITransaktionenManager>().GetTransaktionenBaseQuery(true, status, mandant);
 
     protected async Task<TransaktionAenderungInfo> GetTransaktionAenderungInfoAsync(TransaktionDTO item, BerechtigungInfo? berechtigungInfo)
     {
@@ -324,6 +336,7 @@ internal abstract class AenderungenWorkerBase
             SubTyp = 100,
             EinzelAenderungen = 1,
             TuerId = item.TuerId,
+            AktorId = item.AktorId,
             TuerName = info,
             VnBefehlLocalId = item.VnBefehlLocalId
         };
@@ -356,7 +369,7 @@ internal abstract class AenderungenWorkerBase
 
                 aenderungInfo.Aufbuchung = aenderungInfo.Schliessmedium?.Aufbuchung ?? false;
 
-                if (aenderungInfo.Typ == AenderungsTyp.Default &&
+                if (aenderungInfo.Typ == AenderungsTyp.None &&
                     berechtigung is { Berechtigungsart: { } } &&
                     (aenderungInfo.Aufbuchung || (berechtigungInfo?.Tuerkomponente?.OnlineKomponente ?? false)))
                 {
@@ -461,8 +474,8 @@ internal abstract class AenderungenWorkerBase
 
             case TransaktionsTyp.DownFeiertagSondertag:
                 aenderungInfo.Typ = (item.Transaktionsart == 80)
-                    ? AenderungsTyp.FeiertageSondertagePlus
-                    : AenderungsTyp.FeiertageSondertageMinus;
+                    ? AenderungsTyp.Sondertage
+                    : AenderungsTyp.Feiertage;
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
 
@@ -499,7 +512,7 @@ internal abstract class AenderungenWorkerBase
 
             case TransaktionsTyp.DownSchliessmediumKomplett:
             {
-                aenderungInfo.Typ = item.ZkzId != null ? AenderungsTyp.ZkzSchliessmediumKomplett : AenderungsTyp.SchliessmediumKomplett;
+                aenderungInfo.Typ = item.ZkzId != null ? AenderungsTyp.ZkzIdentmediumStammdaten : AenderungsTyp.SchliessmediumKomplett;
                 aenderungInfo.Schliessmedium = item.SchliessmediumId != null
                     ? await _dbContext.Schliessmedien.FindAsync(item.SchliessmediumId)
                     : null;
@@ -569,7 +582,7 @@ internal abstract class AenderungenWorkerBase
                 return aenderungInfo;
 
             case TransaktionsTyp.InitKomponenteVn:
-                aenderungInfo.Typ = (item.ZkzId != null) ? AenderungsTyp.ZkzInitTuerkomponente : AenderungsTyp.TapInitKomponente;
+                aenderungInfo.Typ = (item.ZkzId != null) ? AenderungsTyp.ZkzInit : AenderungsTyp.TapInit;
                 aenderungInfo.EinzelAenderungen = (item.ZkzId != null) ? 1 : await _dbContext.AufbuchberechtigungZeit.CountAsync();
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
@@ -613,8 +626,8 @@ internal abstract class AenderungenWorkerBase
 
             case TransaktionsTyp.FirmwareupdateVn:
                 aenderungInfo.Typ = item.Transaktionsart == 1
-                    ? AenderungsTyp.FirmwareupdateAbbruch
-                    : (item.ZkzId != null && item.TuerkomponenteId == null) ? AenderungsTyp.ZkzFirmwareupdate : AenderungsTyp.Firmwareupdate;
+                    ? AenderungsTyp.FirmwareupdateTouchTerminal
+                    : (item.ZkzId != null && item.TuerkomponenteId == null) ? AenderungsTyp.FirmwareupdateZkz : AenderungsTyp.Firmwareupdate;
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
 
@@ -660,7 +673,7 @@ internal abstract class AenderungenWorkerBase
                 return aenderungInfo;
 
             case TransaktionsTyp.ZkzDeActivateServiceMode:
-                aenderungInfo.Typ = string.IsNullOrEmpty(daten) || daten.Length == 0 || daten == "deactivate" ? AenderungsTyp.ZkzDeactivateServiceMode : AenderungsTyp.ZkzInitMainModule;
+                aenderungInfo.Typ = string.IsNullOrEmpty(daten) || daten.Length == 0 || daten == "deactivate" ? AenderungsTyp.ZkzServiceModeDeactivated : AenderungsTyp.ZkzServiceModeActivated;
                 aenderungInfo.Info1 = daten;
                 return aenderungInfo;
 
