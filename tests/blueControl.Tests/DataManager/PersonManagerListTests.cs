@@ -7,6 +7,7 @@ using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
+using blueControlAPI.Datamodell.Mappings;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Authentication;
 using blueControlAPI.Helper.DbColumnEncryption.Providers;
@@ -55,24 +56,36 @@ public sealed class PersonManagerListTests : IAsyncLifetime
 
         var services = new ServiceCollection();
         services.AddSingleton(TimeProvider.System);
+        services.AddSingleton<ILoggerFactory>(NullLoggerFactory.Instance);
+        services.AddScoped<ISystemeinstellungenManager, SystemeinstellungenManager>();
         services.AddScoped<IApiEnvironment>(sp => _apiEnvironment);
         _services = services.BuildServiceProvider();
         _apiEnvironment = new TestApiEnvironment(_dbContext, mapper, _services);
 
-        var einkauf = new Abteilung { Bezeichnung = "Einkauf" };
-        var vertrieb = new Abteilung { Bezeichnung = "Vertrieb" };
+        var einkauf = new Abteilung { Bezeichnung = "Einkauf", Beschreibung = "" };
+        var vertrieb = new Abteilung { Bezeichnung = "Vertrieb", Beschreibung = "" };
         _dbContext.Abteilungen.AddRange(einkauf, vertrieb);
         await _dbContext.SaveChangesAsync();
         _einkaufId = einkauf.Id;
         _vertriebId = vertrieb.Id;
 
         _dbContext.Personen.AddRange(
-            new Person { Vorname = "Anna", Nachname = "Zeller", Personalnummer = "3", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Normal },
-            new Person { Vorname = "Bernd", Nachname = "Albrecht", Personalnummer = "1", AbteilungId = _einkaufId, Personenart = PersonDTO.Personenarten.Normal },
-            new Person { Vorname = "Clara", Nachname = "Meier", Personalnummer = "2", AbteilungId = _vertriebId, Personenart = PersonDTO.Personenarten.Normal },
-            new Person { Vorname = "Dora", Nachname = "Ohne", Personalnummer = "4", AbteilungId = null, Personenart = PersonDTO.Personenarten.Normal });
+            NewPerson("Anna", "Zeller", "3", _einkaufId),
+            NewPerson("Bernd", "Albrecht", "1", _einkaufId),
+            NewPerson("Clara", "Meier", "2", _vertriebId),
+            NewPerson("Dora", "Ohne", "4", null));
         await _dbContext.SaveChangesAsync();
         _dbContext.ChangeTracker.Clear();
+    }
+
+    private static Person NewPerson(string vorname, string nachname, string personalnummer, long? abteilungId)
+    {
+        var person = new Person { Vorname = vorname, Nachname = nachname, Personalnummer = personalnummer, AbteilungId = abteilungId, Personenart = PersonDTO.Personenarten.Normal };
+        // The model makes every text column of the person required (nullable reference types are on);
+        // the columns this test does not use get empty text.
+        foreach (var property in typeof(Person).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite && p.GetValue(person) == null))
+            property.SetValue(person, "");
+        return person;
     }
 
     public async Task DisposeAsync()
