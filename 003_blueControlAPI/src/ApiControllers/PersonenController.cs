@@ -29,7 +29,7 @@ namespace blueControlAPI.ApiControllers;
 [ApiController]
 [Route("api/personen")]
 public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jtm)
-    : CRUDController<Person, PersonDTO>(apiEnv, jtm, BerechtigungsobjektId.PersonenHinzufuegen, BerechtigungsobjektId.PersonenAnzeigen, BerechtigungsobjektId.PersonenBearbeiten, BerechtigungsobjektId.PersonenLoeschen)
+    : CRUDController<Person, PersonDTO>(apiEnv, jtm, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenHinzufuegen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenAnzeigen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenBearbeiten, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenLoeschen)
 {
     protected override JsonTypeInfo<PersonDTO> TypeInfoSingleResult => SerializerContext.PersonDTO;
 

@@ -103,7 +103,7 @@ namespace blueControlAPI.ApiControllers
             // case differs counts as a duplicate therefore depends on the column's collation. Only
             // the id of a matching row is fetched.
             var element = await DataManager.EntityDbSet.GetIdWithFilterAsync(
-                e => e.Bezeichnung == query.QueriedValue, cancellationToken);
+                e => e.Bezeichnung == query.QueriedValue, cancellationToken: cancellationToken);
 
             // The response echoes the queried value together with whether a matching id was found.
             return UniqueCheckResultDTO
