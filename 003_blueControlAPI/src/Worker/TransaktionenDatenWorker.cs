@@ -1,4 +1,5 @@
 using System.Buffers;
+using System.Buffers.Binary;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using AutoMapper;
@@ -217,6 +218,83 @@ internal sealed partial class TransaktionenDatenWorker
         }
 
         return (true, pgCommandList);
+    }
+
+    /// <summary>
+    /// Erzeugt das Schreibkommando für eine Komponenten-Einstellung. Der Wert der
+    /// <see cref="DownKomponenteTransaktionsArt"/> ist die Adresse der Einstellung in den
+    /// Applikationsdaten der Komponente (BatteryConfig: in den Gerätedaten). Der Wert kommt aus der
+    /// Komponente, beim Zeitzonen-Offset und beim Batterietyp aus den Transaktionsdaten. Eine Art
+    /// ohne bekannte Kodierung ergibt, wie der default-Fall oben, kein Kommando.
+    /// </summary>
+    static Task<List<PgCommand>> ErzeugeKomponenteCommandDatenAsync(Transaktion trans, TuerkomponenteDTO tuerkompDto, IApiEnvironment apiEnvironment, ITuerkomponentenManager tkManager)
+    {
+        var art = (DownKomponenteTransaktionsArt)trans.TransaktionsArt;
+        var datenMatch = KomponentCommandDatenRegex().Match(trans.Daten ?? string.Empty);
+        var newValue = datenMatch.Success ? datenMatch.Groups[NewValueGroup].Value : string.Empty;
+
+        byte[]? data = art switch
+        {
+            DownKomponenteTransaktionsArt.AnzahlVerwendeteAktoren => U8(tuerkompDto.AnzahlVerwendeteAktoren),
+            DownKomponenteTransaktionsArt.MitAkustischerSignalisierung => U8(tuerkompDto.MitAkustischerSignalisierung),
+            DownKomponenteTransaktionsArt.EmaAngebunden => U8(tuerkompDto is { EmaKomponente: true, Betriebsart: TuerkomponenteDTO.Betriebsarten.EmaBerechtigung }),
+            DownKomponenteTransaktionsArt.Dauerfreigabe => U8(tuerkompDto.MitDauerfreigabe),
+            DownKomponenteTransaktionsArt.PraesenzberechtigungAktiv => U8(tuerkompDto.Betriebsart == TuerkomponenteDTO.Betriebsarten.Praesenzberechtigung),
+            DownKomponenteTransaktionsArt.BatterieManagement => U8(tuerkompDto.MitBatteriemanagement),
+            DownKomponenteTransaktionsArt.PassivZylinder => U8(tuerkompDto.PassivZylinder),
+            DownKomponenteTransaktionsArt.DisableGueltigBis => U8(tuerkompDto.DisableGueltigBis),
+            DownKomponenteTransaktionsArt.SupportAccessWithVersionControl => U8(tuerkompDto.Hotelkomponente),
+            DownKomponenteTransaktionsArt.DisableGueltigBisFuerPoweradapterschliessung => U8(tuerkompDto.DisableGueltigBisFuerPoweradapterschliessung),
+            DownKomponenteTransaktionsArt.UseKeyUnlockTime => U8(tuerkompDto.UseKeyUnlockTime),
+            // Freigabezeiten in Sekunden, auf der Komponente in ms
+            DownKomponenteTransaktionsArt.Freigabezeit => U16((tuerkompDto.Freigabezeit ?? 0) * 1000L),
+            DownKomponenteTransaktionsArt.Freigabezeit2 => U16((tuerkompDto.Freigabezeit2 ?? 0) * 1000L),
+            // Präsenzzeit in Sekunden zählt nur bei Präsenzberechtigung, sonst 1000 ms
+            DownKomponenteTransaktionsArt.Praesenzzeit => U16(tuerkompDto.Betriebsart == TuerkomponenteDTO.Betriebsarten.Praesenzberechtigung && tuerkompDto.Praesenzzeit is { } praesenzzeit ? praesenzzeit * 1000L : 1000),
+            DownKomponenteTransaktionsArt.DfgRelativeAbschaltzeit => U16(tuerkompDto.DfgRelativeAbschaltzeit ?? 0),
+            DownKomponenteTransaktionsArt.DfgPraesenzNachlaufzeit => U8(tuerkompDto.DfgPraesenzNachlaufzeit),
+            DownKomponenteTransaktionsArt.DfgPraesenzSignalInterval => U8(tuerkompDto.DfgPraesenzSignalInterval),
+            DownKomponenteTransaktionsArt.DfgUseCalendar => U8(tuerkompDto.DfgKalenderId is not null),
+            DownKomponenteTransaktionsArt.EmaUmschaltungPraesenzzeit => U16(tuerkompDto.EmaUmschaltungPraesenzzeitMs ?? 0),
+            DownKomponenteTransaktionsArt.EmaPulslaenge => U16(tuerkompDto.EmaPulslaengeMs ?? 0),
+            DownKomponenteTransaktionsArt.EmaUmschaltzeit => U16(tuerkompDto.EmaUmschaltzeitMs ?? 0),
+            // Zeitzonen-Offset in Minuten (i16), als Dezimalzahl in den Transaktionsdaten
+            DownKomponenteTransaktionsArt.ZeitzonenOffset when short.TryParse(newValue, out var offsetMinuten) => I16(offsetMinuten),
+            // Ereignisse aus: Zutrittsereignisse nicht protokollieren
+            DownKomponenteTransaktionsArt.EreignisseAus => U8(!tuerkompDto.EreignisseAus),
+            DownKomponenteTransaktionsArt.EreignissetransportVn => U8(tuerkompDto.EreignisseTransport),
+            DownKomponenteTransaktionsArt.FreieSchrankwahlAutoOpenOrLockRelativeMinutes => U16(tuerkompDto.FreieSchrankwahlAutoOpenOrLockRelativeMinutes ?? 0),
+            DownKomponenteTransaktionsArt.FreieSchrankwahlDisplayIntervalSeconds => U8(tuerkompDto.FreieSchrankwahlDisplayIntervalSeconds),
+            DownKomponenteTransaktionsArt.BatteryConfig when byte.TryParse(newValue, out var batterietypId) => [batterietypId],
+            _ => null,
+        };
+
+        if (data is null)
+        {
+            // kein Kommando für diese Einstellung
+            return Task.FromResult(new List<PgCommand>());
+        }
+
+        IApiDoorCmdData dataCommand = art == DownKomponenteTransaktionsArt.BatteryConfig
+            ? new WriteDeviceData.CmdData { ByteOffset = (ushort)art, Data = data }
+            : new WriteAppData.CmdData { ByteOffset = (ushort)art, Data = data };
+        return Task.FromResult(new List<PgCommand> { new() { DataCommand = dataCommand } });
+
+        static byte[] U8(object? value) => [value switch { bool b => (byte)(b ? 1 : 0), byte by => by, int i => byte.CreateSaturating(i), _ => 0 }];
+
+        static byte[] U16(long value)
+        {
+            var bytes = new byte[2];
+            BinaryPrimitives.WriteUInt16LittleEndian(bytes, ushort.CreateSaturating(value));
+            return bytes;
+        }
+
+        static byte[] I16(short value)
+        {
+            var bytes = new byte[2];
+            BinaryPrimitives.WriteInt16LittleEndian(bytes, value);
+            return bytes;
+        }
     }
 
     static async Task<StandardList> GetPermissionsActuatorListFromAktorAsync(Transaktion trans, ApiDbContext dbContext, TuerkomponenteDTO tuerkompDto)
