@@ -69,7 +69,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 return null;
 
             var lizenzdto = Mapper.Map<LizenzDTO>(result);
-            lizenzdto.DecryptLicenceAndAddModulwert(_systemnummerDb);
+            LicenceHelper.DecryptLicenceAndAddModulwert(lizenzdto, _systemnummerDb);
             return lizenzdto;
         }
 
@@ -90,7 +90,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 return null;
 
             var lizenzdto = Mapper.Map<LizenzDTO?>(result);
-            lizenzdto.DecryptLicenceAndAddModulwert(_systemnummerDb);
+            LicenceHelper.DecryptLicenceAndAddModulwert(lizenzdto, _systemnummerDb);
             return lizenzdto;
         }
 
@@ -168,7 +168,7 @@ namespace blueControlAPI.Datamodell.DataManager
             #region Lizenzschlüssel entschlüsseln
 
             foreach (var licenceDto in objects)
-                licenceDto.DecryptLicenceAndAddModulwert(_systemnummerDb);
+                LicenceHelper.DecryptLicenceAndAddModulwert(licenceDto, _systemnummerDb);
 
             #endregion
 
@@ -635,13 +635,13 @@ namespace blueControlAPI.Datamodell.DataManager
             var nummerLoc = LizenzDTO.GetModulnummernUebersetzungKey(entity.Modulnummer);
             // A known module uses its translation key with the "@@" prefix; otherwise the raw enum
             // name is used.
-            return string.IsNullOrWhiteSpace(nummerLoc) ? entity.Modulnummer.GetName() ?? "" : "@@" + nummerLoc;
+            return string.IsNullOrWhiteSpace(nummerLoc) ? Enum.GetName(entity.Modulnummer) ?? "" : "@@" + nummerLoc;
 
         }
 
         protected override LizenzDTO HydrateDto(LizenzDTO lizenzDto)
         {
-            lizenzDto.DecryptLicenceAndAddModulwert(_systemnummerDb);
+            LicenceHelper.DecryptLicenceAndAddModulwert(lizenzDto, _systemnummerDb);
             return lizenzDto;
         }
 

@@ -5,6 +5,7 @@ using blueControlAPI.Anlagenverwaltung.Datamodell.DTO;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Helper;
+using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Interface.DataManager;
 using Microsoft.EntityFrameworkCore;
@@ -34,8 +35,8 @@ public class AvLizenzenManager : IAvLizenzenManager
 		AvLizenzDTO value = GetLizenzByModulnummer(LizenzDTO.Modulnummern.Anlagenverwaltung);
 		// With no licence record the key is null, so the split gives null and the module counts as
 		// inactive. It is active only when the module value is above zero.
-		string[] source = (value?.Lizenzkey).TrySplitModulKey();
-		return source != null && source.GetModulwert() > 0;
+		string[] source = LicenceHelper.TrySplitModulKey(value?.Lizenzkey);
+		return source != null && LicenceHelper.GetModulwert(source) > 0;
 	}
 
 	public AvLizenz GetById(long id)
@@ -56,7 +57,7 @@ public class AvLizenzenManager : IAvLizenzenManager
 			return null;
 		}
 		AvLizenzDTO avLizenzDTO = mapper.Map<AvLizenzDTO>(avLizenz);
-		avLizenzDTO.DecryptLicenceAndAddModulwert();
+		LicenceHelper.DecryptLicenceAndAddModulwert(avLizenzDTO);
 		return avLizenzDTO;
 	}
 
@@ -69,7 +70,7 @@ public class AvLizenzenManager : IAvLizenzenManager
 		{
 			return null;
 		}
-		value.DecryptLicenceAndAddModulwert();
+		LicenceHelper.DecryptLicenceAndAddModulwert(value);
 		return value;
 	}
 
@@ -80,7 +81,7 @@ public class AvLizenzenManager : IAvLizenzenManager
 		{
 			return null;
 		}
-		value.DecryptLicenceAndAddModulwert();
+		LicenceHelper.DecryptLicenceAndAddModulwert(value);
 		return value;
 	}
 
@@ -92,7 +93,7 @@ public class AvLizenzenManager : IAvLizenzenManager
 		{
 			// Paging and mapping carry the stored ciphertext, so each item is decrypted before it
 			// is returned.
-			datum.DecryptLicenceAndAddModulwert();
+			LicenceHelper.DecryptLicenceAndAddModulwert(datum);
 		}
 		return pagedResult;
 	}
@@ -105,17 +106,17 @@ public class AvLizenzenManager : IAvLizenzenManager
 		}
 		// Checks run in the order module number, id, then module value, and the first failure
 		// decides the exception.
-		string[] lizenzKeys = entity.Lizenzkey.SplitBasicOrModulKey();
-		LizenzDTO.Modulnummern modulnummer = lizenzKeys.GetModulnummer();
+		string[] lizenzKeys = LicenceHelper.SplitBasicOrModulKey(entity.Lizenzkey);
+		LizenzDTO.Modulnummern modulnummer = LicenceHelper.GetModulnummer(lizenzKeys);
 		if (LizenzDTO.Modulnummern.Anlagenverwaltung != modulnummer)
 		{
 			throw new LicenceWrongModulnummer();
 		}
-		if (!lizenzKeys.CheckLicenceId(lizenzKeys.GetFortlaufendeOderSystemnummer()))
+		if (!LicenceHelper.CheckLicenceId(lizenzKeys, LicenceHelper.GetFortlaufendeOderSystemnummer(lizenzKeys)))
 		{
 			throw new LicenceWrongId();
 		}
-		if (!modulnummer.CheckModulwert(lizenzKeys.GetModulwert()))
+		if (!LicenceHelper.CheckModulwert(modulnummer, LicenceHelper.GetModulwert(lizenzKeys)))
 		{
 			throw new LicenceWrongModulwert();
 		}
@@ -129,13 +130,13 @@ public class AvLizenzenManager : IAvLizenzenManager
 			// A new record gets its own 16-character init vector, which is stored with it and
 			// reused for later encryption.
 			avLizenz2.InitVector = LicenceHelper.GenerateRandomString(16);
-			avLizenz2.Lizenzkey = entity.Lizenzkey.EncryptLicence(avLizenz2.InitVector);
+			avLizenz2.Lizenzkey = LicenceHelper.EncryptLicence(entity.Lizenzkey, avLizenz2.InitVector);
 			avDbContext.Lizenzen.Add(avLizenz2);
 		}
 		else
 		{
 			// The existing record keeps its stored init vector.
-			avLizenz.Lizenzkey = ((entity.Lizenzkey ?? "").EncryptLicence(avLizenz.InitVector ?? ""));
+			avLizenz.Lizenzkey = (LicenceHelper.EncryptLicence(entity.Lizenzkey ?? "", avLizenz.InitVector ?? ""));
 			avDbContext.Lizenzen.Update(avLizenz);
 		}
 		avDbContext.SaveChanges(principal);
