@@ -11,7 +11,6 @@ using blueControlAPI.Interface.Helper.Authentication;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
-using SortDirection = blueControlAPI.Helper.Filter.SortDirection;
 
 #endregion
 
