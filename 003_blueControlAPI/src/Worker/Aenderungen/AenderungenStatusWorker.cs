@@ -50,7 +50,7 @@ namespace blueControlAPI.Worker.Aenderungen;
       // than the enum order.
       var allAenderungenSorted = allAenderungen.SortItemsByLocalizedProperty(item => AenderungsTypUebersetzen(item.Typ, _apiEnvironment.Loc), queryParameters, "Typ");
 
-      var result = allAenderungenSorted.Slice(queryParameters.Page, queryParameters.PageSize, queryParameters.SortBy, queryParameters.Sort);
+      var result = PagedResult.Slice(allAenderungenSorted, queryParameters.Page, queryParameters.PageSize, queryParameters.SortBy, queryParameters.Sort);
       // MaxAenderungen caps the entries on the returned page after slicing. The total count still
       // reports the full filtered number.
       var pagedResult = new PagedResult<AenderungStatusDTO>(result.list.Take(managerParameters.MaxAenderungen), queryParameters.Page, queryParameters.PageSize, result.totalCount);
@@ -164,6 +164,33 @@ namespace blueControlAPI.Worker.Aenderungen;
         return false;
 
       return true;
+    }
+
+    /// <summary>
+    /// Permission changes of the status list: every permission with its permission transactions in
+    /// <see cref="ValidTransaktionStatus"/>, filtered like the transaction changes.
+    /// </summary>
+    private async Task<List<AenderungStatusDTO>> GetPermissionChangesAsync(Dictionary<long, AufbuchleserInfoDTO> aktorIdAufbuchleserDictionary, StatusListManagerParameters managerParameters, StatusListQueryParameters queryParameters)
+    {
+      return await GetPermissionChangesAsync(aktorIdAufbuchleserDictionary, _dbContext.Einzelschliessungen
+                                                                                .Join(_dbContext.Transaktionen.Where(transaktion => transaktion.Transaktionstyp == TransaktionsTyp.DownBerechtigung && ValidTransaktionStatus.Contains(transaktion.Transaktionsstatus)),
+                                                                                      berecht => (long?)berecht.Id, transaktion => transaktion.BerechtigungId, (berecht, transaktion) => new { berecht, transaktion })
+                                                                                .LeftJoin(_dbContext.Programmiergeraete, t => t.transaktion.TransportiertId, programmiergeraet => programmiergeraet.LanbeNex, (t, programmiergeraet) => new { t.berecht, t.transaktion, programmiergeraet })
+                                                                                .IfNotEmptyThenWhere(  queryParameters.Programmiergeraete, (IReadOnlyCollection<long> programmiergeraete) => t => t.transaktion.Transport == TransaktionsTransport.Programmiergeraet && programmiergeraete.Contains(t.programmiergeraet.Id))
+                                                                                .IfNotEmptyThenWhere(  queryParameters.Personen, (IReadOnlyCollection<long> personen) => t => personen.Contains(t.berecht.Schliessmedium.PersonId ?? 0))
+                                                                                .IfNotEmptyThenWhere(  queryParameters.Tueren, (IReadOnlyCollection<long> tueren) => t => t.berecht.Aktor.Tuerkomponente.TuerId != null && tueren.Contains(t.berecht.Aktor.Tuerkomponente.TuerId.Value))
+                                                                                .IfNotEmptyThenWhere(  queryParameters.TuerNrVon, (string tuerNrVon) => t => t.berecht.Aktor.Tuerkomponente.Tuer.Tuernummer != null && t.berecht.Aktor.Tuerkomponente.Tuer.Tuernummer >= Convert.ToInt32(tuerNrVon, System.Globalization.CultureInfo.CurrentCulture))
+                                                                                .IfNotEmptyThenWhere(  queryParameters.TuerNrBis, (string tuerNrBis) => t => t.berecht.Aktor.Tuerkomponente.Tuer.Tuernummer != null && t.berecht.Aktor.Tuerkomponente.Tuer.Tuernummer <= Convert.ToInt32(tuerNrBis, System.Globalization.CultureInfo.CurrentCulture))
+                                                                                .IfNotEmptyThenWhere(  queryParameters.Tuergruppen, (IReadOnlyCollection<long> tuergruppen) => t => tuergruppen.Contains(t.berecht.Aktor.Tuerkomponente.Tuer.TuergruppeId.Value))
+                                                                                .IfNotEmptyThenWhere(  queryParameters.Standorte, (IReadOnlyCollection<long> standorte) => t => standorte.Contains(t.berecht.Aktor.Tuerkomponente.Tuer.StandortId))
+                                                                                .IfWhere(      queryParameters.Benutzer.Count > 0 && !queryParameters.Benutzer.Contains(-1), () => t => t.berecht.GeaendertBenutzerId != null && queryParameters.Benutzer.Contains(t.berecht.GeaendertBenutzerId.Value))
+                                                                                .LeftJoin(_dbContext.Benutzer,
+                                                                                        t => t.berecht.GeaendertBenutzerId,
+                                                                                        benutzerdb => benutzerdb.Id,
+                                                                                        (t, benutzerdb) => new { t.berecht, t.transaktion, t.programmiergeraet, benutzerdb })
+                                                                                .IfHasValueThenWhere(  managerParameters.AngelegtVon, (tempDateStart) => it => it.transaktion.Geaendert >= tempDateStart.AddSeconds(-2))
+                                                                                .IfHasValueThenWhere(  managerParameters.AngelegtBis, (tempDateEnd) => it => it.transaktion.Geaendert <= tempDateEnd.AddSeconds(2))
+                                                                                .AsQueryableFactory(t => t.berecht, t => t.benutzerdb, t => t.transaktion, t => t.programmiergeraet));
     }
 
     private async Task<List<AenderungStatusDTO>> GetPermissionChangesAsync(Dictionary<long, AufbuchleserInfoDTO> aktorIdAufbuchleserDictionary, IQueryableFactory<Einzelschliessung, Benutzer, Transaktion, Programmiergeraet> queryableFactory)
