@@ -33,6 +33,7 @@ namespace blueControlAPI.Datamodell.Mappings
             LockingMedia();
             SystemData();
             UserHolidayLicence();
+            DataManagerEntities();
 
             //Quelle Ziel
             //damit kann ich von Person nach PersonDTO mappen,aber nicht die navigation Properties , um die kümmer ich mich aber mit dem Options - der ist nämlich bidirektional
