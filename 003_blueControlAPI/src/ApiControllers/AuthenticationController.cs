@@ -155,7 +155,7 @@ namespace blueControlAPI.ApiControllers
         public async Task<NoContent> LogoutAsync(bool byInactivity = false, bool logoutAll = false)
         {
             // Inactivity logouts are recorded as a separate system event from manual logouts.
-            var systemEreignis = byInactivity ? SystemEreignis.UserLoggedOffByInactivity : SystemEreignis.UserLoggedOff;
+            var systemEreignis = byInactivity ? SystemEreignis.BenutzerLogoutAuto : SystemEreignis.BenutzerLogout;
 
             await _authWorker.LogoutAsync(systemEreignis, (string)Request.Headers.Authorization, this.ApiEnvironment.GetUserPrincipal(), logoutAll);
 

@@ -46,7 +46,7 @@ public sealed class BackupDatabaseController : FrontendControllerBase
         bool backupAv = ApiEnvironment.GetAnlagenId() == 1L;
         // Two steps only when site 1 is being backed up, because only that site also backs up the
         // secondary database; otherwise there is a single step.
-        ProgressStep progressStep = new(totalSteps: backupAv ? 2 : 1, curStep: 0, message: ApiEnvironment.Loc.ValueForKey(L10n.Datensicherung));
+        ProgressStep progressStep = new(TotalSteps: backupAv ? 2 : 1, CurrentStep: 0, Message: ApiEnvironment.Loc.ValueForKey(L10n.Datensicherung));
         // Sent before the backup starts so clients show progress at step 0 while the possibly long
         // backup runs.
         await _messageBroker.SendProgress(progressStep);
@@ -81,7 +81,7 @@ public sealed class BackupDatabaseController : FrontendControllerBase
     {
         // Zero total steps with current step 1 gives a step with no fixed count, since the folder
         // check is a single operation.
-        ProgressStep progressStep = new(totalSteps: 0, curStep: 1, message: ApiEnvironment.Loc.ValueForKey(L10n.Datensicherung));
+        ProgressStep progressStep = new(TotalSteps: 0, CurrentStep: 1, Message: ApiEnvironment.Loc.ValueForKey(L10n.Datensicherung));
         await _messageBroker.SendProgress(progressStep);
 
         // Throws if the path cannot be accessed or written, so reaching the next line means the

@@ -108,7 +108,7 @@ public sealed class EntraIdController : FrontendControllerBase
             throw new ObjectIsNull();
         }
 
-        await _entraIdVerbindungenManager.UpdateAsync(id, entity, userPrincipal: ApiEnvironment.GetUserPrincipal());
+        await _entraIdVerbindungenManager.UpdateAsync(id, entity, false, ApiEnvironment.GetUserPrincipal());
 
         return TypedResults.NoContent();
     }
@@ -125,7 +125,7 @@ public sealed class EntraIdController : FrontendControllerBase
             throw new ObjectIsNull();
         }
 
-        await _entraIdVerbindungenManager.UpdateAsync(id, entity, userPrincipal: ApiEnvironment.GetUserPrincipal());
+        await _entraIdVerbindungenManager.UpdateAsync(id, entity, false, ApiEnvironment.GetUserPrincipal());
 
         return TypedResults.NoContent();
     }
@@ -160,7 +160,7 @@ public sealed class EntraIdController : FrontendControllerBase
                     new($"This requires an active {LizenzDTO.Modulnummern.BlueConnect}-module") { Data = { { "{BlueConnect}", $"{LizenzDTO.Modulnummern.BlueConnect}" } } };
                 StandardErrorDto dto = new(licenceWrongModulwertException, ApiEnvironment.ResolveService<IStringLocalizer<L10n>>());
 
-                return dto.Forbid(SerializerContext.StandardErrorDto);
+                return TypedResults.Forbid(dto, SerializerContext.StandardErrorDto);
             }
         }
 
@@ -168,7 +168,7 @@ public sealed class EntraIdController : FrontendControllerBase
         // other fields stay as they are stored.
         entity.Active = active;
 
-        await _entraIdVerbindungenManager.UpdateAsync(id, entity, userPrincipal: ApiEnvironment.GetUserPrincipal());
+        await _entraIdVerbindungenManager.UpdateAsync(id, entity, false, ApiEnvironment.GetUserPrincipal());
         // The connection is read again after saving so the response shows the stored state rather
         // than the object changed here.
         EntraIdVerbindungDTO? returnDto = await _entraIdVerbindungenManager.GetByIdDtoAsync(id);

@@ -140,7 +140,7 @@ public sealed class LizenzenController : FrontendControllerBase
             return TypedResults.Forbid();
         }
 
-        if (lizenz.Modulnummer == LizenzDTO.Modulnummern.Basissoftware)
+        if (lizenz.Modulnummer == LizenzDTO.Modulnummern.Basislizenz)
         {
             _manager.CheckBasisKey(lizenz.Lizenzkey!, lizenz.Systemnummer!);
         }

@@ -98,7 +98,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
 
 
         // The Location header points to GetById for the new id.
-        return Created(Url.Action("GetById", new { id = dto.Id }), dto, TypeInfoSingleResult);
+        return TypedResultsMethods.Created(Url.Action("GetById", new { id = dto.Id }), dto, TypeInfoSingleResult);
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         var dto = await jud.SchliessmediumInitialisierenVnAsync(entityDTO, ApiEnvironment.GetUserPrincipal());
 
 
-        return Created(Url.Action("GetById", new { id = dto.Id }), dto, TypeInfoSingleResult);
+        return TypedResultsMethods.Created(Url.Action("GetById", new { id = dto.Id }), dto, TypeInfoSingleResult);
     }
 
     [HttpGet(Order = 1)]

@@ -147,7 +147,7 @@ namespace blueControlAPI.ApiControllers
             }
 
             currentSystemeinstellungenDto = ApiEnvironment.Mapper.Map(passwortrichtlinien, currentSystemeinstellungenDto);
-            await _systemeinstellungenManager.UpdateAsync(currentSystemeinstellungenDto.Id, currentSystemeinstellungenDto, systemUserPrincipal: ApiEnvironment.GetSystemUserPrincipal());
+            await _systemeinstellungenManager.UpdateAsync(currentSystemeinstellungenDto.Id, currentSystemeinstellungenDto, false, ApiEnvironment.GetSystemUserPrincipal());
 
             return TypedResults.NoContent();
         }

@@ -112,9 +112,9 @@ namespace blueControlAPI.ApiControllers
             // manager assigned.
             TuerkomponenteDTO retTuerkomponenteDTO = await this._onlineTuerkomponentenManager.AddOnlineTuerkomponenteAsync(onlineTuerkomponente);
             return TypedResults.Created(
-                url: this.Url.Action("GetById", new { controller = "tuerkomponenten", id = retTuerkomponenteDTO.Id}),
+                uri: this.Url.Action("GetById", new { controller = "tuerkomponenten", id = retTuerkomponenteDTO.Id}),
                 value: retTuerkomponenteDTO,
-                context: SerializerContext.TuerkomponenteDTO);
+                jsonTypeInfo: SerializerContext.TuerkomponenteDTO);
         }
 
         /// <summary>

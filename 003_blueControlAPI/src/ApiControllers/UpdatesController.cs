@@ -134,7 +134,7 @@ public partial class UpdatesController(
     [CheckBerechtigung(BerechtigungsobjektId.EinstellungenFirmwareupdates)]
     public async Task<NoContent> DismissUpdateAlarmsAsync()
     {
-        var openAlarms = await alarmeManager.GetAlarmeAsync(new(Alarmtypen.NewVersionAvailable), isAlarmOpen: false);
+        var openAlarms = await alarmeManager.GetAlarmeAsync([Alarmtypen.NewVersionAvailable], null, null, false);
         if (openAlarms.Count > 1)
         {
             LogMultipleOpenUpdateAlarms(openAlarms.Count);

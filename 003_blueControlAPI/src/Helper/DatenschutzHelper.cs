@@ -62,7 +62,7 @@ public class DatenschutzHelper : IDatenschutzHelper
             // throws, the next call tries again.
             bxp.DataPrivacyActive = datenschutzmodulIsActive;
             
-            await _programmiergeraeteManager.UpdateAsync(bxp.Id, bxp, userPrincipal: _apiEnvironment.GetUserPrincipal());
+            await _programmiergeraeteManager.UpdateAsync(bxp.Id, bxp, false, _apiEnvironment.GetUserPrincipal());
         }
     }
 }
