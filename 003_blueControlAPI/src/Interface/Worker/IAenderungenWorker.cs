@@ -30,7 +30,7 @@ public interface IAenderungenWorker
     /// </remarks>
     Task<AenderungsResult> GetItemsAsync(ListManagerParameters managerParameters, ListQueryParameters queryParameters);
 
-    (IReadOnlyList<TransaktionsStatus> listStatus, bool filterNurOfflineSchliessmedien) GetTransaktionStatusFilter(TransaktionsFilter filter, bool nurOfflineSchliessmedien);
+    (IReadOnlyList<TransaktionsStatus> TransaktionsStatus, bool OhneBerechtigungen) GetTransaktionStatusFilter(TransaktionsFilter filter, bool nurOfflineSchliessmedien = false);
 
     /// <summary>
     /// Gibt eine Liste mit allen Transaktionen mit Stati nach dem Übertragen zurück.
@@ -88,7 +88,7 @@ public interface IAenderungenWorker
     /// <summary>
     /// Gibt offene Änderungen an angebundene Schließmedien, ggf. Programmiergeräte gerichtet heraus.
     /// </summary>
-    Task<(bool anyNewTransaktion, TransaktionVerarbeitungResponse processingResponse)> AenderungenUebertragenAsync(List<AenderungDTO> listAenderungen, IBlueControlPrincipal principal);
+    Task<(bool Uebertragen, TransaktionVerarbeitungResponse Response)> AenderungenUebertragenAsync(List<AenderungDTO> listAenderungen, IBlueControlPrincipal principal);
 
     /// <summary>
     /// Empfängt Änderungen von angebundenen Schließmedien, ggf. Programmiergeräten.

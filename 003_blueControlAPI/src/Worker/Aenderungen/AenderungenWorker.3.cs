@@ -27,7 +27,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
 	///          false: Wenn keine Transaktion vorhanden ist
 	///         TransaktionVerarbeitungResponse: weitere Informationen wie Anzahl der offenen / fehlerhaften Transaktionen
 	/// </returns>
-	public async Task<(bool anyNewTransaktion, TransaktionVerarbeitungResponse processingResponse)> AenderungenUebertragenAsync(List<Datamodell.DTO.AenderungDTO> listAenderungen, IBlueControlPrincipal? principal)
+	public async Task<(bool Uebertragen, TransaktionVerarbeitungResponse Response)> AenderungenUebertragenAsync(List<Datamodell.DTO.AenderungDTO> listAenderungen, IBlueControlPrincipal? principal)
 	{
 		// A null or empty list returns early, before the hardware is queried. The caller then gets
 		// false and an empty response without any open or failed counts.
