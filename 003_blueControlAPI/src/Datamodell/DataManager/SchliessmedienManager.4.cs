@@ -309,12 +309,10 @@ public partial class SchliessmedienManager
         var (transponder, akkuzustand) = readSchliessmediumResult;
 
         // Undefined enum values and the listed types are rejected before any database lookup, so
-        // they are neither updated nor prepared as new keys.
+        // they are neither updated nor prepared as new keys. (Shapes this model's Bauformen does not
+        // name are caught by the IsDefined check.)
         if (!Enum.IsDefined(typeof(SchliessmediumDTO.Bauformen), transponder.Bauform) ||
-            transponder.Bauform == SchliessmediumDTO.Bauformen.Unbekannt ||
-            transponder.Bauform == SchliessmediumDTO.Bauformen.Kartenschluessel ||
-            transponder.Bauform == SchliessmediumDTO.Bauformen.Dienstschluessel ||
-            transponder.Bauform == SchliessmediumDTO.Bauformen.Quittungssaeule ||
+            transponder.Bauform == SchliessmediumDTO.Bauformen.Undefined ||
             transponder.Bauform == SchliessmediumDTO.Bauformen.Programmieradapter)
             throw new SchliessmediumWrongBauform();
 

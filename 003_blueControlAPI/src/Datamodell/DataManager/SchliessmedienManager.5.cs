@@ -43,12 +43,9 @@ namespace blueControlAPI.Datamodell.DataManager
         {
             // Rejects undefined enum values as well as the listed Bauformen, because these cannot
             // be initialised through this path. The check runs before any database or device
-            // access.
+            // access. (Shapes this model's Bauformen does not name are caught by the IsDefined check.)
             if (!Enum.IsDefined(identmedium.Bauform) || identmedium.Bauform
-                is SchliessmediumDTO.Bauformen.None
-                or SchliessmediumDTO.Bauformen.Kartenschluessel_R_ID_Plus
-                or SchliessmediumDTO.Bauformen.Fingertag_biometrisch
-                or SchliessmediumDTO.Bauformen.Fingertag_rein_elektronisch
+                is SchliessmediumDTO.Bauformen.Undefined
                 or SchliessmediumDTO.Bauformen.Programmieradapter)
             {
                 throw new CustomException.SchliessmediumWrongBauform();

@@ -574,4 +574,17 @@ public sealed partial class TransaktionenManager(IApiEnvironment apiEnvironment)
         _mandantFilterCache = (new WeakReference<Mandant>(mandant), filter);
         return filter;
     }
+
+    /// <summary>
+    /// A transaction belongs to the tenant whose Standorte contain the Standort of its door
+    /// (through its actor's door component) or of its ZKZ.
+    /// </summary>
+    private (Expression<Func<Transaktion, bool>>, Lazy<Func<Transaktion, bool>>) BuildMandantFilter(Mandant mandant)
+    {
+        var standortIds = mandant.Standorte.Select(s => s.StandortId).ToList();
+        Expression<Func<Transaktion, bool>> filter = t =>
+            (t.Aktor != null && t.Aktor.Tuerkomponente.Tuer != null && standortIds.Contains(t.Aktor.Tuerkomponente.Tuer.StandortId))
+            || (t.ZkZ != null && standortIds.Contains(t.ZkZ.StandortId));
+        return (filter, new Lazy<Func<Transaktion, bool>>(filter.Compile));
+    }
 }

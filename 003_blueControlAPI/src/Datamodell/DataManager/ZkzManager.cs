@@ -1719,6 +1719,16 @@ public partial class ZkzManager : BaseDataManager<Zkz, ZkzDTO>, IZkzManager, ILa
         return filter;
     }
 
+    /// <summary>
+    /// A ZKZ belongs to the tenant whose Standorte contain the ZKZ's Standort.
+    /// </summary>
+    private (Expression<Func<Zkz, bool>>, Lazy<Func<Zkz, bool>>) BuildMandantFilter(Mandant mandant)
+    {
+        var standortIds = mandant.Standorte.Select(s => s.StandortId).ToList();
+        Expression<Func<Zkz, bool>> filter = z => standortIds.Contains(z.StandortId);
+        return (filter, new Lazy<Func<Zkz, bool>>(filter.Compile));
+    }
+
     public async Task<(LanbenexUniqueCheckResultDTO.Objekt objekt, OptionalResult<long?> objektID)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken)
     {
         var existingIdsResult = await EntityDbSet.GetIdWithFilterAsync(e =>
