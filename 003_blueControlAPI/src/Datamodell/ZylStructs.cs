@@ -324,9 +324,9 @@ public static class ZylStructs
         /// <returns>Die relevante Berechtigung, welche es fest den Aktor gibt</returns>
         public static GlobalEnums.KomponenteAktorBerechtigung GetBerechtigung(DbModell.Einzelschliessung ber)
         {
-			// Any blocking status wins over the medium type and the permission kind, so a blocked
-			// assignment always yields Gesperrt.
-			if (ber.Sperrstatus is GlobalEnums.BerechtigungsSperrStatus.SperreMechanischAktiv or GlobalEnums.BerechtigungsSperrStatus.SperreGesperrt or GlobalEnums.BerechtigungsSperrStatus.SperreDisplayMechanisch or GlobalEnums.BerechtigungsSperrStatus.SperreDurchAufbuchung)
+			// Any status on the locking side (to be locked, on its way, failed, locked) wins over the
+			// medium type and the permission kind, so a blocked assignment always yields Gesperrt.
+			if (ber.Sperrstatus is GlobalEnums.BerechtigungsSperrStatus.SollGesperrtWerden or GlobalEnums.BerechtigungsSperrStatus.SperrungUnterwegs or GlobalEnums.BerechtigungsSperrStatus.SperrungFehler or GlobalEnums.BerechtigungsSperrStatus.Gesperrt)
 				return GlobalEnums.KomponenteAktorBerechtigung.Gesperrt;
 
 
