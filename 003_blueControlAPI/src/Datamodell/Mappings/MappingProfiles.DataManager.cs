@@ -22,15 +22,37 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<BenutzerDTO, Benutzer>();
             CreateMap<BenutzergruppeBerechtigung, BenutzergruppeBerechtigungDTO>().ReverseMap();
             CreateMap<Datensatzsperre, DatensatzsperreDTO>().ReverseMap();
-            CreateMap<EntraIdVerbindung, EntraIdVerbindungDTO>().ReverseMap();
+            // The stored client secret and LDAP password are never sent out: an empty string means one
+            // is set, null that none is stored. On the way in a null value keeps the stored one, any
+            // other value replaces it.
+            CreateMap<EntraIdVerbindung, EntraIdVerbindungDTO>()
+                .ForMember(d => d.Typ, opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.EntraId))
+                .ForMember(d => d.ClientSecret, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.ClientSecret) ? (string?)null : ""));
+            CreateMap<EntraIdVerbindungDTO, EntraIdVerbindung>()
+                .ForMember(d => d.ClientSecret, opt => opt.Condition(s => s.ClientSecret != null))
+                .ForMember(d => d.Id, opt => opt.Ignore());
+            CreateMap<EntraIdVerbindungBasicDTO, EntraIdVerbindung>()
+                .ForMember(d => d.ClientSecret, opt => opt.Condition(s => s.ClientSecret != null))
+                .ForMember(d => d.Id, opt => opt.Ignore());
             CreateMap<FeiertagAllgemeinDTO, FeiertagAllgemein>();
             CreateMap<FeldAenderungsprotokoll, FeldAenderungsprotokollDTO>().ReverseMap();
             CreateMap<Feldsteuerung, FeldsteuerungDTO>().ReverseMap();
             CreateMap<Gebaeude, WertemengeDTO>().ReverseMap();
             CreateMap<Kommunikationsgruppe, KommunikationsgruppeDTO>().ReverseMap();
             CreateMap<Kryptokey, KryptokeyDTO>().ReverseMap();
-            CreateMap<LdapVerbindung, LdapVerbindungDTO>().ReverseMap();
+            CreateMap<LdapVerbindung, LdapVerbindungDTO>()
+                .ForMember(d => d.Typ, opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.Ldap))
+                .ForMember(d => d.Password, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.Password) ? (string?)null : ""));
+            CreateMap<LdapVerbindungDTO, LdapVerbindung>()
+                .ForMember(d => d.Password, opt => opt.Condition(s => s.Password != null))
+                .ForMember(d => d.Id, opt => opt.Ignore());
+            CreateMap<EntraIdGroupMapping, EntraIdGroupMappingDTO>().ReverseMap();
+            CreateMap<EntraIdUserAttributeMapping, EntraIdUserAttributeMappingDTO>().ReverseMap();
+            CreateMap<LdapGroupMapping, LdapGroupMappingDTO>().ReverseMap();
+            CreateMap<LdapUserAttributeMapping, LdapUserAttributeMappingDTO>().ReverseMap();
             CreateMap<NetzwerkKonfiguration, NetzwerkKonfigurationDTO>().ReverseMap();
+            CreateMap<NetzwerkKonfiguration, EthernetKonfigurationDTO>().ReverseMap();
+            CreateMap<NetzwerkKonfiguration, WifiNetzwerkKonfigurationDTO>().ReverseMap();
             CreateMap<Notiz, NotizDTO>().ReverseMap();
             CreateMap<NotizBenutzer, NotizBenutzerDTO>().ReverseMap();
             CreateMap<ProtokollArchiv, ProtokollArchivDTO>().ReverseMap();
