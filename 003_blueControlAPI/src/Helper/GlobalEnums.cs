@@ -655,10 +655,12 @@ namespace blueControlAPI.Helper
             NichtGesperrt = 0,
             SollGesperrtWerden = 1,
             SperrungUnterwegs = 2,
+            NichtGesperrtVerboten = 3,
             SperrungFehler = 9,
             Gesperrt = 10,
             SollEntsperrtWerden = 11,
             EntsperrungUnterwegs = 12,
+            GesperrtVerboten = 13,
             EntsperrungFehler = 19,
         }
 
@@ -1066,6 +1068,7 @@ namespace blueControlAPI.Helper
             TuerkomponenteTouchTerminalFirmwareUpdateStart = 1009,
             TuerkomponenteTouchTerminalFirmwareUpdateEnd = 1010,
             TuerkomponenteTouchTerminalFirmwareUpdateError = 1011,
+            TuerkomponentenInfoErhalten = 1012,
             SchliessmediumDeleted = 1100,
             SchliessmediumConvertToVn = 1110,
             SchliessmediumSynchronisiertViaBxp = 1120,
@@ -1220,6 +1223,7 @@ namespace blueControlAPI.Helper
             ZkzEnsureComponentIsOnSystem = 433,
             ZkzReplaceMainModule = 434,
             DownZkzParameter = 435,
+            ZkzComplementMedium = 436,
             TouchTerminalAttach = 440,
             TouchTerminalRemove = 441,
             DownTouchTerminalConfig = 442,

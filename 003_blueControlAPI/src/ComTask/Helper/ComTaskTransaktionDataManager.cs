@@ -35,7 +35,7 @@ public static class ComTaskTransaktionDataManager
         // each group the order is ascending Id, so the 1000-row limit keeps the oldest
         // transactions.
         var transactionsResult = await transaktionManager
-            .GetOpenTransactionsForZkzsQuery(componentIds, includeOpenTransactions: false, includeOtherTransactions: true, fromComTask: true, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
+            .GetOpenTransactionsForZkzsQuery(componentIds, false, true, true, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
             .Include(t => t.Berechtigung)
             .OrderByDescending(t => t.Transaktionstyp == TransaktionsTyp.ZkzDeActivateServiceMode
                                     || t.Transaktionstyp == TransaktionsTyp.FirmwareupdateVn)
@@ -56,7 +56,7 @@ public static class ComTaskTransaktionDataManager
         var transaktionManager = apiEnvironment.ResolveService<ITransaktionenManager>();
 
         var transactionsResult = await transaktionManager
-            .GetOpenTransactionsForAktorenQuery(aktorenIds, includeOpenTransactions: true, includeOtherTransactions: true, fromComTask: false, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
+            .GetOpenTransactionsForAktorenQuery(aktorenIds, true, true, false, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
             .Include(t => t.Berechtigung)
             .Take(1000) // Some Zkz might have way to many transactions, so we limit the count to improve sql-performance
             .ToListAsync(cancellationToken);
@@ -88,7 +88,7 @@ public static class ComTaskTransaktionDataManager
     public static async Task<int> CountOpenAndInTransmissionTransactionsForComponentAsync(IApiEnvironment apiEnvironment, ComTaskZkzComponent component)
     {
         var transactionsCount = await apiEnvironment.ResolveService<ITransaktionenManager>()
-            .GetOpenTransactionsForZkzsQuery([component.Id], includeOpenTransactions: false, includeOtherTransactions: true, fromComTask: true, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineInUebertragung, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
+            .GetOpenTransactionsForZkzsQuery([component.Id], false, true, true, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineInUebertragung, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
             .CountAsync();
 
         return transactionsCount;
@@ -98,7 +98,7 @@ public static class ComTaskTransaktionDataManager
     {
 
         var transactionsCount = await apiEnvironment.ResolveService<ITransaktionenManager>()
-            .GetOpenTransactionsForAktorenQuery(component.AktorIds, includeOpenTransactions: true, includeOtherTransactions: true, fromComTask: false, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineInUebertragung, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
+            .GetOpenTransactionsForAktorenQuery(component.AktorIds, true, true, false, TransaktionsStatus.OnlineFreigegeben, TransaktionsStatus.OnlineInUebertragung, TransaktionsStatus.OnlineDatenKorrupt, TransaktionsStatus.OnlineFehler)
             .CountAsync();
 
         return transactionsCount;

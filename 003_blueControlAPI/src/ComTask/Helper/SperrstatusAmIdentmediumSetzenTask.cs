@@ -38,9 +38,9 @@ namespace blueControlAPI.ComTask.Helper
                 {
                     identmedium.Sperrstatus = sperrStatus;
 
-                    // Only the OK status clears Gesperrt. Any other status leaves the existing
+                    // Only the NichtGesperrt status clears Gesperrt. Any other status leaves the existing
                     // Gesperrt value unchanged.
-                    if(sperrStatus == BerechtigungsSperrStatus.OK)
+                    if(sperrStatus == BerechtigungsSperrStatus.NichtGesperrt)
                     {
                         //Um die Synchronisation mit Onlinedb abzusichern
                         identmedium.Gesperrt = false;

@@ -86,7 +86,7 @@ public class StoreFirmwareupdateEventsInEventTableHandler : IComTaskEventHandler
         };
         
         // Store the event
-        await eventManager.AddAsync(newEvent, apiEnvironment.GetUserPrincipal(), doSave: true);
+        await eventManager.AddAsync(newEvent, apiEnvironment.GetUserPrincipal());
         // Detail handlers run only when there is a payload to hand them.
         if (eventData.Update.Payload is not null)
         {

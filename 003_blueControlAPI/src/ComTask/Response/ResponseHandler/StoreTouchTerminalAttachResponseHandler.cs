@@ -156,8 +156,8 @@ public partial class StoreTouchTerminalAttachResponseHandler(ILogger<StoreTouchT
             // once this handler returns.
             await tuerkomponentenManager.UpdateAsync(tuerkomponente.Id,
                 tuerkomponente,
-                userPrincipal: apiEnvironment.GetUserPrincipal(),
-                updateImmediately: true);
+                false,
+                apiEnvironment.GetUserPrincipal());
         }
         catch (Exception e)
         {

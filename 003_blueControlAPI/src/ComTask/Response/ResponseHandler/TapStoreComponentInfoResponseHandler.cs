@@ -193,7 +193,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
             if (systemParameter.ComponentId == 0)
             {
                 var systemprotokollWriter = apiEnvironment.ResolveService<ISystemprotokollWriter>();
-                await systemprotokollWriter.WriteProtokollAsync(SystemEreignisGruppe.Tuerkomponente,
+                await systemprotokollWriter.WriteProtokollAsync(SystemEreignisGruppe.Tuerkomponenten,
                     SystemEreignis.TuerkomponentenInfoErhalten, "LANBENEX: " +
                                                                 (response.HasLanbenex ? (object)response.Lanbenex : null) +
                                                                 " -> ComponentInfo.SystemParameter.ComponentId: " +

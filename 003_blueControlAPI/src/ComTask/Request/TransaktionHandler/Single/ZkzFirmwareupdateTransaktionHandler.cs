@@ -68,9 +68,9 @@ public partial class ZkzFirmwareupdateTransaktionHandler : BaseZkzComTaskSingleT
         // Note: transaktion.Daten may contain a preferred Firmwareupdate ID
         long? preferredFirmwareupdateId = long.TryParse(transaktion.Daten, out var id) ? id : null;
         
-        // Modul3 is only considered when AusfuehrungCbNr is at least 4, and it needs a LanbeNex,
+        // Modul3 is only considered when AusfuehrungCbNr is at least DreiZusatzmodule, and it needs a LanbeNex,
         // because that id addresses the module in the request.
-        if (zkz is { AusfuehrungCbNr: >= 4 } 
+        if (zkz is { AusfuehrungCbNr: >= ZkzDTO.Ausfuehrung.DreiZusatzmodule } 
             && zkz.Modul3 is { LanbeNex: not null }
             && !string.IsNullOrEmpty(zkz.Modul3.Hardwareversion)
             && !string.IsNullOrEmpty(zkz.Modul3.Firmwareversion))
@@ -88,8 +88,8 @@ public partial class ZkzFirmwareupdateTransaktionHandler : BaseZkzComTaskSingleT
             }
         }
         
-        // Modul2 is considered from AusfuehrungCbNr 3 upward.
-        if (zkz is { AusfuehrungCbNr: >= 3 } 
+        // Modul2 is considered from AusfuehrungCbNr ZweiZusatzmodule upward.
+        if (zkz is { AusfuehrungCbNr: >= ZkzDTO.Ausfuehrung.ZweiZusatzmodule } 
             && zkz.Modul2 is { LanbeNex: not null }
             && !string.IsNullOrEmpty(zkz.Modul2.Hardwareversion) 
             && !string.IsNullOrEmpty(zkz.Modul2.Firmwareversion))
@@ -107,9 +107,9 @@ public partial class ZkzFirmwareupdateTransaktionHandler : BaseZkzComTaskSingleT
             }
         }
         
-        // Modul1 is considered from AusfuehrungCbNr 2 upward, so a Zkz with AusfuehrungCbNr 1 or
-        // lower gets at most the main unit update.
-        if (zkz is { AusfuehrungCbNr: >= 2 } 
+        // Modul1 is considered from AusfuehrungCbNr EinZusatzmodul upward, so a Zkz with
+        // NurHauptmodul gets at most the main unit update.
+        if (zkz is { AusfuehrungCbNr: >= ZkzDTO.Ausfuehrung.EinZusatzmodul } 
             && zkz.Modul1 is { LanbeNex: not null }
             && !string.IsNullOrEmpty(zkz.Modul1.Hardwareversion) 
             && !string.IsNullOrEmpty(zkz.Modul1.Firmwareversion))

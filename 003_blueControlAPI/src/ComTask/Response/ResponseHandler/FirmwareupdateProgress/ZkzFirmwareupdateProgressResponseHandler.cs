@@ -116,21 +116,21 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
                     zkz.FirmwareversionMinor = firmwareVersionTriplet.Minor;
                     zkz.FirmwareversionPatch = firmwareVersionTriplet.Patch;
                 }
-                else if (zkz.AusfuehrungCbNr >= 2 && moduleLanbeNex == zkz.Modul1.LanbeNex)
+                else if (zkz.AusfuehrungCbNr >= ZkzDTO.Ausfuehrung.EinZusatzmodul && moduleLanbeNex == zkz.Modul1.LanbeNex)
                 {
                     zkz.Modul1.Firmwareversion = firmwareVersion;
                     zkz.Modul1.FirmwareversionMajor = firmwareVersionTriplet.Major;
                     zkz.Modul1.FirmwareversionMinor = firmwareVersionTriplet.Minor;
                     zkz.Modul1.FirmwareversionPatch = firmwareVersionTriplet.Patch;
                 }
-                else if (zkz.AusfuehrungCbNr >= 3 && moduleLanbeNex == zkz.Modul2.LanbeNex)
+                else if (zkz.AusfuehrungCbNr >= ZkzDTO.Ausfuehrung.ZweiZusatzmodule && moduleLanbeNex == zkz.Modul2.LanbeNex)
                 {
                     zkz.Modul2.Firmwareversion = firmwareVersion;
                     zkz.Modul2.FirmwareversionMajor = firmwareVersionTriplet.Major;
                     zkz.Modul2.FirmwareversionMinor = firmwareVersionTriplet.Minor;
                     zkz.Modul2.FirmwareversionPatch = firmwareVersionTriplet.Patch;
                 }
-                else if (zkz.AusfuehrungCbNr >= 4 && moduleLanbeNex == zkz.Modul3.LanbeNex)
+                else if (zkz.AusfuehrungCbNr >= ZkzDTO.Ausfuehrung.DreiZusatzmodule && moduleLanbeNex == zkz.Modul3.LanbeNex)
                 {
                     zkz.Modul3.Firmwareversion = firmwareVersion;
                     zkz.Modul3.FirmwareversionMajor = firmwareVersionTriplet.Major;
@@ -167,7 +167,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
             // module", for example "17 / <label> 42".
             await WriteZkzSystemprotokollAsync(
                 apiEnvironment,
-                moduleLanbeNex == zkzLanbeNex ? GlobalEnums.SystemEreignis.ZkzFirmwareUpdateError : GlobalEnums.SystemEreignis.ModulFirmwareUpdateError,
+                moduleLanbeNex == zkzLanbeNex ? GlobalEnums.SystemEreignis.ZkzFirmwareUpdateError : GlobalEnums.SystemEreignis.ZkzModulFirmwareUpdateError,
                 moduleLanbeNex == zkzLanbeNex ? $"{zkzLanbeNex}" : $"{zkzLanbeNex} / {apiEnvironment.Loc[L10n.IOModul]} {moduleLanbeNex}"
             );
         }
@@ -176,7 +176,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
         {
             await WriteZkzSystemprotokollAsync(
                 apiEnvironment,
-                moduleLanbeNex == zkzLanbeNex ? GlobalEnums.SystemEreignis.ZkzFirmwareUpdateFinished : GlobalEnums.SystemEreignis.ModulFirmwareUpdateFinished,
+                moduleLanbeNex == zkzLanbeNex ? GlobalEnums.SystemEreignis.ZkzFirmwareUpdateEnd : GlobalEnums.SystemEreignis.ZkzModulFirmwareUpdateEnd,
                 moduleLanbeNex == zkzLanbeNex ? $"{zkzLanbeNex}" : $"{zkzLanbeNex} / {apiEnvironment.Loc[L10n.IOModul]} {moduleLanbeNex}"
             );
         }
@@ -185,7 +185,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler.FirmwareupdateProgress
         {
             await WriteZkzSystemprotokollAsync(
                 apiEnvironment,
-                moduleLanbeNex == zkzLanbeNex ? GlobalEnums.SystemEreignis.ZkzFirmwareUpdateStarted : GlobalEnums.SystemEreignis.ModulFirmwareUpdateStarted,
+                moduleLanbeNex == zkzLanbeNex ? GlobalEnums.SystemEreignis.ZkzFirmwareUpdateStart : GlobalEnums.SystemEreignis.ZkzModulFirmwareUpdateStart,
                 moduleLanbeNex == zkzLanbeNex ? $"{zkzLanbeNex}" : $"{zkzLanbeNex} / {apiEnvironment.Loc[L10n.IOModul]} {moduleLanbeNex}"
             );
         }
