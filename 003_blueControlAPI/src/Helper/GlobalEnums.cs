@@ -1254,5 +1254,14 @@ namespace blueControlAPI.Helper
             Quartal = 7,
             Jahr = 8,
         }
+
+        /// <summary>
+        /// Batterietyp ids with a fixed meaning: 1 is the type a component gets without battery
+        /// management, so it stands for no known battery.
+        /// </summary>
+        public enum Batterietypen : long
+        {
+            Unbekannt = 1,
+        }
     }
 }

@@ -97,6 +97,7 @@ public partial class FeldsteuerungDTO : BaseDataFieldsDTO
         ProtokollVorlage = 161,
         AlarmTab = 170,
         Alarm = 171,
+        OffeneAlarmeAnzahl = 172,
         Dashboard = 180,
         Notiz = 190,
         Programmiergeraet = 200,

@@ -2,7 +2,8 @@ namespace blueControlAPI.Datamodell.DTO;
 
 /// <summary>
 /// Steps are ordered by their values, 100 apart. Administration at 299 sorts just before
-/// Passwortsicherheit. SetupAbgeschlossen at 9999 is above every step.
+/// Passwortsicherheit. SetupAbgeschlossen at 9999 is above every step;
+/// Initialized (10000) is an end state beside it, not a step.
 /// </summary>
 public enum SetupStatus
 {
@@ -21,6 +22,8 @@ public enum SetupStatus
     FirmaKontakt = 500,
 
     Standorte = 600,
+
+    Service_Erreichbar = 699,
 
     Programmiergeraet = 700,
 
@@ -41,4 +44,6 @@ public enum SetupStatus
     SoftwareMaintenanceAgreement = 1500,
 
     SetupAbgeschlossen = 9999,
+
+    Initialized = 10000,
 }

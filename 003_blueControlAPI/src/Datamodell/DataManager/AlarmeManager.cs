@@ -402,6 +402,19 @@ namespace blueControlAPI.Datamodell.DataManager
             return mandantFilter;
         }
 
+        /// <summary>
+        /// An alarm belongs to the tenant when the door of its door component stands at one of
+        /// the tenant's sites. Alarms without a door component belong to no tenant, as for the
+        /// alarm mails.
+        /// </summary>
+        private static (Expression<Func<Alarm, bool>> Filter, Lazy<Func<Alarm, bool>> FilterDelegate) BuildMandantFilter(Mandant mandant)
+        {
+            var standortIds = mandant.Standorte.Select(s => s.StandortId).ToList();
+            Expression<Func<Alarm, bool>> filter = a => a.Tuerkomponente != null && a.Tuerkomponente.Tuer != null
+                && standortIds.Contains(a.Tuerkomponente.Tuer.StandortId);
+            return (filter, new Lazy<Func<Alarm, bool>>(filter.Compile));
+        }
+
         protected override Task ChangeEntityBeforeAddingAsync(Alarm entity, IBlueControlPrincipal principal)
         {
             EnsureAlarmZusatzInfoDoesNotOverflow(entity);

@@ -505,6 +505,32 @@ public class BenutzerManager(IApiEnvironment apiEnv)
         await DbContext.SaveChangesAsync();
     }
 
+    public async Task NeutralisierenAsync(long benutzerId)
+    {
+        var entityDb = await GetByIdAsync(benutzerId) ?? throw new UserNotExist();
+        // Personal fields get the placeholders their anonymisation attributes name (prefix plus
+        // id), the rest marked for anonymising is cleared. The password pair is kept: the fixed
+        // constants are for the service export's copy, not for a live user. Clearing TokenSalt
+        // ends all sessions of the user.
+        entityDb.BenutzerName = $"Benutzer {entityDb.Id}";
+        entityDb.NameKurz = $"B{entityDb.Id}";
+        entityDb.Vorname = $"Vorname {entityDb.Id}";
+        entityDb.Nachname = $"Nachname {entityDb.Id}";
+        entityDb.Beschreibung = $"Beschreibung {entityDb.Id}";
+        entityDb.EmailAdresse = null;
+        entityDb.LdapBenutzer = null;
+        entityDb.TempPasswort = null;
+        entityDb.TempPasswortSalt = null;
+        entityDb.AblaufTempPasswort = null;
+        entityDb.Anmeldestatus = false;
+        entityDb.LetzteAnmeldung = null;
+        entityDb.TokenSalt = null;
+        ResetFailedLoginData(entityDb);
+
+        EntityDbSet.Update(entityDb);
+        await DbContext.SaveChangesAsync();
+    }
+
     public async Task AssignProgrammiergeraetAndZugriffKonfigAsync(Benutzer benutzer, long bxpId,
         ProgrammiergeraetKonfigZugriff aktiveZugriffsArt, bool withTransaction = true)
     {

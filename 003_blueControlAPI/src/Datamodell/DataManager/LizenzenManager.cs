@@ -687,11 +687,11 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         /// <summary>
-        /// Licences with module number Unknown cannot be deleted.
+        /// Licences with module number Null (no known module) cannot be deleted.
         /// </summary>
         protected override Task<bool> CheckEntityBeforeDeleteAsync(Lizenz entity, IBlueControlPrincipal principal)
         {
-            if (entity.Modulnummer == LizenzDTO.Modulnummern.Unknown)
+            if (entity.Modulnummer == LizenzDTO.Modulnummern.Null)
                 throw new LicenceDeleteNotAllowed();
 
             return Task.FromResult(false);
