@@ -73,7 +73,7 @@ public sealed class TuerkomponentenController : LegacyCRUDController<Tuerkompone
         }
 
         var mainMessageBroker = ApiEnvironment.ResolveService<MainMessageBroker>();
-        var id = await _manager.TuerkomponenteInitialisierenAsync(entity, ApiEnvironment.GetUserPrincipal(), progressCallback: mainMessageBroker.SendProgress);
+        var id = await _manager.TuerkomponenteInitialisierenAsync(entity, ApiEnvironment.GetUserPrincipal(), deletePermissionsOfExistingTuerkomponente: true, onProgressStep: mainMessageBroker.SendProgress);
         var result = await _manager.GetByIdDtoInternalAsync(id);
 
         return TypedResults.Created(Url.Action(nameof(GetById), new { id })!, result, TypeInfoSingleResult);
@@ -99,7 +99,7 @@ public sealed class TuerkomponentenController : LegacyCRUDController<Tuerkompone
 
         OffeneAenderungErzeugtDTO result = new()
         {
-            OffeneAenderungenErzeugt = await _manager.UpdateAndDetectChangesAsync(id, entity, throwOnNotExist: true, ApiEnvironment.GetUserPrincipal(), skipSchliessanlagenpruefung: true)
+            OffeneAenderungenErzeugt = await _manager.UpdateAndDetectChangesAsync(id, entity, false, ApiEnvironment.GetUserPrincipal())
         };
 
         return TypedResults.Ok(result, FrontendControllerBase.SerializerContext.OffeneAenderungErzeugtDTO);
@@ -553,7 +553,7 @@ public sealed class TuerkomponentenController : LegacyCRUDController<Tuerkompone
         }
 
         var modus = TueroeffnungsModusToRemoteReleaseModus(oeffnungsParameter.Modus);
-        await _manager.RemotelyReleaseActorAsync(tuerkomponente, oeffnungsParameter.AktorNummer, modus: modus, releaseUntil: oeffnungsParameter.FreigabeBis);
+        await _manager.RemotelyReleaseActorAsync(tuerkomponente, oeffnungsParameter.AktorNummer, mode: modus, releaseUntil: oeffnungsParameter.FreigabeBis);
 
         return TypedResults.NoContent();
     }

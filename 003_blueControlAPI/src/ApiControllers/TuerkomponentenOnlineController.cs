@@ -186,12 +186,11 @@ namespace blueControlAPI.ApiControllers
                 }
                 else
                 {
-                    // forceMasterComponent is false, so the depot move follows the manager's
-                    // normal rules for master components. The mandant Id may be null when no
-                    // mandant is resolved.
+                    // neutralize is false, so the component is moved without being cleared for
+                    // reuse. The mandant Id may be null when no mandant is resolved.
                     await this._tuerkomponentenManager.TuerkomponenteToDepotAsync(
                         id,
-                        forceMasterComponent: false,
+                        neutralize: false,
                         ApiEnvironment.GetUserPrincipal(),
                         ApiEnvironment.GetMandant()?.Id);
                 }

@@ -632,6 +632,12 @@ namespace blueControlAPI.Helper
             EinzelschliessungOnLineZpVariabel = 310,
             EmaBerechtigungOnLine = 330,
             NegativschliessungOnLine = 72,
+            GruppenberechtigungOnLineZpFest = 304,
+            EinzelschliessungOnLineZpFest = 311,
+            SonderschliessungOnLineZpFest = 320,
+            Sabotage = 331,
+            Ueberfall = 332,
+            ZutrittAutorisationOnlyDezentral = 333,
         }
 
         /// <summary>

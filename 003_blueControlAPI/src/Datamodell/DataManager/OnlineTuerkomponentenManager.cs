@@ -59,7 +59,7 @@ namespace blueControlAPI.Datamodell.DataManager
         public async Task<TuerkomponenteDTO> AddOnlineTuerkomponenteAsync(TuerkomponenteDTO tuerkomponenteDto)
         {
             //Prüfen ob evtl. die Werte für die Erstinbetriebnahme gesetzt wurde
-            if (tuerkomponenteDto.InitialsynchronisierungStatus == TuerkomponenteDTO.Initialsynchronisierungsstatus.NichtAusgelesen)
+            if (tuerkomponenteDto.InitialsynchronisierungStatus == TuerkomponenteDTO.InitialsynchronisierungsStatus.None)
             {
                 // Only components whose first-start values were never read get fresh numbers and
                 // default actuators; values already read are kept.
@@ -79,7 +79,7 @@ namespace blueControlAPI.Datamodell.DataManager
         public async Task UpdateOnlineTuerkomponenteAsync(TuerkomponenteDTO tuerkomponenteDto)
         {
             // Übernimmt beim Aufbuchleser den gespeicherten Synchronisierungsstatus, sofern dieser bereits ausgelesen wurde
-            if (TuerkomponentenManager.IsAufbuchleser(tuerkomponenteDto) && tuerkomponenteDto.InitialsynchronisierungStatus != TuerkomponenteDTO.Initialsynchronisierungsstatus.NichtAusgelesen)
+            if (TuerkomponentenManager.IsAufbuchleser(tuerkomponenteDto) && tuerkomponenteDto.InitialsynchronisierungStatus != TuerkomponenteDTO.InitialsynchronisierungsStatus.None)
             {
                 // For an enrollment reader the stored sync status replaces the one sent in, so a
                 // client cannot change it through an update; a missing record throws
@@ -111,7 +111,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // neither commits nor disposes one, and the outer transaction decides.
             await using var dbtransaction = await ApiEnvironment.DbContext.BeginTransactionIfNeededAsync(true);
 
-            await _tuerkomponentenManager.UpdateAsync(tuerkomponenteDto.Id, tuerkomponenteDto, saveChanges: true, principal: ApiEnvironment.GetUserPrincipal());
+            await _tuerkomponentenManager.UpdateAsync(tuerkomponenteDto.Id, tuerkomponenteDto, specialFlag: false, principal: ApiEnvironment.GetUserPrincipal());
 
             if (dbtransaction != null)
                 await dbtransaction.CommitAsync();

@@ -267,8 +267,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
         // Defaults to true only for the listed form factors; the trailing false has no effect on
         // the result.
         entity.MitAkustischerSignalisierung ??= entity.Bauform is TuerkomponenteDTO.Bauformen.Beschlag
-             or TuerkomponenteDTO.Bauformen.MoebelschlossTasterClassic
-             or TuerkomponenteDTO.Bauformen.MoebelschlossTasterMini
+             or TuerkomponenteDTO.Bauformen.Moebelschloss
             or TuerkomponenteDTO.Bauformen.Aufbuchleser || false;
         entity.MitOptischerSignalisierung ??= false;
         entity.MitAnbindungSteuereinheit ??= false;

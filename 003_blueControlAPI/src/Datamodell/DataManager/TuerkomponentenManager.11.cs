@@ -23,7 +23,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
         // compares against the new values only.
         if (newEntity.MitFreierSchrankwahl != oldEntity.MitFreierSchrankwahl)
         {
-            throw new PropertyChangeNotAllowed(nameof(TuerkomponenteDTO.MitFreierSchrankwahl));
+            throw new PropertyChangeNotAllowed(nameof(TuerkomponenteDTO.MitFreierSchrankwahl), null);
         }
         // Because && binds tighter than ||, each enum check applies only when its value is set.
         // Null mode or display mode passes here, and any value outside the enum is rejected.
@@ -136,7 +136,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
     {
         // A component id of null or 0 or below is not compared, so then only the LanbeNex match
         // counts. Defective entries never count as duplicates.
-        if (DbContext.Tuerkomponenten.Any(e => ((komponentenId > 0 && e.KomponentenId == komponentenId) || e.LanbeNex == lanbeNex) && !e.Defekt))
+        if (DbContext.Tuerkomponenten.Any(e => ((komponentenId > 0 && e.KomponentenId == komponentenId) || e.LanbeNex == lanbeNex) && e.Defekt != true))
         {
             throw new TuerkomponenteAlreadyExists();
         }
@@ -149,7 +149,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
     private async Task<Tuerkomponente?> FindDefekteTuerkomponenteAsync(int? komponentenId, long? lanbeNex)
     {
         return await DbContext.Tuerkomponenten
-            .Where(e => ((komponentenId > 0 && e.KomponentenId == komponentenId) || e.LanbeNex == lanbeNex) && e.Defekt)
+            .Where(e => ((komponentenId > 0 && e.KomponentenId == komponentenId) || e.LanbeNex == lanbeNex) && e.Defekt == true)
             .FirstOrDefaultAsync();
     }
 
@@ -204,7 +204,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
 
             List<AktorDTO> aktorDtoListPerson = await aktorenManager.GetDtoByTuerkomponenteIdAsync(tuerkomponente.Id);
             (List<AktorZuBerechtigungsgruppenbausteinDTO>, List<AktorZuBerechtigungsgruppeDTO>, List<EinzelschliessungDTO>) berechtigungen =
-                await berechtigungenManager.GetListByAktorDtosAsync(aktorDtoListPerson, includeAbgeschlossen: true);
+                await berechtigungenManager.GetListByAktorDtosAsync(aktorDtoListPerson, getAll: true);
 
             // Keeps every permission that still grants something, plus no-permission rows not yet
             // closed, so closed rows that already deny access are never reopened. Each kept row's

@@ -174,7 +174,7 @@ public partial class TuerkomponentenManager
             TuerkomponenteDTO.Bauformen.Aufbuchleser => IsAktiverAufbuchleserWithRemoteReleaseSupport(tuerkomponente)
                 ? null
                 : IsAktiverAufbuchleserMitKommunikationsgeraet(tuerkomponente)
-                    ? new CustomException.AufbuchleserFirmwareTooOldForRemoteRelease(MinimumAufbuchleserFirmwareversionForRemoteRelease.ToString())
+                    ? new CustomException.AufbuchleserFirmwareTooOldForRemoteRelease(MinimumAufbuchleserFirmwareversionForRemoteRelease.ToString(), null)
                     : new CustomException.AufbuchleserCommunicationInactive(),
             _ => new CustomException.TuerkomponenteDoesNotSupportRemoteRelease()
         };

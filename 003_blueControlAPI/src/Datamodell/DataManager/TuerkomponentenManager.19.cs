@@ -12,7 +12,7 @@ namespace blueControlAPI.Datamodell.DataManager
 {
     public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, TuerkomponenteDTO>, ITuerkomponentenManager
     {
-        public async Task<PagedResult<TuerkomponenteDTO>> GetFilteredPagedTuerkomponentenListAsync(TuerkomponentenQueryParameter queryParameters)
+        public async Task<PagedResult<TuerkomponenteDTO>> GetFilteredPagedTuerkomponentenListAsync(TuerkomponenteDTO.ListQueryParameters queryParameters)
         {
             long? mandantId = queryParameters.Mandant;
             // An unknown tenant id gives null here, which drops the tenant predicate entirely
@@ -22,7 +22,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             var vuQuery = EntityQueryBase
                 .IfNotNullThenWhere(mandantenPredicate, mandantenFilterExpression => mandantenFilterExpression)
-                .IfHasValueThenWhere(queryParameters.FilterText, filterText => BuildFilterPredicateByText(filterText, true))
+                .IfNotEmptyThenWhere(queryParameters.FilterText, filterText => BuildFilterPredicateByText(filterText, true))
 
 
                 .IfNotEmptyThenWhere(tk => tk.TuerId,
@@ -77,7 +77,7 @@ namespace blueControlAPI.Datamodell.DataManager
                             ? DbContext.TuerkomponentenBatterieHistorie
                                 .Where(tkbh => tkbh.TuerkomponenteId == tk.Id)
                                 .OrderByDescending(e => e.EventErzeugt)
-                                .Select(tkbh => tkbh.Restkapazitaet)
+                                .Select(tkbh => (int?)tkbh.Restkapazitaet)
                                 .FirstOrDefault()
                                 ?? tk.BatterieRestkapazitaet
                             : (int?)(tk.PassivZylinder == true
@@ -120,7 +120,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         queryParameters,
                         nameof(TuerkomponenteDTO.Bauform));
                 }
-                else if (queryParameters.SortBy.Equals(nameof(TuerkomponenteDTO.TuerartId), StringComparison.OrdinalIgnoreCase))
+                else if (queryParameters.SortBy.Equals(nameof(TuerDTO.TuerartId), StringComparison.OrdinalIgnoreCase))
                 {
                     // The door type is sorted by its designation, not by its id. The
                     // id-to-designation map is fetched before paging, and ids missing from the map

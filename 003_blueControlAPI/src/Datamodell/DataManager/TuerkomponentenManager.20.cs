@@ -18,10 +18,11 @@ namespace blueControlAPI.Datamodell.DataManager {
         public async Task<PagedResult<TuerkomponenteDTO>> GetAllDtosForMitarbeiterTransponderAssignment(long? mandant = null) {
             // Without a mandant the filter stays null and IfNotNullThenWhere adds no condition, so
             // every tenant's components are listed.
-            var mandantenFilterExpression = mandant.HasValue ? await GetMandantFilterExpressionAsync(mandant.GetValueOrDefault()).ConfigureAwait(false) : null;
+            var mandantEntity = mandant.HasValue ? await DbContext!.Mandanten.FindAsync(mandant.GetValueOrDefault()) : null;
+            var mandantenFilterExpression = mandantEntity != null ? GetMandantFilter(mandantEntity).Item1 : null;
 
             // Unlike the sort matrix, this list requires ZutrittAktiv and excludes Aufbuchleser
-            // together, and it is ordered by Physadr then Lanbenex for display.
+            // together, and it is ordered by KomponentenId then LanbeNex for display.
             var allEntities = await EntityQueryBase
                 .IfNotNullThenWhere(mandantenFilterExpression, mandantenFilterExpression => mandantenFilterExpression)
                 .Where(tk =>
@@ -31,15 +32,15 @@ namespace blueControlAPI.Datamodell.DataManager {
                         &&
                         (int?)tk.Bauform != (int?)TuerkomponenteDTO.Bauformen.Aufbuchleser) // die Tk ist KEIN Aufbuchleser.
                 .ProjectTo<TuerkomponenteDTO>(ApiEnvironment.Mapper.ConfigurationProvider)
-                .OrderBy(tk => tk.Physadr)
-                .ThenBy(tk => tk.Lanbenex)
+                .OrderBy(tk => tk.KomponentenId)
+                .ThenBy(tk => tk.LanbeNex)
                 .ToListAsync();
 
-            await HydrateDtosAsync(allEntities);
+            await HydrateDtosAsync(allEntities, true);
 
             // Page and pageSize 0 with hasMoreData false mark the result as one unpaged block
             // holding all rows.
-            var pagedResult = PagedResult.FromOrderedSingleArray(page: 0, pageSize: 0, hasMoreData: false, data: allEntities);
+            var pagedResult = new PagedResult<TuerkomponenteDTO>(allEntities, 0, 0, allEntities.Count);
 
             return pagedResult;
         }
@@ -98,7 +99,7 @@ namespace blueControlAPI.Datamodell.DataManager {
             var allEntities = await query.SliceAsync(page, pageSize, skipTotal);
 
             // Hydration runs after paging so only the rows of the current page are filled in.
-            await HydrateDtosAsync(allEntities.list);
+            await HydrateDtosAsync(allEntities.list, true);
 
             var pagedResult = PagedResult.FromSliceResult(allEntities, page, pageSize);
 
@@ -131,6 +132,8 @@ namespace blueControlAPI.Datamodell.DataManager {
             // Keine Historie vorhanden: Fallback-Restkapazität verwenden
             return (null, batterieRestkapazitaetFallback, false, false, false);
         }
+
+        public async Task<DeviceData> GetTapDeviceDataAsync(Tuerkomponente tuerkomponente) => await ErzeugeDeviceDataAsync(tuerkomponente);
 
         private async Task<DeviceData> ErzeugeDeviceDataAsync(Tuerkomponente tuerkomponente)
         {

@@ -37,7 +37,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             if (tuerkomponente.AktorenList is { Count: > 0 })
             {
-                if (tuerkomponente.RecommendedRepairs != RepairFlags.None)
+                if (tuerkomponente.RecommendedRepairs != RecommendedRepair.Ok)
                     await GetOrCreateRepairTransactionsAsync([tuerkomponente]);
                 var berechtigungManger = ApiEnvironment.ResolveService<IBerechtigungenManager>();
                 var transaktionenWorker = new TransaktionenWorker(ApiEnvironment);

@@ -101,23 +101,16 @@ public partial class TuerkomponentenManager
     }
 
     /// <summary>
-    /// The predicate is translated by EF Core into SQL; missing address fields are returned as 0
-    /// rather than null.
+    /// The predicate is translated by EF Core into SQL; each component comes with its actuator of
+    /// the lowest Aktornummer, and a component without actuators is left out.
     /// </summary>
     private async Task<List<TuerkomponenteTransaktionZuordnungInfo>>
         GetTuerkomponentenTransaktionZuordnungInfosAsync(
             Expression<Func<Tuerkomponente, bool>> tuerkomponentePredicate) =>
         await DbContext.Tuerkomponenten
             .Where(tuerkomponentePredicate)
-            .Select(tk => new TuerkomponenteTransaktionZuordnungInfo
-            {
-                TuerkomponenteID = tk.Id,
-                ObjektNr = tk.ZkzObjektnummer ?? 0,
-                ModulAdresse = tk.ZkzModulAdresse ?? 0,
-                E1Adresse = tk.ZkzE1Adresse ?? 0,
-                BP = tk.ZkzBp ?? 0,
-                BK = tk.ZkzBk ?? 0
-            })
+            .SelectMany(tk => DbContext.Aktoren.Where(a => a.TuerkomponenteId == tk.Id).OrderBy(a => a.Aktornummer).Take(1),
+                (tk, a) => new TuerkomponenteTransaktionZuordnungInfo(tk.Id, a.Id, a.Aktornummer, tk.Aenderungsnummer, tk.ZkzId))
             .ToListAsync();
 
     public async Task<IReadOnlyCollection<TuerkomponenteTransaktionZuordnungInfo>>
@@ -148,9 +141,8 @@ public partial class TuerkomponentenManager
     public async Task<IReadOnlyCollection<TuerkomponenteTransaktionZuordnungInfo>>
         GetAktiveAufbuchleserWithTouchTerminalTransaktionZuordnungInfosAsync() =>
         await GetTuerkomponentenTransaktionZuordnungInfosAsync(tk => IsAktiverAufbuchleserMitKommunikationsgeraet(tk)
-                                                                     && tk.PinEinschraenkungEin == true
-                                                                     && tk.Kommunikationsgeraet!.Bauform ==
-                                                                     TuerkomponenteDTO.Bauformen.TouchTerminal);
+                                                                     && tk.TouchTerminal!.PinCodeActive == true
+                                                                     && tk.TouchTerminalId != null);
 
     /// <summary>
     /// Same filter as the touch terminal query above with the conditions in a different order.
@@ -159,8 +151,8 @@ public partial class TuerkomponentenManager
         GetAktiveAufbuchleserUndOnlineleserMitAktiverPinPruefungZuordnungInfosAsync() =>
         await GetTuerkomponentenTransaktionZuordnungInfosAsync(
             tk => IsAktiverAufbuchleserMitKommunikationsgeraet(tk)
-                  && tk.Kommunikationsgeraet!.Bauform == TuerkomponenteDTO.Bauformen.TouchTerminal &&
-                  tk.PinEinschraenkungEin == true);
+                  && tk.TouchTerminalId != null &&
+                  tk.TouchTerminal!.PinCodeActive == true);
 
     public AktorDTO? GetPotentialEmaAktor(long tuerkomponenteId)
     {
@@ -402,16 +394,21 @@ public partial class TuerkomponentenManager
     }
 
     /// <summary>
-    /// Only offline booking readers without time-based single locking count; a null flag does not
-    /// match false and is not counted.
+    /// Only active booking readers with a communication device and without ZKZ assignment count
+    /// whose firmware is below the minimum for time-based single locking on offline components; an
+    /// unknown firmware counts as too old.
     /// </summary>
     public async Task<bool> ExistsAnyAufbuchleserWithoutSupportForZeitlicheEinzelschliessungAnOfflineTkAsync()
     {
-        return await Queryable
+        var minimum = MinimumAufbuchleserFirmwareversionForZeitlicheEinzelschliessungAnOfflineTk;
+        int major = minimum.Major, minor = minimum.Minor, patch = minimum.Patch;
+        return await EntityQueryBase
+            .Where(BuildFilterPredicateForAktiveAufbuchleserMitKommunikationsgeraet())
             .AnyAsync(
-                tk => tk.Aktiv == true
-                      && tk.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser
-                      && tk.OnlineKomponente == false
-                      && tk.MitZeitlicherEinzelschliessung == false);
+                tk => tk.ZkzId == null
+                      && (tk.FirmwareversionMajor == null || tk.FirmwareversionMinor == null || tk.FirmwareversionPatch == null
+                          || tk.FirmwareversionMajor < major
+                          || tk.FirmwareversionMajor == major && (tk.FirmwareversionMinor < minor
+                              || tk.FirmwareversionMinor == minor && tk.FirmwareversionPatch < patch)));
     }
 }

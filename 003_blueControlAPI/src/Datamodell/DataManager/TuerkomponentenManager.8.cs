@@ -10,6 +10,7 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.WhComm.Common;
 using blueControlAPI.WhComm.Door;
+using LinqKit;
 using Microsoft.EntityFrameworkCore;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using static blueControlAPI.Interface.Worker.ICommTuerkomponentenWorker;
@@ -32,14 +33,15 @@ public partial class TuerkomponentenManager
 		// Sorting by Major, Minor, Build and taking the first row yields the lowest firmware among
 		// the matching components, so one comparison answers whether any is older.
 		var minimumObservedVersion = await query
-			.Select(tk => tk.LanbeNexAssignment!.Firmware)
+			.Where(tk => tk.FirmwareversionMajor != null && tk.FirmwareversionMinor != null && tk.FirmwareversionPatch != null)
+			.Select(tk => new { Major = tk.FirmwareversionMajor!.Value, Minor = tk.FirmwareversionMinor!.Value, Patch = tk.FirmwareversionPatch!.Value })
 			.OrderBy(f => f.Major)
 			.ThenBy(f => f.Minor)
-			.ThenBy(f => f.Build)
+			.ThenBy(f => f.Patch)
 			.FirstOrDefaultAsync();
 
 		// An empty selection gives null and counts as "none older".
-		return minimumObservedVersion != null && new VersionTriplet(minimumObservedVersion).CompareToOwnImplementation(firmware) < 0;
+		return minimumObservedVersion != null && new VersionTriplet(minimumObservedVersion.Major, minimumObservedVersion.Minor, minimumObservedVersion.Patch) < firmware;
 	}
 
 	/// <summary>
@@ -109,6 +111,19 @@ public partial class TuerkomponentenManager
 		return filter;
 	}
 
+
+	/// <summary>
+	/// A component mounted in a door belongs to the tenant whose door filter passes that door; a
+	/// component without a door (e.g. in the depot) belongs to the tenant it is assigned to.
+	/// </summary>
+	private static (Expression<Func<Tuerkomponente, bool>> Expression, Lazy<Func<Tuerkomponente, bool>> CompiledFunc) BuildMandantFilter(
+		(Expression<Func<Tuer, bool>>, Lazy<Func<Tuer, bool>>) tuerenFilter, long mandantId)
+	{
+		var tuerFilter = tuerenFilter.Item1;
+		Expression<Func<Tuerkomponente, bool>> filter = tk => tk.Tuer != null ? tuerFilter.Invoke(tk.Tuer) : tk.MandantId == mandantId;
+		filter = filter.Expand();
+		return (filter, new Lazy<Func<Tuerkomponente, bool>>(filter.Compile));
+	}
 
 	public (Expression<Func<Tuerkomponente, bool>> filter, Lazy<Func<Tuerkomponente, bool>> filterFunc)? GetMandantFilterForModification()
 	{

@@ -46,7 +46,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 // add nothing to the result.
                 if (tuerkomponente.RecommendedRepairs.HasFlag(RecommendedRepair.AktorConfigDef))
                 {
-                    var bestehendeTransaktionen = await transaktionenManager.GetOpenTransactionsForTuerkomponenteQuery(tuerkomponenteId: tuerkomponente.Id, onlyForSmartUpdate: false, forChip: true).ToListAsync();
+                    var bestehendeTransaktionen = await transaktionenManager.GetOpenTransactionsForTuerkomponenteQuery(tuerkomponenteId: tuerkomponente.Id).ToListAsync();
                     // wird mit den vorhandenen transaktionen prüfen, ob es schon eine transaktion gibt
                     // gibt es bereits eine Transaktion vom Typ WriteActorConfig, ist dies die gewünschte Transaktion und kann einfach hinzugefügt werden
                     if (bestehendeTransaktionen.TryGetFirst(t => t.Transaktionstyp == TransaktionsTyp.WriteActorConfig, out var t))
@@ -78,7 +78,7 @@ namespace blueControlAPI.Datamodell.DataManager
                             // existiert bereits DownKomponenten Transaktion für WriteActorConfig
                             transaktionen.Add(d);
                         }
-                        else if (await transaktionenWorker.CreateDownKomponenteTransactionAsync(tuerkomponente: tuerkomponente, downArt: DownKomponenteTransaktionsArt.EntnommeneLadung) is { } neueTransaktion)
+                        else if (await transaktionenWorker.CreateDownKomponenteTransactionAsync(tuerkomponente: tuerkomponente, transaktionsArt: DownKomponenteTransaktionsArt.EntnommeneLadung, oldFieldValue: null!, newFieldValue: null!, aenderungsVersion: tuerkomponente.Aenderungsnummer ?? 0, transaktionAufJedenFallErzeugen: true) is { } neueTransaktion)
                         {
                             // wird DownKomponenten Transaktion erzeugt
                             transaktionen.AddIfNotNull(neueTransaktion);
@@ -130,7 +130,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
         public static bool CanBePassiveCylinder(HardwareTyp hardwareTyp)
         {
-            return hardwareTyp is HardwareTyp.Tuerkomponente || hardwareTyp is HardwareTyp.Aufbuchleser;
+            return hardwareTyp is HardwareTyp.EKern01 || hardwareTyp is HardwareTyp.EKern21;
         }
 
         public async Task SetPassiveCylinderAsync(long tuerkomponenteId, bool passiveCylinder, IBlueControlPrincipal principal)
@@ -201,7 +201,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     }, principal, true);
                 }
 
-                await _aktionenManager.LogAktionAsync(passiveCylinder ? TuerkomponentenAktionDTO.Type.PassiveCylinderSet : TuerkomponentenAktionDTO.Type.PassiveCylinderReset, tuerkomponente, utcNow);
+                await _aktionenManager.LogAktionAsync(passiveCylinder ? TuerkomponentenAktionDTO.Type.DeactivateCylinderBattery : TuerkomponentenAktionDTO.Type.ReactivateCylinderBattery, tuerkomponente, utcNow);
 
                 // With an outer transaction, nothing is committed here. The update, history entry
                 // and action log become durable only when the outer transaction commits.
@@ -366,9 +366,8 @@ namespace blueControlAPI.Datamodell.DataManager
             }
 
             var transaktionenWorker = new TransaktionenWorker(ApiEnvironment);
-            // transaktionen abschließen, zuerst wird der Status aktualisiert und ein SmartUpdateCheck gestartet
-            // im Anschluss werden die weiteren (Smart)Updates verarbeitet
-            await transaktionenWorker.TransaktionenAbschliessenAsync(tuerkomponente: tuerkomponente, updateStatus: true, checkSmartUpdateState: true, processSmartUpdateTransactions: true);
+            // transaktionen abschließen
+            await transaktionenWorker.TransaktionenAbschliessenAsync(tuerkomponente: tuerkomponente);
 
             if (onProgressStep != null)
             {
@@ -395,9 +394,8 @@ namespace blueControlAPI.Datamodell.DataManager
 
             var transaktionenWorker = new TransaktionenWorker(ApiEnvironment);
 
-            // transaktionen abschließen, zuerst wird der Status aktualisiert (ohne SmartUpdateCheck)
-            // im Anschluss werden die weiteren (Smart)Updates verarbeitet
-            await transaktionenWorker.TransaktionenAbschliessenAsync(tuerkomponente: tuerkomponente, updateStatus: true, checkSmartUpdateState: false, processSmartUpdateTransactions: true);
+            // transaktionen abschließen
+            await transaktionenWorker.TransaktionenAbschliessenAsync(tuerkomponente: tuerkomponente);
         }
     }
 }

@@ -91,7 +91,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             await _tkManager.TuerkomponenteInitialisierenAsync(
                 tuerkomponente: tuerkomponente,
                 principal: ApiEnvironment.GetUserPrincipal(), // User muss Berechtigung zur Initialisierung von Offline-Türkomponente haben
-                initializeAsOnlineTuerkomponente: false, // Reaktivierung ist immer nur für Offlineleser möglich, denn Legic bekommt durch Programmierung erst ihre Informationen und UHF wird komplett neu programmiert
+                deletePermissionsOfExistingTuerkomponente: false,
                 onProgressStep: onProgressStep);
 
             // Batterielevelhistorie für Türkomponente ablegen: Neue Batterie eingesetzt (auf 100 % kommt die Batterieaufladung beim nächsten Öffnungsversuch)
@@ -122,7 +122,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
 
             if (tuerkomponente.OnlineKomponente || tuerkomponente.Bauform.GetValueOrDefault() == TuerkomponenteDTO.Bauformen.Offlineleser)
             {
-                throw new TuerkomponenteReactivationNotPossible(TuerkomponenteDTO.BauformUebersetzen(tuerkomponente.Bauform, ApiEnvironment.Loc));
+                throw new TuerkomponenteReactivationNotPossible(TuerkomponenteDTO.BauformUebersetzen(tuerkomponente.Bauform, ApiEnvironment.Loc), null);
             }
 
             // A component that references a service component is rejected, even if it is defective

@@ -1,6 +1,7 @@
 using AutoMapper;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
@@ -119,31 +120,30 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                     message: ApiEnvironment.Loc[L10n.TransaktionenErzeugen]);
                 await SendProgressAsync(progressStep, onProgressStep);
 
-                // Permission, time-profile and actor-configuration transactions are generated for
-                // the spare, which will receive them later. Service-component permissions are left
-                // out, and the result is not used.
-                _ = await tuerkomponentenWorker.TuerkomponenteSynchronisierenAsync(
-                    tuerkomponenteId: depotTuerkomponente.Id,
-                    erzeugeBerechtigungsTransaktionen: true,
-                    erzeugeZeitprofilTransaktionen: true,
-                    erzeugeAktorConfigurationsTransaktionen: true,
-                    synchronisiereBerechtigungRecordType3Servicekomponenten: false);
+                // Permission and parameter (time-profile) transactions are generated for the
+                // spare, which will receive them later.
+                await tuerkomponentenWorker.TuerkomponenteSynchronisierenAsync(
+                    id: depotTuerkomponente.Id,
+                    mitParameter: true,
+                    mitMitarbeiterdaten: true,
+                    mitInit: false,
+                    mitDatenLesen: false);
 
                 // This must stay after the transfer above, because it sets the original's TuerId
                 // to null and moves it to the depot.
                 MarkTuerkomponenteAsDefect(originalTuerkomponente);
                 await tuerkomponentenWorker.UpdateRangeAsync(
-                    entities: [depotTuerkomponente, originalTuerkomponente],
-                    useFilter: false,
-                    userPrincipal: ApiEnvironment.GetUserPrincipal());
+                    entityList: [depotTuerkomponente, originalTuerkomponente],
+                    specialFlag: false,
+                    principal: ApiEnvironment.GetUserPrincipal());
                 // Actor configuration numbers may have been changed during the copy. They live in
                 // a separate list, so they are saved separately.
                 if (depotTuerkomponente.AktorenList != null)
                 {
                     await aktorenWorker.UpdateRangeAsync(
-                        dtos: depotTuerkomponente.AktorenList,
-                        useFilter: false,
-                        userPrincipal: ApiEnvironment.GetUserPrincipal());
+                        entityList: depotTuerkomponente.AktorenList,
+                        specialFlag: false,
+                        principal: ApiEnvironment.GetUserPrincipal());
                 }
 
                 if (transaction != null)
@@ -270,15 +270,15 @@ namespace blueControlAPI.Worker.Tuerkomponenten
 
                 MarkTuerkomponenteAsDefect(originalTuerkomponente);
                 await tuerkomponentenWorker.UpdateRangeAsync(
-                    entities: [depotTuerkomponente, originalTuerkomponente],
-                    useFilter: false,
-                    userPrincipal: ApiEnvironment.GetUserPrincipal());
+                    entityList: [depotTuerkomponente, originalTuerkomponente],
+                    specialFlag: false,
+                    principal: ApiEnvironment.GetUserPrincipal());
                 if (depotTuerkomponente.AktorenList != null)
                 {
                     await aktorenWorker.UpdateRangeAsync(
-                        dtos: depotTuerkomponente.AktorenList,
-                        useFilter: false,
-                        userPrincipal: ApiEnvironment.GetUserPrincipal());
+                        entityList: depotTuerkomponente.AktorenList,
+                        specialFlag: false,
+                        principal: ApiEnvironment.GetUserPrincipal());
                 }
 
                 // This call advances the last step to 10. It runs before the commit, so a failure
@@ -286,7 +286,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                 await TuerkomponentenTransaktionenAbschliessenAsync(
                     tuerkomponente: depotTuerkomponente,
                     progressStep: progressStep,
-                    progress: 1,
+                    totalSteps: 1,
                     onProgressStep: onProgressStep);
 
                 if (transaction != null)
@@ -340,7 +340,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                 originalTuerkomponente.Bauform.GetValueOrDefault() == Bauformen.Offlineleser)
             {
                 throw new TuerkomponenteCannotBeReplaced(
-                    TuerkomponenteDTO.BauformUebersetzen(originalTuerkomponente.Bauform, ApiEnvironment.Loc));
+                    TuerkomponenteDTO.BauformUebersetzen(originalTuerkomponente.Bauform, ApiEnvironment.Loc), null);
             }
 
             // Service components are not replaced themselves.
@@ -443,7 +443,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                 originalTuerkomponente.Bauform.GetValueOrDefault() == Bauformen.Offlineleser)
             {
                 throw new TuerkomponenteCannotBeReplacedByDepotTuerkomponente(
-                    TuerkomponenteDTO.BauformUebersetzen(originalTuerkomponente.Bauform, ApiEnvironment.Loc));
+                    TuerkomponenteDTO.BauformUebersetzen(originalTuerkomponente.Bauform, ApiEnvironment.Loc), null);
             }
             if (originalTuerkomponente.ServiceTuerkomponenteId != null)
             {
@@ -540,13 +540,13 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                     message: ApiEnvironment.Loc[L10n.TuerkomponenteProgrammieren]);
                 await SendProgressAsync(progressStep, onProgressStep);
 
-                // The new component is initialised with the replaced id, which links it to the
-                // original.
+                // The new component is initialised with the original's permissions copied onto
+                // it.
                 long newTuerkomponenteId = await tuerkomponentenWorker.TuerkomponenteInitialisierenAsync(
                     tuerkomponente: connectedComponentAsTuerkomponente,
-                    userPrincipal: ApiEnvironment.GetUserPrincipal(),
-                    initViaRecordType1: true,
-                    replacedTuerkomponenteId: originalTuerkomponente.Id,
+                    principal: ApiEnvironment.GetUserPrincipal(),
+                    deletePermissionsOfExistingTuerkomponente: true,
+                    copyPermissionsFromTuerkomponenteId: originalTuerkomponente.Id,
                     onProgressStep: async (progress) =>
                     {
                         // The init callback can repeat a sub-step that was already sent. An
@@ -623,10 +623,9 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             destination.TuerId = source.TuerId;
 
             await tuerkomponentenWorker.TuerkomponenteRechteKopierenAsync(
-                source: source,
-                destination: destination,
-                durchZeitprofileListe: [],
-                keepTuerId: false);
+                tuerkomponenteQuelle: source,
+                tuerkomponenteZiel: destination,
+                transparentSchreiben: false);
         }
 
         internal void CopyTuerkomponenteConfigurationValues(Tuerkomponente source, Tuerkomponente destination)

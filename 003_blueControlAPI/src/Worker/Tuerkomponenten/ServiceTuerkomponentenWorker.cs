@@ -1,6 +1,7 @@
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Datamodell.Interface;
 using blueControlAPI.Helper.Exceptions;
 using blueControlAPI.Helper.Extensions;
 using blueControlAPI.Resources.Localization;
@@ -160,7 +161,7 @@ public class ServiceTuerkomponentenWorker(
       throw new CommWrongDoorConnected();
 
     if (!connectedComponent.Servicekomponente)
-      throw new TuerkomponenteIsNoServiceTuerkomponenteAndConnectedToSystemNumber(connectedComponent.Anlagennummer);
+      throw new TuerkomponenteIsNoServiceTuerkomponenteAndConnectedToSystemNumber(connectedComponent.Anlagennummer, null);
   }
 
   private async Task WipeServiceTuerkomponenteAsync(Benutzer benutzer,
@@ -341,7 +342,7 @@ public class ServiceTuerkomponentenWorker(
   internal void ValidateIfReplaceWithServiceComponentIsPossible(Tuerkomponente tuerkomponente)
   {
     if (tuerkomponente.OnlineKomponente || tuerkomponente.Bauform.GetValueOrDefault() == TuerkomponenteDTO.Bauformen.Offlineleser)
-      throw new TuerkomponenteCannotBeReplacedByServiceTuerkomponente(TuerkomponenteDTO.BauformUebersetzen(tuerkomponente.Bauform, ApiEnvironment.Loc));
+      throw new TuerkomponenteCannotBeReplacedByServiceTuerkomponente(TuerkomponenteDTO.BauformUebersetzen(tuerkomponente.Bauform, ApiEnvironment.Loc), null);
 
     if (tuerkomponente.ServiceTuerkomponenteId is not null)
       throw new ServiceTuerkomponenteCannotBeReplacedByServiceTuerkomponente();
@@ -351,7 +352,7 @@ public class ServiceTuerkomponentenWorker(
   {
     // To be a service component
     if (!connectedComponent.Servicekomponente)
-      throw new TuerkomponenteIsNoServiceTuerkomponenteAndConnectedToSystemNumber(connectedComponent.Anlagennummer);
+      throw new TuerkomponenteIsNoServiceTuerkomponenteAndConnectedToSystemNumber(connectedComponent.Anlagennummer, null);
 
     // Protect from replacing a channel component with a door component (vice versa), a door with a dialog component (vice versa), and so on
     if (connectedComponent.Bauform != tuerkomponente.Bauform)
