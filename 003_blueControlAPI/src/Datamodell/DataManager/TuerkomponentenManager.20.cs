@@ -133,8 +133,6 @@ namespace blueControlAPI.Datamodell.DataManager {
             return (null, batterieRestkapazitaetFallback, false, false, false);
         }
 
-        public async Task<DeviceData> GetTapDeviceDataAsync(Tuerkomponente tuerkomponente) => await ErzeugeDeviceDataAsync(tuerkomponente);
-
         private async Task<DeviceData> ErzeugeDeviceDataAsync(Tuerkomponente tuerkomponente)
         {
             // Actors are loaded only when the entity does not already carry them, and the loaded
