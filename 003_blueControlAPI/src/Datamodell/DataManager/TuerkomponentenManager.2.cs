@@ -110,7 +110,7 @@ namespace blueControlAPI.Datamodell.DataManager
             return itemDto;
         }
 
-        private async Task HydrateDtoAsync(TuerkomponenteDTO itemDto, bool withActorList)
+        private async Task HydrateDtoAsync(IHydrateableTuerkomponenteDTO itemDto, bool withActorList)
         {
             if (withActorList)
             {
@@ -142,7 +142,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// <param name="itemDtos"></param>
         /// <param name="withActorList"></param>
         /// <returns></returns>
-        private async Task HydrateDtosAsync<TTuerkomponenteDTO>(List<TTuerkomponenteDTO> itemDtos, bool withActorList)
+        private async Task HydrateDtosAsync<TTuerkomponenteDTO>(List<TTuerkomponenteDTO> itemDtos, bool withActorList = true)
             where TTuerkomponenteDTO : class, IHydrateableTuerkomponenteDTO
         {
             // DTOs are hydrated one after another, never concurrently, because each call awaits
@@ -235,9 +235,9 @@ namespace blueControlAPI.Datamodell.DataManager
                 var authManager = ApiEnvironment.ResolveService<IAufbuchberechtigungenManager>();
                 // A new bookup reader is added as a location to the bookup authorizations that
                 // already exist. After that, a read-component-info transaction is queued for it.
-                await authManager.PopulateExistingBookupAuthorizationsWithNewBookupLocations(ids: [entity.Id]);
+                await authManager.PopulateExistingBookupAuthorizationsWithNewBookupLocations([entity.Id]);
                 var worker = new TransaktionenWorker(ApiEnvironment);
-                await worker.ErzeugeReadComponentInfoTransaktionAsync([entity.Id], externerAnstoss: false);
+                await worker.ErzeugeReadComponentInfoTransaktionAsync([entity.Id]);
 
                 if (IsAktiverAufbuchleserMitKommunikationsgeraet(entity))
                 {
@@ -264,10 +264,9 @@ namespace blueControlAPI.Datamodell.DataManager
                     transactions.AddIfNotNull(await worker.BuildReadZkzTuerkomponentenParameterTransactionAsync(zkz.Id, entity));
 
                     var transaktionsmanager = ApiEnvironment.ResolveService<ITransaktionenManager>();
-                    // The transactions are released before they are stored, and processing starts
-                    // immediately.
+                    // The transactions are released before they are stored.
                     TransaktionenWorker.TransaktionFreigeben(transactions);
-                    await transaktionsmanager.AddRangeAsync(transactions, principal, verarbeitungssofortAnstossen: true);
+                    await transaktionsmanager.AddRangeAsync(transactions, principal);
                 }
             }
 

@@ -22,13 +22,13 @@ namespace blueControlAPI.Datamodell.DataManager
             // always returns null, so they only reserve a column with a label.
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Auswahl, L10n.Auswahl, _ => null);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Bauform, L10n.Bauform, e => TuerkomponenteDTO.BauformUebersetzen(e.Bauform, ApiEnvironment.Loc));
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Whid, L10n.LANBENEX, e => e.LanbeNex);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.LANBENEX, L10n.LANBENEX, e => e.LanbeNex);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Zusatzkennung, L10n.Zusatzkennung, e => e.Zusatzkennung, (e, v) => e.Zusatzkennung = v);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Tuername, L10n.Tuername, e => e.Tuername, (e, v) => e.Tuername = v);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Bemerkungen, L10n.Bemerkungen, e => e.Bemerkungen, (e, v) => e.Bemerkungen = v);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Defekt, L10n.Defekt, e => e.Defekt);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.TouchTerminalAngebunden, L10n.TouchTerminalAngebunden, e => e.TouchTerminalAngebunden);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Depot, L10n.Depot, e => e.Depot);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Defekt, L10n.Defekt, e => e.Defekt, null, GlobalEnums.PropertyTyp.None);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.TouchTerminalAngebunden, L10n.TouchTerminalAngebunden, e => e.TouchTerminalAngebunden, null, GlobalEnums.PropertyTyp.None);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Depot, L10n.Depot, e => e.Depot, null, GlobalEnums.PropertyTyp.None);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Produktname, L10n.Produktname, e => e.Produktname);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Laengea, L10n.Laengea, e => e.Laengea);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Laengeb, L10n.Laengeb, e => e.Laengeb);
@@ -42,65 +42,65 @@ namespace blueControlAPI.Datamodell.DataManager
                 (e, v) => e.ArtDauerfreigabeCbNr = v.FromLocalized<TuerkomponenteDTO.DauerfreigabeModi>(ev => TuerkomponenteDTO.DauerfreigabeModusUebersetzen(ev, ApiEnvironment.Loc)));
             // The value is the id of a time profile header, resolved through
             // IZeitprofilHeaderManager instead of being shown as a plain value.
-            properties.AddForeignEntityProperty<IZeitprofilHeaderManager>(TuerkomponenteDTO.FeldId.Zeitprofildauerfreigabe, L10n.ZeitprofilDauerfreigabe, e => e.ZeitprofildauerfreigabeId, (e, v) => e.ZeitprofildauerfreigabeId = v);
+            properties.AddForeignEntityProperty<IZeitprofilHeaderManager>(TuerkomponenteDTO.FeldId.ZeitprofilDauerfreigabe, L10n.ZeitprofilDauerfreigabe, e => e.ZeitprofildauerfreigabeId, (e, v) => e.ZeitprofildauerfreigabeId = v);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.AnzahlSchliessungen, L10n.AnzahlSchliessungen, e => e.Anzahlschliessungen);
             // Battery type only resolves when battery management is on and a type id is set;
             // otherwise the field is null, so no lookup is made for components without battery
             // management.
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Batterietyp, L10n.Batterietyp, async e => e is { MitBatteriemanagement: true, BatterietypId: not null }
                 ? await _batterietypenManager.GetBeschreibungForIdAsync(e.BatterietypId.Value)
-                : null);
+                : null, null);
             // Shows the remaining capacity as a percent string, e.g. 80 becomes "80%". Null stays
             // null instead of turning into "%".
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.RestkapazitaetDerBatterie, L10n.RestkapazitaetDerBatterie, e => e is { MitBatteriemanagement: true, BatterieRestkapazitaet: not null }
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.BatterieRestkapazitaet, L10n.RestkapazitaetDerBatterie, e => e is { MitBatteriemanagement: true, BatterieRestkapazitaet: not null }
                 ? $"{e.BatterieRestkapazitaet}%"
                 : null);
             // Every battery field is null whenever MitBatteriemanagement is not true, even if old
             // battery values are still stored on the entity.
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.LetztesEreignis, L10n.LetztesEreignis, e => e is { MitBatteriemanagement: true }
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.BatterieLetztesEreignis, L10n.LetztesEreignis, e => e is { MitBatteriemanagement: true }
                 ? e.BatterieLetztesEreignis
-                : null, propertyTyp: GlobalEnums.PropertyTyp.DateTime);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.LetzterBatteriewechsel, L10n.LetzterBatteriewechsel, e => e is { MitBatteriemanagement: true }
+                : null, null, GlobalEnums.PropertyTyp.DateTime);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.BatterieLetzterWechsel, L10n.LetzterBatteriewechsel, e => e is { MitBatteriemanagement: true }
                 ? e.BatterieLetzterWechsel
-                : null, propertyTyp: GlobalEnums.PropertyTyp.DateTime);
+                : null, null, GlobalEnums.PropertyTyp.DateTime);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.BatterieVerfallszeit, L10n.BatterieVerfallszeit, e => e is { MitBatteriemanagement: true }
                 ? e.BatterieVerfallszeit
-                : null, propertyTyp: GlobalEnums.PropertyTyp.DateTime);
+                : null, null, GlobalEnums.PropertyTyp.DateTime);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.BatterieAnzahlSchliessungen, L10n.BatterieAnzahlSchliessungen, e => e is { MitBatteriemanagement: true }
                 ? e.Batterieanzahlschliessungen
                 : null);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Firmwareversion, L10n.Firmwareversion, e => e.Firmwareversion);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Firmwareupdate, L10n.Firmwareupdate, e => e.FirmwareupdateAvailable);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Firmwareupdate, L10n.Firmwareupdate, e => e.FirmwareupdateAvailable, null, GlobalEnums.PropertyTyp.None);
             // A null from the client is stored as false, because these flags are not nullable on
             // the entity.
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.DisableGueltigBis, L10n.DisableGueltigBis, e => e.DisableGueltigBis, (e, v) => e.DisableGueltigBis = v ?? false);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.EreignisseAus, L10n.EreignisProtokollierungDeaktivieren, e => e.EreignisseAus, (e, v) => e.EreignisseAus = v ?? false);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.DisableGueltigBis, L10n.DisableGueltigBis, e => e.DisableGueltigBis, (e, v) => e.DisableGueltigBis = v ?? false, GlobalEnums.PropertyTyp.None);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.EreignisseAus, L10n.EreignisProtokollierungDeaktivieren, e => e.EreignisseAus, (e, v) => e.EreignisseAus = v ?? false, GlobalEnums.PropertyTyp.None);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.DfgRelativeAbschaltzeit, L10n.DfgRelativeAbschaltzeit, e => e.DfgRelativeAbschaltzeit, (e, v) => e.DfgRelativeAbschaltzeit = v);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.AnzahlVerwendeteRelais, L10n.AnzahlVerwendeteRelais, e => e.AnzahlVerwendeteAktoren, (e, v) => e.AnzahlVerwendeteAktoren = v);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.AnzahlVerwendeteAktoren, L10n.AnzahlVerwendeteRelais, e => e.AnzahlVerwendeteAktoren, (e, v) => e.AnzahlVerwendeteAktoren = v);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Praesenzzeit, L10n.Praesenzzeit, e => e.Praesenzzeit, (e, v) => e.Praesenzzeit = v);
             // Betriebsart is exposed as a nullable int and cast back to the enum on write. An int
             // that has no enum member is still assigned as it is.
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Betriebsart, L10n.Betriebsart, e => (int?)e.Betriebsart, (e, v) => e.Betriebsart = (TuerkomponenteDTO.Betriebsarten?)v);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.DfgSignalisierungWaehrendNachlaufzeit, L10n.DfgSignalisierungWaehrendNachlaufzeit, e => e.DfgPraesenzSignalAktiv, (e, v) => e.DfgPraesenzSignalAktiv = v);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.DfgPraesenzSignalAktiv, L10n.DfgSignalisierungWaehrendNachlaufzeit, e => e.DfgPraesenzSignalAktiv, (e, v) => e.DfgPraesenzSignalAktiv = v, GlobalEnums.PropertyTyp.None);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.DfgPraesenzNachlaufzeit, L10n.DfgPraesenzNachlaufzeit, e => e.DfgPraesenzNachlaufzeit, (e, v) => e.DfgPraesenzNachlaufzeit = v);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.VdsKomponente, L10n.VdsKomponente, e => e.VdsKomponente);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.ExKomponente, L10n.ExKomponente, e => e.ExKomponente);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.FreieSchrankwahl, L10n.FreieSchrankwahl, e => e.MitFreierSchrankwahl, (e, v) => e.MitFreierSchrankwahl = v ?? false);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.VdsKomponente, L10n.VdsKomponente, e => e.VdsKomponente, null, GlobalEnums.PropertyTyp.None);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.ExKomponente, L10n.ExKomponente, e => e.ExKomponente, null, GlobalEnums.PropertyTyp.None);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.MitFreierSchrankwahl, L10n.FreieSchrankwahl, e => e.MitFreierSchrankwahl, (e, v) => e.MitFreierSchrankwahl = v ?? false, GlobalEnums.PropertyTyp.None);
             // This field and the display settings that follow are read-only here. Only the
             // FreieSchrankwahl on/off flag has a setter.
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.FreieSchrankwahlModus, L10n.FreieSchrankwahlModus, e => TuerkomponenteDTO.FreieSchrankwahlModusUebersetzen(e.FreieSchrankwahlModeCbNr, ApiEnvironment.Loc));
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.FreieSchrankwahlMode, L10n.FreieSchrankwahlModus, e => TuerkomponenteDTO.FreieSchrankwahlModusUebersetzen(e.FreieSchrankwahlModeCbNr, ApiEnvironment.Loc));
 
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Bezeichnung, L10n.Bezeichnung, _ => null);
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Konfiguration, L10n.Konfiguration, _ => null);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.MaxOfflineTage, L10n.MaxOfflineTage, e => e.MaxOfflineTage, (e, v) => e.MaxOfflineTage = v);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Offlinezeit, L10n.MaxOfflineTage, e => e.MaxOfflineTage, (e, v) => e.MaxOfflineTage = v);
             // Geaendert and Erstellt are marked as DateTime so consumers format them as dates and
             // do not treat them as text.
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Geaendert, L10n.DBFeld.Geaendert, e => e.Geaendert, propertyTyp: GlobalEnums.PropertyTyp.DateTime);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Erstellt, L10n.DBFeld.Erstellt, e => e.Erstellt, propertyTyp: GlobalEnums.PropertyTyp.DateTime);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Aenderungsdatum, L10n.DBFeld.Geaendert, e => e.Geaendert, null, GlobalEnums.PropertyTyp.DateTime);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Erstellt, L10n.DBFeld.Erstellt, e => e.Erstellt, null, GlobalEnums.PropertyTyp.DateTime);
             // The null-conditional operator covers components without a touch terminal. The
             // translation method then receives null.
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Anzeigesprache, L10n.Anzeigesprache, e => GlobalEnums.SpracheUebersetzen(e.TouchTerminal?.Anzeigesprache, ApiEnvironment.Loc));
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.TuerartIcon, L10n.TuerartIcon, e => TouchTerminalDTO.DoorTypeUebersetzen(e.TouchTerminal?.DoorType, ApiEnvironment.Loc));
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.TouchTerminalAnzeigesprache, L10n.Anzeigesprache, e => GlobalEnums.SpracheUebersetzen(e.TouchTerminal?.Anzeigesprache, ApiEnvironment.Loc));
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.TouchTerminalDoorType, L10n.TuerartIcon, e => TouchTerminalDTO.DoorTypeUebersetzen(e.TouchTerminal?.DoorType, ApiEnvironment.Loc));
             // Formats only the time of day, e.g. 07:30. The colon is escaped so the format does
             // not use the culture's time separator.
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.FreieSchrankwahlAutoOpenOrLockFixedTime, L10n.DBFeld.FreieSchrankwahlAutoOpenOrLockFixedTime, e => (e.FreieSchrankwahlAutoOpenOrLockFixedTime.HasValue) ? $"{e.FreieSchrankwahlAutoOpenOrLockFixedTime:HH\\:mm}" : null);
@@ -110,8 +110,8 @@ namespace blueControlAPI.Datamodell.DataManager
             // Shows a range such as "08:00-18:00" only when both start and stop are set. If either
             // one is missing, the field is null.
             properties.AddEntityProperty(TuerkomponenteDTO.FeldId.FreieSchrankwahlDisplayFixedTimeRange, L10n.FreieSchrankwahlDisplayFixedTimeRange, e => (e is { FreieSchrankwahlDisplayStartTime: not null, FreieSchrankwahlDisplayStopTime: not null }) ? $"{e.FreieSchrankwahlDisplayStartTime.Value:HH\\:mm}-{e.FreieSchrankwahlDisplayStopTime.Value:HH\\:mm}" : null);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Servicekomponente, L10n.Servicekomponente, e => e.Servicekomponente);
-            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Hotelkomponente, L10n.DBFeld.Hotelkomponente, e => e.Hotelkomponente);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Servicekomponente, L10n.Servicekomponente, e => e.Servicekomponente, null, GlobalEnums.PropertyTyp.None);
+            properties.AddEntityProperty(TuerkomponenteDTO.FeldId.Hotelkomponente, L10n.DBFeld.Hotelkomponente, e => e.Hotelkomponente, null, GlobalEnums.PropertyTyp.None);
 
             // The list is built synchronously. Task.FromResult only fits the async override
             // signature, and the async battery lookup runs later, when that getter is evaluated.
