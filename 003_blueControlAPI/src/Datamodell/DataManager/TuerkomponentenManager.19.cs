@@ -25,10 +25,10 @@ namespace blueControlAPI.Datamodell.DataManager
                 .IfNotEmptyThenWhere(queryParameters.FilterText, filterText => BuildFilterPredicateByText(filterText, true))
 
 
-                .IfNotEmptyThenWhere(tk => tk.TuerId,
+                .IsOneOfIfSet(tk => tk.TuerId,
                     queryParameters.Tueren)
 
-                .IfNotEmptyThenWhere(tk => tk.MandantId,
+                .IsOneOfIfSet(tk => tk.MandantId,
                     queryParameters.Mandanten)
 
                 .IfNotEmptyThenWhere(queryParameters.Bauformen,

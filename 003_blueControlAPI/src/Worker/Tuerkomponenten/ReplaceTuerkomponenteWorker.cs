@@ -232,11 +232,11 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             // database untouched.
             await EnsureMinimumFirmwareversionOfConnectedComponentAsync(
                 connectedComponent: connectedComponent,
-                firmwareTriplet: originalVersion,
+                minimumFirmwareversion: originalVersion,
                 benutzer: benutzer,
                 userSessionId: userSessionId,
                 progressStep: progressStep,
-                stepsToProgress: 3,
+                totalSteps: 3,
                 onProgressStep: onProgressStep);
 
             IDbContextTransaction? transaction = await ApiEnvironment.DbContext.BeginTransactionIfNeededAsync(true);
@@ -513,11 +513,11 @@ namespace blueControlAPI.Worker.Tuerkomponenten
             var originalVersion = originalTuerkomponente.As<ITuerkomponenteVersionInfos>().GetFirmwareversionTriplet();
             await EnsureMinimumFirmwareversionOfConnectedComponentAsync(
                 connectedComponent: connectedComponent,
-                firmwareTriplet: originalVersion,
+                minimumFirmwareversion: originalVersion,
                 benutzer: benutzer,
                 userSessionId: userSessionId,
                 progressStep: progressStep,
-                stepsToProgress: 3,
+                totalSteps: 3,
                 onProgressStep: onProgressStep);
 
             IDbContextTransaction? transaction = await ApiEnvironment.DbContext.BeginTransactionIfNeededAsync(true);
