@@ -14491,6 +14491,26 @@ namespace blueControlAPI.WhComm.Bxp {
       batteryType_ = other.batteryType_;
       tableVersion_ = other.tableVersion_;
       tableData_ = other.tableData_;
+      allowedBatteryChangeCount_ = other.allowedBatteryChangeCount_;
+      batteryMinCapacity_ = other.batteryMinCapacity_;
+      batteryCapPercentWarningLimit_ = other.batteryCapPercentWarningLimit_;
+      minOperationVoltage_ = other.minOperationVoltage_;
+      lowVoltThreshold_ = other.lowVoltThreshold_;
+      warningLimitVoltage_ = other.warningLimitVoltage_;
+      breakdownLimitsVoltage_ = other.breakdownLimitsVoltage_;
+      maxTotalAggregationTime_ = other.maxTotalAggregationTime_;
+      maxIterationNot0_ = other.maxIterationNot0_;
+      highCbTemp_ = other.highCbTemp_;
+      lowCbTemp_ = other.lowCbTemp_;
+      maxChargingCycles_ = other.maxChargingCycles_;
+      tempDependence_ = other.tempDependence_;
+      slopeFromPeakCurrent_ = other.slopeFromPeakCurrent_;
+      slopeFromApproxEndCurrent_ = other.slopeFromApproxEndCurrent_;
+      constChargingCurrent_ = other.constChargingCurrent_;
+      maxChargingCurrent_ = other.maxChargingCurrent_;
+      batteryMinVoltage_ = other.batteryMinVoltage_;
+      extendedTestTimeDay_ = other.extendedTestTimeDay_;
+      chargingSelectorValue_ = other.chargingSelectorValue_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -14680,6 +14700,246 @@ namespace blueControlAPI.WhComm.Bxp {
       }
     }
 
+    /// <summary>Field number for the "allowed_battery_change_count" field.</summary>
+    public const int AllowedBatteryChangeCountFieldNumber = 16;
+    private uint allowedBatteryChangeCount_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint AllowedBatteryChangeCount {
+      get { return allowedBatteryChangeCount_; }
+      set {
+        allowedBatteryChangeCount_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "battery_min_capacity" field.</summary>
+    public const int BatteryMinCapacityFieldNumber = 17;
+    private uint batteryMinCapacity_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BatteryMinCapacity {
+      get { return batteryMinCapacity_; }
+      set {
+        batteryMinCapacity_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "battery_cap_percent_warning_limit" field.</summary>
+    public const int BatteryCapPercentWarningLimitFieldNumber = 18;
+    private uint batteryCapPercentWarningLimit_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BatteryCapPercentWarningLimit {
+      get { return batteryCapPercentWarningLimit_; }
+      set {
+        batteryCapPercentWarningLimit_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "min_operation_voltage" field.</summary>
+    public const int MinOperationVoltageFieldNumber = 19;
+    private uint minOperationVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MinOperationVoltage {
+      get { return minOperationVoltage_; }
+      set {
+        minOperationVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "low_volt_threshold" field.</summary>
+    public const int LowVoltThresholdFieldNumber = 20;
+    private uint lowVoltThreshold_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint LowVoltThreshold {
+      get { return lowVoltThreshold_; }
+      set {
+        lowVoltThreshold_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "warning_limit_voltage" field.</summary>
+    public const int WarningLimitVoltageFieldNumber = 21;
+    private uint warningLimitVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint WarningLimitVoltage {
+      get { return warningLimitVoltage_; }
+      set {
+        warningLimitVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "breakdown_limits_voltage" field.</summary>
+    public const int BreakdownLimitsVoltageFieldNumber = 22;
+    private uint breakdownLimitsVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BreakdownLimitsVoltage {
+      get { return breakdownLimitsVoltage_; }
+      set {
+        breakdownLimitsVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_total_aggregation_time" field.</summary>
+    public const int MaxTotalAggregationTimeFieldNumber = 23;
+    private uint maxTotalAggregationTime_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxTotalAggregationTime {
+      get { return maxTotalAggregationTime_; }
+      set {
+        maxTotalAggregationTime_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_iteration_not0" field.</summary>
+    public const int MaxIterationNot0FieldNumber = 24;
+    private uint maxIterationNot0_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxIterationNot0 {
+      get { return maxIterationNot0_; }
+      set {
+        maxIterationNot0_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "high_cb_temp" field.</summary>
+    public const int HighCbTempFieldNumber = 25;
+    private uint highCbTemp_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint HighCbTemp {
+      get { return highCbTemp_; }
+      set {
+        highCbTemp_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "low_cb_temp" field.</summary>
+    public const int LowCbTempFieldNumber = 26;
+    private int lowCbTemp_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int LowCbTemp {
+      get { return lowCbTemp_; }
+      set {
+        lowCbTemp_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_charging_cycles" field.</summary>
+    public const int MaxChargingCyclesFieldNumber = 27;
+    private uint maxChargingCycles_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxChargingCycles {
+      get { return maxChargingCycles_; }
+      set {
+        maxChargingCycles_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "temp_dependence" field.</summary>
+    public const int TempDependenceFieldNumber = 28;
+    private uint tempDependence_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint TempDependence {
+      get { return tempDependence_; }
+      set {
+        tempDependence_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "slope_from_peak_current" field.</summary>
+    public const int SlopeFromPeakCurrentFieldNumber = 29;
+    private uint slopeFromPeakCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint SlopeFromPeakCurrent {
+      get { return slopeFromPeakCurrent_; }
+      set {
+        slopeFromPeakCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "slope_from_approx_end_current" field.</summary>
+    public const int SlopeFromApproxEndCurrentFieldNumber = 30;
+    private uint slopeFromApproxEndCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint SlopeFromApproxEndCurrent {
+      get { return slopeFromApproxEndCurrent_; }
+      set {
+        slopeFromApproxEndCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "const_charging_current" field.</summary>
+    public const int ConstChargingCurrentFieldNumber = 31;
+    private uint constChargingCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint ConstChargingCurrent {
+      get { return constChargingCurrent_; }
+      set {
+        constChargingCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_charging_current" field.</summary>
+    public const int MaxChargingCurrentFieldNumber = 32;
+    private uint maxChargingCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxChargingCurrent {
+      get { return maxChargingCurrent_; }
+      set {
+        maxChargingCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "battery_min_voltage" field.</summary>
+    public const int BatteryMinVoltageFieldNumber = 33;
+    private uint batteryMinVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BatteryMinVoltage {
+      get { return batteryMinVoltage_; }
+      set {
+        batteryMinVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "extended_test_time_day" field.</summary>
+    public const int ExtendedTestTimeDayFieldNumber = 34;
+    private uint extendedTestTimeDay_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint ExtendedTestTimeDay {
+      get { return extendedTestTimeDay_; }
+      set {
+        extendedTestTimeDay_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "charging_selector_value" field.</summary>
+    public const int ChargingSelectorValueFieldNumber = 35;
+    private uint chargingSelectorValue_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint ChargingSelectorValue {
+      get { return chargingSelectorValue_; }
+      set {
+        chargingSelectorValue_ = value;
+      }
+    }
+
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override bool Equals(object other) {
@@ -14710,6 +14970,26 @@ namespace blueControlAPI.WhComm.Bxp {
       if (BatteryType != other.BatteryType) return false;
       if (TableVersion != other.TableVersion) return false;
       if (TableData != other.TableData) return false;
+      if (AllowedBatteryChangeCount != other.AllowedBatteryChangeCount) return false;
+      if (BatteryMinCapacity != other.BatteryMinCapacity) return false;
+      if (BatteryCapPercentWarningLimit != other.BatteryCapPercentWarningLimit) return false;
+      if (MinOperationVoltage != other.MinOperationVoltage) return false;
+      if (LowVoltThreshold != other.LowVoltThreshold) return false;
+      if (WarningLimitVoltage != other.WarningLimitVoltage) return false;
+      if (BreakdownLimitsVoltage != other.BreakdownLimitsVoltage) return false;
+      if (MaxTotalAggregationTime != other.MaxTotalAggregationTime) return false;
+      if (MaxIterationNot0 != other.MaxIterationNot0) return false;
+      if (HighCbTemp != other.HighCbTemp) return false;
+      if (LowCbTemp != other.LowCbTemp) return false;
+      if (MaxChargingCycles != other.MaxChargingCycles) return false;
+      if (TempDependence != other.TempDependence) return false;
+      if (SlopeFromPeakCurrent != other.SlopeFromPeakCurrent) return false;
+      if (SlopeFromApproxEndCurrent != other.SlopeFromApproxEndCurrent) return false;
+      if (ConstChargingCurrent != other.ConstChargingCurrent) return false;
+      if (MaxChargingCurrent != other.MaxChargingCurrent) return false;
+      if (BatteryMinVoltage != other.BatteryMinVoltage) return false;
+      if (ExtendedTestTimeDay != other.ExtendedTestTimeDay) return false;
+      if (ChargingSelectorValue != other.ChargingSelectorValue) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -14732,6 +15012,26 @@ namespace blueControlAPI.WhComm.Bxp {
       if (BatteryType.Length != 0) hash ^= BatteryType.GetHashCode();
       if (TableVersion != 0) hash ^= TableVersion.GetHashCode();
       if (TableData.Length != 0) hash ^= TableData.GetHashCode();
+      if (AllowedBatteryChangeCount != 0) hash ^= AllowedBatteryChangeCount.GetHashCode();
+      if (BatteryMinCapacity != 0) hash ^= BatteryMinCapacity.GetHashCode();
+      if (BatteryCapPercentWarningLimit != 0) hash ^= BatteryCapPercentWarningLimit.GetHashCode();
+      if (MinOperationVoltage != 0) hash ^= MinOperationVoltage.GetHashCode();
+      if (LowVoltThreshold != 0) hash ^= LowVoltThreshold.GetHashCode();
+      if (WarningLimitVoltage != 0) hash ^= WarningLimitVoltage.GetHashCode();
+      if (BreakdownLimitsVoltage != 0) hash ^= BreakdownLimitsVoltage.GetHashCode();
+      if (MaxTotalAggregationTime != 0) hash ^= MaxTotalAggregationTime.GetHashCode();
+      if (MaxIterationNot0 != 0) hash ^= MaxIterationNot0.GetHashCode();
+      if (HighCbTemp != 0) hash ^= HighCbTemp.GetHashCode();
+      if (LowCbTemp != 0) hash ^= LowCbTemp.GetHashCode();
+      if (MaxChargingCycles != 0) hash ^= MaxChargingCycles.GetHashCode();
+      if (TempDependence != 0) hash ^= TempDependence.GetHashCode();
+      if (SlopeFromPeakCurrent != 0) hash ^= SlopeFromPeakCurrent.GetHashCode();
+      if (SlopeFromApproxEndCurrent != 0) hash ^= SlopeFromApproxEndCurrent.GetHashCode();
+      if (ConstChargingCurrent != 0) hash ^= ConstChargingCurrent.GetHashCode();
+      if (MaxChargingCurrent != 0) hash ^= MaxChargingCurrent.GetHashCode();
+      if (BatteryMinVoltage != 0) hash ^= BatteryMinVoltage.GetHashCode();
+      if (ExtendedTestTimeDay != 0) hash ^= ExtendedTestTimeDay.GetHashCode();
+      if (ChargingSelectorValue != 0) hash ^= ChargingSelectorValue.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -14810,6 +15110,86 @@ namespace blueControlAPI.WhComm.Bxp {
         output.WriteRawTag(120);
         output.WriteUInt32(CompType);
       }
+      if (AllowedBatteryChangeCount != 0) {
+        output.WriteRawTag(128, 1);
+        output.WriteUInt32(AllowedBatteryChangeCount);
+      }
+      if (BatteryMinCapacity != 0) {
+        output.WriteRawTag(136, 1);
+        output.WriteUInt32(BatteryMinCapacity);
+      }
+      if (BatteryCapPercentWarningLimit != 0) {
+        output.WriteRawTag(144, 1);
+        output.WriteUInt32(BatteryCapPercentWarningLimit);
+      }
+      if (MinOperationVoltage != 0) {
+        output.WriteRawTag(152, 1);
+        output.WriteUInt32(MinOperationVoltage);
+      }
+      if (LowVoltThreshold != 0) {
+        output.WriteRawTag(160, 1);
+        output.WriteUInt32(LowVoltThreshold);
+      }
+      if (WarningLimitVoltage != 0) {
+        output.WriteRawTag(168, 1);
+        output.WriteUInt32(WarningLimitVoltage);
+      }
+      if (BreakdownLimitsVoltage != 0) {
+        output.WriteRawTag(176, 1);
+        output.WriteUInt32(BreakdownLimitsVoltage);
+      }
+      if (MaxTotalAggregationTime != 0) {
+        output.WriteRawTag(184, 1);
+        output.WriteUInt32(MaxTotalAggregationTime);
+      }
+      if (MaxIterationNot0 != 0) {
+        output.WriteRawTag(192, 1);
+        output.WriteUInt32(MaxIterationNot0);
+      }
+      if (HighCbTemp != 0) {
+        output.WriteRawTag(200, 1);
+        output.WriteUInt32(HighCbTemp);
+      }
+      if (LowCbTemp != 0) {
+        output.WriteRawTag(208, 1);
+        output.WriteInt32(LowCbTemp);
+      }
+      if (MaxChargingCycles != 0) {
+        output.WriteRawTag(216, 1);
+        output.WriteUInt32(MaxChargingCycles);
+      }
+      if (TempDependence != 0) {
+        output.WriteRawTag(224, 1);
+        output.WriteUInt32(TempDependence);
+      }
+      if (SlopeFromPeakCurrent != 0) {
+        output.WriteRawTag(232, 1);
+        output.WriteUInt32(SlopeFromPeakCurrent);
+      }
+      if (SlopeFromApproxEndCurrent != 0) {
+        output.WriteRawTag(240, 1);
+        output.WriteUInt32(SlopeFromApproxEndCurrent);
+      }
+      if (ConstChargingCurrent != 0) {
+        output.WriteRawTag(248, 1);
+        output.WriteUInt32(ConstChargingCurrent);
+      }
+      if (MaxChargingCurrent != 0) {
+        output.WriteRawTag(128, 2);
+        output.WriteUInt32(MaxChargingCurrent);
+      }
+      if (BatteryMinVoltage != 0) {
+        output.WriteRawTag(136, 2);
+        output.WriteUInt32(BatteryMinVoltage);
+      }
+      if (ExtendedTestTimeDay != 0) {
+        output.WriteRawTag(144, 2);
+        output.WriteUInt32(ExtendedTestTimeDay);
+      }
+      if (ChargingSelectorValue != 0) {
+        output.WriteRawTag(152, 2);
+        output.WriteUInt32(ChargingSelectorValue);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -14880,6 +15260,86 @@ namespace blueControlAPI.WhComm.Bxp {
         output.WriteRawTag(120);
         output.WriteUInt32(CompType);
       }
+      if (AllowedBatteryChangeCount != 0) {
+        output.WriteRawTag(128, 1);
+        output.WriteUInt32(AllowedBatteryChangeCount);
+      }
+      if (BatteryMinCapacity != 0) {
+        output.WriteRawTag(136, 1);
+        output.WriteUInt32(BatteryMinCapacity);
+      }
+      if (BatteryCapPercentWarningLimit != 0) {
+        output.WriteRawTag(144, 1);
+        output.WriteUInt32(BatteryCapPercentWarningLimit);
+      }
+      if (MinOperationVoltage != 0) {
+        output.WriteRawTag(152, 1);
+        output.WriteUInt32(MinOperationVoltage);
+      }
+      if (LowVoltThreshold != 0) {
+        output.WriteRawTag(160, 1);
+        output.WriteUInt32(LowVoltThreshold);
+      }
+      if (WarningLimitVoltage != 0) {
+        output.WriteRawTag(168, 1);
+        output.WriteUInt32(WarningLimitVoltage);
+      }
+      if (BreakdownLimitsVoltage != 0) {
+        output.WriteRawTag(176, 1);
+        output.WriteUInt32(BreakdownLimitsVoltage);
+      }
+      if (MaxTotalAggregationTime != 0) {
+        output.WriteRawTag(184, 1);
+        output.WriteUInt32(MaxTotalAggregationTime);
+      }
+      if (MaxIterationNot0 != 0) {
+        output.WriteRawTag(192, 1);
+        output.WriteUInt32(MaxIterationNot0);
+      }
+      if (HighCbTemp != 0) {
+        output.WriteRawTag(200, 1);
+        output.WriteUInt32(HighCbTemp);
+      }
+      if (LowCbTemp != 0) {
+        output.WriteRawTag(208, 1);
+        output.WriteInt32(LowCbTemp);
+      }
+      if (MaxChargingCycles != 0) {
+        output.WriteRawTag(216, 1);
+        output.WriteUInt32(MaxChargingCycles);
+      }
+      if (TempDependence != 0) {
+        output.WriteRawTag(224, 1);
+        output.WriteUInt32(TempDependence);
+      }
+      if (SlopeFromPeakCurrent != 0) {
+        output.WriteRawTag(232, 1);
+        output.WriteUInt32(SlopeFromPeakCurrent);
+      }
+      if (SlopeFromApproxEndCurrent != 0) {
+        output.WriteRawTag(240, 1);
+        output.WriteUInt32(SlopeFromApproxEndCurrent);
+      }
+      if (ConstChargingCurrent != 0) {
+        output.WriteRawTag(248, 1);
+        output.WriteUInt32(ConstChargingCurrent);
+      }
+      if (MaxChargingCurrent != 0) {
+        output.WriteRawTag(128, 2);
+        output.WriteUInt32(MaxChargingCurrent);
+      }
+      if (BatteryMinVoltage != 0) {
+        output.WriteRawTag(136, 2);
+        output.WriteUInt32(BatteryMinVoltage);
+      }
+      if (ExtendedTestTimeDay != 0) {
+        output.WriteRawTag(144, 2);
+        output.WriteUInt32(ExtendedTestTimeDay);
+      }
+      if (ChargingSelectorValue != 0) {
+        output.WriteRawTag(152, 2);
+        output.WriteUInt32(ChargingSelectorValue);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -14934,6 +15394,66 @@ namespace blueControlAPI.WhComm.Bxp {
       }
       if (TableData.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeBytesSize(TableData);
+      }
+      if (AllowedBatteryChangeCount != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(AllowedBatteryChangeCount);
+      }
+      if (BatteryMinCapacity != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BatteryMinCapacity);
+      }
+      if (BatteryCapPercentWarningLimit != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BatteryCapPercentWarningLimit);
+      }
+      if (MinOperationVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MinOperationVoltage);
+      }
+      if (LowVoltThreshold != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(LowVoltThreshold);
+      }
+      if (WarningLimitVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(WarningLimitVoltage);
+      }
+      if (BreakdownLimitsVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BreakdownLimitsVoltage);
+      }
+      if (MaxTotalAggregationTime != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxTotalAggregationTime);
+      }
+      if (MaxIterationNot0 != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxIterationNot0);
+      }
+      if (HighCbTemp != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(HighCbTemp);
+      }
+      if (LowCbTemp != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeInt32Size(LowCbTemp);
+      }
+      if (MaxChargingCycles != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxChargingCycles);
+      }
+      if (TempDependence != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(TempDependence);
+      }
+      if (SlopeFromPeakCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(SlopeFromPeakCurrent);
+      }
+      if (SlopeFromApproxEndCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(SlopeFromApproxEndCurrent);
+      }
+      if (ConstChargingCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(ConstChargingCurrent);
+      }
+      if (MaxChargingCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxChargingCurrent);
+      }
+      if (BatteryMinVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BatteryMinVoltage);
+      }
+      if (ExtendedTestTimeDay != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(ExtendedTestTimeDay);
+      }
+      if (ChargingSelectorValue != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(ChargingSelectorValue);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -14991,6 +15511,66 @@ namespace blueControlAPI.WhComm.Bxp {
       }
       if (other.TableData.Length != 0) {
         TableData = other.TableData;
+      }
+      if (other.AllowedBatteryChangeCount != 0) {
+        AllowedBatteryChangeCount = other.AllowedBatteryChangeCount;
+      }
+      if (other.BatteryMinCapacity != 0) {
+        BatteryMinCapacity = other.BatteryMinCapacity;
+      }
+      if (other.BatteryCapPercentWarningLimit != 0) {
+        BatteryCapPercentWarningLimit = other.BatteryCapPercentWarningLimit;
+      }
+      if (other.MinOperationVoltage != 0) {
+        MinOperationVoltage = other.MinOperationVoltage;
+      }
+      if (other.LowVoltThreshold != 0) {
+        LowVoltThreshold = other.LowVoltThreshold;
+      }
+      if (other.WarningLimitVoltage != 0) {
+        WarningLimitVoltage = other.WarningLimitVoltage;
+      }
+      if (other.BreakdownLimitsVoltage != 0) {
+        BreakdownLimitsVoltage = other.BreakdownLimitsVoltage;
+      }
+      if (other.MaxTotalAggregationTime != 0) {
+        MaxTotalAggregationTime = other.MaxTotalAggregationTime;
+      }
+      if (other.MaxIterationNot0 != 0) {
+        MaxIterationNot0 = other.MaxIterationNot0;
+      }
+      if (other.HighCbTemp != 0) {
+        HighCbTemp = other.HighCbTemp;
+      }
+      if (other.LowCbTemp != 0) {
+        LowCbTemp = other.LowCbTemp;
+      }
+      if (other.MaxChargingCycles != 0) {
+        MaxChargingCycles = other.MaxChargingCycles;
+      }
+      if (other.TempDependence != 0) {
+        TempDependence = other.TempDependence;
+      }
+      if (other.SlopeFromPeakCurrent != 0) {
+        SlopeFromPeakCurrent = other.SlopeFromPeakCurrent;
+      }
+      if (other.SlopeFromApproxEndCurrent != 0) {
+        SlopeFromApproxEndCurrent = other.SlopeFromApproxEndCurrent;
+      }
+      if (other.ConstChargingCurrent != 0) {
+        ConstChargingCurrent = other.ConstChargingCurrent;
+      }
+      if (other.MaxChargingCurrent != 0) {
+        MaxChargingCurrent = other.MaxChargingCurrent;
+      }
+      if (other.BatteryMinVoltage != 0) {
+        BatteryMinVoltage = other.BatteryMinVoltage;
+      }
+      if (other.ExtendedTestTimeDay != 0) {
+        ExtendedTestTimeDay = other.ExtendedTestTimeDay;
+      }
+      if (other.ChargingSelectorValue != 0) {
+        ChargingSelectorValue = other.ChargingSelectorValue;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -15071,6 +15651,86 @@ namespace blueControlAPI.WhComm.Bxp {
             CompType = input.ReadUInt32();
             break;
           }
+          case 128: {
+            AllowedBatteryChangeCount = input.ReadUInt32();
+            break;
+          }
+          case 136: {
+            BatteryMinCapacity = input.ReadUInt32();
+            break;
+          }
+          case 144: {
+            BatteryCapPercentWarningLimit = input.ReadUInt32();
+            break;
+          }
+          case 152: {
+            MinOperationVoltage = input.ReadUInt32();
+            break;
+          }
+          case 160: {
+            LowVoltThreshold = input.ReadUInt32();
+            break;
+          }
+          case 168: {
+            WarningLimitVoltage = input.ReadUInt32();
+            break;
+          }
+          case 176: {
+            BreakdownLimitsVoltage = input.ReadUInt32();
+            break;
+          }
+          case 184: {
+            MaxTotalAggregationTime = input.ReadUInt32();
+            break;
+          }
+          case 192: {
+            MaxIterationNot0 = input.ReadUInt32();
+            break;
+          }
+          case 200: {
+            HighCbTemp = input.ReadUInt32();
+            break;
+          }
+          case 208: {
+            LowCbTemp = input.ReadInt32();
+            break;
+          }
+          case 216: {
+            MaxChargingCycles = input.ReadUInt32();
+            break;
+          }
+          case 224: {
+            TempDependence = input.ReadUInt32();
+            break;
+          }
+          case 232: {
+            SlopeFromPeakCurrent = input.ReadUInt32();
+            break;
+          }
+          case 240: {
+            SlopeFromApproxEndCurrent = input.ReadUInt32();
+            break;
+          }
+          case 248: {
+            ConstChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 256: {
+            MaxChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 264: {
+            BatteryMinVoltage = input.ReadUInt32();
+            break;
+          }
+          case 272: {
+            ExtendedTestTimeDay = input.ReadUInt32();
+            break;
+          }
+          case 280: {
+            ChargingSelectorValue = input.ReadUInt32();
+            break;
+          }
         }
       }
     #endif
@@ -15148,6 +15808,86 @@ namespace blueControlAPI.WhComm.Bxp {
           }
           case 120: {
             CompType = input.ReadUInt32();
+            break;
+          }
+          case 128: {
+            AllowedBatteryChangeCount = input.ReadUInt32();
+            break;
+          }
+          case 136: {
+            BatteryMinCapacity = input.ReadUInt32();
+            break;
+          }
+          case 144: {
+            BatteryCapPercentWarningLimit = input.ReadUInt32();
+            break;
+          }
+          case 152: {
+            MinOperationVoltage = input.ReadUInt32();
+            break;
+          }
+          case 160: {
+            LowVoltThreshold = input.ReadUInt32();
+            break;
+          }
+          case 168: {
+            WarningLimitVoltage = input.ReadUInt32();
+            break;
+          }
+          case 176: {
+            BreakdownLimitsVoltage = input.ReadUInt32();
+            break;
+          }
+          case 184: {
+            MaxTotalAggregationTime = input.ReadUInt32();
+            break;
+          }
+          case 192: {
+            MaxIterationNot0 = input.ReadUInt32();
+            break;
+          }
+          case 200: {
+            HighCbTemp = input.ReadUInt32();
+            break;
+          }
+          case 208: {
+            LowCbTemp = input.ReadInt32();
+            break;
+          }
+          case 216: {
+            MaxChargingCycles = input.ReadUInt32();
+            break;
+          }
+          case 224: {
+            TempDependence = input.ReadUInt32();
+            break;
+          }
+          case 232: {
+            SlopeFromPeakCurrent = input.ReadUInt32();
+            break;
+          }
+          case 240: {
+            SlopeFromApproxEndCurrent = input.ReadUInt32();
+            break;
+          }
+          case 248: {
+            ConstChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 256: {
+            MaxChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 264: {
+            BatteryMinVoltage = input.ReadUInt32();
+            break;
+          }
+          case 272: {
+            ExtendedTestTimeDay = input.ReadUInt32();
+            break;
+          }
+          case 280: {
+            ChargingSelectorValue = input.ReadUInt32();
             break;
           }
         }
@@ -20193,6 +20933,8 @@ namespace blueControlAPI.WhComm.Bxp {
               atLeastOneAuthorizationViaTimeProfileActuator1_ = other.atLeastOneAuthorizationViaTimeProfileActuator1_;
               atLeastOneAuthorizationValidInTimeActuator2_ = other.atLeastOneAuthorizationValidInTimeActuator2_;
               atLeastOneAuthorizationViaTimeProfileActuator2_ = other.atLeastOneAuthorizationViaTimeProfileActuator2_;
+              doorWillBeOpened_ = other.doorWillBeOpened_;
+              doorWillBeClosed_ = other.doorWillBeClosed_;
               _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
             }
 
@@ -20514,6 +21256,30 @@ namespace blueControlAPI.WhComm.Bxp {
               }
             }
 
+            /// <summary>Field number for the "door_will_be_opened" field.</summary>
+            public const int DoorWillBeOpenedFieldNumber = 27;
+            private bool doorWillBeOpened_;
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+            [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+            public bool DoorWillBeOpened {
+              get { return doorWillBeOpened_; }
+              set {
+                doorWillBeOpened_ = value;
+              }
+            }
+
+            /// <summary>Field number for the "door_will_be_closed" field.</summary>
+            public const int DoorWillBeClosedFieldNumber = 28;
+            private bool doorWillBeClosed_;
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+            [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+            public bool DoorWillBeClosed {
+              get { return doorWillBeClosed_; }
+              set {
+                doorWillBeClosed_ = value;
+              }
+            }
+
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
             [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
             public override bool Equals(object other) {
@@ -20555,6 +21321,8 @@ namespace blueControlAPI.WhComm.Bxp {
               if (AtLeastOneAuthorizationViaTimeProfileActuator1 != other.AtLeastOneAuthorizationViaTimeProfileActuator1) return false;
               if (AtLeastOneAuthorizationValidInTimeActuator2 != other.AtLeastOneAuthorizationValidInTimeActuator2) return false;
               if (AtLeastOneAuthorizationViaTimeProfileActuator2 != other.AtLeastOneAuthorizationViaTimeProfileActuator2) return false;
+              if (DoorWillBeOpened != other.DoorWillBeOpened) return false;
+              if (DoorWillBeClosed != other.DoorWillBeClosed) return false;
               return Equals(_unknownFields, other._unknownFields);
             }
 
@@ -20588,6 +21356,8 @@ namespace blueControlAPI.WhComm.Bxp {
               if (AtLeastOneAuthorizationViaTimeProfileActuator1 != false) hash ^= AtLeastOneAuthorizationViaTimeProfileActuator1.GetHashCode();
               if (AtLeastOneAuthorizationValidInTimeActuator2 != false) hash ^= AtLeastOneAuthorizationValidInTimeActuator2.GetHashCode();
               if (AtLeastOneAuthorizationViaTimeProfileActuator2 != false) hash ^= AtLeastOneAuthorizationViaTimeProfileActuator2.GetHashCode();
+              if (DoorWillBeOpened != false) hash ^= DoorWillBeOpened.GetHashCode();
+              if (DoorWillBeClosed != false) hash ^= DoorWillBeClosed.GetHashCode();
               if (_unknownFields != null) {
                 hash ^= _unknownFields.GetHashCode();
               }
@@ -20710,6 +21480,14 @@ namespace blueControlAPI.WhComm.Bxp {
                 output.WriteRawTag(208, 1);
                 output.WriteBool(AtLeastOneAuthorizationViaTimeProfileActuator2);
               }
+              if (DoorWillBeOpened != false) {
+                output.WriteRawTag(216, 1);
+                output.WriteBool(DoorWillBeOpened);
+              }
+              if (DoorWillBeClosed != false) {
+                output.WriteRawTag(224, 1);
+                output.WriteBool(DoorWillBeClosed);
+              }
               if (_unknownFields != null) {
                 _unknownFields.WriteTo(output);
               }
@@ -20824,6 +21602,14 @@ namespace blueControlAPI.WhComm.Bxp {
                 output.WriteRawTag(208, 1);
                 output.WriteBool(AtLeastOneAuthorizationViaTimeProfileActuator2);
               }
+              if (DoorWillBeOpened != false) {
+                output.WriteRawTag(216, 1);
+                output.WriteBool(DoorWillBeOpened);
+              }
+              if (DoorWillBeClosed != false) {
+                output.WriteRawTag(224, 1);
+                output.WriteBool(DoorWillBeClosed);
+              }
               if (_unknownFields != null) {
                 _unknownFields.WriteTo(ref output);
               }
@@ -20910,6 +21696,12 @@ namespace blueControlAPI.WhComm.Bxp {
                 size += 2 + 1;
               }
               if (AtLeastOneAuthorizationViaTimeProfileActuator2 != false) {
+                size += 2 + 1;
+              }
+              if (DoorWillBeOpened != false) {
+                size += 2 + 1;
+              }
+              if (DoorWillBeClosed != false) {
                 size += 2 + 1;
               }
               if (_unknownFields != null) {
@@ -21007,6 +21799,12 @@ namespace blueControlAPI.WhComm.Bxp {
               }
               if (other.AtLeastOneAuthorizationViaTimeProfileActuator2 != false) {
                 AtLeastOneAuthorizationViaTimeProfileActuator2 = other.AtLeastOneAuthorizationViaTimeProfileActuator2;
+              }
+              if (other.DoorWillBeOpened != false) {
+                DoorWillBeOpened = other.DoorWillBeOpened;
+              }
+              if (other.DoorWillBeClosed != false) {
+                DoorWillBeClosed = other.DoorWillBeClosed;
               }
               _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
             }
@@ -21137,6 +21935,14 @@ namespace blueControlAPI.WhComm.Bxp {
                     AtLeastOneAuthorizationViaTimeProfileActuator2 = input.ReadBool();
                     break;
                   }
+                  case 216: {
+                    DoorWillBeOpened = input.ReadBool();
+                    break;
+                  }
+                  case 224: {
+                    DoorWillBeClosed = input.ReadBool();
+                    break;
+                  }
                 }
               }
             #endif
@@ -21264,6 +22070,14 @@ namespace blueControlAPI.WhComm.Bxp {
                   }
                   case 208: {
                     AtLeastOneAuthorizationViaTimeProfileActuator2 = input.ReadBool();
+                    break;
+                  }
+                  case 216: {
+                    DoorWillBeOpened = input.ReadBool();
+                    break;
+                  }
+                  case 224: {
+                    DoorWillBeClosed = input.ReadBool();
                     break;
                   }
                 }

@@ -188,6 +188,9 @@ namespace blueControlAPI.WhComm.Common {
     /// HARDWARE_TYPE_BsBxpLinuxTxmpYocto5
     /// </summary>
     [pbr::OriginalName("HARDWARE_TYPE_BsBxpLinuxTxmpYocto5")] BsBxpLinuxTxmpYocto5 = 226,
+    [pbr::OriginalName("HARDWARE_TYPE_M8")] M8 = 227,
+    [pbr::OriginalName("HARDWARE_TYPE_M3M4")] M3M4 = 228,
+    [pbr::OriginalName("HARDWARE_TYPE_M3M4V2")] M3M4V2 = 229,
   }
 
   /// <summary>
@@ -226,6 +229,7 @@ namespace blueControlAPI.WhComm.Common {
     /// </summary>
     [pbr::OriginalName("BATTERY_STATUS_VN_CAPACITY_COULD_NOT_BE_DETERMINED")] CapacityCouldNotBeDetermined = 2,
     [pbr::OriginalName("BATTERY_STATUS_VN_CAPACITY_COULD_NOT_BE_DETERMINED", PreferredAlias = false)] BatteryCapacityNotDetermined = 2,
+    [pbr::OriginalName("BATTERY_STATUS_VN_FULL_CHARGED_NEW_BATTERY")] FullChargedNewBattery = 3,
   }
 
   /// <summary>

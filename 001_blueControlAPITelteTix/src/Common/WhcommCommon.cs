@@ -7097,6 +7097,10 @@ namespace blueControlAPI.WhComm.Common {
       timeProfile_ = other.timeProfile_;
       useDfgCalendar_ = other.useDfgCalendar_;
       mode_ = other.mode_;
+      permanentUnlocking_ = other.permanentUnlocking_;
+      signalingInterval_ = other.signalingInterval_;
+      tga_ = other.tga_;
+      controlTimeMs_ = other.controlTimeMs_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -7202,6 +7206,54 @@ namespace blueControlAPI.WhComm.Common {
       }
     }
 
+    /// <summary>Field number for the "permanent_unlocking" field.</summary>
+    public const int PermanentUnlockingFieldNumber = 9;
+    private bool permanentUnlocking_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool PermanentUnlocking {
+      get { return permanentUnlocking_; }
+      set {
+        permanentUnlocking_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "signaling_interval" field.</summary>
+    public const int SignalingIntervalFieldNumber = 10;
+    private uint signalingInterval_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint SignalingInterval {
+      get { return signalingInterval_; }
+      set {
+        signalingInterval_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "tga" field.</summary>
+    public const int TgaFieldNumber = 11;
+    private uint tga_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint Tga {
+      get { return tga_; }
+      set {
+        tga_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "control_time_ms" field.</summary>
+    public const int ControlTimeMsFieldNumber = 12;
+    private uint controlTimeMs_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint ControlTimeMs {
+      get { return controlTimeMs_; }
+      set {
+        controlTimeMs_ = value;
+      }
+    }
+
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override bool Equals(object other) {
@@ -7225,6 +7277,10 @@ namespace blueControlAPI.WhComm.Common {
       if (TimeProfile != other.TimeProfile) return false;
       if (UseDfgCalendar != other.UseDfgCalendar) return false;
       if (Mode != other.Mode) return false;
+      if (PermanentUnlocking != other.PermanentUnlocking) return false;
+      if (SignalingInterval != other.SignalingInterval) return false;
+      if (Tga != other.Tga) return false;
+      if (ControlTimeMs != other.ControlTimeMs) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -7240,6 +7296,10 @@ namespace blueControlAPI.WhComm.Common {
       if (TimeProfile != 0) hash ^= TimeProfile.GetHashCode();
       if (UseDfgCalendar != false) hash ^= UseDfgCalendar.GetHashCode();
       if (Mode != global::blueControlAPI.WhComm.Common.PermanentUnlockingConfig.Types.Mode.Deaktiviert) hash ^= Mode.GetHashCode();
+      if (PermanentUnlocking != false) hash ^= PermanentUnlocking.GetHashCode();
+      if (SignalingInterval != 0) hash ^= SignalingInterval.GetHashCode();
+      if (Tga != 0) hash ^= Tga.GetHashCode();
+      if (ControlTimeMs != 0) hash ^= ControlTimeMs.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -7290,6 +7350,22 @@ namespace blueControlAPI.WhComm.Common {
         output.WriteRawTag(64);
         output.WriteBool(UseDfgCalendar);
       }
+      if (PermanentUnlocking != false) {
+        output.WriteRawTag(72);
+        output.WriteBool(PermanentUnlocking);
+      }
+      if (SignalingInterval != 0) {
+        output.WriteRawTag(80);
+        output.WriteUInt32(SignalingInterval);
+      }
+      if (Tga != 0) {
+        output.WriteRawTag(88);
+        output.WriteUInt32(Tga);
+      }
+      if (ControlTimeMs != 0) {
+        output.WriteRawTag(96);
+        output.WriteUInt32(ControlTimeMs);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -7332,6 +7408,22 @@ namespace blueControlAPI.WhComm.Common {
         output.WriteRawTag(64);
         output.WriteBool(UseDfgCalendar);
       }
+      if (PermanentUnlocking != false) {
+        output.WriteRawTag(72);
+        output.WriteBool(PermanentUnlocking);
+      }
+      if (SignalingInterval != 0) {
+        output.WriteRawTag(80);
+        output.WriteUInt32(SignalingInterval);
+      }
+      if (Tga != 0) {
+        output.WriteRawTag(88);
+        output.WriteUInt32(Tga);
+      }
+      if (ControlTimeMs != 0) {
+        output.WriteRawTag(96);
+        output.WriteUInt32(ControlTimeMs);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -7365,6 +7457,18 @@ namespace blueControlAPI.WhComm.Common {
       }
       if (Mode != global::blueControlAPI.WhComm.Common.PermanentUnlockingConfig.Types.Mode.Deaktiviert) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Mode);
+      }
+      if (PermanentUnlocking != false) {
+        size += 1 + 1;
+      }
+      if (SignalingInterval != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeUInt32Size(SignalingInterval);
+      }
+      if (Tga != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeUInt32Size(Tga);
+      }
+      if (ControlTimeMs != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeUInt32Size(ControlTimeMs);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -7401,6 +7505,18 @@ namespace blueControlAPI.WhComm.Common {
       }
       if (other.Mode != global::blueControlAPI.WhComm.Common.PermanentUnlockingConfig.Types.Mode.Deaktiviert) {
         Mode = other.Mode;
+      }
+      if (other.PermanentUnlocking != false) {
+        PermanentUnlocking = other.PermanentUnlocking;
+      }
+      if (other.SignalingInterval != 0) {
+        SignalingInterval = other.SignalingInterval;
+      }
+      if (other.Tga != 0) {
+        Tga = other.Tga;
+      }
+      if (other.ControlTimeMs != 0) {
+        ControlTimeMs = other.ControlTimeMs;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -7453,6 +7569,22 @@ namespace blueControlAPI.WhComm.Common {
             UseDfgCalendar = input.ReadBool();
             break;
           }
+          case 72: {
+            PermanentUnlocking = input.ReadBool();
+            break;
+          }
+          case 80: {
+            SignalingInterval = input.ReadUInt32();
+            break;
+          }
+          case 88: {
+            Tga = input.ReadUInt32();
+            break;
+          }
+          case 96: {
+            ControlTimeMs = input.ReadUInt32();
+            break;
+          }
         }
       }
     #endif
@@ -7502,6 +7634,22 @@ namespace blueControlAPI.WhComm.Common {
           }
           case 64: {
             UseDfgCalendar = input.ReadBool();
+            break;
+          }
+          case 72: {
+            PermanentUnlocking = input.ReadBool();
+            break;
+          }
+          case 80: {
+            SignalingInterval = input.ReadUInt32();
+            break;
+          }
+          case 88: {
+            Tga = input.ReadUInt32();
+            break;
+          }
+          case 96: {
+            ControlTimeMs = input.ReadUInt32();
             break;
           }
         }

@@ -6325,6 +6325,12 @@ namespace blueControlAPI.WhComm.Events {
             [pbr::OriginalName("InfoPinCodeRetryCounterReset")] InfoPinCodeRetryCounterReset = 7,
             [pbr::OriginalName("InfoBeaBatteryStatus")] InfoBeaBatteryStatus = 32,
             [pbr::OriginalName("InfoBeaSetUtcTime")] InfoBeaSetUtcTime = 33,
+            [pbr::OriginalName("Information30s")] Information30s = 34,
+            [pbr::OriginalName("Warning32")] Warning32 = 35,
+            [pbr::OriginalName("ReadIdLvFile")] ReadIdLvFile = 36,
+            [pbr::OriginalName("ReadIdLvFileOffline")] ReadIdLvFileOffline = 37,
+            [pbr::OriginalName("MifareTargetActivated")] MifareTargetActivated = 38,
+            [pbr::OriginalName("MifareTargetRemoved")] MifareTargetRemoved = 39,
           }
           public sealed partial class InfoNewPinCodeData {
             private static readonly pb::MessageParser<InfoNewPinCodeData> _parser = new pb::MessageParser<InfoNewPinCodeData>(() => new InfoNewPinCodeData());
@@ -10089,6 +10095,7 @@ namespace blueControlAPI.WhComm.Events {
             [pbr::OriginalName("InfoSilentAlarm")] InfoSilentAlarm = 3,
             [pbr::OriginalName("InfoNewPinCode")] InfoNewPinCode = 6,
             [pbr::OriginalName("InfoPinCodeRetryCounterReset")] InfoPinCodeRetryCounterReset = 7,
+            [pbr::OriginalName("CommittingEnabled")] CommittingEnabled = 8,
           }
 
           [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
@@ -12998,6 +13005,36 @@ namespace blueControlAPI.WhComm.Events {
         case PayloadOneofCase.AccessFreeChoiceOfLocker:
           AccessFreeChoiceOfLocker = other.AccessFreeChoiceOfLocker.Clone();
           break;
+        case PayloadOneofCase.TerminalStatus:
+          TerminalStatus = other.TerminalStatus.Clone();
+          break;
+        case PayloadOneofCase.TimeRequest:
+          TimeRequest = other.TimeRequest.Clone();
+          break;
+        case PayloadOneofCase.ResetButtonPressed:
+          ResetButtonPressed = other.ResetButtonPressed.Clone();
+          break;
+        case PayloadOneofCase.ReaderStateChanged:
+          ReaderStateChanged = other.ReaderStateChanged.Clone();
+          break;
+        case PayloadOneofCase.VnAlreadyAcceptedEvent:
+          VnAlreadyAcceptedEvent = other.VnAlreadyAcceptedEvent.Clone();
+          break;
+        case PayloadOneofCase.VnDoorClosedEvent:
+          VnDoorClosedEvent = other.VnDoorClosedEvent.Clone();
+          break;
+        case PayloadOneofCase.VnBoltComponentDetectionEvent:
+          VnBoltComponentDetectionEvent = other.VnBoltComponentDetectionEvent.Clone();
+          break;
+        case PayloadOneofCase.ServiceEvent:
+          ServiceEvent = other.ServiceEvent.Clone();
+          break;
+        case PayloadOneofCase.AccessStateTransition:
+          AccessStateTransition = other.AccessStateTransition.Clone();
+          break;
+        case PayloadOneofCase.TransponderWithDistinctEventNos:
+          TransponderWithDistinctEventNos = other.TransponderWithDistinctEventNos.Clone();
+          break;
       }
 
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
@@ -13167,6 +13204,126 @@ namespace blueControlAPI.WhComm.Events {
       }
     }
 
+    /// <summary>Field number for the "terminal_status" field.</summary>
+    public const int TerminalStatusFieldNumber = 13;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TerminalStatus TerminalStatus {
+      get { return payloadCase_ == PayloadOneofCase.TerminalStatus ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TerminalStatus) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.TerminalStatus;
+      }
+    }
+
+    /// <summary>Field number for the "time_request" field.</summary>
+    public const int TimeRequestFieldNumber = 14;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TimeRequest TimeRequest {
+      get { return payloadCase_ == PayloadOneofCase.TimeRequest ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TimeRequest) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.TimeRequest;
+      }
+    }
+
+    /// <summary>Field number for the "reset_button_pressed" field.</summary>
+    public const int ResetButtonPressedFieldNumber = 15;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ResetButtonPressed ResetButtonPressed {
+      get { return payloadCase_ == PayloadOneofCase.ResetButtonPressed ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ResetButtonPressed) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.ResetButtonPressed;
+      }
+    }
+
+    /// <summary>Field number for the "reader_state_changed" field.</summary>
+    public const int ReaderStateChangedFieldNumber = 16;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ReaderStateChanged ReaderStateChanged {
+      get { return payloadCase_ == PayloadOneofCase.ReaderStateChanged ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ReaderStateChanged) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.ReaderStateChanged;
+      }
+    }
+
+    /// <summary>Field number for the "vn_already_accepted_event" field.</summary>
+    public const int VnAlreadyAcceptedEventFieldNumber = 17;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnAlreadyAcceptedEvent VnAlreadyAcceptedEvent {
+      get { return payloadCase_ == PayloadOneofCase.VnAlreadyAcceptedEvent ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnAlreadyAcceptedEvent) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.VnAlreadyAcceptedEvent;
+      }
+    }
+
+    /// <summary>Field number for the "vn_door_closed_event" field.</summary>
+    public const int VnDoorClosedEventFieldNumber = 18;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnDoorClosedEvent VnDoorClosedEvent {
+      get { return payloadCase_ == PayloadOneofCase.VnDoorClosedEvent ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnDoorClosedEvent) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.VnDoorClosedEvent;
+      }
+    }
+
+    /// <summary>Field number for the "vn_bolt_component_detection_event" field.</summary>
+    public const int VnBoltComponentDetectionEventFieldNumber = 19;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnBoltComponentDetectionEvent VnBoltComponentDetectionEvent {
+      get { return payloadCase_ == PayloadOneofCase.VnBoltComponentDetectionEvent ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnBoltComponentDetectionEvent) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.VnBoltComponentDetectionEvent;
+      }
+    }
+
+    /// <summary>Field number for the "service_event" field.</summary>
+    public const int ServiceEventFieldNumber = 20;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ServiceEvent ServiceEvent {
+      get { return payloadCase_ == PayloadOneofCase.ServiceEvent ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ServiceEvent) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.ServiceEvent;
+      }
+    }
+
+    /// <summary>Field number for the "access_state_transition" field.</summary>
+    public const int AccessStateTransitionFieldNumber = 21;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStateTransition AccessStateTransition {
+      get { return payloadCase_ == PayloadOneofCase.AccessStateTransition ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStateTransition) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.AccessStateTransition;
+      }
+    }
+
+    /// <summary>Field number for the "transponder_with_distinct_event_nos" field.</summary>
+    public const int TransponderWithDistinctEventNosFieldNumber = 22;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TransponderWithDistinctEventNos TransponderWithDistinctEventNos {
+      get { return payloadCase_ == PayloadOneofCase.TransponderWithDistinctEventNos ? (global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TransponderWithDistinctEventNos) payload_ : null; }
+      set {
+        payload_ = value;
+        payloadCase_ = value == null ? PayloadOneofCase.None : PayloadOneofCase.TransponderWithDistinctEventNos;
+      }
+    }
+
     private object timeOrAnzSchl_;
     /// <summary>Enum of possible cases for the "time_or_anz_schl" oneof.</summary>
     public enum TimeOrAnzSchlOneofCase {
@@ -13197,6 +13354,16 @@ namespace blueControlAPI.WhComm.Events {
       EventListLevelReached = 8,
       NumberOfAccessAttempts = 9,
       AccessFreeChoiceOfLocker = 11,
+      TerminalStatus = 13,
+      TimeRequest = 14,
+      ResetButtonPressed = 15,
+      ReaderStateChanged = 16,
+      VnAlreadyAcceptedEvent = 17,
+      VnDoorClosedEvent = 18,
+      VnBoltComponentDetectionEvent = 19,
+      ServiceEvent = 20,
+      AccessStateTransition = 21,
+      TransponderWithDistinctEventNos = 22,
     }
     private PayloadOneofCase payloadCase_ = PayloadOneofCase.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -13239,6 +13406,16 @@ namespace blueControlAPI.WhComm.Events {
       if (!object.Equals(EventListLevelReached, other.EventListLevelReached)) return false;
       if (!object.Equals(NumberOfAccessAttempts, other.NumberOfAccessAttempts)) return false;
       if (!object.Equals(AccessFreeChoiceOfLocker, other.AccessFreeChoiceOfLocker)) return false;
+      if (!object.Equals(TerminalStatus, other.TerminalStatus)) return false;
+      if (!object.Equals(TimeRequest, other.TimeRequest)) return false;
+      if (!object.Equals(ResetButtonPressed, other.ResetButtonPressed)) return false;
+      if (!object.Equals(ReaderStateChanged, other.ReaderStateChanged)) return false;
+      if (!object.Equals(VnAlreadyAcceptedEvent, other.VnAlreadyAcceptedEvent)) return false;
+      if (!object.Equals(VnDoorClosedEvent, other.VnDoorClosedEvent)) return false;
+      if (!object.Equals(VnBoltComponentDetectionEvent, other.VnBoltComponentDetectionEvent)) return false;
+      if (!object.Equals(ServiceEvent, other.ServiceEvent)) return false;
+      if (!object.Equals(AccessStateTransition, other.AccessStateTransition)) return false;
+      if (!object.Equals(TransponderWithDistinctEventNos, other.TransponderWithDistinctEventNos)) return false;
       if (TimeOrAnzSchlCase != other.TimeOrAnzSchlCase) return false;
       if (PayloadCase != other.PayloadCase) return false;
       return Equals(_unknownFields, other._unknownFields);
@@ -13260,6 +13437,16 @@ namespace blueControlAPI.WhComm.Events {
       if (payloadCase_ == PayloadOneofCase.EventListLevelReached) hash ^= EventListLevelReached.GetHashCode();
       if (payloadCase_ == PayloadOneofCase.NumberOfAccessAttempts) hash ^= NumberOfAccessAttempts.GetHashCode();
       if (payloadCase_ == PayloadOneofCase.AccessFreeChoiceOfLocker) hash ^= AccessFreeChoiceOfLocker.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.TerminalStatus) hash ^= TerminalStatus.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.TimeRequest) hash ^= TimeRequest.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.ResetButtonPressed) hash ^= ResetButtonPressed.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.ReaderStateChanged) hash ^= ReaderStateChanged.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.VnAlreadyAcceptedEvent) hash ^= VnAlreadyAcceptedEvent.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.VnDoorClosedEvent) hash ^= VnDoorClosedEvent.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.VnBoltComponentDetectionEvent) hash ^= VnBoltComponentDetectionEvent.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.ServiceEvent) hash ^= ServiceEvent.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.AccessStateTransition) hash ^= AccessStateTransition.GetHashCode();
+      if (payloadCase_ == PayloadOneofCase.TransponderWithDistinctEventNos) hash ^= TransponderWithDistinctEventNos.GetHashCode();
       hash ^= (int) timeOrAnzSchlCase_;
       hash ^= (int) payloadCase_;
       if (_unknownFields != null) {
@@ -13328,6 +13515,46 @@ namespace blueControlAPI.WhComm.Events {
         output.WriteRawTag(96);
         output.WriteEnum((int) Status);
       }
+      if (payloadCase_ == PayloadOneofCase.TerminalStatus) {
+        output.WriteRawTag(106);
+        output.WriteMessage(TerminalStatus);
+      }
+      if (payloadCase_ == PayloadOneofCase.TimeRequest) {
+        output.WriteRawTag(114);
+        output.WriteMessage(TimeRequest);
+      }
+      if (payloadCase_ == PayloadOneofCase.ResetButtonPressed) {
+        output.WriteRawTag(122);
+        output.WriteMessage(ResetButtonPressed);
+      }
+      if (payloadCase_ == PayloadOneofCase.ReaderStateChanged) {
+        output.WriteRawTag(130, 1);
+        output.WriteMessage(ReaderStateChanged);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnAlreadyAcceptedEvent) {
+        output.WriteRawTag(138, 1);
+        output.WriteMessage(VnAlreadyAcceptedEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnDoorClosedEvent) {
+        output.WriteRawTag(146, 1);
+        output.WriteMessage(VnDoorClosedEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnBoltComponentDetectionEvent) {
+        output.WriteRawTag(154, 1);
+        output.WriteMessage(VnBoltComponentDetectionEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.ServiceEvent) {
+        output.WriteRawTag(162, 1);
+        output.WriteMessage(ServiceEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.AccessStateTransition) {
+        output.WriteRawTag(170, 1);
+        output.WriteMessage(AccessStateTransition);
+      }
+      if (payloadCase_ == PayloadOneofCase.TransponderWithDistinctEventNos) {
+        output.WriteRawTag(178, 1);
+        output.WriteMessage(TransponderWithDistinctEventNos);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -13386,6 +13613,46 @@ namespace blueControlAPI.WhComm.Events {
         output.WriteRawTag(96);
         output.WriteEnum((int) Status);
       }
+      if (payloadCase_ == PayloadOneofCase.TerminalStatus) {
+        output.WriteRawTag(106);
+        output.WriteMessage(TerminalStatus);
+      }
+      if (payloadCase_ == PayloadOneofCase.TimeRequest) {
+        output.WriteRawTag(114);
+        output.WriteMessage(TimeRequest);
+      }
+      if (payloadCase_ == PayloadOneofCase.ResetButtonPressed) {
+        output.WriteRawTag(122);
+        output.WriteMessage(ResetButtonPressed);
+      }
+      if (payloadCase_ == PayloadOneofCase.ReaderStateChanged) {
+        output.WriteRawTag(130, 1);
+        output.WriteMessage(ReaderStateChanged);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnAlreadyAcceptedEvent) {
+        output.WriteRawTag(138, 1);
+        output.WriteMessage(VnAlreadyAcceptedEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnDoorClosedEvent) {
+        output.WriteRawTag(146, 1);
+        output.WriteMessage(VnDoorClosedEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnBoltComponentDetectionEvent) {
+        output.WriteRawTag(154, 1);
+        output.WriteMessage(VnBoltComponentDetectionEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.ServiceEvent) {
+        output.WriteRawTag(162, 1);
+        output.WriteMessage(ServiceEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.AccessStateTransition) {
+        output.WriteRawTag(170, 1);
+        output.WriteMessage(AccessStateTransition);
+      }
+      if (payloadCase_ == PayloadOneofCase.TransponderWithDistinctEventNos) {
+        output.WriteRawTag(178, 1);
+        output.WriteMessage(TransponderWithDistinctEventNos);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -13431,6 +13698,36 @@ namespace blueControlAPI.WhComm.Events {
       }
       if (payloadCase_ == PayloadOneofCase.AccessFreeChoiceOfLocker) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(AccessFreeChoiceOfLocker);
+      }
+      if (payloadCase_ == PayloadOneofCase.TerminalStatus) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(TerminalStatus);
+      }
+      if (payloadCase_ == PayloadOneofCase.TimeRequest) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(TimeRequest);
+      }
+      if (payloadCase_ == PayloadOneofCase.ResetButtonPressed) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(ResetButtonPressed);
+      }
+      if (payloadCase_ == PayloadOneofCase.ReaderStateChanged) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(ReaderStateChanged);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnAlreadyAcceptedEvent) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(VnAlreadyAcceptedEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnDoorClosedEvent) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(VnDoorClosedEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.VnBoltComponentDetectionEvent) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(VnBoltComponentDetectionEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.ServiceEvent) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(ServiceEvent);
+      }
+      if (payloadCase_ == PayloadOneofCase.AccessStateTransition) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(AccessStateTransition);
+      }
+      if (payloadCase_ == PayloadOneofCase.TransponderWithDistinctEventNos) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(TransponderWithDistinctEventNos);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -13504,6 +13801,66 @@ namespace blueControlAPI.WhComm.Events {
             AccessFreeChoiceOfLocker = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessFreeChoiceOfLocker();
           }
           AccessFreeChoiceOfLocker.MergeFrom(other.AccessFreeChoiceOfLocker);
+          break;
+        case PayloadOneofCase.TerminalStatus:
+          if (TerminalStatus == null) {
+            TerminalStatus = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TerminalStatus();
+          }
+          TerminalStatus.MergeFrom(other.TerminalStatus);
+          break;
+        case PayloadOneofCase.TimeRequest:
+          if (TimeRequest == null) {
+            TimeRequest = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TimeRequest();
+          }
+          TimeRequest.MergeFrom(other.TimeRequest);
+          break;
+        case PayloadOneofCase.ResetButtonPressed:
+          if (ResetButtonPressed == null) {
+            ResetButtonPressed = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ResetButtonPressed();
+          }
+          ResetButtonPressed.MergeFrom(other.ResetButtonPressed);
+          break;
+        case PayloadOneofCase.ReaderStateChanged:
+          if (ReaderStateChanged == null) {
+            ReaderStateChanged = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ReaderStateChanged();
+          }
+          ReaderStateChanged.MergeFrom(other.ReaderStateChanged);
+          break;
+        case PayloadOneofCase.VnAlreadyAcceptedEvent:
+          if (VnAlreadyAcceptedEvent == null) {
+            VnAlreadyAcceptedEvent = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnAlreadyAcceptedEvent();
+          }
+          VnAlreadyAcceptedEvent.MergeFrom(other.VnAlreadyAcceptedEvent);
+          break;
+        case PayloadOneofCase.VnDoorClosedEvent:
+          if (VnDoorClosedEvent == null) {
+            VnDoorClosedEvent = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnDoorClosedEvent();
+          }
+          VnDoorClosedEvent.MergeFrom(other.VnDoorClosedEvent);
+          break;
+        case PayloadOneofCase.VnBoltComponentDetectionEvent:
+          if (VnBoltComponentDetectionEvent == null) {
+            VnBoltComponentDetectionEvent = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnBoltComponentDetectionEvent();
+          }
+          VnBoltComponentDetectionEvent.MergeFrom(other.VnBoltComponentDetectionEvent);
+          break;
+        case PayloadOneofCase.ServiceEvent:
+          if (ServiceEvent == null) {
+            ServiceEvent = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ServiceEvent();
+          }
+          ServiceEvent.MergeFrom(other.ServiceEvent);
+          break;
+        case PayloadOneofCase.AccessStateTransition:
+          if (AccessStateTransition == null) {
+            AccessStateTransition = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStateTransition();
+          }
+          AccessStateTransition.MergeFrom(other.AccessStateTransition);
+          break;
+        case PayloadOneofCase.TransponderWithDistinctEventNos:
+          if (TransponderWithDistinctEventNos == null) {
+            TransponderWithDistinctEventNos = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TransponderWithDistinctEventNos();
+          }
+          TransponderWithDistinctEventNos.MergeFrom(other.TransponderWithDistinctEventNos);
           break;
       }
 
@@ -13607,6 +13964,96 @@ namespace blueControlAPI.WhComm.Events {
             Status = (global::blueControlAPI.WhComm.Common.BatteryStatusVn) input.ReadEnum();
             break;
           }
+          case 106: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TerminalStatus subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TerminalStatus();
+            if (payloadCase_ == PayloadOneofCase.TerminalStatus) {
+              subBuilder.MergeFrom(TerminalStatus);
+            }
+            input.ReadMessage(subBuilder);
+            TerminalStatus = subBuilder;
+            break;
+          }
+          case 114: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TimeRequest subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TimeRequest();
+            if (payloadCase_ == PayloadOneofCase.TimeRequest) {
+              subBuilder.MergeFrom(TimeRequest);
+            }
+            input.ReadMessage(subBuilder);
+            TimeRequest = subBuilder;
+            break;
+          }
+          case 122: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ResetButtonPressed subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ResetButtonPressed();
+            if (payloadCase_ == PayloadOneofCase.ResetButtonPressed) {
+              subBuilder.MergeFrom(ResetButtonPressed);
+            }
+            input.ReadMessage(subBuilder);
+            ResetButtonPressed = subBuilder;
+            break;
+          }
+          case 130: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ReaderStateChanged subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ReaderStateChanged();
+            if (payloadCase_ == PayloadOneofCase.ReaderStateChanged) {
+              subBuilder.MergeFrom(ReaderStateChanged);
+            }
+            input.ReadMessage(subBuilder);
+            ReaderStateChanged = subBuilder;
+            break;
+          }
+          case 138: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnAlreadyAcceptedEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnAlreadyAcceptedEvent();
+            if (payloadCase_ == PayloadOneofCase.VnAlreadyAcceptedEvent) {
+              subBuilder.MergeFrom(VnAlreadyAcceptedEvent);
+            }
+            input.ReadMessage(subBuilder);
+            VnAlreadyAcceptedEvent = subBuilder;
+            break;
+          }
+          case 146: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnDoorClosedEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnDoorClosedEvent();
+            if (payloadCase_ == PayloadOneofCase.VnDoorClosedEvent) {
+              subBuilder.MergeFrom(VnDoorClosedEvent);
+            }
+            input.ReadMessage(subBuilder);
+            VnDoorClosedEvent = subBuilder;
+            break;
+          }
+          case 154: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnBoltComponentDetectionEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnBoltComponentDetectionEvent();
+            if (payloadCase_ == PayloadOneofCase.VnBoltComponentDetectionEvent) {
+              subBuilder.MergeFrom(VnBoltComponentDetectionEvent);
+            }
+            input.ReadMessage(subBuilder);
+            VnBoltComponentDetectionEvent = subBuilder;
+            break;
+          }
+          case 162: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ServiceEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ServiceEvent();
+            if (payloadCase_ == PayloadOneofCase.ServiceEvent) {
+              subBuilder.MergeFrom(ServiceEvent);
+            }
+            input.ReadMessage(subBuilder);
+            ServiceEvent = subBuilder;
+            break;
+          }
+          case 170: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStateTransition subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStateTransition();
+            if (payloadCase_ == PayloadOneofCase.AccessStateTransition) {
+              subBuilder.MergeFrom(AccessStateTransition);
+            }
+            input.ReadMessage(subBuilder);
+            AccessStateTransition = subBuilder;
+            break;
+          }
+          case 178: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TransponderWithDistinctEventNos subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TransponderWithDistinctEventNos();
+            if (payloadCase_ == PayloadOneofCase.TransponderWithDistinctEventNos) {
+              subBuilder.MergeFrom(TransponderWithDistinctEventNos);
+            }
+            input.ReadMessage(subBuilder);
+            TransponderWithDistinctEventNos = subBuilder;
+            break;
+          }
         }
       }
     #endif
@@ -13705,6 +14152,96 @@ namespace blueControlAPI.WhComm.Events {
           }
           case 96: {
             Status = (global::blueControlAPI.WhComm.Common.BatteryStatusVn) input.ReadEnum();
+            break;
+          }
+          case 106: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TerminalStatus subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TerminalStatus();
+            if (payloadCase_ == PayloadOneofCase.TerminalStatus) {
+              subBuilder.MergeFrom(TerminalStatus);
+            }
+            input.ReadMessage(subBuilder);
+            TerminalStatus = subBuilder;
+            break;
+          }
+          case 114: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TimeRequest subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TimeRequest();
+            if (payloadCase_ == PayloadOneofCase.TimeRequest) {
+              subBuilder.MergeFrom(TimeRequest);
+            }
+            input.ReadMessage(subBuilder);
+            TimeRequest = subBuilder;
+            break;
+          }
+          case 122: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ResetButtonPressed subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ResetButtonPressed();
+            if (payloadCase_ == PayloadOneofCase.ResetButtonPressed) {
+              subBuilder.MergeFrom(ResetButtonPressed);
+            }
+            input.ReadMessage(subBuilder);
+            ResetButtonPressed = subBuilder;
+            break;
+          }
+          case 130: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ReaderStateChanged subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ReaderStateChanged();
+            if (payloadCase_ == PayloadOneofCase.ReaderStateChanged) {
+              subBuilder.MergeFrom(ReaderStateChanged);
+            }
+            input.ReadMessage(subBuilder);
+            ReaderStateChanged = subBuilder;
+            break;
+          }
+          case 138: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnAlreadyAcceptedEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnAlreadyAcceptedEvent();
+            if (payloadCase_ == PayloadOneofCase.VnAlreadyAcceptedEvent) {
+              subBuilder.MergeFrom(VnAlreadyAcceptedEvent);
+            }
+            input.ReadMessage(subBuilder);
+            VnAlreadyAcceptedEvent = subBuilder;
+            break;
+          }
+          case 146: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnDoorClosedEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnDoorClosedEvent();
+            if (payloadCase_ == PayloadOneofCase.VnDoorClosedEvent) {
+              subBuilder.MergeFrom(VnDoorClosedEvent);
+            }
+            input.ReadMessage(subBuilder);
+            VnDoorClosedEvent = subBuilder;
+            break;
+          }
+          case 154: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnBoltComponentDetectionEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.VnBoltComponentDetectionEvent();
+            if (payloadCase_ == PayloadOneofCase.VnBoltComponentDetectionEvent) {
+              subBuilder.MergeFrom(VnBoltComponentDetectionEvent);
+            }
+            input.ReadMessage(subBuilder);
+            VnBoltComponentDetectionEvent = subBuilder;
+            break;
+          }
+          case 162: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ServiceEvent subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.ServiceEvent();
+            if (payloadCase_ == PayloadOneofCase.ServiceEvent) {
+              subBuilder.MergeFrom(ServiceEvent);
+            }
+            input.ReadMessage(subBuilder);
+            ServiceEvent = subBuilder;
+            break;
+          }
+          case 170: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStateTransition subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.AccessStateTransition();
+            if (payloadCase_ == PayloadOneofCase.AccessStateTransition) {
+              subBuilder.MergeFrom(AccessStateTransition);
+            }
+            input.ReadMessage(subBuilder);
+            AccessStateTransition = subBuilder;
+            break;
+          }
+          case 178: {
+            global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TransponderWithDistinctEventNos subBuilder = new global::blueControlAPI.WhComm.Events.TransponderEvent.Types.TransponderWithDistinctEventNos();
+            if (payloadCase_ == PayloadOneofCase.TransponderWithDistinctEventNos) {
+              subBuilder.MergeFrom(TransponderWithDistinctEventNos);
+            }
+            input.ReadMessage(subBuilder);
+            TransponderWithDistinctEventNos = subBuilder;
             break;
           }
         }
@@ -16947,6 +17484,1616 @@ namespace blueControlAPI.WhComm.Events {
                 AnzahlZutrittsversuche = input.ReadUInt32();
                 break;
               }
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class TerminalStatus : pb::IMessage<TerminalStatus>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<TerminalStatus> _parser = new pb::MessageParser<TerminalStatus>(() => new TerminalStatus());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<TerminalStatus> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[5]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TerminalStatus() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TerminalStatus(TerminalStatus other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TerminalStatus Clone() {
+          return new TerminalStatus(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as TerminalStatus);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(TerminalStatus other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(TerminalStatus other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class TimeRequest : pb::IMessage<TimeRequest>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<TimeRequest> _parser = new pb::MessageParser<TimeRequest>(() => new TimeRequest());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<TimeRequest> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[6]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TimeRequest() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TimeRequest(TimeRequest other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TimeRequest Clone() {
+          return new TimeRequest(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as TimeRequest);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(TimeRequest other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(TimeRequest other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class ResetButtonPressed : pb::IMessage<ResetButtonPressed>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<ResetButtonPressed> _parser = new pb::MessageParser<ResetButtonPressed>(() => new ResetButtonPressed());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<ResetButtonPressed> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[7]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ResetButtonPressed() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ResetButtonPressed(ResetButtonPressed other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ResetButtonPressed Clone() {
+          return new ResetButtonPressed(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as ResetButtonPressed);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(ResetButtonPressed other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(ResetButtonPressed other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class ReaderStateChanged : pb::IMessage<ReaderStateChanged>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<ReaderStateChanged> _parser = new pb::MessageParser<ReaderStateChanged>(() => new ReaderStateChanged());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<ReaderStateChanged> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[8]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ReaderStateChanged() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ReaderStateChanged(ReaderStateChanged other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ReaderStateChanged Clone() {
+          return new ReaderStateChanged(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as ReaderStateChanged);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(ReaderStateChanged other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(ReaderStateChanged other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class VnAlreadyAcceptedEvent : pb::IMessage<VnAlreadyAcceptedEvent>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<VnAlreadyAcceptedEvent> _parser = new pb::MessageParser<VnAlreadyAcceptedEvent>(() => new VnAlreadyAcceptedEvent());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<VnAlreadyAcceptedEvent> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[9]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnAlreadyAcceptedEvent() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnAlreadyAcceptedEvent(VnAlreadyAcceptedEvent other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnAlreadyAcceptedEvent Clone() {
+          return new VnAlreadyAcceptedEvent(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as VnAlreadyAcceptedEvent);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(VnAlreadyAcceptedEvent other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(VnAlreadyAcceptedEvent other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class VnDoorClosedEvent : pb::IMessage<VnDoorClosedEvent>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<VnDoorClosedEvent> _parser = new pb::MessageParser<VnDoorClosedEvent>(() => new VnDoorClosedEvent());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<VnDoorClosedEvent> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[10]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnDoorClosedEvent() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnDoorClosedEvent(VnDoorClosedEvent other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnDoorClosedEvent Clone() {
+          return new VnDoorClosedEvent(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as VnDoorClosedEvent);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(VnDoorClosedEvent other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(VnDoorClosedEvent other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class VnBoltComponentDetectionEvent : pb::IMessage<VnBoltComponentDetectionEvent>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<VnBoltComponentDetectionEvent> _parser = new pb::MessageParser<VnBoltComponentDetectionEvent>(() => new VnBoltComponentDetectionEvent());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<VnBoltComponentDetectionEvent> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[11]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnBoltComponentDetectionEvent() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnBoltComponentDetectionEvent(VnBoltComponentDetectionEvent other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public VnBoltComponentDetectionEvent Clone() {
+          return new VnBoltComponentDetectionEvent(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as VnBoltComponentDetectionEvent);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(VnBoltComponentDetectionEvent other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(VnBoltComponentDetectionEvent other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class ServiceEvent : pb::IMessage<ServiceEvent>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<ServiceEvent> _parser = new pb::MessageParser<ServiceEvent>(() => new ServiceEvent());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<ServiceEvent> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[12]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ServiceEvent() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ServiceEvent(ServiceEvent other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public ServiceEvent Clone() {
+          return new ServiceEvent(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as ServiceEvent);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(ServiceEvent other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(ServiceEvent other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class AccessStateTransition : pb::IMessage<AccessStateTransition>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<AccessStateTransition> _parser = new pb::MessageParser<AccessStateTransition>(() => new AccessStateTransition());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<AccessStateTransition> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[13]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public AccessStateTransition() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public AccessStateTransition(AccessStateTransition other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public AccessStateTransition Clone() {
+          return new AccessStateTransition(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as AccessStateTransition);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(AccessStateTransition other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(AccessStateTransition other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
+            }
+          }
+        }
+        #endif
+
+      }
+
+      [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+      public sealed partial class TransponderWithDistinctEventNos : pb::IMessage<TransponderWithDistinctEventNos>
+      #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          , pb::IBufferMessage
+      #endif
+      {
+        private static readonly pb::MessageParser<TransponderWithDistinctEventNos> _parser = new pb::MessageParser<TransponderWithDistinctEventNos>(() => new TransponderWithDistinctEventNos());
+        private pb::UnknownFieldSet _unknownFields;
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pb::MessageParser<TransponderWithDistinctEventNos> Parser { get { return _parser; } }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public static pbr::MessageDescriptor Descriptor {
+          get { return global::blueControlAPI.WhComm.Events.TransponderEvent.Descriptor.NestedTypes[14]; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
+          get { return Descriptor; }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TransponderWithDistinctEventNos() {
+          OnConstruction();
+        }
+
+        partial void OnConstruction();
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TransponderWithDistinctEventNos(TransponderWithDistinctEventNos other) : this() {
+          _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public TransponderWithDistinctEventNos Clone() {
+          return new TransponderWithDistinctEventNos(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override bool Equals(object other) {
+          return Equals(other as TransponderWithDistinctEventNos);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool Equals(TransponderWithDistinctEventNos other) {
+          if (ReferenceEquals(other, null)) {
+            return false;
+          }
+          if (ReferenceEquals(other, this)) {
+            return true;
+          }
+          return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override int GetHashCode() {
+          int hash = 1;
+          if (_unknownFields != null) {
+            hash ^= _unknownFields.GetHashCode();
+          }
+          return hash;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public override string ToString() {
+          return pb::JsonFormatter.ToDiagnosticString(this);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void WriteTo(pb::CodedOutputStream output) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          output.WriteRawMessage(this);
+        #else
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(output);
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+          if (_unknownFields != null) {
+            _unknownFields.WriteTo(ref output);
+          }
+        }
+        #endif
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int CalculateSize() {
+          int size = 0;
+          if (_unknownFields != null) {
+            size += _unknownFields.CalculateSize();
+          }
+          return size;
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(TransponderWithDistinctEventNos other) {
+          if (other == null) {
+            return;
+          }
+          _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public void MergeFrom(pb::CodedInputStream input) {
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+          input.ReadRawMessage(this);
+        #else
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+                break;
+            }
+          }
+        #endif
+        }
+
+        #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+          uint tag;
+          while ((tag = input.ReadTag()) != 0) {
+          if ((tag & 7) == 4) {
+            // Abort on any end group tag.
+            return;
+          }
+          switch(tag) {
+              default:
+                _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                break;
             }
           }
         }

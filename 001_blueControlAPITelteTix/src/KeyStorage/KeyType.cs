@@ -20,6 +20,7 @@ public enum KeyType {
     /// tell these two types apart.
     /// </summary>
     [pbr::OriginalName("Key2TDEA")] Key2Tdea = 3,
+    [pbr::OriginalName("Service")] Service = 4,
 }
 
 #endregion

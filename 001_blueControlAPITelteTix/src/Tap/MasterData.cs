@@ -3018,6 +3018,8 @@ public sealed partial class MasterData : pb::IMessage<MasterData>
             public enum StatusDatenbank {
               [pbr::OriginalName("DatensatzGeloescht")] DatensatzGeloescht = 0,
               [pbr::OriginalName("DatensatzVorhanden")] DatensatzVorhanden = 1,
+              [pbr::OriginalName("DatensatzVorhanden", PreferredAlias = false)] Normal = 1,
+              [pbr::OriginalName("Aktorberechtigung")] Aktorberechtigung = 2,
             }
 
           }

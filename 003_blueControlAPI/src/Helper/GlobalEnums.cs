@@ -881,6 +881,10 @@ namespace blueControlAPI.Helper
             BsBxpLinuxTx28 = 224,
             BsBxpLinuxTxmp = 225,
             BsBxpLinuxTxmpYocto5 = 226,
+            GtLxe10s = 230,
+            GtLxeac = 231,
+            ME = 232,
+            S3000 = 233,
         }
 
         public enum HardwareTypKategorie

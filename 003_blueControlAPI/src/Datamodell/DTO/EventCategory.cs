@@ -12,4 +12,5 @@ public enum EventCategory
     BookUp,
     Status,
     FreeChoiceOfLocker,
+    Sensor,
 }

@@ -1305,7 +1305,8 @@ public class TuerkomponenteDTO : BaseDataFieldsDTO, ITuerkomponenteVersionInfos,
         /// <summary>
         /// Die Initialsynchronisierung ist abgeschlossen.
         /// </summary>
-        Done
+        Done,
+        Pending
     }
 
     /// <summary>

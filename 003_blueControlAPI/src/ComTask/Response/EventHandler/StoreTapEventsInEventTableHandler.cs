@@ -43,7 +43,7 @@ public partial class StoreTapEventsInEventTableHandler(ILogger<StoreTapEventsInE
         var eventManager = apiEnvironment.ResolveService<IEventManager>();
         // Handlers are pre-filtered once for the identmedium tap group; each event then filters
         // again by its own EventId and EventCode.
-        var detailDataStoreHandlers = apiEnvironment.ResolveServices<IEventDetailDataStoreHandler>().Where(it => it.IsResponsibleFor(EventId.TapIdentmedium)).ToList();
+        var detailDataStoreHandlers = apiEnvironment.ResolveServices<IEventDetailDataStoreHandler>().Where(it => it.IsResponsibleFor(EventId.TapEvents)).ToList();
 
         // Events are stored one after another, in order, so that storage calls on the shared
         // environment do not overlap.
