@@ -7042,6 +7042,7 @@ namespace blueControlAPI.WhComm.Common {
       public enum EmaPegel {
         [pbr::OriginalName("LOW")] Low = 0,
         [pbr::OriginalName("HIGH")] High = 1,
+        [pbr::OriginalName("NO_CHANGE")] NoChange = 2,
       }
 
       public enum EmaToggleMode {

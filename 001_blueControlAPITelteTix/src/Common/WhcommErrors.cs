@@ -138,6 +138,12 @@ namespace blueControlAPI.WhComm.Common {
         case InfoOneofCase.TapNoSessionActiveError:
           TapNoSessionActiveError = other.TapNoSessionActiveError.Clone();
           break;
+        case InfoOneofCase.ErrZkzVergessen:
+          ErrZkzVergessen = other.ErrZkzVergessen.Clone();
+          break;
+        case InfoOneofCase.BxpPingError:
+          BxpPingError = other.BxpPingError.Clone();
+          break;
       }
 
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
@@ -522,6 +528,30 @@ namespace blueControlAPI.WhComm.Common {
       }
     }
 
+    /// <summary>Field number for the "err_zkz_vergessen" field.</summary>
+    public const int ErrZkzVergessenFieldNumber = 32;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Common.ErrZkzVergessen ErrZkzVergessen {
+      get { return infoCase_ == InfoOneofCase.ErrZkzVergessen ? (global::blueControlAPI.WhComm.Common.ErrZkzVergessen) info_ : null; }
+      set {
+        info_ = value;
+        infoCase_ = value == null ? InfoOneofCase.None : InfoOneofCase.ErrZkzVergessen;
+      }
+    }
+
+    /// <summary>Field number for the "bxp_ping_error" field.</summary>
+    public const int BxpPingErrorFieldNumber = 33;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::blueControlAPI.WhComm.Common.BxpPingError BxpPingError {
+      get { return infoCase_ == InfoOneofCase.BxpPingError ? (global::blueControlAPI.WhComm.Common.BxpPingError) info_ : null; }
+      set {
+        info_ = value;
+        infoCase_ = value == null ? InfoOneofCase.None : InfoOneofCase.BxpPingError;
+      }
+    }
+
     private object info_;
     /// <summary>Enum of possible cases for the "info" oneof.</summary>
     public enum InfoOneofCase {
@@ -556,6 +586,8 @@ namespace blueControlAPI.WhComm.Common {
       BxpRfError = 16,
       TapGetKeyEntryError = 23,
       TapNoSessionActiveError = 30,
+      ErrZkzVergessen = 32,
+      BxpPingError = 33,
     }
     private InfoOneofCase infoCase_ = InfoOneofCase.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -617,6 +649,8 @@ namespace blueControlAPI.WhComm.Common {
       if (!object.Equals(BxpRfError, other.BxpRfError)) return false;
       if (!object.Equals(TapGetKeyEntryError, other.TapGetKeyEntryError)) return false;
       if (!object.Equals(TapNoSessionActiveError, other.TapNoSessionActiveError)) return false;
+      if (!object.Equals(ErrZkzVergessen, other.ErrZkzVergessen)) return false;
+      if (!object.Equals(BxpPingError, other.BxpPingError)) return false;
       if (InfoCase != other.InfoCase) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
@@ -656,6 +690,8 @@ namespace blueControlAPI.WhComm.Common {
       if (infoCase_ == InfoOneofCase.BxpRfError) hash ^= BxpRfError.GetHashCode();
       if (infoCase_ == InfoOneofCase.TapGetKeyEntryError) hash ^= TapGetKeyEntryError.GetHashCode();
       if (infoCase_ == InfoOneofCase.TapNoSessionActiveError) hash ^= TapNoSessionActiveError.GetHashCode();
+      if (infoCase_ == InfoOneofCase.ErrZkzVergessen) hash ^= ErrZkzVergessen.GetHashCode();
+      if (infoCase_ == InfoOneofCase.BxpPingError) hash ^= BxpPingError.GetHashCode();
       hash ^= (int) infoCase_;
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
@@ -799,6 +835,14 @@ namespace blueControlAPI.WhComm.Common {
         output.WriteRawTag(250, 1);
         output.WriteMessage(CommandNotSupportedError);
       }
+      if (infoCase_ == InfoOneofCase.ErrZkzVergessen) {
+        output.WriteRawTag(130, 2);
+        output.WriteMessage(ErrZkzVergessen);
+      }
+      if (infoCase_ == InfoOneofCase.BxpPingError) {
+        output.WriteRawTag(138, 2);
+        output.WriteMessage(BxpPingError);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -933,6 +977,14 @@ namespace blueControlAPI.WhComm.Common {
         output.WriteRawTag(250, 1);
         output.WriteMessage(CommandNotSupportedError);
       }
+      if (infoCase_ == InfoOneofCase.ErrZkzVergessen) {
+        output.WriteRawTag(130, 2);
+        output.WriteMessage(ErrZkzVergessen);
+      }
+      if (infoCase_ == InfoOneofCase.BxpPingError) {
+        output.WriteRawTag(138, 2);
+        output.WriteMessage(BxpPingError);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -1035,6 +1087,12 @@ namespace blueControlAPI.WhComm.Common {
       }
       if (infoCase_ == InfoOneofCase.TapNoSessionActiveError) {
         size += 2 + pb::CodedOutputStream.ComputeMessageSize(TapNoSessionActiveError);
+      }
+      if (infoCase_ == InfoOneofCase.ErrZkzVergessen) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(ErrZkzVergessen);
+      }
+      if (infoCase_ == InfoOneofCase.BxpPingError) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(BxpPingError);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -1231,6 +1289,18 @@ namespace blueControlAPI.WhComm.Common {
             TapNoSessionActiveError = new global::blueControlAPI.WhComm.Common.TapNoSessionActiveError();
           }
           TapNoSessionActiveError.MergeFrom(other.TapNoSessionActiveError);
+          break;
+        case InfoOneofCase.ErrZkzVergessen:
+          if (ErrZkzVergessen == null) {
+            ErrZkzVergessen = new global::blueControlAPI.WhComm.Common.ErrZkzVergessen();
+          }
+          ErrZkzVergessen.MergeFrom(other.ErrZkzVergessen);
+          break;
+        case InfoOneofCase.BxpPingError:
+          if (BxpPingError == null) {
+            BxpPingError = new global::blueControlAPI.WhComm.Common.BxpPingError();
+          }
+          BxpPingError.MergeFrom(other.BxpPingError);
           break;
       }
 
@@ -1527,6 +1597,24 @@ namespace blueControlAPI.WhComm.Common {
             CommandNotSupportedError = subBuilder;
             break;
           }
+          case 258: {
+            global::blueControlAPI.WhComm.Common.ErrZkzVergessen subBuilder = new global::blueControlAPI.WhComm.Common.ErrZkzVergessen();
+            if (infoCase_ == InfoOneofCase.ErrZkzVergessen) {
+              subBuilder.MergeFrom(ErrZkzVergessen);
+            }
+            input.ReadMessage(subBuilder);
+            ErrZkzVergessen = subBuilder;
+            break;
+          }
+          case 266: {
+            global::blueControlAPI.WhComm.Common.BxpPingError subBuilder = new global::blueControlAPI.WhComm.Common.BxpPingError();
+            if (infoCase_ == InfoOneofCase.BxpPingError) {
+              subBuilder.MergeFrom(BxpPingError);
+            }
+            input.ReadMessage(subBuilder);
+            BxpPingError = subBuilder;
+            break;
+          }
         }
       }
     #endif
@@ -1818,6 +1906,24 @@ namespace blueControlAPI.WhComm.Common {
             }
             input.ReadMessage(subBuilder);
             CommandNotSupportedError = subBuilder;
+            break;
+          }
+          case 258: {
+            global::blueControlAPI.WhComm.Common.ErrZkzVergessen subBuilder = new global::blueControlAPI.WhComm.Common.ErrZkzVergessen();
+            if (infoCase_ == InfoOneofCase.ErrZkzVergessen) {
+              subBuilder.MergeFrom(ErrZkzVergessen);
+            }
+            input.ReadMessage(subBuilder);
+            ErrZkzVergessen = subBuilder;
+            break;
+          }
+          case 266: {
+            global::blueControlAPI.WhComm.Common.BxpPingError subBuilder = new global::blueControlAPI.WhComm.Common.BxpPingError();
+            if (infoCase_ == InfoOneofCase.BxpPingError) {
+              subBuilder.MergeFrom(BxpPingError);
+            }
+            input.ReadMessage(subBuilder);
+            BxpPingError = subBuilder;
             break;
           }
         }
@@ -9704,6 +9810,328 @@ namespace blueControlAPI.WhComm.Common {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void MergeFrom(TapNoSessionActiveError other) {
+      if (other == null) {
+        return;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class ErrZkzVergessen : pb::IMessage<ErrZkzVergessen>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<ErrZkzVergessen> _parser = new pb::MessageParser<ErrZkzVergessen>(() => new ErrZkzVergessen());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<ErrZkzVergessen> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::blueControlAPI.WhComm.Common.TeltetixErrorsReflection.Descriptor.MessageTypes[34]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public ErrZkzVergessen() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public ErrZkzVergessen(ErrZkzVergessen other) : this() {
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public ErrZkzVergessen Clone() {
+      return new ErrZkzVergessen(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as ErrZkzVergessen);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(ErrZkzVergessen other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(ErrZkzVergessen other) {
+      if (other == null) {
+        return;
+      }
+      _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(pb::CodedInputStream input) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      input.ReadRawMessage(this);
+    #else
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
+            break;
+        }
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+      if ((tag & 7) == 4) {
+        // Abort on any end group tag.
+        return;
+      }
+      switch(tag) {
+          default:
+            _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+            break;
+        }
+      }
+    }
+    #endif
+
+  }
+
+  [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+  public sealed partial class BxpPingError : pb::IMessage<BxpPingError>
+  #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      , pb::IBufferMessage
+  #endif
+  {
+    private static readonly pb::MessageParser<BxpPingError> _parser = new pb::MessageParser<BxpPingError>(() => new BxpPingError());
+    private pb::UnknownFieldSet _unknownFields;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pb::MessageParser<BxpPingError> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::blueControlAPI.WhComm.Common.TeltetixErrorsReflection.Descriptor.MessageTypes[35]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public BxpPingError() {
+      OnConstruction();
+    }
+
+    partial void OnConstruction();
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public BxpPingError(BxpPingError other) : this() {
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public BxpPingError Clone() {
+      return new BxpPingError(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other) {
+      return Equals(other as BxpPingError);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(BxpPingError other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      return Equals(_unknownFields, other._unknownFields);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (_unknownFields != null) {
+        hash ^= _unknownFields.GetHashCode();
+      }
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(pb::CodedOutputStream output) {
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+      output.WriteRawMessage(this);
+    #else
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(output);
+      }
+    #endif
+    }
+
+    #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (_unknownFields != null) {
+        _unknownFields.WriteTo(ref output);
+      }
+    }
+    #endif
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize() {
+      int size = 0;
+      if (_unknownFields != null) {
+        size += _unknownFields.CalculateSize();
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(BxpPingError other) {
       if (other == null) {
         return;
       }

@@ -6331,6 +6331,7 @@ namespace blueControlAPI.WhComm.Events {
             [pbr::OriginalName("ReadIdLvFileOffline")] ReadIdLvFileOffline = 37,
             [pbr::OriginalName("MifareTargetActivated")] MifareTargetActivated = 38,
             [pbr::OriginalName("MifareTargetRemoved")] MifareTargetRemoved = 39,
+            [pbr::OriginalName("InfoBookUp")] InfoBookUp = 40,
           }
           public sealed partial class InfoNewPinCodeData {
             private static readonly pb::MessageParser<InfoNewPinCodeData> _parser = new pb::MessageParser<InfoNewPinCodeData>(() => new InfoNewPinCodeData());

@@ -35,7 +35,7 @@ namespace blueControlAPI.WhComm.Info {
             "dWlsZEdpdEhhc2gSHQoKYnVpbGRfdXNlchgEIAEoCVIJYnVpbGRVc2VyIhUK",
             "E0JhdHRlcnlUYWJsZVJlcXVlc3QiUAoUQmF0dGVyeVRhYmxlUmVzcG9uc2US",
             "OAoHZW50cmllcxgBIAMoCzIeLndoY29tbV9pbmZvLkJhdHRlcnlUYWJsZUVu",
-            "dHJ5UgdlbnRyaWVzIsEGChFCYXR0ZXJ5VGFibGVFbnRyeRIOCgJpZBgBIAEo",
+            "dHJ5UgdlbnRyaWVzItIOChFCYXR0ZXJ5VGFibGVFbnRyeRIOCgJpZBgBIAEo",
             "A1ICaWQSHAoKaHdfdHlwZV9pZBgCIAEoDVIIaHdUeXBlSWQSKAoQaHdfaXRl",
             "cmF0aW9uX21pbhgDIAEoDVIOaHdJdGVyYXRpb25NaW4SKAoQaHdfaXRlcmF0",
             "aW9uX21heBgEIAEoDVIOaHdJdGVyYXRpb25NYXgSGwoJY29tcF90eXBlGAUg",
@@ -51,7 +51,31 @@ namespace blueControlAPI.WhComm.Info {
             "UhJiYXR0ZXJ5VHlwZURlc2NCeHASIwoNdGFibGVfdmVyc2lvbhgRIAEoDVIM",
             "dGFibGVWZXJzaW9uEh0KCnRhYmxlX2RhdGEYEiABKAxSCXRhYmxlRGF0YRJW",
             "Cg91cGRhdGVfcHJpb3JpdHkYEyABKA4yLS53aGNvbW1faW5mby5CYXR0ZXJ5",
-            "VGFibGVFbnRyeS5VcGRhdGVQcmlvcml0eVIOdXBkYXRlUHJpb3JpdHkiVQoO",
+            "VGFibGVFbnRyeS5VcGRhdGVQcmlvcml0eVIOdXBkYXRlUHJpb3JpdHkSPwoc",
+            "YWxsb3dlZF9iYXR0ZXJ5X2NoYW5nZV9jb3VudBgUIAEoDVIZYWxsb3dlZEJh",
+            "dHRlcnlDaGFuZ2VDb3VudBIwChRiYXR0ZXJ5X21pbl9jYXBhY2l0eRgVIAEo",
+            "DVISYmF0dGVyeU1pbkNhcGFjaXR5EkgKIWJhdHRlcnlfY2FwX3BlcmNlbnRf",
+            "d2FybmluZ19saW1pdBgWIAEoDVIdYmF0dGVyeUNhcFBlcmNlbnRXYXJuaW5n",
+            "TGltaXQSMgoVbWluX29wZXJhdGlvbl92b2x0YWdlGBcgASgNUhNtaW5PcGVy",
+            "YXRpb25Wb2x0YWdlEiwKEmxvd192b2x0X3RocmVzaG9sZBgYIAEoDVIQbG93",
+            "Vm9sdFRocmVzaG9sZBIyChV3YXJuaW5nX2xpbWl0X3ZvbHRhZ2UYGSABKA1S",
+            "E3dhcm5pbmdMaW1pdFZvbHRhZ2USOAoYYnJlYWtkb3duX2xpbWl0c192b2x0",
+            "YWdlGBogASgNUhZicmVha2Rvd25MaW1pdHNWb2x0YWdlEjsKGm1heF90b3Rh",
+            "bF9hZ2dyZWdhdGlvbl90aW1lGBsgASgNUhdtYXhUb3RhbEFnZ3JlZ2F0aW9u",
+            "VGltZRIsChJtYXhfaXRlcmF0aW9uX25vdDAYHCABKA1SEG1heEl0ZXJhdGlv",
+            "bk5vdDASIAoMaGlnaF9jYl90ZW1wGB0gASgNUgpoaWdoQ2JUZW1wEh4KC2xv",
+            "d19jYl90ZW1wGB4gASgFUglsb3dDYlRlbXASLgoTbWF4X2NoYXJnaW5nX2N5",
+            "Y2xlcxgfIAEoDVIRbWF4Q2hhcmdpbmdDeWNsZXMSJwoPdGVtcF9kZXBlbmRl",
+            "bmNlGCAgASgNUg50ZW1wRGVwZW5kZW5jZRI1ChdzbG9wZV9mcm9tX3BlYWtf",
+            "Y3VycmVudBghIAEoDVIUc2xvcGVGcm9tUGVha0N1cnJlbnQSQAodc2xvcGVf",
+            "ZnJvbV9hcHByb3hfZW5kX2N1cnJlbnQYIiABKA1SGXNsb3BlRnJvbUFwcHJv",
+            "eEVuZEN1cnJlbnQSNAoWY29uc3RfY2hhcmdpbmdfY3VycmVudBgjIAEoDVIU",
+            "Y29uc3RDaGFyZ2luZ0N1cnJlbnQSMAoUbWF4X2NoYXJnaW5nX2N1cnJlbnQY",
+            "JCABKA1SEm1heENoYXJnaW5nQ3VycmVudBIuChNiYXR0ZXJ5X21pbl92b2x0",
+            "YWdlGCUgASgNUhFiYXR0ZXJ5TWluVm9sdGFnZRIzChZleHRlbmRlZF90ZXN0",
+            "X3RpbWVfZGF5GCYgASgNUhNleHRlbmRlZFRlc3RUaW1lRGF5EjYKF2NoYXJn",
+            "aW5nX3NlbGVjdG9yX3ZhbHVlGCcgASgNUhVjaGFyZ2luZ1NlbGVjdG9yVmFs",
+            "dWUiVQoO",
             "VXBkYXRlUHJpb3JpdHkSFwoTTk9fVVBEQVRFX05FQ0VTU0FSWRAAEhQKEE5F",
             "WFRfUE9TU0lCSUxJVFkQARIUChBJTU1FRElBVEVfVVBEQVRFEAIyiAIKBElu",
             "Zm8SVQoOR2V0VmVyc2lvbkluZm8SHy53aGNvbW1faW5mby5WZXJzaW9uSW5m",
@@ -70,7 +94,7 @@ namespace blueControlAPI.WhComm.Info {
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Info.BuildInfoResponse), global::blueControlAPI.WhComm.Info.BuildInfoResponse.Parser, new[]{ "BuildDatetime", "BuildGitClean", "BuildGitHash", "BuildUser" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Info.BatteryTableRequest), global::blueControlAPI.WhComm.Info.BatteryTableRequest.Parser, null, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Info.BatteryTableResponse), global::blueControlAPI.WhComm.Info.BatteryTableResponse.Parser, new[]{ "Entries" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Info.BatteryTableEntry), global::blueControlAPI.WhComm.Info.BatteryTableEntry.Parser, new[]{ "Id", "HwTypeId", "HwIterationMin", "HwIterationMax", "CompType", "CompDescription", "MajorMin", "MinorMin", "PatchMin", "MajorMax", "MinorMax", "PatchMax", "BatteryTypeId", "BatteryTypeDescShort", "BatteryTypeDescSw", "BatteryTypeDescBxp", "TableVersion", "TableData", "UpdatePriority" }, null, new[]{ typeof(global::blueControlAPI.WhComm.Info.BatteryTableEntry.Types.UpdatePriority) }, null, null)
+            new pbr::GeneratedClrTypeInfo(typeof(global::blueControlAPI.WhComm.Info.BatteryTableEntry), global::blueControlAPI.WhComm.Info.BatteryTableEntry.Parser, new[]{ "Id", "HwTypeId", "HwIterationMin", "HwIterationMax", "CompType", "CompDescription", "MajorMin", "MinorMin", "PatchMin", "MajorMax", "MinorMax", "PatchMax", "BatteryTypeId", "BatteryTypeDescShort", "BatteryTypeDescSw", "BatteryTypeDescBxp", "TableVersion", "TableData", "UpdatePriority", "AllowedBatteryChangeCount", "BatteryMinCapacity", "BatteryCapPercentWarningLimit", "MinOperationVoltage", "LowVoltThreshold", "WarningLimitVoltage", "BreakdownLimitsVoltage", "MaxTotalAggregationTime", "MaxIterationNot0", "HighCbTemp", "LowCbTemp", "MaxChargingCycles", "TempDependence", "SlopeFromPeakCurrent", "SlopeFromApproxEndCurrent", "ConstChargingCurrent", "MaxChargingCurrent", "BatteryMinVoltage", "ExtendedTestTimeDay", "ChargingSelectorValue" }, null, new[]{ typeof(global::blueControlAPI.WhComm.Info.BatteryTableEntry.Types.UpdatePriority) }, null, null)
           }));
     }
     #endregion
@@ -1344,6 +1368,26 @@ namespace blueControlAPI.WhComm.Info {
       tableVersion_ = other.tableVersion_;
       tableData_ = other.tableData_;
       updatePriority_ = other.updatePriority_;
+      allowedBatteryChangeCount_ = other.allowedBatteryChangeCount_;
+      batteryMinCapacity_ = other.batteryMinCapacity_;
+      batteryCapPercentWarningLimit_ = other.batteryCapPercentWarningLimit_;
+      minOperationVoltage_ = other.minOperationVoltage_;
+      lowVoltThreshold_ = other.lowVoltThreshold_;
+      warningLimitVoltage_ = other.warningLimitVoltage_;
+      breakdownLimitsVoltage_ = other.breakdownLimitsVoltage_;
+      maxTotalAggregationTime_ = other.maxTotalAggregationTime_;
+      maxIterationNot0_ = other.maxIterationNot0_;
+      highCbTemp_ = other.highCbTemp_;
+      lowCbTemp_ = other.lowCbTemp_;
+      maxChargingCycles_ = other.maxChargingCycles_;
+      tempDependence_ = other.tempDependence_;
+      slopeFromPeakCurrent_ = other.slopeFromPeakCurrent_;
+      slopeFromApproxEndCurrent_ = other.slopeFromApproxEndCurrent_;
+      constChargingCurrent_ = other.constChargingCurrent_;
+      maxChargingCurrent_ = other.maxChargingCurrent_;
+      batteryMinVoltage_ = other.batteryMinVoltage_;
+      extendedTestTimeDay_ = other.extendedTestTimeDay_;
+      chargingSelectorValue_ = other.chargingSelectorValue_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -1581,6 +1625,246 @@ namespace blueControlAPI.WhComm.Info {
       }
     }
 
+    /// <summary>Field number for the "allowed_battery_change_count" field.</summary>
+    public const int AllowedBatteryChangeCountFieldNumber = 20;
+    private uint allowedBatteryChangeCount_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint AllowedBatteryChangeCount {
+      get { return allowedBatteryChangeCount_; }
+      set {
+        allowedBatteryChangeCount_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "battery_min_capacity" field.</summary>
+    public const int BatteryMinCapacityFieldNumber = 21;
+    private uint batteryMinCapacity_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BatteryMinCapacity {
+      get { return batteryMinCapacity_; }
+      set {
+        batteryMinCapacity_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "battery_cap_percent_warning_limit" field.</summary>
+    public const int BatteryCapPercentWarningLimitFieldNumber = 22;
+    private uint batteryCapPercentWarningLimit_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BatteryCapPercentWarningLimit {
+      get { return batteryCapPercentWarningLimit_; }
+      set {
+        batteryCapPercentWarningLimit_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "min_operation_voltage" field.</summary>
+    public const int MinOperationVoltageFieldNumber = 23;
+    private uint minOperationVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MinOperationVoltage {
+      get { return minOperationVoltage_; }
+      set {
+        minOperationVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "low_volt_threshold" field.</summary>
+    public const int LowVoltThresholdFieldNumber = 24;
+    private uint lowVoltThreshold_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint LowVoltThreshold {
+      get { return lowVoltThreshold_; }
+      set {
+        lowVoltThreshold_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "warning_limit_voltage" field.</summary>
+    public const int WarningLimitVoltageFieldNumber = 25;
+    private uint warningLimitVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint WarningLimitVoltage {
+      get { return warningLimitVoltage_; }
+      set {
+        warningLimitVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "breakdown_limits_voltage" field.</summary>
+    public const int BreakdownLimitsVoltageFieldNumber = 26;
+    private uint breakdownLimitsVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BreakdownLimitsVoltage {
+      get { return breakdownLimitsVoltage_; }
+      set {
+        breakdownLimitsVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_total_aggregation_time" field.</summary>
+    public const int MaxTotalAggregationTimeFieldNumber = 27;
+    private uint maxTotalAggregationTime_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxTotalAggregationTime {
+      get { return maxTotalAggregationTime_; }
+      set {
+        maxTotalAggregationTime_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_iteration_not0" field.</summary>
+    public const int MaxIterationNot0FieldNumber = 28;
+    private uint maxIterationNot0_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxIterationNot0 {
+      get { return maxIterationNot0_; }
+      set {
+        maxIterationNot0_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "high_cb_temp" field.</summary>
+    public const int HighCbTempFieldNumber = 29;
+    private uint highCbTemp_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint HighCbTemp {
+      get { return highCbTemp_; }
+      set {
+        highCbTemp_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "low_cb_temp" field.</summary>
+    public const int LowCbTempFieldNumber = 30;
+    private int lowCbTemp_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int LowCbTemp {
+      get { return lowCbTemp_; }
+      set {
+        lowCbTemp_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_charging_cycles" field.</summary>
+    public const int MaxChargingCyclesFieldNumber = 31;
+    private uint maxChargingCycles_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxChargingCycles {
+      get { return maxChargingCycles_; }
+      set {
+        maxChargingCycles_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "temp_dependence" field.</summary>
+    public const int TempDependenceFieldNumber = 32;
+    private uint tempDependence_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint TempDependence {
+      get { return tempDependence_; }
+      set {
+        tempDependence_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "slope_from_peak_current" field.</summary>
+    public const int SlopeFromPeakCurrentFieldNumber = 33;
+    private uint slopeFromPeakCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint SlopeFromPeakCurrent {
+      get { return slopeFromPeakCurrent_; }
+      set {
+        slopeFromPeakCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "slope_from_approx_end_current" field.</summary>
+    public const int SlopeFromApproxEndCurrentFieldNumber = 34;
+    private uint slopeFromApproxEndCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint SlopeFromApproxEndCurrent {
+      get { return slopeFromApproxEndCurrent_; }
+      set {
+        slopeFromApproxEndCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "const_charging_current" field.</summary>
+    public const int ConstChargingCurrentFieldNumber = 35;
+    private uint constChargingCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint ConstChargingCurrent {
+      get { return constChargingCurrent_; }
+      set {
+        constChargingCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "max_charging_current" field.</summary>
+    public const int MaxChargingCurrentFieldNumber = 36;
+    private uint maxChargingCurrent_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint MaxChargingCurrent {
+      get { return maxChargingCurrent_; }
+      set {
+        maxChargingCurrent_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "battery_min_voltage" field.</summary>
+    public const int BatteryMinVoltageFieldNumber = 37;
+    private uint batteryMinVoltage_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint BatteryMinVoltage {
+      get { return batteryMinVoltage_; }
+      set {
+        batteryMinVoltage_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "extended_test_time_day" field.</summary>
+    public const int ExtendedTestTimeDayFieldNumber = 38;
+    private uint extendedTestTimeDay_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint ExtendedTestTimeDay {
+      get { return extendedTestTimeDay_; }
+      set {
+        extendedTestTimeDay_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "charging_selector_value" field.</summary>
+    public const int ChargingSelectorValueFieldNumber = 39;
+    private uint chargingSelectorValue_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public uint ChargingSelectorValue {
+      get { return chargingSelectorValue_; }
+      set {
+        chargingSelectorValue_ = value;
+      }
+    }
+
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override bool Equals(object other) {
@@ -1615,6 +1899,26 @@ namespace blueControlAPI.WhComm.Info {
       if (TableVersion != other.TableVersion) return false;
       if (TableData != other.TableData) return false;
       if (UpdatePriority != other.UpdatePriority) return false;
+      if (AllowedBatteryChangeCount != other.AllowedBatteryChangeCount) return false;
+      if (BatteryMinCapacity != other.BatteryMinCapacity) return false;
+      if (BatteryCapPercentWarningLimit != other.BatteryCapPercentWarningLimit) return false;
+      if (MinOperationVoltage != other.MinOperationVoltage) return false;
+      if (LowVoltThreshold != other.LowVoltThreshold) return false;
+      if (WarningLimitVoltage != other.WarningLimitVoltage) return false;
+      if (BreakdownLimitsVoltage != other.BreakdownLimitsVoltage) return false;
+      if (MaxTotalAggregationTime != other.MaxTotalAggregationTime) return false;
+      if (MaxIterationNot0 != other.MaxIterationNot0) return false;
+      if (HighCbTemp != other.HighCbTemp) return false;
+      if (LowCbTemp != other.LowCbTemp) return false;
+      if (MaxChargingCycles != other.MaxChargingCycles) return false;
+      if (TempDependence != other.TempDependence) return false;
+      if (SlopeFromPeakCurrent != other.SlopeFromPeakCurrent) return false;
+      if (SlopeFromApproxEndCurrent != other.SlopeFromApproxEndCurrent) return false;
+      if (ConstChargingCurrent != other.ConstChargingCurrent) return false;
+      if (MaxChargingCurrent != other.MaxChargingCurrent) return false;
+      if (BatteryMinVoltage != other.BatteryMinVoltage) return false;
+      if (ExtendedTestTimeDay != other.ExtendedTestTimeDay) return false;
+      if (ChargingSelectorValue != other.ChargingSelectorValue) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -1641,6 +1945,26 @@ namespace blueControlAPI.WhComm.Info {
       if (TableVersion != 0) hash ^= TableVersion.GetHashCode();
       if (TableData.Length != 0) hash ^= TableData.GetHashCode();
       if (UpdatePriority != global::blueControlAPI.WhComm.Info.BatteryTableEntry.Types.UpdatePriority.NoUpdateNecessary) hash ^= UpdatePriority.GetHashCode();
+      if (AllowedBatteryChangeCount != 0) hash ^= AllowedBatteryChangeCount.GetHashCode();
+      if (BatteryMinCapacity != 0) hash ^= BatteryMinCapacity.GetHashCode();
+      if (BatteryCapPercentWarningLimit != 0) hash ^= BatteryCapPercentWarningLimit.GetHashCode();
+      if (MinOperationVoltage != 0) hash ^= MinOperationVoltage.GetHashCode();
+      if (LowVoltThreshold != 0) hash ^= LowVoltThreshold.GetHashCode();
+      if (WarningLimitVoltage != 0) hash ^= WarningLimitVoltage.GetHashCode();
+      if (BreakdownLimitsVoltage != 0) hash ^= BreakdownLimitsVoltage.GetHashCode();
+      if (MaxTotalAggregationTime != 0) hash ^= MaxTotalAggregationTime.GetHashCode();
+      if (MaxIterationNot0 != 0) hash ^= MaxIterationNot0.GetHashCode();
+      if (HighCbTemp != 0) hash ^= HighCbTemp.GetHashCode();
+      if (LowCbTemp != 0) hash ^= LowCbTemp.GetHashCode();
+      if (MaxChargingCycles != 0) hash ^= MaxChargingCycles.GetHashCode();
+      if (TempDependence != 0) hash ^= TempDependence.GetHashCode();
+      if (SlopeFromPeakCurrent != 0) hash ^= SlopeFromPeakCurrent.GetHashCode();
+      if (SlopeFromApproxEndCurrent != 0) hash ^= SlopeFromApproxEndCurrent.GetHashCode();
+      if (ConstChargingCurrent != 0) hash ^= ConstChargingCurrent.GetHashCode();
+      if (MaxChargingCurrent != 0) hash ^= MaxChargingCurrent.GetHashCode();
+      if (BatteryMinVoltage != 0) hash ^= BatteryMinVoltage.GetHashCode();
+      if (ExtendedTestTimeDay != 0) hash ^= ExtendedTestTimeDay.GetHashCode();
+      if (ChargingSelectorValue != 0) hash ^= ChargingSelectorValue.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -1735,6 +2059,86 @@ namespace blueControlAPI.WhComm.Info {
         output.WriteRawTag(152, 1);
         output.WriteEnum((int) UpdatePriority);
       }
+      if (AllowedBatteryChangeCount != 0) {
+        output.WriteRawTag(160, 1);
+        output.WriteUInt32(AllowedBatteryChangeCount);
+      }
+      if (BatteryMinCapacity != 0) {
+        output.WriteRawTag(168, 1);
+        output.WriteUInt32(BatteryMinCapacity);
+      }
+      if (BatteryCapPercentWarningLimit != 0) {
+        output.WriteRawTag(176, 1);
+        output.WriteUInt32(BatteryCapPercentWarningLimit);
+      }
+      if (MinOperationVoltage != 0) {
+        output.WriteRawTag(184, 1);
+        output.WriteUInt32(MinOperationVoltage);
+      }
+      if (LowVoltThreshold != 0) {
+        output.WriteRawTag(192, 1);
+        output.WriteUInt32(LowVoltThreshold);
+      }
+      if (WarningLimitVoltage != 0) {
+        output.WriteRawTag(200, 1);
+        output.WriteUInt32(WarningLimitVoltage);
+      }
+      if (BreakdownLimitsVoltage != 0) {
+        output.WriteRawTag(208, 1);
+        output.WriteUInt32(BreakdownLimitsVoltage);
+      }
+      if (MaxTotalAggregationTime != 0) {
+        output.WriteRawTag(216, 1);
+        output.WriteUInt32(MaxTotalAggregationTime);
+      }
+      if (MaxIterationNot0 != 0) {
+        output.WriteRawTag(224, 1);
+        output.WriteUInt32(MaxIterationNot0);
+      }
+      if (HighCbTemp != 0) {
+        output.WriteRawTag(232, 1);
+        output.WriteUInt32(HighCbTemp);
+      }
+      if (LowCbTemp != 0) {
+        output.WriteRawTag(240, 1);
+        output.WriteInt32(LowCbTemp);
+      }
+      if (MaxChargingCycles != 0) {
+        output.WriteRawTag(248, 1);
+        output.WriteUInt32(MaxChargingCycles);
+      }
+      if (TempDependence != 0) {
+        output.WriteRawTag(128, 2);
+        output.WriteUInt32(TempDependence);
+      }
+      if (SlopeFromPeakCurrent != 0) {
+        output.WriteRawTag(136, 2);
+        output.WriteUInt32(SlopeFromPeakCurrent);
+      }
+      if (SlopeFromApproxEndCurrent != 0) {
+        output.WriteRawTag(144, 2);
+        output.WriteUInt32(SlopeFromApproxEndCurrent);
+      }
+      if (ConstChargingCurrent != 0) {
+        output.WriteRawTag(152, 2);
+        output.WriteUInt32(ConstChargingCurrent);
+      }
+      if (MaxChargingCurrent != 0) {
+        output.WriteRawTag(160, 2);
+        output.WriteUInt32(MaxChargingCurrent);
+      }
+      if (BatteryMinVoltage != 0) {
+        output.WriteRawTag(168, 2);
+        output.WriteUInt32(BatteryMinVoltage);
+      }
+      if (ExtendedTestTimeDay != 0) {
+        output.WriteRawTag(176, 2);
+        output.WriteUInt32(ExtendedTestTimeDay);
+      }
+      if (ChargingSelectorValue != 0) {
+        output.WriteRawTag(184, 2);
+        output.WriteUInt32(ChargingSelectorValue);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -1821,6 +2225,86 @@ namespace blueControlAPI.WhComm.Info {
         output.WriteRawTag(152, 1);
         output.WriteEnum((int) UpdatePriority);
       }
+      if (AllowedBatteryChangeCount != 0) {
+        output.WriteRawTag(160, 1);
+        output.WriteUInt32(AllowedBatteryChangeCount);
+      }
+      if (BatteryMinCapacity != 0) {
+        output.WriteRawTag(168, 1);
+        output.WriteUInt32(BatteryMinCapacity);
+      }
+      if (BatteryCapPercentWarningLimit != 0) {
+        output.WriteRawTag(176, 1);
+        output.WriteUInt32(BatteryCapPercentWarningLimit);
+      }
+      if (MinOperationVoltage != 0) {
+        output.WriteRawTag(184, 1);
+        output.WriteUInt32(MinOperationVoltage);
+      }
+      if (LowVoltThreshold != 0) {
+        output.WriteRawTag(192, 1);
+        output.WriteUInt32(LowVoltThreshold);
+      }
+      if (WarningLimitVoltage != 0) {
+        output.WriteRawTag(200, 1);
+        output.WriteUInt32(WarningLimitVoltage);
+      }
+      if (BreakdownLimitsVoltage != 0) {
+        output.WriteRawTag(208, 1);
+        output.WriteUInt32(BreakdownLimitsVoltage);
+      }
+      if (MaxTotalAggregationTime != 0) {
+        output.WriteRawTag(216, 1);
+        output.WriteUInt32(MaxTotalAggregationTime);
+      }
+      if (MaxIterationNot0 != 0) {
+        output.WriteRawTag(224, 1);
+        output.WriteUInt32(MaxIterationNot0);
+      }
+      if (HighCbTemp != 0) {
+        output.WriteRawTag(232, 1);
+        output.WriteUInt32(HighCbTemp);
+      }
+      if (LowCbTemp != 0) {
+        output.WriteRawTag(240, 1);
+        output.WriteInt32(LowCbTemp);
+      }
+      if (MaxChargingCycles != 0) {
+        output.WriteRawTag(248, 1);
+        output.WriteUInt32(MaxChargingCycles);
+      }
+      if (TempDependence != 0) {
+        output.WriteRawTag(128, 2);
+        output.WriteUInt32(TempDependence);
+      }
+      if (SlopeFromPeakCurrent != 0) {
+        output.WriteRawTag(136, 2);
+        output.WriteUInt32(SlopeFromPeakCurrent);
+      }
+      if (SlopeFromApproxEndCurrent != 0) {
+        output.WriteRawTag(144, 2);
+        output.WriteUInt32(SlopeFromApproxEndCurrent);
+      }
+      if (ConstChargingCurrent != 0) {
+        output.WriteRawTag(152, 2);
+        output.WriteUInt32(ConstChargingCurrent);
+      }
+      if (MaxChargingCurrent != 0) {
+        output.WriteRawTag(160, 2);
+        output.WriteUInt32(MaxChargingCurrent);
+      }
+      if (BatteryMinVoltage != 0) {
+        output.WriteRawTag(168, 2);
+        output.WriteUInt32(BatteryMinVoltage);
+      }
+      if (ExtendedTestTimeDay != 0) {
+        output.WriteRawTag(176, 2);
+        output.WriteUInt32(ExtendedTestTimeDay);
+      }
+      if (ChargingSelectorValue != 0) {
+        output.WriteRawTag(184, 2);
+        output.WriteUInt32(ChargingSelectorValue);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -1887,6 +2371,66 @@ namespace blueControlAPI.WhComm.Info {
       }
       if (UpdatePriority != global::blueControlAPI.WhComm.Info.BatteryTableEntry.Types.UpdatePriority.NoUpdateNecessary) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) UpdatePriority);
+      }
+      if (AllowedBatteryChangeCount != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(AllowedBatteryChangeCount);
+      }
+      if (BatteryMinCapacity != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BatteryMinCapacity);
+      }
+      if (BatteryCapPercentWarningLimit != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BatteryCapPercentWarningLimit);
+      }
+      if (MinOperationVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MinOperationVoltage);
+      }
+      if (LowVoltThreshold != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(LowVoltThreshold);
+      }
+      if (WarningLimitVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(WarningLimitVoltage);
+      }
+      if (BreakdownLimitsVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BreakdownLimitsVoltage);
+      }
+      if (MaxTotalAggregationTime != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxTotalAggregationTime);
+      }
+      if (MaxIterationNot0 != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxIterationNot0);
+      }
+      if (HighCbTemp != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(HighCbTemp);
+      }
+      if (LowCbTemp != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeInt32Size(LowCbTemp);
+      }
+      if (MaxChargingCycles != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxChargingCycles);
+      }
+      if (TempDependence != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(TempDependence);
+      }
+      if (SlopeFromPeakCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(SlopeFromPeakCurrent);
+      }
+      if (SlopeFromApproxEndCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(SlopeFromApproxEndCurrent);
+      }
+      if (ConstChargingCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(ConstChargingCurrent);
+      }
+      if (MaxChargingCurrent != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(MaxChargingCurrent);
+      }
+      if (BatteryMinVoltage != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(BatteryMinVoltage);
+      }
+      if (ExtendedTestTimeDay != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(ExtendedTestTimeDay);
+      }
+      if (ChargingSelectorValue != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeUInt32Size(ChargingSelectorValue);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -1956,6 +2500,66 @@ namespace blueControlAPI.WhComm.Info {
       }
       if (other.UpdatePriority != global::blueControlAPI.WhComm.Info.BatteryTableEntry.Types.UpdatePriority.NoUpdateNecessary) {
         UpdatePriority = other.UpdatePriority;
+      }
+      if (other.AllowedBatteryChangeCount != 0) {
+        AllowedBatteryChangeCount = other.AllowedBatteryChangeCount;
+      }
+      if (other.BatteryMinCapacity != 0) {
+        BatteryMinCapacity = other.BatteryMinCapacity;
+      }
+      if (other.BatteryCapPercentWarningLimit != 0) {
+        BatteryCapPercentWarningLimit = other.BatteryCapPercentWarningLimit;
+      }
+      if (other.MinOperationVoltage != 0) {
+        MinOperationVoltage = other.MinOperationVoltage;
+      }
+      if (other.LowVoltThreshold != 0) {
+        LowVoltThreshold = other.LowVoltThreshold;
+      }
+      if (other.WarningLimitVoltage != 0) {
+        WarningLimitVoltage = other.WarningLimitVoltage;
+      }
+      if (other.BreakdownLimitsVoltage != 0) {
+        BreakdownLimitsVoltage = other.BreakdownLimitsVoltage;
+      }
+      if (other.MaxTotalAggregationTime != 0) {
+        MaxTotalAggregationTime = other.MaxTotalAggregationTime;
+      }
+      if (other.MaxIterationNot0 != 0) {
+        MaxIterationNot0 = other.MaxIterationNot0;
+      }
+      if (other.HighCbTemp != 0) {
+        HighCbTemp = other.HighCbTemp;
+      }
+      if (other.LowCbTemp != 0) {
+        LowCbTemp = other.LowCbTemp;
+      }
+      if (other.MaxChargingCycles != 0) {
+        MaxChargingCycles = other.MaxChargingCycles;
+      }
+      if (other.TempDependence != 0) {
+        TempDependence = other.TempDependence;
+      }
+      if (other.SlopeFromPeakCurrent != 0) {
+        SlopeFromPeakCurrent = other.SlopeFromPeakCurrent;
+      }
+      if (other.SlopeFromApproxEndCurrent != 0) {
+        SlopeFromApproxEndCurrent = other.SlopeFromApproxEndCurrent;
+      }
+      if (other.ConstChargingCurrent != 0) {
+        ConstChargingCurrent = other.ConstChargingCurrent;
+      }
+      if (other.MaxChargingCurrent != 0) {
+        MaxChargingCurrent = other.MaxChargingCurrent;
+      }
+      if (other.BatteryMinVoltage != 0) {
+        BatteryMinVoltage = other.BatteryMinVoltage;
+      }
+      if (other.ExtendedTestTimeDay != 0) {
+        ExtendedTestTimeDay = other.ExtendedTestTimeDay;
+      }
+      if (other.ChargingSelectorValue != 0) {
+        ChargingSelectorValue = other.ChargingSelectorValue;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -2052,6 +2656,86 @@ namespace blueControlAPI.WhComm.Info {
             UpdatePriority = (global::blueControlAPI.WhComm.Info.BatteryTableEntry.Types.UpdatePriority) input.ReadEnum();
             break;
           }
+          case 160: {
+            AllowedBatteryChangeCount = input.ReadUInt32();
+            break;
+          }
+          case 168: {
+            BatteryMinCapacity = input.ReadUInt32();
+            break;
+          }
+          case 176: {
+            BatteryCapPercentWarningLimit = input.ReadUInt32();
+            break;
+          }
+          case 184: {
+            MinOperationVoltage = input.ReadUInt32();
+            break;
+          }
+          case 192: {
+            LowVoltThreshold = input.ReadUInt32();
+            break;
+          }
+          case 200: {
+            WarningLimitVoltage = input.ReadUInt32();
+            break;
+          }
+          case 208: {
+            BreakdownLimitsVoltage = input.ReadUInt32();
+            break;
+          }
+          case 216: {
+            MaxTotalAggregationTime = input.ReadUInt32();
+            break;
+          }
+          case 224: {
+            MaxIterationNot0 = input.ReadUInt32();
+            break;
+          }
+          case 232: {
+            HighCbTemp = input.ReadUInt32();
+            break;
+          }
+          case 240: {
+            LowCbTemp = input.ReadInt32();
+            break;
+          }
+          case 248: {
+            MaxChargingCycles = input.ReadUInt32();
+            break;
+          }
+          case 256: {
+            TempDependence = input.ReadUInt32();
+            break;
+          }
+          case 264: {
+            SlopeFromPeakCurrent = input.ReadUInt32();
+            break;
+          }
+          case 272: {
+            SlopeFromApproxEndCurrent = input.ReadUInt32();
+            break;
+          }
+          case 280: {
+            ConstChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 288: {
+            MaxChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 296: {
+            BatteryMinVoltage = input.ReadUInt32();
+            break;
+          }
+          case 304: {
+            ExtendedTestTimeDay = input.ReadUInt32();
+            break;
+          }
+          case 312: {
+            ChargingSelectorValue = input.ReadUInt32();
+            break;
+          }
         }
       }
     #endif
@@ -2145,6 +2829,86 @@ namespace blueControlAPI.WhComm.Info {
           }
           case 152: {
             UpdatePriority = (global::blueControlAPI.WhComm.Info.BatteryTableEntry.Types.UpdatePriority) input.ReadEnum();
+            break;
+          }
+          case 160: {
+            AllowedBatteryChangeCount = input.ReadUInt32();
+            break;
+          }
+          case 168: {
+            BatteryMinCapacity = input.ReadUInt32();
+            break;
+          }
+          case 176: {
+            BatteryCapPercentWarningLimit = input.ReadUInt32();
+            break;
+          }
+          case 184: {
+            MinOperationVoltage = input.ReadUInt32();
+            break;
+          }
+          case 192: {
+            LowVoltThreshold = input.ReadUInt32();
+            break;
+          }
+          case 200: {
+            WarningLimitVoltage = input.ReadUInt32();
+            break;
+          }
+          case 208: {
+            BreakdownLimitsVoltage = input.ReadUInt32();
+            break;
+          }
+          case 216: {
+            MaxTotalAggregationTime = input.ReadUInt32();
+            break;
+          }
+          case 224: {
+            MaxIterationNot0 = input.ReadUInt32();
+            break;
+          }
+          case 232: {
+            HighCbTemp = input.ReadUInt32();
+            break;
+          }
+          case 240: {
+            LowCbTemp = input.ReadInt32();
+            break;
+          }
+          case 248: {
+            MaxChargingCycles = input.ReadUInt32();
+            break;
+          }
+          case 256: {
+            TempDependence = input.ReadUInt32();
+            break;
+          }
+          case 264: {
+            SlopeFromPeakCurrent = input.ReadUInt32();
+            break;
+          }
+          case 272: {
+            SlopeFromApproxEndCurrent = input.ReadUInt32();
+            break;
+          }
+          case 280: {
+            ConstChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 288: {
+            MaxChargingCurrent = input.ReadUInt32();
+            break;
+          }
+          case 296: {
+            BatteryMinVoltage = input.ReadUInt32();
+            break;
+          }
+          case 304: {
+            ExtendedTestTimeDay = input.ReadUInt32();
+            break;
+          }
+          case 312: {
+            ChargingSelectorValue = input.ReadUInt32();
             break;
           }
         }

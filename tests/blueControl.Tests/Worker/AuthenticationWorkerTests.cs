@@ -156,7 +156,7 @@ public class AuthenticationWorkerTests
             _db = new ApiDbContext(optionsBuilder.Options, Clock, new NoDbColumnEncryptionProvider());
             _db.Database.EnsureCreated();
             var anlage = new Anlage { Id = 1, Anlagennummer = "1", Datenbankname = "test" };
-            IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<Benutzer, LoginDTO>(), NullLoggerFactory.Instance).CreateMapper();
+            IMapper mapper = new MapperConfiguration(cfg => cfg.CreateMap<Benutzer, LoginDTO>()).CreateMapper();
 
             _apiEnvironment = Stand.In<IApiEnvironment>(new()
             {

@@ -801,7 +801,7 @@ public sealed class ComTaskStreamingTask(
     /// </summary>
     private async Task NotifyErrorAsync(ICommSyncResponse errorResponse, long componentLanbeNex)
     {
-        if (errorResponse.Error?.InfoCase is InfoOneofCase.NoDeviceFoundError)
+        if (errorResponse.Error?.InfoCase is InfoOneofCase.ErrZkzVergessen or InfoOneofCase.NoDeviceFoundError)
         {
             _currentComponentStatus[componentLanbeNex] = ComTaskStatusType.Error;
             var componentType = _comTaskConnection.Case == ComTaskCase.Zkz ? "ZKZ" : "Aufbuchleser";

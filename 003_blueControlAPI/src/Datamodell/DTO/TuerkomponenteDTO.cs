@@ -952,7 +952,8 @@ public class TuerkomponenteDTO : BaseDataFieldsDTO, ITuerkomponenteVersionInfos,
         /// Low = 0 and High = 1. The default in DefaultValues is Low.
         /// </summary>
         Low,
-        High
+        High,
+        NoChange
     }
 
     /// <summary>
@@ -977,7 +978,8 @@ public class TuerkomponenteDTO : BaseDataFieldsDTO, ITuerkomponenteVersionInfos,
         /// Low = 0 and High = 1. The default in DefaultValues is Low.
         /// </summary>
         Low,
-        High
+        High,
+        NoChange
     }
 
     /// <summary>

@@ -405,7 +405,7 @@ public sealed class CommProgrammiergeraeteWorker :
         // the system number the device still belongs to.
         if (result.Error?.InfoCase == ErrorResponse.InfoOneofCase.BxpHasOpenTransactionsOrEventsError)
         {
-            throw new ProgrammiergeraetHasOpenTransactions(result.Error.BxpHasOpenTransactionsOrEventsError.CurrentSystemNumber);
+            throw new ProgrammiergeraetHasOpenTransactions(result.Error.BxpHasOpenTransactionsOrEventsError.CurrentSystemNumber, null);
         }
 
         result.Error.ThrowIfError();
@@ -499,7 +499,7 @@ public sealed class CommProgrammiergeraeteWorker :
         // Per component type and battery type only the row with the highest table version is sent;
         // for example, versions 3 and 5 of one pair send only version 5.
         var componentBatteryParametersList =
-            (await _batterietypenManager.GetCurrentBatterieTableAsync())
+            (await _batterietypenManager.GetBatteryTableAsync())
             .GroupBy(bt => new { bt.CompType, bt.BatteryTypeId })
             .Select(g => g.MaxBy(bt => bt.TableVersion)!)
             .Select(bt => new ComponentBatteryParameters()

@@ -69,6 +69,7 @@ public static class CommClientErrorExtensions
                                   ErrorResponse.InfoOneofCase.KeyWrongCardError => new CustomException.PgComSchliessmediumWrongId().SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.KeyWrongCardTypeError => new CustomException.ProgrammierkarteWrongBauform().SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.WsspError => ExceptionFromWsspError(response, response.WsspError),
+                                  ErrorResponse.InfoOneofCase.BxpPingError => new CustomException.ProgrammiergeraetErrorPing(response.Message).SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.BxpUnexpectedLanbenexError => ExceptionFromBxpUnexpectedLanbenexError(response.BxpUnexpectedLanbenexError),
                                   ErrorResponse.InfoOneofCase.BxpError => new CustomException.CommBxpError($"{response.BxpError.StatusCode} - {response.Message}").SetCurrentStackTrace(),
                                   ErrorResponse.InfoOneofCase.BxpRfError => new CustomException.CommBxpFeError($"{response.BxpRfError.StatusCode} - {response.Message}").SetCurrentStackTrace(),

@@ -23,7 +23,7 @@ public static class CommonRequestFactory
             bool permanentUnlocking = tuerkomponente is
             {
                 MitDauerfreigabe: true,
-                Betriebsart: TuerkomponenteDTO.Betriebsarten.Oeffnung or TuerkomponenteDTO.Betriebsarten.EmaBerechtigung
+                Betriebsart: TuerkomponenteDTO.Betriebsarten.Standard or TuerkomponenteDTO.Betriebsarten.EmaBerechtigung
             };
             return permanentUnlocking;
         }
@@ -95,12 +95,12 @@ public static class CommonRequestFactory
     {
         return new EmaConfig
         {
-            LevelDefinitionAlarm = tuerkomponente.EmaPegelBeiAlarmCbNr ?? TuerkomponenteDTO.EmaPegelAlarm.NoChange,
-            LevelDefinitionArmed = tuerkomponente.EmaPegelWennScharfgeschaltetCbNr ?? TuerkomponenteDTO.EmaPegelScharfgeschaltet.High,
-            LevelDefinitionArmingPossible = tuerkomponente.EmaPegelWennScharfschaltbereitCbNr ?? TuerkomponenteDTO.EmaPegelScharfschaltbereit.NoChange,
+            LevelDefinitionAlarm = (EmaConfig.Types.EmaPegel)(tuerkomponente.EmaPegelBeiAlarmCbNr ?? TuerkomponenteDTO.EmaPegelAlarm.NoChange),
+            LevelDefinitionArmed = (EmaConfig.Types.EmaPegel)(tuerkomponente.EmaPegelWennScharfgeschaltetCbNr ?? TuerkomponenteDTO.EmaPegelScharfgeschaltet.High),
+            LevelDefinitionArmingPossible = (EmaConfig.Types.EmaPegel)(tuerkomponente.EmaPegelWennScharfschaltbereitCbNr ?? TuerkomponenteDTO.EmaPegelScharfschaltbereit.NoChange),
             PulseTimeMs = tuerkomponente.EmaPulslaengeMs ?? 2000,
             ToggleControlTimeMs = tuerkomponente.EmaUmschaltzeitMs ?? 5000,
-            ToggleMode = tuerkomponente.EmaUmschaltmodusCbNr ?? TuerkomponenteDTO.EmaUmschaltmodus.Puls,
+            ToggleMode = (EmaConfig.Types.EmaToggleMode)(tuerkomponente.EmaUmschaltmodusCbNr ?? TuerkomponenteDTO.EmaUmschaltmodus.Puls),
             ToggleRequestPresenceTimeMs = tuerkomponente.EmaUmschaltungPraesenzzeitMs is > 0 ? (uint)tuerkomponente.EmaUmschaltungPraesenzzeitMs : 3000,
         };
     }

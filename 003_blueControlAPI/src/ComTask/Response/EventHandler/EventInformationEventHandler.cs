@@ -136,7 +136,7 @@ public partial class EventInformationEventHandler(ILogger<EventInformationEventH
         identmedium.Zeitpunktletzteaufbuchung = eventUtcDateTme;
         identmedium.TuerkomponenteletzteaufbuchungId = tuerkomponenteId;
 
-        await identmedienManager.UpdateAsync(identmedium.Id, identmedium, runUpdateSp: false, principal, saveChanges: true);
+        await identmedienManager.UpdateAsync(identmedium.Id, identmedium, false, principal);
 
         // Transactions are closed only when the medium's AId equals AIdBuchungen. The update above
         // is saved first, so closing sees the new booking fields.
@@ -175,7 +175,7 @@ public partial class EventInformationEventHandler(ILogger<EventInformationEventH
         await aktionenManager.LogAktionAsync(
             SchliessmediumAktionDTO.Type.TimeSetVn,
             identmedium.Id,
-            beproInitiiert: null,
+            programmiergeraetId: null,
             eventUtcDateTme,
             principal);
     }
@@ -210,7 +210,7 @@ public partial class EventInformationEventHandler(ILogger<EventInformationEventH
         if (rest != identmedium.AkkuRestkapazitaetProzent)
         {
             identmedium.AkkuRestkapazitaetProzent = rest;
-            await identmedienManager.UpdateAsync(identmedium.Id, identmedium, runUpdateSp: false, principal, saveChanges: true);
+            await identmedienManager.UpdateAsync(identmedium.Id, identmedium, false, principal);
         }
 
         // A history entry is added for every reading, even when the capacity is unchanged.
@@ -245,7 +245,8 @@ public partial class EventInformationEventHandler(ILogger<EventInformationEventH
             identmedium.Id,
             identmedium.AId,
             eventUtcDateTme,
-            principal);
+            principal,
+            bookDownOthers: false);
     }
 
     private async Task HandleVnTransactionDeleteEventAsync(

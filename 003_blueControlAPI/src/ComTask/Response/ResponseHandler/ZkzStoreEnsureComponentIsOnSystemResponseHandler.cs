@@ -140,7 +140,7 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
         // leaves the controller unregistered, and the next report is handled again as a first
         // registration.
         zkz.IstAufAnlage = true;
-        await zkzManager.UpdateAsync(zkz.Id, zkz, false, principal, internalCall: true);
+        await zkzManager.UpdateAsync(zkz.Id, zkz, false, principal);
 
         // Creating any new door component stops the com task, so the caller does not go on with
         // this sync. Without a new component, the default result lets processing continue.
@@ -222,7 +222,7 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
         var ioModuleCount = 0;
         var tuerkomponenteCreated = false;
 
-        foreach (var (zkzModul, moduleName, zkzModulNr) in new[] { (zkz.Modul1, nameof(zkz.Modul1), ZkzModulNr.IoModul1) ,(zkz.Modul2, nameof(zkz.Modul2), ZkzModulNr.IoModul2), ( zkz.Modul3, nameof(zkz.Modul3), ZkzModulNr.IoModul3) })
+        foreach (var (zkzModul, moduleName, zkzModulNr) in new[] { ((ZkzModul)zkz.Modul1, nameof(zkz.Modul1), ZkzModulNr.IoModul1) ,(zkz.Modul2, nameof(zkz.Modul2), ZkzModulNr.IoModul2), ( zkz.Modul3, nameof(zkz.Modul3), ZkzModulNr.IoModul3) })
         {
             var ioModul = (int)zkzModulNr;
             // Modules is indexed by position: index 0 is the main module and 1 to 3 are the IO
@@ -453,11 +453,11 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
         var tuerkomponenteCreated = tuerkomponente.Id == 0;
         if (tuerkomponenteCreated)
         {
-            await tuerkomponentenManager.AddAsync(tuerkomponente, principal, internalCall: true);
+            await tuerkomponentenManager.AddAsync(tuerkomponente, principal);
         }
         else
         {
-            await tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, principal, internalCall: true);
+            await tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, principal);
         }
 
         // The touch terminal is handled only after the reader component has been saved. Both the
@@ -519,7 +519,7 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
         TransaktionenWorker.TransaktionFreigeben(transaktion);
 
         var transaktionenManager = apiEnvironment.ResolveService<ITransaktionenManager>();
-        await transaktionenManager.AddAsync(transaktion, principal, internalCall: true);
+        await transaktionenManager.AddAsync(transaktion, principal);
     }
 
     private static async Task<Tuerkomponente?> CreateOnlineleserAsync(
@@ -639,7 +639,7 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
             StandortId = zkz.StandortId
         };
 
-        await tuerenManager.AddAsync(tuerDto, principal, internalCall: true);
+        await tuerenManager.AddAsync(tuerDto, principal);
 
         return tuerDto.Id;
     }
@@ -743,7 +743,7 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
                 tuerkomponente.ZkzId);
             TransaktionenWorker.TransaktionFreigeben(transaktion);
 
-            await transaktionenManager.AddAsync(transaktion, principal, internalCall: true);
+            await transaktionenManager.AddAsync(transaktion, principal);
         }
 
         tuerkomponente.TouchTerminal.Bootloaderversion = touchTerminal.Version.BlVersion;

@@ -25,7 +25,9 @@ public interface ITapComTaskGroupTransaktionHandler : IComTaskGroupTransaktionHa
 		// Only these released states are picked up; other statuses are left for other handlers or
 		// later.
 		return transaktionsStatus is
-				TransaktionsStatus.OnlineFreigegeben;
+				TransaktionsStatus.OnlineFreigegeben
+				or TransaktionsStatus.ParameterFehlerhaftFreigegeben
+				or TransaktionsStatus.ZeitprofileNichtEingespeichertFreigegeben;
 	}
 		
 	Task<IReadOnlyList<ComTaskGroupSyncRequest>> IComTaskGroupTransaktionHandler.MakeSyncRequestForTransaktionenAsync(IApiEnvironment apiEnvironment, IReadOnlyList<Transaktion> transaktionen, ComTaskComponent component)

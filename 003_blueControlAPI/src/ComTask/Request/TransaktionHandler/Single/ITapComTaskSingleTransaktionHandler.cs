@@ -27,10 +27,12 @@ public interface ITapComTaskSingleTransaktionHandler : IComTaskSingleTransaktion
     ); 
 
     /// <summary>
-    /// Only online-released transactions are turned into TAP requests.
+    /// Only released transactions (online, automatic or manual) are turned into TAP requests.
     /// </summary>
     bool IComTaskTransaktionHandler.IsAppropriateStatus( TransaktionsStatus transaktionsStatus ) => (
         transaktionsStatus == TransaktionsStatus.OnlineFreigegeben
+        || transaktionsStatus == TransaktionsStatus.AutomatischFreigegeben
+        || transaktionsStatus == TransaktionsStatus.ManuellFreigegeben
     );
 
     Task<ComTaskTransaktionHandlerResult> IComTaskSingleTransaktionHandler.MakeSyncRequestsForTransaktionAsync(

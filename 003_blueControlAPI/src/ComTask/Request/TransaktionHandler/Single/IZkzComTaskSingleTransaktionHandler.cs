@@ -27,6 +27,8 @@ public interface IZkzComTaskSingleTransaktionHandler : IComTaskSingleTransaktion
     /// </summary>
     bool IComTaskTransaktionHandler.IsAppropriateStatus( TransaktionsStatus transaktionsStatus ) => (
         transaktionsStatus == TransaktionsStatus.OnlineFreigegeben
+        || transaktionsStatus == TransaktionsStatus.AutomatischFreigegeben
+        || transaktionsStatus == TransaktionsStatus.ManuellFreigegeben
     );
 
     Task<ComTaskTransaktionHandlerResult> IComTaskSingleTransaktionHandler.MakeSyncRequestsForTransaktionAsync(

@@ -162,6 +162,7 @@ public class TapEventInfoEventDetailDataManager:
                 EventInformation.Types.Status.InfoBookupDataNotNecessary => L10n.Events.InfoBookUpDataNotNecessary,
                 EventInformation.Types.Status.InfoBookupIntervalNotNecessary => L10n.Events.InfoBookUpIntervalNotNecessary,
                 EventInformation.Types.Status.InfoSilentAlarm => L10n.Events.InfoSilentAlarm,
+                EventInformation.Types.Status.InfoBookUp => L10n.Events.InfoBookUp,
                 EventInformation.Types.Status.InfoVnTransactionBookup => L10n.Events.InfoVnTransactionBookup,
                 EventInformation.Types.Status.InfoVnTransactionDelete => L10n.Events.InfoVnTransactionDelete,
                 EventInformation.Types.Status.InfoNewPinCode => L10n.Events.InfoNewPinCode,
