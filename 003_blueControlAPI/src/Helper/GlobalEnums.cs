@@ -881,6 +881,10 @@ namespace blueControlAPI.Helper
             BsBxpLinuxTx28 = 224,
             BsBxpLinuxTxmp = 225,
             BsBxpLinuxTxmpYocto5 = 226,
+            GtLxe10s = 230,
+            GtLxeac = 231,
+            ME = 232,
+            S3000 = 233,
         }
 
         public enum HardwareTypKategorie
@@ -1157,6 +1161,10 @@ namespace blueControlAPI.Helper
             OnlineFreigegeben = 30,
             OnlineInUebertragung = 31,
             OnlineUebertragungAbgeschlossen = 32,
+            ParameterFehlerhaftFreigegeben = 33,
+            ZeitprofileNichtEingespeichertFreigegeben = 34,
+            AutomatischFreigegeben = 35,
+            ManuellFreigegeben = 36,
             OnlineDatenKorrupt = 38,
             OnlineFehler = 39,
             FreigegebenBea = 40,
