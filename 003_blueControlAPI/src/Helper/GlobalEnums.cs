@@ -439,6 +439,7 @@ namespace blueControlAPI.Helper
             Rueckgaengig = 5,
             Depot = 6,
             Entfernt = 7,
+            ZutrittDeaktiviert = 8,
         }
 
         public enum Alarmdringlichkeiten
