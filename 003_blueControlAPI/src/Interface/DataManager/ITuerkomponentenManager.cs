@@ -196,6 +196,12 @@ public interface ITuerkomponentenManager
     IQueryable<Tuerkomponente> GetAktiveAufbuchleserMitKommunikationsgeraet();
     
     Task<Tuerkomponente> GetActiveAufbuchleserAsync(long tuerkomponenteId);
+
+    /// <summary>
+    /// The active booking readers with a communication device, for choosing the reader at a hotel
+    /// workstation.
+    /// </summary>
+    Task<List<TuerkomponenteDTO>> GetHotelReaderListAsync();
     
     IQueryable<Tuerkomponente> GetAktiveEmaAufbuchleserMitKommunikationsgeraet();
     
