@@ -439,6 +439,7 @@ namespace blueControlAPI.Helper
             Rueckgaengig = 5,
             Depot = 6,
             Entfernt = 7,
+            ZutrittDeaktiviert = 8,
         }
 
         public enum Alarmdringlichkeiten
@@ -632,6 +633,12 @@ namespace blueControlAPI.Helper
             EinzelschliessungOnLineZpVariabel = 310,
             EmaBerechtigungOnLine = 330,
             NegativschliessungOnLine = 72,
+            GruppenberechtigungOnLineZpFest = 304,
+            EinzelschliessungOnLineZpFest = 311,
+            SonderschliessungOnLineZpFest = 320,
+            Sabotage = 331,
+            Ueberfall = 332,
+            ZutrittAutorisationOnlyDezentral = 333,
         }
 
         /// <summary>
