@@ -508,6 +508,7 @@ namespace blueControlAPI.Helper
             Stunden = 1,
             Tage = 2,
             Wochentage = 3,
+            Manuell = 4,
         }
 
         /// <summary>
@@ -1157,6 +1158,8 @@ namespace blueControlAPI.Helper
             OnlineFreigegeben = 30,
             OnlineInUebertragung = 31,
             OnlineUebertragungAbgeschlossen = 32,
+            WarteAufVnStatusbestaetigung = 33,
+            WarteAufNachtransaktion = 34,
             OnlineDatenKorrupt = 38,
             OnlineFehler = 39,
             FreigegebenBea = 40,

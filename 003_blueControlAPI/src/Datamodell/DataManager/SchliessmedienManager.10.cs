@@ -132,7 +132,7 @@ public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, Sch
     private async Task SendIdentmedienToOnlineTuerkomponentenAsync(IReadOnlyCollection<Schliessmedium> identmedien,
                                                                    IReadOnlyList<Tuerkomponente> tuerkomponenten,
                                                                    IReadOnlySet<long> zkzIds,
-                                                                   bool transaktionErstNachAufbuchungAbschliessen)
+                                                                   bool transaktionErstNachAufbuchungAbschliessen = false)
     {
         TransaktionenWorker transaktionenWorker = new TransaktionenWorker(ApiEnvironment);
 

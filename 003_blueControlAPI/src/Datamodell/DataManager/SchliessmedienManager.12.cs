@@ -21,7 +21,8 @@ namespace blueControlAPI.Datamodell.DataManager
     /// </summary>
     public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, SchliessmediumGetDTO, SchliessmediumDTO>, ISchliessmedienManager, ILanbenexResolver, ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.FeldId>
     {
-        public async Task<PagedResult<TResult>> GetPaginatedListAsync<TQueryParameters, TResult>(TQueryParameters queryParameters)
+        public async Task<PagedResult<TResult>> GetPaginatedListAsync<TQueryParameters, TResult>(TQueryParameters queryParameters, bool schliessmedienberechtigung, bool generalberechtigung,
+            Func<IApiEnvironment, TQueryParameters, IQueryable<TResult>, Task<IQueryable<TResult>>> hydrateQueryableAsync)
             where TQueryParameters : SchliessmediumDTO.ListQueryParameters
             where TResult : SchliessmediumGetDTO
         {
@@ -30,7 +31,7 @@ namespace blueControlAPI.Datamodell.DataManager
             var mandantFilter = mandant != null ? GetMandantFilter(mandant).Item1 : null;
             var query = EntityQueryBase
                 .IfNotNullThenWhere(mandantFilter, mandantenFilterExpression => mandantenFilterExpression)
-                .IfNotEmptyThenWhere(queryParameters.FilterText, filterText => BuildFilterPredicateByText(filterText, useContains: true))
+                .IfNotEmptyThenWhere(queryParameters.FilterText, filterText => BuildFilterPredicateByText(filterText, true))
                 .ChainSpecialLogic((schliessmedienberechtigung, generalberechtigung), (items, rechte) =>
                 {
                     // The pair is (Schliessmedien right, General right). Without the first right
@@ -102,14 +103,14 @@ namespace blueControlAPI.Datamodell.DataManager
                     // projection is skipped and does not replace the ordering built here.
                     queryParameters.SortBy = string.Empty;
                 }
-                else if (queryParameters.SortBy.Equals(nameof(SchliessmediumDTO.VornameNachname), StringComparison.OrdinalIgnoreCase))
+                else if (queryParameters.SortBy.Equals(SchliessmediumDTO.SortByVornameNachname, StringComparison.OrdinalIgnoreCase))
                 {
                     query = query
                         .OrderBy(im => im.Person.Vorname, queryParameters.Sort)
                         .ThenBy(im => im.Person.Nachname, queryParameters.Sort);
                     queryParameters.SortBy = string.Empty;
                 }
-                else if (queryParameters.SortBy.Equals(nameof(SchliessmediumDTO.NachnameVorname), StringComparison.OrdinalIgnoreCase))
+                else if (queryParameters.SortBy.Equals(SchliessmediumDTO.SortByNachnameVorname, StringComparison.OrdinalIgnoreCase))
                 {
                     query = query
                         .OrderBy(im => im.Person.Nachname, queryParameters.Sort)
@@ -120,14 +121,14 @@ namespace blueControlAPI.Datamodell.DataManager
 
             // The entity query is projected to TResult before hydration, so the sorts after this
             // point work on DTO members rather than entity members.
-            var preQueryable = await ApiEnvironment.HydrateQueryableAsync(queryParameters, query.ProjectTo<TResult>(Mapper.ConfigurationProvider));
+            var preQueryable = await hydrateQueryableAsync(ApiEnvironment, queryParameters, query.ProjectTo<TResult>(Mapper.ConfigurationProvider));
 
             // An empty SortBy, either never set or cleared above, leaves the ordering from the
             // pre-projection branches untouched.
             if (!string.IsNullOrEmpty(queryParameters.SortBy) && Enum.IsDefined(queryParameters.Sort))
             {
                 if (queryParameters.SortBy.Equals("Bauform", StringComparison.OrdinalIgnoreCase))
-                    preQueryable = preQueryable.SortItemsByLocalizedEnum(item => item.Bauform, item => item.GetStringValueL10N(Sprachcode.Deutsch), queryParameters, nameof(SchliessmediumDTO.Bauform));
+                    preQueryable = preQueryable.SortItemsByLocalizedEnum(item => item.Bauform, GetBauformString<TQueryParameters, TResult>, queryParameters, nameof(SchliessmediumDTO.Bauform));
                 else if (queryParameters.SortBy.Equals(nameof(SchliessmediumDTO.AkkuRestkapazitaetProzent), StringComparison.OrdinalIgnoreCase))
                     preQueryable = preQueryable.Select(im => new
                     {
@@ -135,7 +136,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         BatterieRestkapazitaet = DbContext.SchliessmedienAkkuHistorie
                             .Where(akkuHistorie => akkuHistorie.SchliessmediumId == im.Id)
                             .OrderByDescending(akkuHistorie => akkuHistorie.EventErzeugt)
-                            .Select(akkuHistorie => akkuHistorie.RestkapazitaetProzent)
+                            .Select(akkuHistorie => (byte?)akkuHistorie.RestkapazitaetProzent)
                             .FirstOrDefault() ?? im.AkkuRestkapazitaetProzent 
                     })
                     .OrderBy(t => t.BatterieRestkapazitaet, queryParameters.Sort)

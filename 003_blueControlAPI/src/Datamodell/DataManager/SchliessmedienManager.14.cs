@@ -27,7 +27,7 @@ namespace blueControlAPI.Datamodell.DataManager
         public async Task<SchliessmediumIdentDTO> IdentAsync(IBlueControlPrincipal principal)
         {
             var user = await GetBenutzerAsync(principal) ?? throw new UserNotExist();
-            var (psms, aks) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(user, principal.UserSessionId);
+            var (psms, aks) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(user, principal.UserSessionId, false, false, 0u);
             var psm = psms ?? throw new ObjectIsNull();
             // One timestamp is reused for the device info update and the action log so both carry
             // the same moment.
@@ -48,12 +48,12 @@ namespace blueControlAPI.Datamodell.DataManager
                 // otherwise no update is issued and only the identification is logged.
                 if (await UpdateAktivIdentmediumInfoAsync(kartendatenbank, psm.Bootloaderversion, psm.As<IOptionalFirmwareversion>().GetFirmwareversionTriplet(), aks, time, principal))
                 {
-                    await UpdateAsync(kartendatenbank.Id, kartendatenbank, principal: principal);
+                    await UpdateAsync(kartendatenbank.Id, kartendatenbank, false, principal);
                 }
 
                 #endregion Update von SchlcheckId, Whpoid
 
-                await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.Identified, kartendatenbank.Id, ApiEnvironment.GetUser().ProgrammiergeraetId, dateTime: time, principal: principal);
+                await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.Identified, kartendatenbank.Id, ApiEnvironment.GetUser().ProgrammiergeraetId, actionDate: time, principal: principal);
 
                 if (transaction != null)
                 {

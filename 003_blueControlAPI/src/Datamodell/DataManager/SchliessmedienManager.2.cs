@@ -147,7 +147,7 @@ public partial class SchliessmedienManager : BaseDataManager<Schliessmedium, Sch
             // The hardware write uses the new data mapped to an entity, not entityToDb, so the
             // firmware and bootloader values read below come from that mapped copy.
             var identmedium = Mapper.Map<Schliessmedium>(newEntityData);
-            var aktivschluesselAkkuzustand = await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, aktivierenLaden: false, aktivierenForceOpen: false, taktend: true);
+            var aktivschluesselAkkuzustand = await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, initializeIdentmedium: false);
 
             // Bei aktiven Schlüsseln, die Firmwareversion speichern
             if (entityToDb.Bauform == SchliessmediumDTO.Bauformen.AktiverSchluessel)

@@ -23,48 +23,47 @@ namespace blueControlAPI.Datamodell.DataManager {
             // which they are offered for listing. Fields without an explicit PropertyTyp leave the
             // type to the overload, and the type arguments long, int and byte set the value type
             // of numeric fields.
-            entityProperties
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Auswahl, L10n.Auswahl, (item) => item.Auswahl)
-                .AddEntityProperty<long>(SchliessmediumDTO.FeldId.Bauform, L10n.Bauform, (item) => item.Bauform)
-                .AddEntityProperty<long>(SchliessmediumDTO.FeldId.Lanbenex, L10n.LANBENEX, (item) => item.Lanbenex)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Zusatzkennung, L10n.Zusatzkennung, (item) => item.Zusatzkennung)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Vorname, L10n.Vorname, (item) => item.Vorname)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Nachname, L10n.Nachname, (item) => item.Nachname)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Gesperrt, L10n.Gesperrt, (item) => item.Gesperrt)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Depot, L10n.Depot, (item) => item.Depot)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.SchliessmediumTyp, L10n.SchliessmediumTyp, (item) => item.SchliessmediumTyp)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.GueltigVon, L10n.GueltigVon, (item) => item.GueltigVon, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.GueltigBis, L10n.GueltigBis, (item) => item.GueltigBis, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty<int>(SchliessmediumDTO.FeldId.Sondernummer, L10n.Sondernummer, (item) => item.Sondernummer)
-                .AddEntityProperty<long>(SchliessmediumDTO.FeldId.Zeitprofil, L10n.Zeitprofil, (item) => item.Zeitprofil)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Dauerfreigabe, L10n.Dauerfreigabe, (item) => item.Dauerfreigabe)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.General, L10n.General, (item) => item.General)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Bemerkungen, L10n.Bemerkungen, (item) => item.Bemerkungen)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Geaendert, L10n.DBFeld.Geaendert, (item) => item.Geaendert, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty<int>(SchliessmediumDTO.FeldId.Freigabezeit, L10n.Freigabezeit, (item) => item.Freigabezeit)
-                .AddEntityProperty<long>(SchliessmediumDTO.FeldId.Ausgabeprotokoll, L10n.Ausgabeprotokoll, (item) => item.Ausgabeprotokoll)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Defekt, L10n.Defekt, (item) => item.Defekt)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Aufbuchung, L10n.Aufbuchung, (item) => item.Aufbuchung, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty<long>(SchliessmediumDTO.FeldId.Aufbuchintervall, L10n.Aufbuchintervall, (item) => item.Aufbuchintervall, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Aufbuchzeitraumvon, L10n.Aufbuchzeitraumvon, (item) => item.Aufbuchzeitraumvon, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Aufbuchzeitraumbis, L10n.Aufbuchzeitraumbis, (item) => item.Aufbuchzeitraumbis, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Zeitereignisse, L10n.Zeitereignisse, (item) => item.Zeitereignisse)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.NXPId, L10n.NXPId, (item) => item.NXPId)
-                .AddForeignEntityProperty<IAbteilungenManager>(SchliessmediumDTO.FeldId.Abteilung, L10n.Abteilung, (item) => item.Abteilung, (item, prop) => item.Abteilung = prop)
-                .AddForeignEntityProperty<IFirmenManager>(SchliessmediumDTO.FeldId.Unternehmen, L10n.Unternehmen, (item) => item.Unternehmen, (item, prop) => item.Unternehmen = prop)
-                .AddForeignEntityProperty<IStandorteManager>(SchliessmediumDTO.FeldId.Standort, L10n.Standort, (item) => item.Standort, (item, prop) => item.Standort = prop)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Erstellt, L10n.DBFeld.Erstellt, (item) => item.Erstellt, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.FreieSchrankwahl, L10n.FreieSchrankwahl, (item) => item.FreieSchrankwahl)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Firmwareversion, L10n.Firmwareversion, (item) => item.Firmwareversion)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Firmwareupdate, L10n.Firmwareupdate, (item) => item.Firmwareupdate)
-                .AddEntityProperty<byte>(SchliessmediumDTO.FeldId.AkkuRestkapazitaetProzent, L10n.AkkuRestkapazitaetProzent, (item) => item.AkkuRestkapazitaetProzent)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.AkkuLetztesEreignis, L10n.AkkuLetztesEreignis, (item) => item.AkkuLetztesEreignis, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.UsePinCode, L10n.UsePinCode, (item) => item.UsePinCode)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.PinResetRequested, L10n.PinResetRequested, (item) => item.PinResetRequested)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.PinCodeLocked, L10n.PinCodeLocked, (item) => item.PinCodeLocked)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.PinCodeChanged, L10n.PinCodeChanged, (item) => item.PinCodeChanged, GlobalEnums.PropertyTyp.DateTime)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.VnBefehlFavorit, L10n.VnBefehlFavorit, (item) => item.VnBefehlFavorit, (item, prop) => item.VnBefehlFavorit = prop)
-                .AddEntityProperty(SchliessmediumDTO.FeldId.Personalnummer, L10n.Personalnummer, (item) => item.Personalnummer);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Auswahl, L10n.Auswahl, _ => (string)null, null);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Bauform, L10n.Bauform, (item) => SchliessmediumDTO.BauformUebersetzen(item.Bauform, ApiEnvironment.Loc));
+            entityProperties.AddEntityProperty<long>(SchliessmediumDTO.FeldId.LanbeNex, L10n.LANBENEX, (item) => item.LanbeNex);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Zusatzkennung, L10n.Zusatzkennung, (item) => item.Zusatzkennung);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Vorname, L10n.Vorname, (item) => item.Vorname);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Nachname, L10n.Nachname, (item) => item.Nachname);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Gesperrt, L10n.Gesperrt, (item) => item.Gesperrt, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Depot, L10n.Depot, (item) => item.Depot, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Schliessmediumtyp, L10n.SchliessmediumTyp, (item) => item.Schliessmediumtyp);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.GueltigVon, L10n.GueltigVon, (item) => item.GueltigVon, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.GueltigBis, L10n.GueltigBis, (item) => item.GueltigBis, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty<int>(SchliessmediumDTO.FeldId.Sondernummer, L10n.Sondernummer, (item) => item.Sondernummer);
+            entityProperties.AddEntityProperty<long>(SchliessmediumDTO.FeldId.Zeitprofilreferenz1Id, L10n.Zeitprofil, (item) => item.Zeitprofilreferenz1Id);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Dfgberechtigt, L10n.Dauerfreigabe, (item) => item.Dfgberechtigt, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.General, L10n.General, (item) => item.General, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Bemerkungen, L10n.Bemerkungen, (item) => item.Bemerkungen);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Geaendert, L10n.DBFeld.Geaendert, (item) => item.Geaendert, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty<int>(SchliessmediumDTO.FeldId.Freigabezeit, L10n.Freigabezeit, (item) => item.Freigabezeit);
+            entityProperties.AddEntityProperty<long>(SchliessmediumDTO.FeldId.Ausgegeben, L10n.Ausgabeprotokoll, (item) => (long)item.Ausgegeben);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Defekt, L10n.Defekt, (item) => item.Defekt, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Aufbuchung, L10n.Aufbuchung, (item) => item.Aufbuchung, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty<long>(SchliessmediumDTO.FeldId.Aufbuchintervall, L10n.Aufbuchintervall, (item) => item.AufbuchintervallId, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Aufbuchungszeitraumvon, L10n.Aufbuchzeitraumvon, (item) => item.Aufbuchungszeitraumvon, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Aufbuchungszeitraumbis, L10n.Aufbuchzeitraumbis, (item) => item.Aufbuchungszeitraumbis, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Zeitereignisse, L10n.Zeitereignisse, (item) => item.Zeitereignisse, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.NXPId, L10n.NXPId, (item) => item.NXPId);
+            entityProperties.AddForeignEntityProperty<IAbteilungenManager>(SchliessmediumDTO.FeldId.Abteilung, L10n.Abteilung, (item) => item.AbteilungId, (item, prop) => item.AbteilungId = prop);
+            entityProperties.AddForeignEntityProperty<IFirmenManager>(SchliessmediumDTO.FeldId.Unternehmen, L10n.Unternehmen, (item) => item.FirmaId, (item, prop) => item.FirmaId = prop);
+            entityProperties.AddForeignEntityProperty<IStandorteManager>(SchliessmediumDTO.FeldId.Standort, L10n.Standort, (item) => item.StandortId, (item, prop) => item.StandortId = prop);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Erstellt, L10n.DBFeld.Erstellt, (item) => item.Erstellt, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Freieschrankwahl, L10n.FreieSchrankwahl, (item) => item.Freieschrankwahl, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Firmwareversion, L10n.Firmwareversion, (item) => item.Firmwareversion);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Firmwareupdate, L10n.Firmwareupdate, (item) => item.FirmwareupdateAvailable, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty<byte>(SchliessmediumDTO.FeldId.AkkuRestkapazitaetProzent, L10n.AkkuRestkapazitaetProzent, (item) => item.AkkuRestkapazitaetProzent);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.AkkuLetztesEreignis, L10n.AkkuLetztesEreignis, (item) => item.AkkuLetztesEreignis, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.UsePinCode, L10n.UsePinCode, (item) => item.UsePinCode, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.PinResetRequested, L10n.PinResetRequested, (item) => item.PinResetRequested, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.PinCodeLocked, L10n.PinCodeLocked, (item) => item.PinCodeLocked, null, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.PinCodeChanged, L10n.PinCodeChanged, (item) => (item as SchliessmediumGetDTO)?.PinCodeChanged, null, GlobalEnums.PropertyTyp.DateTime);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.VnBefehlFavorit, L10n.VnBefehlFavorit, (item) => item.VnBefehlFavorit, (item, prop) => item.VnBefehlFavorit = prop ?? false, GlobalEnums.PropertyTyp.None);
+            entityProperties.AddEntityProperty(SchliessmediumDTO.FeldId.Personalnummer, L10n.Personalnummer, (item) => item.Personalnummer);
             return Task.FromResult<EntityProperties<SchliessmediumDTO>>(entityProperties);
         }
 

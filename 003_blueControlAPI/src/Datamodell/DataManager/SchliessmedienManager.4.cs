@@ -37,18 +37,15 @@ public partial class SchliessmedienManager
 {
     public async Task<PagedResult<IdentmediumMitVnBefehlsStatusDTO>> GetItemsForVnBefehlAsync(SchliessmediumDTO.VnListQueryParameters queryParameters, bool schliessmedienberechtigung, bool generalberechtigung)
     {
-        var ergebnis = await GetItemsAsync(
+        var ergebnis = await GetItemsAsync<SchliessmediumDTO.VnListQueryParameters, IdentmediumMitVnBefehlsStatusDTO>(
             queryParameters,
             schliessmedienberechtigung,
             generalberechtigung,
-            async (apiEnvironment, queryParameters, query) =>
+            (apiEnvironment, queryParameters, query) =>
             {
-                // Either flag keeps keys without an open FlexCode order in the list; otherwise
-                // those keys are filtered out.
-                if (queryParameters.WithMediumWithoutOpenTransaction || queryParameters.VnOffeneAuftraege)
-                    return query;
-
-                return query.Where(im => im.TransaktionsStatus != TransaktionsStatus.KeinFlexCodeAuftrag);
+                // This model keeps no FlexCode order status on the medium, so no medium is
+                // filtered out for lacking an open order.
+                return Task.FromResult(query);
             });
         return ergebnis;
     }
@@ -67,9 +64,8 @@ public partial class SchliessmedienManager
         // permission filter.
         IQueryable<Schliessmedium> queryStart = base.EntityQueryBase; // BaseDataManager includes the Mandant filter
         PagedResult<TResult> ergebnis =
-            AuthorizationModuleFilter.GetFilteredQueryableBySchliessmedienberechtigungAndGeneralberechtigung(
-                ApiEnvironment,
-                queryStart,
+            await GetPaginatedListAsync(
+                queryParameters,
                 schliessmedienberechtigung,
                 generalberechtigung,
                 hydrateQueryableAsync
@@ -205,8 +201,8 @@ public partial class SchliessmedienManager
         return (await EntityDbSet
             .AsNoTracking()
             .Where(x =>
-                x.BDEAuftragsnummer != null &&
-                x.BDEAuftragsnummer == bdeAuftragsnummer)
+                x.BdeAuftragsnummer != null &&
+                x.BdeAuftragsnummer == bdeAuftragsnummer)
             .Select(x => x.WHSchliessmediumId)
             .ToListAsync())
             .ToHashSet();
@@ -359,19 +355,9 @@ public partial class SchliessmedienManager
 
     public async Task<SchliessmediumIdentDTO> SchliessmediumIdentifizieren(IBlueControlPrincipal principal)
     {
-        Benutzer benutzer = await GetBenutzerAsync(principal) ?? throw new UserNotExist();
-
-        var readSchliessmediumResult = await _commSchliessmedienWorker.IdentifyItemAsync(benutzer);
-        var transponder = readSchliessmediumResult.Schliessmedium;
-
-        var schliessmediumIdentDto = Mapper.Map<SchliessmediumIdentDTO>(transponder);
-        // The error code, info and transaction data come from the read result, not the key, so
-        // they are copied after mapping.
-        schliessmediumIdentDto.Fehlercode = readSchliessmediumResult.Fehlercode;
-        schliessmediumIdentDto.Info = readSchliessmediumResult.Info;
-        schliessmediumIdentDto.Transaktionsdaten = readSchliessmediumResult.Transaktionsdaten;
-
-        return schliessmediumIdentDto;
+        // The identification of this model reads the medium, updates its device info and compares
+        // it with the stored record (IdentAsync).
+        return await IdentAsync(principal);
     }
 
     public static bool PhysikalischesIdentmediumPropertiesAreEqual(

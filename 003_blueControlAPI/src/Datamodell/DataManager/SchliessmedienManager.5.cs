@@ -67,7 +67,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             // The device write happens outside the database transaction. If the later insert fails
             // and rolls back, the medium stays written with no matching row.
-            var akkuzustand = await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, initialisieren: true, getAkku: true);
+            var akkuzustand = await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, initializeIdentmedium: true);
             if (identmedium.Bauform == SchliessmediumDTO.Bauformen.AktiverSchluessel)
             {
                 var firmwareupdatesManager = ApiEnvironment.ResolveService<IFirmwareupdatesManager>();
@@ -80,7 +80,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             // Starts a transaction only when none is already running. Commit and rollback are
             // therefore guarded by null checks, and an outer transaction stays in charge.
-            await using var transaction = await BeginTransactionIfNeededAsync();
+            await using var transaction = await BeginTransactionIfNeededAsync(true);
             try
             {
                 await AddAsync(identmedium, principal, true);
@@ -177,7 +177,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // The medium on the device is read back first, with the requested LanbeNex as the desired
             // one. The conversion below must only touch the device that really matches the stored
             // record.
-            var (identmediumRead, _) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(benutzer, principal.UserSessionId, getAkku: false, syncMode: true, wHUIDesired: (uint)identmediumDto.LanbeNex);
+            var (identmediumRead, _) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(benutzer, principal.UserSessionId, expectProgCard: false, readVnEventsAndRVnTransactions: true, expectedLanbenex: (uint)identmediumDto.LanbeNex);
 
             // Compares against the stored LanbeNex, not against the DTO. A DTO whose Id and LanbeNex
             // belong to different media is rejected here as well.
@@ -235,7 +235,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 // AIdBuchungen is aligned only after WriteSchliessmediumAsync returns, so a failed
                 // write leaves the stored AIdBuchungen untouched.
                 identmedium.AId = GetNextSchliessmediumAId(identmedium);
-                await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, initialisieren: false, convertVnGeneral: true);
+                await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, initializeIdentmedium: false);
 
                 identmedium.AIdBuchungen = identmedium.AId;
 
@@ -265,7 +265,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             // Runs after the commit, so online doors only receive the medium once the database
             // holds the converted state. A failure here does not roll back the conversion.
-            await SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, checkAuthorization: false);
+            await SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, transaktionErstNachAufbuchungAbschliessen: false);
 
             return Mapper.Map<SchliessmediumDTO>(identmedium);
         }
@@ -295,7 +295,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 try
                 {
                     identmedium.AId = GetNextSchliessmediumAId(identmedium);
-                    await UpdateAsync(identmedium.Id, identmedium, withProtocolEntry: false, principal, withTransaction: withTransaction);
+                    await UpdateAsync(identmedium.Id, identmedium, specialFlag: false, principal, withTransaction: withTransaction);
                     var systemProtokollWriter = ApiEnvironment.ResolveService<ISystemprotokollWriter>();
                     await systemProtokollWriter.WriteProtokollAsync(
                          SystemEreignisGruppe.Schliessmedien,
@@ -305,7 +305,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.SynchronizedViaUsbOrProgrammingDevice, identmedium.Id, principal: principal);
                     // Runs inside the transaction, unlike the BXP path. A failure while sending
                     // prevents the commit.
-                    await SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, checkAuthorization: true);
+                    await SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, transaktionErstNachAufbuchungAbschliessen: true);
 
                     if (transaction != null)
                     {
@@ -351,7 +351,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                     await DbContext.EnsureReferenceLoadedAsync(identmedium, im => im.AufbuchIntervall);
                     // With no interval loaded, or with KeinIntervall, validity is left as it is.
-                    if (identmedium.AufbuchIntervall is { Intervaltyp: not AufbuchIntervalltyp.KeinIntervall })
+                    if (identmedium.AufbuchIntervall is { Intervaltyp: not AufbuchIntervalltyp.Ohne })
                     {
                         // Auslesen gibt es nicht für Intervall '...9. Ende der aktuellen Gültigkeit' -> 4 Stunden als Dummywert verwenden
                         AufbuchIntervallDTO? newAufbuchIntervall = new() { Intervaltyp = AufbuchIntervalltyp.Stunden, IntervalWertZeit = 4 };
@@ -386,7 +386,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 var oldBootloaderversion = identmedium.Bootloaderversion;
                 var oldFirmwareversion = identmedium.As<IOptionalFirmwareversion>().GetFirmwareversionTriplet();
                 var oldFirmwareupdateAvailable = identmedium.FirmwareupdateAvailable;
-                var akkuzustand = await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, getAkku: true);
+                var akkuzustand = await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium, initializeIdentmedium: false);
                 var updateEntity = false;
 
                 if (identmedium.Bauform == SchliessmediumDTO.Bauformen.AktiverSchluessel)
@@ -427,7 +427,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                 if (updateEntity)
                 {
-                    await UpdateAsync(identmedium.Id, identmedium, withProtocolEntry: false, principal: principal, withTransaction: withTransaction);
+                    await UpdateAsync(identmedium.Id, identmedium, specialFlag: false, principal: principal, withTransaction: withTransaction);
                 }
 
                 // Write log,
@@ -462,7 +462,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 }
 
                 // send identmedium to relevant online tueren
-                await SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, checkAuthorization: false);
+                await SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, transaktionErstNachAufbuchungAbschliessen: false);
 
                 if (transaction != null)
                 {
@@ -514,7 +514,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         var identmediumSperrungWorker = ApiEnvironment.ResolveService<IIdentmediumSperrungWorker>();
                         // The lock is requested with withTransaction true, independent of this
                         // method's withTransaction argument.
-                        await identmediumSperrungWorker.SperrenAsync(identmedium, principal: principal, withTransaction: true);
+                        await identmediumSperrungWorker.SperrenAsync(identmedium, [], false, principal: principal, withTransaction: true);
                         break;
                 }
 
@@ -524,7 +524,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 identmedium.Depot = true;
                 identmedium.PersonId = null;
 
-                await UpdateAsync(identmedium.Id, identmedium, withProtocolEntry: false, principal: principal);
+                await UpdateAsync(identmedium.Id, identmedium, specialFlag: false, principal: principal);
                 await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.MarkedAsDefective, identmedium.Id, ApiEnvironment.GetUser().ProgrammiergeraetId, principal: principal);
                 if (transaction != null)
                 {

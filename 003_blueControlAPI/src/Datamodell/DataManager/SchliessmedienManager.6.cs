@@ -45,7 +45,7 @@ public partial class SchliessmedienManager
         // in the else branch is only needed without it.
         if (neutralize)
         {
-            await NeutralizeSchliessmediumAsync(identmedium, principal, sendToCylinder: true);
+            await NeutralizeSchliessmediumAsync(identmedium, principal);
         }
         else if (mandantId.HasValue
             && identmedium.MandantId != mandantId
@@ -150,8 +150,8 @@ public partial class SchliessmedienManager
             // are reached through their control unit.
             if (TuerkomponentenManager.IsAktiverAufbuchleserMitKommunikationsgeraet(tuerkomponente))
             {
-                await worker.ErzeugeStammdatenTransaktionAsync(tuerkomponente.Yield(),
-                    identmedium.Yield(),
+                await worker.ErzeugeStammdatenTransaktionAsync([tuerkomponente],
+                    [identmedium],
                     !transaktionErstNachAufbuchungAbschliessen, false);
             }
             else

@@ -11,8 +11,6 @@ using blueControlAPI.Interface.Worker.Berechtigungen;
 using System.Collections.Frozen;
 using Microsoft.EntityFrameworkCore;
 using Serilog;
-using WhModell = blueControlAPI.WhComm.Abstraction.Modell;
-using WhBaumer261Modell = blueControlAPI.WhComm.Baumer261.Modell;
 using System.Collections.Concurrent;
 using System.Collections.Immutable;
 using System.Runtime.CompilerServices;

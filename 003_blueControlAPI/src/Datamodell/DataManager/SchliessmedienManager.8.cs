@@ -43,7 +43,7 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
             RestkapazitaetProzent = akkuzustand.RestkapazitaetProzent,
             Ladezyklen = akkuzustand.Ladezyklen,
             LadungNiedrig = akkuzustand.LadungNiedrig
-        }, principal, createHistoryEntry: true);
+        }, principal);
     }
 
     /// <summary>
@@ -176,8 +176,8 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
         // The LanbeNex lookup is limited by the current user's mandant filter. The result carries
         // both the conflicting ID and the filter state.
         var idConflictingWithMandant = await EntityDbSet.GetIdWithFilterAsync(
-            filter: e => e.LanbeNex == lanbenex,
-            mandantFilter: GetMandantFilter(),
+            predicate: e => e.LanbeNex == lanbenex,
+            filter: GetMandantFilter(),
             cancellationToken: cancellationToken
         );
         return (

@@ -215,12 +215,9 @@ namespace blueControlAPI.Datamodell.DataManager
 
         private static void CheckBauform(IPhysikalischesSchliessmedium sm)
         {
-            // Booking readers, virtual media, smartphones and programming adapters are rejected
-            // here.
-            if (sm.Bauform is SchliessmediumDTO.Bauformen.Aufbuchleser
-                or SchliessmediumDTO.Bauformen.Virtuell
-                or SchliessmediumDTO.Bauformen.Smartphone
-                or SchliessmediumDTO.Bauformen.Programmieradapter)
+            // Programming adapters are rejected here (this model's Bauformen names no booking
+            // reader, virtual or smartphone shape).
+            if (sm.Bauform is SchliessmediumDTO.Bauformen.Programmieradapter)
                 throw new SchliessmediumWrongBauform();
         }
 

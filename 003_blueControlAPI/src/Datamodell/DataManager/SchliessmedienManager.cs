@@ -97,9 +97,9 @@ public partial class SchliessmedienManager(IApiEnvironment apiEnvironment)
 	/// not keep that expression alive. The compiled delegate is built lazily, only when in-memory
 	/// evaluation needs it.
 	/// </summary>
-	private (WeakReference<Expression<Func<Person, bool>>> personFilterReference,
+	private (WeakReference<Expression<Func<Person, bool>>> personenExpression,
 		(Expression<Func<Schliessmedium, bool>>
-		entityFilter, Lazy<Func<Schliessmedium, bool>> compiledFilter) schliessmediumFilter)?
+		entityFilter, Lazy<Func<Schliessmedium, bool>> compiledFilter) result)?
 	_mandantFilterCache,
 	_mandantFilterCacheForModification;
 
@@ -318,7 +318,7 @@ public partial class SchliessmedienManager(IApiEnvironment apiEnvironment)
 			SchliessmediumAktionDTO.Type.Added,
 			entity.Id,
 			ApiEnvironment.GetUser().ProgrammiergeraetId,
-			principalOverride: principal);
+			principal: principal);
 		
 		// Basic licences skip permission creation and reader transfer entirely; history and action
 		// logging still run.
@@ -366,7 +366,7 @@ public partial class SchliessmedienManager(IApiEnvironment apiEnvironment)
 			SchliessmediumAktionDTO.Type.Added,
 			identmedien.Select(im => im.Id),
 			ApiEnvironment.GetUser().ProgrammiergeraetId,
-			principalOverride: principal);
+			principal: principal);
 
 		if (!await _anlagenInfo.IsBasicLizenzAsync())
 		{
