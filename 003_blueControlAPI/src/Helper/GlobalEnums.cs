@@ -666,11 +666,12 @@ namespace blueControlAPI.Helper
         }
 
         /// <summary>
-        /// There is no 0 member, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
+        /// Nichts = 0 is the unset default, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
         /// the end states.
         /// </summary>
         public enum BerechtigungsStatus
         {
+            Nichts = 0,
             Offen = 1,
             Freigegeben = 2,
             Transport = 3,

@@ -119,23 +119,18 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
     /// <returns></returns>
     public async Task<bool> HasIdentmediumBerechtigungenForTuerkomponenteMitFreierSchrankwahlAsync(long identmediumId)
     {
-        // True if the medium has at least one Einzelschliessung on a Schrank Tuerkomponente with
-        // FreieAuswahl set, or at least one Gruppenschliessung whose Berechtigungsgruppe contains
-        // such a Schrank. The discriminator is compared as the enum name string, so renaming the
-        // TuerkomponenteType member changes the match. The cast to SchrankTuerkomponente only
-        // makes sense behind the discriminator check in the same condition. UnionBy on Id merges
-        // both sets as Berechtigung, and AnyAsync only needs one hit.
+        // True if the medium has at least one Einzelschliessung on a Tuerkomponente with
+        // MitFreierSchrankwahl set, or at least one Gruppenschliessung whose Berechtigungsgruppe
+        // holds an actor of such a component. AnyAsync only needs one hit.
         return await EinzelschliessungDbSet
-            .Where(
+            .AnyAsync(
                 b => b.SchliessmediumId == identmediumId
-                    && b.Aktor.Tuerkomponente.EntityType__Discriminator == TuerkomponenteType.Schrank.ToString()
-                    && ((SchrankTuerkomponente)b.Aktor.Tuerkomponente).FreieAuswahl)
-            .UnionBy<Berechtigung, long>(GruppenschliessungDbSet
-                .Where(
+                    && b.Aktor.Tuerkomponente.MitFreierSchrankwahl)
+            || await GruppenschliessungDbSet
+                .AnyAsync(
                     b => b.SchliessmediumId == identmediumId
-                        && b.Berechtigungsgruppe.Tuerkomponenten.Any(t => t.EntityType__Discriminator == TuerkomponenteType.Schrank.ToString()
-                            && ((SchrankTuerkomponente)t).FreieAuswahl)), berechtigung => berechtigung.Id)
-            .AnyAsync();
+                        && DbContext.AktorZuBerechtigungsgruppen.Any(a => a.BerechtigungsgruppeId == b.BerechtigungsgruppeId
+                            && a.Aktor.Tuerkomponente.MitFreierSchrankwahl));
     }
 
     public IQueryable<Einzelschliessung> GetIdentmediumEinzelschliessungen(long identmediumId, long aktorNummerStart, long aktorNummerEnd)

@@ -24,7 +24,7 @@ namespace blueControlAPI.Datamodell.DataManager
 			.Where(ber => aktorenIds.Contains(ber.AktorId)
 				&& (ber.Berechtigungsart != BerechtigungsArtEinzelschliessung.BerechtigungGhs ||
 				ber.Sperrstatus == BerechtigungsSperrStatus.Gesperrt))
-			.IfWhere(!getAll, _ => ber => ber.Status != BerechtigungsStatus.Offen)
+			.IfWhere(!getAll, () => ber => ber.Status != BerechtigungsStatus.Offen)
 			.ToListAsync();
 
 		/// <summary>
@@ -134,7 +134,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
 			// Concatenation keeps the sources in a fixed order with no merged sort. Each part is
 			// ordered only within itself.
-			var combined = itemsAktorZuBerechtigungsgruppenbaustein.Data
+			var combined = itemsAktorZuBerechtigungsgruppenbaustein.Data.Cast<BerechtigungDTO>()
 				.Concat(itemsAktorZuBerechtigungsgruppe.Data)
 				.Concat(itemsBerechtigungsgruppenbausteinZuBerechtigungsgruppe.Data)
 				.Concat(itemsGruppenschliessung.Data)

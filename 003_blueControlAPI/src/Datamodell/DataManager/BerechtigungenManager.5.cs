@@ -202,134 +202,42 @@ namespace blueControlAPI.Datamodell.DataManager
         
         
         /// <summary>
-        /// Completes pending changes of a medium without Aufbuchung and without Lebendbuchung. Each
-        /// block below runs only if the principal has the matching right: Schreib for type changes,
-        /// Zeitplan for time profiles, and Offenbuchung for deleting entries without an actor.
+        /// Completes the pending permissions of a medium once it has been written with all its
+        /// permissions: single and group locks become Abgeschlossen, and pending, in-transit or
+        /// failed lock or unlock requests become final, as when the medium is delivered.
         /// </summary>
         public async Task FinishPendingIdentmediumPermissionsAsync(long identmediumId, IBlueControlPrincipal principal)
         {
-            if (principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Schreib))
+            var einzelschliessungen = await EinzelschliessungDbSet
+                .Where(b => b.SchliessmediumId == identmediumId
+                            && (b.Status != BerechtigungsStatus.Abgeschlossen
+                                || b.Sperrstatus == BerechtigungsSperrStatus.SollGesperrtWerden || b.Sperrstatus == BerechtigungsSperrStatus.SperrungUnterwegs
+                                || b.Sperrstatus == BerechtigungsSperrStatus.SperrungFehler || b.Sperrstatus == BerechtigungsSperrStatus.SollEntsperrtWerden
+                                || b.Sperrstatus == BerechtigungsSperrStatus.EntsperrungUnterwegs || b.Sperrstatus == BerechtigungsSperrStatus.EntsperrungFehler))
+                .ToListAsync().ConfigureAwait(false);
+            var gruppenschliessungen = await GruppenschliessungDbSet
+                .Where(b => b.SchliessmediumId == identmediumId && b.Status != BerechtigungsStatus.Abgeschlossen)
+                .ToListAsync().ConfigureAwait(false);
+
+            foreach (var berechtigung in einzelschliessungen.Cast<Berechtigung>().Concat(gruppenschliessungen))
             {
-                var listOffeneBerechtigungen = await EntityQueryBase
-                    .Where(b => b.Berechtigungsart == BerechtigungsArtEinzelschliessung.BerechtigungGhs ||
-                                b.BerechtigungsartAlt == BerechtigungsArtEinzelschliessung.BerechtigungGhs)
-                    .Where(b => b.SchliessmediumId == identmediumId)
-                    .Where(b => b.Schliessmedium.Aufbuchung == false && b.Schliessmedium.Lebendbuchung == false)
-                    .ToListAsync().ConfigureAwait(false);
-
-                // With the Offenbuchung right, all open GHS permissions are released as a whole
-                // through the transaction worker.
-                if (listOffeneBerechtigungen.Count > 0 && principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Offenbuchung))
+                berechtigung.Status = BerechtigungsStatus.Abgeschlossen;
+                berechtigung.StatusAlt = null;
+                berechtigung.Sperrstatus = berechtigung.Sperrstatus switch
                 {
-                    await UpdateRangeAsync(listOffeneBerechtigungen, false, principal).ConfigureAwait(false);
-                    await ApiEnvironment.ResolveService<blueControlAPI.Interface.Worker.Berechtigungen.IBerechtigungTransaktionWorker>().VnBerechtigungenFreigebenAsync(Mapper.Map<List<BerechtigungDTO>>(listOffeneBerechtigungen), false, false, null, principal).ConfigureAwait(false);
-                }
-                else
-                {
-                    // Without Offenbuchung, only permissions with an open transaction are rolled
-                    // back to their old type and status. This happens only if the type is one of
-                    // the listed non-GHS types.
-                    var listOffeneBerechtigungIds = listOffeneBerechtigungen.Select(ber => ber.Id).ToList();
-                    var listOffeneTransaktionen = await ApiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IBerechtigungenTransaktionenManager>().GetByBerechtigungIdsAsync(listOffeneBerechtigungIds).ConfigureAwait(false);
-                    var listUpdateTransaktionen = new List<BerechtigungenTransaktion>();
-
-                    var berechtigungsarten = new List<BerechtigungsArtEinzelschliessung>
-                    {
-                        BerechtigungsArtEinzelschliessung.KeineBerechtigung,
-                        BerechtigungsArtEinzelschliessung.EmaBerechtigungOffline,
-                        BerechtigungsArtEinzelschliessung.EmaBerechtigungVn,
-                        BerechtigungsArtEinzelschliessung.EmaBerechtigungGhs,
-                        BerechtigungsArtEinzelschliessung.SchulsystemVn
-                    };
-
-                    foreach (var offeneTransaktion in listOffeneTransaktionen)
-                    {
-                        if (listOffeneBerechtigungen.Any(ber => ber.Id == offeneTransaktion.IdBerechtigung))
-                        {
-                            // The Any check above makes sure Single finds exactly one match here.
-                            // Ids in this list are unique.
-                            var curBerechtigung = listOffeneBerechtigungen.Single(ber => ber.Id == offeneTransaktion.IdBerechtigung);
-                            if (principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Schreib) &&
-                                (principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Offenbuchung) ||
-                                 berechtigungsarten.Contains(curBerechtigung.Berechtigungsart)))
-                            {
-                                if (curBerechtigung.BerechtigungsartAlt != curBerechtigung.Berechtigungsart &&
-                                    curBerechtigung.BerechtigungsartAlt.HasValue)
-                                {
-                                    curBerechtigung.Berechtigungsart = curBerechtigung.BerechtigungsartAlt.Value;
-                                }
-
-                                if (curBerechtigung.StatusAlt != curBerechtigung.Status && curBerechtigung.StatusAlt.HasValue)
-                                {
-                                    curBerechtigung.Status = curBerechtigung.StatusAlt.Value;
-                                }
-
-                                // The Alt fields are cleared so that the same rollback is not
-                                // applied a second time.
-                                curBerechtigung.BerechtigungsartAlt = null;
-                                curBerechtigung.StatusAlt = null;
-
-                                // This call is not awaited, so its result and any exception are
-                                // not observed before the transaction update below.
-                                UpdateAsync(curBerechtigung, false, principal);
-
-                                offeneTransaktion.Vollendet = true;
-                                offeneTransaktion.DatumAbgeschlossen = _timeProvider.GetUtcNow().UtcDateTime;
-                                listUpdateTransaktionen.Add(offeneTransaktion);
-                            }
-                        }
-                    }
-
-                    if (listUpdateTransaktionen.Count > 0)
-                    {
-                        await ApiEnvironment.ResolveService<blueControlAPI.Interface.DataManager.IBerechtigungenTransaktionenManager>().UpdateRangeAsync(listUpdateTransaktionen, false, principal).ConfigureAwait(false);
-                    }
-                }
+                    BerechtigungsSperrStatus.SollGesperrtWerden or BerechtigungsSperrStatus.SperrungUnterwegs or BerechtigungsSperrStatus.SperrungFehler => BerechtigungsSperrStatus.Gesperrt,
+                    BerechtigungsSperrStatus.SollEntsperrtWerden or BerechtigungsSperrStatus.EntsperrungUnterwegs or BerechtigungsSperrStatus.EntsperrungFehler => BerechtigungsSperrStatus.NichtGesperrt,
+                    var unveraendert => unveraendert
+                };
+                berechtigung.BerechtigungChange = _timeProvider.GetUtcNow().UtcDateTime;
             }
 
-            if (principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Zeitplan))
-            {
-                var listZeitDeaktivieren = await EntityQueryBase
-                    .Where(b => b.ZeitprofilBerechtIdAlt.HasValue)
-                    .Where(b => b.SchliessmediumId == identmediumId)
-                    .Where(b => b.Schliessmedium.Aufbuchung == false && b.Schliessmedium.Lebendbuchung == false)
-                    .ToListAsync().ConfigureAwait(false);
+            if (einzelschliessungen.Count == 0 && gruppenschliessungen.Count == 0)
+                return;
 
-                if (listZeitDeaktivieren.Count > 0)
-                {
-                    foreach (var berechtigung in listZeitDeaktivieren)
-                    {
-                        // An old time profile id of 0 stands for "no time profile" and clears the
-                        // current one instead of copying the 0.
-                        if (berechtigung.ZeitprofilBerechtIdAlt == 0)
-                        {
-                            berechtigung.ZeitprofilBerechtId = null;
-                        }
-                        else if (berechtigung.ZeitprofilBerechtIdAlt != berechtigung.ZeitprofilBerechtId)
-                        {
-                            berechtigung.ZeitprofilBerechtId = berechtigung.ZeitprofilBerechtIdAlt;
-                        }
-
-                        // Unlike the calls above, this update passes true as the second argument.
-                        await UpdateAsync(berechtigung, true, principal).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            if (principal.Einzelidentmedium.HasRight(EinzelidentmedienRight.Offenbuchung))
-            {
-                // Permissions without an actor no longer belong to any door and are deleted.
-                var listBerechtigungenDel = await EntityQueryBase
-                    .Where(b => b.AktorId == null)
-                    .Where(b => b.SchliessmediumId == identmediumId)
-                    .Where(b => b.Schliessmedium.Aufbuchung == false && b.Schliessmedium.Lebendbuchung == false)
-                    .ToListAsync().ConfigureAwait(false);
-
-                if (listBerechtigungenDel.Count > 0)
-                {
-                    await DeleteRangeAsync(listBerechtigungenDel, false, principal).ConfigureAwait(false);
-                }
-            }
+            await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal)).ConfigureAwait(false);
+            await _berechtigungenProtokollWriter.WriteProtokollAsync(Mapper.Map<List<EinzelschliessungDTO>>(einzelschliessungen), principal, AktionsTyp.Geaendert).ConfigureAwait(false);
+            await _berechtigungenProtokollWriter.WriteProtokollAsync(Mapper.Map<List<GruppenschliessungDTO>>(gruppenschliessungen), principal, AktionsTyp.Geaendert).ConfigureAwait(false);
         }
 
 
@@ -407,19 +315,18 @@ namespace blueControlAPI.Datamodell.DataManager
         
         public Task<bool> TuerkomponenteHasBerechtigungAsync(long tuerkomponenteId)
         {
-            return DbContext.TuerkomponentenBerechtigungenQuery
-                .AnyAsync(berecht => berecht.AktorenTuerkomponente.TuerkomponenteId == tuerkomponenteId);
+            return HasTuerkomponenteBerechtigungenAsync(tuerkomponenteId);
         }
         
         
         public Task<Dictionary<long, bool>> TuerkomponenteAktorenHaveBerechtigungAsync(long tuerkomponenteId)
         {
-            // ToDictionaryAsync throws on duplicate keys, so this assumes at most one entry per
-            // actor for the given component.
-            return DbContext.TuerkomponentenBerechtigungenQuery
-                .Where(berecht => berecht.AktorenTuerkomponente.TuerkomponenteId == tuerkomponenteId)
-                .Select(berecht => berecht.AktorenTuerkomponente)
-                .ToDictionaryAsync(ak => ak.AktorId, _ => true);
+            // The actors of the component that hold a single lock (as HasTuerkomponenteBerechtigungenAsync
+            // counts them) or a group or building-block link; Union leaves each actor once.
+            return GetTuerkomponentenEinzelschliessungen(tuerkomponenteId).Select(berecht => berecht.AktorId)
+                .Union(AktorZuBerechtigungsgruppeQueryBase.Where(berecht => berecht.Aktor.TuerkomponenteId == tuerkomponenteId).Select(berecht => berecht.AktorId))
+                .Union(AktorZuBerechtigungsgruppenbausteinQueryBase.Where(berecht => berecht.Aktor.TuerkomponenteId == tuerkomponenteId).Select(berecht => berecht.AktorId))
+                .ToDictionaryAsync(aktorId => aktorId, _ => true);
         }
         
         

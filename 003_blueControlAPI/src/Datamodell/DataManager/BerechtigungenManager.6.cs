@@ -59,7 +59,7 @@ namespace blueControlAPI.Datamodell.DataManager {
 			// The specific profile ids are loaded once and then filtered in memory, because the
 			// level-dependent reference is only resolved after the projection.
 			HashSet<long> spezifischeZeitprofilIds = DbContext.ZeitprofilHeader
-				.Where(it => it.Zeitprofiltyp == (int)ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch)
+				.Where(it => it.Zeitprofiltyp == ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch)
 				.Select(it => it.Id).ToHashSet();
 
 			// This covers authorisations that carry a specific profile directly, without going
@@ -68,7 +68,7 @@ namespace blueControlAPI.Datamodell.DataManager {
 			var resultOnlineSpecific = EinzelschliessungDbSet
 															.Where(it => aktorIds.Contains(it.AktorId))
 															.Where(it => it.Zeitprofilberecht != null)
-															.Where(it => it.Zeitprofilberecht.Zeitprofiltyp == (int)ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch)
+															.Where(it => it.Zeitprofilberecht.Zeitprofiltyp == ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch)
 															.Select(it => new { it.AktorId, ZeitprofilId = it.Zeitprofilberecht.Id }).ToList()
 															.GroupBy(it => it.AktorId).ToDictionary(group => group.Key, group => group.Select(it => it.ZeitprofilId).ToHashSet());
 			// Group authorisations pick the medium's profile reference by their level, Zp1 to Zp3.
@@ -117,28 +117,9 @@ namespace blueControlAPI.Datamodell.DataManager {
 		/// <param name="upToCutOff">Optionaler Zeitpunkt, bis zu dem Einzelschließungen noch als gültig angesehen werden. Ist der Wert null, werden keine zeitlichen Einschränkungen angewendet.</param>
 		/// <returns>Ein Query-Objekt, das die Einzelschließungen für den angegebenen Aktor repräsentiert.</returns>
 		public async Task<IQueryable<Einzelschliessung>> FilterEinzelschliessungenForDownBerechtigungKomplettAsync(long? aktorId, DateTime? upToCutOff = null, bool localOnly = false) {
-			// FirstAsync throws when no actor has this id, including a null aktorId. The door
-			// component and door are loaded for the filter below.
-			Aktor aktor = await (from a in DbContext.Aktoren.Include(a => a.Tuerkomponente).ThenInclude(tk => tk.Tuer)
-								 where a.Id == aktorId
-								 select a).FirstAsync();
-
-			// The Where keeps an authorisation when localOnly is false, the component has extended
-			// transfer, or BB_Modus is false. Otherwise it is dropped only if it matches one of
-			// the listed kinds or conditions, which the trailing "== false" negates. The aktor
-			// values are read from the loaded entity, so EF passes them into the query as captured
-			// values.
-			return DbContext.Berechtigungen.OfType<Einzelschliessung>().Where(it => it.AktorId == aktorId &&
-			(upToCutOff == null || it.GueltigkeitEnde > upToCutOff) &&
-			(localOnly == false || aktor.Tuerkomponente.ErweiterterTransfer == true || it.BB_Modus == false ||
-			(it.Berechtigungsart == BerechtigungsArtEinzelschliessung.Zutrittsperre ||
-				it.Berechtigungsart == BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp1 ||
-				it.Berechtigungsart == BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp2 ||
-				it.Berechtigungsart == BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp3 ||
-				it.Berechtigungsart == BerechtigungsArtEinzelschliessung.IndividuellerTerminalcode ||
-				it.Berechtigungsart == BerechtigungsArtEinzelschliessung.ZutrittsPortierPasswort ||
-				(aktor.Funktionstyp == (int)AktorFunctionTypes.Schliessanlage && Extensions.HasProtocolFlag(aktor.Protokoll, ProtocolFlags.SchliessanlageFullBerechtListe) == true) ||
-				(aktor.Tuerkomponente.Onlinekomponente == false && (aktor.Tuerkomponente.Tuer.OnlineOeffnung == true ) && aktor.Id == it.AktorId)) == false));
+			// The component-dependent selection of this model (offline component, booking
+			// reader, cut-off on the change time) is built by LockForPerson.
+			return await LockForPerson(aktorId, upToCutOff, localOnly);
 		}
 
 		protected override async Task CheckEntityBeforeUpdateAsync(BerechtigungDTO entity, Berechtigung entityDb, bool specialFlag, IBlueControlPrincipal principal) {

@@ -241,7 +241,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // the cache.
             if (_mandantFilterCache is var cacheValue && cacheValue is not null)
             {
-                if (cacheValue.Value.weakRef.TryGetTarget(out var cacheMandant) && cacheMandant == mandant)
+                if (cacheValue.Value.Item1.TryGetTarget(out var cacheMandant) && cacheMandant == mandant)
                 {
                     return cacheValue.Value;
                 }
@@ -270,7 +270,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                     // Every other kind must not carry a Version. Values other than
                     // Einzelschliessung are always accepted.
-                    case _ when einzelschliessung.Version is not null:
+                    case var _ when einzelschliessung.Version is not null:
                         throw new BerechtigungNotValid($"{nameof(einzelschliessung.Version)} is required for type {einzelschliessung.Berechtigungsart}.");
                 }
             }
