@@ -8,6 +8,7 @@ namespace blueControlAPI.Datamodell.DataManager
     using blueControlAPI.Interface.DataManager;
     using blueControlAPI.Interface.General;
     using blueControlAPI.Interface.Helper.Authentication;
+    using blueControlAPI.Interface.Helper.Berechtigungen;
     using Microsoft.EntityFrameworkCore;
     using System;
     using System.Collections.Generic;
@@ -19,9 +20,11 @@ namespace blueControlAPI.Datamodell.DataManager
     public class BerechtigungsgruppenManager : BaseDataManager<Berechtigungsgruppe, BerechtigungsgruppeDTO>, IBerechtigungsgruppenManager
     {
         private readonly ITuerkomponentenManager _tuerkomponentenManager;
+        private readonly IBerechtigungenProtokollWriter _berechtigungenProtokollWriter;
         public BerechtigungsgruppenManager(IApiEnvironment apiEnv) : base(apiEnv)
         {
             _tuerkomponentenManager = apiEnv.ResolveService<ITuerkomponentenManager>();
+            _berechtigungenProtokollWriter = apiEnv.ResolveService<IBerechtigungenProtokollWriter>();
         }
 
         public override bool WriteAenderungsprotokoll => true;
@@ -105,25 +108,9 @@ namespace blueControlAPI.Datamodell.DataManager
             var berechtigungsgruppenbausteine = await DbContext.BerechtigungsgruppenbausteinZuBerechtigungsgruppen.AsNoTracking()
                              .Where(e => e.BerechtigungsgruppeId == entity.Id).ToListAsync();
 
-            foreach (var item in berechtigungsgruppenbausteine)
-            {
-                // Each removed building-block link gets its own audit entry, prefixed with the
-                // group id, because these rows vanish with the group and would otherwise leave no
-                // trace in the log.
-                var bausteinProtokollBezeichnung = ApiEnvironment.BerechtigungsgruppenbausteinZuBerechtigungsgruppenManager.GetProtokollIndexBezeichnung(item, AktionsTyp.Delete);
-                DbContext.Aenderungsprotokolle.Add(new Aenderungsprotokoll
-                {
-                    ZugriffObjekt = nameof(DbContext.BerechtigungsgruppenbausteinZuBerechtigungsgruppen),
-                    ZugriffObjektId = item.Id,
-                    ZugriffObjektBezeichnung = $"[Berechtigungsgrup.Nr.{entity.Id}] {bausteinProtokollBezeichnung}",
-                    AktionsTyp = AktionsTyp.Delete,
-                    Feldbezeichnung = nameof(DbContext.BerechtigungsgruppenbausteinZuBerechtigungsgruppen),
-                    OldValue = bausteinProtokollBezeichnung,
-                    DatumUhrzeit = DateTime.Now,
-                    BenutzerId = principal.DbUser.Id,
-                    MandantId = entity.MandantId,
-                });
-            }
+            // Each removed building-block link gets its own permission protocol entry, because
+            // these rows vanish with the group and would otherwise leave no trace in the log.
+            await _berechtigungenProtokollWriter.WriteProtokollAsync(Mapper.Map<List<BerechtigungsgruppenbausteinZuBerechtigungsgruppeDTO>>(berechtigungsgruppenbausteine), principal, AktionsTyp.Geloescht);
             DbContext.BerechtigungsgruppenbausteinZuBerechtigungsgruppen.RemoveRange(berechtigungsgruppenbausteine);
 
 
@@ -132,23 +119,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 var einzelschliessungen = await DbContext.Einzelschliessungen.AsNoTracking()
                                    .Where(e => e.BerechtigungsgruppeId == entity.Id).ToListAsync();
 
-                foreach (var item in einzelschliessungen)
-                {
-                    var schliessungProtokollBezeichnung = ApiEnvironment.SchliessungenManager.GetProtokollIndexBezeichnung(item, AktionsTyp.Delete);
-                    DbContext.Aenderungsprotokolle.Add(new Aenderungsprotokoll
-                    {
-                        ZugriffObjekt = nameof(DbContext.Einzelschliessungen),
-                        ZugriffObjektId = item.Id,
-                        ZugriffObjektBezeichnung = $"[Berechtigungsgrup.Nr.{entity.Id}] {schliessungProtokollBezeichnung}",
-                        AktionsTyp = AktionsTyp.Delete,
-                        Feldbezeichnung = nameof(DbContext.Einzelschliessungen),
-                        OldValue = schliessungProtokollBezeichnung,
-                        DatumUhrzeit = DateTime.Now,
-                        BenutzerId = principal.DbUser.Id,
-                        MandantId = entity.MandantId,
-                        KommentarInternerAnwender = $"[Zuordnung von der einer Berechtigungsgruppe des Mandanten {entity.Mandant?.Beschreibung}]",
-                    });
-                }
+                await _berechtigungenProtokollWriter.WriteProtokollAsync(Mapper.Map<List<EinzelschliessungDTO>>(einzelschliessungen), principal, AktionsTyp.Geloescht);
                 DbContext.Einzelschliessungen.RemoveRange(einzelschliessungen);
             }
             // <<
@@ -269,11 +240,15 @@ namespace blueControlAPI.Datamodell.DataManager
 
         public async Task<PagedResult<BerechtigungsgruppeDTO>> GetItemsAsync(int page, int pageSize, List<string> gruppenbezeichnungen, List<long> mandanten, string sortBy = "", SortType sort = SortType.ASC)
         {
-            var result = await GetPagedEntitiesAsync(page, pageSize, e => e.Gruppenbezeichnung, gruppenbezeichnungen, null,
-                q => mandanten.Count == 0 ? q : q.Where(item => item.MandantId != null && mandanten.Contains(item.MandantId!.Value)),
-                sortBy, sort);
-            foreach (var gruppe in result.Items)
-                gruppe.IsDeletable = gruppe.IsAssigned == false;
+            var query = EntityQueryBase
+                .IfWhere(gruppenbezeichnungen is { Count: > 0 }, () => e => gruppenbezeichnungen.Contains(e.Gruppenbezeichnung))
+                .IfWhere(mandanten.Count > 0, () => item => item.MandantId != null && mandanten.Contains(item.MandantId!.Value));
+            var slice = await PagedResult<BerechtigungsgruppeDTO>.SliceAsync(Mapper, query, page, pageSize, sortBy, sort);
+            var result = PagedResult.FromSliceResult(slice, page, pageSize);
+            // The projection leaves IsAssigned and AssignedComponentTypes unset, so each group of
+            // the page is hydrated.
+            foreach (var gruppe in result.Data)
+                HydrateDto(gruppe);
 
             return result;
         }
@@ -291,43 +266,40 @@ namespace blueControlAPI.Datamodell.DataManager
             {
                 Gruppenbezeichnung = neueBezeichnung,
                 BdeAuftragsnummer = entity.BdeAuftragsnummer,
-                Protokollierung = entity.Protokollierung,
-                MandantId = entity.MandantId,
-                Gleitzeitmodell = entity.Gleitzeitmodell,
-                ZutrittsmodellModusId = entity.ZutrittsmodellModusId,
-                ZutrittsmodellModusWert = entity.ZutrittsmodellModusWert,
-                Bde = entity.Bde,
-                Gesperrt = entity.Gesperrt,
-                Selbstentsperrung = entity.Selbstentsperrung,
-                Wartungsmodusaktiv = entity.Wartungsmodusaktiv,
-                MandantCsccityCodeGueltigBis = entity.MandantCsccityCodeGueltigBis,
-                MandantCsccityCodeUngueltig = entity.MandantCsccityCodeUngueltig
+                MandantId = entity.MandantId
             };
             // The new group must be saved first so its generated Id exists before the child rows
             // point to it.
             await AddAsync(neueGruppe, principal);
 
-            // Bausteine / Zutrittsberechtigungen kopieren
-            var bausteine = await ApiEnvironment.BerechtigungsgruppenbausteinZuBerechtigungsgruppenManager.GetItemsAsync(1, int.MaxValue,
-                ["Berechtigungsgruppe:" + dbId], [], new BerechtigungDTO.ListQueryParameters());
-            foreach (var item in bausteine.Items)
-            {
-                // Resetting Id to 0 makes the bulk add insert new rows instead of targeting the
-                // source's rows.
-                item.BerechtigungsgruppeId = neueGruppe.Id;
-                item.Id = 0;
-            }
-            await ApiEnvironment.BerechtigungsgruppenbausteinZuBerechtigungsgruppenManager.AddBulkAsync(bausteine.Items, principal);
+            // Bausteine / Zutrittsberechtigungen kopieren: new rows for the new group, the source's
+            // rows stay as they are.
+            var bausteine = await DbContext.BerechtigungsgruppenbausteinZuBerechtigungsgruppen.AsNoTracking()
+                .Where(e => e.BerechtigungsgruppeId == dbId)
+                .Select(e => new BerechtigungsgruppenbausteinZuBerechtigungsgruppe
+                {
+                    BerechtigungsgruppeId = neueGruppe.Id,
+                    BerechtigungsgruppenbausteinId = e.BerechtigungsgruppenbausteinId,
+                    Berechtigungsart = e.Berechtigungsart,
+                    Status = e.Status,
+                    Sperrstatus = e.Sperrstatus
+                }).ToListAsync();
+            DbContext.BerechtigungsgruppenbausteinZuBerechtigungsgruppen.AddRange(bausteine);
 
             // Schliessungen kopieren
-            var schliessungen = await ApiEnvironment.AktorZuBerechtigungsgruppenManager.GetItemsAsync(1, int.MaxValue,
-                ["Gruppe:" + dbId], ["Berechtigungsart_0"]);
-            foreach (var item in schliessungen.Items)
-            {
-                item.BerechtigungsgruppeId = neueGruppe.Id;
-                item.Id = 0;
-            }
-            await ApiEnvironment.AktorZuBerechtigungsgruppenManager.AddBulkAsync(schliessungen.Items, principal);
+            var schliessungen = await DbContext.AktorZuBerechtigungsgruppen.AsNoTracking()
+                .Where(e => e.BerechtigungsgruppeId == dbId)
+                .Select(e => new AktorZuBerechtigungsgruppe
+                {
+                    BerechtigungsgruppeId = neueGruppe.Id,
+                    BerechtigungsgruppenbausteinId = e.BerechtigungsgruppenbausteinId,
+                    AktorId = e.AktorId,
+                    Berechtigungsart = e.Berechtigungsart,
+                    Status = e.Status,
+                    Sperrstatus = e.Sperrstatus
+                }).ToListAsync();
+            DbContext.AktorZuBerechtigungsgruppen.AddRange(schliessungen);
+            await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal));
 
             return neueGruppe;
         }

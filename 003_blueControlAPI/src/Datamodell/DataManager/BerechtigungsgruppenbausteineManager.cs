@@ -223,27 +223,14 @@ public class BerechtigungsgruppenbausteineManager(
       query = query.Where(e => mandanten.Contains((long)e.MandantId));
     }
 
-    // Aufrufen der Generischen Methode um zu paginieren
-    var res = await query.SortAndPageResultAsync(
-        page,
-        pageSize,
-        e => e.SortiereNach(sortBy, sort)
-    );
-
-    // Konvertieren der Datenbankmodell Objekte direct in DTO Objekte.
-    var pagedDTORes = new PagedResult<BerechtigungsgruppenbausteinDTO>(ApiEnvironment.Mapper)
-    {
-      Items = res.Items,
-      Page = res.Page,
-      PageSize = res.PageSize,
-      TotalCount = res.TotalCount
-    };
-    return pagedDTORes;
+    // Sortieren, paginieren und direkt in DTO Objekte projizieren.
+    var res = await PagedResult<BerechtigungsgruppenbausteinDTO>.SliceAsync(Mapper, query, page, pageSize, sortBy, sort);
+    return PagedResult.FromSliceResult(res, page, pageSize);
   }
 
   /// <summary>
-  /// Only the tenant check guards access here. The copy is always created as a normal group, never
-  /// a special group, even when the original was one.
+  /// Only the tenant check guards access here. The copy gets the new name, the original's tenant
+  /// and copies of its actor assignments.
   /// </summary>
   public async Task<Berechtigungsgruppenbaustein> GruppeKopierenAsync(long dbId, string neueBezeichnung, IBlueControlPrincipal principal)
   {
@@ -258,43 +245,30 @@ public class BerechtigungsgruppenbausteineManager(
       throw new ObjectIsNull();
     }
 
-    var neueGruppe = await CreateOrEdit(new BerechtigungsgruppenbausteinDTO()
+    var neueGruppe = new Berechtigungsgruppenbaustein
     {
       Gruppenbausteinbezeichnung = neueBezeichnung,
-      Beschreibung = orginalgruppe.Beschreibung,
-      Zeitsatznummer = orginalgruppe.Zeitsatznummer,
-      Codezeile1 = orginalgruppe.Codezeile1,
-      Codezeile2 = orginalgruppe.Codezeile2,
-      MandantId = orginalgruppe.MandantId,
-      Sondergruppenbaustein = false
-    }, principal);
+      MandantId = orginalgruppe.MandantId
+    };
+    await AddAsync(neueGruppe, principal);
 
-    // Holt die Zuordnung von Aktoren
-    var aktorZuordnung = await new AktorZuBerechtigungsgruppenbausteineManager(ApiEnvironment).GetItemsAsync(
-        0,
-        0,
-        [],
-        [dbId],
-        [],
-        [],
-        []
-      , true,
-        principal);
-
-    // Ändert direct in den Zuordnungen die Gruppenbausteinid
-    var neueZuordnungen = aktorZuordnung.Items
-        .Select(item =>
+    // Holt die Zuordnung von Aktoren und legt sie für die neue Gruppe neu an (neue Zeilen, die
+    // Zuordnungen der Originalgruppe bleiben unverändert).
+    var neueZuordnungen = await DbContext.AktorZuBerechtigungsgruppenbausteinen
+        .AsNoTracking()
+        .Where(azbgb => azbgb.BerechtigungsgruppenbausteinId == dbId)
+        .Select(azbgb => new AktorZuBerechtigungsgruppenbaustein
         {
-          // Id is reset to 0 so that the records are inserted as new rows instead of updating the
-          // original group's assignments.
-          item.BerechtigungsgruppenbausteinId = neueGruppe.Id;
-          item.Id = 0;
-          return item;
+          AktorId = azbgb.AktorId,
+          BerechtigungsgruppenbausteinId = neueGruppe.Id,
+          Berechtigungsart = azbgb.Berechtigungsart,
+          Status = azbgb.Status,
+          Sperrstatus = azbgb.Sperrstatus
         })
-      .ToList();
+        .ToListAsync();
 
-    // Update geht nicht mit Hilfsmitteln daher Create
-    await new AktorZuBerechtigungsgruppenbausteineManager(ApiEnvironment).CreateAsync(neueZuordnungen, principal);
+    DbContext.AktorZuBerechtigungsgruppenbausteinen.AddRange(neueZuordnungen);
+    await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal));
 
     return neueGruppe;
   }
