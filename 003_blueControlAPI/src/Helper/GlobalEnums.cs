@@ -509,6 +509,7 @@ namespace blueControlAPI.Helper
             Stunden = 1,
             Tage = 2,
             Wochentage = 3,
+            Manuell = 4,
         }
 
         /// <summary>
@@ -672,11 +673,12 @@ namespace blueControlAPI.Helper
         }
 
         /// <summary>
-        /// There is no 0 member, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
+        /// Nichts = 0 is the unset default, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
         /// the end states.
         /// </summary>
         public enum BerechtigungsStatus
         {
+            Nichts = 0,
             Offen = 1,
             Freigegeben = 2,
             Transport = 3,
@@ -1160,6 +1162,10 @@ namespace blueControlAPI.Helper
             Default = 0,
             Offen = 1,
             WartenaufGenehmigung4Augen = 2,
+            ParameterFehlerhaftFreigegeben = 3,
+            ZeitprofileNichtEingespeichertFreigegeben = 4,
+            AutomatischFreigegeben = 5,
+            ManuellFreigegeben = 6,
             FreigegebenPgoderTm = 10,
             FreigegebenPg = 20,
             ImPg = 21,
@@ -1168,10 +1174,8 @@ namespace blueControlAPI.Helper
             OnlineFreigegeben = 30,
             OnlineInUebertragung = 31,
             OnlineUebertragungAbgeschlossen = 32,
-            ParameterFehlerhaftFreigegeben = 33,
-            ZeitprofileNichtEingespeichertFreigegeben = 34,
-            AutomatischFreigegeben = 35,
-            ManuellFreigegeben = 36,
+            WarteAufVnStatusbestaetigung = 33,
+            WarteAufNachtransaktion = 34,
             OnlineDatenKorrupt = 38,
             OnlineFehler = 39,
             FreigegebenBea = 40,
