@@ -27,8 +27,8 @@ public class OnlineComponentAccessAuthorizedEventDetailDataProvider(
     /// </summary>
     private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents = new Dictionary<EventId, IReadOnlySet<int>>
     {
-        { EventId.AccessStatus, new HashSet<int> { (int)AccessStatus.AccessAuthorized_11 } },
-        { EventId.AccessRequestHandled, new HashSet<int> { (int)RequestAccessHandled.AccessAuthorized_1 } }
+        { EventId.TapEvents, new HashSet<int> { (int)TapEventCode.AccessAuthorized } },
+        { EventId.ZkzEvents, new HashSet<int> { (int)ZkzEventCode.AccessAuthorized } }
     };
 
     private readonly IEventOnlineComponentAccessAuthorizedDataManager _manager =

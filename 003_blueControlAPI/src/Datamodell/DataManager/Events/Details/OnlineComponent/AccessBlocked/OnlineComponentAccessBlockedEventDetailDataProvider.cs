@@ -22,13 +22,13 @@ public class OnlineComponentAccessBlockedEventDetailDataProvider(IApiEnvironment
     /// </summary>
     private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents = new Dictionary<EventId, IReadOnlySet<int>>
     {
-        { EventId.Tuer_Zutritt_Gesperrt, new HashSet<int>
+        { EventId.TapEvents, new HashSet<int>
         {
-            (int)TapAccessBlockedEventCode.HasLockedMissingAuthorization
+            (int)TapEventCode.AccessBlocked
         } },
-        { EventId.Tuer_EntryNotPossible, new HashSet<int>
+        { EventId.ZkzEvents, new HashSet<int>
         {
-            (int)OnlineComponentAccessBlockedEventCode.HasLockedEntryNotPossibleFlags
+            (int)ZkzEventCode.AccessBlocked
         } }
     };
     public override IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEventIdsAndCodes => ResponsibleForEvents;

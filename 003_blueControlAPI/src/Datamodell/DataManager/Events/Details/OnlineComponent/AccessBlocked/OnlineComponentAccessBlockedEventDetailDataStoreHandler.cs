@@ -27,8 +27,8 @@ public class OnlineComponentAccessBlockedEventDetailDataStoreHandler(IApiEnviron
     /// </summary>
     private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents = new Dictionary<EventId, IReadOnlySet<int>>
     {
-        { EventId.AccessStatus, new HashSet<int> { (int)AccessStatus.AccessBlocked_12 } },
-        { EventId.AccessRequestHandled, new HashSet<int> { (int)RequestAccessHandled.AccessBlocked_2 } }
+        { EventId.TapEvents, new HashSet<int> { (int)TapEventCode.AccessBlocked } },
+        { EventId.ZkzEvents, new HashSet<int> { (int)ZkzEventCode.AccessBlocked } }
     };
 
     private readonly IEventOnlineComponentAccessBlockedDataManager _manager = apiEnvironment.ResolveService<IEventOnlineComponentAccessBlockedDataManager>();

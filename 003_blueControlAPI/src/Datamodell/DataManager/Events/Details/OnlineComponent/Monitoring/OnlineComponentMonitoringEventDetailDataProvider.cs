@@ -30,14 +30,14 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.M
         }
 
         /// <summary>
-        /// Event ids and codes this provider handles: code 13 of online-component monitoring events
-        /// and code 3 of touch-token events. Each set lists the codes accepted for its id.
+        /// Event ids and codes this provider handles: code 13 of tap events
+        /// and code 3 of ZKZ events. Each set lists the codes accepted for its id.
         /// </summary>
         private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents =
             new Dictionary<EventId, IReadOnlySet<int>>
             {
-                { EventId.EventOnlineComponentMonitoring, new HashSet<int> { 13 } },
-                { EventId.EventTouchToken, new HashSet<int> { 3} },
+                { EventId.TapEvents, new HashSet<int> { 13 } },
+                { EventId.ZkzEvents, new HashSet<int> { 3} },
             };
 
         public override IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEventIdsAndCodes => ResponsibleForEvents;

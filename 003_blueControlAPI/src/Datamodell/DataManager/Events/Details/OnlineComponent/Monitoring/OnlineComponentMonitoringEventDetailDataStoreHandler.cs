@@ -11,20 +11,20 @@ using blueControlAPI.WhComm.Events;
 namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.Monitoring
 {
     /// <summary>
-    /// Stores ZKZ and ZKM state reports as monitoring rows and raises door alarms for ZKZ reports.
+    /// Stores ZKZ and tap state reports as monitoring rows and raises door alarms for ZKZ reports.
     /// </summary>
     public class OnlineComponentMonitoringEventDetailDataStoreHandler
         : BaseEventDetailDataStoreHandler<blueControlAPI.WhComm.Events.IAccessMonitoring>
     {
         /// <summary>
         /// Only the state code of each event family is handled; other codes of ZkzEvents or
-        /// ZkmEvents are left to other handlers.
+        /// TapEvents are left to other handlers.
         /// </summary>
         private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents =
             new Dictionary<EventId, IReadOnlySet<int>>
             {
-                [EventId.ZkzEvents] = new HashSet<int> { (int)ZkzEventTypeCode.ZkzState },
-                [EventId.ZkmEvents] = new HashSet<int> { (int)ZkmEvent.ZkmState }
+                [EventId.ZkzEvents] = new HashSet<int> { (int)ZkzEventCode.Monitoring },
+                [EventId.TapEvents] = new HashSet<int> { (int)TapEventCode.Monitoring }
             };
 
         private readonly IAlarmeManager _alarmeManager;

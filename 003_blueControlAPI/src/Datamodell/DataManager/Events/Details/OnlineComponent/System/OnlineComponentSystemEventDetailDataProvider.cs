@@ -27,14 +27,14 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.S
         public override IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEventIdsAndCodes => ResponsibleForEvents;
 
         /// <summary>
-        /// Each event id maps to exactly one accepted code: ConnectionState only with 14 and
-        /// AlarmSignals only with 4. An event with the same id but a different code is not handled
+        /// Each event id maps to exactly one accepted code: tap events only with 14 and
+        /// ZKZ events only with 4. An event with the same id but a different code is not handled
         /// by this provider.
         /// </summary>
         private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents = new Dictionary<EventId, IReadOnlySet<int>>
         {
-            { EventId.OnlineComponentSystemConnectionState, new HashSet<int> { 14 } },
-            { EventId.OnlineComponentSystemAlarmSignals, new HashSet<int> { 4 } }
+            { EventId.TapEvents, new HashSet<int> { 14 } },
+            { EventId.ZkzEvents, new HashSet<int> { 4 } }
         };
 
         /// <summary>

@@ -25,8 +25,8 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.OnlineComponent.S
         /// </summary>
         private static readonly IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEvents = new Dictionary<EventId, IReadOnlySet<int>>
         {
-            { EventId.OnlineComponentSystemConnectionState, new HashSet<int> { 14 } },
-            { EventId.OnlineComponentSystemAlarmSignals, new HashSet<int> { 4 } }
+            { EventId.TapEvents, new HashSet<int> { 14 } },
+            { EventId.ZkzEvents, new HashSet<int> { 4 } }
         };
 
         public override IReadOnlyDictionary<EventId, IReadOnlySet<int>> ResponsibleForEventIdsAndCodes => ResponsibleForEvents;
