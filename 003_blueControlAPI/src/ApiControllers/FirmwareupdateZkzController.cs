@@ -54,9 +54,9 @@ public sealed class FirmwareupdateZkzController : CRUDController<FirmwareupdateZ
         if (item == null)
             throw new ObjectIsNull();
 
-        // The manager works on incremental updatables, so the single body is wrapped the same way
-        // the bulk endpoint wraps each list item.
-        IncrementalUpdatable<FirmwareupdateZkzSetDTO> incrementalUpdatable = new(item);
+        // The manager works on lists, so the single body goes in as a list of one, the same path
+        // the bulk endpoint takes.
+        List<FirmwareupdateZkzSetDTO> incrementalUpdatable = [item];
 
         var result = await firmwareupdateZkzManager.AddOrUpdateAsync(incrementalUpdatable, ApiEnvironment.GetUserPrincipal(), true);
 
@@ -84,8 +84,8 @@ public sealed class FirmwareupdateZkzController : CRUDController<FirmwareupdateZ
     {
         // The whole list goes to the manager in one call, and the response holds whatever entities
         // it returns, mapped to DTOs.
-        var entities = await firmwareupdateZkzManager.AddOrUpdateAsync(list.Select(s => new IncrementalUpdatable<FirmwareupdateZkzSetDTO>(s)), ApiEnvironment.GetUserPrincipal());
-        return entities.Select(static firmwareupdate => firmwareupdate.ToDTO(ApiEnvironment.Mapper)).ToOkResult(TypeInfoListResult);
+        var entities = await firmwareupdateZkzManager.AddOrUpdateAsync(list, ApiEnvironment.GetUserPrincipal());
+        return Ok(ApiEnvironment.Mapper.Map<List<FirmwareupdateZkzDTO>>(entities), TypeInfoListResult);
     }
 
     [HttpDelete("bulk", Order = 11)]

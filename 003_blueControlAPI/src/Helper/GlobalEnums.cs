@@ -944,6 +944,9 @@ namespace blueControlAPI.Helper
             SoftwareMaintenanceAgreementExpired = 257,
             CorrectDoorComponents = 258,
             NewVersionAvailable = 259,
+            ErrorUnlicensedUpdatesBlocked = 260,
+            ErrorUnknownUpdateLicensing = 261,
+            NextLicenseToPayIsDue = 262,
         }
 
         public enum ProgrammiergeraetEreignismode

@@ -185,4 +185,17 @@ public sealed class VersionTriplet : IComparable<VersionTriplet>, IEquatable<Ver
 
         return Expression.Lambda<Func<TLeft, TRight, bool>>(body, left, right);
     }
+
+    /// <summary>
+    /// Builds a predicate that compares the version given by the three parts of <typeparamref name="T"/> with
+    /// <paramref name="version"/> (as <see cref="BuildComparison{TLeft,TRight}"/>), for use in queries.
+    /// </summary>
+    public static Expression<Func<T, bool>> BuildPredicate<T>(
+        Expression<Func<T, int>> major, Expression<Func<T, int>> minor, Expression<Func<T, int>> patch,
+        ExpressionType comparison, VersionTriplet version)
+    {
+        var compare = BuildComparison<T, VersionTriplet>(major, minor, patch, comparison, v => v.Major, v => v.Minor, v => v.Patch);
+        var body = ReplacingExpressionVisitor.Replace(compare.Parameters[1], Expression.Constant(version), compare.Body);
+        return Expression.Lambda<Func<T, bool>>(body, compare.Parameters[0]);
+    }
 }

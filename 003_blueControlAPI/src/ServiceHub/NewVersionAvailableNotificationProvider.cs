@@ -105,12 +105,12 @@ public sealed class NewVersionAvailableNotificationProvider : INotificationProvi
 	/// <returns><see langword="true"/> if at least one matching alarm exists; otherwise <see langword="false"/>.</returns>
 	public async Task<bool> HasOpenUpdateAlarmsAsync()
 	{
-		// A null date range with state false matches open alarms of any age.
+		// No door component or reference filter, and quittiert false: matches every unacknowledged alarm.
 		IReadOnlySet<long> alarmIds = await alarmeManager.GetAlarmIdsAsync(
 			alarmtypen: new HashSet<Helper.GlobalEnums.Alarmtypen> { Helper.GlobalEnums.Alarmtypen.NewVersionAvailable },
-			dateFrom: null,
-			dateUntil: null,
-			state: false);
+			tuerkomponenteId: null,
+			refId: null,
+			quittiert: false);
 		// Only the presence of alarms matters; the ids themselves are discarded.
 		return alarmIds.Count > 0;
 	}

@@ -1,7 +1,8 @@
 namespace blueControlAPI.Datamodell.DTO;
 
 /// <summary>
-/// Ordered from most to least severe: Danger is 0 and Info is 3.
+/// Ordered from most to least severe: Danger is 0 and Info is 3. FaultyBlocking (4) and
+/// FaultyBlockingImportant (5) mark faults that block work until they are repaired.
 /// </summary>
 public enum NotificationSeverity
 {
@@ -9,4 +10,6 @@ public enum NotificationSeverity
     StrongWarning,
     Warning,
     Info,
+    FaultyBlocking,
+    FaultyBlockingImportant,
 }

@@ -286,8 +286,8 @@ namespace blueControlAPI.Datamodell.DataManager
             if (bxpLinuxCommInfo is
                 {
                     HardwareType: Helper.GlobalEnums.HardwareTyp.BxpLinuxTx28
-                                  or Helper.GlobalEnums.HardwareTyp.BxpLinuxRx29
-                                  or Helper.GlobalEnums.HardwareTyp.BxpLinuxRx34
+                                  or Helper.GlobalEnums.HardwareTyp.BxpLinuxTxmp
+                                  or Helper.GlobalEnums.HardwareTyp.BxpLinuxTxmpYocto5
                 }){
                 if (VersionTriplet.TryParse(bxpLinuxCommInfo.HardwareVersion, out var linuxHw)){
                     if (programmiergeraet.LinuxHwVersionSystemId != linuxHw.Major ||

@@ -29,12 +29,12 @@ namespace blueControlAPI.Datamodell.DataManager.NotificationProvider
             var updateableComponents = await _firmwareupdatesManager.UpdateableComponentsCountsAsync();
 
             // A notice is produced only if at least one of the three counts is positive.
-            if (updateableComponents.toeq <= 0 && updateableComponents.wmeq <= 0 && updateableComponents.wi <= 0)
+            if (updateableComponents.total <= 0 && updateableComponents.programmiergeraeteOnline <= 0 && updateableComponents.tuerkomponenten <= 0)
                 yield break;
 
             yield return new NotificationDTO
             {
-                Count = updateableComponents.toeq + updateableComponents.wmeq + updateableComponents.wi,
+                Count = updateableComponents.total + updateableComponents.programmiergeraeteOnline + updateableComponents.tuerkomponenten,
                 Severity = NotificationSeverity.Info,
                 Type = NotificationType.SoftwareUpdate,
             };
