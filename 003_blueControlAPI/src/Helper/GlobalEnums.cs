@@ -599,6 +599,12 @@ namespace blueControlAPI.Helper
         public enum BerechtigungsArtEinzelschliessung
         {
             KeineBerechtigung = 0,
+            Einzelberechtigung = 334,
+            GruppenschliessungBearbeiten = 335,
+            GruppenschliessungEinstecken = 336,
+            Zeitprofil = 337,
+            EinmalschliessungZp = 338,
+            EinmalschliessungZpVariabel = 339,
             BerechtigungGhs = 80,
             NegativschliessungGhs = 81,
             EmaBerechtigungGhs = 83,
@@ -674,6 +680,7 @@ namespace blueControlAPI.Helper
             Freigegeben = 2,
             Transport = 3,
             ImAufbuchleser = 4,
+            Aufzuheben = 5,
             Fehler = 8,
             Abgeschlossen = 9,
         }

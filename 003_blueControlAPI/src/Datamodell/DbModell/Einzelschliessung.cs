@@ -2,6 +2,7 @@ using blueControlAPI.Datamodell.Interface;
 
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
+using System.Linq.Expressions;
 
 namespace blueControlAPI.Datamodell.DbModell
 {
@@ -43,6 +44,17 @@ namespace blueControlAPI.Datamodell.DbModell
         [Column("version")]
         [Range(0, VersionMaximum)]
         public uint? Version { get; set; }
+
+        /// <summary>
+        /// Hotel room authorizations valid at the given UTC time: versioned single permissions of the
+        /// door component's current hotel version (a raised version supersedes the older ones) whose
+        /// validity covers the time.
+        /// </summary>
+        public static Expression<Func<Einzelschliessung, bool>> IsValidHotelZuordnungQuery(DateTime utcDateTime) =>
+            ber => ber.Berechtigungsart == BerechtigungsArtEinzelschliessung.EinzelschliessungVnAnOfflineTkVersioniert &&
+                   ber.Version == ber.Aktor.Tuerkomponente.Hotelversion &&
+                   (ber.GueltigVon == null || ber.GueltigVon <= utcDateTime) &&
+                   (ber.GueltigBis == null || ber.GueltigBis >= utcDateTime);
 
         private Schliessmedium? _schliessmedium;
         private Aktor? _aktor;

@@ -29,50 +29,69 @@ namespace blueControlAPI.Worker.Aenderungen
       };
     }
 
-    private static async Task<int> CountTransaktionsAenderungenAsync(IQueryable<Transaktion> baseQuery)
+    /// <summary>
+    /// In this model a change is a transaction of the list (the permission transactions are listed with
+    /// their permissions) or a permission (Einzelschliessung) of the status set, counted once per actuator
+    /// and medium.
+    /// </summary>
+    private async Task<int> CountAenderungenAsync(IReadOnlyCollection<TransaktionsStatus> transaktionsStatus, IReadOnlyCollection<BerechtigungsStatus> berechtigungsStatus, Mandant? mandant, bool? nurProgrammiergeraet = null)
     {
-      // Historische Transaktionen, deren Historie vom gleichen Benutzer wie deren Datenerzeugung ist, können ignoriert werden
-      var angelegteTransaktionenQuery = baseQuery.Where(t => t.Datenerzeugung == t.Historie);
-      // erledigte Transaktionen benötigen zusätzlich Berechtigung, um als Änderung gelistet zu werden
-      var erledigteTransaktionenQuery = baseQuery.Where(t => t.Datenerzeugung != t.Historie && t.Berechtigung == false);
-      int transaktionsAenderungen = await angelegteTransaktionenQuery.CountAsync();
-      transaktionsAenderungen += await erledigteTransaktionenQuery.CountAsync();
+      var transaktionenQuery = GetTransaktionenAenderungenBase(transaktionsStatus, mandant);
+      var (_, einzelschliessungQuery) = GetBerechtigungsAenderungenBase(berecht => berechtigungsStatus.Contains(berecht.Status), false, mandant);
 
-      return transaktionsAenderungen;
+      // true keeps the changes carried by a programming device (manual transit), false the others.
+      if (nurProgrammiergeraet == true)
+      {
+        transaktionenQuery = transaktionenQuery.Where(i => i.Transport == TransaktionsTransport.Programmiergeraet);
+        einzelschliessungQuery = einzelschliessungQuery.Where(i => i.Transport == TransaktionsTransport.Programmiergeraet);
+      }
+      else if (nurProgrammiergeraet == false)
+      {
+        transaktionenQuery = transaktionenQuery.Where(i => i.Transport != TransaktionsTransport.Programmiergeraet);
+        einzelschliessungQuery = einzelschliessungQuery.Where(i => i.Transport != TransaktionsTransport.Programmiergeraet);
+      }
+
+      int transaktionsAenderungen = await transaktionenQuery.CountAsync();
+      var berechtigungsAenderungen = await EinzelschliessungenZaehlen(einzelschliessungQuery);
+
+      return berechtigungsAenderungen + transaktionsAenderungen;
     }
 
-    private async Task<int> GetAnzahlAenderungenOffenAsync(Mandant mandant)
+    private async Task<int> GetAnzahlAenderungenOffenAsync(Mandant? mandant)
     {
-      IQueryable<Transaktion> transaktionenOffenQuery = new GetTransaktionenStatuOffenQuery(_apiEnvironment, _dbContext, mandant: mandant).QueryableData;
-
-      var transaktionsAenderungen = await CountTransaktionsAenderungenAsync(transaktionenOffenQuery);
-      var berechtigungsAenderungen = 0;
-
-      var anzahlAenderungenOffen = berechtigungsAenderungen + transaktionsAenderungen;
-      return anzahlAenderungenOffen;
+      return await CountAenderungenAsync(OffenTransaktionsStatus, OffenBerechtigungsStatus, mandant);
     }
 
+    /// <summary>
+    /// Released changes not yet finished; the changes already transmitted to a programming device
+    /// (ImPg, ImPgWiederholung, permission status Transport) only with includeTransmittedChanges.
+    /// </summary>
     private async Task<int> GetAnzahlAenderungenInBearbeitungAsync(Mandant? mandant, bool includeTransmittedChanges, bool? includeChangesInManualTransit = null)
     {
-      IQueryable<Transaktion> transaktionenQuery = new GetTransaktionenStatuInBearbeitungQuery(_apiEnvironment, _dbContext, mandant: mandant, includeFinishedHistory: includeTransmittedChanges).QueryableData;
+      List<TransaktionsStatus> transaktionsStatus = [
+        TransaktionsStatus.FreigegebenPgoderTm,
+        TransaktionsStatus.FreigegebenPg,
+        TransaktionsStatus.OnlineFreigegeben,
+        TransaktionsStatus.OnlineInUebertragung,
+        TransaktionsStatus.FreigegebenBea,
+        TransaktionsStatus.ImBea,
+        TransaktionsStatus.FreigegebenFernberechtigungssystem,
+        TransaktionsStatus.FreigegebenLokaleBefehle
+      ];
+      var berechtigungsStatus = InBearbeitungBerechtigungsStatus.ToList();
+      if (includeTransmittedChanges)
+      {
+        transaktionsStatus.AddRange([TransaktionsStatus.ImPg, TransaktionsStatus.ImPgWiederholung]);
+      }
+      else
+      {
+        berechtigungsStatus.Remove(BerechtigungsStatus.Transport);
+      }
 
       // When includeChangesInManualTransit is null, or transmitted changes are included, no filter
-      // on SchliessanlageId is applied. True keeps media without a Schliessanlage, and false keeps
-      // media with one.
-      if (includeTransmittedChanges == false && includeChangesInManualTransit == true)
-      {
-        transaktionenQuery = transaktionenQuery.Where(i => i.Schliessmedium.SchliessanlageId == null);
-      }
-      else if (includeTransmittedChanges == false && includeChangesInManualTransit == false)
-      {
-        transaktionenQuery = transaktionenQuery.Where(i => i.Schliessmedium.SchliessanlageId != null);
-      }
-
-      var transaktionsAenderungen = await CountTransaktionsAenderungenAsync(transaktionenQuery);
-      var berechtigungsAenderungen = 0;
-
-      var anzahlAenderungen = berechtigungsAenderungen + transaktionsAenderungen;
-      return anzahlAenderungen;
+      // on the transport is applied. True keeps the changes carried by a programming device, and
+      // false the others.
+      return await CountAenderungenAsync(transaktionsStatus, berechtigungsStatus, mandant, includeTransmittedChanges ? null : includeChangesInManualTransit);
     }
 
     private async Task<int> GetAnzahlVnBefehleAsync()

@@ -12,6 +12,7 @@ using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Resources.Localization;
+using LinqKit;
 using Microsoft.EntityFrameworkCore;
 
 namespace blueControlAPI.Worker.Aenderungen;
@@ -324,6 +325,32 @@ internal abstract class AenderungenWorkerBase
     /// </summary>
     protected IQueryable<Transaktion> GetTransaktionenAenderungenBase(IReadOnlyCollection<TransaktionsStatus> status, Mandant? mandant)
         => _apiEnvironment.ResolveService<ITransaktionenManager>().GetTransaktionenBaseQuery(true, status, mandant);
+
+    /// <summary>
+    /// Permission changes matching the predicate (of the Mandant when given), as group permissions and
+    /// single permissions; with nurOfflineSchliessmedien only those of media that are not loaded at a
+    /// reader (Aufbuchung).
+    /// </summary>
+    protected (IQueryable<Gruppenschliessung>, IQueryable<Einzelschliessung>) GetBerechtigungsAenderungenBase(Expression<Func<Berechtigung, bool>> predicate, bool nurOfflineSchliessmedien, Mandant? mandant)
+    {
+        var gruppenschliessungen = _berechtigungenManager.GruppenschliessungQueryBase.AsExpandable().Where(berecht => predicate.Invoke(berecht));
+        var einzelschliessungen = _berechtigungenManager.EinzelschliessungQueryBase.AsExpandable().Where(berecht => predicate.Invoke(berecht));
+
+        if (mandant != null)
+        {
+            var (_, _, _, _, (gruppenschliessungFilter, _), (einzelschliessungFilter, _)) = _berechtigungenManager.GetMandantFilter(mandant);
+            gruppenschliessungen = gruppenschliessungen.Where(gruppenschliessungFilter);
+            einzelschliessungen = einzelschliessungen.Where(einzelschliessungFilter);
+        }
+
+        if (nurOfflineSchliessmedien)
+        {
+            gruppenschliessungen = gruppenschliessungen.Where(berecht => !berecht.Schliessmedium.Aufbuchung);
+            einzelschliessungen = einzelschliessungen.Where(berecht => !berecht.Schliessmedium.Aufbuchung);
+        }
+
+        return (gruppenschliessungen, einzelschliessungen);
+    }
 
     protected async Task<TransaktionAenderungInfo> GetTransaktionAenderungInfoAsync(TransaktionDTO item, BerechtigungInfo? berechtigungInfo)
     {

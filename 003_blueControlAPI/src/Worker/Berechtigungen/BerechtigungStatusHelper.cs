@@ -37,7 +37,7 @@ public static class BerechtigungStatusHelper {
         return BerechtigungsStatus.Abgeschlossen;
     }
 
-    public static BerechtigungsStatus CalculateNewStatus(EinzelschliessungDTO berechtigung, DateTime now, bool setAbgeschlossen = false) {
+    public static BerechtigungsStatus CalculateNewStatus(this EinzelschliessungDTO berechtigung, DateTime now, bool setAbgeschlossen = false) {
         // Id 0 marks a record not yet stored, so there is no previous state to compare with.
         if (berechtigung.Id != 0) {
             var status = HasRelevantZeitprofilDataChanged(berechtigung.Berechtigungsart, berechtigung.BerechtigungsartAlt, berechtigung.ZeitprofilBerechtId, berechtigung.ZeitprofilBerechtIdAlt, berechtigung.GueltigVon, berechtigung.GueltigVonAlt, berechtigung.GueltigBis, berechtigung.GueltigBisAlt, now);

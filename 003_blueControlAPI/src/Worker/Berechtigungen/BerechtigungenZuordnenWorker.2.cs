@@ -63,7 +63,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 await resultHandler.StoreAsync(zuordnung);
                 continue;
             }
-            else if (zuordnung.Berechtigungsart.IsKeineBerechtigung())
+            else if (zuordnung.Berechtigungsart == BerechtigungsArtBerechtigungsgruppenbausteinZuBerechtigungsgruppe.KeineBerechtigung)
             {
                 // Removing a right that was never stored needs no expansion and counts as success.
                 await resultHandler.StoreAsync(zuordnung); // Nicht existierende Zuordnung löschen, ist OK.
@@ -83,7 +83,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                     AktorId = z.AktorId,
                     BerechtigungsgruppeId = zuordnung.BerechtigungsgruppeId,
                     BerechtigungsgruppenbausteinId = zuordnung.BerechtigungsgruppenbausteinId,
-                    Berechtigungsart = zuordnung.Berechtigungsart.IsKeineBerechtigung() ? BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung : BerechtigungsArtAktorZuBerechtigungsgruppe.GruppeZuAktor,
+                    Berechtigungsart = zuordnung.Berechtigungsart == BerechtigungsArtBerechtigungsgruppenbausteinZuBerechtigungsgruppe.KeineBerechtigung ? BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung : BerechtigungsArtAktorZuBerechtigungsgruppe.ZuordnungAktorZuGruppenschliessung,
                     Status = BerechtigungsStatus.Offen,
                     InputId = zuordnung.InputId
                 }).ToList();
@@ -174,7 +174,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 await resultHandler.StoreAsync(zuordnung);
                 continue;
             }
-            else if (zuordnung.Berechtigungsart.IsKeineBerechtigung())
+            else if (zuordnung.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung)
             {
                 await resultHandler.StoreAsync(zuordnung); // Nicht existierende Zuordnung löschen, ist OK.
                 continue;
@@ -192,7 +192,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                     AktorId = zuordnung.AktorId,
                     BerechtigungsgruppeId = z.BerechtigungsgruppeId,
                     BerechtigungsgruppenbausteinId = zuordnung.BerechtigungsgruppenbausteinId,
-                    Berechtigungsart = zuordnung.Berechtigungsart.IsKeineBerechtigung() ? BerechtigungsArtEinzelschliessung.KeineBerechtigung
+                    Berechtigungsart = zuordnung.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung ? BerechtigungsArtEinzelschliessung.KeineBerechtigung
                         : BerechtigungsartHelper.GetIdentmediumZuAktorBerechtigungsart(
                             _komponentenCache.GetIdentmedium(z.SchliessmediumId).Aufbuchung,
                             tuerkomponente.OnlineKomponente,
@@ -283,7 +283,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 await resultHandler.StoreAsync(zuordnung);
                 continue;
             }
-            else if (zuordnung.Berechtigungsart.IsKeineBerechtigung())
+            else if (zuordnung.Berechtigungsart == BerechtigungsArtGruppenschliessung.KeineBerechtigung)
             {
                 await resultHandler.StoreAsync(zuordnung); // Nicht existierende Zuordnung löschen, ist OK.
                 continue;
@@ -301,7 +301,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                     AktorId = z.AktorId,
                     BerechtigungsgruppeId = zuordnung.BerechtigungsgruppeId,
                     BerechtigungsgruppenbausteinId = z.BerechtigungsgruppenbausteinId,
-                    Berechtigungsart = zuordnung.Berechtigungsart.IsKeineBerechtigung() ? BerechtigungsArtEinzelschliessung.KeineBerechtigung
+                    Berechtigungsart = zuordnung.Berechtigungsart == BerechtigungsArtGruppenschliessung.KeineBerechtigung ? BerechtigungsArtEinzelschliessung.KeineBerechtigung
                         : BerechtigungsartHelper.GetIdentmediumZuAktorBerechtigungsart(
                             identmedium.Aufbuchung, 
                             _komponentenCache.GetTuerkomponenteByAktorId(z.AktorId)?.OnlineKomponente ?? false, 

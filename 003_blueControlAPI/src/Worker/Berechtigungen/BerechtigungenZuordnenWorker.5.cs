@@ -207,34 +207,44 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
             // Rows that failed earlier are reported and are not passed on for storing.
             foreach (TDto t in itemDtos)
             {
-                if (t.FehlerAnlernen != null || t.FehlerVerarbeitung != null)
+                if (t.FehlerVerarbeitung != null)
                 {
                     results.Add(t);
                 }
             }
 
-            itemDtos = itemDtos.Where(t => t.FehlerAnlernen is null && t.FehlerVerarbeitung is null).ToArray();
-            var storables = itemDtos.Where(t => t.Info is StorableInfo.NewRecord or StorableInfo.UpdateRecord).ToArray();
+            // Every queued row is a new or changed record (informational rows are kept apart).
+            var storables = itemDtos.Where(t => t.FehlerVerarbeitung is null).ToArray();
 
             // Without a new or changed record there is nothing to write and no result to report
             // for this type.
             if (storables.Length == 0) return;
 
-            await BerechtigungenManager.StoreAsync(itemDtos, null);
+            // A nonzero Id marks an existing row that gets updated; zero means a new entity is
+            // mapped and added, and the generated Id is taken over.
+            foreach (var itemDto in storables)
+            {
+                try
+                {
+                    if (itemDto.Id != 0)
+                    {
+                        await BerechtigungenManager.UpdateAsync(itemDto.Id, itemDto, true, UserIdFromToken, false);
+                        continue;
+                    }
 
-            // A write-permission error discards every result that has no processing error and
-            // reports the first row without rights in their place.
-            if (itemDtos.Any(t => t.FehlerSchreibrechte is not null))
-            {
-                var count = results.RemoveAll(r => r.FehlerVerarbeitung == null);
-                results.Add(itemDtos.First(i => i.FehlerSchreibrechte is not null));
+                    var item = Mapper.Map<TEntity>(itemDto);
+                    await BerechtigungenManager.AddAsync(item, UserIdFromToken, false);
+                    itemDto.Id = item.Id;
+                }
+                catch (Exception e)
+                {
+                    itemDto.FehlerVerarbeitung = e;
+                }
             }
-            else
-            {
-                // Only one row stands for each stored type: the first processing error if there is
-                // one, otherwise the first stored record.
-                results.Add(itemDtos.Any(t => t.FehlerVerarbeitung is not null) ? itemDtos.First(t => t.FehlerVerarbeitung is not null) : storables.First());
-            }
+
+            // Only one row stands for each stored type: the first processing error if there is
+            // one, otherwise the first stored record.
+            results.Add(storables.FirstOrDefault(t => t.FehlerVerarbeitung is not null) ?? storables.First());
         }
 
         /// <summary>

@@ -313,7 +313,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 }
                 else
                 {
-                    CopyCurrentIntoOldValues<AktorZuBerechtigungsgruppenbausteinDTO>(zuordnung, bestehenderBausteinDto);
+                    CopyCurrentIntoOldValues(zuordnung, bestehenderBausteinDto);
                 }
             }
             else if (zuordnung.Id != 0)
@@ -338,7 +338,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 AktorId = zuordnung.AktorId,
                 BerechtigungsgruppeId = z.BerechtigungsgruppeId,
                 BerechtigungsgruppenbausteinId = zuordnung.BerechtigungsgruppenbausteinId,
-                Berechtigungsart = zuordnung.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppenbaustein.KeineBerechtigung ? BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung : BerechtigungsArtAktorZuBerechtigungsgruppe.MitBerechtigung,
+                Berechtigungsart = zuordnung.Berechtigungsart == BerechtigungsArtAktorZuBerechtigungsgruppenbaustein.KeineBerechtigung ? BerechtigungsArtAktorZuBerechtigungsgruppe.KeineBerechtigung : BerechtigungsArtAktorZuBerechtigungsgruppe.ZuordnungAktorZuGruppenschliessung,
                 Status = BerechtigungsStatus.Offen,
                 InputId = zuordnung.InputId
             })];

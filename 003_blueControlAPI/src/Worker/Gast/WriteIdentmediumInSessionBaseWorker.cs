@@ -441,6 +441,61 @@ public abstract class WriteIdentmediumInSessionBaseWorker
         return hasModification;
     }
 
+    /// <summary>
+    /// Sets the medium's permissions to exactly the given ones: the given group and single permissions
+    /// are assigned, and every other group permission and direct single permission of the medium is
+    /// withdrawn (KeineBerechtigung). The time is taken before the assignment creates its transactions,
+    /// so <see cref="BerechtigungenAbschliessenAsync"/> finds them by it; the returned permissions carry
+    /// their processing errors.
+    /// </summary>
+    protected async Task<(DateTime BeforeTransactionsCreatedDateTime, List<BerechtigungDTO> Berechtigungen)> BerechtigungenFestlegenAsync(
+        Schliessmedium identmedium,
+        List<GruppenschliessungDTO> gruppenschliessungen,
+        List<EinzelschliessungDTO> einzelschliessungen,
+        IBlueControlPrincipal principal,
+        long? aufbuchleserAktorId)
+    {
+        var beforeTransactionsCreatedDateTime = TimeProvider.GetUtcNow().UtcDateTime;
+
+        var berechtigungsgruppeIds = gruppenschliessungen.Select(gs => gs.BerechtigungsgruppeId).ToHashSet();
+        var entzogeneGruppenschliessungen = await BerechtigungenManager.GruppenschliessungQueryBase
+            .Where(gs => gs.SchliessmediumId == identmedium.Id &&
+                         gs.Berechtigungsart != BerechtigungsArtGruppenschliessung.KeineBerechtigung &&
+                         !berechtigungsgruppeIds.Contains(gs.BerechtigungsgruppeId))
+            .Select(gs => new GruppenschliessungDTO
+            {
+                Id = gs.Id,
+                SchliessmediumId = gs.SchliessmediumId,
+                BerechtigungsgruppeId = gs.BerechtigungsgruppeId,
+                Berechtigungsart = BerechtigungsArtGruppenschliessung.KeineBerechtigung
+            })
+            .ToListAsync();
+
+        // Single permissions that come from a group go with the group; only the direct ones are withdrawn here.
+        var aktorIds = einzelschliessungen.Select(es => es.AktorId).ToHashSet();
+        var entzogeneEinzelschliessungen = await BerechtigungenManager.EinzelschliessungQueryBase
+            .Where(es => es.SchliessmediumId == identmedium.Id &&
+                         es.BerechtigungsgruppeId == null &&
+                         es.Berechtigungsart != BerechtigungsArtEinzelschliessung.KeineBerechtigung &&
+                         !aktorIds.Contains(es.AktorId))
+            .Select(es => new EinzelschliessungDTO
+            {
+                Id = es.Id,
+                SchliessmediumId = es.SchliessmediumId,
+                AktorId = es.AktorId,
+                TuerkomponenteId = es.Aktor.TuerkomponenteId,
+                Berechtigungsart = BerechtigungsArtEinzelschliessung.KeineBerechtigung
+            })
+            .ToListAsync();
+
+        var berechtigungen = await _berechtigungenZuordnenWorker.ZuordnenAsync([], [], [],
+            [.. entzogeneGruppenschliessungen, .. gruppenschliessungen],
+            [.. entzogeneEinzelschliessungen, .. einzelschliessungen],
+            principal, allOrNothing: false);
+
+        return (beforeTransactionsCreatedDateTime, berechtigungen);
+    }
+
     protected async Task BerechtigungenAbschliessenAsync(Schliessmedium identmedium, DateTime beforeTransactionsCreatedDateTime,
                                                          List<BerechtigungDTO> berechtigungen,
                                                          IBlueControlPrincipal principal,

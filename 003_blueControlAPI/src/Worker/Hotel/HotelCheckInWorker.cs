@@ -183,11 +183,10 @@ internal sealed class HotelCheckInWorker : WriteIdentmediumInSessionBaseWorker, 
                 var berechtigungDTO = berechtigungen.FirstOrDefault(it => it.FehlerVerarbeitung != null);
                 if (berechtigungDTO != null)
                     ExceptionDispatchInfo.Throw(berechtigungDTO.FehlerVerarbeitung!);
-                await identmediumSperrungWorker.SperrenAsync(identmedium, [], inSitzung: false, principal, notify: false,
-                    recalculateThrottling: false);
+                await identmediumSperrungWorker.SperrenAsync(identmedium, [], false, principal);
 
-                await IdentmedienManager.SchliessmediumToDepotAsync(identmedium, isZmed: false, principal,
-                    ApiEnvironment.GetMandant()?.Id, notify: false);
+                await IdentmedienManager.SchliessmediumToDepotAsync(identmedium, false, principal,
+                    ApiEnvironment.GetMandant()?.Id);
             }
 
             var aufbuchleserTuerkomponente = aufbuchleserTuerkomponenteId == null
@@ -447,7 +446,7 @@ internal sealed class HotelCheckInWorker : WriteIdentmediumInSessionBaseWorker, 
         {
             foreach (var tuerkomponente in tuerkomponenten)
                 tuerkomponente.Hotelversion++;
-            await TuerkomponentenManager.UpdateRangeAsync(tuerkomponenten, transmitChange: false, principal);
+            await TuerkomponentenManager.UpdateRangeAsync(tuerkomponenten, false, principal);
         }
 
         List<EinzelschliessungDTO> listEinzelschliessungZuordnung = new(capacity: hotelTuerkomponentenAktoren.Count);

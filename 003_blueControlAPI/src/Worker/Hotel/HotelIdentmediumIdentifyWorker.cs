@@ -79,15 +79,14 @@ public class HotelIdentmediumIdentifyWorker : IHotelIdentmediumIdentifyWorker
             ? await _tuerkomponentenManager.GetActiveAufbuchleserAsync((long)aufbuchleserTuerkomponenteId)
             : null;
 
-        // The read runs inside the connection provider, which waits up to 10 seconds to acquire
-        // the device connection. The callback returns the connection info together with the card,
+        // The read runs inside the connection provider, with its default wait of 10 seconds for
+        // the card to be removed. The callback returns the connection info together with the card,
         // so the log call below can tell which device did the read.
         var (identmedium, connectionInfo) = await _connectionProvider.UseIdentmediumConnectionAsync(
             programmiergeraet,
             benutzer,
             principal,
-            ReadIdentmediumWithConnectionInfoAsync,
-            acquireTimeoutSeconds: 10);
+            ReadIdentmediumWithConnectionInfoAsync);
 
         if (identmedium == null)
             throw new CustomException.PgComSchliessmediumNotFound();
@@ -100,7 +99,7 @@ public class HotelIdentmediumIdentifyWorker : IHotelIdentmediumIdentifyWorker
         // The identification is logged before the defect check, so a read of a defective card is
         // still recorded. The device id is only passed when no programming device was chosen,
         // because then the user's own device did the reading.
-        await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.Identifiziert, dbMedium.Id,
+        await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.Identified, dbMedium.Id,
             connectionInfo.AufbuchleserInfo is null ? connectionInfo.Benutzer.ProgrammiergeraetId : null,
             _timeProvider.GetUtcNow().UtcDateTime, principal);
 
@@ -138,7 +137,7 @@ public class HotelIdentmediumIdentifyWorker : IHotelIdentmediumIdentifyWorker
         // reports the card as not found instead of failing on the response.
         if (connectionInfo.AufbuchleserInfo is {} aufbuchleserConnectionInfo)
         {
-            var command = _requestFactory.MakeSessionReadIdentmediumDataCommand(lanbenex: aufbuchleserConnectionInfo.Access.Lanbenex);
+            var command = _requestFactory.MakeSessionReadIdentmediumDataCommand(null, aufbuchleserConnectionInfo.Access.Lanbenex);
             
             var response = await aufbuchleserConnectionInfo.Access.SendTapRequestWithRetryAsync(command, aufbuchleserConnectionInfo.Access.SessionInactivityTimeoutSeconds);
             if (response.Error?.NoTransponderFoundError is not null)
@@ -160,8 +159,9 @@ public class HotelIdentmediumIdentifyWorker : IHotelIdentmediumIdentifyWorker
             var (identmedium, _) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(
                 connectionInfo.Benutzer,
                 connectionInfo.Principal.UserSessionId,
-                includeBerechtigungen: false,
-                checkExistence: false);
+                false,
+                false,
+                null);
             return identmedium;
         }
         catch (Exception ex) when (ex is CustomException.CommTransponderError or CustomException.AnlagennummerIsWrong)

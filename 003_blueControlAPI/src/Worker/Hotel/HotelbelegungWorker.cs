@@ -110,34 +110,38 @@ namespace blueControlAPI.Worker.Hotel
         /// </summary>
         private async Task<Dictionary<long, (HashSet<long> Identmedien, DateTime? BelegtBis, HashSet<long> Zusatzbereiche)>> GetZimmerbelegungByTuerIdAsync(IReadOnlySet<long> tuerIds, DateTime utcDateTime)
         {
-            var permissions = await this._berechtigungenManager.EntityQueryBase
-                .Where(p => tuerIds.Contains(p.SchliessplanUmsetzung!.TuerId!.Value))
-                .Where(p => p.GueltigVon == null || p.GueltigVon <= utcDateTime)
-                .Where(p => p.GueltigBis == null || p.GueltigBis > utcDateTime)
-                .Where(p => p.SperrStatus == null || !BerechtigungGesperrtStatus.Contains((BerechtigungsSperrStatus)p.SperrStatus))
+            // Hotel room authorizations are the valid versioned single permissions of the room's door
+            // components; the room is occupied until the end of their validity.
+            var permissions = await this._berechtigungenManager.EinzelschliessungQueryBase
+                .Where(Einzelschliessung.IsValidHotelZuordnungQuery(utcDateTime))
+                .Where(p => p.Aktor.Tuerkomponente.TuerId != null && tuerIds.Contains(p.Aktor.Tuerkomponente.TuerId.Value))
+                .Where(p => !BerechtigungGesperrtStatus.Contains(p.Sperrstatus))
                 // anschließend Projektion
                 .Select(p => new
                 {
-                    TuerId = p.SchliessplanUmsetzung!.TuerId!.Value,
-                    IdentmediumId = p.SchliessplanUmsetzung!.GehoertZuSchliessmediumId!.Value,
-                    BelegtBis = p.SchliessplanUmsetzung!.ZeitprofilNavigation!.ProfilBis!.Value,
+                    TuerId = p.Aktor.Tuerkomponente.TuerId!.Value,
+                    IdentmediumId = p.SchliessmediumId,
+                    BelegtBis = p.GueltigBis,
                 })
                 .ToListAsync();
 
             var identmediumIds = permissions.Select(it => it.IdentmediumId).ToHashSet();
 
-            // Zusatzbereiche der belegenden Identmedien laden.
-            var zusatzbereiche = await this._berechtigungenManager.EntityQueryBase
-                .Where(p => identmediumIds.Contains(p.SchliessplanUmsetzung!.GehoertZuSchliessmediumId!.Value))
-                .Where(p => p.SchliessplanUmsetzung!.GehoertZuZutrittsbereichId != null)
-                .Where(p => p.SchliessplanUmsetzung!.ZeitprofilNavigation!.ProfilVon == null || p.SchliessplanUmsetzung!.ZeitprofilNavigation!.ProfilVon <= utcDateTime)
-                .Where(p => p.SchliessplanUmsetzung!.ZeitprofilNavigation!.ProfilBis == null || p.SchliessplanUmsetzung!.ZeitprofilNavigation!.ProfilBis > utcDateTime)
-                .Where(p => p.SperrStatus == null || !BerechtigungGesperrtStatus.Contains((BerechtigungsSperrStatus)p.SperrStatus))
-                .Select(p => new
-                {
-                    SchliessmediumId = p.SchliessplanUmsetzung!.GehoertZuSchliessmediumId!.Value,
-                    ZusatzbereichId = p.SchliessplanUmsetzung!.GehoertZuZutrittsbereichId!.Value,
-                })
+            // Zusatzbereiche der belegenden Identmedien laden: the hotel areas whose permission group
+            // the medium holds.
+            var zusatzbereiche = await this._berechtigungenManager.GruppenschliessungQueryBase
+                .Where(p => identmediumIds.Contains(p.SchliessmediumId))
+                .Where(p => p.Berechtigungsart != BerechtigungsArtGruppenschliessung.KeineBerechtigung)
+                .Where(p => p.GueltigVon == null || p.GueltigVon <= utcDateTime)
+                .Where(p => p.GueltigBis == null || p.GueltigBis > utcDateTime)
+                .Where(p => !BerechtigungGesperrtStatus.Contains(p.Sperrstatus))
+                .Join(this.inq.DbContext.HotelBereiche,
+                    p => p.BerechtigungsgruppeId, hb => hb.BerechtigungsgruppeId,
+                    (p, hb) => new
+                    {
+                        p.SchliessmediumId,
+                        ZusatzbereichId = hb.Id,
+                    })
                 .ToListAsync();
 
             var dict = new Dictionary<long, (HashSet<long> Identmedien, DateTime? BelegtBis, HashSet<long> Zusatzbereiche)>();
@@ -239,14 +243,12 @@ namespace blueControlAPI.Worker.Hotel
             }
 
             var bereiche = await this.inq.DbContext
-                .ZutrittbereichesCollection
+                .HotelBereiche
                 .Where(bc => bereichIds.Contains(bc.Id))
-                .Select(bc => new HotelIdentmediumBereichDTO
-                {
-                    BereichId = bc.Id,
-                    Bezeichnung = bc.Bezeichnung,
-                    Sortierung = bc.Sortierung,
-                })
+                .Select(bc => new HotelIdentmediumBereichDTO(
+                    bc.Id,
+                    bc.Bereichsart,
+                    bc.Berechtigungsgruppe!.Gruppenbezeichnung))
                 .ToListAsync();
 
             return bereiche.ToDictionary(b => b.BereichId);
