@@ -42,7 +42,7 @@ public sealed class AlarmEinstellungenBenutzerController : ReadController<AlarmE
     [ProducesResponseType<StandardErrorDto>(StatusCodes.Status400BadRequest, "application/json")]
     public async Task<JsonOkResult<ImportResultDTO>> SyncItemsAsync([FromBody] AlarmEinstellungBenutzerImportDTO input)
     {
-        var result = await _manager.SyncItemsAsync(input, ApiEnvironment.GetUserPrincipal(), deleteMissing: true);
+        var result = await _manager.SyncItemsAsync(input, ApiEnvironment.GetUserPrincipal());
         return TypedResults.Ok(result, SerializerContext.ImportResultDTO);
     }
 }

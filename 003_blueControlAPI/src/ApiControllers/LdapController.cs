@@ -126,7 +126,7 @@ public sealed class LdapController(IApiEnvironment apiEnvironment,
         var entityFromDb = await _ldapVerbindungenManager.AddAsync(
             entity,
             ApiEnvironment.GetUserPrincipal(),
-            saveAfter: true);
+            withTransaction: true);
 
         // A null result from AddAsync is reported as a bare 400 without an error body.
         if (entityFromDb is null) return TypedResults.BadRequest();
@@ -150,14 +150,14 @@ public sealed class LdapController(IApiEnvironment apiEnvironment,
     {
         if (entity is null) throw new ObjectIsNull();
 
-        // Only the basic connection fields are sent. Both PUT endpoints pass checkConnection:
+        // Only the basic connection fields are sent. Both PUT endpoints pass specialFlag:
         // true, so this one shares its update path with the full update.
         await _ldapVerbindungenManager.UpdateAsync(
                 id,
                 entity,
-                checkConnection: true,
+                specialFlag: true,
                 ApiEnvironment.GetUserPrincipal(),
-                saveAfter: true);
+                withTransaction: true);
 
         return TypedResults.NoContent();
     }
@@ -178,9 +178,9 @@ public sealed class LdapController(IApiEnvironment apiEnvironment,
         await _ldapVerbindungenManager.UpdateAsync(
                 id,
                 entity,
-                checkConnection: true,
+                specialFlag: true,
                 ApiEnvironment.GetUserPrincipal(),
-                saveAfter: true);
+                withTransaction: true);
 
         return TypedResults.NoContent();
     }
@@ -206,7 +206,7 @@ public sealed class LdapController(IApiEnvironment apiEnvironment,
 
         entity.Active = active;
 
-        // checkConnection is passed as true for both activating and deactivating.
+        // specialFlag is passed as true for both activating and deactivating.
         await _ldapVerbindungenManager.UpdateAsync(id, entity, true, ApiEnvironment.GetUserPrincipal(), true);
 
         // The DTO is read again after saving so the response reflects the state stored by the
@@ -237,7 +237,7 @@ public sealed class LdapController(IApiEnvironment apiEnvironment,
                 obj,
                 ApiEnvironment.GetUserPrincipal(),
                 GlobalEnums.AktionsTyp.Geloescht,
-                saveAfter: true);
+                withTransaction: true);
 
         return TypedResults.NoContent();
     }

@@ -56,7 +56,7 @@ public class DatenschutzHelper : IDatenschutzHelper
 
             // Einstellung geändert. Jetzt Systemdaten übertragen
             await _programmiergeraeteWorker.SetSystemdatenEventNotActiveAsync(bxp, userPrincipal.UserSessionId,
-                eventActive, benutzer.ProgrammiergeraetKonfig);
+                (WhComm.Bxp.SystemConfig.Types.EventNotActiveFlag)eventActive, benutzer.ProgrammiergeraetKonfig);
 
             // The flag is saved only after the device transfer has finished, so if the transfer
             // throws, the next call tries again.

@@ -258,7 +258,7 @@ internal static partial class DbKeyEncryption
         IMapper mapper = config.CreateMapper();
         // A local AnlagenManager with a minimal mapper, because the application's dependency
         // injection services are not available this early in startup.
-        var anlagenManger = new AnlagenManager(context, mapper, new OptionsWrapper<AppSettings>(appSettings!), logger, timeProvider);
+        var anlagenManger = new AnlagenManager(context, mapper, new OptionsWrapper<AppSettings>(appSettings!), logger, timeProvider, null!);
 
         foreach (Anlage anlage in context.Anlagen.ToList())
         {
@@ -286,7 +286,7 @@ internal static partial class DbKeyEncryption
             {
                 # pragma warning disable IDE0010
                 //here the database was freshly encrypted, so we just use the DbKey via Convert.FromBase64String(anlage.DbKey), we don't decrypt it
-                case DbKeyEncryptionType.None:
+                case DbKeyEncryptionType.Keine:
                     // Type None stores the key as plain Base64, so it is decoded directly instead
                     // of being decrypted.
                     anlagenManger.AddAnlageDbKey(Convert.FromBase64String(anlage.DbKey),

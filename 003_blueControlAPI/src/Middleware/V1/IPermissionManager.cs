@@ -26,7 +26,7 @@ public interface IPermissionManager
     /// </exception>
     /// <exception cref="EntryAlreadyExistsException">Person already has a non-blocked card</exception>
     Task<BulkResultDto<long?>> CreateVisitorMediumAsync(CreateVisitorIdentificationMediumDto request,
-        ICreateVisitorIdentmediumWorker.IEventSink eventSink);
+        ICreateVisitorIdentmediumWorker.IEventSink? eventSink = null);
 
     /// <summary>
     /// Revokes all block/access approvals, unblocks then removes all authorization groups.
@@ -40,7 +40,7 @@ public interface IPermissionManager
     /// requests
     /// </exception>
     Task<BulkResultDto<long?>> RemoveVisitorMediumAsync(long virtualNetworkHubId,
-        IRemoveVisitorIdentmediumWorker.IEventSink eventSink);
+        IRemoveVisitorIdentmediumWorker.IEventSink? eventSink = null);
 
     /// <summary>
     /// Adds the identification medium to the requested authorization groups with the requested authorization group

@@ -8,6 +8,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Helper.DependencyInjection;
 using blueControlAPI.Worker;
+using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.EntityFrameworkCore;
 
@@ -181,7 +182,7 @@ internal sealed class BatterieParameterTuerkomponentenScheduledTask : AnlagenSch
         var principal = apiEnvironment.GetSystemUserPrincipal();
 
         // First commit all changes to the door components
-        await tuerkomponentenManager.UpdateRangeAsync(tuerkomponentenToUpdate.ValueView(t => t.Item1), validateSensorTyp: false, principal: principal, saveChanges: true);
+        await tuerkomponentenManager.UpdateRangeAsync(tuerkomponentenToUpdate.ValueView(t => t.Item1), specialFlag: false, principal: principal, withTransaction: true);
 
         // Then create and save the transactions for all door components
         var transaktionen = new List<Datamodell.DbModell.Transaktion>(tuerkomponentenToUpdate.Count);
@@ -205,7 +206,7 @@ internal sealed class BatterieParameterTuerkomponentenScheduledTask : AnlagenSch
         // The components are saved before the transactions, so if this call fails the new targets
         // stay stored while their transactions are missing. Because the next run then sees those
         // components as unchanged, it does not create them again.
-        await transaktionenManager.AddRangeAsync(transaktionen, principal: principal, saveChanges: true);
+        await transaktionenManager.AddRangeAsync(transaktionen, principal: principal, withTransaction: true);
 
         // The whole batch was done, so we can clear it now
         tuerkomponentenToUpdate.Clear();

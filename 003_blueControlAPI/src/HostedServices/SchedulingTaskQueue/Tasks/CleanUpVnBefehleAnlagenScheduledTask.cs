@@ -119,7 +119,7 @@ internal sealed class CleanUpVnBefehleAnlagenScheduledTask : AnlagenScheduledTas
                 if (createAlarmIfNeeded && zuSperrendesIdentmedium.Zeitpunktletzteaufbuchung <= vnBefehl.Erstellt?.AssumeUtcKind())
                 {
                     IAlarmeManager alarmeManager = apiEnvironment.ResolveService<IAlarmeManager>();
-                    await alarmeManager.AlarmEventAsync(Alarmtypen.GlobalVnSchliesskommandoFehler, null, zuSperrendesIdentmedium.Id, vnBefehl.Id, openEinzelSchliessungen.Count.ToString(), vnBefehl.ValidUntil.AssumeUtcKind());
+                    await alarmeManager.AlarmEventAsync(Alarmtypen.FailedToLockIdentMediumVirally, null, zuSperrendesIdentmedium.Id, vnBefehl.Id, openEinzelSchliessungen.Count.ToString(), vnBefehl.ValidUntil.AssumeUtcKind());
                 }
             }
             else
@@ -171,12 +171,12 @@ internal sealed class CleanUpVnBefehleAnlagenScheduledTask : AnlagenScheduledTas
             foreach (Transaktion transaktion in vnBefehlLocal.Transaktionen)
             {
                 transaktion.Transport = TransaktionsTransport.Default;
-                // Transactions go back to normal transport; those on a door component flagged
-                // Defekt are parked instead of queued for closing. A null Defekt counts as not
-                // defective.
+                // Transactions go back to normal transport and are reopened; those on a door
+                // component flagged Defekt are closed instead, so they are never sent again. A
+                // null Defekt counts as not defective.
                 transaktion.Transaktionsstatus = vnBefehlLocal.Tuerkomponente.Defekt == true
-                    ? TransaktionsStatus.TuerkomponenteDefekt
-                    : TransaktionsStatus.SollGeschlossenWerden;
+                    ? TransaktionsStatus.Abgeschlossen
+                    : TransaktionsStatus.Offen;
 
                 transaktion.VnBefehlLocal = null;
                 transaktion.VnBefehlLocalId = null;

@@ -82,7 +82,7 @@ namespace blueControlAPI.HostedServices.SchedulingTaskQueue.Tasks
                     systemeinstellungen.RemoteLoggingAktivBis = null;
                     // Saved with the data lock and the system user so the change is audited and
                     // does not overwrite a concurrent settings edit unnoticed.
-                    await systemeinstellungenManager.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, auditLogSystemAction: apiEnvironment.GetSystemUserPrincipal(), useDataLock: true);
+                    await systemeinstellungenManager.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, apiEnvironment.GetSystemUserPrincipal());
                 }
             }
         }

@@ -10,7 +10,7 @@ namespace blueControlAPI.HostedServices.SchedulingTaskQueue.Tasks
 {
     /// <summary>
     /// Clears the AktorConfigDef repair recommendation on door components that already have a
-    /// communication test action, once at startup.
+    /// logged actor-config repair action, once at startup.
     /// </summary>
     public class RemoveAktorConfigDefRepairFlagScheduledTask : AnlagenScheduledTask
     {
@@ -24,7 +24,7 @@ namespace blueControlAPI.HostedServices.SchedulingTaskQueue.Tasks
                 await apiEnvironment.DbContext.Tuerkomponenten
                     .Where(tk => tk.RecommendedRepairs.HasFlag(TuerkomponenteDTO.RecommendedRepair.AktorConfigDef)
                         && tuerkomponentenAktionen.Any(tka => tka.TuerkomponenteId == tk.Id &&
-                            (int)tka.AktionType == (int)TuerkomponenteDTO.TuerkomponenteAction.CommunicationTest))
+                            tka.AktionType == TuerkomponentenAktionDTO.Type.RepairActorConfig))
                     .ToListAsync(cancellationToken);
 
             if (tuerkomponentenToPatch.Count < 1)

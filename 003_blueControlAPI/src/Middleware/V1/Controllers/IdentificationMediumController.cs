@@ -934,7 +934,7 @@ public sealed class IdentificationMediumController(
             : System.Globalization.CultureInfo.CurrentCulture.GetSprache();
 
         var (pdfContent, filename) = await sproto.CreateProtokollAsync(
-            ProtokollArt.Schliessmediumausgabe,
+            ProtokollArt.Ausgabeprotokoll,
             identmedium,
             person,
             null,
@@ -1038,7 +1038,7 @@ public sealed class IdentificationMediumController(
             }
         }
         else if (!handoverCertificate ||
-            identmedium.Ausgegeben == AusgabeKennzeichen.Nichtausgegeben)
+            identmedium.Ausgegeben == AusgabeKennzeichen.NichtAusgegeben)
         {
             return TypedResults.NoContent();
         }
@@ -1057,7 +1057,7 @@ public sealed class IdentificationMediumController(
             : System.Globalization.CultureInfo.CurrentCulture.GetSprache();
 
         var (pdfContent, filename) = await sproto.CreateProtokollAsync(
-            ProtokollArt.Schliessmediumrueckgabe,
+            ProtokollArt.Rueckgabeprotokoll,
             identmedium,
             person,
             null,
