@@ -439,6 +439,7 @@ namespace blueControlAPI.Helper
             Rueckgaengig = 5,
             Depot = 6,
             Entfernt = 7,
+            ZutrittDeaktiviert = 8,
         }
 
         public enum Alarmdringlichkeiten
@@ -508,6 +509,7 @@ namespace blueControlAPI.Helper
             Stunden = 1,
             Tage = 2,
             Wochentage = 3,
+            Manuell = 4,
         }
 
         /// <summary>
@@ -599,6 +601,12 @@ namespace blueControlAPI.Helper
         public enum BerechtigungsArtEinzelschliessung
         {
             KeineBerechtigung = 0,
+            Einzelberechtigung = 334,
+            GruppenschliessungBearbeiten = 335,
+            GruppenschliessungEinstecken = 336,
+            Zeitprofil = 337,
+            EinmalschliessungZp = 338,
+            EinmalschliessungZpVariabel = 339,
             BerechtigungGhs = 80,
             NegativschliessungGhs = 81,
             EmaBerechtigungGhs = 83,
@@ -671,15 +679,17 @@ namespace blueControlAPI.Helper
         }
 
         /// <summary>
-        /// There is no 0 member, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
+        /// Nichts = 0 is the unset default, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
         /// the end states.
         /// </summary>
         public enum BerechtigungsStatus
         {
+            Nichts = 0,
             Offen = 1,
             Freigegeben = 2,
             Transport = 3,
             ImAufbuchleser = 4,
+            Aufzuheben = 5,
             Fehler = 8,
             Abgeschlossen = 9,
         }
@@ -887,6 +897,10 @@ namespace blueControlAPI.Helper
             BsBxpLinuxTx28 = 224,
             BsBxpLinuxTxmp = 225,
             BsBxpLinuxTxmpYocto5 = 226,
+            GtLxe10s = 230,
+            GtLxeac = 231,
+            ME = 232,
+            S3000 = 233,
         }
 
         public enum HardwareTypKategorie
@@ -950,6 +964,9 @@ namespace blueControlAPI.Helper
             SoftwareMaintenanceAgreementExpired = 257,
             CorrectDoorComponents = 258,
             NewVersionAvailable = 259,
+            ErrorUnlicensedUpdatesBlocked = 260,
+            ErrorUnknownUpdateLicensing = 261,
+            NextLicenseToPayIsDue = 262,
         }
 
         public enum ProgrammiergeraetEreignismode
@@ -1155,6 +1172,10 @@ namespace blueControlAPI.Helper
             Default = 0,
             Offen = 1,
             WartenaufGenehmigung4Augen = 2,
+            ParameterFehlerhaftFreigegeben = 3,
+            ZeitprofileNichtEingespeichertFreigegeben = 4,
+            AutomatischFreigegeben = 5,
+            ManuellFreigegeben = 6,
             FreigegebenPgoderTm = 10,
             FreigegebenPg = 20,
             ImPg = 21,
@@ -1163,6 +1184,8 @@ namespace blueControlAPI.Helper
             OnlineFreigegeben = 30,
             OnlineInUebertragung = 31,
             OnlineUebertragungAbgeschlossen = 32,
+            WarteAufVnStatusbestaetigung = 33,
+            WarteAufNachtransaktion = 34,
             OnlineDatenKorrupt = 38,
             OnlineFehler = 39,
             FreigegebenBea = 40,
