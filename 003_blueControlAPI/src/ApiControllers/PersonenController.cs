@@ -510,7 +510,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
     [ProducesResponseType<StandardErrorDto>(StatusCodes.Status400BadRequest, MediaTypeNames.Application.Json)]
     public async Task<Results<JsonOkResult<PagedResult<PersonDTO>>, ForbidHttpResult>> PreviewMandantenFilter(
         [FromBody] FilterDTO<PersonDTO.MandantenFilterFeldId> filterDto,
-        [FromQuery] int page = 0, [FromQuery] int pageSize = 10, [FromQuery] string sortBy = nameof(IEntity.Id),
+        [FromQuery] int page = 0, [FromQuery] int pageSize = 10, [FromQuery] string sortBy = nameof(BaseDataFields.Id),
         [FromQuery] SortType sort = SortType.ASC)
     {
         // On top of the MandantenBearbeiten attribute, this preview also needs permission to
@@ -542,7 +542,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         personenarten ??= [];
         if (!ApplyListPermissions(personenarten))
         {
-            return TypedResults.Forbid<StandardErrorDto>(SerializerContext.StandardErrorDto,
+            return TypedResults.Forbid(SerializerContext.StandardErrorDto,
                 ApiEnvironment.Loc);
         }
 
@@ -567,7 +567,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         var id = await jtm.EntityDbSet.GetIdWithFilterAsync(e => e.ExternalIdentifier == query.QueriedValue,
             jtm.GetMandantFilter(), cancellationToken);
 
-        return TypedResults.Ok(query.QueriedValue.FromOptional(id), SerializerContext.UniqueCheckResultDTOString);
+        return TypedResults.Ok(UniqueCheckResultDTO.FromOptional(query.QueriedValue, id), SerializerContext.UniqueCheckResultDTOString);
     }
 
     /// <summary>
@@ -594,7 +594,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         var id = await jtm.EntityDbSet.GetIdWithFilterAsync(e => e.Personalnummer == personalnummer,
             jtm.GetMandantFilter(), cancellationToken);
 
-        return TypedResults.Ok(query.QueriedValue.FromOptional(id), SerializerContext.UniqueCheckResultDTOString);
+        return TypedResults.Ok(UniqueCheckResultDTO.FromOptional(query.QueriedValue, id), SerializerContext.UniqueCheckResultDTOString);
     }
 
     /// <summary>

@@ -576,12 +576,18 @@ namespace blueControlAPI.Helper
         {
             KeineBerechtigung = 0,
             ZuordnungAktorZuGruppenschliessung = 10,
+            BerechtigungsanforderungVonAktorAns = 20,
+            EmaBerechtigungsabfrage = 30,
+            EmaAbfrageOfflineTuerkomponenten = 31,
         }
 
         public enum BerechtigungsArtAktorZuBerechtigungsgruppenbaustein
         {
             KeineBerechtigung = 0,
             ZuordnungAktorZuGruppenbaustein = 1,
+            BerechtigungsanforderungVonAktorAns = 20,
+            EmaBerechtigungsabfrage = 30,
+            EmaAbfrageOfflineTuerkomponenten = 31,
         }
 
         /// <summary>
@@ -657,11 +663,13 @@ namespace blueControlAPI.Helper
             SollGesperrtWerden = 1,
             SperrungUnterwegs = 2,
             NichtGesperrtVerboten = 3,
+            StartupoffsetAktiv = 4,
             SperrungFehler = 9,
             Gesperrt = 10,
             SollEntsperrtWerden = 11,
             EntsperrungUnterwegs = 12,
             GesperrtVerboten = 13,
+            EntsperrungerwartetVn = 14,
             EntsperrungFehler = 19,
         }
 

@@ -89,23 +89,23 @@ internal sealed partial class PersonenMatrixCsvExport(IApiEnvironment apiEnviron
         cancellationToken.ThrowIfCancellationRequested();
 
         List<SchliessmediumGetDTO> identmedienList = (await _schliessmedienManager.GetItemsAsync(
-                schliessmedienQueryParamAll: identmedienQueryParameter,
-                schliessmediumBerechtigung: schliessmedienBerechtigung,
-                generalSchliessmediumBerechtigung: generalSchliessmedienBerechtigung
+                queryParameters: identmedienQueryParameter,
+                schliessmedienberechtigung: schliessmedienBerechtigung,
+                generalberechtigung: generalSchliessmedienBerechtigung
             )).Data;
 
         if (MatrixExportOptions.NurBerechtigteIdentmedien)
         {
             // Keeps only media with at least one authorization that is not simultaneously of type
-            // None or BerechtigungGhs, completed and unlocked; the pattern excludes only that
+            // KeineBerechtigung or BerechtigungGhs, completed and unlocked; the pattern excludes only that
             // exact combination.
             identmedienList.RemoveAll(
                 im => !berechtigungenList.Any(es => es.SchliessmediumId == im.Id && es is not
                 {
-                    Berechtigungsart: GlobalEnums.BerechtigungsArtEinzelschliessung.None
+                    Berechtigungsart: GlobalEnums.BerechtigungsArtEinzelschliessung.KeineBerechtigung
                                       or GlobalEnums.BerechtigungsArtEinzelschliessung.BerechtigungGhs,
                     Status: GlobalEnums.BerechtigungsStatus.Abgeschlossen,
-                    Sperrstatus: GlobalEnums.BerechtigungsSperrStatus.None
+                    Sperrstatus: GlobalEnums.BerechtigungsSperrStatus.NichtGesperrt
                 }));
         }
 
@@ -115,10 +115,10 @@ internal sealed partial class PersonenMatrixCsvExport(IApiEnvironment apiEnviron
             .IfWhere(MatrixExportOptions.NurBerechtigteAktoren, t => berechtigungenList.Any(es =>
                 es.AktorId == t.aktor.Id && es is not
                 {
-                    Berechtigungsart: GlobalEnums.BerechtigungsArtEinzelschliessung.None
+                    Berechtigungsart: GlobalEnums.BerechtigungsArtEinzelschliessung.KeineBerechtigung
                                       or GlobalEnums.BerechtigungsArtEinzelschliessung.BerechtigungGhs,
                     Status: GlobalEnums.BerechtigungsStatus.Abgeschlossen,
-                    Sperrstatus: GlobalEnums.BerechtigungsSperrStatus.None
+                    Sperrstatus: GlobalEnums.BerechtigungsSperrStatus.NichtGesperrt
                 }))
             .ToList();
 
@@ -208,11 +208,11 @@ internal sealed partial class PersonenMatrixCsvExport(IApiEnvironment apiEnviron
                 authorizations.FirstOrDefault(auth => auth.SchliessmediumId == identMedium.Id);
             GlobalEnums.BerechtigungsArtEinzelschliessung? berechtigungsArt = authorization?.Berechtigungsart;
             // A missing cell is an empty CSV field: no authorization for this medium, a negative
-            // one (as IsNegativeAuthorization decides), or a lock state other than None, awaiting
+            // one (as IsNegativeAuthorization decides), or a lock state other than NichtGesperrt, awaiting
             // unlock, startup offset active or unlock error.
             if (authorization is null || IsNegativeAuthorization(berechtigungsArt.Value) ||
                 authorization.Sperrstatus is
-                    not GlobalEnums.BerechtigungsSperrStatus.None
+                    not GlobalEnums.BerechtigungsSperrStatus.NichtGesperrt
                     and not GlobalEnums.BerechtigungsSperrStatus.EntsperrungerwartetVn
                     and not GlobalEnums.BerechtigungsSperrStatus.StartupoffsetAktiv
                     and not GlobalEnums.BerechtigungsSperrStatus.EntsperrungFehler) return null;

@@ -9,7 +9,7 @@ namespace blueControlAPI.Interface.DataManager;
 /// <summary>
 /// Data manager interface for persons and their sub-entities such as necessities for persons like identification media and bookings of the same.
 /// </summary>
-public interface IPersonManager : IBaseDataManager<Person, PersonDTO>, ISupportsFilterText<Person>, IMandantFilteredDataManager<Person>
+public interface IPersonManager : IBaseDataManager<Person, PersonDTO>, IExportableBaseDataManager<Person, PersonDTO, PersonDTO>, ISupportsFilterText<Person>, IMandantFilteredDataManager<Person>
 {
     /// <summary>
     /// Gets all persons per request. Paging is on database level e.g. not the entire data gets loaded and mapped.

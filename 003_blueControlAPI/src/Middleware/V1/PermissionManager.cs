@@ -309,7 +309,7 @@ namespace blueControlAPI.Middleware.V1
             // The time is taken before the worker runs. Rows with Erstellt or Geaendert at or
             // after it are counted as added or updated by this call.
             var now = _timeProvider.GetUtcNow().UtcDateTime;
-            var result = await _berechtigungenZuordnenWorker.ZuordnenAsync([], [], [], changes, [], _apiEnvironment.GetUserPrincipal(), false, true, false, revokeInBegleitung: true, allOrNothing: allOrNothing);
+            var result = await _berechtigungenZuordnenWorker.ZuordnenAsync([], [], [], changes, [], _apiEnvironment.GetUserPrincipal(), false, true, false, allOrNothing: allOrNothing);
             return ToBulkResultDto(result, _apiEnvironment.Loc, now);
         }
 
