@@ -439,6 +439,7 @@ namespace blueControlAPI.Helper
             Rueckgaengig = 5,
             Depot = 6,
             Entfernt = 7,
+            ZutrittDeaktiviert = 8,
         }
 
         public enum Alarmdringlichkeiten
@@ -606,6 +607,12 @@ namespace blueControlAPI.Helper
         public enum BerechtigungsArtEinzelschliessung
         {
             KeineBerechtigung = 0,
+            Einzelberechtigung = 334,
+            GruppenschliessungBearbeiten = 335,
+            GruppenschliessungEinstecken = 336,
+            Zeitprofil = 337,
+            EinmalschliessungZp = 338,
+            EinmalschliessungZpVariabel = 339,
             BerechtigungGhs = 80,
             NegativschliessungGhs = 81,
             EmaBerechtigungGhs = 83,
@@ -639,6 +646,12 @@ namespace blueControlAPI.Helper
             EinzelschliessungOnLineZpVariabel = 310,
             EmaBerechtigungOnLine = 330,
             NegativschliessungOnLine = 72,
+            GruppenberechtigungOnLineZpFest = 304,
+            EinzelschliessungOnLineZpFest = 311,
+            SonderschliessungOnLineZpFest = 320,
+            Sabotage = 331,
+            Ueberfall = 332,
+            ZutrittAutorisationOnlyDezentral = 333,
         }
 
         /// <summary>
@@ -684,6 +697,7 @@ namespace blueControlAPI.Helper
             Freigegeben = 2,
             Transport = 3,
             ImAufbuchleser = 4,
+            Aufzuheben = 5,
             Fehler = 8,
             Abgeschlossen = 9,
         }
@@ -891,6 +905,10 @@ namespace blueControlAPI.Helper
             BsBxpLinuxTx28 = 224,
             BsBxpLinuxTxmp = 225,
             BsBxpLinuxTxmpYocto5 = 226,
+            GtLxe10s = 230,
+            GtLxeac = 231,
+            ME = 232,
+            S3000 = 233,
         }
 
         public enum HardwareTypKategorie
@@ -954,6 +972,9 @@ namespace blueControlAPI.Helper
             SoftwareMaintenanceAgreementExpired = 257,
             CorrectDoorComponents = 258,
             NewVersionAvailable = 259,
+            ErrorUnlicensedUpdatesBlocked = 260,
+            ErrorUnknownUpdateLicensing = 261,
+            NextLicenseToPayIsDue = 262,
         }
 
         public enum ProgrammiergeraetEreignismode
@@ -1159,6 +1180,10 @@ namespace blueControlAPI.Helper
             Default = 0,
             Offen = 1,
             WartenaufGenehmigung4Augen = 2,
+            ParameterFehlerhaftFreigegeben = 3,
+            ZeitprofileNichtEingespeichertFreigegeben = 4,
+            AutomatischFreigegeben = 5,
+            ManuellFreigegeben = 6,
             FreigegebenPgoderTm = 10,
             FreigegebenPg = 20,
             ImPg = 21,
