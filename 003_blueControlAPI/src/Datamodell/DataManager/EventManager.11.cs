@@ -18,7 +18,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// <summary>
         /// Determines whether the access to a door component ("Logzugriff auf Türkomponente") and its events ("Logereignisse der Türkomponente") must be logged.
         /// </summary>
-        public static async Task<(bool logTkAccess, bool logTkAccessEvent)> DetermineIfMustBeLoggedAsync(EventIdentmediumInfo eventIdentmediumInfo, WhComm.Events.TransponderEvent transponderEvent, blueControlAPI.Datamodell.DbModell.Event dbEvent, IApiEnvironment apiEnvironment, blueControlAPI.Datamodell.DbModell.Tuerkomponente eventTuerkomponente)
+        public async Task<(bool logTkAccess, bool logTkAccessEvent)> ShouldTransponderEventBeStoredAsync(IApiEnvironment apiEnvironment, blueControlAPI.Datamodell.DbModell.Event dbEvent, WhComm.Events.TransponderEvent transponderEvent, blueControlAPI.Datamodell.DbModell.Tuerkomponente eventTuerkomponente, EventIdentmediumInfo eventIdentmediumInfo)
         {
             /* *3.(1) Logzugriff auf Türkomponente (Transponder) (firmware TK-AF) - L */
             switch (eventIdentmediumInfo.Case)

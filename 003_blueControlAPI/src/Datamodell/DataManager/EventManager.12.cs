@@ -49,7 +49,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // Every insert and update in the loop shares one transaction when one is started here.
             // If any step throws, the commit is skipped and disposing the transaction discards the
             // work.
-            var db = await this.BeginTransactionIfNeededAsync();
+            var db = await this.BeginTransactionIfNeededAsync(true);
             int storedCount = 0;
             try
             {
@@ -111,14 +111,14 @@ namespace blueControlAPI.Datamodell.DataManager
 
                     // Only open-door access events go through duplicate handling. Every other
                     // event code is always inserted as a new event.
-                    if (eventToAdd is { EventId: EventId.Access, EventCode: (int)EventCode.AccessOpenDoor })
+                    if (eventToAdd is { EventId: EventId.Access, EventCode: (int)TkAccessEventCode.Standard })
                     {
-                        // Open-door events need a known identmedium to be matched. Guest passes
-                        // and unknown media are logged and dropped instead of being stored.
+                        // Open-door events need a known identmedium to be matched. Events without
+                        // a medium id and unknown media are logged and dropped instead of being stored.
                         switch (identmediumInfo.Case)
                         {
-                            case EventIdentmediumInfo.IdentmediumCase.GuestPass:
-                            case EventIdentmediumInfo.IdentmediumCase.UnknownIdentmedium:
+                            case EventIdentmediumInfo.IdentmediumCase.None:
+                            case EventIdentmediumInfo.IdentmediumCase.Unknown:
                                 Logger.LogError(
                                     "Can't store access event for unknown identmedium with WhSchliessmediumId {accessMediumId}." + Environment.NewLine +
                                     "Event:{accessEvent}",
@@ -157,7 +157,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                             await eventTkAccessStandardManager.UpdateAsync(existingEvent.Id,
                                 existingEvent,
-                                user: ApiEnvironment.GetUserPrincipal()
+                                false, ApiEnvironment.GetUserPrincipal()
                             );
                             continue;
                         }
@@ -271,13 +271,13 @@ namespace blueControlAPI.Datamodell.DataManager
                     EnrichEventByEventIdentmediumInfo(eventToAdd, identmediumInfo);
 
                     // Code 4 is compared literally here, where the standard variant uses
-                    // EventCode.AccessOpenDoor.
+                    // TkAccessEventCode.Standard.
                     if (eventToAdd is { EventId: EventId.Access, EventCode: 4 })
                     {
                         switch (identmediumInfo.Case)
                         {
-                            case EventIdentmediumInfo.IdentmediumCase.GuestPass:
-                            case EventIdentmediumInfo.IdentmediumCase.UnknownIdentmedium:
+                            case EventIdentmediumInfo.IdentmediumCase.None:
+                            case EventIdentmediumInfo.IdentmediumCase.Unknown:
                                 Logger.LogError(
                                     "Can't store free choice of locker access event for unknown identmedium with WhSchliessmediumId {accessMediumId}." + Environment.NewLine +
                                     "Event:{accessEvent}",
@@ -310,7 +310,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                             await eventTkAccessFreeChoiceOfLockerManager.UpdateAsync(existingEvent.Id,
                                 existingEvent,
-                                user: ApiEnvironment.GetUserPrincipal()
+                                false, ApiEnvironment.GetUserPrincipal()
                             );
                             continue;
                         }

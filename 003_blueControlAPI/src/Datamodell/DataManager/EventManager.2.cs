@@ -14,7 +14,6 @@ using blueControlAPI.WhComm;
 using blueControlAPI.WhComm.Events;
 using Microsoft.AspNetCore.Components;
 using Microsoft.EntityFrameworkCore;
-using AppContext = blueControlAPI.Datamodell.DTO.AppContext;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
@@ -176,7 +175,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
 
         var dto = Mapper.Map<EventDTO>(@event);
         // The raw payload is also shown as a bit string with its groups split by spaces.
-        dto.BitPayload = @event.EventPayload.ToBitString(" ");
+        dto.BitPayload = ByteArray.ToBitString(@event.EventPayload, " ");
 
         dto.Details = detailDataManager?.GetEventDetails(@event.Id, @event.EventPayload, @event.DetailInfoPayload);
         return dto;
@@ -189,7 +188,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
         // This runs in batches of 1000 rows. Events are kept, and only the link to the person is
         // cleared.
         await DbContext.ExecuteUpdateBatchedAsync(query, 1000, ApiEnvironment.GetUser(),
-            sink: static sink => sink.SetProperty(e => e.PersonId, default(long?)));
+            setPropertyCalls: static sink => sink.SetProperty(e => e.PersonId, default(long?)));
     }
 
     public async Task DeleteZkzFromEventsAsync(long zkzId)
@@ -208,7 +207,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
         // medium, so only their controller link is cleared.
         query = EntityDbSet.Where(e => e.ZkzId == zkzId);
         await DbContext.ExecuteUpdateBatchedAsync(query, 1000, ApiEnvironment.GetUser(),
-            sink: static sink => sink.SetProperty(e => e.ZkzId, default(long?)));
+            setPropertyCalls: static sink => sink.SetProperty(e => e.ZkzId, default(long?)));
     }
 
     public async Task<long> DeleteScheduledEventDataAsync()
@@ -253,7 +252,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
             unknownTuerkomponenteComponentId,
             null,
             knownTuerkomponenteId,
-            blueControl.Interceptors.EventInterceptorMethods.ToStringPayloadOneofCase2(@event.PayloadCase),
+            blueControl.Interceptors.DataModelEnumExtensions.ToStringPayloadOneofCase2(@event.PayloadCase),
             detailPayload
         );
     }
@@ -269,7 +268,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
             null,
             unknownTuerkomponenteDoorNumber,
             knownTuerkomponenteId,
-            blueControl.Interceptors.EventInterceptorMethods.ToStringPayloadOneofCase3(@event.PayloadCase),
+            blueControl.Interceptors.DataModelEnumExtensions.ToStringPayloadOneofCase3(@event.PayloadCase),
             detailPayload
         );
     }

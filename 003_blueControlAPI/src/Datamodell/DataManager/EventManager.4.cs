@@ -38,12 +38,12 @@ public async Task<EntityProperties<AnwesenheitDTO>> GetAnwesenheitPropertiesAsyn
         AnwesenheitDTO.AnwesenheitsStatus.Abwesend => ApiEnvironment.Loc.ValueForKey(L10n.Nein),
         _ => ApiEnvironment.Loc.ValueForKey(L10n.Unknown)
     });
-    result.AddEntityProperty(AnwesenheitDTO.FeldId.LetzteBuchung, L10n.LetzteBuchung, e => e.LetzteBuchung, type: PropertyTyp.DateTime);
+    result.AddEntityProperty(AnwesenheitDTO.FeldId.LetzteBuchung, L10n.LetzteBuchung, e => e.LetzteBuchung, null, PropertyTyp.DateTime);
     result.AddEntityProperty(AnwesenheitDTO.FeldId.Vorname, L10n.Vorname, e => e.Vorname);
     result.AddEntityProperty(AnwesenheitDTO.FeldId.Nachname, L10n.Nachname, e => e.Nachname);
-    result.AddEntityProperty(AnwesenheitDTO.FeldId.Unternehmen, L10n.Unternehmen, e => e.PersonUnternehmen);
-    result.AddEntityProperty(AnwesenheitDTO.FeldId.Abteilung, L10n.Abteilung, e => e.PersonUnternehmen);
-    result.AddEntityProperty(AnwesenheitDTO.FeldId.StandortPerson, L10n.StandortPerson, e => e.PersonUnternehmen);
+    result.AddEntityProperty(AnwesenheitDTO.FeldId.PersonUnternehmen, L10n.Unternehmen, e => e.PersonUnternehmen);
+    result.AddEntityProperty(AnwesenheitDTO.FeldId.PersonAbteilung, L10n.Abteilung, e => e.PersonAbteilung);
+    result.AddEntityProperty(AnwesenheitDTO.FeldId.PersonStandort, L10n.StandortPerson, e => e.PersonStandort);
     // A null caption becomes an empty column title.
     result.AddForeignEntityProperty<IPersonReserveWm1Manager>(AnwesenheitDTO.FeldId.PersonReserveWm1, personReserveBezeichnungen[0] ?? "", e => e.PersonReserveWm1Id);
     result.AddForeignEntityProperty<IPersonReserveWm2Manager>(AnwesenheitDTO.FeldId.PersonReserveWm2, personReserveBezeichnungen[1] ?? "", e => e.PersonReserveWm2Id);
@@ -57,7 +57,7 @@ public async Task<EntityProperties<AnwesenheitDTO>> GetAnwesenheitPropertiesAsyn
     result.AddEntityProperty(AnwesenheitDTO.FeldId.PersonReserveStr5, personReserveBezeichnungen[9] ?? "", e => e.PersonReserveStr5);
     result.AddEntityProperty(AnwesenheitDTO.FeldId.Tuername, L10n.Tuername, e => e.Tuername);
     result.AddEntityProperty(AnwesenheitDTO.FeldId.Tuernummer, L10n.Tuernummer, e => e.Tuernummer);
-    result.AddEntityProperty(AnwesenheitDTO.FeldId.StandortTuer, L10n.StandortTuer, e => e.TuerStandort);
+    result.AddEntityProperty(AnwesenheitDTO.FeldId.TuerStandort, L10n.StandortTuer, e => e.TuerStandort);
     result.AddForeignEntityProperty<ITuerReserveWm1Manager>(AnwesenheitDTO.FeldId.TuerReserveWm1, tuerReserveBezeichnungen[0] ?? "", e => e.TuerReserveWm1Id);
     result.AddForeignEntityProperty<ITuerReserveWm2Manager>(AnwesenheitDTO.FeldId.TuerReserveWm2, tuerReserveBezeichnungen[1] ?? "", e => e.TuerReserveWm2Id);
     result.AddForeignEntityProperty<ITuerReserveWm3Manager>(AnwesenheitDTO.FeldId.TuerReserveWm3, tuerReserveBezeichnungen[2] ?? "", e => e.TuerReserveWm3Id);
@@ -68,51 +68,8 @@ public async Task<EntityProperties<AnwesenheitDTO>> GetAnwesenheitPropertiesAsyn
     result.AddEntityProperty(AnwesenheitDTO.FeldId.TuerReserveStr3, tuerReserveBezeichnungen[7] ?? "", e => e.TuerReserveStr3);
     result.AddEntityProperty(AnwesenheitDTO.FeldId.TuerReserveStr4, tuerReserveBezeichnungen[8] ?? "", e => e.TuerReserveStr4);
     result.AddEntityProperty(AnwesenheitDTO.FeldId.TuerReserveStr5, tuerReserveBezeichnungen[9] ?? "", e => e.TuerReserveStr5);
-    result.AddEntityProperty(AnwesenheitDTO.FeldId.LanbeNexSchliessmedium, L10n.LanbeNexSchliessmedium, e => e.SchliessmediumLanbeNex);
+    result.AddEntityProperty(AnwesenheitDTO.FeldId.SchliessmediumLanbeNex, L10n.LanbeNexSchliessmedium, e => e.SchliessmediumLanbeNex);
     return result;
-}
-
-public async Task<DateTime> GetEventCreationDateAsync(TransponderEvent mediumEvent, DateTime anzahlSchliessungenFallbackDate)
-{
-    // A nonzero Unix timestamp from the medium takes priority over every counter-based lookup.
-    if (mediumEvent.UnixTimestamp != default)
-    {
-        return mediumEvent.UnixTimestamp.NormalizeUnixTimeStamp().ToDateTime();
-    }
-
-    // A read time of 4294967295 (uint.MaxValue) is treated like zero: neither one is used as a
-    // closing counter, so the method falls through to DateTime.Now.
-    if (mediumEvent.SerializedReadTime != default && mediumEvent.SerializedReadTime != 4294967295)
-    {
-        // The stored counter is the read time minus one; for example, a read time of 1001 looks
-        // for events with AnzahlSchliessungen 1000. Convert.ToInt32 throws OverflowException for
-        // values above int.MaxValue.
-        var serialNumber = Convert.ToInt32(mediumEvent.SerializedReadTime) - 1;
-        // The database filter already requires equality, so the in-memory distance check below 256
-        // always passes for these rows. When several events share the counter, the newest
-        // timestamp wins.
-        var anzahlSchliessungenUebereinstimmung = (await DbContext.Events.Where(q => q.AnzahlSchliessungen == serialNumber && q.AnzahlSchliessungen != null)
-            .OrderByDescending(q => q.Timestamp).ToListAsync()).Where(q => Math.Abs(q.AnzahlSchliessungen!.Value - serialNumber) < 256).MaxBy(q => q.Timestamp);
-
-        if (anzahlSchliessungenUebereinstimmung != null)
-        {
-            return anzahlSchliessungenUebereinstimmung.Timestamp;
-        }
-
-        // If no event matches, the counter is compared with the low 16 bits of the stored
-        // iMajorVersionMedium value; for example, 0x00013039 keeps 0x3039, which is 12345.
-        var mainAnzahlSchliessungen = await DbContext.Anlagenkonfiguration.Where(e => e._SchluesselName == "iMajorVersionMedium").Select(e => e.Wert1Long).FirstOrDefaultAsync();
-
-        if (mainAnzahlSchliessungen != null && (((int)mainAnzahlSchliessungen.Value) & 0xffff) == serialNumber)
-        {
-            // On that match the caller's fallback date is returned rather than the current time.
-            return anzahlSchliessungenFallbackDate;
-        }
-    }
-
-    // Without a timestamp or a usable counter match, the event is dated with the local time at
-    // which it was processed.
-    return DateTime.Now;
 }
 
 /// <summary>

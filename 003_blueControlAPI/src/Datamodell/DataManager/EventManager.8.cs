@@ -15,7 +15,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
     /// booking in the window. It then filters by status and pages. The whole pipeline stays an
     /// IQueryable, so it is translated to SQL and runs when GetPagedResultAsync executes it.
     /// </summary>
-    public async Task<PagedResult<AnwesenheitDTO>> GetAnwesenheitListAsync(AnwesenheitDTO.QueryParameters parameter)
+    public async Task<PagedResult<AnwesenheitDTO>> GetAnwesenheitenAsync(AnwesenheitDTO.QueryParameters parameter)
     {
         var personManager = ApiEnvironment.ResolveService<IPersonManager>();
         // Each IsOneOfIfSet call restricts by a set only when that set is given. With no sets,

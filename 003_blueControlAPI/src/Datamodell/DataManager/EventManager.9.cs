@@ -18,16 +18,7 @@ namespace blueControlAPI.Datamodell.DataManager;
 /// </summary>
 public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventManager
 {
-    public async Task<PagedResult<AnwesenheitDTO>> GetAnwesenheitenAsync(PagingQueryParameters queryParameters, bool onlyCurrent)
-    {
-        // onlyCurrent is passed through to choose between current attendances only and all
-        // attendance records.
-        IQueryable<Event> anwesenheitQuery = this.GenerateVisitorsQuery(queryParameters.Filters, onlyCurrent);
-        // The last argument sorts by the member's first name when no SortBy is given.
-        return await PagedResult<AnwesenheitDTO>.GetPagedResultAsync(this.ApiEnvironment.Mapper, anwesenheitQuery, queryParameters.Page, queryParameters.PageSize, queryParameters.SortBy, queryParameters.Sort, static dto => dto.Mitglied.Vorname);
-    }
-
-    public async Task<PagedResult<TuerkomponenteKurzDTO>> GetFilterTuerkomponentenAsync(PagingQueryParameters queryParameters)
+    public async Task<PagedResult<TuerkomponenteKurzDTO>> GetTuerkomponentenForAnwesenheitAsync(PagingQueryParameters queryParameters)
     {
         ITuerkomponentenManager tuerkomponentenManager = this.ApiEnvironment.ResolveService<ITuerkomponentenManager>();
         // Only readers that are not marked defective, not in the depot, and are online or booking
@@ -36,7 +27,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
         return await PagedResult<TuerkomponenteKurzDTO>.GetPagedResultAsync(this.ApiEnvironment.Mapper, tuerkomponenteQuery, queryParameters.Page, queryParameters.PageSize, queryParameters.SortBy, queryParameters.Sort);
     }
 
-    public async Task<DateTime> ConvertAnzahlSchliessungenToUtcForDeveiceSync(TransponderEvent mediumEvent, DateTime anzahlSchliessungenFallbackDate)
+    public async Task<DateTime> GetEventCreationDateAsync(TransponderEvent mediumEvent, DateTime anzahlSchliessungenFallbackDate)
     {
         // Stays the current UTC time only in the None case; every other case overwrites it.
         DateTime correctTime = this._timeProvider.GetUtcNow().UtcDateTime;
@@ -96,113 +87,5 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
         }
 
         return correctTime;
-    }
-
-    public async Task<WebhookEventDto?> GetWebhookEventDtoAsync(long eventId, WebhookDTO webhook)
-    {
-        try
-        {
-            IMapper? mapper = Mandant.ReadonlyApiEnvironment.Mapper;
-            // The read-only context is disposed when this method returns, so every query that uses
-            // it must run before then.
-            await using ProjectDbContext? projectDbContext = this.ApiEnvironment.DbContext.ReadonlyCopy;
-            Event? eventResult = await projectDbContext.Events
-                .Include(evt => evt.Depot)
-                .Include(e => e.Aktion)
-                .FirstOrDefaultAsync(e => e.EventId == eventId);
-
-            if (eventResult == null)
-                return null;
-            // Filter payload based on webhook.SendPerson
-            var includeMitgliedWithPerson = webhook.SendPerson switch
-            {
-                (int)WebhookPersonType.NONE => new MitgliedOnlyMediumIdPayload { MitgliedID = eventResult.MitgliedID, MitgliedTyp = eventResult.MitgliedTyp },
-                (int)WebhookPersonType.UID => mapper.ProjectTo<MitgliedUidPayload>(projectDbContext.Mitgliederliste.Where(p => p.MitgliedTyp == eventResult.MitgliedTyp && p.MitgliedID == eventResult.MitgliedID)).FirstOrDefault(),
-                (int)WebhookPersonType.KOMPLETT => mapper.ProjectTo<MitgliedCompletePayload>(projectDbContext.Mitgliederliste.Where(p => p.MitgliedTyp == eventResult.MitgliedTyp && p.MitgliedID == eventResult.MitgliedID)).FirstOrDefault(),
-                _ => null
-            };
-
-            // Filter payload based on webhook.SendMedium
-            EventWebhookPayload payload = webhook.SendMedium switch
-            {
-                (int)WebhookMediumType.NONE => new EventMinimalPayload
-                {
-                    EventId = eventResult.EventId,
-                    UhrzeitErfassung = eventResult.UhrzeitErfassung,
-                    UhrzeitSystem = eventResult.UhrzeitSystem,
-                    UhrzeitUngueltig = eventResult.UhrzeitUngueltig,
-                    Aktion = new AktionPayload
-                    {
-                        AktionId = eventResult.Aktion.AktionID,
-                        AktionTyp = eventResult.Aktion.AktionTyp
-                    },
-                    Mitglied = includeMitgliedWithPerson
-                },
-                (int)WebhookMediumType.ID_ONLY => new EventIdOnlyMediumPayload
-                {
-                    EventId = eventResult.EventId,
-                    UhrzeitErfassung = eventResult.UhrzeitErfassung,
-                    UhrzeitSystem = eventResult.UhrzeitSystem,
-                    UhrzeitUngueltig = eventResult.UhrzeitUngueltig,
-                    MediumID = eventResult.MediumID,
-                    MediumTyp = eventResult.MediumTyp,
-                    Aktion = new AktionPayload
-                    {
-                        AktionId = eventResult.Aktion.AktionID,
-                        AktionTyp = eventResult.Aktion.AktionTyp
-
-                    },
-                    Mitglied = includeMitgliedWithPerson
-                },
-                (int)WebhookMediumType.UID => new EventUidMediumPayload
-                {
-                    EventId = eventResult.EventId,
-                    UhrzeitErfassung = eventResult.UhrzeitErfassung,
-                    UhrzeitSystem = eventResult.UhrzeitSystem,
-                    UhrzeitUngueltig = eventResult.UhrzeitUngueltig,
-                    Aktion = new AktionPayload
-                    {
-                        AktionId = eventResult.Aktion.AktionID,
-                        AktionTyp = eventResult.Aktion.AktionTyp
-                    },
-                    Mitglied = includeMitgliedWithPerson,
-                    Medium = eventResult.Medium != null? mapper.Map<MediumUidPayload>(eventResult.Medium) : null
-                },
-                (int)WebhookMediumType.KOMPLETT => new EventFullMediumPayload
-                {
-                    EventId = eventResult.EventId,
-                    UhrzeitErfassung = eventResult.UhrzeitErfassung,
-                    UhrzeitSystem = eventResult.UhrzeitSystem,
-                    UhrzeitUngueltig = eventResult.UhrzeitUngueltig,
-                    MediumID = eventResult.MediumID,
-                    MediumTyp = eventResult.MediumTyp,
-                    Aktion = new AktionPayload
-                    {
-                        AktionId = eventResult.Aktion.AktionID,
-                        AktionTyp = eventResult.Aktion.AktionTyp
-
-                    },
-                    Mitglied = includeMitgliedWithPerson,
-                    Medium = eventResult.Medium != null ? mapper.Map<MediumUidPayload>(eventResult.Medium) : null
-
-                },
-                _ => throw new InvalidOperationException("SendMedium value is unknown.")
-            };
-
-            return new WebhookEventDto
-            {
-                Payload = payload,
-                SensitiveHeaders = webhook.Headers,
-                WebhookId = webhook.Id,
-                WebhookRetries = webhook.MaxRetries,
-                Url = webhook.Url,
-                EventId = eventId
-            };
-        }
-        catch (Exception exception)
-        {
-            Log.File($"EventManager::GetWebhookEventDtoAsync: Could not send webhook with Event-Id {eventId}, {exception}");
-            return null;
-        }
     }
 }

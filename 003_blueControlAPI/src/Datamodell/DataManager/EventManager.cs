@@ -11,6 +11,7 @@ using blueControlAPI.WhComm.Bxp;
 using blueControlAPI.WhComm.Events;
 using blueControlAPI.WhComm.Transponder;
 using Google.Protobuf.WellKnownTypes;
+using blueControl.Interceptors;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +20,8 @@ using System.Threading.Tasks;
 
 namespace blueControlAPI.Datamodell.DataManager
 {
+    using Timestamp = Google.Protobuf.WellKnownTypes.Timestamp; // LinqKit declares a global namespace Timestamp that would hide the type
+
     public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventManager, IMandantFilteredDataManager<Event>
     {
         private readonly TimeProvider _timeProvider;
@@ -35,7 +38,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// The cached tenant filter holds the tenant only through a WeakReference. The cache
         /// therefore does not keep a Mandant alive, and it is tied to the tenant it was built for.
         /// </summary>
-        private (WeakReference<Mandant>, (Expression<Func<Event, bool>>, Lazy<Func<Event, bool>>))? _mandantFilterCache;
+        private (WeakReference<Mandant> MandantRef, (Expression<Func<Event, bool>>, Lazy<Func<Event, bool>>) Filter)? _mandantFilterCache;
 
         public EventManager(IApiEnvironment apiEnvironment) : base(apiEnvironment)
         {
@@ -58,7 +61,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             entityProps.AddEntityProperty(EventDTO.FeldId.Aktion, L10n.Aktion, e => e.Berechtigt, null,
                 PropertyTyp.BerechtigtOrZustand);
-            entityProps.AddEntityProperty(EventDTO.FeldId.CategoryInt, L10n.Kategorie, e =>
+            entityProps.AddEntityProperty(EventDTO.FeldId.KategorieZkz, L10n.Kategorie, e =>
             {
                 // Only these three event ids get a category label; every other event gets an empty
                 // string.
@@ -71,14 +74,14 @@ namespace blueControlAPI.Datamodell.DataManager
                 };
                 return returnValue;
             }, null);
-            entityProps.AddEntityProperty(EventDTO.FeldId.Category, L10n.Kategorie, e => ApiEnvironment.Loc.ValueForPropertyName(typeof(L10n.EventCategory), e.EventCategory.ToStringEventCategory()), null);
-            entityProps.AddEntityProperty(EventDTO.FeldId.UhrzeitErstellt, L10n.DatumUndUhrzeit,
+            entityProps.AddEntityProperty(EventDTO.FeldId.Kategorie, L10n.Kategorie, e => ApiEnvironment.Loc.ValueForPropertyName(typeof(L10n.EventCategory), e.EventCategory.ToStringEventCategory()), null);
+            entityProps.AddEntityProperty(EventDTO.FeldId.DatumUndUhrzeit, L10n.DatumUndUhrzeit,
                 e => e.UhrzeitErstellt, null, PropertyTyp.DateTime);
             entityProps.AddEntityProperty(EventDTO.FeldId.Nachname, L10n.Nachname, e => e.Person?.Nachname, null);
             entityProps.AddEntityProperty(EventDTO.FeldId.Vorname, L10n.Vorname, e => e.Person?.Vorname, null);
             entityProps.AddEntityProperty(EventDTO.FeldId.Personalnummer, L10n.Personalnummer,
                 e => e.Person?.Personalnummer, null);
-            entityProps.AddEntityProperty(EventDTO.FeldId.SchliessmediumLanbenex, L10n.LanbeNexSchliessmedium,
+            entityProps.AddEntityProperty(EventDTO.FeldId.LanbeNexSchliessmedium, L10n.LanbeNexSchliessmedium,
                 e => e.SchliessmediumLanbeNex ?? null, null);
             entityProps.AddForeignEntityProperty<IAbteilungenManager>(EventDTO.FeldId.Abteilung, L10n.Abteilung,
                 e => e.Person?.AbteilungId, null);
@@ -86,16 +89,16 @@ namespace blueControlAPI.Datamodell.DataManager
                 e => e.Person?.StandortId, null);
             entityProps.AddEntityProperty(EventDTO.FeldId.Tuername, L10n.Tuername, e => e.Tuer?.Tuername, null);
             entityProps.AddEntityProperty(EventDTO.FeldId.Tuernummer, L10n.Tuernummer, e => e.Tuer?.Tuernummer, null);
-            entityProps.AddEntityProperty(EventDTO.FeldId.TuerkomponenteLanbenex, L10n.LanbeNexTuerkomponente,
+            entityProps.AddEntityProperty(EventDTO.FeldId.LanbeNexTuerkomponente, L10n.LanbeNexTuerkomponente,
                 e => e.TuerkomponenteLanbeNex ?? null, null);
-            entityProps.AddEntityProperty(EventDTO.FeldId.TuerkomponenteProduktname, L10n.Tuerkomponetenbezeichnung,
+            entityProps.AddEntityProperty(EventDTO.FeldId.Tuerkomponetenbezeichnung, L10n.Tuerkomponetenbezeichnung,
                 e => e.TuerkomponenteProduktname, null);
             entityProps.AddForeignEntityProperty<ITuergruppenManager>(EventDTO.FeldId.Tuergruppe, L10n.Tuergruppe,
                 e => e.Tuer?.TuergruppeId, null);
             entityProps.AddForeignEntityProperty<IStandorteManager>(EventDTO.FeldId.Standort, L10n.Standort, e => e.Tuer?.StandortId, null);
             entityProps.AddEntityProperty(EventDTO.FeldId.DetailInformation, L10n.DetailInformation, e => e.Details?.Text, null);
             entityProps.AddEntityProperty(EventDTO.FeldId.Zusatzinformation, L10n.Zusatzinformation, e => e.Details?.AdditionalText, null);
-            entityProps.AddEntityProperty(EventDTO.FeldId.BitPayload, L10n.Expert, e => e.BitPayload, null);
+            entityProps.AddEntityProperty(EventDTO.FeldId.Expert, L10n.Expert, e => e.BitPayload, null);
 
             return Task.FromResult<EntityProperties<EventDTO>>(entityProps);
         }
@@ -135,8 +138,8 @@ namespace blueControlAPI.Datamodell.DataManager
         {
             // Standard events are stored first, then free-choice-of-locker events. The result is
             // the sum of both counts.
-            return await StoreStandardAccessEventsAsync(doorEvents.AccessStandardEventList, lanbeNex) +
-                   await StoreFreeChoiceOfLockerAccessEventsAsync(doorEvents.AccessFreeChoiceOfLockerEventList, lanbeNex);
+            return await StoreTkAccessStandardEventsAsync(doorEvents.AccessStandardEventList, lanbeNex) +
+                   await StoreTkAccessFreeChoiceOfLockerEventsAsync(doorEvents.AccessFreeChoiceOfLockerEventList, lanbeNex);
         }
 
         public async Task CreateEventsRequestedTuerkomponentenAktionAsync(TkAccessEvent doorEvents, uint lanbeNex)

@@ -34,10 +34,10 @@ public interface IEventManager : IBaseDataManager<Event, EventDTO>, IExportableB
     public Task<bool> StoreTransponderVnEventAsync(WhComm.Transponder.ReadVnEventsResponse.Types.Event vnEvent);
 
     /// <summary>
-    /// Returns two flags: whether the call came from CIFS and whether the event is a replay.
-    /// Callers use these to decide whether to store the event.
+    /// Returns two flags: whether the access to the door component is logged (the event is stored)
+    /// and whether its event details are logged. Callers use these to decide what to store.
     /// </summary>
-    public Task<(bool calledFromCifs, bool isReplayed)> ShouldTransponderEventBeStoredAsync(IApiEnvironment apiEnvironment, Event dbEvent, TransponderEvent transponderEvent, Tuerkomponente eventTuerkomponente, EventIdentmediumInfo eventIdentmediumInfo);
+    public Task<(bool logTkAccess, bool logTkAccessEvent)> ShouldTransponderEventBeStoredAsync(IApiEnvironment apiEnvironment, Event dbEvent, TransponderEvent transponderEvent, Tuerkomponente eventTuerkomponente, EventIdentmediumInfo eventIdentmediumInfo);
 
     /// <summary>
     /// There are two overloads, one for tap events and one for zkz events. Unknown medium or
