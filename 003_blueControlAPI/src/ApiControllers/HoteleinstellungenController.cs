@@ -118,7 +118,7 @@ namespace blueControlAPI.ApiControllers
                     systemeinstellungen.GastPersonendatenDeleteIntervalltyp = hotelEinstellungen.Datenschutz.GastPersonendatenDeleteIntervalltyp;
                     systemeinstellungen.GastPersonendatenDeleteValue = hotelEinstellungen.Datenschutz.GastPersonendatenDeleteValue;
 
-                    await jtf.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, updateFileData: false, principal, propagateExceptionOnly: false);
+                    await jtf.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, principal);
                 }
 
                 if (transaction != null)

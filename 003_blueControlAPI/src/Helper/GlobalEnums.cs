@@ -508,6 +508,7 @@ namespace blueControlAPI.Helper
             Stunden = 1,
             Tage = 2,
             Wochentage = 3,
+            Datumszeitraum = 4,
         }
 
         /// <summary>
@@ -662,11 +663,16 @@ namespace blueControlAPI.Helper
             SollGesperrtWerden = 1,
             SperrungUnterwegs = 2,
             NichtGesperrtVerboten = 3,
+            Aktiviert = 4,
+            SperrungAngefordert = 5,
+            SperrungAngefordertDuringGhsProcessing = 6,
             SperrungFehler = 9,
             Gesperrt = 10,
             SollEntsperrtWerden = 11,
             EntsperrungUnterwegs = 12,
             GesperrtVerboten = 13,
+            GesperrtDuringGhsProcessing = 14,
+            DeaktiviertDuringGhsProcessing = 15,
             EntsperrungFehler = 19,
         }
 
@@ -906,6 +912,7 @@ namespace blueControlAPI.Helper
             IpV6Dhcp = 4,
             IpV4Static = 5,
             IpV6Static = 6,
+            Dns = 7,
         }
 
         /// <summary>

@@ -370,7 +370,7 @@ namespace blueControlAPI.Worker
                 // A null constant means the default value of the property type.
                 if (feldMitKonstanteAnonymisierenAttribute.Konstante is null)
                 {
-                    updateSettersSink.SetProperty<TProperty>(propertyLambda, default);
+                    updateSettersSink.SetProperty<TProperty>(propertyLambda, default(TProperty));
                     return;
                 }
                 // The attribute stores the constant as object, so it is converted to the property
@@ -380,7 +380,7 @@ namespace blueControlAPI.Worker
                 updateSettersSink.SetProperty<TProperty>(propertyLambda,konstante );
                 return;
             }
-            updateSettersSink.SetProperty<TProperty>(propertyLambda, default);
+            updateSettersSink.SetProperty<TProperty>(propertyLambda, default(TProperty));
         }
 
         /// <summary>

@@ -163,7 +163,7 @@ namespace blueControlAPI.Worker
             // Any firmware result other than Ok stops the run before anything is changed. All
             // requested media are then reported as not converted, and the progress is still closed
             // so clients do not wait.
-            if (result.Preconditions.Firmwareupdate != CheckFirmwareupdatePrecondition.Ok)
+            if (result.Preconditions.Firmwareupdate != CheckIdentmedienConvertToVnPreconditionsDTO.OfflineTuerkomponentenFirmwareupdate.NotNecessary)
             {
                 result.IdentmedienNotConvertedForOtherReasonsCount = result.IdentmedienConversionRequestedCount;
                 await FinishProgressAndSendAsync(progress);
@@ -219,8 +219,8 @@ namespace blueControlAPI.Worker
                     // This flag is only set in memory here. It is written together with all other
                     // media in UpdateRangeAsync after the loop.
                     identmedium.InVnKonvertiert = true;
-                    await systemprotokoll.WriteProtokollAsync(SystemEreignisGruppe.Identmedium, SystemEreignis.HatÜberDieVirtuelleNetzwerkAdresseEineBerechtigungEmpfangen, identmedium.LanbeNex.ToString(), principal);
-                    await aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.InVnKonvertiert, identmedium.Id, principal: principal);
+                    await systemprotokoll.WriteProtokollAsync(SystemEreignisGruppe.Schliessmedien, SystemEreignis.SchliessmediumConvertToVn, identmedium.LanbeNex.ToString(), principal);
+                    await aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.ConvertedToVn, identmedium.Id, principal: principal);
 
                     ++result.IdentmedienConvertedCount;
                 }
@@ -354,7 +354,7 @@ namespace blueControlAPI.Worker
                     einzelschliessungenBackups.Add(einzelschliessungBackup);
                 }
                 // Alternativ prüfen, ob die betroffene Berechtigung "alt" aktiv ist (noch nicht aktualisiert wurde).
-                else if ((einzelschliessung.Status == BerechtigungsStatus.FreigegebenFürTransport || einzelschliessung.Status == BerechtigungsStatus.FreigegebenOhneTransport)
+                else if (einzelschliessung.Status == BerechtigungsStatus.Freigegeben
                     && (einzelschliessung.StatusAlt == BerechtigungsStatus.Transport || einzelschliessung.StatusAlt == BerechtigungsStatus.Abgeschlossen)
                 )
                 {
@@ -421,8 +421,8 @@ namespace blueControlAPI.Worker
             identmedium.Freigabezeit = identmediumDto.Freigabezeit ?? 0;
             identmedium.GueltigVon = identmediumDto.GueltigVon;
             identmedium.GueltigBis = identmediumDto.GueltigBis;
-            // A missing Zeitereignisse value likewise becomes 0.
-            identmedium.Zeitereignisse = identmediumDto.Zeitereignisse ?? 0;
+            // A missing Zeitereignisse value likewise becomes false.
+            identmedium.Zeitereignisse = identmediumDto.Zeitereignisse ?? false;
             identmedium.Zeitprofilreferenz1Id = identmediumDto.Zeitprofilreferenz1Id;
             identmedium.Zeitprofilreferenz2Id = identmediumDto.Zeitprofilreferenz2Id;
             identmedium.Zeitprofilreferenz3Id = identmediumDto.Zeitprofilreferenz3Id;

@@ -1,7 +1,6 @@
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.LizenzDTO;
-using blueControlAPI.Datamodell.DTO.SchliessmediumaktionDTO;
 using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
@@ -52,9 +51,9 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         {
             throw new SchliessmediumDirectLockingNotAllowed();
         }
-        // A medium that is viral locked, or in a higher lock status, may be locked again, so only
-        // lower lock states count as already locked.
-        if (identmedium is not null && identmedium.Gesperrt && (int)identmedium.Sperrstatus < (int)BerechtigungsSperrStatus.ViralGesperrt)
+        // A medium that is viral locked (ViralGesperrt set) may be locked again, so only the
+        // other locks count as already locked.
+        if (identmedium is not null && identmedium.Gesperrt && identmedium.ViralGesperrt == null)
         {
             throw new SchliessmediumIsAlreadyLocked();
         }
@@ -70,7 +69,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
             identmedium.AId = _identmedienManager.GetNextSchliessmediumAId(identmedium);
         }
         await UpdateIdentmediumSkippingTransactionCreationAsync(identmedium, principal);
-        await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.LockMedium, identmedium.Id, principal: principal);
+        await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.Locked, identmedium.Id, principal: principal);
         await _identmedienManager.SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, identmedium.Aufbuchung, berechtigungen.Select(b => b.AktorId).ToHashSet());
         if (transaction is not null)
         {
@@ -105,7 +104,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
             identmedium.AId = _identmedienManager.GetNextSchliessmediumAId(identmedium);
         }
         await UpdateIdentmediumSkippingTransactionCreationAsync(identmedium, principal);
-        await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.UnlockMedium, identmedium.Id, principal: principal);
+        await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.Unlocked, identmedium.Id, principal: principal);
         await _identmedienManager.SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, identmedium.Aufbuchung, berechtigungen.Select(b => b.AktorId).ToHashSet());
         if (transaction is not null)
         {
@@ -137,7 +136,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         await SendProgressAsync(progressStep, onProgressStep);
         // pg-comm
         var (schliessmedium, akkuzustandData) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(benutzer, principal.UserSessionId,
-            readAktiv: false, isViral: true, (uint)identmedium.LanbeNex);
+            false, true, (uint)identmedium.LanbeNex);
 
         // The medium read from the device must be the same physical medium as the one being
         // unlocked, otherwise reprogramming would hit the wrong key.
@@ -146,7 +145,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
             throw new PgComSchliessmediumWrongId();
         }
         // das Medium kommt neu und bekommt eine neue whSchliessmediumId und Zk
-        int whSchliessmediumId = await _identmedienManager.ClaimNextFremdidentmediumWhSchliessmediumIdAsync(principal, suppressErrorOnExhaustedRange: false);
+        int whSchliessmediumId = await _identmedienManager.ClaimNextFremdidentmediumWhSchliessmediumIdAsync(principal, true);
         int oldWhSchliessmediumId = identmedium.WHSchliessmediumId;
         string oldZusatzkennung = identmedium.Zusatzkennung;
         // The previous id is kept in the history list because the pending viral block command is
@@ -212,7 +211,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         // The written medium is saved again afterwards because the write may change fields such as
         // AId on the entity.
         AktivschluesselAkkuzustand? akkuzustand = await _commSchliessmedienWorker.WriteSchliessmediumAsync(benutzer, principal.UserSessionId, identmedium,
-            vorgemerktgesperrt: true, initialisieren: false, updateKompOnline: false);
+            false);
         await UpdateIdentmediumSkippingTransactionCreationAsync(identmedium, principal);
         if (identmedium.Bauform == SchliessmediumDTO.Bauformen.AktiverSchluessel)
         {
@@ -235,9 +234,9 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
                 befehl.CommandStatus != VnBefehlStatus.Erfolgreich)
             {
                 befehl.CommandStatus = VnBefehlStatus.Erfolgreich;
-                await _vnBefehleGlobalManager.UpdateAsync(befehl.Id, befehl, principal: principal, withLogging: true);
+                await _vnBefehleGlobalManager.UpdateAsync(befehl.Id, befehl, true, principal);
             }
-            await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.UnlockMedium, identmedium.Id, principal: principal);
+            await _aktionenManager.LogAktionAsync(SchliessmediumAktionDTO.Type.Unlocked, identmedium.Id, principal: principal);
             // The send passes false for the Aufbuchung flag regardless of the medium's own
             // setting.
             await _identmedienManager.SendIdentmediumToRelevantOnlineTuerkomponentenAsync(identmedium, false, berechtigungen.Select(b => b.AktorId).ToHashSet());
@@ -303,7 +302,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         // An empty list skips the update call entirely.
         if (permissions.Count > 0)
         {
-            await _berechtigungenManager.UpdateRangeAsync(permissions, principal: principal, withLogging: false);
+            await _berechtigungenManager.UpdateRangeAsync(permissions, false, principal);
         }
     }
 
@@ -329,7 +328,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
             transaktion.Zeitpunktabschluss = _timeProvider.GetUtcNow().UtcDateTime;
         }
         // The system user is recorded as the changer, not the calling principal.
-        await transaktionenManager.UpdateRangeAsync(aenderungenTransaktionen, principal: ikp.GetSystemUserPrincipal(), withLogging: true);
+        await transaktionenManager.UpdateRangeAsync(aenderungenTransaktionen, true, ikp.GetSystemUserPrincipal());
     }
 
     private async Task AufbuchintervallErneuern(Schliessmedium identmedium)
@@ -357,7 +356,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         _identmedienManager.SkipCreateTransactionsForModificationsInAfterUpdate = true;
         try
         {
-            await _identmedienManager.UpdateAsync(identmedium.Id, identmedium, principal: principal, withLogging: false);
+            await _identmedienManager.UpdateAsync(identmedium.Id, identmedium, false, principal);
         }
         finally
         {

@@ -56,16 +56,16 @@ namespace blueControlAPI.Worker.ProgrammiergeraeteController
 
 			if (anlagenBxp != null)
 			{
-				await programmiergeraeteManager.UpdateAsync(anlagenBxp!.Id, bxp, validateUsingOutput: false, principal);
+				await programmiergeraeteManager.UpdateAsync(anlagenBxp!.Id, bxp, false, principal);
 			}
 			else
 			{
-				await programmiergeraeteManager.AddAsync(bxp, principal, validateUsingOutput: false);
+				await programmiergeraeteManager.AddAsync(bxp, principal);
 			}
 
 			// Replaces all ethernet and wifi configurations of the device with the lists from the
 			// DTO.
-			await netzwerkKonfigurationManager.ReplaceBxpKonfigsOfBxpIdAsync(bxp.Id, bxpDto.EthernetKonfigurationen, bxpDto.WifiKonfigurationen, ApiEnvironment.GetUserPrincipal(), validateUsingOutput: false);
+			await netzwerkKonfigurationManager.ReplaceBxpKonfigsOfBxpIdAsync(bxp.Id, bxpDto.EthernetKonfigurationen, bxpDto.WifiKonfigurationen, ApiEnvironment.GetUserPrincipal());
 
 			var result = ApiEnvironment.Mapper.Map<ProgrammiergeraetDTO>(bxp);
 
@@ -81,13 +81,13 @@ namespace blueControlAPI.Worker.ProgrammiergeraeteController
 			// Read before the call because bxpDto is replaced by the returned result.
 			var aktivesInterface = bxpDto.GeraeteSystemdaten.Interface;
 			bxpDto = await ModifyProgrammiergeraetOnAnlageAsync(ProgrammiergeraeteManager, _netzwerkKonfigurationManager, principal, bxpDto);
-			// Defaults to USB access for a USB interface; otherwise it stays Nicht unless the IP
+			// Defaults to USB access for a USB interface; otherwise it stays NoConfig unless the IP
 			// branch below finds a match.
 			ProgrammiergeraetKonfigZugriff konfigZugriff = aktivesInterface == ProgrammiergeraetDTO.GeraeteSystemdatenInterface.Usb ?
-															ProgrammiergeraetKonfigZugriff.SystemsteckerUsb :
-															ProgrammiergeraetKonfigZugriff.Nicht;
+															ProgrammiergeraetKonfigZugriff.Usb :
+															ProgrammiergeraetKonfigZugriff.NoConfig;
 
-			if (aktivesInterface is ProgrammiergeraetDTO.GeraeteSystemdatenInterface.WiFi or ProgrammiergeraetDTO.GeraeteSystemdatenInterface.Ethernet)
+			if (aktivesInterface is ProgrammiergeraetDTO.GeraeteSystemdatenInterface.Wifi or ProgrammiergeraetDTO.GeraeteSystemdatenInterface.Ethernet)
 			{
 				var bxpConnectionViaIp = _identifyResponse.ActiveConnection.ViaIp;
 				var netzwerkKonfig = await ProgrammiergeraeteManager.GetDefaultConfigForGeraeteSystemdatenInterfaceAsync(bxpDto.Id, aktivesInterface);
@@ -95,10 +95,10 @@ namespace blueControlAPI.Worker.ProgrammiergeraeteController
 
 				// For static or DNS addressing, the host the device actually answered on is stored
 				// as its FQDN. The lists are then reloaded so the returned DTO shows the change.
-				if (ipKonfig == IpKonfiguration.Static || ipKonfig == IpKonfiguration.Dns)
+				if (ipKonfig is IpKonfiguration.IpV4Static or IpKonfiguration.IpV6Static or IpKonfiguration.Dns)
 				{
 					netzwerkKonfig.Fqdn = bxpConnectionViaIp.Host;
-					await _netzwerkKonfigurationManager.UpdateAsync(netzwerkKonfig.Id, netzwerkKonfig, validateUsingOutput: false, principal);
+					await _netzwerkKonfigurationManager.UpdateAsync(netzwerkKonfig.Id, netzwerkKonfig, false, principal);
 
 					bxpDto.WifiKonfigurationen = await _netzwerkKonfigurationManager.GetWifiKonfigDtosForBxpIdAsync(bxpDto.Id);
 					bxpDto.EthernetKonfigurationen = await _netzwerkKonfigurationManager.GetEthernetKonfigDtosForBxpIdAsync(bxpDto.Id);
@@ -112,14 +112,14 @@ namespace blueControlAPI.Worker.ProgrammiergeraeteController
 			}
 
 			var user = ApiEnvironment.GetUser();
-			// A user who already has a device and an access type other than Nicht keeps that
+			// A user who already has a device and an access type other than NoConfig keeps that
 			// assignment, and the new device stays unassigned.
-			if (user.ProgrammiergeraetKonfig != ProgrammiergeraetKonfigZugriff.Nicht && user.ProgrammiergeraetId != null)
+			if (user.ProgrammiergeraetKonfig != ProgrammiergeraetKonfigZugriff.NoConfig && user.ProgrammiergeraetId != null)
 			{
 				return bxpDto;
 			}
 
-			await _benutzerManager.AssignProgrammiergeraetAndZugriffKonfigAsync(user, bxpDto.Id, konfigZugriff, validateUsingOutput: false);
+			await _benutzerManager.AssignProgrammiergeraetAndZugriffKonfigAsync(user, bxpDto.Id, konfigZugriff);
 			bxpDto.AssignedBenutzerIdList = [.. new List<long>(1) { user.Id }];
 			return bxpDto;
 		}

@@ -62,7 +62,7 @@ namespace blueControlAPI.Worker.Systemstatus
                         new NetworkConnection(kommunikationsgeraet.IpOrHost, (uint)kommunikationsgeraet.Port),
                         kommunikationsgeraet.GeaendertBenutzerId ?? kommunikationsgeraet.ErstelltBenutzerId,
                         kommunikationsgeraet.Geaendert ?? kommunikationsgeraet.Erstellt,
-                        letzterKontakt: null)).ToListAsync();
+                        LetzterKontakt: null)).ToListAsync();
             if (compServerConnections.Count < 1)
             {
                 return [];
