@@ -439,6 +439,7 @@ namespace blueControlAPI.Helper
             Rueckgaengig = 5,
             Depot = 6,
             Entfernt = 7,
+            ZutrittDeaktiviert = 8,
         }
 
         public enum Alarmdringlichkeiten
@@ -508,7 +509,8 @@ namespace blueControlAPI.Helper
             Stunden = 1,
             Tage = 2,
             Wochentage = 3,
-            Datumszeitraum = 4,
+            Manuell = 4,
+            Datumszeitraum = 5,
         }
 
         /// <summary>
@@ -639,6 +641,12 @@ namespace blueControlAPI.Helper
             EinzelschliessungOnLineZpVariabel = 310,
             EmaBerechtigungOnLine = 330,
             NegativschliessungOnLine = 72,
+            GruppenberechtigungOnLineZpFest = 304,
+            EinzelschliessungOnLineZpFest = 311,
+            SonderschliessungOnLineZpFest = 320,
+            Sabotage = 331,
+            Ueberfall = 332,
+            ZutrittAutorisationOnlyDezentral = 333,
         }
 
         /// <summary>
@@ -677,11 +685,12 @@ namespace blueControlAPI.Helper
         }
 
         /// <summary>
-        /// There is no 0 member, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
+        /// Nichts = 0 is the unset default, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
         /// the end states.
         /// </summary>
         public enum BerechtigungsStatus
         {
+            Nichts = 0,
             Offen = 1,
             Freigegeben = 2,
             Transport = 3,
@@ -894,6 +903,10 @@ namespace blueControlAPI.Helper
             BsBxpLinuxTx28 = 224,
             BsBxpLinuxTxmp = 225,
             BsBxpLinuxTxmpYocto5 = 226,
+            GtLxe10s = 230,
+            GtLxeac = 231,
+            ME = 232,
+            S3000 = 233,
         }
 
         public enum HardwareTypKategorie
@@ -958,6 +971,9 @@ namespace blueControlAPI.Helper
             SoftwareMaintenanceAgreementExpired = 257,
             CorrectDoorComponents = 258,
             NewVersionAvailable = 259,
+            ErrorUnlicensedUpdatesBlocked = 260,
+            ErrorUnknownUpdateLicensing = 261,
+            NextLicenseToPayIsDue = 262,
         }
 
         public enum ProgrammiergeraetEreignismode
@@ -1163,6 +1179,10 @@ namespace blueControlAPI.Helper
             Default = 0,
             Offen = 1,
             WartenaufGenehmigung4Augen = 2,
+            ParameterFehlerhaftFreigegeben = 3,
+            ZeitprofileNichtEingespeichertFreigegeben = 4,
+            AutomatischFreigegeben = 5,
+            ManuellFreigegeben = 6,
             FreigegebenPgoderTm = 10,
             FreigegebenPg = 20,
             ImPg = 21,
@@ -1171,6 +1191,8 @@ namespace blueControlAPI.Helper
             OnlineFreigegeben = 30,
             OnlineInUebertragung = 31,
             OnlineUebertragungAbgeschlossen = 32,
+            WarteAufVnStatusbestaetigung = 33,
+            WarteAufNachtransaktion = 34,
             OnlineDatenKorrupt = 38,
             OnlineFehler = 39,
             FreigegebenBea = 40,
