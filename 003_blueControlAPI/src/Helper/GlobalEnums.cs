@@ -510,6 +510,7 @@ namespace blueControlAPI.Helper
             Tage = 2,
             Wochentage = 3,
             Manuell = 4,
+            Datumszeitraum = 5,
         }
 
         /// <summary>
@@ -676,13 +677,18 @@ namespace blueControlAPI.Helper
             SollGesperrtWerden = 1,
             SperrungUnterwegs = 2,
             NichtGesperrtVerboten = 3,
-            StartupoffsetAktiv = 4,
+            Aktiviert = 4,
+            SperrungAngefordert = 5,
+            SperrungAngefordertDuringGhsProcessing = 6,
+            StartupoffsetAktiv = 7,
             SperrungFehler = 9,
             Gesperrt = 10,
             SollEntsperrtWerden = 11,
             EntsperrungUnterwegs = 12,
             GesperrtVerboten = 13,
-            EntsperrungerwartetVn = 14,
+            GesperrtDuringGhsProcessing = 14,
+            DeaktiviertDuringGhsProcessing = 15,
+            EntsperrungerwartetVn = 16,
             EntsperrungFehler = 19,
         }
 
@@ -927,6 +933,7 @@ namespace blueControlAPI.Helper
             IpV6Dhcp = 4,
             IpV4Static = 5,
             IpV6Static = 6,
+            Dns = 7,
         }
 
         /// <summary>
