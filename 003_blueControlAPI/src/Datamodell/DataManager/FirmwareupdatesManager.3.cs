@@ -76,10 +76,10 @@ public partial class FirmwareupdatesManager : BaseDataManager<Firmwareupdate, Fi
         else
         {
             // With a control or motor unit attached, the uploaded update may target either device;
-            // tuerkomponenteDifference tells which one, and the other device is given the latest
+            // isUpdateForSteuereinheit tells which one, and the other device is given the latest
             // matching update found for its own hardware and firmware version, or null if there is
             // none.
-            bool tuerkomponenteUpdate = CheckUpdateApplicable(tuerkomponenteInfo, steuereinheitInfo, firmwareupdate).tuerkomponenteDifference;
+            bool tuerkomponenteUpdate = CheckUpdateApplicable(tuerkomponenteInfo, steuereinheitInfo, firmwareupdate).isUpdateForSteuereinheit;
 
             Firmwareupdate? steuereinheitFirmwareupdate;
 
@@ -143,8 +143,7 @@ public partial class FirmwareupdatesManager : BaseDataManager<Firmwareupdate, Fi
                         ByteString.CopyFrom(steuereinheitFirmwareupdate.Updatedaten),
                         async (progress) => 
                         {
-                            await OnFirmwareUpdateProgressAsync(progress, firmwareupdateProgressMessagePrefix, updatesApplied, updateCount, aktionenManager, timeProvider, tuerkomponente, onUpdateProgress, previousStep);
-                            previousStep = progress.Data.Step;
+                            previousStep = await StartVerifytUpdateProgressResAsync(onUpdateProgress, steuereinheitInfo, progress, firmwareupdateProgressMessagePrefix, updatesApplied, updateCount, tuerkomponenteInfo, tuerkomponente, aktionenManager, timeProvider, previousStep);
                         }
                         );
                 }
@@ -157,15 +156,14 @@ public partial class FirmwareupdatesManager : BaseDataManager<Firmwareupdate, Fi
                         ByteString.CopyFrom(steuereinheitFirmwareupdate.Updatedaten),
                         async (progress) =>
                         {
-                            await OnFirmwareUpdateProgressAsync(progress, firmwareupdateProgressMessagePrefix, updatesApplied, updateCount, aktionenManager, timeProvider, tuerkomponente, onUpdateProgress, previousStep);
-                            previousStep = progress.Data.Step;
+                            previousStep = await StartVerifytUpdateProgressResAsync(onUpdateProgress, steuereinheitInfo, progress, firmwareupdateProgressMessagePrefix, updatesApplied, updateCount, tuerkomponenteInfo, tuerkomponente, aktionenManager, timeProvider, previousStep);
                         });
                 }
 
                 // The control or motor unit is updated before the door component, and its stored
                 // version is written right after its own transfer, so a failure during the door
                 // component update does not lose it.
-                await UpdateTuerkomponenteFirmwareversionSteuereinheitAsync(tuerkomponente, steuereinheitFirmwareupdate);
+                await UpdateTuerkomponenteFirmwareverionSteueinheitAsync(tuerkomponente, steuereinheitFirmwareupdate);
 
                 ++updatesApplied;
             }
@@ -196,12 +194,11 @@ public partial class FirmwareupdatesManager : BaseDataManager<Firmwareupdate, Fi
                 ByteString.CopyFrom(tuerkomponenteFirmwareupdate.Updatedaten),
                 async (progress) =>
                 {
-                    await OnFirmwareUpdateProgressAsync(progress, firmwareupdateProgressMessagePrefix, updatesApplied, updateCount, aktionenManager, timeProvider, tuerkomponente, onUpdateProgress, previousStep);
-                    previousStep = progress.Data.Step;
+                    previousStep = await StartUpdateProgressResAsync(onUpdateProgress, steuereinheitInfo, progress, firmwareupdateProgressMessagePrefix, updatesApplied, updateCount, tuerkomponenteInfo, tuerkomponente, aktionenManager, timeProvider, previousStep);
                 });
 
 
-            await UpdateTuerkomponenteFirmwareversionAsync(tuerkomponente, tuerkomponenteFirmwareupdate);
+            await UpdateTuerkomponenteFirmwareAsync(tuerkomponente, tuerkomponenteFirmwareupdate);
 
             ++updatesApplied;
         }

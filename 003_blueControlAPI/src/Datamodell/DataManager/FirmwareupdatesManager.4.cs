@@ -39,10 +39,10 @@ public partial class FirmwareupdatesManager :
         // Only Hardware-type compatibility entries for Programmieradapter or
         // ProgrammieradapterLayoutV3 are accepted. Every other type, or no entry at all, throws
         // before any connection is opened.
-        if (!hwTyp.HasValue || hwTyp.Value.firmwareupdateKompatibilitaetenTyp != (int)FirmwareupdateKompatibilitaeten.Typen.Hardware ||
-            (HardwareProgrammiergeraetTyp)hwTyp.Value.hardwareTyp is not HardwareProgrammiergeraetTyp.Programmieradapter and not HardwareProgrammiergeraetTyp.ProgrammieradapterLayoutV3)
+        if (!hwTyp.HasValue || hwTyp.Value.hwVersionSystemId != 0 ||
+            (HardwareProgrammiergeraetTyp)hwTyp.Value.hwVersionTypId is not HardwareProgrammiergeraetTyp.Programmieradapter and not HardwareProgrammiergeraetTyp.ProgrammieradapterLayoutV3)
         {
-            throw new FwUpdateForDifferentHardwareVersion($"HW-Typ: {(HardwareTyp?)hwTyp?.hardwareTyp}");
+            throw new FwUpdateForDifferentHardwareVersion($"HW-Typ: {(HardwareTyp?)hwTyp?.hwVersionTypId}");
         }
 
         ProgadaptConnection progadaptConnection;
@@ -115,16 +115,16 @@ public partial class FirmwareupdatesManager :
         var hwTyp = GetHardwareTyp(firmwareupdate.FirmwareupdateKompatibilitaeten);
         // Accepts any hardware type that is a defined HardwareIdentmediumTyp. The exact hardware
         // version of the key is checked later, once the key has been read.
-        if (!hwTyp.HasValue || hwTyp.Value.firmwareupdateKompatibilitaetenTyp != (int)FirmwareupdateKompatibilitaeten.Typen.Hardware ||
-            !Enum.IsDefined((HardwareIdentmediumTyp)hwTyp.Value.hardwareTyp))
+        if (!hwTyp.HasValue || hwTyp.Value.hwVersionSystemId != 0 ||
+            !Enum.IsDefined((HardwareIdentmediumTyp)hwTyp.Value.hwVersionTypId))
         {
-            throw new FwUpdateForDifferentHardwareVersion($"HW-Typ: {(HardwareTyp?)hwTyp?.hardwareTyp}");
+            throw new FwUpdateForDifferentHardwareVersion($"HW-Typ: {(HardwareTyp?)hwTyp?.hwVersionTypId}");
         }
 
         var user = ApiEnvironment.GetUser()!;
         IBlueControlPrincipal principal = ApiEnvironment.GetUserPrincipal();
 
-        var (connectedIdentmedium, akkuzustand) = await _commIdentmedienWorker.ReadSchliessmediumAsync(user, principal.UserSessionId, withAktivschluesselAkkuzustand: true);
+        var (connectedIdentmedium, akkuzustand) = await _commIdentmedienWorker.ReadSchliessmediumAsync(user, principal.UserSessionId, false, false, 0u);
         // Only active keys that report both a hardware version and a firmware version can be
         // updated. Any other medium throws before anything is logged.
         if (connectedIdentmedium.Bauform != SchliessmediumDTO.Bauformen.AktiverSchluessel ||

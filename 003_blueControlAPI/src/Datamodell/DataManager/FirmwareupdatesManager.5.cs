@@ -1,4 +1,5 @@
 using blueControl;
+using blueControl.Interceptors;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
@@ -56,15 +57,15 @@ namespace blueControlAPI.Datamodell.DataManager
                     return preferredFirmwareupdateId;
                 }
             }
-            var result = await FindLatestFirmwareupdateAsync(tuerkomponenteFirmwareupdates);
+            var result = await GetLatestFirmwareIdAndVersionAsync(tuerkomponenteFirmwareupdates);
             // Null when no update fits the given versions.
-            return result?.Id;
+            return result?.FirmwareupdateId;
         }
 
         public async Task<(long Id, VersionTriplet Version)?> FindLatestFirmwareupdateInfoAsync(VersionTriplet hardwareVersion, VersionTriplet firmwareVersion)
         {
             var tuerkomponenteFirmwareupdates = FwUpdatesFor(hardwareVersion, firmwareVersion);
-            var result = await FindLatestFirmwareupdateAsync(tuerkomponenteFirmwareupdates);
+            var result = await GetLatestFirmwareIdAndVersionAsync(tuerkomponenteFirmwareupdates);
             return result;
         }
         #endregion

@@ -190,7 +190,7 @@ public partial class FirmwareupdatesManager : BaseDataManager<Firmwareupdate, Fi
 
         // Saved per file, so updates imported before a later file fails stay in the database even
         // if the bundle import stops partway.
-        await AddAsync(firmwareupdate, principal, saveChanges: true);
+        await AddAsync(firmwareupdate, principal);
 
         return firmwareupdate;
     }
