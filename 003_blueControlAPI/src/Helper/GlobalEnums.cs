@@ -439,6 +439,7 @@ namespace blueControlAPI.Helper
             Rueckgaengig = 5,
             Depot = 6,
             Entfernt = 7,
+            ZutrittDeaktiviert = 8,
         }
 
         public enum Alarmdringlichkeiten
@@ -508,6 +509,8 @@ namespace blueControlAPI.Helper
             Stunden = 1,
             Tage = 2,
             Wochentage = 3,
+            Manuell = 4,
+            Datumszeitraum = 5,
         }
 
         /// <summary>
@@ -575,12 +578,18 @@ namespace blueControlAPI.Helper
         {
             KeineBerechtigung = 0,
             ZuordnungAktorZuGruppenschliessung = 10,
+            BerechtigungsanforderungVonAktorAns = 20,
+            EmaBerechtigungsabfrage = 30,
+            EmaAbfrageOfflineTuerkomponenten = 31,
         }
 
         public enum BerechtigungsArtAktorZuBerechtigungsgruppenbaustein
         {
             KeineBerechtigung = 0,
             ZuordnungAktorZuGruppenbaustein = 1,
+            BerechtigungsanforderungVonAktorAns = 20,
+            EmaBerechtigungsabfrage = 30,
+            EmaAbfrageOfflineTuerkomponenten = 31,
         }
 
         /// <summary>
@@ -599,6 +608,12 @@ namespace blueControlAPI.Helper
         public enum BerechtigungsArtEinzelschliessung
         {
             KeineBerechtigung = 0,
+            Einzelberechtigung = 334,
+            GruppenschliessungBearbeiten = 335,
+            GruppenschliessungEinstecken = 336,
+            Zeitprofil = 337,
+            EinmalschliessungZp = 338,
+            EinmalschliessungZpVariabel = 339,
             BerechtigungGhs = 80,
             NegativschliessungGhs = 81,
             EmaBerechtigungGhs = 83,
@@ -632,6 +647,12 @@ namespace blueControlAPI.Helper
             EinzelschliessungOnLineZpVariabel = 310,
             EmaBerechtigungOnLine = 330,
             NegativschliessungOnLine = 72,
+            GruppenberechtigungOnLineZpFest = 304,
+            EinzelschliessungOnLineZpFest = 311,
+            SonderschliessungOnLineZpFest = 320,
+            Sabotage = 331,
+            Ueberfall = 332,
+            ZutrittAutorisationOnlyDezentral = 333,
         }
 
         /// <summary>
@@ -656,24 +677,33 @@ namespace blueControlAPI.Helper
             SollGesperrtWerden = 1,
             SperrungUnterwegs = 2,
             NichtGesperrtVerboten = 3,
+            Aktiviert = 4,
+            SperrungAngefordert = 5,
+            SperrungAngefordertDuringGhsProcessing = 6,
+            StartupoffsetAktiv = 7,
             SperrungFehler = 9,
             Gesperrt = 10,
             SollEntsperrtWerden = 11,
             EntsperrungUnterwegs = 12,
             GesperrtVerboten = 13,
+            GesperrtDuringGhsProcessing = 14,
+            DeaktiviertDuringGhsProcessing = 15,
+            EntsperrungerwartetVn = 16,
             EntsperrungFehler = 19,
         }
 
         /// <summary>
-        /// There is no 0 member, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
+        /// Nichts = 0 is the unset default, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
         /// the end states.
         /// </summary>
         public enum BerechtigungsStatus
         {
+            Nichts = 0,
             Offen = 1,
             Freigegeben = 2,
             Transport = 3,
             ImAufbuchleser = 4,
+            Aufzuheben = 5,
             Fehler = 8,
             Abgeschlossen = 9,
         }
@@ -903,6 +933,7 @@ namespace blueControlAPI.Helper
             IpV6Dhcp = 4,
             IpV4Static = 5,
             IpV6Static = 6,
+            Dns = 7,
         }
 
         /// <summary>
@@ -1156,6 +1187,10 @@ namespace blueControlAPI.Helper
             Default = 0,
             Offen = 1,
             WartenaufGenehmigung4Augen = 2,
+            ParameterFehlerhaftFreigegeben = 3,
+            ZeitprofileNichtEingespeichertFreigegeben = 4,
+            AutomatischFreigegeben = 5,
+            ManuellFreigegeben = 6,
             FreigegebenPgoderTm = 10,
             FreigegebenPg = 20,
             ImPg = 21,
@@ -1164,6 +1199,8 @@ namespace blueControlAPI.Helper
             OnlineFreigegeben = 30,
             OnlineInUebertragung = 31,
             OnlineUebertragungAbgeschlossen = 32,
+            WarteAufVnStatusbestaetigung = 33,
+            WarteAufNachtransaktion = 34,
             OnlineDatenKorrupt = 38,
             OnlineFehler = 39,
             FreigegebenBea = 40,
