@@ -79,7 +79,7 @@ public static class BerechtigungStatusHelper {
     /// </summary>
     public static bool HasRelevantZeitprofilDataChanged(BerechtigungsArtEinzelschliessung? berechtigungsart, BerechtigungsArtEinzelschliessung? berechtigungsartAlt, long? zeitprofilBerechtId, long? zeitprofilBerechtIdAlt, DateTime? gueltigVon, DateTime? gueltigVonAlt, DateTime? gueltigBis, DateTime? gueltigBisAlt, DateTime now) {
         //Ohne zeitprofilberechtigung nicht relevant 
-        if ((berechtigungsart != berechtigungsartAlt) || berechtigungsart is not (BerechtigungsArtEinzelschliessung.Zeitprofil or BerechtigungsArtEinzelschliessung.EinmalschliessungZp or BerechtigungsArtEinzelschliessung.EinmalschliessungZpVariabel or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineZp or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineZpVariabel or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZp or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel)) {
+        if ((berechtigungsart != berechtigungsartAlt) || berechtigungsart is not (BerechtigungsArtEinzelschliessung.Zeitprofil or BerechtigungsArtEinzelschliessung.EinmalschliessungZp or BerechtigungsArtEinzelschliessung.EinmalschliessungZpVariabel or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineZpFest or BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineZpVariabel or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpFest or BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel)) {
             return false;
         }
         // A different profile or end date always needs resending.
