@@ -57,6 +57,7 @@ public sealed class PersonManagerListTests : IAsyncLifetime
         var services = new ServiceCollection();
         services.AddSingleton(TimeProvider.System);
         services.AddSingleton<ILoggerFactory>(NullLoggerFactory.Instance);
+        services.AddSingleton(typeof(ILogger<>), typeof(NullLogger<>));
         services.AddScoped<ISystemeinstellungenManager, SystemeinstellungenManager>();
         services.AddScoped<IApiEnvironment>(sp => _apiEnvironment);
         _services = services.BuildServiceProvider();
