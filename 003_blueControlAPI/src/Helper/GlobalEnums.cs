@@ -510,6 +510,7 @@ namespace blueControlAPI.Helper
             Tage = 2,
             Wochentage = 3,
             Manuell = 4,
+            Datumszeitraum = 5,
         }
 
         /// <summary>
@@ -577,12 +578,18 @@ namespace blueControlAPI.Helper
         {
             KeineBerechtigung = 0,
             ZuordnungAktorZuGruppenschliessung = 10,
+            BerechtigungsanforderungVonAktorAns = 20,
+            EmaBerechtigungsabfrage = 30,
+            EmaAbfrageOfflineTuerkomponenten = 31,
         }
 
         public enum BerechtigungsArtAktorZuBerechtigungsgruppenbaustein
         {
             KeineBerechtigung = 0,
             ZuordnungAktorZuGruppenbaustein = 1,
+            BerechtigungsanforderungVonAktorAns = 20,
+            EmaBerechtigungsabfrage = 30,
+            EmaAbfrageOfflineTuerkomponenten = 31,
         }
 
         /// <summary>
@@ -670,11 +677,18 @@ namespace blueControlAPI.Helper
             SollGesperrtWerden = 1,
             SperrungUnterwegs = 2,
             NichtGesperrtVerboten = 3,
+            Aktiviert = 4,
+            SperrungAngefordert = 5,
+            SperrungAngefordertDuringGhsProcessing = 6,
+            StartupoffsetAktiv = 7,
             SperrungFehler = 9,
             Gesperrt = 10,
             SollEntsperrtWerden = 11,
             EntsperrungUnterwegs = 12,
             GesperrtVerboten = 13,
+            GesperrtDuringGhsProcessing = 14,
+            DeaktiviertDuringGhsProcessing = 15,
+            EntsperrungerwartetVn = 16,
             EntsperrungFehler = 19,
         }
 
@@ -919,6 +933,7 @@ namespace blueControlAPI.Helper
             IpV6Dhcp = 4,
             IpV4Static = 5,
             IpV6Static = 6,
+            Dns = 7,
         }
 
         /// <summary>
