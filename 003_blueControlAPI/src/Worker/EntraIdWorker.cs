@@ -126,7 +126,7 @@ namespace blueControlAPI.Worker
                         // The display name combines the app name and the property name. The last
                         // argument marks the attribute as single-valued only when IsMultiValued is
                         // explicitly false.
-                        var attributeDTO = new EntraIdAttributeDTO(StringHelper.ConcatWithSeparator(": ", extensionProperty.AppDisplayName, extensionProperty.Name) ?? string.Empty, extensionProperty.Name, extensionProperty.DataType, extensionProperty.IsMultiValued == false);
+                        var attributeDTO = new EntraIdAttributeDTO(blueControlAPI.Helper.StringHelper.ConcatWithSeparator(": ", extensionProperty.AppDisplayName, extensionProperty.Name) ?? string.Empty, extensionProperty.Name, extensionProperty.DataType, extensionProperty.IsMultiValued == false);
                         if (isUser)
                         {
                             userAttributes.Add(attributeDTO);
@@ -258,7 +258,7 @@ namespace blueControlAPI.Worker
             }
             else
             {
-                await _systemprotokollWriter.WriteProtokollAsync(SystemEreignisGruppe.EntraId, SystemEreignis.EntraIdImportGestartet, user: _apiEnvironment.GetUserPrincipal());
+                await _systemprotokollWriter.WriteProtokollAsync(SystemEreignisGruppe.EntraId, SystemEreignis.EntraIdImportGestartet, "", _apiEnvironment.GetUserPrincipal());
 
                 try
                 {
@@ -544,7 +544,7 @@ namespace blueControlAPI.Worker
                     throw;
                 }
 
-                await _systemprotokollWriter.WriteProtokollAsync(SystemEreignisGruppe.EntraId, SystemEreignis.EntraIdImportErfolgreich, user: _apiEnvironment.GetUserPrincipal());
+                await _systemprotokollWriter.WriteProtokollAsync(SystemEreignisGruppe.EntraId, SystemEreignis.EntraIdImportErfolgreich, "", _apiEnvironment.GetUserPrincipal());
             }
         }
 
@@ -1010,7 +1010,7 @@ namespace blueControlAPI.Worker
             // The assignment call is skipped entirely when there is nothing to grant or revoke.
             if (freischaltungen.Count > 0)
             {
-                var zuordnungsbefehle = await _berechtigungenZuordnenWorker.ZuordnenAsync([], [], [], freischaltungen, [], _apiEnvironment.GetSystemUserPrincipal(), false, true, false, freieReihenfolge: true, false);
+                var zuordnungsbefehle = await _berechtigungenZuordnenWorker.ZuordnenAsync([], [], [], freischaltungen, [], _apiEnvironment.GetSystemUserPrincipal(), false, true, false, writeProtokoll: true, false);
 
                 foreach (var zuordnungsbefehl in zuordnungsbefehle)
                 {

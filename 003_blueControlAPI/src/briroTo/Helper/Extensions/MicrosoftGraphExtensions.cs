@@ -106,7 +106,7 @@ namespace blueControlAPI.Helper.Extensions
         /// Converts a untyped value to its raw value
         /// </summary>
         /// <param name="value">value to convert</param>
-        public static async Task<string> ToStringAsync(object value, bool asId)
+        public static async Task<string> ToStringAsync(this object value, bool asId = true)
         {
             // Numbers use the invariant culture and dates the round-trip "O" format, so the text
             // does not depend on the server culture.
@@ -202,11 +202,11 @@ namespace blueControlAPI.Helper.Extensions
         
         public static Func<User, object?> GetUserGetter(string name) => GetGetter<User>(name);
         
-        public static Func<User, object?> GetUserGetterByPath(string path) => GetGetterByPath<User>(path);
+        public static Func<User, object?> GetUserGetterByPath(this string path) => GetGetterByPath<User>(path);
         
         public static Func<Group, object?> GetGroupGetter(string name) => GetGetter<Group>(name);
         
-        public static Func<Group, object?> GetGroupGetterByPath(string path) => GetGetterByPath<Group>(path);
+        public static Func<Group, object?> GetGroupGetterByPath(this string path) => GetGetterByPath<Group>(path);
 
         /// <summary>
         /// A name that matches no property (case-insensitive) is read from AdditionalData, so an
