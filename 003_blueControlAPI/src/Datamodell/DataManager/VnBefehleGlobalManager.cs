@@ -112,7 +112,7 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
     public async Task<PagedResult<VnBefehlGlobalResponseDTO>> GetResponseItemsAsync(long id,
         VnBefehlGlobalResponseDTO.ListQueryParameters queryParameters)
     {
-        var command = await ApiEnvironment.DbContext.VnBefehlGlobals.FirstOrDefaultAsync(vb => vb.Id == id);
+        var command = await ApiEnvironment.DbContext.VnBefehleGlobal.FirstOrDefaultAsync(vb => vb.Id == id);
         // For Next commands, responses are sorted by execution status weight in descending order
         // by default. Any sorting the caller sets is left unchanged.
         if ((DoorComponentType)command.Command!.Cmd is DoorComponentType.Next)

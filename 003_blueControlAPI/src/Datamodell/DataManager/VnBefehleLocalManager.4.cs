@@ -87,7 +87,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
             return;
         }
 
-        var vnCommandsForTransaction = await DbContext.VnBefehlLocaleBefehle
+        var vnCommandsForTransaction = await DbContext.VnBefehleLocal
                                                       .Where(vb => ids.Contains(vb.Id))
                                                       .ToListAsync();
         // Only assignments not yet booked up (AufbuchungMitAid null) qualify. If several match,
@@ -141,7 +141,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
     {
         // A command is skipped once any of its transactions already has a booked-up time at or
         // before bookUpTime. A command with no transactions passes All() and is kept.
-        var vnCommandsNotBookedUp = await DbContext.VnBefehlLocaleBefehle
+        var vnCommandsNotBookedUp = await DbContext.VnBefehleLocal
                                                    .Where(vb => ids.Contains(vb.Id)
                                                              && vb.Transaktionen.All(t => t.WhComm.BookUpTime == null || t.WhComm.BookUpTime > bookUpTime))
                                                    .ToListAsync();

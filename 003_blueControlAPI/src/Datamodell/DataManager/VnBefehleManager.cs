@@ -63,7 +63,7 @@ internal sealed class VnBefehleManager : IVnBefehleManager
         if (akzeptierteBefehlsTypLokal)
         {
             result = await GetItemsAsync(queryParameters);
-            var befehlsIds = result.Items.Where(vb => vb.Typ == VnBefehlDTO.BefehlsTyp.Local).Select(vb => vb.Id).ToList();
+            var befehlsIds = result.Data.Where(vb => vb.Typ == VnBefehlDTO.BefehlsTyp.Local).Select(vb => vb.Id).ToList();
             // The same id list is passed as both of the first two arguments; no other ids are
             // passed, since only local commands have status rows here.
             aenderungStatusDtos = await _aenderungenStatusWorker.GetAenderungenDTOsAsync(befehlsIds, befehlsIds, [], []);
@@ -79,14 +79,14 @@ internal sealed class VnBefehleManager : IVnBefehleManager
 
         // The items are mapped concurrently, and Task.WhenAll keeps their original order, so the
         // page order stays the same. The estimated total comes from the inner result.
-        var combinedResultDTO = new PagedResult<VnBefehlMitAenderungStatusDTO>(await Task.WhenAll(result.Items.Select(async dto =>
+        var combinedResultDTO = new PagedResult<VnBefehlMitAenderungStatusDTO>(await Task.WhenAll(result.Data.Select(async dto =>
         {
             var transaktion = _mapper.Map<VnBefehlMitAenderungStatusDTO>(dto);
             // Global and viral commands never get worker status rows and always fall through to
             // the synthesized single entry.
             await PopulateAenderungStatusAsync(transaktion.AenderungsStatus, dto.Typ == VnBefehlDTO.BefehlsTyp.Local ? aenderungStatusDtos.Where(asd => asd.VnBefehlLocalId == dto.Id) : [], dto);
             return transaktion;
-        })), queryParameters, result.GeschaetzteBefehleAnzahl);
+        })), queryParameters, result.Paging.TotalRecordCount);
 
         return combinedResultDTO;
     }
@@ -213,7 +213,7 @@ internal sealed class VnBefehleManager : IVnBefehleManager
     {
         var itemsLocal = GetItemsLocal(queryParameters);
         var itemsGlobal = GetItemsGlobal(queryParameters);
-        IQueryable<VnBefehlDTO>? items = new[] { itemsLocal, itemsGlobal }.ConcatAll();
+        IQueryable<VnBefehlDTO>? items = IQueryableMethods.ConcatAll(itemsLocal, itemsGlobal);
         if (items is null)
         {
             return new PagedResult<VnBefehlDTO>([], queryParameters, 0);
