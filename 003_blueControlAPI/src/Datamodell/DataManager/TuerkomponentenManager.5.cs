@@ -99,32 +99,12 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
         return true;
     }
     
-    public async Task<Dictionary<int, BdeExistingTuerkomponenteInfo>> GetTuerkomponentenInfosFromBdeImportAsync(long bdeAuftragsnummer)
-    {
-        var bdeManager = ApiEnvironment.ResolveService<IBdeDateiManager>();
-        var bdeMandants = await bdeManager.GetRestrictedMandanten();
+    /// <summary>
+    /// The components stored for the given BDE order, keyed by component id.
+    /// </summary>
+    public Task<Dictionary<int, BdeExistingTuerkomponenteInfo>> GetTuerkomponentenInfosFromBdeImportAsync(long bdeAuftragsnummer)
+        => LoadActiveNormalTuerkomponentenByBauform(bdeAuftragsnummer);
 
-        // The mandant restriction of the import is still applied, so only components of the
-        // import's permitted mandants with a set mandant are returned.
-        var query = Queryable
-                    .Where(Query(true)
-                           .IgnoreQueryFilters() // hier soll auch die Tuerkomponente gefunden werden, auf die der aktuelle Benutzer keine Berechtigung hat
-                           .Where(t => t.EndptsAuftragsnummer == bdeAuftragsnummer), t => t.MandantId != null && bdeMandants.Contains(t.MandantId.Value));
-
-        var item = await query.Select(t => new BdeExistingTuerkomponenteInfo
-        {
-            Bauform = t.Bauform,
-            KomponentenId = t.KomponentenId,
-            KdfAssistAusbaumasse = t.KdfAssistAusbaumasse,
-            StandardversionEnKdf = t.StandardversionEnKdf,
-            Typ = t.TkTyp,
-            Variante = t.TkVariante,
-            ExterneSicherungSchloss = t.ExterneSicherungSchloss
-        }).ToListAsync();
-
-        // ToDictionary throws if two matching components share a component id.
-        return item.ToDictionary(t => t.KomponentenId);
-    }
 
     /// <summary>
     ///     liest eine Tuerkomponente am PG ein
@@ -154,7 +134,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
 
         var tuerkomponenteDto = Mapper.Map<TuerkomponenteDTO>(tk);
         //Falllunterscheidung nach Bauform
-        if (tuerkomponenteDto.Bauform.HasValue == false || !Enum.IsDefined(tuerkomponenteDto.Bauform.Value) || tuerkomponenteDto.Bauform == TuerkomponenteDTO.Bauformen.Undefined)
+        if (tuerkomponenteDto.Bauform.HasValue == false || !Enum.IsDefined(tuerkomponenteDto.Bauform.Value) || tuerkomponenteDto.Bauform == TuerkomponenteDTO.Bauformen.Undefiniert)
         {
             throw new TuerkomponenteWrongBauform();
         }
@@ -182,8 +162,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
                                                          bool mitInit,
                                                          bool mitDatenLesen)
     {
-        // Synchronising is initialising with the fourth flag always false.
-        await TuerkomponenteInitialisierenAsync(id, mitParameter, mitMitarbeiterdaten, false, mitInit, mitDatenLesen);
+        await SynchronisiereAsync(id, mitInit, mitMitarbeiterdaten, mitParameter, mitDatenLesen);
     }
 
     public async Task TuerkomponenteDefektMarkierenAsync(long id, bool keepPermissionsForOfflineTuerkomponente, IBlueControlPrincipal principal, bool withTransaction = true)
@@ -219,7 +198,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
                 copy.Aktiv = false;
             }
 
-            await UpdateAsync(id, copy, withTransaction: false, principal: principal, throwIfNotChanged: false);
+            await UpdateAsync(id, copy, withTransaction: false, principal: principal, specialFlag: false);
 
             // Online readers always keep their permissions. Other components lose them if they are
             // online components or if the caller does not ask to keep them.
@@ -417,9 +396,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
             item.AktorenList[0].Bezeichnung = tuer.Tuername;
         }
 
-        // Throws if nothing changed, so assigning a component to its current door again is
-        // reported as an error.
-        var result = await UpdateAndDetectChangesAsync(tuerkomponenteId, item, withTransaction: false, principal: principal, throwIfNotChanged: true);
+        var result = await UpdateAndDetectChangesAsync(tuerkomponenteId, item, specialFlag: false, withTransaction: false, principal: principal);
 
         return result;
     }
@@ -490,7 +467,7 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
                 var kopiereVonTuerkomponente = await GetByIdAsync(copyPermissionsFromTuerkomponenteId.Value) ?? throw new ObjectNotFound();
 
                 // Kopieren der Rechte           
-                await TuerkomponenteRechteKopierenAsync(kopiereVonTuerkomponente, tuerkomponente, new List<uint>(), updateMode: false);
+                await TuerkomponenteRechteKopierenAsync(kopiereVonTuerkomponente, tuerkomponente, new List<uint>(), transparentSchreiben: false);
             }
 
             // Programming runs inside the transaction, so a failure rolls back the creation or
@@ -503,12 +480,12 @@ public partial class TuerkomponentenManager : BaseDataManager<Tuerkomponente, Tu
                 // The defect flag is only cleared after programming has succeeded, and the
                 // reactivation is written to the closing history.
                 tuerkomponente.Defekt = false;
-                await UpdateAsync(tuerkomponente.Id, tuerkomponente, withTransaction: false, principal: principal, throwIfNotChanged: false);
+                await UpdateAsync(tuerkomponente.Id, tuerkomponente, withTransaction: false, principal: principal, specialFlag: false);
                 await AddSchliessungenHistorieAsync(TuerkomponentenSchliessungenHistorieDTO.EventTypen.ReactivateTuerkomponente, tuerkomponente, _timeProvider.GetUtcNow().UtcDateTime, principal);
             }
             else
             {
-                await UpdateAsync(tuerkomponente.Id, tuerkomponente, withTransaction: false, principal: principal, throwIfNotChanged: false);
+                await UpdateAsync(tuerkomponente.Id, tuerkomponente, withTransaction: false, principal: principal, specialFlag: false);
                 // bde daten verwerfen
                 await bdeDateiManager.SetProtokollVerworfen(tuerkomponente.KomponentenId, false);
             }
