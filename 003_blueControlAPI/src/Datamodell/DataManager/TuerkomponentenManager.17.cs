@@ -27,25 +27,25 @@ namespace blueControlAPI.Datamodell.DataManager
     {
         #region Datenbank Operationen
 
-        public override async ValueTask BeforeUpdateAsync(Tuerkomponente entityToDb, Tuerkomponente oldEntityDb, IBlueControlPrincipal principal)
+        protected override async Task AfterUpdateAsync(Tuerkomponente entityToDb, Tuerkomponente oldEntityDb, IBlueControlPrincipal principal)
         {
             var transWorker = new TransaktionenWorker(ApiEnvironment);
 
             if (entityToDb.Defekt == true)
             {
                 // Wenn Tk defekt gemeldet wird, muss es als Worker-Aufruf erfolgen...
-                await transWorker.TransaktionenAbschliessenAsync(entityToDb, onlyOfThisDevice: true);
+                await transWorker.TransaktionenAbschliessenAsync(entityToDb);
 
                 // ggf zu VNs gehörige lokale Befehle ausblenden
                 var vnLocalManager = ApiEnvironment.ResolveService<IVnBefehleLocalManager>();
-                // Commands that are already expired, executed or acknowledged are final and are
+                // Commands that are already expired, successful or failed are final and are
                 // left untouched. Every other status is set to expired for the defective
                 // component.
                 var qrr = await vnLocalManager.EntityQueryBase
                     .Where(vb => vb.TuerkomponenteId == entityToDb.Id
                         && vb.CommandStatus != VnBefehlStatus.Abgelaufen
-                        && vb.CommandStatus != VnBefehlStatus.Ausgeführt
-                        && vb.CommandStatus != VnBefehlStatus.Quittiert)
+                        && vb.CommandStatus != VnBefehlStatus.Erfolgreich
+                        && vb.CommandStatus != VnBefehlStatus.Fehler)
                     .ToListAsync();
                 if (qrr.Count > 0)
                 {
@@ -55,7 +55,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     }
 
                     // Runs only when something was found, which avoids an empty update and save.
-                    await vnLocalManager.UpdateRangeAsync(qrr, principal: principal, saveChanges: true);
+                    await vnLocalManager.UpdateRangeAsync(qrr, false, principal, false);
                 }
             }
 
@@ -103,7 +103,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 // The transactions are released before being stored, so they are saved in their
                 // released state.
                 TransaktionenWorker.TransaktionFreigeben(transaktionen);
-                await transMgr.AddRangeAsync(transaktionen, principal: principal, saveChanges: true);
+                await transMgr.AddRangeAsync(transaktionen, principal, false);
 
                 // Berechtigungen entsprechend den Einzelschließungen anlegen
                 var berMgr = ApiEnvironment.ResolveService<IBerechtigungenManager>();
@@ -136,7 +136,9 @@ namespace blueControlAPI.Datamodell.DataManager
                     // The actuator list is loaded only when the entity does not already carry one.
                     // The ids are taken as a set so duplicates are dropped.
                     entityToDb.AktorenList ??= await ApiEnvironment.ResolveService<IAktorenManager>().GetDtoByTuerkomponenteIdAsync(entityToDb.Id);
-                    await AddGeneralberechtigungenToTapAsync(smMgr, transWorker, entityToDb, entityToDb.AktorenList.Select(a => a.Id).ToHashSet(), principal);
+                    var generals = await smMgr.EntityQueryBase.Where(s => s.General).ToListAsync();
+                    await ApiEnvironment.ResolveService<IBerechtigungenGeneralIdentmediumWorker>()
+                        .ErzeugeGeneralBerechtigungenForAktorenAsync(generals, entityToDb.AktorenList.Select(a => a.Id).ToHashSet());
                 }
                 else
                 {
@@ -145,7 +147,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     var alle = await berMgr.EinzelschliessungQueryBase.Where(b => b.Aktor!.TuerkomponenteId == entityToDb.Id).ToListAsync();
                     // Turning access off removes every single-lock permission on this component's
                     // actuators, not only those coming from general media.
-                    await berMgr.DeleteRangeAsync(alle, principal: principal, aktionstyp: AktionsTyp.ZutrittDeaktiviert, saveChanges: true);
+                    await berMgr.DeleteRangeAsync(alle, principal: principal, aktionstyp: AktionsTyp.ZutrittDeaktiviert, withTransaction: false);
                 }
             }
 
@@ -170,7 +172,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         {
                             // The id filter is the old controller id, so the rebuild targets the
                             // controller the component was attached to before this update.
-                            await transWorker.ErzeugeZeitprofileTransaktionenAsync(IdFilter.None, IdFilter.Single(zkzId), saveChanges: true, createProfilvergabeForKomponente: false);
+                            await transWorker.ErzeugeZeitprofileTransaktionenAsync(IdFilter.None, IdFilter.Single(zkzId));
                         }
                     }
 
@@ -187,7 +189,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     await DbContext.EnsureReferenceLoadedAsync(entityToDb, tk => tk.Zeitprofildauerfreigabe);
                     if (entityToDb.Zeitprofildauerfreigabe?.Zeitprofiltyp == ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch)
                     {
-                        await transWorker.ErzeugeDauerfreigabeZeitprofilTransaktionenAsync([entityToDb.Id], saveChanges: false);
+                        await transWorker.ErzeugeDauerfreigabeZeitprofilTransaktionenAsync([entityToDb.Id]);
                     }
                 }
             }
@@ -242,9 +244,9 @@ namespace blueControlAPI.Datamodell.DataManager
                 // synchronisation.
                 if (entityToDb.ZkzId == null && entityToDb.Bauform != TuerkomponenteDTO.Bauformen.Onlineleser
                     && !(entityToDb.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser
-                        && entityToDb.InitialsynchronisierungStatus == Initialsynchronisierungsstatus.NichtSynchronisiert))
+                        && entityToDb.InitialsynchronisierungStatus == TuerkomponenteDTO.InitialsynchronisierungsStatus.Scheduled))
                 {
-                    await transWorker.ErzeugeFeiertagAllgemeinSondertagTransaktionenAsync(IdFilter.Single(entityToDb.Id), IdFilter.None, "", saveChanges: false);
+                    await transWorker.ErzeugeFeiertagAllgemeinSondertagTransaktionenAsync(IdFilter.Single(entityToDb.Id), IdFilter.None, "");
                 }
 
                 if (entityToDb.MitFreierSchrankwahl == true)
@@ -279,36 +281,6 @@ namespace blueControlAPI.Datamodell.DataManager
                 await transWorker.ErzeugePinTerminalUpdateTransaktionenAsync(entityToDb);
             }
 
-            if (entityToDb != null && entityToDb.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser && entityToDb.Aktiv == true && entityToDb.Defekt != true && entityToDb.Depot != true && entityToDb.OnlineKomponente == true)
-            {
-                // A booking reader bound to a door and a communication device but not yet
-                // initially synchronised gets its terminal control rules written. Every other
-                // active, non-defective, non-depot online booking reader gets operating-mode
-                // change releases instead.
-                if (entityToDb.TuerId != null && entityToDb.KommunikationsgeraetId != null && entityToDb.InitialsynchronisierungStatus == Initialsynchronisierungsstatus.NichtSynchronisiert)
-                {
-                    var tuerkomponenteId = entityToDb.Id;
-                    // Deferred until the changes are saved, so the call runs against the persisted
-                    // component state and not inside this unsaved update. Only the id and
-                    // principal are captured, not the tracked entity.
-                    DbContext.EnqueueAfterChangesPersistedAction(async () =>
-                    {
-                        await ApiEnvironment.ResolveService<ITransaktionenManager>().WriteTerminalControlRuleSettingsAsync(tuerkomponenteId, principal);
-                    });
-                }
-                else
-                {
-                    var tuerkomponenteId = entityToDb.Id;
-                    // The previous operating mode is copied into a local before queuing, so the
-                    // deferred action still sees the pre-update value after the update is saved.
-                    var previousBetriebsart = oldEntityDb.Betriebsart;
-                    DbContext.EnqueueAfterChangesPersistedAction(async () =>
-                    {
-                        await ApiEnvironment.ResolveService<ITransaktionenManager>().ErzeugeBetriebsartWechselFreigaben(tuerkomponenteId, principal, previousBetriebsart);
-                    });
-                }
-            }
-
             // ggf ausstehende Daten an Aufbuchleser übermitteln, wenn dieser aktiv wird...
             if (oldEntityDb.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser && !IsAktiverAufbuchleserMitKommunikationsgeraet(oldEntityDb) && IsAktiverAufbuchleserMitKommunikationsgeraet(entityToDb) && oldEntityDb.LetzterKontakt != null)
             {
@@ -338,10 +310,10 @@ namespace blueControlAPI.Datamodell.DataManager
                     // Transaktion/Berechtigungen für Medien des VN wenn die Mediennummer noch nicht übermittelt wurde
                     var notTransmitted = vns.Item1.Split(im => im.AIdBuchungen >= im.AId);
                     // Transaktion/Berechtigungen für Medien des VN wenn die Mediennummer bereits übermittelt wurde
-                    await transWorker.ErzeugeStammdatenTransaktionAsync([entityToDb], notTransmitted.Item1, saveChanges: true, createMedienmengeSetTransaction: false);
+                    await transWorker.ErzeugeStammdatenTransaktionAsync([entityToDb], notTransmitted.Item1, true);
 
                     // Transaktion/Berechtigungen für Medien des VN wenn die Mediennummer noch nicht übermittelt wurde
-                    await transWorker.ErzeugeStammdatenTransaktionAsync([entityToDb], notTransmitted.Item2, saveChanges: false, createMedienmengeSetTransaction: false);
+                    await transWorker.ErzeugeStammdatenTransaktionAsync([entityToDb], notTransmitted.Item2, false);
                 }
             }
 
