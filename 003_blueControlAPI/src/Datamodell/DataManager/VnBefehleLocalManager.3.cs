@@ -250,8 +250,8 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
             // A successful response leaves the medium locked for this door component; any error
             // result records it as released.
             var status = vnResponse.ResultCase == LocalRVnTransaction.ResultOneofCase.SuccessResultData
-                ? BerechtigungsSperrStatus.Identmedium_Gesperrt
-                : BerechtigungsSperrStatus.Identmedium_Freigegeben;
+                ? BerechtigungsSperrStatus.Gesperrt
+                : BerechtigungsSperrStatus.NichtGesperrt;
             await BerechtigungenZuordnenWorker.UpdateSperrstatusAsync(ApiEnvironment, vnBefehl.Tuerkomponente, setLockBitCmdData.AccessMediumId, status);
         }
 
@@ -284,9 +284,10 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
 
         var alarmeManager = ApiEnvironment.ResolveService<IAlarmeManager>();
         var alarme = await alarmeManager.GetAlarmeAsync(
-            Alarmtypen.LocalVnCommandExpired,
+            [Alarmtypen.LocalVnCommandExpired],
             vnBefehl.TuerkomponenteId,
-            vnBefehl.Id);
+            vnBefehl.Id,
+            null);
 
         if (alarme.Count < 1)
         {
@@ -377,7 +378,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
 	{
 		// Only commands whose ValidUntil lies in the future count towards the limit, so expired
 		// commands without a response free their slot without being deleted.
-		var now = jmb.GetUtcNow().UtcDateTime;
+		var now = _timeProvider.GetUtcNow().UtcDateTime;
 		// Die Annahme, dass es im Netzwerkknoten nur 20 Instanzen von lokalen Kommandos gleichzeitig geben kann.
 		// Gib es mehr als 20 wird geprüft, ob welche nach dem Zeitpunkt des value-until, ohne Antwort abgelaufen sind.
 		if (await EntityDbSet.CountAsync(vb => vb.TuerkomponenteId == entity.TuerkomponenteId  &&  vb.ValidUntil > now) >= 20)
@@ -390,7 +391,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
     /// <exception cref="VnLocalTooManyCommandsForDoorDomponent"></exception>
     protected override async Task CheckEntityBeforeAddingRangeAsync(IReadOnlyList<VnBefehlLocal> entityList)
 	{
-		var now = jmb.GetUtcNow().UtcDateTime;
+		var now = _timeProvider.GetUtcNow().UtcDateTime;
 		// The check for all components runs before anything is added, so a batch is either
 		// accepted as a whole or rejected.
 		foreach (var (tuerkomponenteId, count) in entityList.CountBy(vb => vb.TuerkomponenteId))

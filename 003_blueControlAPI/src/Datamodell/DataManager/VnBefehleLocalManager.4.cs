@@ -5,6 +5,7 @@ using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Authentication;
 using blueControlAPI.Interface.Worker;
 using blueControlAPI.Worker;
+using LinqKit;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
@@ -83,22 +84,22 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
         {
             // Casting identmediumId to uint truncates ids above uint.MaxValue in the log.
             // FirstOrDefault logs 0 when the set is empty and an arbitrary member otherwise.
-            LogResponseForUnknownLocalCommand(ApiEnvironment.Logger, (uint)identmediumId, transactionIds.FirstOrDefault());
+            LogResponseForUnknownLocalCommand(Logger, (uint)identmediumId, transactionIds.FirstOrDefault());
             return;
         }
 
         var vnCommandsForTransaction = await DbContext.VnBefehleLocal
                                                       .Where(vb => ids.Contains(vb.Id))
                                                       .ToListAsync();
-        // Only assignments not yet booked up (AufbuchungMitAid null) qualify. If several match,
-        // the one with the latest Einbuchen is used.
+        // Only assignments not yet booked up (BookUpTime null) qualify. If several match, the
+        // latest created one is used.
         var identmediumVnCommandForTransaction = await DbContext.VnBefehlLocalIdentmedien
-                                                                .Where(vbi => ids.Contains(vbi.VnBefehlLocalId) && vbi.IdentmediumId == identmediumId && vbi.AufbuchungMitAid == null)
-                                                                .OrderByDescending(vbi => vbi.Einbuchen)
+                                                                .Where(vbi => ids.Contains(vbi.VnBefehlLocalId) && vbi.IdentmediumId == identmediumId && vbi.BookUpTime == null)
+                                                                .OrderByDescending(vbi => vbi.Erstellt)
                                                                 .FirstOrDefaultAsync();
         if (identmediumVnCommandForTransaction is null)
         {
-            LogResponseForUnknownLocalCommand(ApiEnvironment.Logger, (uint)identmediumId, transactionIds.FirstOrDefault());
+            LogResponseForUnknownLocalCommand(Logger, (uint)identmediumId, transactionIds.FirstOrDefault());
             return;
         }
 
@@ -139,14 +140,11 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
 
     private async Task AlsAufgebuchtMarkierenAsync(HashSet<long> ids, long identmediumId, long identmediumAId, DateTime bookUpTime, IBlueControlPrincipal principal)
     {
-        // A command is skipped once any of its transactions already has a booked-up time at or
-        // before bookUpTime. A command with no transactions passes All() and is kept.
         var vnCommandsNotBookedUp = await DbContext.VnBefehleLocal
-                                                   .Where(vb => ids.Contains(vb.Id)
-                                                             && vb.Transaktionen.All(t => t.WhComm.BookUpTime == null || t.WhComm.BookUpTime > bookUpTime))
+                                                   .Where(vb => ids.Contains(vb.Id))
                                                    .ToListAsync();
         // These are the same medium and Aid conditions as the public overload, restricted to
-        // commands that survived the transaction check above.
+        // the commands loaded above.
         var vnCommandsForIdentmedien = await DbContext.VnBefehlLocalIdentmedien
                                                        .Where(vbi => vnCommandsNotBookedUp.Contains(vbi.VnBefehlLocal)
                                                                   && vbi.IdentmediumId == identmediumId
@@ -158,6 +156,45 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
             return;
 
         await AlsAufgebuchtMarkierenAsync(vnCommandsNotBookedUp, vnCommandsForIdentmedien, identmediumAId, bookUpTime, principal);
+    }
+
+    /// <summary>
+    /// Die Befehle wurden auf das Identmedium übertragen: offene Befehle werden verteilt, und der Eintrag
+    /// des Identmediums erhält die Aufbuchungs-Aid, mit der sie geschrieben wurden.
+    /// </summary>
+    private async Task AlsUebertragenMarkierenAsync(List<VnBefehlLocal> vnBefehle, VnBefehlLocalIdentmedium vnBefehlIdentmedium, long identmediumAId, IBlueControlPrincipal principal)
+    {
+        vnBefehlIdentmedium.AufbuchungMitAid = identmediumAId;
+        foreach (var vnBefehl in vnBefehle.Where(vb => vb.CommandStatus == VnBefehlStatus.Offen))
+        {
+            vnBefehl.CommandStatus = VnBefehlStatus.Verteilt;
+        }
+
+        DbContext.VnBefehlLocalIdentmedien.Update(vnBefehlIdentmedium);
+        EntityDbSet.UpdateRange(vnBefehle);
+        await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal));
+    }
+
+    /// <summary>
+    /// Setzt die Aufbuchzeit der Einträge des Identmediums; offene oder verteilte Befehle mit einem
+    /// solchen Eintrag werden aufgebucht.
+    /// </summary>
+    private async Task AlsAufgebuchtMarkierenAsync(List<VnBefehlLocal> vnBefehle, List<VnBefehlLocalIdentmedium> vnBefehlIdentmedien, long identmediumAId, DateTime bookUpTime, IBlueControlPrincipal principal)
+    {
+        foreach (var vnBefehlIdentmedium in vnBefehlIdentmedien)
+        {
+            vnBefehlIdentmedium.BookUpTime = bookUpTime;
+        }
+
+        var aufgebuchteIds = vnBefehlIdentmedien.Select(vbi => vbi.VnBefehlLocalId).ToHashSet();
+        foreach (var vnBefehl in vnBefehle.Where(vb => aufgebuchteIds.Contains(vb.Id) && vb.CommandStatus is VnBefehlStatus.Offen or VnBefehlStatus.Verteilt))
+        {
+            vnBefehl.CommandStatus = VnBefehlStatus.Aufgebucht;
+        }
+
+        DbContext.VnBefehlLocalIdentmedien.UpdateRange(vnBefehlIdentmedien);
+        EntityDbSet.UpdateRange(vnBefehle);
+        await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal));
     }
 
     public async Task<long> DeleteOlderThanAsync(DateTime deleteDate)
@@ -226,6 +263,17 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
         _mandantFilterCache = (new WeakReference<Mandant>(mandant), filter);
 
         return filter;
+    }
+
+    /// <summary>
+    /// A local command belongs to the tenant whose door component filter admits its door component.
+    /// </summary>
+    private (System.Linq.Expressions.Expression<Func<VnBefehlLocal, bool>>, Lazy<Func<VnBefehlLocal, bool>>) BuildMandantFilter(Mandant mandant)
+    {
+        var tuerkomponentenFilter = ApiEnvironment.ResolveService<ITuerkomponentenManager>().GetMandantFilter(mandant).filter;
+        System.Linq.Expressions.Expression<Func<VnBefehlLocal, bool>> filter = vb => tuerkomponentenFilter.Invoke(vb.Tuerkomponente);
+        filter = filter.Expand();
+        return (filter, new Lazy<Func<VnBefehlLocal, bool>>(filter.Compile));
     }
     #endregion
 

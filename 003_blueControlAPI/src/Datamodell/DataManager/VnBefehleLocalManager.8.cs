@@ -16,8 +16,8 @@ namespace blueControlAPI.Datamodell.DataManager
     /// <inheritdoc cref="IVnBefehleLocalManager"/>
     public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLocal, VnBefehlLocalDTO>, IVnBefehleLocalManager
     {
-        /// <inheritdoc cref="IVnBefehleLocalManager.GetExtendedDataById(long)"/>
-        public async Task<VnBefehlLocalMitAenderungStatusDTO> GetExtendedDataById(long id)
+        /// <inheritdoc cref="IVnBefehleLocalManager.GetByIdWithStatusDtoAsync(long)"/>
+        public async Task<VnBefehlLocalMitAenderungStatusDTO> GetByIdWithStatusDtoAsync(long id)
         {
             var item = await EntityDtoQueryBase.FirstOrDefaultAsync(p => p.Id == id);
 

@@ -25,7 +25,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
     /// Cached client filter held as a SQL expression plus a lazily compiled delegate. The client is
     /// held weakly, so the cache does not keep the client object alive.
     /// </summary>
-    private (WeakReference<Mandant>, (Expression<Func<VnBefehlLocal, bool>>, Lazy<Func<VnBefehlLocal, bool>>))? _mandantFilterCache;
+    private (WeakReference<Mandant> weakRefMandant, (Expression<Func<VnBefehlLocal, bool>>, Lazy<Func<VnBefehlLocal, bool>>) mandantFilter)? _mandantFilterCache;
 
     #endregion
 
@@ -108,37 +108,6 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
     public override async Task<VnBefehlLocalDTO?> GetByIdDtoAsync(long id)
     {
         return await EntityDtoQueryBase.FirstOrDefaultAsync(p => p.Id == id);
-    }
-
-    /// <summary>
-    /// Holt ein VnBefehlLocal anhand der ID inklusive der Änderungsstatus des Befehls.
-    /// </summary>
-    /// <param name="id">Die eindeutige ID des VnBefehlLocal.</param>
-    /// <returns>
-    /// Ein Task, der das gefundene VnBefehlLocalMitAenderungStatusDTO enthält, oder null, falls nicht gefunden.
-    /// </returns>
-    public async Task<VnBefehlLocalMitAenderungStatusDTO?> GetByIdWithStatusDtoAsync(long id)
-    {
-        // Status rule: a command without RxTransaktionsID counts as executed. With an ID but no
-        // matching VnBefehl row it counts as discarded or replaced. A matching row whose status is
-        // still open, failed or rejected, or whose Zeitpunkt differs from this command's, yields
-        // that row's mapped status. Only a matching row in any other status with the same
-        // Zeitpunkt counts as executed.
-        return await (from vb in EntityDtoQueryBase
-                      from v in DbContext.VnBefehle.Where(b => b.RxTransaktionsID == vb.RxTransaktionsID).DefaultIfEmpty()
-                      where vb.Id == id
-                      select new VnBefehlLocalMitAenderungStatusDTO
-                             {
-                                 VnBefehlLocalDTO = vb,
-                                 Vnbefehlsstatus = vb.RxTransaktionsID == null
-                                                       ? VnBefehlsStatusInfo.VnBefehlsStatus.Ausgefuehrt
-                                                       : v == null
-                                                           ? VnBefehlsStatusInfo.VnBefehlsStatus.VerworfenErsetzt
-                                                           : v.Befehlsstatus is Befehlsstatus.Unknown or Befehlsstatus.NichtAusfuehrbar or Befehlsstatus.Abgelehnt or Befehlsstatus.Timeout or Befehlsstatus.Offen or Befehlsstatus.Zurueckgewiesen || v.Zeitpunkt != vb.Zeitpunkt
-                                                                           ? v.Befehlsstatus.ToVnBefehlsStatus()
-                                                                           : VnBefehlsStatusInfo.VnBefehlsStatus.Ausgefuehrt
-                             })
-           .FirstOrDefaultAsync();
     }
 
     /// <inheritdoc />
@@ -367,7 +336,7 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
                     // Unblocked permissions only move to Transport status. Blocked or
                     // pending-block permissions instead advance their block state to "in transit",
                     // and their access medium is remembered for a block-status refresh.
-                    if (berechtigung.Sperrstatus == BerechtigungsSperrStatus.Nein)
+                    if (berechtigung.Sperrstatus == BerechtigungsSperrStatus.NichtGesperrt)
                     {
                         berechtigung.Status = BerechtigungsStatus.Transport;
                     }
