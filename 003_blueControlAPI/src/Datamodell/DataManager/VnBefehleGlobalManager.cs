@@ -112,18 +112,6 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
     public async Task<PagedResult<VnBefehlGlobalResponseDTO>> GetResponseItemsAsync(long id,
         VnBefehlGlobalResponseDTO.ListQueryParameters queryParameters)
     {
-        var command = await ApiEnvironment.DbContext.VnBefehleGlobal.FirstOrDefaultAsync(vb => vb.Id == id);
-        // For Next commands, responses are sorted by execution status weight in descending order
-        // by default. Any sorting the caller sets is left unchanged.
-        if ((DoorComponentType)command.Command!.Cmd is DoorComponentType.Next)
-        {
-            queryParameters.SortingFields ??= [new OrderingParameterFieldParameters
-            {
-                OrderBy = nameof(VnBefehlGlobalResponseDTO.ExecutionstatusWeight),
-                OrderByDescending = true
-            }];
-        }
-
         var result = ApiEnvironment.DbContext.VnBefehlGlobalResponses
             .Where(vbr => vbr.VnBefehlGlobalId == id)
             .Include(vb => vb.Tuerkomponente)
@@ -163,7 +151,9 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
         // is already open, the caller owns commit and rollback, and transaction stays null here.
         await using var transaction = await ApiEnvironment.DbContext.BeginTransactionIfNeededAsync(withTransaction);
 
-        var entity = new VnBefehlGlobal();
+        // Daten holds the medium's WH id as text; GetViraleSperrungAsync looks the command up by
+        // exactly this string.
+        var entity = new VnBefehlGlobal { Daten = identmedium.WHSchliessmediumId.ToString(), Command = command };
         // TransactionId is what doors and transponders report back, and responses are matched on
         // it, so it must be new for every command; the next value is derived from the existing
         // ones.
@@ -175,10 +165,6 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
         entity.ValidUntil = validUntil.AssumeUtcKind().ToUniversalTime();
         entity.CommandType = VnBefehlType.BlockIdentmedium;
         entity.CommandStatus = VnBefehlStatus.Offen;
-        // Daten holds the medium's WH id as text; GetViraleSperrungAsync looks the command up by
-        // exactly this string.
-        entity.Daten = identmedium.WHSchliessmediumId.ToString();
-        entity.Command = command;
         var response = await commSchliessmedienWorker.CalculateCommandListSizeAsync([command]);
         // Takes the first size from the worker's calculation for the one-element command list. If
         // the list comes back empty, this yields 0.
@@ -341,8 +327,8 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
         if (command != null)
         {
             var sperrStatus = vnResponse.Successful
-                ? BerechtigungsSperrStatus.LockIdentmediumManuallySuccessful
-                : BerechtigungsSperrStatus.FailedToLockIdentMedium;
+                ? BerechtigungsSperrStatus.Gesperrt
+                : BerechtigungsSperrStatus.SperrungFehler;
             await BerechtigungenZuordnenWorker.UpdateSperrstatusAsync(ApiEnvironment, tuerkomponente, command.AccessMediumId, sperrStatus);
         }
 
@@ -356,7 +342,7 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
         {
             await DbContext.SaveChangesAsync(ApiEnvironment.GetUser());
 
-            await CleanUpVnBefehleAnlagenScheduledTask.UpdateGlobalCommandStatusAsync(ApiEnvironment, vnBefehl, now);
+            await CleanUpVnBefehleAnlagenScheduledTask.UpdateGlobalCommandStatusAsync(ApiEnvironment, vnBefehl, now, false);
 
             // Once the command has succeeded, open alarms about a failed viral lock that refer to
             // this command are acknowledged automatically.

@@ -12,6 +12,7 @@ using blueControlAPI.Interface.Worker;
 using blueControlAPI.Resources.Localization;
 using blueControlAPI.Worker;
 using Microsoft.Extensions.Localization;
+using SetLockBitCmdData = blueControlAPI.Resources.ApiStructs.Door.CmdList.Authorisation.SetLockBit.CmdData;
 
 namespace blueControlAPI.Datamodell.DataManager;
 
@@ -64,9 +65,14 @@ internal sealed class VnBefehleManager : IVnBefehleManager
         {
             result = await GetItemsAsync(queryParameters);
             var befehlsIds = result.Data.Where(vb => vb.Typ == VnBefehlDTO.BefehlsTyp.Local).Select(vb => vb.Id).ToList();
-            // The same id list is passed as both of the first two arguments; no other ids are
-            // passed, since only local commands have status rows here.
-            aenderungStatusDtos = await _aenderungenStatusWorker.GetAenderungenDTOsAsync(befehlsIds, befehlsIds, [], []);
+            // Only the transactions of these local commands are read, since only local commands
+            // have status rows here.
+            aenderungStatusDtos = await _aenderungenStatusWorker.GetTransactionChangesAsync(_apiDbContext.Transaktionen
+                .Where(transaktion => transaktion.VnBefehlLocalId != null && befehlsIds.Contains(transaktion.VnBefehlLocalId.Value))
+                .LeftJoin(_apiDbContext.Programmiergeraete, transaktion => transaktion.TransportiertId, programmiergeraet => programmiergeraet.LanbeNex,
+                    (transaktion, programmiergeraet) => new { transaktion, programmiergeraet })
+                .LeftJoin(_apiDbContext.Benutzer, t => t.transaktion.GeaendertBenutzerId, benutzerdb => benutzerdb.Id,
+                    (t, benutzerdb) => new { t.transaktion, t.programmiergeraet, benutzerdb }).AsQueryableFactory(t => t.transaktion, t => t.programmiergeraet, t => t.benutzerdb));
             // Rows without a local command id are dropped, so the set holds only local ids.
             lokaleIds = aenderungStatusDtos.Select(dto => dto.VnBefehlLocalId).Where(l => l is not null)!.Cast<long>().ToHashSet();
         }
@@ -136,28 +142,28 @@ internal sealed class VnBefehleManager : IVnBefehleManager
         {
             case VnBefehlType.BlockIdentmedium:
                 aenderungStatus.Typ = AenderungsTyp.Sperren;
-                aenderungStatus.DetailTyp = (short)AenderungsDetailTyp.Sperren;
+                aenderungStatus.DetailTyp = (short)DownSchliessmediumTransaktionsArt.Gesperrt;
                 aenderungStatus.WHSchliessmediumId = befehlDTO.Daten; //int
                 break;
             case VnBefehlType.SetUnlockTime:
                 aenderungStatus.Typ = AenderungsTyp.KomponenteParameter;
-                aenderungStatus.DetailTyp = (short)AenderungsDetailTyp.Oeffnungsdauer;
+                aenderungStatus.DetailTyp = (short)DownKomponenteTransaktionsArt.Freigabezeit;
                 break;
             case VnBefehlType.SetEventLoggingActive:
                 aenderungStatus.Typ = AenderungsTyp.KomponenteParameter;
-                aenderungStatus.DetailTyp = (short)AenderungsDetailTyp.BatchDaten;
+                aenderungStatus.DetailTyp = (short)DownKomponenteTransaktionsArt.EreignisseAus;
                 break;
             case VnBefehlType.UseIdentmediumUnlockTime:
                 aenderungStatus.Typ = AenderungsTyp.KomponenteParameter;
-                aenderungStatus.DetailTyp = (short)AenderungsDetailTyp.IdentmDefaultOeffnungsdauer;
+                aenderungStatus.DetailTyp = (short)DownKomponenteTransaktionsArt.UseKeyUnlockTime;
                 break;
             case VnBefehlType.ConfigurePermanentUnlocking:
                 aenderungStatus.Typ = AenderungsTyp.KomponenteParameter;
-                aenderungStatus.DetailTyp = (short)AenderungsDetailTyp.PermanentOeffnungsmodus;
+                aenderungStatus.DetailTyp = (short)DownKomponenteTransaktionsArt.ArtDauerfreigabe;
                 break;
             default:
                 aenderungStatus.Typ = AenderungsTyp.KomponenteParameter;
-                aenderungStatus.DetailTyp = (short)AenderungsDetailTyp.Sperren;
+                aenderungStatus.DetailTyp = (short)DownSchliessmediumTransaktionsArt.Gesperrt;
                 break;
         }
 
@@ -273,6 +279,22 @@ internal sealed class VnBefehleManager : IVnBefehleManager
             .IfWhere(hasGlobal != hasViral, () =>
                  (Expression<Func<VnBefehlGlobal, bool>>)(vnBefehlGlobal => vnBefehlGlobal.IsViral == hasViral))
             .ProjectTo<VnBefehlDTO>(_mapper.ConfigurationProvider);
+    }
+
+    /// <summary>
+    /// Ids of the door components on which the medium of a lock-bit command holds single-lock
+    /// entries; with nurAusstehende only those whose lock is still pending (requested, on its way
+    /// or failed), so the set is empty once the lock has taken effect everywhere.
+    /// </summary>
+    internal static IQueryable<long> QueryDoorComponentIdsToLock(ApiDbContext apiDbContext, SetLockBitCmdData setLockBit, bool nurAusstehende)
+    {
+        return apiDbContext.Einzelschliessungen
+            .Where(e => e.Schliessmedium.WHSchliessmediumId == setLockBit.AccessMediumId)
+            .IfWhere(nurAusstehende, () => e => e.Sperrstatus == BerechtigungsSperrStatus.SollGesperrtWerden
+                                                || e.Sperrstatus == BerechtigungsSperrStatus.SperrungUnterwegs
+                                                || e.Sperrstatus == BerechtigungsSperrStatus.SperrungFehler)
+            .Select(e => e.Aktor.TuerkomponenteId)
+            .Distinct();
     }
 
     internal static IQueryable<TDto> FilterByBaseQueryParameters<TDto>(IQueryable<TDto> items, VnBefehlDTO.BaseListQueryParameters queryParameters, TimeProvider timeProvider) where TDto : VnBefehlDTO

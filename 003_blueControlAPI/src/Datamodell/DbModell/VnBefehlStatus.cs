@@ -13,4 +13,5 @@ public enum VnBefehlStatus: int
     Erfolgreich,
     Abgelaufen,
     Fehler,
+    Vorbereitet,
 }

@@ -299,6 +299,13 @@ namespace blueControlAPI.Helper.Extensions
 		}
 
 		/// <summary>
+		/// Form taking the setters already chained on the sink; the changed fields are added to them.
+		/// </summary>
+		internal static IUpdateSettersSink<TSource> SetGeaendertFelder<TSource>(this IUpdateSettersSink<TSource> sink, IUpdateSettersSink<TSource> setters, long? geaendertBenutzerId, DateTime? geaendert)
+			where TSource : BaseDataFields
+			=> setters.SetGeaendertFelder(geaendertBenutzerId, geaendert);
+
+		/// <summary>
 		/// Yields items until the queue completes. Cancellation ends the sequence quietly instead
 		/// of throwing.
 		/// </summary>
