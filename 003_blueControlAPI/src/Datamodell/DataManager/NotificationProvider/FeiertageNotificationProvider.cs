@@ -25,10 +25,10 @@ namespace blueControlAPI.Datamodell.DataManager.NotificationProvider
             var tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
             var transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
 
-            // Counts components with a holiday time set that still have at least one pending
-            // one-time key transaction. The Any subquery counts each component once, however many
-            // transactions it has. Enums are compared as int so the filter translates to SQL.
-            var tuerkomponentenCountDayChange = await tuerkomponentenManager.EntityQueryBase.Where(tk => tk.LetzteFeiertagZeit != null && transaktionenManager.EntityQueryBase.Any(t => t.Aktor != null && t.Aktor.TuerkomponenteId == tk.Id && (int)t.Transaktionsstatus == (int)Transaktionsstatus.PendingResponse && ((int)t.Transaktionstyp == (int)Transaktionstyp.EinmaligerSchuesselErlaubtInterface || (int)t.Transaktionstyp == (int)Transaktionstyp.EinmaligerSchuesselErlaubt))).CountAsync();
+            // Counts components with a holiday time set that still wait for their day-change update:
+            // at least one open (Offen) holiday/special-day or holiday-region transaction. The Any subquery
+            // counts each component once. Enums are compared as int so the filter translates to SQL.
+            var tuerkomponentenCountDayChange = await tuerkomponentenManager.EntityQueryBase.Where(tk => tk.LetzteFeiertagZeit != null && transaktionenManager.EntityQueryBase.Any(t => t.Aktor != null && t.Aktor.TuerkomponenteId == tk.Id && (int)t.Transaktionsstatus == (int)TransaktionsStatus.Offen && ((int)t.Transaktionstyp == (int)TransaktionsTyp.DownFeiertagRegion || (int)t.Transaktionstyp == (int)TransaktionsTyp.DownFeiertagSondertag))).CountAsync();
 
             // No notice is produced when the count is zero.
             if (tuerkomponentenCountDayChange >= 1)
