@@ -49,7 +49,10 @@ namespace blueControlAPI.Datamodell.DTO
             Programmieradapter,
             Kontrollschluessel,
             FremdIdentmedium,
-            DigitalesIdentmedium
+            DigitalesIdentmedium,
+            Stationaerleser,
+            Multileser,
+            Callbox
         };
 
         /// <summary>

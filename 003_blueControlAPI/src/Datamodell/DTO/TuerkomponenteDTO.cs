@@ -891,7 +891,16 @@ public class TuerkomponenteDTO : BaseDataFieldsDTO, ITuerkomponenteVersionInfos,
         Aufbuchleser = 9,
         Zkz = 10,
         ZkzIoModul = 11,
-        TouchTerminal = 12
+        TouchTerminal = 12,
+        ReglerAnzeige = 13,
+        FreigabeAnzeige = 14,
+        MdeS = 15,
+        MdeRs = 16,
+        MdeWs = 17,
+        MdeEs = 18,
+        ZkH5SS = 19,
+        Mechanisch = 20,
+        InnenGMS = 21
     }
 
     /// <summary>
@@ -927,7 +936,8 @@ public class TuerkomponenteDTO : BaseDataFieldsDTO, ITuerkomponenteVersionInfos,
         AutoAusManuellEinManuellDfgZp,
         AutoAusManuellEinManuellSchlBerech,
         AutoAusRelativ,
-        Praesenzdauerfreigabe
+        Praesenzdauerfreigabe,
+        DauerfreigabeEmA
     }
 
     /// <summary>

@@ -251,18 +251,13 @@ namespace blueControlAPI.Worker.BdeImport
             do
             {
                 berechtigungDtos = await _berechtigungenZuordnenWorker.ZuordnenAsync(
-                    listAktorZuBerechtigungsgruppenbausteinId: [],
-                    listBerechtigungsgruppenbausteinId: [],
+                    listAktorZuGruppenschliessungsbausteinZuordnung: [],
+                    listGruppenschliessungsbausteinZuGruppenschliessungZuordnung: [],
                     listAktorZuGruppenschliessungZuordnung,
                     listIdentmediumZuGruppenschliessungZuordnung,
                     [],
                     principal,
-                    incrementStatusUser: true,
-                    saveToDbImmediately: false,
-                    setAbgeschlossen: setAbgeschlossen,
-                    allowPending: false,
-                    performCommit: true,
-                    isBackend: true);
+                    setAbgeschlossen: setAbgeschlossen);
                 bool hasFehler = false;
                 // Every failing entry is logged on each pass, so an entry that keeps failing is
                 // logged once per retry.

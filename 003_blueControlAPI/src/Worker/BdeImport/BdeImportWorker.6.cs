@@ -5,7 +5,6 @@ using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.BatterietypDTO;
 using static blueControlAPI.Datamodell.DTO.LizenzDTO;
-using blueControlAPI.Datamodell.DTO.ParameterSetDTO;
 using static blueControlAPI.Datamodell.DTO.TuerkomponenteDTO;
 using blueControlAPI.Helper;
 using blueControlAPI.Helper.Extensions;
@@ -101,11 +100,11 @@ public partial class BdeImportWorker : IBdeImportWorker
             batteryTable,
             BatteryParameters.FromBatteryTableEntry(batteryTableEntry),
             tuerkomponente.KomponentenTyp,
-            new VersionTriplet((uint)tuerkomponente.HardwareversionSystemId!,
-                (uint)tuerkomponente.HardwareversionTypId!,
-                (uint)tuerkomponente.HardwareversionIteration!),
-            new VersionTriplet((uint)tuerkomponente.FirmwareversionMajor!, (uint)tuerkomponente.FirmwareversionMinor!,
-                (uint)tuerkomponente.FirmwareversionPatch!));
+            new VersionTriplet((int)tuerkomponente.HardwareversionSystemId!,
+                (int)tuerkomponente.HardwareversionTypId!,
+                (int)tuerkomponente.HardwareversionIteration!),
+            new VersionTriplet((int)tuerkomponente.FirmwareversionMajor!, (int)tuerkomponente.FirmwareversionMinor!,
+                (int)tuerkomponente.FirmwareversionPatch!));
         // Both fields stay unchanged when no newer type exists. The last list entry becomes the
         // target type, while the update timing is the highest of all newer entries, not
         // necessarily that of the last one.
@@ -118,14 +117,14 @@ public partial class BdeImportWorker : IBdeImportWorker
 
     private async Task CheckBdeLizenzAsync(BdeDateiheader.BasicLicenceVersions basicLicenceVersion)
     {
-        // A Basic file only fits a Basic site. An Extended or Professional file fits an Extended
-        // or Professional site. Any other header value is rejected.
+        // A Basic file only fits a Basic site. An Advanced or Ultimate file fits an Advanced
+        // or Ultimate site. Any other header value is rejected.
         bool license = basicLicenceVersion switch
         {
             BdeDateiheader.BasicLicenceVersions.Basic => (await _anlagenInfo.GetBasislizenzAsync()) ==
                                                          Basislizenzen.Basic,
-            BdeDateiheader.BasicLicenceVersions.Extended or BdeDateiheader.BasicLicenceVersions.Professional => (await
-                _anlagenInfo.GetBasislizenzAsync()) is Basislizenzen.Extended or Basislizenzen.Professional,
+            BdeDateiheader.BasicLicenceVersions.Advanced or BdeDateiheader.BasicLicenceVersions.Ultimate => (await
+                _anlagenInfo.GetBasislizenzAsync()) is Basislizenzen.Advanced or Basislizenzen.Ultimate,
             _ => false
         };
         if (!license)

@@ -216,9 +216,9 @@ public partial class BdeImportWorker : IBdeImportWorker
                 MinChunkSize, MaxChunkSize);
             foreach (var chunkItems in neuAngelegteBerechtigungsgruppen.Values.Chunk(bulkChunkSize))
             {
-                // saveChanges is false, so the groups are only added here and are written later by
-                // the caller's save.
-                await _berechtigungsgruppenManager.AddRangeAsync(chunkItems, principal, saveChanges: false);
+                // withTransaction is false, so the groups are saved inside the import's own
+                // transaction.
+                await _berechtigungsgruppenManager.AddRangeAsync(chunkItems, principal, withTransaction: false);
                 progressStep.CurrentSubStep += chunkItems.Length;
                 await _messageBroker.SendProgress(progressStep.CopyWithSubProgressScaledIntoTotal(4));
             }

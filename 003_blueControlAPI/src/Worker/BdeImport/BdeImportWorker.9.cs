@@ -10,9 +10,9 @@ public partial class BdeImportWorker : blueControlAPI.Interface.Worker.IBdeImpor
     /// Returns (component id, first actuator id) for a component number, memoized in the caller's
     /// dictionary so repeated numbers skip the database.
     /// </summary>
-    private async System.Threading.Tasks.Task<System.ValueTuple<long, long>> InternalGetOrCreateTuerkomponenteIds(
-        System.Collections.Generic.Dictionary<int, System.ValueTuple<long, long>> tuerkomponenteIdToIds,
-        int tkKomponenteId)
+    private async System.Threading.Tasks.Task<(long tuerkomponentenId, long aktorId)> GetFirstAktorByKomponentenIdAsync(
+        int tkKomponenteId,
+        System.Collections.Generic.Dictionary<int, System.ValueTuple<long, long>> tuerkomponenteIdToIds)
     {
         if (tuerkomponenteIdToIds.TryGetValue(tkKomponenteId, out var ids)) return ids;
         // The cast to uint turns a negative number into a large positive one.

@@ -326,9 +326,9 @@ public partial class BdeImportWorker : IBdeImportWorker
 
                 ValidateTuerkomponenten(importDaten.UploadDaten.BdeTuerkomponenten);
                 newTuerkomponenten = await AddTuerkomponentenAsync(importDaten, komponentenIdsFromFormerBdeImport, principal, progressStep);
-                // Maps WHKomponentenId to (TuerId, KomponentenId) for components that have a
-                // KomponentenId. A repeated WHKomponentenId among them makes ToDictionary throw.
-                tuerkomponenteIdToIds = newTuerkomponenten.SelectIf(tk => tk.KomponentenId.HasValue, tk => new KeyValuePair<int, (long, long)>(tk.WHKomponentenId, (tk.TuerId, tk.KomponentenId!.Value))).ToDictionary();
+                // Maps KomponentenId to (Id, first Aktor Id) for components whose first Aktor is
+                // saved. A repeated KomponentenId among them makes ToDictionary throw.
+                tuerkomponenteIdToIds = newTuerkomponenten.Where(tk => tk.AktorenList is [{ Id: > 0 }, ..]).ToDictionary(tk => tk.KomponentenId, tk => (tk.Id, tk.AktorenList[0].Id));
                 stepCounter += ProgressStepsForDoorComponents;
             }
             else
@@ -389,8 +389,8 @@ public partial class BdeImportWorker : IBdeImportWorker
             WriteLog("Before FwUpdate", startdatum, nameof(ImportBdeDatenAsync));
   
             //Hintergrundjob für FW Update
-            var bgFirmwareTask = new UpdateKomponentenFwUpdateAvailableBackgroundTask(ioi.GetAnlage(), principal, isOfflineKomponente: true, isOnlineKomponente: true, 
-                isOfflineConnected: false, isOnlineConnected: false);
+            var bgFirmwareTask = new UpdateKomponentenFwUpdateAvailableBackgroundTask(ioi.GetAnlage(), principal, tuerkomponenten: true, aktiveIdentmedien: true, 
+                programmiergeraete: false, zkzs: false);
             // Enqueued before the commit. The task may therefore start while the import's changes
             // are not yet committed.
             _backgroundQueue.Enqueue(bgFirmwareTask);
