@@ -28,6 +28,14 @@ public partial class MappingProfiles : Profile
 
         #endregion
 
+        #region Systemeinstellungen
+
+        // Read by SystemeinstellungenManager.GetSystemeinstellungenDto(Async).
+        CreateMap<Systemeinstellungen, SystemeinstellungenDTO>()
+            ;
+
+        #endregion
+
         #region SysteminfoHeader
 
         CreateMap<SysteminfoHeader, SysteminfoHeaderDTO>()
