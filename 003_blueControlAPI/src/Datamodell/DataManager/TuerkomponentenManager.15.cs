@@ -17,8 +17,11 @@ namespace blueControlAPI.Datamodell.DataManager;
 public partial class TuerkomponentenManager
    : BaseDataManager<Tuerkomponente, TuerkomponenteDTO>, ITuerkomponentenManager
 {
-   public override async Task AddRangeAsync(IReadOnlyList<Tuerkomponente> entityList, IBlueControlPrincipal principal)
+   public override async Task AddRangeAsync(IReadOnlyList<Tuerkomponente> entityList, IBlueControlPrincipal principal, bool withTransaction = true)
    {
+      // The base saves the range (its AfterAddingRangeAsync hook is empty); the work below needs the new Ids.
+      await base.AddRangeAsync(entityList, principal, withTransaction);
+
       #region Greife auf den letzten gespeicherten Aktor aus der Datenbank zu
 
       var newAktorenList = new List<Aktor>();
@@ -182,7 +185,7 @@ public partial class TuerkomponentenManager
          var transaktionenManager = ApiEnvironment.ResolveService<ITransaktionenManager>();
          // The transactions are released before saving so they are stored in released state.
          TransaktionenWorker.TransaktionFreigeben(transaktionen);
-         await transaktionenManager.AddRangeAsync(transaktionen, principal: principal, allowSystemArt: true);
+         await transaktionenManager.AddRangeAsync(transaktionen, principal: principal);
       }
 
       #endregion
@@ -190,32 +193,6 @@ public partial class TuerkomponentenManager
 
       #region ÄnderungsHistorie
 
-      var tuerkomponentenbatterieHistorieManager = ApiEnvironment.ResolveService<ITuerkomponentenBatterieHistorieManager>();
-
-      // Battery history is written only for components with a battery type set.
-      var tuerkomponentenBatterieHistorieList = entityList.Where(t => t.BatterietypCbNr != null).Select(tuerkomponente => new TuerkomponentenBatterieHistorie
-      {
-         Historiedatum = DateTimeOffset.UtcNow,
-         Bemerkung = string.Empty,
-         TuerkomponenteId = tuerkomponente.Id,
-         BatterietypCbNr = tuerkomponente.BatterietypCbNr
-      }).ToList();
-
-      await tuerkomponentenbatterieHistorieManager.AddRangeAsync(tuerkomponentenBatterieHistorieList, principal: principal, allowSystemArt: true);
-
-      var tuerkomponentenSchliessART_HistorieManager = ApiEnvironment.ResolveService<ITuerkomponentenSchliessungenHistorieManager>();
-
-      // A locking history entry is written for every component, with the name as the remark.
-      var tuerkomponentenSchliessART_HistorieList = entityList.Select(tuerkomponente => new TuerkomponentenSchliessungenHistorie
-      {
-         Historiedatum = DateTimeOffset.UtcNow,
-         Bemerkung = "Insert: " + tuerkomponente.Bezeichnung,
-         TuerkomponenteId = tuerkomponente.Id,
-         RegelaccesszeitCbNr = tuerkomponente.RegelaccesszeitCbNr,
-         TuerkomponentenzustandCbNr = tuerkomponente.TuerkomponentenzustandCbNr
-      }).ToList();
-
-      await tuerkomponentenSchliessART_HistorieManager.AddRangeAsync(tuerkomponentenSchliessART_HistorieList, principal: principal, allowSystemArt: true);
       if (hasExistingMitFreierSchrankwahlGeaerbeitet)
       {
          _ = await transaktionenWorker.ErzeugeDownTapLockerNamesTransactionsAsync();

@@ -310,7 +310,8 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         /// <summary>
-        /// Intentionally empty: after adding a range, no follow-up transactions are created.
+        /// Intentionally empty: the range add's hook creates no follow-up transactions; the AddRangeAsync override
+        /// (TuerkomponentenManager.15.cs) creates the actuators, change history and transactions after the base add.
         /// </summary>
         protected override async Task AfterAddingRangeAsync(IReadOnlyList<Tuerkomponente> entityList, IBlueControlPrincipal principal)
         {
