@@ -41,18 +41,7 @@ public sealed class PersonManagerListTests : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        await _connection.OpenAsync();
-        var optionsBuilder = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite(_connection);
-        // Marks the context as a unit-test context, so OnModelCreating leaves out the seed data.
-        ((IDbContextOptionsBuilderInfrastructure)optionsBuilder).AddOrUpdateExtension(new UnitTestOptionsExtension());
-        _dbContext = new ApiDbContext(optionsBuilder.Options, TimeProvider.System, new NoDbColumnEncryptionProvider());
-        await _dbContext.Database.EnsureCreatedAsync();
-
-        var mapper = new MapperConfiguration(config =>
-        {
-            config.AddCollectionMappers();
-            config.AddMaps(typeof(MappingProfiles).Assembly);
-        }).CreateMapper();
+        (_dbContext, var mapper) = await CreateContextAsync(_connection);
 
         var services = new ServiceCollection();
         services.AddSingleton(TimeProvider.System);
@@ -77,6 +66,27 @@ public sealed class PersonManagerListTests : IAsyncLifetime
             NewPerson("Dora", "Ohne", "4", null));
         await _dbContext.SaveChangesAsync();
         _dbContext.ChangeTracker.Clear();
+    }
+
+    /// <summary>
+    /// The project's ApiDbContext on the open in-memory SQLite connection (schema created, no seed data)
+    /// and the project's mapper.
+    /// </summary>
+    internal static async Task<(ApiDbContext, IMapper)> CreateContextAsync(SqliteConnection connection)
+    {
+        await connection.OpenAsync();
+        var optionsBuilder = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite(connection);
+        // Marks the context as a unit-test context, so OnModelCreating leaves out the seed data.
+        ((IDbContextOptionsBuilderInfrastructure)optionsBuilder).AddOrUpdateExtension(new UnitTestOptionsExtension());
+        var dbContext = new ApiDbContext(optionsBuilder.Options, TimeProvider.System, new NoDbColumnEncryptionProvider());
+        await dbContext.Database.EnsureCreatedAsync();
+
+        var mapper = new MapperConfiguration(config =>
+        {
+            config.AddCollectionMappers();
+            config.AddMaps(typeof(MappingProfiles).Assembly);
+        }).CreateMapper();
+        return (dbContext, mapper);
     }
 
     private static Person NewPerson(string vorname, string nachname, string personalnummer, long? abteilungId)
@@ -165,9 +175,9 @@ public sealed class PersonManagerListTests : IAsyncLifetime
 
     /// <summary>
     /// The request environment the managers are handed: the test's context, mapper and services,
-    /// a system user and no tenant (so no tenant filter applies).
+    /// installation 1, a system user and no tenant (so no tenant filter applies).
     /// </summary>
-    private sealed class TestApiEnvironment(ApiDbContext dbContext, IMapper mapper, IServiceProvider services) : IApiEnvironment
+    internal sealed class TestApiEnvironment(ApiDbContext dbContext, IMapper mapper, IServiceProvider services) : IApiEnvironment
     {
         private readonly IBlueControlPrincipal _principal = new BlueControlPrincipal(1, 1);
 
@@ -179,7 +189,7 @@ public sealed class PersonManagerListTests : IAsyncLifetime
         public ILogger Log => NullLogger.Instance;
 
         public long GetAnlagenId() => 1;
-        public Anlage GetAnlage() => null;
+        public Anlage GetAnlage() => new() { Id = 1, Anlagennummer = "1", Datenbankname = "test" };
         public void SetAnlagenId(long anlagenId) { }
         public long GetUserId() => _principal.UserId;
         public Benutzer GetUser() => null;
