@@ -116,29 +116,6 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         await _connection.DisposeAsync();
     }
 
-    /// <summary>
-    /// The options extension ApiDbContext.UnitTestActive looks for.
-    /// </summary>
-    private sealed class UnitTestOptionsExtension : ITestExtension
-    {
-        public bool IsUnitTest => true;
-
-        public DbContextOptionsExtensionInfo Info => new ExtensionInfo(this);
-
-        public void ApplyServices(IServiceCollection services) { }
-
-        public void Validate(IDbContextOptions options) { }
-
-        private sealed class ExtensionInfo(IDbContextOptionsExtension extension) : DbContextOptionsExtensionInfo(extension)
-        {
-            public override bool IsDatabaseProvider => false;
-            public override string LogFragment => "UnitTest ";
-            public override int GetServiceProviderHashCode() => 0;
-            public override bool ShouldUseSameServiceProvider(DbContextOptionsExtensionInfo other) => other is ExtensionInfo;
-            public override void PopulateDebugInfo(IDictionary<string, string> debugInfo) => debugInfo["UnitTest"] = "1";
-        }
-    }
-
     private sealed class SystemApiEnvironment(ApiDbContext dbContext, IMapper mapper, IServiceProvider services) : IApiEnvironment
     {
         private readonly IBlueControlPrincipal _principal = new BlueControlPrincipal(1, 1);
@@ -176,5 +153,28 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         public LocalizedString this[string name] => new(name, name, resourceNotFound: true);
         public LocalizedString this[string name, params object[] arguments] => this[name];
         public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) => [];
+    }
+}
+
+/// <summary>
+/// The options extension ApiDbContext.UnitTestActive looks for.
+/// </summary>
+internal sealed class UnitTestOptionsExtension : ITestExtension
+{
+    public bool IsUnitTest => true;
+
+    public DbContextOptionsExtensionInfo Info => new ExtensionInfo(this);
+
+    public void ApplyServices(IServiceCollection services) { }
+
+    public void Validate(IDbContextOptions options) { }
+
+    private sealed class ExtensionInfo(IDbContextOptionsExtension extension) : DbContextOptionsExtensionInfo(extension)
+    {
+        public override bool IsDatabaseProvider => false;
+        public override string LogFragment => "UnitTest ";
+        public override int GetServiceProviderHashCode() => 0;
+        public override bool ShouldUseSameServiceProvider(DbContextOptionsExtensionInfo other) => other is ExtensionInfo;
+        public override void PopulateDebugInfo(IDictionary<string, string> debugInfo) => debugInfo["UnitTest"] = "1";
     }
 }

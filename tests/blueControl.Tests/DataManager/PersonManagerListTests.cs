@@ -41,7 +41,18 @@ public sealed class PersonManagerListTests : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        (_dbContext, var mapper) = await CreateContextAsync(_connection);
+        await _connection.OpenAsync();
+        var optionsBuilder = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite(_connection);
+        // Marks the context as a unit-test context, so OnModelCreating leaves out the seed data.
+        ((IDbContextOptionsBuilderInfrastructure)optionsBuilder).AddOrUpdateExtension(new UnitTestOptionsExtension());
+        _dbContext = new ApiDbContext(optionsBuilder.Options, TimeProvider.System, new NoDbColumnEncryptionProvider());
+        await _dbContext.Database.EnsureCreatedAsync();
+
+        var mapper = new MapperConfiguration(config =>
+        {
+            config.AddCollectionMappers();
+            config.AddMaps(typeof(MappingProfiles).Assembly);
+        }).CreateMapper();
 
         var services = new ServiceCollection();
         services.AddSingleton(TimeProvider.System);
@@ -66,27 +77,6 @@ public sealed class PersonManagerListTests : IAsyncLifetime
             NewPerson("Dora", "Ohne", "4", null));
         await _dbContext.SaveChangesAsync();
         _dbContext.ChangeTracker.Clear();
-    }
-
-    /// <summary>
-    /// The project's ApiDbContext on the open in-memory SQLite connection (schema created, no seed data)
-    /// and the project's mapper.
-    /// </summary>
-    internal static async Task<(ApiDbContext, IMapper)> CreateContextAsync(SqliteConnection connection)
-    {
-        await connection.OpenAsync();
-        var optionsBuilder = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite(connection);
-        // Marks the context as a unit-test context, so OnModelCreating leaves out the seed data.
-        ((IDbContextOptionsBuilderInfrastructure)optionsBuilder).AddOrUpdateExtension(new UnitTestOptionsExtension());
-        var dbContext = new ApiDbContext(optionsBuilder.Options, TimeProvider.System, new NoDbColumnEncryptionProvider());
-        await dbContext.Database.EnsureCreatedAsync();
-
-        var mapper = new MapperConfiguration(config =>
-        {
-            config.AddCollectionMappers();
-            config.AddMaps(typeof(MappingProfiles).Assembly);
-        }).CreateMapper();
-        return (dbContext, mapper);
     }
 
     private static Person NewPerson(string vorname, string nachname, string personalnummer, long? abteilungId)
@@ -151,33 +141,10 @@ public sealed class PersonManagerListTests : IAsyncLifetime
     }
 
     /// <summary>
-    /// The options extension ApiDbContext.UnitTestActive looks for.
-    /// </summary>
-    private sealed class UnitTestOptionsExtension : ITestExtension
-    {
-        public bool IsUnitTest => true;
-
-        public DbContextOptionsExtensionInfo Info => new ExtensionInfo(this);
-
-        public void ApplyServices(IServiceCollection services) { }
-
-        public void Validate(IDbContextOptions options) { }
-
-        private sealed class ExtensionInfo(IDbContextOptionsExtension extension) : DbContextOptionsExtensionInfo(extension)
-        {
-            public override bool IsDatabaseProvider => false;
-            public override string LogFragment => "UnitTest ";
-            public override int GetServiceProviderHashCode() => 0;
-            public override bool ShouldUseSameServiceProvider(DbContextOptionsExtensionInfo other) => other is ExtensionInfo;
-            public override void PopulateDebugInfo(IDictionary<string, string> debugInfo) => debugInfo["UnitTest"] = "1";
-        }
-    }
-
-    /// <summary>
     /// The request environment the managers are handed: the test's context, mapper and services,
-    /// installation 1, a system user and no tenant (so no tenant filter applies).
+    /// a system user and no tenant (so no tenant filter applies).
     /// </summary>
-    internal sealed class TestApiEnvironment(ApiDbContext dbContext, IMapper mapper, IServiceProvider services) : IApiEnvironment
+    private sealed class TestApiEnvironment(ApiDbContext dbContext, IMapper mapper, IServiceProvider services) : IApiEnvironment
     {
         private readonly IBlueControlPrincipal _principal = new BlueControlPrincipal(1, 1);
 
@@ -189,7 +156,7 @@ public sealed class PersonManagerListTests : IAsyncLifetime
         public ILogger Log => NullLogger.Instance;
 
         public long GetAnlagenId() => 1;
-        public Anlage GetAnlage() => new() { Id = 1, Anlagennummer = "1", Datenbankname = "test" };
+        public Anlage GetAnlage() => null;
         public void SetAnlagenId(long anlagenId) { }
         public long GetUserId() => _principal.UserId;
         public Benutzer GetUser() => null;

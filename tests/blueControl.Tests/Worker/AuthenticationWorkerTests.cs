@@ -222,29 +222,6 @@ public class AuthenticationWorkerTests
     }
 
     /// <summary>
-    /// The options extension ApiDbContext.UnitTestActive looks for.
-    /// </summary>
-    private sealed class UnitTestOptionsExtension : ITestExtension
-    {
-        public bool IsUnitTest => true;
-
-        public DbContextOptionsExtensionInfo Info => new ExtensionInfo(this);
-
-        public void ApplyServices(IServiceCollection services) { }
-
-        public void Validate(IDbContextOptions options) { }
-
-        private sealed class ExtensionInfo(IDbContextOptionsExtension extension) : DbContextOptionsExtensionInfo(extension)
-        {
-            public override bool IsDatabaseProvider => false;
-            public override string LogFragment => "UnitTest ";
-            public override int GetServiceProviderHashCode() => 0;
-            public override bool ShouldUseSameServiceProvider(DbContextOptionsExtensionInfo other) => other is ExtensionInfo;
-            public override void PopulateDebugInfo(IDictionary<string, string> debugInfo) => debugInfo["UnitTest"] = "1";
-        }
-    }
-
-    /// <summary>
     /// Interface stand-in: a call runs the handler named by the method, otherwise does nothing and
     /// returns the default value (a completed task for async members).
     /// </summary>
