@@ -388,6 +388,7 @@ namespace blueControlAPI.Datamodell.DatabaseContext
 						GastPersonendatenDeleteValue = 3,
 						HotelStandardCheckOutZeit = new TimeOnly(17, 00),
 						RemoteErrorMonitoring = true,
+						PinSilentAlarm = "",
 						ErstelltBenutzerId = 1,
 						Erstellt = now,
 						GeaendertBenutzerId = 1,
