@@ -21,7 +21,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Http;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -33,8 +32,8 @@ namespace blueControl.Tests;
 /// scheduled tasks, web serial, SignalR and the gRPC clients, which open no connection until called) over one
 /// ApiDbContext on EF Core's SQLite provider in memory, with the site's system data and settings rows. Managers and
 /// workers come through IApiEnvironment.ResolveService, as in the program; the environment is a system user of
-/// site 1 without tenant. Stand-ins only where the repository lacks files: the gRPC clients' TLS handler and the
-/// translations.
+/// site 1 without tenant. Stand-in only for the
+/// translations, which the repository holds as empty files.
 /// </summary>
 public sealed class ProgramServicesOnSqlite : IAsyncDisposable
 {
@@ -75,9 +74,6 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         services.AddLogging();
         services.AddSignalR();
         services.AddWhCommGrpcClients(configuration.GetSection("WhComm"));
-        // The clients' mutual-TLS handler reads the communication server's certificates from embedded resources
-        // the repository lacks; no test calls that server, so the clients get the default handler.
-        services.PostConfigureAll<HttpClientFactoryOptions>(options => options.HttpMessageHandlerBuilderActions.Clear());
         services.AddWebSerialServices();
         services.AddBlueControlBackgroundTaskQueue();
         services.AddBlueControlScheduledTask();
