@@ -28,14 +28,6 @@ public partial class MappingProfiles : Profile
 
         #endregion
 
-        #region Systemeinstellungen
-
-        // Read by SystemeinstellungenManager.GetSystemeinstellungenDto(Async).
-        CreateMap<Systemeinstellungen, SystemeinstellungenDTO>()
-            ;
-
-        #endregion
-
         #region SysteminfoHeader
 
         CreateMap<SysteminfoHeader, SysteminfoHeaderDTO>()

@@ -1,4 +1,6 @@
 using AutoMapper;
+using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
+using blueControlAPI.Anlagenverwaltung.Datamodell.DTO;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 
@@ -13,12 +15,15 @@ namespace blueControlAPI.Datamodell.Mappings
         private void DataManagerEntities()
         {
             CreateMap<Aktor, AktorDTO>().ReverseMap();
+            CreateMap<Anlage, AnlageDTO>();
             CreateMap<Anzeigeeinstellung, AnzeigeeinstellungDTO>().ReverseMap();
             CreateMap<AnzeigeFilter, AnzeigeFilterDTO>().ReverseMap();
+            CreateMap<Aufbuchberechtigung, AufbuchberechtigungDTO>();
             CreateMap<AufbuchberechtigungOrt, AufbuchberechtigungOrtDTO>().ReverseMap();
             CreateMap<AufbuchberechtigungZeit, AufbuchberechtigungZeitDTO>().ReverseMap();
             CreateMap<AufbuchIntervall, AufbuchIntervallDTO>().ReverseMap();
             CreateMap<BdeDatei, WertemengeDTO>().ReverseMap();
+            CreateMap<Benutzer, BenutzerKurzDTO>();
             CreateMap<BenutzerDTO, Benutzer>();
             CreateMap<BenutzergruppeBerechtigung, BenutzergruppeBerechtigungDTO>().ReverseMap();
             CreateMap<Datensatzsperre, DatensatzsperreDTO>().ReverseMap();
@@ -37,7 +42,16 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<FeiertagAllgemeinDTO, FeiertagAllgemein>();
             CreateMap<FeldAenderungsprotokoll, FeldAenderungsprotokollDTO>().ReverseMap();
             CreateMap<Feldsteuerung, FeldsteuerungDTO>().ReverseMap();
+            CreateMap<Firmwareupdate, FirmwareupdateDTO>();
+            CreateMap<Firmwareupdate, FirmwareupdateKurzDTO>();
+            CreateMap<FirmwareupdateTouchTerminalSetDTO, FirmwareupdateTouchTerminal>();
+            CreateMap<FirmwareupdateTuerkomponente, FirmwareupdateTuerkomponenteDTO>();
+            CreateMap<FirmwareupdateTuerkomponenteSetDTO, FirmwareupdateTuerkomponente>();
+            CreateMap<FirmwareupdateZkz, FirmwareupdateZkzDTO>();
+            CreateMap<FirmwareupdateZkzSetDTO, FirmwareupdateZkz>();
             CreateMap<Gebaeude, WertemengeDTO>().ReverseMap();
+            CreateMap<HttpHeader, HttpHeaderDTO>();
+            CreateMap<Kommunikationsgeraet, KommunikationsgeraetDTO>();
             CreateMap<Kommunikationsgruppe, KommunikationsgruppeDTO>().ReverseMap();
             CreateMap<Kryptokey, KryptokeyDTO>().ReverseMap();
             CreateMap<LdapVerbindung, LdapVerbindungDTO>()
@@ -46,6 +60,11 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<LdapVerbindungDTO, LdapVerbindung>()
                 .ForMember(d => d.Password, opt => opt.Condition(s => s.Password != null))
                 .ForMember(d => d.Id, opt => opt.Ignore());
+            // Both connection kinds in one list (ExternalInterfaces), each marked with its kind.
+            CreateMap<EntraIdVerbindung, PersonenImportVerbindungDTO>()
+                .ForMember(d => d.Typ, opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.EntraId));
+            CreateMap<LdapVerbindung, PersonenImportVerbindungDTO>()
+                .ForMember(d => d.Typ, opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.Ldap));
             CreateMap<EntraIdGroupMapping, EntraIdGroupMappingDTO>().ReverseMap();
             CreateMap<EntraIdUserAttributeMapping, EntraIdUserAttributeMappingDTO>().ReverseMap();
             CreateMap<LdapGroupMapping, LdapGroupMappingDTO>().ReverseMap();
@@ -55,20 +74,48 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<NetzwerkKonfiguration, WifiNetzwerkKonfigurationDTO>().ReverseMap();
             CreateMap<Notiz, NotizDTO>().ReverseMap();
             CreateMap<NotizBenutzer, NotizBenutzerDTO>().ReverseMap();
+            CreateMap<PasswortrichtlinienDTO, SystemeinstellungenDTO>();
+            // The version strings are built from their parts, as for touch terminals and media.
+            CreateMap<ProgrammierAdapter, ProgrammierAdapterDTO>()
+                .ForMember(d => d.HwVersion, opt => opt.MapFrom(s => s.HwVersionSystemId + "." + s.HwVersionTypId + "." + s.HwVersionIteration))
+                .ForMember(d => d.FwVersion, opt => opt.MapFrom(s => s.FwVersionMajor + "." + s.FwVersionMinor + "." + s.FwVersionPatch));
+            CreateMap<Programmiergeraet, ProgrammiergeraetDTO>()
+                .ForMember(d => d.LinuxHwVersion, opt => opt.MapFrom(s => s.LinuxHwVersionSystemId + "." + s.LinuxHwVersionTypId + "." + s.LinuxHwVersionIteration))
+                .ForMember(d => d.LinuxFwVersion, opt => opt.MapFrom(s => s.LinuxFwVersionMajor + "." + s.LinuxFwVersionMinor + "." + s.LinuxFwVersionPatch))
+                .ForMember(d => d.FrontendHwVersion, opt => opt.MapFrom(s => s.FrontendHwVersionSystemId + "." + s.FrontendHwVersionTypId + "." + s.FrontendHwVersionIteration))
+                .ForMember(d => d.FrontendFwVersion, opt => opt.MapFrom(s => s.FrontendFwVersionMajor + "." + s.FrontendFwVersionMinor + "." + s.FrontendFwVersionPatch))
+                .ReverseMap();
+            CreateMap<Programmiergeraet, ProgrammiergeraetKurzDTO>();
+            CreateMap<ProgrammierkartewechselHistorie, ProgrammierkartewechselHistorieDTO>();
             CreateMap<ProtokollArchiv, ProtokollArchivDTO>().ReverseMap();
             CreateMap<ProtokollVorlage, ProtokollVorlageDTO>().ReverseMap();
             CreateMap<SatzAenderungsprotokoll, SatzAenderungsprotokollDTO>().ReverseMap();
+            CreateMap<Schliessmedium, SchliessmediumDTO>()
+                .ForMember(d => d.Firmwareversion, opt => opt.MapFrom(s => s.FirmwareversionMajor != null && s.FirmwareversionMinor != null && s.FirmwareversionPatch != null
+                    ? s.FirmwareversionMajor + "." + s.FirmwareversionMinor + "." + s.FirmwareversionPatch : string.Empty))
+                .ForMember(d => d.Hardwareversion, opt => opt.MapFrom(s => s.HardwareversionSystemId != null && s.HardwareversionTypId != null && s.HardwareversionIteration != null
+                    ? s.HardwareversionSystemId + "." + s.HardwareversionTypId + "." + s.HardwareversionIteration : string.Empty));
+            CreateMap<Schliessmedium, SchliessmediumKurzDTO>();
             CreateMap<SchliessmediumAkkuHistorie, SchliessmediumAkkuHistorieDTO>().ReverseMap();
+            CreateMap<SystemAnlagenInfoDTO, SystemExtendedAnlagenInfoDTO>();
+            CreateMap<SystemdatenDTO, SystemAnlagenInfoDTO>();
+            CreateMap<Systemeinstellungen, SystemeinstellungenDTO>();
+            CreateMap<Systemeinstellungen, ServiceExportMetadataDTO.SystemeinstellungenDTO>();
+            CreateMap<SystemeinstellungenDTO, PasswortrichtlinienDTO>();
             CreateMap<SysteminfoAnsprechpartner, SysteminfoAnsprechpartnerDTO>().ReverseMap();
             CreateMap<SysteminfoHistorie, SysteminfoHistorieDTO>().ReverseMap();
             CreateMap<Systemprotokoll, SystemprotokollDTO>().ReverseMap();
             CreateMap<TokenBlacklist, TokenBlackListDTO>().ReverseMap();
             CreateMap<TuerkomponentenSchliessungenHistorie, TuerkomponentenSchliessungenHistorieDTO>().ReverseMap();
             CreateMap<Webhook, WebhookDTO>().ReverseMap();
+            CreateMap<Webhook.EventQueryParameters, WebhookDTO.EventQueryParametersDTO>();
+            CreateMap<WifiNetzwerkKonfigurationDTO, ProgrammiergeraetConnectionDTO>();
             CreateMap<ZeitprofilTagesliste, ZeitprofilTageslisteDTO>().ReverseMap();
             CreateMap<ProgrammierkarteDTO, Programmierkarte>();
+            CreateMap<SchliessmediumDTO, Schliessmedium>();
             CreateMap<SondertagDTO, Sondertag>();
             CreateMap<SysteminfoHeaderDTO, SysteminfoHeader>();
+            CreateMap<ZeitprofilHeaderDTO, ZeitprofilHeader>();
 
             CreateMap<EventOnlineComponentAccessAuthorized, EventOnlineComponentAccessAuthorizedDTO>().ReverseMap();
             CreateMap<EventOnlineComponentAccessBlocked, EventOnlineComponentAccessBlockedDTO>().ReverseMap();
