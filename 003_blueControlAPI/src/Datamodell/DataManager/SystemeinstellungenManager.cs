@@ -224,17 +224,6 @@ namespace blueControlAPI.Datamodell.DataManager
             await UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, principal);
         }
 
-        /// <summary>
-        /// The hotline code counter is changed only by IncrementHotlineCodeCounterAsync, so an
-        /// update from a DTO keeps the stored value.
-        /// </summary>
-        protected override void CopyFromDTO(SystemeinstellungenDTO source, Systemeinstellungen destination)
-        {
-            var hotlineCodeCounter = destination.HotlineCodeCounter;
-            base.CopyFromDTO(source, destination);
-            destination.HotlineCodeCounter = hotlineCodeCounter;
-        }
-
         public override bool WriteAenderungsprotokoll => true;
 
         /// <summary>
