@@ -25,12 +25,11 @@ namespace blueControlAPI.Datamodell.DbModell
         /// Backing fields stay null until Entity Framework or the caller assigns the navigation;
         /// the properties below turn that null into an exception instead of handing it out.
         /// </summary>
-        private VnBefehlLocal vnBefehl;
+        private VnBefehlLocal vnBefehlLocal;
         /// <summary>
-        /// Holds the Schliessmedium behind the Identmedium property; the property name and the
-        /// field name differ, so a search for one will not find the other.
+        /// Holds the Schliessmedium behind the Identmedium property.
         /// </summary>
-        private Schliessmedium schliessmedium;
+        private Schliessmedium identmedium;
 
         /// <summary>Liefert oder setzt die Referenz-ID des lokalen VN-Befehls.</summary>
         [Column("local_vn_befehl_id")]
@@ -43,10 +42,10 @@ namespace blueControlAPI.Datamodell.DbModell
             // Reading the navigation before it is loaded or assigned throws
             // InvalidOperationException, so queries that read it must include it; VnBefehlLocalId
             // alone is still readable without loading.
-            get => vnBefehl ?? throw new InvalidOperationException("Uninitialized property: " + nameof(VnBefehlLocal));
+            get => vnBefehlLocal ?? throw new InvalidOperationException("Uninitialized property: " + nameof(VnBefehlLocal));
             // The setter takes null without complaint, and the next read then throws, so clearing
             // the reference only shows up later.
-            set => vnBefehl = value;
+            set => vnBefehlLocal = value;
         }
 
         /// <summary>Liefert oder setzt die Referenz-ID des Identmediums.</summary>
@@ -59,8 +58,8 @@ namespace blueControlAPI.Datamodell.DbModell
         {
             // Same rule as VnBefehlLocal: unloaded means an exception, not null, so callers that
             // only need the key should read IdentmediumId.
-            get => schliessmedium ?? throw new InvalidOperationException("Uninitialized property: " + nameof(Identmedium));
-            set => schliessmedium = value;
+            get => identmedium ?? throw new InvalidOperationException("Uninitialized property: " + nameof(Identmedium));
+            set => identmedium = value;
         }
 
         /// <summary>Liefert oder setzt die Angabe das Aufbuchung-Event mit Aid-Berechtigung ausgelöst wurde.</summary>
