@@ -180,7 +180,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
                     TuerkomponenteBauform = t.berecht.Aktor.Tuerkomponente.Bauform,
                     LanbeNexProgrammiergeraet = berechtigungProgrammiergeraetLanbeNexQuery
                         .Where(it => it.transaktion.BerechtigungId == t.berecht.Id)
-                        .Select(it => it.programmiergeraet.LanbeNex)
+                        .Select(it => (long?)it.programmiergeraet.LanbeNex)
                         .FirstOrDefault(),
                     TuerId = t.berecht.Aktor.Tuerkomponente.TuerId,
                     Tuername = t.berecht.Aktor.Tuerkomponente.Tuer != null
