@@ -18,7 +18,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
     /// <summary>
     /// The lock status is checked first. Any pending, in-transit or failed lock or unlock wins over
     /// the permission kind. The permission kind is only consulted when the status is null or
-    /// Unbekannt, and every other status gives None.
+    /// NichtGesperrt (the other version's Unbekannt), and every other status gives None.
     /// </summary>
     public static AenderungsTyp GetBerechtigungAenderungsTyp(
         BerechtigungsSperrStatus? sperrStatus, BerechtigungsArtEinzelschliessung berechtigungsArt,
@@ -37,7 +37,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
         {
             aenderungsTyp = AenderungsTyp.SperrenNeg;
         }
-        else if (sperrStatus is null)
+        else if (sperrStatus is null || sperrStatus is BerechtigungsSperrStatus.NichtGesperrt)
         {
             // IT-110 / IT-101
             // Aenderung mit Status null und Berechtigungsart Keineberechtigung -> Zugehörige Einzelschließung löschen

@@ -242,9 +242,8 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 }
             }
 
-            // Only one row stands for each stored type: the first processing error if there is
-            // one, otherwise the first stored record.
-            results.Add(storables.FirstOrDefault(t => t.FehlerVerarbeitung is not null) ?? storables.First());
+            // Every stored row is reported, so the caller rereads the status and releases each one.
+            results.AddRange(storables);
         }
 
         /// <summary>

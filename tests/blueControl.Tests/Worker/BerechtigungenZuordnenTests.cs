@@ -1,0 +1,68 @@
+using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
+using blueControlAPI.Interface.Worker.Berechtigungen;
+using Microsoft.EntityFrameworkCore;
+using Xunit;
+using static blueControlAPI.Helper.GlobalEnums;
+
+namespace blueControl.Tests.Worker;
+
+/// <summary>
+/// Key media assigned to and taken back from a door's actuator as BerechtigungenController.ZuordnungAsync does it
+/// (BerechtigungenZuordnenWorker.ZuordnenAsync with the controller's flags). The site has no base licence, so the
+/// worker queues no transactions itself; the release an Advanced site runs next (BerechtigungTransaktionWorker.
+/// VnBerechtigungenFreigebenAsync with the successful single permissions) is then called with the worker's result.
+/// </summary>
+public class BerechtigungenZuordnenTests
+{
+    [Fact]
+    public async Task GrantAndTakeBackQueueDownBerechtigungAtTheControllerOfAnOnlineDoor()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var standort = new Standort { Region = new Region { Land = new Land() } };
+        var zkz = new Zkz { LanbeNex = 7, Standort = standort };
+        var tk = new Tuerkomponente { KomponentenId = 1, LanbeNex = 1, OnlineKomponente = true, Zkz = zkz };
+        var aktor = new Aktor { Aktornummer = 1, Tuerkomponente = tk };
+        var neu = new Schliessmedium { WHSchliessmediumId = 301, AufbuchintervallId = null };
+        var uebertragen = new Schliessmedium { WHSchliessmediumId = 302, AufbuchintervallId = null };
+        var zeitprofil = new ZeitprofilHeader { Zeitprofilnummer = 1 };
+        await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
+            standort.Region.Land, standort.Region, standort, zkz, tk, aktor, neu, uebertragen, zeitprofil);
+        // A permission already carried to the door.
+        var bestehend = new Einzelschliessung { AktorId = aktor.Id, SchliessmediumId = uebertragen.Id, ZeitprofilBerechtId = zeitprofil.Id,
+            Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel, Status = BerechtigungsStatus.Abgeschlossen };
+        await program.AddAsync(bestehend);
+
+        var worker = program.ApiEnvironment.ResolveService<IBerechtigungenZuordnenWorker>();
+        var ergebnis = await worker.ZuordnenAsync([], [], [], [],
+        [
+            new EinzelschliessungDTO { AktorId = aktor.Id, SchliessmediumId = neu.Id, ZeitprofilBerechtId = zeitprofil.Id,
+                Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel },
+            new EinzelschliessungDTO { Id = bestehend.Id, AktorId = aktor.Id, SchliessmediumId = uebertragen.Id,
+                Berechtigungsart = BerechtigungsArtEinzelschliessung.KeineBerechtigung },
+        ], program.ApiEnvironment.GetUserPrincipal(), false, true, false, true, false, true);
+
+        Assert.All(ergebnis, e => Assert.Null(e.FehlerVerarbeitung));
+        program.Db.ChangeTracker.Clear();
+        var gewaehrt = await program.Db.Einzelschliessungen.SingleAsync(e => e.SchliessmediumId == neu.Id);
+        Assert.Equal((BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel, BerechtigungsStatus.Offen), (gewaehrt.Berechtigungsart, gewaehrt.Status));
+        // Taken back: the row stays, open, with the carried permission as its old values until the door confirms.
+        var entzogen = await program.Db.Einzelschliessungen.SingleAsync(e => e.Id == bestehend.Id);
+        Assert.Equal((BerechtigungsArtEinzelschliessung.KeineBerechtigung, BerechtigungsStatus.Offen, BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel, BerechtigungsStatus.Abgeschlossen),
+            (entzogen.Berechtigungsart, entzogen.Status, entzogen.BerechtigungsartAlt, entzogen.StatusAlt));
+        Assert.Empty(program.Db.Transaktionen);
+
+        await program.ApiEnvironment.ResolveService<IBerechtigungTransaktionWorker>()
+            .VnBerechtigungenFreigebenAsync([.. ergebnis.OfType<EinzelschliessungDTO>()]);
+
+        program.Db.ChangeTracker.Clear();
+        var transaktionen = await program.Db.Transaktionen.OrderBy(t => t.SchliessmediumId).ToListAsync();
+        Assert.Equal([
+                (gewaehrt.Id, neu.Id, (int)AenderungsTyp.None),
+                (entzogen.Id, uebertragen.Id, (int)AenderungsTyp.EinzelschliessungPlusNeg),
+            ],
+            transaktionen.Select(t => (t.BerechtigungId!.Value, t.SchliessmediumId!.Value, t.TransaktionsArt)));
+        Assert.All(transaktionen, t => Assert.Equal((TransaktionsTyp.DownBerechtigung, TransaktionsStatus.OnlineFreigegeben, zkz.Id, aktor.Id),
+            (t.Transaktionstyp, t.Transaktionsstatus, t.ZkzId!.Value, t.AktorId!.Value)));
+    }
+}
