@@ -25,13 +25,17 @@ public class BerechtigungenZuordnenTests
         var aktor = new Aktor { Aktornummer = 1, Tuerkomponente = tk };
         var neu = new Schliessmedium { WHSchliessmediumId = 301, AufbuchintervallId = null };
         var uebertragen = new Schliessmedium { WHSchliessmediumId = 302, AufbuchintervallId = null };
+        var nichtUebertragen = new Schliessmedium { WHSchliessmediumId = 303, AufbuchintervallId = null };
         var zeitprofil = new ZeitprofilHeader { Zeitprofilnummer = 1 };
         await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
-            standort.Region.Land, standort.Region, standort, zkz, tk, aktor, neu, uebertragen, zeitprofil);
-        // A permission already carried to the door.
+            standort.Region.Land, standort.Region, standort, zkz, tk, aktor, neu, uebertragen, nichtUebertragen, zeitprofil);
+        // A permission already carried to the door, and one still waiting to be carried.
         var bestehend = new Einzelschliessung { AktorId = aktor.Id, SchliessmediumId = uebertragen.Id, ZeitprofilBerechtId = zeitprofil.Id,
             Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel, Status = BerechtigungsStatus.Abgeschlossen };
-        await program.AddAsync(bestehend);
+        var offen = new Einzelschliessung { AktorId = aktor.Id, SchliessmediumId = nichtUebertragen.Id, ZeitprofilBerechtId = zeitprofil.Id,
+            Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel, Status = BerechtigungsStatus.Offen };
+        // (Stored first: SQLite hands a deleted highest id out again, SQL Server's identity does not.)
+        await program.AddAsync(offen, bestehend);
 
         var worker = program.ApiEnvironment.ResolveService<IBerechtigungenZuordnenWorker>();
         var ergebnis = await worker.ZuordnenAsync([], [], [], [],
@@ -39,6 +43,8 @@ public class BerechtigungenZuordnenTests
             new EinzelschliessungDTO { AktorId = aktor.Id, SchliessmediumId = neu.Id, ZeitprofilBerechtId = zeitprofil.Id,
                 Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel },
             new EinzelschliessungDTO { Id = bestehend.Id, AktorId = aktor.Id, SchliessmediumId = uebertragen.Id,
+                Berechtigungsart = BerechtigungsArtEinzelschliessung.KeineBerechtigung },
+            new EinzelschliessungDTO { Id = offen.Id, AktorId = aktor.Id, SchliessmediumId = nichtUebertragen.Id,
                 Berechtigungsart = BerechtigungsArtEinzelschliessung.KeineBerechtigung },
         ], program.ApiEnvironment.GetUserPrincipal(), false, true, false, true, false, true);
 
@@ -50,6 +56,8 @@ public class BerechtigungenZuordnenTests
         var entzogen = await program.Db.Einzelschliessungen.SingleAsync(e => e.Id == bestehend.Id);
         Assert.Equal((BerechtigungsArtEinzelschliessung.KeineBerechtigung, BerechtigungsStatus.Offen, BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel, BerechtigungsStatus.Abgeschlossen),
             (entzogen.Berechtigungsart, entzogen.Status, entzogen.BerechtigungsartAlt, entzogen.StatusAlt));
+        // One never carried is closed at once and so deleted: the door has nothing to take back.
+        Assert.False(await program.Db.Einzelschliessungen.AnyAsync(e => e.Id == offen.Id));
         Assert.Empty(program.Db.Transaktionen);
 
         await program.ApiEnvironment.ResolveService<IBerechtigungTransaktionWorker>()
