@@ -21,25 +21,25 @@ public static class BerechtigungsartHelper
         {
             case GlobalEnums.BerechtigungsArtGruppenschliessung.ZuordnungGruppeZp1:
                 // For time profile 1, an online component gives OnLineOffLine, a booking medium
-                // gives OffLine, and any other medium gives Vn. Profiles 2 and 3 follow the same
+                // gives Vn, and any other medium gives OffLine. Profiles 2 and 3 follow the same
                 // pattern.
                 berechtigungsArtEinzelschliessung = onlineTuerkomponente
                     ? GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp1
-                    : aufbuchungsIdentmedium
+                    : !aufbuchungsIdentmedium
                         ? GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungOffLineZp1
                         : GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungVnZp1;
                 break;
             case GlobalEnums.BerechtigungsArtGruppenschliessung.ZuordnungGruppeZp2:
                 berechtigungsArtEinzelschliessung = onlineTuerkomponente
                     ? GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp2
-                    : aufbuchungsIdentmedium
+                    : !aufbuchungsIdentmedium
                         ? GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungOffLineZp2
                         : GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungVnZp2;
                 break;
             case GlobalEnums.BerechtigungsArtGruppenschliessung.ZuordnungGruppeZp3:
                 berechtigungsArtEinzelschliessung = onlineTuerkomponente
                     ? GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungOnLineOffLineZp3
-                    : aufbuchungsIdentmedium
+                    : !aufbuchungsIdentmedium
                         ? GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungOffLineZp3
                         : GlobalEnums.BerechtigungsArtEinzelschliessung.GruppenberechtigungVnZp3;
                 break;
