@@ -150,6 +150,8 @@ namespace blueControlAPI.Worker
                     break;
                 // These types only take the actor from refId. Nothing already waiting is removed,
                 // so identical transactions can pile up.
+                case Helper.GlobalEnums.TransaktionsTyp.ReadKomponenteVn:
+                case Helper.GlobalEnums.TransaktionsTyp.InitKomponenteVn:
                 case Helper.GlobalEnums.TransaktionsTyp.DownDfgKalender:
                 case Helper.GlobalEnums.TransaktionsTyp.DownSchliessmedium:
                 case Helper.GlobalEnums.TransaktionsTyp.DownSchliessmediumKomplett:

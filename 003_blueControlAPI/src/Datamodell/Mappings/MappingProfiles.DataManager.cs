@@ -74,6 +74,7 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<NetzwerkKonfiguration, WifiNetzwerkKonfigurationDTO>().ReverseMap();
             CreateMap<Notiz, NotizDTO>().ReverseMap();
             CreateMap<NotizBenutzer, NotizBenutzerDTO>().ReverseMap();
+            CreateMap<OnlineTuerkomponenteAktorDTO, AktorDTO>();
             CreateMap<PasswortrichtlinienDTO, SystemeinstellungenDTO>();
             // The version strings are built from their parts, as for touch terminals and media.
             CreateMap<ProgrammierAdapter, ProgrammierAdapterDTO>()
