@@ -35,6 +35,7 @@ public partial class BerechtigungenManager
         {
             berechtigungen = await EinzelschliessungDbSet
                 .Where(b => b.SchliessmediumId == schliessmediumId)
+                .Include(b => b.Aktor)
                 .IfWhere(tuerIds.Count > 0, () => b => b.Aktor.Tuerkomponente.TuerId != null && tuerIds.Contains(b.Aktor.Tuerkomponente.TuerId.Value))
                 .ToListAsync().ConfigureAwait(false);
 
