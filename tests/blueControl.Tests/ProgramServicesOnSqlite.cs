@@ -129,7 +129,7 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         public Anlage GetAnlage() => _anlage;
         public void SetAnlagenId(long anlagenId) { }
         public long GetUserId() => _principal.UserId;
-        public Benutzer GetUser() => null;
+        public Benutzer GetUser() => dbContext.Benutzer.Find(_principal.UserId);
         public Mandant GetMandant() => null;
         public void SetUser(Benutzer benutzer) { }
         public string GetUserSessionId() => string.Empty;
