@@ -15,7 +15,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// anonymised; untagged fields keep their values.
     /// </summary>
     [Table("tblPersonen")]
-    public class Person : BaseDataFields, IHasDataManager<Person>
+    public class Person : BaseDataFields, IHasDataManager<Person>, IHasFeldsteuerungObjektId<Person>
     {
         /// <summary>
         /// An empty prefix means the anonymised value carries no leading text label.
