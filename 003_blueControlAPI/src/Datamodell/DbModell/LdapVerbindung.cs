@@ -14,7 +14,7 @@ using blueControlAPI.Interface.Worker;
 namespace blueControlAPI.Datamodell.DbModell;
 
 [Table("tblLdapVerbindung")]
-public class LdapVerbindung : BaseDataFields, IHasDataManager<LdapVerbindung>, ILdapVerbindung
+public class LdapVerbindung : BaseDataFields, IHasDataManager<LdapVerbindung>, ILdapVerbindung, IHasFeldsteuerungObjektId<LdapVerbindung>
 {
     [Required]
     [Column("bezeichnung")]

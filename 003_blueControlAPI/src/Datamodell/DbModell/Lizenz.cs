@@ -9,7 +9,7 @@ using System.Security.Cryptography;
 namespace blueControlAPI.Datamodell.DbModell;
 
 [Table("tblLizenzen")]
-public class Lizenz : BaseDataFields, IHasDataManager<Lizenz>
+public class Lizenz : BaseDataFields, IHasDataManager<Lizenz>, IHasFeldsteuerungObjektId<Lizenz>
 {
     [Column("modulnummer")]
     public LizenzDTO.Modulnummern Modulnummer { get; set; }

@@ -10,7 +10,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// singletone object; to store the freefield descriptions for the persons
     /// </summary>
     [Table("tblPersonReserveBezeichnung")]
-    public class PersonReserveBezeichnung : BasicWertemenge, IHasDataManager<PersonReserveBezeichnung>
+    public class PersonReserveBezeichnung : BasicWertemenge, IHasDataManager<PersonReserveBezeichnung>, IHasFeldsteuerungObjektId<PersonReserveBezeichnung>
     {
         /// <summary>
         /// Hides the base static member; its manager is the one that maintains the single

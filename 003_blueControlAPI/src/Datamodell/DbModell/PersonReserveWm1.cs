@@ -12,7 +12,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// Label list for the first list-backed reserve field of a person.
     /// </summary>
     [Table("tblPersonReserveWm1")]
-    public class PersonReserveWm1 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm1>
+    public class PersonReserveWm1 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm1>, IHasFeldsteuerungObjektId<PersonReserveWm1>
     {
         /// <summary>
         /// Required, so a list entry cannot be saved without a label; anonymisation keeps it

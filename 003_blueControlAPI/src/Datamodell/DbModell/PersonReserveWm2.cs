@@ -12,7 +12,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// Label list for the second list-backed reserve field of a person.
     /// </summary>
     [Table("tblPersonReserveWm2")]
-    public class PersonReserveWm2 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm2>
+    public class PersonReserveWm2 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm2>, IHasFeldsteuerungObjektId<PersonReserveWm2>
     {
         /// <summary>
         /// Required, so a list entry cannot be saved without a label; anonymisation keeps it

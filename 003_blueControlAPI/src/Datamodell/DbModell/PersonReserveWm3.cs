@@ -12,7 +12,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// Label list for the third list-backed reserve field of a person.
     /// </summary>
     [Table("tblPersonReserveWm3")]
-    public class PersonReserveWm3 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm3>
+    public class PersonReserveWm3 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm3>, IHasFeldsteuerungObjektId<PersonReserveWm3>
     {
         /// <summary>
         /// Required, so a list entry cannot be saved without a label; anonymisation keeps it

@@ -12,7 +12,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// Label list for the fourth list-backed reserve field of a person.
     /// </summary>
     [Table("tblPersonReserveWm4")]
-    public class PersonReserveWm4 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm4>
+    public class PersonReserveWm4 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm4>, IHasFeldsteuerungObjektId<PersonReserveWm4>
     {
         /// <summary>
         /// Required, so a list entry cannot be saved without a label; anonymisation keeps it

@@ -12,7 +12,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// Label list for the fifth list-backed reserve field of a person.
     /// </summary>
     [Table("tblPersonReserveWm5")]
-    public class PersonReserveWm5 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm5>
+    public class PersonReserveWm5 : BaseDataFields, IHasBezeichnung, IHasDataManager<PersonReserveWm5>, IHasFeldsteuerungObjektId<PersonReserveWm5>
     {
         /// <summary>
         /// Required, so a list entry cannot be saved without a label; anonymisation keeps it

@@ -13,7 +13,7 @@ namespace blueControlAPI.Datamodell.DbModell
     /// part, not as one string.
     /// </summary>
     [Table("tblProgrammierAdapter")]
-    public class ProgrammierAdapter : BaseDataFields, IProgrammieradapterVersionInfos, IHasDataManager<ProgrammierAdapter>
+    public class ProgrammierAdapter : BaseDataFields, IProgrammieradapterVersionInfos, IHasDataManager<ProgrammierAdapter>, IHasFeldsteuerungObjektId<ProgrammierAdapter>
     {
 
         /// <summary>
