@@ -15,7 +15,7 @@ public class NetzwerkKonfiguration: BaseDataFields, IHasBezeichnung, IHasDataMan
     [Column("bezeichnung")]
     public string Bezeichnung { get; set; } = "";
 
-    [Column("geraete_id")]
+    [Column("geraete_id"), ForeignKey(nameof(Geraet))]
     public long GeraeteId { get; set; }
     private Programmiergeraet? _geraet;
     /// <summary>
@@ -25,7 +25,7 @@ public class NetzwerkKonfiguration: BaseDataFields, IHasBezeichnung, IHasDataMan
 
     [Column("konfig_type")]
     [Required]
-    public NetworkType NetworkAccessType;
+    public NetworkType NetworkAccessType { get; set; }
 
     [Column("fqdn")]
     public string? Fqdn { get; set; }
