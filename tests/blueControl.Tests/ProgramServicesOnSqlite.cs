@@ -116,6 +116,7 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
     {
         private readonly IBlueControlPrincipal _principal = new BlueControlPrincipal(1, 1);
         private readonly Anlage _anlage = new() { Id = 1, Anlagennummer = "1", Datenbankname = "test" };
+        private Benutzer _user;
 
         public ApiDbContext DbContext => dbContext;
         public AvDbContext AvDbContext => null;
@@ -129,9 +130,9 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         public Anlage GetAnlage() => _anlage;
         public void SetAnlagenId(long anlagenId) { }
         public long GetUserId() => _principal.UserId;
-        public Benutzer GetUser() => null;
+        public Benutzer GetUser() => _user;
         public Mandant GetMandant() => null;
-        public void SetUser(Benutzer benutzer) { }
+        public void SetUser(Benutzer benutzer) => _user = benutzer;
         public string GetUserSessionId() => string.Empty;
         public IBlueControlPrincipal GetUserPrincipal() => _principal;
         public IBlueControlPrincipal GetSystemUserPrincipal() => _principal;

@@ -891,12 +891,12 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         /// <summary>
-        /// Counts the open alarms and takes their highest urgency in one grouped query. Max is null
-        /// when there are no rows, which is why the value is cast to a nullable type.
+        /// Counts the open alarms and takes their highest urgency in one grouped query. Without rows
+        /// there is no group: the count is 0 and the urgency null.
         /// </summary>
         internal static async Task<AlarmStatusMessage> GetAlarmStatusMessageAsync(IQueryable<Alarm> offeneAlarme) =>
             await offeneAlarme
                 .Select(a => (Alarmdringlichkeiten?)a.Alarmeinstellung.Dringlichkeit)
-                .GroupAsync(g => new AlarmStatusMessage(g.LongCount(), g.Max()));
+                .GroupAsync(g => new AlarmStatusMessage(g.LongCount(), g.Max())) ?? new AlarmStatusMessage(0, null);
     }
 }

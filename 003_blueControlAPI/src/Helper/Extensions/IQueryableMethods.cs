@@ -403,7 +403,7 @@ namespace blueControlAPI.Helper.Extensions
 		#region Group
 
 		/// <summary>
-		/// Single throws on an empty source, because no group exists when there are no rows.
+		/// Gives the default value on an empty source, because no group exists when there are no rows.
 		/// </summary>
 		public static async Task<TAggregate> GroupAsync<TSource, TAggregate>(this IQueryable<TSource> items, Expression<Func<IEnumerable<TSource>, TAggregate>> aggregate)
 		{
@@ -411,14 +411,14 @@ namespace blueControlAPI.Helper.Extensions
 			// set in one query. The aggregate expression is expanded so LinqKit can inline it into
 			// something the provider can translate.
 			return items.Provider is IAsyncQueryProvider
-				? await items
+				? await items.AsExpandable()
 					.GroupBy(e => 1)
 					.Select(g => aggregate.Expand().Invoke(g))
-					.SingleAsync()
+					.SingleOrDefaultAsync()
 				: items
 					.GroupBy(e => 1)
 					.Select(g => aggregate.Expand().Invoke(g))
-					.Single();
+					.SingleOrDefault();
 		}
 		#endregion Group
 
