@@ -22,6 +22,7 @@ public enum LaunchAction
     Modify,
     Uninstall,
     UnsafeUninstall,
+    Repair,
 }
 
 public enum ResumeType

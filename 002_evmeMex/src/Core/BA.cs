@@ -238,6 +238,7 @@ namespace evmeMex.Core
             {
                 LaunchAction.Install => Intent.FirstInstall,
                 LaunchAction.Modify => Intent.ChangeSettings,
+                LaunchAction.Repair => Intent.Repair,
                 LaunchAction.Uninstall => Intent.Uninstall,
                 LaunchAction.UnsafeUninstall => Intent.Uninstall,
                 _ => Intent.Unknown,

@@ -126,6 +126,9 @@ namespace evmeMex.Pages
                 case Intent.ChangeSettings:
                     BAControl.Engine.Plan(LaunchAction.Modify);
                     break;
+                case Intent.Repair:
+                    BAControl.Engine.Plan(LaunchAction.Repair);
+                    break;
                 // A new Intent value with no case here fails loudly and is never planned silently.
                 default:
                     throw new NotSupportedException($"Unsupported intent: {BAControl.Intent}");
