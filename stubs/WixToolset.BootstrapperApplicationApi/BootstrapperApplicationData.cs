@@ -3,13 +3,15 @@ namespace WixToolset.BootstrapperApplicationApi;
 
 /// <summary>
 /// What the bundle tells its bootstrapper application about itself. Burn hands this data over when
-/// it starts the application; without Burn the bundle lists no packages.
+/// it starts the application; without Burn there is none, and reading it fails like the rest of the
+/// engine API.
 /// </summary>
 public class BootstrapperApplicationData
 {
     public BootstrapperApplicationData()
-        : this(new BundleInfo(new Dictionary<string, PackageInfo>(StringComparer.OrdinalIgnoreCase)))
     {
+        throw new PlatformNotSupportedException(
+            "No WiX Burn engine is hosting this process: the bundle's data is handed over only when Burn starts the bootstrapper application on Windows.");
     }
 
     public BootstrapperApplicationData(BundleInfo bundle)

@@ -360,6 +360,9 @@ namespace evmeMex.Core
             {
                 try
                 {
+                    // The check reads the installed appsettings.json under InstallFolder, so the
+                    // installed bundle's folder is read first (it may differ from this bundle's default).
+                    EnsureVariableWasSetPreviously("InstallFolder");
                     // Initial license check before showing license check page
                     var smaServiceProvider = Services.GetRequiredService<ISMAServiceFactory>();
                     ISMAService? initilSMAService = await smaServiceProvider.TryConnectFromAllMethodsAsync();
