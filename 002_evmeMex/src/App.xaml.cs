@@ -1,3 +1,8 @@
+using System.Windows;
+
+// The default styles of the own controls (PageWithHeader) are in Themes/Generic.xaml of this assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
+
 namespace evmeMex;
 
 /// <summary>

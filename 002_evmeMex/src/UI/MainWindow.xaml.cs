@@ -25,6 +25,19 @@ public partial class MainWindow
     private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) => this.DragMove();
 
     /// <summary>
+    /// While the page forbids closing (ProgressPage during apply), a close from outside, e.g. Alt+F4,
+    /// is refused and handed to ExternalCloseCommand, which cancels the apply.
+    /// </summary>
+    private void Window_Closing(object? sender, System.ComponentModel.CancelEventArgs e)
+    {
+        if (this.DataContext is MainWindowViewModel { IsClosingEnabled: false } vm)
+        {
+            e.Cancel = true;
+            vm.ExternalCloseCommand.Execute(null);
+        }
+    }
+
+    /// <summary>
     /// Counts logo clicks; the fifth opens the logs and restarts the count.
     /// </summary>
     private int LogoClickCounter = 0;
