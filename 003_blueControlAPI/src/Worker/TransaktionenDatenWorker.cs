@@ -223,11 +223,12 @@ internal sealed partial class TransaktionenDatenWorker
     /// <summary>
     /// Erzeugt das Schreibkommando für eine Komponenten-Einstellung. Der Wert der
     /// <see cref="DownKomponenteTransaktionsArt"/> ist die Adresse der Einstellung in den
-    /// Applikationsdaten der Komponente (BatteryConfig: in den Gerätedaten). Der Wert kommt aus der
-    /// Komponente, beim Zeitzonen-Offset und beim Batterietyp aus den Transaktionsdaten. Eine Art
-    /// ohne bekannte Kodierung ergibt, wie der default-Fall oben, kein Kommando.
+    /// Applikationsdaten der Komponente (BatteryConfig und die Relais-Grundzustände: in den
+    /// Gerätedaten). Der Wert kommt aus der Komponente, beim Zeitzonen-Offset, beim Batterietyp und
+    /// bei der maximalen Schrankbelegung aus den Transaktionsdaten. Eine Art ohne bekannte
+    /// Kodierung (EntnommeneLadung) ergibt, wie der default-Fall oben, kein Kommando.
     /// </summary>
-    static Task<List<PgCommand>> ErzeugeKomponenteCommandDatenAsync(Transaktion trans, TuerkomponenteDTO tuerkompDto, IApiEnvironment apiEnvironment, ITuerkomponentenManager tkManager)
+    static async Task<List<PgCommand>> ErzeugeKomponenteCommandDatenAsync(Transaktion trans, TuerkomponenteDTO tuerkompDto, IApiEnvironment apiEnvironment, ITuerkomponentenManager tkManager)
     {
         var art = (DownKomponenteTransaktionsArt)trans.TransaktionsArt;
         var datenMatch = KomponentCommandDatenRegex().Match(trans.Daten ?? string.Empty);
@@ -266,19 +267,41 @@ internal sealed partial class TransaktionenDatenWorker
             DownKomponenteTransaktionsArt.FreieSchrankwahlAutoOpenOrLockRelativeMinutes => U16(tuerkompDto.FreieSchrankwahlAutoOpenOrLockRelativeMinutes ?? 0),
             DownKomponenteTransaktionsArt.FreieSchrankwahlDisplayIntervalSeconds => U8(tuerkompDto.FreieSchrankwahlDisplayIntervalSeconds),
             DownKomponenteTransaktionsArt.BatteryConfig when byte.TryParse(newValue, out var batterietypId) => [batterietypId],
+            // Relais-Grundzustand (Gerätedaten): 0 = NormallyOpen, 1 = NormallyClosed
+            DownKomponenteTransaktionsArt.DefaultStatusAktor1 => U8((int?)tuerkompDto.AktorenList?.ElementAtOrDefault(0)?.KonfigurationCbNr),
+            DownKomponenteTransaktionsArt.DefaultStatusAktor2 => U8((int?)tuerkompDto.AktorenList?.ElementAtOrDefault(1)?.KonfigurationCbNr),
+            DownKomponenteTransaktionsArt.EmaUmschaltmodus => U8((int?)tuerkompDto.EmaUmschaltmodusCbNr),
+            DownKomponenteTransaktionsArt.EmaPegelWennScharfgeschaltet => U8((int?)tuerkompDto.EmaPegelWennScharfgeschaltetCbNr),
+            DownKomponenteTransaktionsArt.EmaPegelBeiAlarm => U8((int?)tuerkompDto.EmaPegelBeiAlarmCbNr),
+            DownKomponenteTransaktionsArt.EmaPegelWennScharfschaltbereit => U8((int?)tuerkompDto.EmaPegelWennScharfschaltbereitCbNr),
+            DownKomponenteTransaktionsArt.ArtDauerfreigabe => U8((int?)tuerkompDto.ArtDauerfreigabeCbNr),
+            // Nummer des Dauerfreigabe-Zeitprofils auf der Komponente, 0 = keins
+            DownKomponenteTransaktionsArt.Dauerstromzeitprofil => U8((int)await CommonRequestFactory.Parameter.GetTimeProfileAsync(apiEnvironment, tuerkompDto)),
+            DownKomponenteTransaktionsArt.DfgPraesenzAbsenzzeit => U8(tuerkompDto.DfgPraesenzAbsenzzeit),
+            // Türbezeichnung (sonst Komponenten-Id) in den 60 Bytes des Komponentennamens, UTF-8, mit 0 aufgefüllt
+            DownKomponenteTransaktionsArt.KomponentenName => Name60(GetTuerKompBezeichnung(apiEnvironment.DbContext, tuerkompDto)),
+            // Reset des Auslieferungszustands
+            DownKomponenteTransaktionsArt.KomponenteInDeliveryState => [0],
+            DownKomponenteTransaktionsArt.FreieSchrankwahlMode => U8((int?)tuerkompDto.FreieSchrankwahlModeCbNr),
+            DownKomponenteTransaktionsArt.FreieSchrankwahlMaximumNumberOfOccupations when byte.TryParse(newValue, out var maxBelegungen) => [maxBelegungen],
+            // Uhrzeiten als Minute des Tages
+            DownKomponenteTransaktionsArt.FreieSchrankwahlAutoOpenOrLockFixedMinuteOfDay => U16(tuerkompDto.FreieSchrankwahlAutoOpenOrLockFixedTime?.TotalMinutes() ?? 0),
+            DownKomponenteTransaktionsArt.FreieSchrankwahlDisplayMode => U8((int?)tuerkompDto.FreieSchrankwahlDisplayMode),
+            DownKomponenteTransaktionsArt.FreieSchrankwahlDisplayStartMinuteOfDay => U16(tuerkompDto.FreieSchrankwahlDisplayStartTime?.TotalMinutes() ?? 0),
+            DownKomponenteTransaktionsArt.FreieSchrankwahlDisplayStopMinuteOfDay => U16(tuerkompDto.FreieSchrankwahlDisplayStopTime?.TotalMinutes() ?? 0),
             _ => null,
         };
 
         if (data is null)
         {
             // kein Kommando für diese Einstellung
-            return Task.FromResult(new List<PgCommand>());
+            return [];
         }
 
-        IApiDoorCmdData dataCommand = art == DownKomponenteTransaktionsArt.BatteryConfig
+        IApiDoorCmdData dataCommand = art is DownKomponenteTransaktionsArt.BatteryConfig or DownKomponenteTransaktionsArt.DefaultStatusAktor1 or DownKomponenteTransaktionsArt.DefaultStatusAktor2
             ? new WriteDeviceData.CmdData { ByteOffset = (ushort)art, Data = data }
             : new WriteAppData.CmdData { ByteOffset = (ushort)art, Data = data };
-        return Task.FromResult(new List<PgCommand> { new() { DataCommand = dataCommand } });
+        return [new() { DataCommand = dataCommand }];
 
         static byte[] U8(object? value) => [value switch { bool b => (byte)(b ? 1 : 0), byte by => by, int i => byte.CreateSaturating(i), _ => 0 }];
 
@@ -286,6 +309,13 @@ internal sealed partial class TransaktionenDatenWorker
         {
             var bytes = new byte[2];
             BinaryPrimitives.WriteUInt16LittleEndian(bytes, ushort.CreateSaturating(value));
+            return bytes;
+        }
+
+        static byte[] Name60(string name)
+        {
+            var bytes = new byte[60];
+            System.Text.Unicode.Utf8.FromUtf16(name, bytes, out _, out _);
             return bytes;
         }
 
