@@ -43,8 +43,9 @@ public partial class SchliessmedienManager
             generalberechtigung,
             (apiEnvironment, queryParameters, query) =>
             {
-                // This model keeps no FlexCode order status on the medium, so no medium is
-                // filtered out for lacking an open order.
+                // This model keeps no FlexCode order status on the medium (the status is read
+                // per page after the query), so no medium is filtered out for lacking an open
+                // order; the first commit's filter is in SchliessmedienManager.4.OtherVersion.cs.
                 return Task.FromResult(query);
             });
         return ergebnis;
