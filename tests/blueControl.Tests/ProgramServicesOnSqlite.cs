@@ -2,6 +2,7 @@ using AutoMapper;
 using AutoMapper.EquivalencyExpression;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DatabaseContext;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
+using blueControlAPI.ComTask;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.Interface;
@@ -28,8 +29,9 @@ using Microsoft.Extensions.Logging.Abstractions;
 namespace blueControl.Tests;
 
 /// <summary>
-/// The program's own services as Startup registers them (AddBlueControlDependency, the background queue, the
-/// scheduled tasks, web serial, SignalR and the gRPC clients, which open no connection until called) over one
+/// The program's own services as Startup registers them (AddBlueControlDependency, the communication tasks, the
+/// background queue, the scheduled tasks, web serial, SignalR and the gRPC clients, which open no connection until
+/// called) over one
 /// ApiDbContext on EF Core's SQLite provider in memory, with the site's system data and settings rows. Managers and
 /// workers come through IApiEnvironment.ResolveService, as in the program; the environment is a system user of
 /// site 1 without tenant. Stand-in only for the
@@ -78,6 +80,7 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         services.AddBlueControlBackgroundTaskQueue();
         services.AddBlueControlScheduledTask();
         services.AddBlueControlDependency();
+        services.AddComTask();
         services.AddScoped<IApiEnvironment>(_ => ApiEnvironment);
         _root = services.BuildServiceProvider();
         _scope = _root.CreateAsyncScope();

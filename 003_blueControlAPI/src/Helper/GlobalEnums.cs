@@ -681,19 +681,19 @@ namespace blueControlAPI.Helper
             SperrungAngefordert = 5,
             SperrungAngefordertDuringGhsProcessing = 6,
             StartupoffsetAktiv = 7,
+            DeaktiviertDuringGhsProcessing = 8,
             SperrungFehler = 9,
             Gesperrt = 10,
             SollEntsperrtWerden = 11,
             EntsperrungUnterwegs = 12,
             GesperrtVerboten = 13,
             GesperrtDuringGhsProcessing = 14,
-            DeaktiviertDuringGhsProcessing = 15,
             EntsperrungerwartetVn = 16,
             EntsperrungFehler = 19,
         }
 
         /// <summary>
-        /// Nichts = 0 is the unset default, and values 5 to 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
+        /// Nichts = 0 is the unset default, and values 6 and 7 are unused. Fehler = 8 and Abgeschlossen = 9 are
         /// the end states.
         /// </summary>
         public enum BerechtigungsStatus
@@ -911,10 +911,12 @@ namespace blueControlAPI.Helper
             BsBxpLinuxTx28 = 224,
             BsBxpLinuxTxmp = 225,
             BsBxpLinuxTxmpYocto5 = 226,
-            GtLxe10s = 230,
-            GtLxeac = 231,
-            ME = 232,
-            S3000 = 233,
+            // Names the firmware handlers use for hardware of the sub-enums: the TAP hardware
+            // (TAP, TapSr) and the attached control and motor units (Steuereinheit, EtbMotoreinheit).
+            GtLxe10s = 65,
+            GtLxeac = 67,
+            S3000 = 9,
+            ME = 11,
         }
 
         public enum HardwareTypKategorie

@@ -10,8 +10,8 @@ namespace blueControl.Tests.DataManager;
 
 /// <summary>
 /// The updates offered for one door component (GET api/firmwareupdates with the component's hardware version:
-/// GetAvailableUpdatesAsync) and marking components for an update (POST api/firmwareupdatetuerkomponenten/bulk:
-/// AddOrUpdateAsync with transactions for updates without planned time).
+/// GetAvailableUpdatesAsync), marking components for an update (POST api/firmwareupdatetuerkomponenten/bulk:
+/// AddOrUpdateAsync with transactions for updates without planned time) and sending such a transaction to a TAP.
 /// </summary>
 public class FirmwareupdatesTuerkomponentenTests
 {
@@ -48,6 +48,32 @@ public class FirmwareupdatesTuerkomponentenTests
         // Only the update without planned time gets its transaction at once.
         var transaktion = Assert.Single(await program.Db.Transaktionen.Include(t => t.Aktor).ToListAsync());
         Assert.Equal((sofort.Id, TransaktionsTyp.FirmwareupdateVn), (transaktion.Aktor!.TuerkomponenteId, transaktion.Transaktionstyp));
+    }
+
+    [Fact]
+    public async Task TapComponentUpdateIsSentForItsHardware()
+    {
+        // A TAP (hardware type 65) with firmware 1.0.0, and an update for its hardware: the handler that sends
+        // FirmwareupdateVn transactions to a TAP accepts the TAP hardware and sends the update, then reads the
+        // component's info.
+        await using var program = new ProgramServicesOnSqlite();
+        Firmwareupdate update = Update(2, 0);
+        await program.AddAsync(update);
+        var tap = new Tuerkomponente { LanbeNex = 9, OnlineKomponente = true, Hardwareversion = "1.65.0", Firmwareversion = "1.0.0", HardwareversionSystemId = 1, HardwareversionTypId = (int)HardwareOnlineTyp.TAP, HardwareversionIteration = 0 };
+        var aktor = new Aktor { Tuerkomponente = tap, Aktornummer = 1 };
+        var transaktion = new Transaktion { Aktor = aktor, Transaktionstyp = TransaktionsTyp.FirmwareupdateVn, Transaktionsstatus = TransaktionsStatus.OnlineFreigegeben, Daten = "" };
+        await program.AddAsync(Kompatibel(update, 1, 65, 0), tap, aktor, transaktion);
+
+        var result = await new blueControlAPI.ComTask.Request.TransaktionHandler.Single.TapFirmwareupdateTransaktionHandler()
+            .MakeTapSyncRequestsForTransaktionAsync(program.ApiEnvironment, transaktion, tap.Id);
+
+        Assert.Collection(result.SyncRequests,
+            r =>
+            {
+                Assert.Equal((ulong)transaktion.Id, r.TapSyncRequest!.RequestId);
+                Assert.Equal(update.Updatedaten, r.TapSyncRequest.UpdateFirmwareCommand.UpdateFile.ToByteArray());
+            },
+            r => Assert.NotNull(r.TapSyncRequest!.ReadComponentInfo));
     }
 
     private static Firmwareupdate Update(int major, int minor, int minBcMajor = 0)
