@@ -2,9 +2,11 @@ using blueControlAPI.Anlagenverwaltung.Datamodell.DatabaseContext;
 using blueControlAPI.Anlagenverwaltung.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Datamodell.Interface;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -32,6 +34,25 @@ public class DbContextModelTests
         Assert.Equal(nameof(Gruppenschliessung.BerechtigungsgruppeId), Assert.Single(fk.Properties).Name);
         Assert.Equal(DeleteBehavior.Restrict, fk.DeleteBehavior);
         Assert.Equal("tblGruppenschliessungen", gruppenschliessung.GetTableName());
+    }
+
+    [Fact]
+    public void ApiDbContextSeedsFieldControlOfEachFieldOfAnObject()
+    {
+        // The program's context (not under unit tests) builds its model with the seed rows.
+        var options = new DbContextOptionsBuilder<ApiDbContext>().Options;
+        using var context = ApiDbContext.CreateInstance(options, "Server=localhost", null, TimeProvider.System);
+        Assert.False(context.UnitTestActive());
+
+        var person = context.GetService<IDesignTimeModel>().Model.FindEntityType(typeof(Feldsteuerung))!.GetSeedData()
+            .Where(row => (FeldsteuerungDTO.FeldsteuerungObjektId)row[nameof(Feldsteuerung.ObjektId)] == FeldsteuerungDTO.FeldsteuerungObjektId.Person)
+            .OrderBy(row => (long)row[nameof(Feldsteuerung.FeldId)])
+            .ToList();
+        // One row per field of the person DTO, keyed as the seed's row builder numbers persons (field + 1), with the
+        // entity's defaults: in no view and no edition.
+        Assert.Equal(Enum.GetValues<PersonDTO.FeldId>().Select(f => ((long)f, (long)f + 1, f.ToString())),
+            person.Select(row => ((long)row[nameof(Feldsteuerung.FeldId)], (long)row[nameof(Feldsteuerung.Id)], (string)row[nameof(Feldsteuerung.FeldBezeichnung)])));
+        Assert.All(person, row => Assert.False((bool)row[nameof(Feldsteuerung.Liste)] || (bool)row[nameof(Feldsteuerung.Pflicht)] || (bool)row[nameof(Feldsteuerung.Basic)]));
     }
 
     [Fact]

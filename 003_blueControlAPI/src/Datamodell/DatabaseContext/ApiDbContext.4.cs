@@ -157,7 +157,8 @@ namespace blueControlAPI.Datamodell.DatabaseContext
 				//////INSERT FeiertagRegional (p_regionaler_feiertag)
 				modelBuilder.Entity<FeiertagRegional>().HasData(DataFeiertag.GetDataFeiertagRegional(now));
 
-				//////Feldsteuerung (p_feldsteuerung_felddetails): its seed rows (DataFeldsteuerung.GetDataFeldsteuerung) are not in this code
+				//////INSERT Feldsteuerung (p_feldsteuerung_felddetails)
+				modelBuilder.Entity<Feldsteuerung>().HasData(DataFeldsteuerung.GetDataFeldsteuerung(now));
 
 				//////INSERT HotelArbeitsplatz (p_hotel_arbeitsplatz)
 				modelBuilder.Entity<HotelArbeitsplatz>().HasData(

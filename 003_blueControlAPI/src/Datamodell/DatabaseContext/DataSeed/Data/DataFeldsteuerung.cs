@@ -8,6 +8,48 @@ namespace blueControlAPI.Datamodell.DatabaseContext.DataSeed.Data
     public static partial class DataFeldsteuerung
     {
         /// <summary>
+        /// One row per field-control object and each field its DTO declares (FeldId), with the
+        /// defaults of the Feldsteuerung entity: in no view, no edition, not mandatory. The field's
+        /// name is its FeldId name. EventDTO and WertemengeDTO declare fields of several objects
+        /// and have no rows here.
+        /// </summary>
+        public static List<Feldsteuerung> GetDataFeldsteuerung(DateTime now) =>
+        [
+            .. Rows<PersonDTO.FeldId>(FeldsteuerungObjektId.Person, now),
+            .. Rows<TuerDTO.FeldId>(FeldsteuerungObjektId.Tuer, now),
+            .. Rows<SchliessmediumDTO.FeldId>(FeldsteuerungObjektId.Schliessmedium, now),
+            .. Rows<TuerkomponenteDTO.FeldId>(FeldsteuerungObjektId.Tuerkomponente, now),
+            .. Rows<SchliessmediumwechselHistorieDTO.FeldId>(FeldsteuerungObjektId.SchliessmediumwechselHistorie, now),
+            .. Rows<TuerkomponentewechselHistorieDTO.FeldId>(FeldsteuerungObjektId.TuerkomponentewechselHistorie, now),
+            .. Rows<BenutzergruppeDTO.FeldId>(FeldsteuerungObjektId.Benutzergruppe, now),
+            .. Rows<BenutzerDTO.FeldId>(FeldsteuerungObjektId.Benutzer, now),
+            .. Rows<ZeitprofilHeaderDTO.FeldId>(FeldsteuerungObjektId.ZeitprofilHeader, now),
+            .. Rows<FeiertagAllgemeinDTO.FeldId>(FeldsteuerungObjektId.FeiertagAllgemein, now),
+            .. Rows<FeiertagRegionalDTO.FeldId>(FeldsteuerungObjektId.FeiertagRegional, now),
+            .. Rows<SondertagDTO.FeldId>(FeldsteuerungObjektId.Sondertag, now),
+            .. Rows<LandDTO.FeldId>(FeldsteuerungObjektId.Land, now),
+            .. Rows<RegionDTO.FeldId>(FeldsteuerungObjektId.Region, now),
+            .. Rows<StandortDTO.FeldId>(FeldsteuerungObjektId.Standort, now),
+            .. Rows<FirmaDTO.FeldId>(FeldsteuerungObjektId.Firma, now),
+            .. Rows<DfgKalenderDTO.FeldId>(FeldsteuerungObjektId.DfgKalender, now),
+            .. Rows<SystemprotokollDTO.FeldId>(FeldsteuerungObjektId.SystemProtokoll, now),
+            .. Rows<SatzAenderungsprotokollDTO.FeldId>(FeldsteuerungObjektId.SatzAenderungsProtokoll, now),
+            .. Rows<FeldAenderungsprotokollDTO.FeldId>(FeldsteuerungObjektId.FeldAenderungsProtokoll, now),
+            .. Rows<AnwesenheitDTO.FeldId>(FeldsteuerungObjektId.Anwesenheit, now),
+            .. Rows<ProgrammiergeraetDTO.FeldId>(FeldsteuerungObjektId.Programmiergeraet, now),
+            .. Rows<ProgrammierkarteDTO.FeldId>(FeldsteuerungObjektId.Programmierkarte, now),
+            .. Rows<ProgrammierkartewechselHistorieDTO.FeldId>(FeldsteuerungObjektId.ProgrammierkartewechselHistorie, now),
+            .. Rows<ProgrammierAdapterDTO.FeldId>(FeldsteuerungObjektId.ProgrammierAdapter, now),
+            .. Rows<KommunikationsgeraetDTO.FeldId>(FeldsteuerungObjektId.Kommunikationsgeraet, now),
+            .. Rows<KommunikationsgruppeDTO.FeldId>(FeldsteuerungObjektId.Kommunikationsgruppe, now),
+            .. Rows<ZkzDTO.FeldId>(FeldsteuerungObjektId.Zkz, now),
+            .. Rows<ZkzTuerkomponentenZuordnungDTO.FeldId>(FeldsteuerungObjektId.ZkzTuerkomponentenZuordnung, now),
+        ];
+
+        private static IEnumerable<Feldsteuerung> Rows<TFeldId>(FeldsteuerungObjektId objektId, DateTime now) where TFeldId : struct, Enum
+            => Enum.GetValues<TFeldId>().Select(feldId => CreateFS(objektId, feldId, feldId.ToString(), default, new FSVisibility(), new FSEditionAvailability(), now, nichtUebersetzen: false));
+
+        /// <summary>
         /// Edition presets. Each higher edition includes the fields of the lower ones.
         /// </summary>
         private static FSEditionAvailability AllEditions() => new FSEditionAvailability(Basic: true, Advanced: true, Ultimate: true);
