@@ -223,6 +223,7 @@ namespace blueControlAPI.Datamodell.DataManager
         {         
             var firmwareupdateTuerkomponenten = await EntityQueryBase.Include(e => e.Firmwareupdate)
                                                                      .ThenInclude(e => e.FirmwareupdateKompatibilitaeten)
+                                                                     .Include(e => e.Tuerkomponente)
                                                                      .Where(fwut => ids.Contains(fwut.Id)).AsSplitQuery().ToListAsync();
 
             // Any requested id that was not found fails the whole call. Duplicate ids are

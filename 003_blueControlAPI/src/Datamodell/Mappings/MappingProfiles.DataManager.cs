@@ -44,6 +44,7 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<Feldsteuerung, FeldsteuerungDTO>().ReverseMap();
             CreateMap<Firmwareupdate, FirmwareupdateDTO>();
             CreateMap<Firmwareupdate, FirmwareupdateKurzDTO>();
+            CreateMap<FirmwareupdateKompatibilitaet, FirmwareupdateKompatibilitaetDTO>();
             CreateMap<FirmwareupdateTouchTerminalSetDTO, FirmwareupdateTouchTerminal>();
             CreateMap<FirmwareupdateTuerkomponente, FirmwareupdateTuerkomponenteDTO>();
             CreateMap<FirmwareupdateTuerkomponenteSetDTO, FirmwareupdateTuerkomponente>();
