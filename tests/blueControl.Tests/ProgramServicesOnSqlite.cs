@@ -72,6 +72,8 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         services.AddSingleton(TimeProvider.System);
         services.AddSingleton(mapper);
         services.AddLogging();
+        // The folder TemplateEngine copies the templates into, once a process.
+        services.Configure<AppSettings>(settings => settings.ApplicationDataFolder = Path.Combine(Path.GetTempPath(), $"blueControl.Tests-{Environment.ProcessId}"));
         services.AddSignalR();
         services.AddWhCommGrpcClients(configuration.GetSection("WhComm"));
         services.AddWebSerialServices();

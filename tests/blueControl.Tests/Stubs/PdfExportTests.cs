@@ -59,7 +59,7 @@ public class PdfExportTests
         Assert.Contains("Ort 60", text);
     }
 
-    private static string PdfToText(byte[] pdf)
+    internal static string PdfToText(byte[] pdf)
     {
         string file = Path.Combine(Path.GetTempPath(), $"bc-export-{Guid.NewGuid():N}.pdf");
         File.WriteAllBytes(file, pdf);
