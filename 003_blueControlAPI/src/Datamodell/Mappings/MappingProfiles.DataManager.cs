@@ -60,6 +60,10 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<LdapVerbindungDTO, LdapVerbindung>()
                 .ForMember(d => d.Password, opt => opt.Condition(s => s.Password != null))
                 .ForMember(d => d.Id, opt => opt.Ignore());
+            CreateMap<LdapVerbindungBasicDTO, LdapVerbindung>()
+                .ForMember(d => d.Password, opt => opt.Condition(s => s.Password != null))
+                .ForMember(d => d.Id, opt => opt.Ignore());
+            CreateMap<SchliessmediumwechselHistorie, SchliessmediumwechselHistorieDTO>();
             // Both connection kinds in one list (ExternalInterfaces), each marked with its kind.
             CreateMap<EntraIdVerbindung, PersonenImportVerbindungDTO>()
                 .ForMember(d => d.Typ, opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.EntraId));
