@@ -32,22 +32,6 @@ public sealed class LdapController(IApiEnvironment apiEnvironment,
 
 
     /// <summary>
-    /// Gibt die LDAP-Konfiguration zurück. Falls noch keine Konfiguration existiert, wird eine Vorlage zurückgegeben.
-    /// </summary>
-    [HttpGet]
-    [CheckBerechtigung(BerechtigungsobjektId.LdapVerbindungAnzeigen)]
-    public async Task<JsonOkResult<LdapVerbindungDTO>> GetAsync()
-    {
-        // A missing configuration is not an error here. The caller then gets the same template as
-        // the defaults endpoint, so this action always returns a DTO.
-        if (await _ldapVerbindungenManager.GetDtoAsync() is not { } dto)
-            return GetDefaults();
-
-        return TypedResults.Ok(dto, SerializerContext.LdapVerbindungDTO);
-    }
-
-
-    /// <summary>
     /// Gibt die Standardwerte bzw. Empfehlungen für eine LDAP-Verbindung zurück.
     /// </summary>
     [HttpGet("defaults")]
