@@ -37,8 +37,8 @@ public sealed partial class ApiDbContext
 
         modelBuilder.Entity<Mandant>(entity =>
         {
-            entity.Property(e => e.PersonenFilter).HasConversion(ToJson<List<Interface.FilterGroup<DTO.PersonDTO.MandantenFilterFeldId>>>());
-            entity.Property(e => e.TuerenFilter).HasConversion(ToJson<List<Interface.FilterGroup<DTO.TuerDTO.MandantenFilterFeldId>>>());
+            entity.OwnsMany(e => e.PersonenFilter, gruppe => gruppe.ToJson("personen_filter").OwnsMany(g => g.Filter));
+            entity.OwnsMany(e => e.TuerenFilter, gruppe => gruppe.ToJson("tueren_filter").OwnsMany(g => g.Filter));
         });
 
         modelBuilder.Entity<Webhook>(entity =>
