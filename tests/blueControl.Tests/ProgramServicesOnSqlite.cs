@@ -37,7 +37,7 @@ namespace blueControl.Tests;
 /// </summary>
 public sealed class ProgramServicesOnSqlite : IAsyncDisposable
 {
-    private readonly SqliteConnection _connection = new("DataSource=:memory:");
+    private readonly SqliteConnection _connection;
     private readonly ServiceProvider _root;
     private readonly AsyncServiceScope _scope;
 
@@ -45,8 +45,13 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
     public IApiEnvironment ApiEnvironment { get; }
     public IServiceProvider Services => _scope.ServiceProvider;
 
-    public ProgramServicesOnSqlite()
+    /// <param name="whCommServerUrl">The communication server (WhComm:ServerUrl), e.g. its stand-in's.</param>
+    /// <param name="dataSource">The SQLite database, a file where other connections join it.</param>
+    /// <param name="addServices">Registrations added after the program's own.</param>
+    public ProgramServicesOnSqlite(string whCommServerUrl = "https://localhost:1", string dataSource = ":memory:",
+        Action<IServiceCollection> addServices = null)
     {
+        _connection = new SqliteConnection($"DataSource={dataSource}");
         _connection.Open();
         var optionsBuilder = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite(_connection);
         // Marks the context as a unit-test context, so OnModelCreating leaves out the seed data.
@@ -65,7 +70,7 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
             config.AddMaps(typeof(MappingProfiles).Assembly);
         }).CreateMapper();
         var configuration = new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string> { ["WhComm:ServerUrl"] = "https://localhost:1" })
+            .AddInMemoryCollection(new Dictionary<string, string> { ["WhComm:ServerUrl"] = whCommServerUrl })
             .Build();
 
         var services = new ServiceCollection();
@@ -79,6 +84,7 @@ public sealed class ProgramServicesOnSqlite : IAsyncDisposable
         services.AddBlueControlScheduledTask();
         services.AddBlueControlDependency();
         services.AddScoped<IApiEnvironment>(_ => ApiEnvironment);
+        addServices?.Invoke(services);
         _root = services.BuildServiceProvider();
         _scope = _root.CreateAsyncScope();
         ApiEnvironment = new SystemApiEnvironment(Db, mapper, _scope.ServiceProvider);
