@@ -699,7 +699,7 @@ namespace blueControlAPI.Helper.Extensions
 			// row matched but none of the matches passed the filter. A present id means a match
 			// that passed the filter.
 			return r == null
-				? new(null)
+				? new()
 				: new(r.Used ? r.Id : null);
 		}
 		#endregion GetIdWithFilterAsync
