@@ -523,7 +523,7 @@ namespace blueControlAPI.Datamodell.DataManager
             {
                 var basislizenz = await _lizenzenManager.GetBasislizenzAsync();
                 // Only specific profiles need at least the Advanced base licence.
-                if (basislizenz < LizenzDTO.Basislizenzen.Advanced)
+                if (basislizenz is LizenzDTO.Basislizenzen.Unknown || basislizenz < LizenzDTO.Basislizenzen.Advanced)
                 {
                     throw new LicenceAtLeastAdvancedBasislizenzRequired();
                 }
@@ -584,7 +584,7 @@ namespace blueControlAPI.Datamodell.DataManager
             if (entity.Zeitprofiltyp == ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch)
             {
                 var basislizenz = await _lizenzenManager.GetBasislizenzAsync();
-                if (basislizenz < LizenzDTO.Basislizenzen.Advanced)
+                if (basislizenz is LizenzDTO.Basislizenzen.Unknown || basislizenz < LizenzDTO.Basislizenzen.Advanced)
                 {
                     throw new LicenceAtLeastAdvancedBasislizenzRequired();
                 }
