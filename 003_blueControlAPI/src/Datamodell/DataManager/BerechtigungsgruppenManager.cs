@@ -98,12 +98,13 @@ namespace blueControlAPI.Datamodell.DataManager
         /// <summary>
         /// Child rows are only queued for removal and audit here. They are saved together with the
         /// group's own delete, and only if the base check passes. AsNoTracking loads are passed to
-        /// RemoveRange, which attaches them as deleted.
+        /// RemoveRange, which attaches them as deleted; the single lockings are loaded tracked with
+        /// their actor, which the protocol's mapping reads.
         /// </summary>
         protected override async Task<bool> CheckEntityBeforeDeleteAsync(Berechtigungsgruppe entity, IBlueControlPrincipal principal)
         {
             var result = await base.CheckEntityBeforeDeleteAsync(entity, principal);
-            if (!result) return false;
+            if (result) return true;
 
             var berechtigungsgruppenbausteine = await DbContext.BerechtigungsgruppenbausteinZuBerechtigungsgruppen.AsNoTracking()
                              .Where(e => e.BerechtigungsgruppeId == entity.Id).ToListAsync();
@@ -116,7 +117,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
             // Lösche zugeordnete Schliessung (modern) >>
             {
-                var einzelschliessungen = await DbContext.Einzelschliessungen.AsNoTracking()
+                var einzelschliessungen = await DbContext.Einzelschliessungen.Include(e => e.Aktor)
                                    .Where(e => e.BerechtigungsgruppeId == entity.Id).ToListAsync();
 
                 await _berechtigungenProtokollWriter.WriteProtokollAsync(Mapper.Map<List<EinzelschliessungDTO>>(einzelschliessungen), principal, AktionsTyp.Geloescht);
@@ -124,7 +125,7 @@ namespace blueControlAPI.Datamodell.DataManager
             }
             // <<
 
-            return true;
+            return false;
         }
 
         public override BerechtigungsgruppeDTO? GetByIdDto(long id)
