@@ -130,19 +130,8 @@ namespace blueControlAPI.Worker
 
         public async Task<bool> ErzeugeKomponentenTransaktionenAsync(Tuerkomponente kompEntityAlt, Tuerkomponente kompEntityNeu, bool withTransaction = false)
         {
-            // Both ZkzId and ZkzModulAdresse are checked before any transaction is built, so an
-            // invalid component stores nothing.
-            if (kompEntityNeu.ZkzId is null)
-            {
-                throw new ArgumentException($"{nameof(Tuerkomponente.ZkzId)} of Tuerkomponente {kompEntityNeu.Id} cannot be null.", nameof(kompEntityNeu));
-            }
-
-            if (kompEntityNeu.ZkzModulAdresse is null)
-            {
-                throw new ArgumentException($"{nameof(Tuerkomponente.ZkzModulAdresse)} of Tuerkomponente {kompEntityNeu.Id} cannot be null.", nameof(kompEntityNeu));
-            }
-
-            var transactions = CreateKomponenteTransactionsAsync(kompEntityAlt, kompEntityNeu, 0, kompEntityNeu.Aenderungsnummer ?? 0);
+            var refAktorId = (await _aktorenManager.GetByTuerkomponenteIdAsync(kompEntityNeu.Id, 1))?.Id ?? 0;
+            var transactions = CreateKomponenteTransactionsAsync(kompEntityAlt, kompEntityNeu, refAktorId, kompEntityNeu.Aenderungsnummer ?? 0);
             // The sequence is built lazily. Each transaction is stored first and then released.
             await foreach (var newTransaktion in transactions)
             {
