@@ -139,12 +139,6 @@ namespace blueControlAPI.ApiControllers;
 [JsonSerializable(typeof(LoginDTO))]
 [JsonSerializable(typeof(LoginFailedDTO))]
 [JsonSerializable(typeof(MandantDTO))]
-// The door filter types of MandantDTO share their generated names with the person filter types; named apart here.
-[JsonSerializable(typeof(TuerDTO.MandantenFilterFeldId), TypeInfoPropertyName = "TuerMandantenFilterFeldId")]
-[JsonSerializable(typeof(FilterPredicateDTO<TuerDTO.MandantenFilterFeldId>), TypeInfoPropertyName = "TuerFilterPredicateDTO")]
-[JsonSerializable(typeof(List<FilterPredicateDTO<TuerDTO.MandantenFilterFeldId>>), TypeInfoPropertyName = "ListTuerFilterPredicateDTO")]
-[JsonSerializable(typeof(FilterGroupDTO<TuerDTO.MandantenFilterFeldId>), TypeInfoPropertyName = "TuerFilterGroupDTO")]
-[JsonSerializable(typeof(List<FilterGroupDTO<TuerDTO.MandantenFilterFeldId>>), TypeInfoPropertyName = "ListTuerFilterGroupDTO")]
 [JsonSerializable(typeof(MetaDataDTO))]
 [JsonSerializable(typeof(MiddlewareZugangDTO))]
 [JsonSerializable(typeof(MiddlewareZugangWithTokenDTO))]
