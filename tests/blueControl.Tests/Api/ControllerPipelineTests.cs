@@ -1,9 +1,12 @@
 using System.Net;
 using System.Text;
 using blueControlAPI.ApiControllers;
+using blueControlAPI.Datamodell.DbModell;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -16,13 +19,14 @@ namespace blueControl.Tests.Api;
 /// Calls a front end controller action through the API's request pipeline (routing, the Bearer
 /// authentication of Startup, authorization, the controller with its permission attribute) on a
 /// test server. The real Startup cannot be hosted here: its ConfigureServices opens the SQL Server
-/// database first, and these machines have none.
+/// database first, and these machines have none; the controllers get the program's own services over SQLite
+/// (ProgramServicesOnSqlite) instead.
 /// </summary>
 public sealed class ControllerPipelineTests
 {
     private const string Secret = "a-test-secret-of-thirty-two-bytes-or-more";
 
-    private static async Task<IHost> StartApiPipelineAsync()
+    private static async Task<IHost> StartApiPipelineAsync(ProgramServicesOnSqlite program = null)
     {
         var host = new HostBuilder()
             .ConfigureWebHost(web => web
@@ -50,7 +54,9 @@ public sealed class ControllerPipelineTests
                     });
                     services.AddRouting()
                         .AddControllers()
+                        .AddNewtonsoftJson()
                         .AddApplicationPart(typeof(BatterietypenController).Assembly);
+                    if (program != null) services.AddSingleton<IControllerActivator>(new ProgramControllerActivator(program.Services));
                 })
                 .Configure(app =>
                 {
@@ -81,18 +87,66 @@ public sealed class ControllerPipelineTests
     {
         using var host = await StartApiPipelineAsync();
         var client = host.GetTestClient();
-        var handler = new Microsoft.IdentityModel.JsonWebTokens.JsonWebTokenHandler();
-        var token = handler.CreateToken(new SecurityTokenDescriptor
-        {
-            Claims = new Dictionary<string, object> { ["unique_name"] = "1" },
-            SigningCredentials = new SigningCredentials(
-                new SymmetricSecurityKey(Encoding.UTF8.GetBytes("another-secret-of-thirty-two-bytes-or-more")),
-                SecurityAlgorithms.HmacSha256),
-        });
-        client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
+        client.DefaultRequestHeaders.Authorization = Token("another-secret-of-thirty-two-bytes-or-more");
 
         var response = await client.GetAsync("/api/batterietypen/1");
 
         Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+    }
+
+    [Fact]
+    public async Task ListWithEmptyFilterIsAnswered200()
+    {
+        await using var program = await SystemUserProgramAsync();
+        using var host = await StartApiPipelineAsync(program);
+        var client = host.GetTestClient();
+        client.DefaultRequestHeaders.Authorization = Token(Secret);
+
+        // Every list first loads without filter and sort.
+        var response = await client.GetAsync("/api/abteilungen?filterText=&sortBy=");
+
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+    }
+
+    [Fact]
+    public async Task PersonWithOnlyNamesIsAnswered201()
+    {
+        await using var program = await SystemUserProgramAsync();
+        using var host = await StartApiPipelineAsync(program);
+        var client = host.GetTestClient();
+        client.DefaultRequestHeaders.Authorization = Token(Secret);
+
+        var response = await client.PostAsync("/api/personen",
+            new StringContent("""{"vorname":"Max","nachname":"Mustermann"}""", Encoding.UTF8, "application/json"));
+
+        Assert.Equal(HttpStatusCode.Created, response.StatusCode);
+        var person = Assert.Single(program.Db.Personen);
+        Assert.Equal(("Max", "Mustermann", null, null), (person.Vorname, person.Nachname, person.Anrede, person.TelefonArbeit));
+    }
+
+    private static async Task<ProgramServicesOnSqlite> SystemUserProgramAsync()
+    {
+        var program = new ProgramServicesOnSqlite();
+        await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Systembenutzer = true, Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } });
+        return program;
+    }
+
+    private static System.Net.Http.Headers.AuthenticationHeaderValue Token(string secret)
+    {
+        var token = new Microsoft.IdentityModel.JsonWebTokens.JsonWebTokenHandler().CreateToken(new SecurityTokenDescriptor
+        {
+            Claims = new Dictionary<string, object> { ["unique_name"] = "1" },
+            SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(Encoding.UTF8.GetBytes(secret)), SecurityAlgorithms.HmacSha256),
+        });
+        return new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
+    }
+
+    /// <summary>
+    /// Builds each controller from the program's services, as its request scope would.
+    /// </summary>
+    private sealed class ProgramControllerActivator(IServiceProvider services) : IControllerActivator
+    {
+        public object Create(ControllerContext context) => ActivatorUtilities.CreateInstance(services, context.ActionDescriptor.ControllerTypeInfo.AsType());
+        public void Release(ControllerContext context, object controller) { }
     }
 }

@@ -48,6 +48,16 @@ public class DbContextModelTests
         Assert.Equal("UQ_tblAnlagen_Anlagennummer", index.GetDatabaseName());
     }
 
+    [Fact]
+    public void AvDbContextModelEqualsItsMigrationSnapshot()
+    {
+        var options = new DbContextOptionsBuilder<AvDbContext>().UseSqlServer("Server=localhost").Options;
+        using var context = new AvDbContext(options, TimeProvider.System);
+
+        // The start's MigrateAsync refuses a model that differs from AvDbContextModelSnapshot (PendingModelChangesWarning).
+        Assert.False(context.Database.HasPendingModelChanges());
+    }
+
     private sealed class UnitTestExtension : ITestExtension
     {
         private DbContextOptionsExtensionInfo _info;

@@ -1,3 +1,4 @@
+#nullable enable
 using System.ComponentModel.DataAnnotations.Schema;
 using blueControlAPI.Helper.Attributes;
 
