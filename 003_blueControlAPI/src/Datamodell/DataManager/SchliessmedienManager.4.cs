@@ -62,7 +62,9 @@ public partial class SchliessmedienManager
         where TResult : SchliessmediumGetDTO
     {
         // Queries start from the base query so that the Mandant filter is applied before the
-        // permission filter.
+        // permission filter. (.12's GetPaginatedListAsync starts there and filters, sorts and
+        // pages with the query parameters; the first commit's AuthorizationModuleFilter call,
+        // which no file holds, is in SchliessmedienManager.4.OtherVersion.cs.)
         IQueryable<Schliessmedium> queryStart = base.EntityQueryBase; // BaseDataManager includes the Mandant filter
         PagedResult<TResult> ergebnis =
             await GetPaginatedListAsync(
@@ -357,7 +359,8 @@ public partial class SchliessmedienManager
     public async Task<SchliessmediumIdentDTO> SchliessmediumIdentifizieren(IBlueControlPrincipal principal)
     {
         // The identification of this model reads the medium, updates its device info and compares
-        // it with the stored record (IdentAsync).
+        // it with the stored record (IdentAsync). The first commit's version, on a worker call and
+        // DTO fields this model lacks, is in SchliessmedienManager.4.OtherVersion.cs.
         return await IdentAsync(principal);
     }
 
