@@ -5,6 +5,7 @@ using System.Text.Json;
 using blueControl.Tests.Stubs;
 using blueControlAPI.ApiControllers;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Datamodell.DTO;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.General;
 using blueControlAPI.Interface.Worker;
@@ -93,5 +94,27 @@ public class LdapControllerTests(SlapdFixture slapd) : IClassFixture<SlapdFixtur
 
         var test = await client.PostAsync($"/api/ldap/test?id={verbindung.Id}", null);
         Assert.Equal((HttpStatusCode.OK, "\"VerbindungErfolgreich\""), (test.StatusCode, await test.Content.ReadAsStringAsync()));
+    }
+
+    [Fact]
+    public async Task EditWithMappingRowsSentWithoutIdsReplacesTheStoredRows()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var verbindung = Verbindung("Firmen-AD", slapd.Port);
+        verbindung.UserAttributeMappings.Add(new() { VerbindungId = 0, Verbindung = verbindung, TargetAttribute = PersonDTO.FeldId.Nachname, SourceAttributes = ["sn"] });
+        await program.AddAsync(verbindung);
+        var (host, client) = await StartAsync(program);
+        using var _ = host;
+
+        var antwort = await client.PutAsJsonAsync($"/api/ldap/{verbindung.Id}", new
+        {
+            bezeichnung = "Firmen-AD", host = slapd.Host, port = slapd.Port, baseDn = SlapdFixture.Suffix, verschluesselung = 0,
+            userAttributeMappings = new[] { new { targetAttribute = PersonDTO.FeldId.Personalnummer, sourceAttributes = new[] { "employeeNumber" } } },
+        });
+        Assert.Equal(HttpStatusCode.NoContent, antwort.StatusCode);
+
+        using var gespeichert = JsonDocument.Parse(await client.GetStringAsync($"/api/ldap/{verbindung.Id}"));
+        var zeile = Assert.Single(gespeichert.RootElement.GetProperty("userAttributeMappings").EnumerateArray());
+        Assert.Equal(((int)PersonDTO.FeldId.Personalnummer, "employeeNumber"), (zeile.GetProperty("targetAttribute").GetInt32(), zeile.GetProperty("sourceAttributes")[0].GetString()));
     }
 }

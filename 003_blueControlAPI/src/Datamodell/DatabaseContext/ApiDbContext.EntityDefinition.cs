@@ -35,6 +35,11 @@ public sealed partial class ApiDbContext
 
         modelBuilder.Entity<ServiceTuerkomponente>().OwnsOne(e => e.Original);
 
+        // A directory connection's attribute and group mappings are parts of it: a row that an edit of the
+        // connection no longer holds is deleted, as are all of them with the connection.
+        modelBuilder.Entity<LdapVerbindung>().HasMany(e => e.UserAttributeMappings).WithOne(e => e.Verbindung).OnDelete(DeleteBehavior.Cascade);
+        modelBuilder.Entity<LdapVerbindung>().HasMany(e => e.GroupMappings).WithOne(e => e.Verbindung).OnDelete(DeleteBehavior.Cascade);
+
         modelBuilder.Entity<Mandant>(entity =>
         {
             entity.OwnsMany(e => e.PersonenFilter, gruppe => gruppe.ToJson("personen_filter").OwnsMany(g => g.Filter));
