@@ -36,7 +36,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         [MinLength(4), MaxLength(10)]
         [Column("pin")]
-        public string? Pin { get; set; }
+        public string Pin { get; set; }
 
         [Column("mitPinSichern")]
         public bool MitPinSichern { get; set; }
@@ -54,7 +54,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// No default is set, so this stays null until a battery value write records a version.
         /// </summary>
         [Column("last_battery_values_write_bcs_version")]
-        public string? LastBatteryValuesWriteBcsVersion { get; set; }
+        public string LastBatteryValuesWriteBcsVersion { get; set; }
 
         /// <summary>
         /// Hardware version is stored as three separate integer columns (system id, type id,

@@ -289,7 +289,7 @@ public class Schliessmedium : BaseDataFields, IPhysikalischesSchliessmedium, IHa
     // Bootloaderversion kommt zum vn oder vm Zeitpunkt umgesetzt von der evl (SM-Firmware)
     [FeldAenderungIgnorieren]
     [Column("bootloaderversion")]
-    public string? Bootloaderversion             { get; set; }
+    public string Bootloaderversion              { get; set; }
     
     // Firmwareversion kommt zum vn oder vm Zeitpunkt umgesetzt von der evl (SM-Firmware)
     [FeldAenderungIgnorieren]

@@ -16,9 +16,9 @@ namespace blueControlAPI.Anlagenverwaltung.Datamodell.DbModell
         public LizenzDTO.Modulnummern Modulnummer { get; set; }
 
         [Column("lizenzkey")]
-        public string? Lizenzkey { get; set; }
+        public string Lizenzkey { get; set; }
         
         [Column("init_vector")]
-        public string? InitVector { get; set; }
+        public string InitVector { get; set; }
     }
 }
