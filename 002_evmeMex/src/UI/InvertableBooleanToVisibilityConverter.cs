@@ -22,7 +22,7 @@ internal class InvertableBooleanToVisibilityConverter : IValueConverter
         // parameter keeps the plain mapping.
         if (parameter != null && bool.TryParse(parameter.ToString(), out bool invert))
         {
-            return invert == isVisible
+            return invert != isVisible
                 ? Visibility.Visible
                 : Visibility.Collapsed;
         }
