@@ -24,8 +24,8 @@ namespace evmeMex.Pages
         ushort port = 0;
 
         /// <summary>
-        /// Port the existing installation already uses. It is filled only when changing settings or
-        /// versions, so that port is not reported as taken by our own service.
+        /// Port the existing installation already uses. It is filled only when changing settings,
+        /// repairing or changing versions, so that port is not reported as taken by our own service.
         /// </summary>
         [ObservableProperty]
         ushort? inUsePort;
@@ -79,6 +79,7 @@ namespace evmeMex.Pages
             switch (BAControl.Intent)
             {
                 case Intent.ChangeSettings:
+                case Intent.Repair:
                 case Intent.VersionChange:
                     // The engine value is numeric and is cast without a range check, so values
                     // above 65535 would wrap.
@@ -167,6 +168,7 @@ namespace evmeMex.Pages
             switch (BAControl.Intent)
             {
                 case Intent.VersionChange:
+                case Intent.Repair:
                 case Intent.FirstInstall:
                     NavigateTo<ConfirmInstallationPage>(evmeMex.View.WizardPage.ConfirmInstallation);
                     break;
