@@ -1,11 +1,12 @@
 // Stand-in of the communication server (stubs/WhCommServer, see README): builds the answers to the calls that would
-// reach a component or device. No device is behind the stand-in, so an answer holds what its request names and is
-// otherwise empty.
+// reach a component or device. No device is behind the stand-in, so an answer holds what its request names (an
+// identify also the hardware type of the device its service names) and is otherwise empty.
 using blueControlAPI.WhComm.Common;
 using Google.Protobuf;
 using Google.Protobuf.Reflection;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
+using Version = blueControlAPI.WhComm.Common.Version;
 
 namespace WhCommServer;
 
@@ -21,10 +22,21 @@ internal static class Reply
         ["read_events"] = "event",
         ["update_firmware_command"] = "firmware_update_progress",
         ["update_attached_component_firmware_command"] = "firmware_update_progress",
-        ["read_pin_terminal_info"] = "pinterminal",
         ["attach_pin_terminal"] = "pinterminal",
         ["get_expert_mode_onlineleser_parameters"] = "get_expert_mode_parameters",
         ["get_expert_mode_tt35_parameters"] = "get_expert_mode_parameters",
+    };
+
+    /// <summary>
+    /// The hardware type of the device kind whose version an identify's field holds: its service's (a central unit for
+    /// Zkz, a TAP for Tap) or, on a programming device (Bxp), the part's its field names (Linux board, RF frontend).
+    /// </summary>
+    private static readonly Dictionary<string, HardwareType> Kinds = new()
+    {
+        ["whcomm_zkz.IdentifyResponse.version"] = HardwareType.Zkz,
+        ["whcomm_tap.ReadComponentInfo.version"] = HardwareType.Tap,
+        ["whcomm_bxp.IdentifyResponse.version_bxp"] = HardwareType.BxpLinuxTx28,
+        ["whcomm_bxp.IdentifyResponse.version_bxprffe"] = HardwareType.BxpRfFrontend,
     };
 
     /// <summary>
@@ -68,9 +80,10 @@ internal static class Reply
     /// <summary>
     /// A message of the type whose fields take the request's field of the same name (or "expected_" name), searched
     /// through the request's sub-messages; a sub-message the request does not name is empty, a time is now, a progress
-    /// is finished.
+    /// is finished, a version of a device <paramref name="kind"/> (<see cref="Kinds"/>) has its hardware type, also as the
+    /// type part of its hardware version (system.type.iteration), where the API reads a programming device's.
     /// </summary>
-    private static IMessage Fill(MessageDescriptor type, IMessage request, int depth)
+    private static IMessage Fill(MessageDescriptor type, IMessage request, int depth, HardwareType kind = default)
     {
         if (type.ClrType == typeof(Timestamp)) return Timestamp.FromDateTime(DateTime.UtcNow);
         var message = (IMessage)Activator.CreateInstance(type.ClrType)!;
@@ -79,12 +92,15 @@ internal static class Reply
             if (Find(request, field) is { } value)
                 field.Accessor.SetValue(message, value);
             else if (field.FieldType == FieldType.Message && field.RealContainingOneof == null && depth < 4)
-                field.Accessor.SetValue(message, Fill(field.MessageType, request, depth + 1));
+                field.Accessor.SetValue(message, Fill(field.MessageType, request, depth + 1, Kinds.GetValueOrDefault(field.FullName)));
         }
         switch (message)
         {
             case ProgressResponse progress: progress.Finished = true; break;
             case FirmwareUpdateProgress firmware: firmware.Step = FirmwareUpdateProgress.Types.Step.Done; break;
+            case Version version when kind != default && version.HwType == default:
+                (version.HwType, version.HwVersion) = (kind, $"0.{(int)kind}.0");
+                break;
         }
         return message;
     }
