@@ -6,6 +6,8 @@ using Google.Protobuf;
 using Google.Protobuf.Reflection;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
+using ReadBxpRequest = blueControlAPI.WhComm.Bxp.ReadBxpRequest;
+using SystemDaten = blueControlAPI.WhComm.Bxp.SystemDaten;
 using Version = blueControlAPI.WhComm.Common.Version;
 
 namespace WhCommServer;
@@ -81,7 +83,8 @@ internal static class Reply
     /// A message of the type whose fields take the request's field of the same name (or "expected_" name), searched
     /// through the request's sub-messages; a sub-message the request does not name is empty, a time is now, a progress
     /// is finished, a version of a device <paramref name="kind"/> (<see cref="Kinds"/>) has its hardware type, also as the
-    /// type part of its hardware version (system.type.iteration), where the API reads a programming device's.
+    /// type part of its hardware version (system.type.iteration), where the API reads a programming device's, and a
+    /// programming device read over USB reports USB as its interface.
     /// </summary>
     private static IMessage Fill(MessageDescriptor type, IMessage request, int depth, HardwareType kind = default)
     {
@@ -100,6 +103,9 @@ internal static class Reply
             case FirmwareUpdateProgress firmware: firmware.Step = FirmwareUpdateProgress.Types.Step.Done; break;
             case Version version when kind != default && version.HwType == default:
                 (version.HwType, version.HwVersion) = (kind, $"0.{(int)kind}.0");
+                break;
+            case SystemDaten daten when request is ReadBxpRequest { BxpConnection.ConnectionToTryFirst.ViaUsb: not null }:
+                daten.Interface = SystemDaten.Types.Interface.Usb;
                 break;
         }
         return message;

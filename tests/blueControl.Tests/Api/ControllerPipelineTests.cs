@@ -2,6 +2,7 @@ using System.Net;
 using System.Text;
 using blueControlAPI.ApiControllers;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Interface.DataManager;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -24,9 +25,9 @@ namespace blueControl.Tests.Api;
 /// </summary>
 public sealed class ControllerPipelineTests
 {
-    private const string Secret = "a-test-secret-of-thirty-two-bytes-or-more";
+    internal const string Secret = "a-test-secret-of-thirty-two-bytes-or-more";
 
-    private static async Task<IHost> StartApiPipelineAsync(ProgramServicesOnSqlite program = null)
+    internal static async Task<IHost> StartApiPipelineAsync(ProgramServicesOnSqlite program = null)
     {
         var host = new HostBuilder()
             .ConfigureWebHost(web => web
@@ -56,7 +57,10 @@ public sealed class ControllerPipelineTests
                         .AddControllers()
                         .AddNewtonsoftJson()
                         .AddApplicationPart(typeof(BatterietypenController).Assembly);
-                    if (program != null) services.AddSingleton<IControllerActivator>(new ProgramControllerActivator(program.Services));
+                    if (program == null) return;
+                    services.AddSingleton<IControllerActivator>(new ProgramControllerActivator(program.Services));
+                    // The permission check of the actions that carry CheckBerechtigung.
+                    services.AddScoped(_ => program.ApiEnvironment.ResolveService<IBenutzergruppeBerechtigungenManager>());
                 })
                 .Configure(app =>
                 {
@@ -131,7 +135,7 @@ public sealed class ControllerPipelineTests
         return program;
     }
 
-    private static System.Net.Http.Headers.AuthenticationHeaderValue Token(string secret)
+    internal static System.Net.Http.Headers.AuthenticationHeaderValue Token(string secret)
     {
         var token = new Microsoft.IdentityModel.JsonWebTokens.JsonWebTokenHandler().CreateToken(new SecurityTokenDescriptor
         {
