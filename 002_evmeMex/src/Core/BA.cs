@@ -29,6 +29,9 @@ namespace evmeMex.Core
         // Track restart request from engine (e.g. peconfig.exe /restart returning 3010)
         private bool _restartRequested = false;
 
+        // Result of the silent apply, passed on as the bundle exit code.
+        private int _applyStatus = 0;
+
         private ManualResetEventSlim? SilentWaitHandle;
 
         public string CurrentLanguage { get; private set; } = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
@@ -106,7 +109,7 @@ namespace evmeMex.Core
                     this.engine.Log(LogLevel.Standard, $"Closing bootstrapper");
                 }
                 // Quit runs in both modes only after the UI loop or the silent apply has finished.
-                engine.Quit(0);
+                engine.Quit(_applyStatus);
             }
             catch (Exception ex)
             {
@@ -305,6 +308,7 @@ namespace evmeMex.Core
                 await hostVM.NavigateToAsync(initialPage);
                 MainWindow.Show();
             });
+            await windowSetupTask;
             // After a reboot resume, planning starts automatically while the resume page is shown.
             if (Command.Resume == ResumeType.Reboot)
             {
@@ -621,6 +625,7 @@ namespace evmeMex.Core
                     this.engine.Log(LogLevel.Standard, "Silent mode: restart required after apply, will restart on shutdown.");
                 }
 
+                _applyStatus = args.Status;
                 SilentWaitHandle?.Set();
             }
         }
