@@ -89,7 +89,7 @@ namespace evmeMex.Helper
                 // Uses the absolute difference, so an already expired certificate also yields a
                 // positive month count.
                 int monthsLeft = GetTotalMonthsFrom(certificate.NotAfter, DateTime.Now);
-                return monthsLeft <= certificateMaxExpiration;
+                return certificate.NotAfter <= DateTime.Now || monthsLeft <= certificateMaxExpiration;
             }
         }
 
