@@ -196,7 +196,7 @@ namespace evmeMex.Pages
 
             // It is possible to have message substitution
             string logMessage = e.Data != null && e.Data.Count > 0
-                ? string.Format(e.Message, e.Data)
+                ? string.Format(e.Message, e.Data.Cast<object>().ToArray())
                 : e.Message;
 
             AddLog(
