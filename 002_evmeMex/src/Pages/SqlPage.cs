@@ -294,7 +294,16 @@ namespace evmeMex.Pages
 
         private static string GetFullMachineName()
         {
-            return Environment.UserDomainName + "\\" + Environment.MachineName + "$";
+            try
+            {
+                // Resolves the computer account through the machine's own domain, so a local user
+                // running the installer still gets the domain form of the name.
+                return new NTAccount(Environment.MachineName + "$").Translate(typeof(SecurityIdentifier)).Translate(typeof(NTAccount)).ToString();
+            }
+            catch (SystemException)
+            {
+                return Environment.UserDomainName + "\\" + Environment.MachineName + "$";
+            }
         }
 
         private static string GetLocalizedSystemAccount()
