@@ -91,6 +91,11 @@ public class VerticalStepBar : ItemsControl
     protected override void OnItemsSourceChanged(System.Collections.IEnumerable oldValue, System.Collections.IEnumerable newValue)
     {
         this.AlternationCount = this.Items.Count;
+        if (this._progressBar is not null)
+        {
+            this._progressBar.Maximum = this.Items.Count - 1;
+            this._progressBar.Value = this.Step - 1;
+        }
 
         base.OnItemsSourceChanged(oldValue, newValue);
     }
