@@ -193,10 +193,19 @@ namespace blueControlAPI.ApiControllers
 
         public void SetAnlagenId(long anlagenId)
         {
-            GetUserPrincipal().AnlageId = anlagenId;
+            var principal = GetUserPrincipal();
+            var previousAnlagenId = principal.AnlageId;
+            var previousContext = _apiDbContext;
+            principal.AnlageId = anlagenId;
             // The database context is per site, so changing the site rebuilds it at once; older
-            // contexts stay in the list and are still disposed.
+            // contexts stay in the list and are still disposed. If the rebuild fails and the old
+            // context is kept, the previous site id is restored so both stay consistent.
             _apiDbContext = MakeApiDbContext();
+            if (previousContext is not null && ReferenceEquals(_apiDbContext, previousContext)
+                && !previousContext.UnitTestActive())
+            {
+                principal.AnlageId = previousAnlagenId;
+            }
         }
 
         public TService ResolveService<TService>() where TService : class
