@@ -243,6 +243,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     /// <returns>An ImportResultDTO describing the outcome of the installation (imported/skipped counts and any message).</returns>
     [HttpPut("installTransparentBxp")]
     [ProducesResponseType<StandardErrorDto>(StatusCodes.Status400BadRequest, contentType: "application/json")]
+    [CheckBerechtigung(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates)]
     public async Task<JsonOkResult<ImportResultDTO>> InstallTransparentProgrammiergeraetAsync([Required] long firmwareupdateId, long? programmiergeraetId = null)
     {
         var result = await jsr.InstallTransparentProgrammiergeraetAsync(firmwareupdateId, programmiergeraetId);
@@ -258,6 +259,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     /// <returns>An ImportResultDTO describing the outcome of the installation (imported/skipped counts and any message).</returns>
     [HttpPut("installTransparentPa")]
     [ProducesResponseType<StandardErrorDto>(StatusCodes.Status400BadRequest, contentType: "application/json")]
+    [CheckBerechtigung(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates)]
     public async Task<JsonOkResult<ImportResultDTO>> InstallTransparentProgrammieradapterAsync([Required] long firmwareupdateId, long? programmiergeraetId = null)
     {
         var result = await jsr.InstallTransparentProgrammieradapterAsync(firmwareupdateId, programmiergeraetId);
