@@ -632,8 +632,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<NoContent> SchliessmediumRechteKopierenAsync(long schliessmediumIdQuelle, long schliessmediumIdZiel)
     {
-        // Both media are loaded by id alone. Access is decided only by the copy permission in the
-        // attribute, not by the General flag.
+        // Both media are loaded by id alone. Access is decided by the copy permission in the
+        // attribute and, for general media, by the general edit permission.
         var schliessmediumQuelle = await jud.GetByIdExternalAsync(schliessmediumIdQuelle);
         var schliessmediumZiel = await jud.GetByIdExternalAsync(schliessmediumIdZiel);
 
@@ -641,6 +641,12 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         if (schliessmediumQuelle == null || schliessmediumZiel == null)
         {
             throw new ObjectNotFound();
+        }
+
+        if ((schliessmediumQuelle.General || schliessmediumZiel.General)
+            && !CheckBenutzergruppenBerechtigung(BerechtigungsobjektId.GeneralschliessmedienBearbeiten))
+        {
+            throw new UserHasNotTheAuthorization();
         }
 
         await jud.SchliessmediumRechteKopierenAsync(schliessmediumQuelle, schliessmediumZiel, ApiEnvironment.GetUserPrincipal());
