@@ -172,7 +172,11 @@ namespace blueControlAPI.ApiControllers
             await UpdatePersNoOnSystemsettingsChangedAsync(entity, currentSystemeinstellung, false);
             await CheckTuerNoAutoIncIsPossibleOnSystemsettingChangedAsync(entity, currentSystemeinstellung);
 
-            await base.Put(id, entity);
+            var result = await base.Put(id, entity);
+            if (result.Result is not Microsoft.AspNetCore.Http.HttpResults.NoContent)
+            {
+                return result;
+            }
 
             await transaction.CommitAsync();
 
