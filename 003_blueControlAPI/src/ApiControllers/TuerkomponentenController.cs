@@ -50,7 +50,7 @@ public sealed class TuerkomponentenController : LegacyCRUDController<Tuerkompone
     [ProducesResponseType<StandardErrorDto>(400, "application/json")]
     public override async Task<Results<JsonCreatedResult<TuerkomponenteDTO>, BadRequest, ForbidHttpResult>> Post(Tuerkomponente entity)
     {
-        bool allowed = CheckBenutzergruppenBerechtigung(BerechtigungsobjektIdBearbeiten);
+        bool allowed = CheckBenutzergruppenBerechtigung(BerechtigungsobjektIdHinzufuegen);
         if (!allowed)
         {
             return TypedResults.Forbid();
@@ -654,6 +654,10 @@ public sealed class TuerkomponentenController : LegacyCRUDController<Tuerkompone
     public async Task<Results<NoContent, BadRequest, ForbidHttpResult, NotFound, StatusCodeHttpResult>> RestoreAsync(
         long id, List<uint>? removePermissionsForAktorNummern = null)
     {
+        if (!CheckBenutzergruppenBerechtigung(BerechtigungsobjektIdBearbeiten))
+        {
+            return TypedResults.Forbid();
+        }
         await _manager.RestoreAsync(id, removePermissionsForAktorNummern ?? [], ApiEnvironment.GetUserPrincipal());
         return TypedResults.NoContent();
     }
