@@ -28,7 +28,7 @@ public class ComTaskComponentConnectionStatus(ComTaskComponent component)
 
             if (LastSuccessfulConnection is not null)
             {
-                return LastSuccessfulConnection.Value < LastFailedConnection.Value;
+                return LastSuccessfulConnection.Value <= LastFailedConnection.Value;
             }
 
             return true;
