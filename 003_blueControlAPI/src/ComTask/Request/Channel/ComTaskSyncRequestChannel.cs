@@ -183,7 +183,7 @@ public sealed class ComTaskSyncRequestChannel(
                     // inform waiters on main queue
                     await CleanUpWaitTaskAsync(ref _channelWait);
                     await DecrementLanbeNexRequestCountAsync(request);
-                    if (request.LanbeNex is { } lanbeNex && !IsLatestConnectionFailed(lanbeNex))
+                    if (request.LanbeNex is not { } lanbeNex || !IsLatestConnectionFailed(lanbeNex))
                     {
                         return request;
                     }
