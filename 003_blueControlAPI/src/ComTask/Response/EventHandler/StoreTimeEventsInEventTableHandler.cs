@@ -34,9 +34,9 @@ namespace blueControlAPI.ComTask.Response.EventHandler
         public async Task HandleEvent(ICommReadEventsResponse responseEvent, long? tuerkomponenteId, long? zkzId, IApiEnvironment apiEnvironment)
         {
             // Unlike the action table handler, this one accepts any response type and any event
-            // whose Time is set, and it also runs when no component id is given.
+            // whose Time and time payload are set, and it also runs when no component id is given.
             var events = responseEvent.EventList
-                .Where(e => e.Time != null)
+                .Where(e => e.Time != null && e.Time.PayloadCase != Time.PayloadOneofCase.None)
                 .ToList();
 
             if (events.Count == 0) return;
@@ -84,8 +84,7 @@ namespace blueControlAPI.ComTask.Response.EventHandler
             IEventManager eventManager, IEnumerable<IEventDetailDataStoreHandler> detailDataStoreHandlers,
             IApiEnvironment apiEnvironment)
         {
-            // EventCode maps VnTime to 1, Invalid to 2 and Failed to 3. A payload case of None
-            // throws here, before anything is stored.
+            // EventCode maps VnTime to 1, Invalid to 2 and Failed to 3.
             var @event = new Event
             {
                 EventGruppenId = 0,
