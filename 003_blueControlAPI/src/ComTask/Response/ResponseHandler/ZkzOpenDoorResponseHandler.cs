@@ -36,6 +36,11 @@ public class ZkzOpenDoorResponseHandler : IZkzComTaskResponseHandler
 			// Looks up the door component by this controller's id and the door number sent in the
 			// command.
 			Datamodell.DbModell.Tuerkomponente? tuerkomponenteOpenedWithDoorId = await tuerkomponentenManager.GetTuerkomponenteViaZkzDoorNumberAsync(component.Id, openDoor.DoorNumber);
+			if (tuerkomponenteOpenedWithDoorId is null)
+			{
+				logger.LogWarning("No door component found for door number {DoorNumber}. Ignoring...", openDoor.DoorNumber);
+				return ComTaskResponseHandlerResult.Default;
+			}
 			// Stores the action time as the time the response was handled, not when it was sent.
 			// The raw open-door command is kept as bytes.
 			await tuerkomponentenAktionManager.LogOnlineAktionAsync(
