@@ -226,10 +226,10 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
         {
             var ioModul = (int)zkzModulNr;
             // Modules is indexed by position: index 0 is the main module and 1 to 3 are the IO
-            // modules. If the response holds fewer than 4 entries, this indexer throws for the
-            // slots that are missing. Only the count checks above make sure there is at least the
+            // modules. If the response holds fewer than 4 entries, the missing slots are read as
+            // null and treated as empty. Only the count checks above make sure there is at least the
             // main module.
-            var moduleLanbenex = ensureComponentIsOnSystemResponse.Modules[ioModul].Module_?.Lanbenex ?? 0;
+            var moduleLanbenex = ensureComponentIsOnSystemResponse.Modules.ElementAtOrDefault(ioModul)?.Module_?.Lanbenex ?? 0;
             // A missing module is compared as LANBENEX 0. This way an empty slot matches a stored
             // null LanbeNex and is not logged as a mismatch.
             if (zkz.IstAufAnlage && moduleLanbenex != (zkzModul.LanbeNex ?? 0))
@@ -245,7 +245,7 @@ public partial class ZkzStoreEnsureComponentIsOnSystemResponseHandler : IZkzComT
                     logHelper.Response);
             }
 
-            var moduleInfo = ensureComponentIsOnSystemResponse.Modules[ioModul];
+            var moduleInfo = ensureComponentIsOnSystemResponse.Modules.ElementAtOrDefault(ioModul);
             // A slot without a module, or with LANBENEX 0, counts as empty. Its versions are cleared,
             // but a registered controller keeps the stored LanbeNex. That lets the mismatch check
             // above flag a module that disappeared on a later report.
