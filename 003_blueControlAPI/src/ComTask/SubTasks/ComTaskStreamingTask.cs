@@ -91,20 +91,20 @@ public sealed class ComTaskStreamingTask(
                         if (cancellationToken.IsCancellationRequested)
                             break;
 
-                        var request = await _requestChannel
-                            .DequeueAsync(cancellationToken)
-                            .ConfigureAwait(false);
-                        if (request is null)
-                            break;
-
-                        // This check runs after the dequeue, so a request taken from the channel
-                        // here is dropped without being sent.
+                        // This check runs before the dequeue, so a queued request stays in the
+                        // channel when the stream can no longer be used.
                         if (streamingConnection.CompleteCalled)
                         {
                             // The remote might have called CompleteAsync on our streaming connection.
                             // That means we can't use the streaming connection anymore.
                             return;
                         }
+
+                        var request = await _requestChannel
+                            .DequeueAsync(cancellationToken)
+                            .ConfigureAwait(false);
+                        if (request is null)
+                            break;
 
                         // LanbeNex.Value throws if the request carries no LanbeNex, so every request
                         // dequeued here is expected to target a component.
@@ -248,9 +248,13 @@ public sealed class ComTaskStreamingTask(
 
                                 if (result.ResponseAction == ComTaskResponseAction.ContinueReading)
                                 {
-                                    // The result of MoveNext is not checked, so if the stream ends
-                                    // here, Current is processed as the next response.
-                                    await streamingConnection.MoveNext(cancellationToken).ConfigureAwait(false);
+                                    // If the stream ends here, reading stops for this request.
+                                    if (!await streamingConnection.MoveNext(cancellationToken).ConfigureAwait(false))
+                                    {
+                                        _logger.Warning(null, "Response got no data", request.LanbeNex);
+                                        result = ProcessResponseResult.Default;
+                                        break;
+                                    }
                                     response = streamingConnection.Current;
                                 }
                             } while (result.ResponseAction == ComTaskResponseAction.ContinueReading);
