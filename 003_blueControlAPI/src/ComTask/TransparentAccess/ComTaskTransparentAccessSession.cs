@@ -209,6 +209,13 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
 
         using AsyncSemaphore.Releaser _ = await _sessionLock.EnterAsync(cancellationToken);
 
+        ObjectDisposedException.ThrowIf(_isDisposed, nameof(ComTaskTransparentAccessSession));
+
+        if (HasTimedOut)
+        {
+            throw new ComTaskComponentSessionTimedOut($"Transparent access session for component {Lanbenex} has timed out.");
+        }
+
         // Renew session timeout.
         _comTask.Logger.Debug($"Renewing timeout of transparent access session for component {Lanbenex} for {SessionInactivityTimeoutSeconds} seconds.", lanbenex: Lanbenex);
         // Renewed before the send, so a slow request counts as activity; a send longer than the
