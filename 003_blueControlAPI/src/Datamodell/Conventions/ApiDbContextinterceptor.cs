@@ -67,6 +67,32 @@ internal sealed class ApiDbContextInterceptor : ISaveChangesInterceptor, IDbComm
         return result;
     }
 
+    public int SavedChanges(SaveChangesCompletedEventData eventData, int result)
+    {
+        if (eventData.Context is ApiDbContext dbContext && dbContext.Database is { CurrentTransaction: null })
+        {
+            ExecutePostCommitActionsAsync(dbContext).GetAwaiter().GetResult();
+        }
+
+        return result;
+    }
+
+    public void TransactionCommitted(DbTransaction transaction, TransactionEndEventData eventData)
+    {
+        if (eventData.Context is ApiDbContext dbContext)
+        {
+            ExecutePostCommitActionsAsync(dbContext).GetAwaiter().GetResult();
+        }
+    }
+
+    public void TransactionRolledBack(DbTransaction transaction, TransactionEndEventData eventData)
+    {
+        if (eventData.Context is ApiDbContext dbContext)
+        {
+            AfterChangesPersistedActions.Remove(dbContext);
+        }
+    }
+
     public async Task TransactionCommittedAsync(DbTransaction transaction, TransactionEndEventData eventData, CancellationToken cancellationToken = default)
     {
         if (eventData.Context is ApiDbContext dbContext)
