@@ -845,9 +845,8 @@ namespace blueControlAPI.Datamodell.DataManager
                 return false;
             }
 
-            // The weekday is taken from UTC time, so near midnight it can differ from the local
-            // day.
-            return _timeProvider.GetUtcNow().DayOfWeek switch
+            // The weekday is taken from local time.
+            return _timeProvider.GetLocalNow().DayOfWeek switch
             {
                 DayOfWeek.Sunday => weiterleitung.EmailSonntag,
                 DayOfWeek.Monday => weiterleitung.EmailMontag,
