@@ -391,13 +391,14 @@ namespace blueControlAPI.Datamodell.DataManager
 
             // remove Zeit and Ort before remove Aufbuchberechtigung
             await _managerZeit.DeleteAllWithAufbuchIdAsync(entity.Id);
+
+            // Refresh TimeProfiles for DoorComponents and create TPTransactions while the locations still exist
+            await RefreshDoorComponentTimeProfileMatchesAndCreateTPTransactionsAsync(entity, principal);
+
             await _managerOrt.DeleteAllWithAufbuchIdAsync(entity.Id);
 
             // now delte Aufbuchberechtigung
             await base.DeleteAsync(entity, principal, aktionstyp, withTransaction);
-
-            // Refresh TimeProfiles for DoorComponents and create TPTransactions
-            await RefreshDoorComponentTimeProfileMatchesAndCreateTPTransactionsAsync(entity, principal);
         }
         private void AssertDeletePossible(BaseDataFields entity)
         {
