@@ -708,8 +708,7 @@ namespace blueControlAPI.Datamodell.DataManager
             // Öffnet eine neue Transaction oder benutzt eine vorhandene
             IDbContextTransaction? transaction = await BeginTransactionIfNeededAsync(withTransaction);
 
-            // The aktionstyp parameter is not read in this method. The change log always records
-            // Geloescht.
+            // The aktionstyp parameter is passed on to the change log.
             try
             {
                 // A detached entity, for example one built from a DTO, is replaced by the tracked
@@ -739,7 +738,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 await AfterDeleteAsync(entity, principal);
 
                 if (this.WriteAenderungsprotokoll)
-                    DoWriteAenderungsprotokoll(entity, null, AktionsTyp.Geloescht, principal);
+                    DoWriteAenderungsprotokoll(entity, null, aktionstyp, principal);
 
                 if (this.UsePreCacheCounter)
                     InkrementPreCacheCounter(entity, principal);
@@ -842,7 +841,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
                 await AfterDeleteRangeAsync(entityList, principal);
 
-                // Unlike the single delete, this passes the caller's aktionstyp on to the change
+                // Like the single delete, this passes the caller's aktionstyp on to the change
                 // log.
                 if (writeAenderungsprotokollOverride ?? this.WriteAenderungsprotokoll)
                     DoWriteAenderungsprotokoll(entityList, aktionstyp, principal);
