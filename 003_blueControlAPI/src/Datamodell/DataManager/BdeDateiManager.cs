@@ -204,9 +204,9 @@ public class BdeDateiManager(IApiEnvironment apiEnvironment) : BaseDataManager<B
 
                     await UpdateAsync(bdeDatei.Id, bdeDatei, specialFlag: false,
                         principal: ApiEnvironment.GetUserPrincipal(), withTransaction: true);
-                    // Only the first file whose stored rights list deserializes is rewritten; the
-                    // loop stops there even if later files hold rights for the same component.
-                    return;
+                    // Every file whose stored rights list deserializes is rewritten; the loop
+                    // goes on, since later files may hold rights for the same component.
+                    continue;
                 }
             }
         }
