@@ -233,6 +233,9 @@ public class BenutzerManager(IApiEnvironment apiEnv)
         {
             var programmierkartenManager = new ProgrammierkartenManager(ApiEnvironment);
 
+            await programmierkartenManager.ProgrammierkarteToDepotAsync(oldEntityDb.ProgrammierkarteId.Value, principal,
+                false, true);
+
             await programmierkartenManager.ProgrammierkarteBenutzerZuordnungAsync(
                 entityToDb.ProgrammierkarteId.Value,
                 entityToDb.Id, principal, false);
