@@ -91,8 +91,7 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
     }
 
     /// <summary>
-    /// Same filter as in OpenIdentMedium, but returns only one arbitrary right per key medium,
-    /// because of the grouping by medium.
+    /// Same filter as in OpenIdentMedium, returning every matching right of every key medium.
     /// </summary>
     public IQueryable<Einzelschliessung> GetNonClosedBerechtigungen()
     {
@@ -104,9 +103,7 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
                         transaktion.BerechtigungId == berechtigung.Id &&
                         (transaktion.Transaktionsstatus != TransaktionsStatus.Ausführung_erfolgreich &&
                          transaktion.Transaktionsstatus != TransaktionsStatus.Status_nicht_lesbar)))
-                ))
-            .GroupBy(berechtigung => berechtigung.SchliessmediumId)
-            .Select(group => group.First());
+                ));
     }
 
     public async Task<(List<EinzelschliessungDTO> berechtigungsDtos, BerechtigungsSperrStatus lockageStatus)>
@@ -119,7 +116,7 @@ public partial class BerechtigungenManager : BaseDataManager<Berechtigung, Berec
                 .FirstOrDefaultAsync(schliessmedium => schliessmedium.Id == schliessmediumId) ??
             throw new UnexpectedNullReferenceException(nameof(GetLockageInformationenAsync));
 
-        // Because of the grouping this list holds at most one right.
+        // This list holds every non-closed right of the medium.
         var allValidEinzelschliessungen =
             await GetNonClosedBerechtigungen()
                 .Where(berechtigung => berechtigung.SchliessmediumId == identMedium.Id)
