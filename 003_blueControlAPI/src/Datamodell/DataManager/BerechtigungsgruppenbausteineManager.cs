@@ -240,7 +240,7 @@ public class BerechtigungsgruppenbausteineManager(
 
     var mandat = ApiEnvironment.GetMandant();
 
-    if (mandat != null && orginalgruppe.MandantId != mandat.Id)
+    if (orginalgruppe == null || (mandat != null && orginalgruppe.MandantId != mandat.Id))
     {
       throw new ObjectIsNull();
     }
