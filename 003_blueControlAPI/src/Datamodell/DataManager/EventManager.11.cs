@@ -73,7 +73,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     // complexly calculate accurate time
                     : transponderEvent is { AnzahlSchliessungen: var anzahlSchliessungen and > 0 and < int.MaxValue }
                       && await apiEnvironment.DbContext.TuerkomponentenSchliessungenHistorie
-                          .Where(e => e.Anzahlschliessungen < anzahlSchliessungen)
+                          .Where(e => e.TuerkomponenteId == eventTuerkomponente.Id && e.Anzahlschliessungen < anzahlSchliessungen)
                           .GroupBy(e => 1, (k, g) => new
                           {
                               MaxAnzahlschliessungen = g.Max(e => e.Anzahlschliessungen),
