@@ -70,16 +70,16 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
             // Nur wenn NICHTS im Filter: sonst funktionieren Navigation Filter nicht!
             .IfWhere(parameters != null
                      && parameters.NurMitPersonenBezug
-                     && parameters.PersonAbteilungId?.Count == 0
-                     && parameters.PersonStandortId?.Count == 0
-                     && parameters.PersonId?.Count == 0
+                     && (parameters.PersonAbteilungId?.Count ?? 0) == 0
+                     && (parameters.PersonStandortId?.Count ?? 0) == 0
+                     && (parameters.PersonId?.Count ?? 0) == 0
                 ,
                 static () => e => e.PersonId != null
             )
             .IsOneOfIfSet((Expression<Func<Event, long?>>) (e => e.TuerkomponenteId), parameters.TuerkomponenteId)
             .IfWhere(parameters != null
                      && parameters.NurMitTuerkomponentenBezug
-                     && parameters.TuerkomponenteId?.Count == 0,
+                     && (parameters.TuerkomponenteId?.Count ?? 0) == 0,
                 static () => e => e.TuerkomponenteId != null
             )
             .IsOneOfIfSet((Expression<Func<Event, long?>>) (e => e.SchliessmediumId), parameters.SchliessmediumId)
