@@ -268,7 +268,7 @@ public partial class EventManager : BaseDataManager<
             eventsQuery = from e in eventsQuery
                 where
                     e.PersonId == personId && e.Geraet != null &&
-                    (new Regex(queryParameters.ImeiFilter!.Replace("+", @"\s?")).IsMatch(e.Geraet.Imei) ||
+                    (new Regex(Regex.Escape(queryParameters.ImeiFilter!).Replace(@"\+", @"\s?")).IsMatch(e.Geraet.Imei) ||
                      e.Geraet.Seriennummer == queryParameters.ImeiFilter) ||
                     e.PersonId == null && e.Tuerkomponente != null &&
                     (e.Tuerkomponente.Lokalitaet == queryParameters.ImeiFilter ||
