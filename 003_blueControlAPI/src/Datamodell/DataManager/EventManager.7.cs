@@ -64,11 +64,10 @@ namespace blueControlAPI.Datamodell.DataManager
                                                                 if (parameter.Anwesend?.BuchungenSeit != null)
                                                                     m.GreaterThan(p => p.LetzteBuchung, parameter.Anwesend.BuchungenSeit.Value);
 
-                                                                // Only null is tested here, so a set IncludeMaster
-                                                                // of any value limits the result to the person named
-                                                                // "master".
-                                                                if (parameter.Anwesend?.IncludeMaster != null)
-                                                                    m.Equals(p => p.Name, "master");
+                                                                // An IncludeMaster of false leaves out the person
+                                                                // named "master".
+                                                                if (parameter.Anwesend?.IncludeMaster == false)
+                                                                    m.Expression(p => p.Name != "master");
 
                                                                 // The type filter goes last because its result is
                                                                 // what the builder returns.
@@ -143,8 +142,8 @@ namespace blueControlAPI.Datamodell.DataManager
         }
 
         /// <summary>
-        /// Keeps a group locking when at least one directory source has no mapping to any of its
-        /// cylinder's groups. It is dropped only when both the LDAP and the Entra ID mappings hit
+        /// Keeps a group locking only when neither directory source has a mapping to any of its
+        /// cylinder's groups. It is dropped when either the LDAP or the Entra ID mappings hit
         /// it.
         /// </summary>
         private IQueryable<Gruppenschliessung> FilterAccessibleGsWithMappings(IQueryable<Gruppenschliessung> q, (DbSet<LdapGroupMapping> ldapGroupMappings, DbSet<EntraIdGroupMapping> entraIdGroupMappings) t)
@@ -152,7 +151,7 @@ namespace blueControlAPI.Datamodell.DataManager
             var (ldapGroupMappings, entraIdGroupMappings) = t;
             return q.Where(b => !b.UserGdsZylinder.Berechtigungsgruppen
                 .Any(berechtigungsgruppe =>
-                    ldapGroupMappings.Any(lgm => lgm.TargetGroupId == berechtigungsgruppe.BerechtigungsgruppeId)) ||
+                    ldapGroupMappings.Any(lgm => lgm.TargetGroupId == berechtigungsgruppe.BerechtigungsgruppeId)) &&
     !b.UserGdsZylinder.Berechtigungsgruppen
                 .Any(berechtigungsgruppe =>
                     entraIdGroupMappings.Any(lgm => lgm.TargetGroupId == berechtigungsgruppe.BerechtigungsgruppeId)));
