@@ -49,8 +49,8 @@ public class FeldAenderungsprotokollManager : BaseDataManager<FeldAenderungsprot
                                 || ((FA.WertNeu != null) && (FA.WertNeu.EndsWith(dbIdString) || FA.WertNeu.EndsWith(personalnummerString))))
                                 select FA).ToList();
 
-        // Only the first matching branch is applied per entry, so when WertAlt matches, WertNeu of
-        // the same entry stays unchanged.
+        // WertAlt and WertNeu are checked separately, so both values of an entry are replaced when
+        // both match.
         foreach (var faProtokoll in itemsToAnonymize)
         {
             if ((faProtokoll.WertAlt != null) && faProtokoll.WertAlt.EndsWith(dbIdString, StringComparison.OrdinalIgnoreCase))
@@ -61,7 +61,8 @@ public class FeldAenderungsprotokollManager : BaseDataManager<FeldAenderungsprot
             {
                 faProtokoll.WertAlt = "XXX, XXX, " + person.Personalnummer;
             }
-            else if ((faProtokoll.WertNeu != null) && faProtokoll.WertNeu.EndsWith(dbIdString, StringComparison.OrdinalIgnoreCase))
+
+            if ((faProtokoll.WertNeu != null) && faProtokoll.WertNeu.EndsWith(dbIdString, StringComparison.OrdinalIgnoreCase))
             {
                 faProtokoll.WertNeu = "XXX, XXX, " + dbIdString;
             }
