@@ -84,7 +84,7 @@ public class FeldsteuerungManager : BaseDataManager<Feldsteuerung, Feldsteuerung
 
         // Null change dates count as DateTime.MinValue, so a single null returns every row; the
         // ids in idList are not used as a filter.
-        var smallest = geaendertList.Min(e => e.GetValueOrDefault());
+        var smallest = geaendertList.Select(e => e.GetValueOrDefault()).DefaultIfEmpty(DateTime.MinValue).Min();
         return DbContext.Feldsteuerung
             .Where(e => e.Geaendert >= smallest)
             .ProjectTo<FeldsteuerungDTO>(ApiEnvironment.Mapper.ConfigurationProvider).ToList();
