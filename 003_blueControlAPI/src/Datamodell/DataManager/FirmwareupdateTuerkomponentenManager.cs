@@ -55,7 +55,8 @@ namespace blueControlAPI.Datamodell.DataManager
         public async Task<IEnumerable<FirmwareupdateTuerkomponente>> GetOrAddForWhUidsIfNeededAsync(IReadOnlyCollection<long> whUids)
         {
             // Suche die Verknüpfungen, die schon bekannt sind ...
-            var existing = EntityQueryBase.Where(fwut => whUids.Contains(fwut.Tuerkomponente.LanbeNex))
+            var existing = EntityQueryBase.Include(fwut => fwut.Tuerkomponente)
+                                           .Where(fwut => whUids.Contains(fwut.Tuerkomponente.LanbeNex))
                                            .ToDictionary(fwut => fwut.Tuerkomponente.LanbeNex);
 
             // ... und stelle fest, die noch nicht in der Datenbank angelegt sind (tatsächlich selten, daher kein HashComparing nötig)
