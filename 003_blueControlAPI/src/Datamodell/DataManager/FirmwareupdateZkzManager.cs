@@ -60,6 +60,7 @@ public class FirmwareupdateZkzManager(IApiEnvironment apiEnvironment) : BaseData
                     // sent by the caller.
                     fwutSet.ClearBaseFields();
                     FirmwareupdateZkz fwutToAdd = ApiEnvironment.Mapper.Map<FirmwareupdateZkz>(fwutSet);
+                    itemsToAdd.RemoveAll(it => it.ZkzId == fwutSet.ZkzId);
                     itemsToAdd.Add(fwutToAdd);
                 }
             }
