@@ -127,8 +127,12 @@ public partial class FirmwareupdatesManager : BaseDataManager<Firmwareupdate, Fi
         }
         
 		// Reads a fixed 256-byte header from the start of the update data; a file shorter than 256
-		// bytes makes Slice throw ArgumentOutOfRangeException, which is not a CustomException and
-		// so is not swallowed by the per-file catch in the bundle import.
+		// bytes has no readable header and is rejected with a CustomException, which the bundle
+		// import logs and skips.
+		if (updateFile.UpdateFile.Length < 256)
+		{
+			throw new FwUpdateUnkownHeaderVersion();
+		}
 		var firmwareupdateHeaderSpan = updateFile.UpdateFile.Span.Slice(0, 256);
 		var firmwareupdateHeader = FirmwareupdateHeader.FromSpan(firmwareupdateHeaderSpan);
 
