@@ -204,9 +204,9 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         if (loeschkennzeichen is { Count: > 0 })
         {
             // Value 1 selects rows flagged true; any other value, as the -1 used by the assignment
-            // lookup, selects rows where the flag is null. Rows flagged false are never matched by
-            // this filter. Example: [1, -1] returns flagged rows plus rows with no flag set.
-            var loeschkennzeichenBools = loeschkennzeichen.Where(x => x == 1).Select(_ => true).ToList();
+            // lookup, selects rows where the flag is false or null.
+            // Example: [1, -1] returns flagged rows plus rows flagged false or with no flag set.
+            var loeschkennzeichenBools = loeschkennzeichen.Select(x => x == 1).ToList();
             var containsNull = loeschkennzeichen.Any(x => x!=1);
 
             persons = persons.Where(p => p.Loeschkennzeichen != null && loeschkennzeichenBools.Contains(p.Loeschkennzeichen.Value) || containsNull && p.Loeschkennzeichen == null );
