@@ -285,10 +285,9 @@ public partial class PersonManager :
       var maxPersonalnummer = 0L;
       foreach (var personNr in personalnummers)
       {
-        // A single non-numeric Personalnummer stops the method here. No number is assigned and no
-        // padding happens.
+        // A non-numeric Personalnummer is skipped and does not count towards the maximum.
         if (!long.TryParse(personNr, out var intPersonNr))
-          return;
+          continue;
 
         if (maxPersonalnummer < intPersonNr)
           maxPersonalnummer = intPersonNr;
