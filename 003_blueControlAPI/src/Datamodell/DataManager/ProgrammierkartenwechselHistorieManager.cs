@@ -55,9 +55,12 @@ public class ProgrammierkartenwechselHistorieManager : BaseDataManager<Programmi
             programmierkartenwechselHistorie.ZuordnungBis = _timeProvider.GetUtcNow().UtcDateTime;
         }
 
+        await using var transaction = await BeginTransactionIfNeededAsync(true);
+
         DbContext.ProgrammierkartenwechselHistorie.UpdateRange(currentProgrammierkartenwechselHistorie);
-        // The closing is saved as its own step before the new entry is added, so if the user
-        // lookup below throws, the old holder stays closed and no entry is open.
+        // The closing is saved as its own step before the new entry is added, inside a transaction
+        // (the caller's, if it holds one) that is only committed once the new entry is saved, so a
+        // failed user lookup rolls it back.
         await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal));
 
         var newItem = new ProgrammierkartewechselHistorie
@@ -92,6 +95,10 @@ public class ProgrammierkartenwechselHistorieManager : BaseDataManager<Programmi
 
         await DbContext.ProgrammierkartenwechselHistorie.AddAsync(newItem);
         await DbContext.SaveChangesAsync(await GetBenutzerAsync(principal));
+        if (transaction != null)
+        {
+            await transaction.CommitAsync();
+        }
     }
 
     public async Task DeleteByProgrammierkartenIdAsync(long programmierkartenId)
