@@ -62,9 +62,10 @@ public partial class ProtokollVorlagenManager(IApiEnvironment apiEnvironment)
             ValidateIsBezeichnungUnique(entity);
         }
 
-        // Art is part of the uniqueness key but is not compared here, so changing only Art on
-        // update runs no uniqueness check.
-        if (entity.FirmaId != entityDb.FirmaId || entity.SpracheCbNr != entityDb.SpracheCbNr)
+        // Art is part of the uniqueness key, so a change to any of company, language or Art on
+        // update runs the uniqueness check.
+        if (entity.FirmaId != entityDb.FirmaId || entity.SpracheCbNr != entityDb.SpracheCbNr ||
+            entity.Art != entityDb.Art)
         {
             ValidateIsFirmaAndLanguageUnique(entity);
         }
