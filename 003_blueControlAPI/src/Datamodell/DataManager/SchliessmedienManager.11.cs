@@ -21,11 +21,14 @@ namespace blueControlAPI.Datamodell.DataManager
     {
         protected override Task BeforeSaveNew(SchliessmediumDTO dto)
         {
-            // Link ids that point to no known record are set to null here. For new media, SaveDto
-            // then replaces a null with its default.
+            // Link ids that point to no known record are set to null here. Each null is then
+            // replaced with the same default that SaveDto uses.
             SetzeLinkfeldIdNullWennUnbekannt(dto, d => d.FirmaId);
             SetzeLinkfeldIdNullWennUnbekannt(dto, d => d.StandortId);
             SetzeLinkfeldIdNullWennUnbekannt(dto, d => d.AbteilungId);
+            dto.FirmaId ??= 1;
+            dto.StandortId ??= -1;
+            dto.AbteilungId ??= 1;
 
             return Task.CompletedTask;
         }
