@@ -246,7 +246,7 @@ ISupportsFilterText<SchliessmedienManager, Schliessmedium, SchliessmediumDTO.Fel
         }
 
         // Any difference in these access-relevant fields means the medium must be programmed.
-        if (entity.Dfgberechtigt == entityDb.Dfgberechtigt
+        if (entity is null || entity.Dfgberechtigt == entityDb.Dfgberechtigt
         && entity.Emaberechtigt == entityDb.Emaberechtigt
         && entity.Freieschrankwahl == entityDb.Freieschrankwahl
         && entity.Freigabezeit == entityDb.Freigabezeit
