@@ -400,10 +400,9 @@ public partial class SchliessmedienManager(IApiEnvironment apiEnvironment)
 
 			if (vnIdentmedien.Count > 0)
 			{
-				// Groups are built from all added media with Aufbuchung and a booking permission,
-				// including General ones, but each group sends the full vnIdentmedien list rather
-				// than only that group's members.
-				var groups = identmedien
+				// Groups are built from the non-General media with Aufbuchung and a booking
+				// permission, and each group sends only its own members.
+				var groups = vnIdentmedien
 					.Where(im => im is { Aufbuchung: true, AufbuchberechtigungId: not null })
 					.GroupBy(im => im.AufbuchberechtigungId);
 
@@ -414,7 +413,7 @@ public partial class SchliessmedienManager(IApiEnvironment apiEnvironment)
 
 					// An empty set of active ZKZ ids is passed here, while the General path above
 					// passes the ids actually active.
-					await SendIdentmedienToOnlineTuerkomponentenAsync(vnIdentmedien, tuerkomponenten,
+					await SendIdentmedienToOnlineTuerkomponentenAsync(group.ToList(), tuerkomponenten,
 						ReadOnlySet<long>.Empty);
 				}
 			}
