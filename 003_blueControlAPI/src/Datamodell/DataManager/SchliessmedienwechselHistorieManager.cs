@@ -156,6 +156,8 @@ public class SchliessmedienwechselHistorieManager : ISchliessmedienwechselHistor
 
     public void MarkSchliessmediumWechsel(long schliessmediumId, long? personId, long? prevPersonId, bool depot, IBlueControlPrincipal principal)
     {
+        var newPerson = depot ? null : _personManager.GetById(personId ?? throw new ObjectNotFound()) ?? throw new ObjectNotFound();
+
         // Every entry for this medium that is still open gets closed, not just the newest one, so
         // at most one open entry remains after the handover.
         var prevHistories = EntityDbSet.Where(e => e.SchliessmediumId == schliessmediumId && e.ZuordnungBis == null).ToList();
@@ -190,8 +192,8 @@ public class SchliessmedienwechselHistorieManager : ISchliessmedienwechselHistor
         else
         {
             // Any non-depot handover must name an existing person. A null personId or an unknown
-            // id throws ObjectNotFound, and the old entries stay closed.
-            var person = _personManager.GetById(personId ?? throw new ObjectNotFound()) ?? throw new ObjectNotFound();
+            // id throws ObjectNotFound before any old entry is closed.
+            var person = newPerson!;
             newItem.Depot = false;
             newItem.PersonId = person.Id;
             newItem.Vorname = person.Vorname;
