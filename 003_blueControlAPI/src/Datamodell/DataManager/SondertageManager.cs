@@ -115,7 +115,12 @@ namespace blueControlAPI.Datamodell.DataManager
 			}
 			var transWorker = new TransaktionenWorker(ApiEnvironment);
 			// A region change also recalculates the previous region so it loses the moved day.
-			if (entityToDb.RegionId != oldEntityDb.RegionId)
+			// A previous version without a region applied everywhere, so everything is recalculated.
+			if (oldEntityDb.RegionId == null)
+			{
+				await AfterAddingAsync(oldEntityDb, principal);
+			}
+			else if (entityToDb.RegionId != oldEntityDb.RegionId)
 			{
 				await transWorker.ErzeugeFeiertagRegionenTransaktionenAsync(oldEntityDb.RegionId!.Value, null, false);
 			}
