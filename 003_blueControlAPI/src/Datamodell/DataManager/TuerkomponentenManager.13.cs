@@ -255,8 +255,11 @@ namespace blueControlAPI.Datamodell.DataManager
 
             var source = (IResultFilter<Tuerkomponente, TuerkomponenteDTO>)iSource;
 
-            var filteredQuery = source.Query.Where(tk => tk.TuerbaustueckTurenTuer.Any(t => tuerenIds.Contains(t.Id))
-                                                         || filter.Compile().Invoke(tk));
+            Expression<Func<Tuerkomponente, bool>> tuerenMatch = tk => tk.TuerbaustueckTurenTuer.Any(t => tuerenIds.Contains(t.Id));
+            var combined = Expression.Lambda<Func<Tuerkomponente, bool>>(
+                Expression.OrElse(tuerenMatch.Body, Expression.Invoke(filter, tuerenMatch.Parameters[0])),
+                tuerenMatch.Parameters[0]);
+            var filteredQuery = source.Query.Where(combined);
 
 
             return source with {Query = filteredQuery};
@@ -441,7 +444,7 @@ namespace blueControlAPI.Datamodell.DataManager
                             || t.Bezeichnung!.Contains(filterText)
                             || t.ImportquelleLanbenex!.Contains(filterText)
                             || t.ImportquelleLanbenex!.Replace("-", "")!.StartsWith(filterText)
-                            || t.ImportquelleLanbenex!.Replace("-", "")[^7..]!.StartsWith(filterText)
+                            || t.ImportquelleLanbenex!.Replace("-", "").Substring(t.ImportquelleLanbenex!.Replace("-", "").Length - 7)!.StartsWith(filterText)
                             || t.TuerbaustueckTurenTuer.Any(tuer => tuer.MandantId == mandantId);
             }
             else
@@ -449,7 +452,7 @@ namespace blueControlAPI.Datamodell.DataManager
                 filter = t => t.Bezeichnung!.Contains(filterText)
                             || t.ImportquelleLanbenex!.Contains(filterText)
                             || t.ImportquelleLanbenex!.Replace("-", "")!.StartsWith(filterText)
-                            || t.ImportquelleLanbenex!.Replace("-", "")[^7..]!.StartsWith(filterText)
+                            || t.ImportquelleLanbenex!.Replace("-", "").Substring(t.ImportquelleLanbenex!.Replace("-", "").Length - 7)!.StartsWith(filterText)
                             || t.TuerbaustueckTurenTuer.Any(tuer => tuer.Bezeichnung!.Contains(filterText));
             }
 
