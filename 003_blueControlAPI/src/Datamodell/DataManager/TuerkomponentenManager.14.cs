@@ -192,6 +192,11 @@ namespace blueControlAPI.Datamodell.DataManager
             {
                 case > 0:
                     {
+                        // Only components whose timestamps are equal before the update get a
+                        // replacement history entry.
+                        List<Tuerkomponente> tuerkomponentenWithUpdatedSw =
+                            entityList.Where(tk => tk.AnlagedatumDerSw == tk.Anlagedatum).ToList();
+
                         foreach (var tuerkomponente in entityList)
                         {
                             // Every component in the list gets the same-call timestamp before the
@@ -207,10 +212,6 @@ namespace blueControlAPI.Datamodell.DataManager
                         var aktorenManager = ApiEnvironment.ResolveService<IAktorenManager>();
                         var transaktionenWorker = ApiEnvironment.ResolveService<ITransaktionenWorker>();
 
-                        // Only components whose timestamps are equal get a replacement history
-                        // entry.
-                        List<Tuerkomponente> tuerkomponentenWithUpdatedSw =
-                            entityList.Where(tk => tk.AnlagedatumDerSw == tk.Anlagedatum).ToList();
                         if (tuerkomponentenWithUpdatedSw.Count > 0)
                         {
                             List<long> smartRelaisIds = new List<long>(tuerkomponentenWithUpdatedSw.Count);
@@ -238,7 +239,7 @@ namespace blueControlAPI.Datamodell.DataManager
                                 .ToListAsync();
                             if (hist.Count > 0)
                             {
-                                var relHistIds = hist.Select(h => h.Id).ToList();
+                                var relHistIds = hist.Select(h => h.TuerkomponenteId).ToList();
                                 var tkWithHist = await EntityDbSet
                                     .Where(e => relHistIds.Contains(e.Id))
                                     .ToDictionaryAsync(e => e.Id);
