@@ -50,15 +50,16 @@ namespace blueControlAPI.Datamodell.DataManager {
         /// <inheritdoc cref="ITuerkomponentenManager.GetAllSortMatrixDtos"/>
         public async Task<PagedResult<TuerkomponenteMatrixDTO>> GetAllSortMatrixDtos(long? mandant = null, int page = 0, int pageSize = 0, bool skipTotal = false)
         {
-            // An unknown mandant id leaves mandantEntity null, which drops the tenant filter
-            // entirely instead of returning an empty list.
+            // An unknown mandant id leaves mandantEntity null; such a request matches no component.
             Mandant? mandantEntity = mandant.HasValue ? await DbContext!.Mandanten.FindAsync(mandant.GetValueOrDefault()) : null;
             var mandantenFilterExpression = mandantEntity != null ? GetMandantFilter(mandantEntity).Item1 : null;
+            var mandantUnbekannt = mandant.HasValue && mandantEntity == null;
 
             // A component passes if it is not in the depot, is an access component or no
             // Aufbuchleser, and is either offline or active; an active Onlineleser additionally
             // needs an active Zkz.
             var query = EntityQueryBase.IfNotNullThenWhere(mandantenFilterExpression, (mandantenFilterExpression) => mandantenFilterExpression)
+                .Where(tk => !mandantUnbekannt)
                 .Where(tk =>
                     !tk.Depot   // Kein Depot
                     &&
