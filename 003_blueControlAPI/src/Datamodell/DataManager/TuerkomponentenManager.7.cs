@@ -134,13 +134,18 @@ public partial class TuerkomponentenManager
     }
 
     /// <summary>
-    /// The static helper is used inside the query expression, so it must stay translatable by EF
-    /// Core. The null-forgiving access relies on the helper having already required a communication
-    /// device id.
+    /// The query expression repeats the conditions of IsAktiverAufbuchleserMitKommunikationsgeraet
+    /// inline so EF Core can translate it. The null-forgiving access relies on the filter having
+    /// already required a communication device id.
     /// </summary>
     public async Task<IReadOnlyCollection<TuerkomponenteTransaktionZuordnungInfo>>
         GetAktiveAufbuchleserWithTouchTerminalTransaktionZuordnungInfosAsync() =>
-        await GetTuerkomponentenTransaktionZuordnungInfosAsync(tk => IsAktiverAufbuchleserMitKommunikationsgeraet(tk)
+        await GetTuerkomponentenTransaktionZuordnungInfosAsync(tk => tk.Aktiv == true
+                                                                     && tk.Defekt != true
+                                                                     && tk.Depot == false
+                                                                     && tk.KommunikationsgeraetId != null
+                                                                     && tk.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser
+                                                                     && tk.OnlineKomponente
                                                                      && tk.TouchTerminal!.PinCodeActive == true
                                                                      && tk.TouchTerminalId != null);
 
@@ -150,7 +155,12 @@ public partial class TuerkomponentenManager
     public async Task<IReadOnlyCollection<TuerkomponenteTransaktionZuordnungInfo>>
         GetAktiveAufbuchleserUndOnlineleserMitAktiverPinPruefungZuordnungInfosAsync() =>
         await GetTuerkomponentenTransaktionZuordnungInfosAsync(
-            tk => IsAktiverAufbuchleserMitKommunikationsgeraet(tk)
+            tk => tk.Aktiv == true
+                  && tk.Defekt != true
+                  && tk.Depot == false
+                  && tk.KommunikationsgeraetId != null
+                  && tk.Bauform == TuerkomponenteDTO.Bauformen.Aufbuchleser
+                  && tk.OnlineKomponente
                   && tk.TouchTerminalId != null &&
                   tk.TouchTerminal!.PinCodeActive == true);
 
