@@ -169,8 +169,8 @@ public partial class TuerkomponentenManager
 	/// <summary>
 	/// Returns the actuator with the lowest Aktornummer, or null when the component has none.
 	/// </summary>
-	public async Task<long?> GetFirstAktorIdByTuerkomponenteIdAsync(long tuerkomponenteId) => await DbContext.Aktoren.Where(a => a.TuerkomponenteId == tuerkomponenteId).OrderBy(a => a.Aktornummer).Select(a => a.Id).FirstOrDefaultAsync();
-	public async Task<long?> GetFirstAktorIdByTouchTerminalIdAsync(long touchTerminalId) => await DbContext.Aktoren.Where(a => a.Tuerkomponente != null && a.Tuerkomponente.TouchTerminalId == touchTerminalId).OrderBy(a => a.Aktornummer).Select(a => a.Id).FirstOrDefaultAsync();
+	public async Task<long?> GetFirstAktorIdByTuerkomponenteIdAsync(long tuerkomponenteId) => await DbContext.Aktoren.Where(a => a.TuerkomponenteId == tuerkomponenteId).OrderBy(a => a.Aktornummer).Select(a => (long?)a.Id).FirstOrDefaultAsync();
+	public async Task<long?> GetFirstAktorIdByTouchTerminalIdAsync(long touchTerminalId) => await DbContext.Aktoren.Where(a => a.Tuerkomponente != null && a.Tuerkomponente.TouchTerminalId == touchTerminalId).OrderBy(a => a.Aktornummer).Select(a => (long?)a.Id).FirstOrDefaultAsync();
 
 
 	public async Task<(LanbenexUniqueCheckResultDTO.Objekt objekt, OptionalResult<long?> objektID)> CheckLanbenexIsInUseAsync(uint lanbenex, CancellationToken cancellationToken) =>
