@@ -241,7 +241,7 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
             {
                 VnBefehl = vb,
                 VnBefehlIdentdmedium = vb.Identmedien.FirstOrDefault(vbi => vbi.IdentmediumId == identmedium.Id),
-                VnBefehlResponse = vb.Responses.FirstOrDefault(vbr => vbr.IdentmediumId == identmedium.Id),
+                VnBefehlResponses = vb.Responses.Where(vbr => vbr.IdentmediumId == identmedium.Id).ToList(),
             })
             .ToDictionaryAsync(vb => vb.VnBefehl.TransactionId);
 
@@ -260,8 +260,11 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
                 continue;
             }
 
-            await StoreResponseAsync(vnResponse, vnBefehlObjects.VnBefehl, identmedium, tuerkomponente, vnBefehlObjects.VnBefehlIdentdmedium,
-                vnBefehlObjects.VnBefehlResponse);
+            var existingResponse = vnBefehlObjects.VnBefehlResponses.FirstOrDefault(vbr => vbr.TuerkomponenteId == tuerkomponente.Id);
+            var storedResponse = await StoreResponseAsync(vnResponse, vnBefehlObjects.VnBefehl, identmedium, tuerkomponente, vnBefehlObjects.VnBefehlIdentdmedium,
+                existingResponse);
+            if (existingResponse == null)
+                vnBefehlObjects.VnBefehlResponses.Add(storedResponse);
         }
         // All responses in the batch are saved together after the loop. An unknown command or door
         // component only skips that single response.
