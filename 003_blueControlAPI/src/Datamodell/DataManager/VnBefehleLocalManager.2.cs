@@ -146,7 +146,7 @@ public sealed partial class VnBefehleLocalManager
         return (
             commands.Zip(
                 berechneteCommandGroessenAntwort.VnCommandSizes,
-                (command, size) => (command.Komponente, command.Command, command.TransactionIds, (ushort)size)),
+                (command, size) => (command.Komponente, command.Command, command.TransactionIds, (ushort)size)).ToList(),
             transactionsById
         );
     }
