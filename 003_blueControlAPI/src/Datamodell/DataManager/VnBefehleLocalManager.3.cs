@@ -167,9 +167,9 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
                         // A transaction only moves its door component's upload time forward: if
                         // Letzterupload is already at or after the execution time, the component
                         // is neither changed nor passed to the worker, so an older response cannot
-                        // roll the timestamp back. A null Letzterupload also fails the comparison
-                        // and is skipped.
-                        if (!(transaktion.Aktor.Tuerkomponente.Letzterupload < executionTime))
+                        // roll the timestamp back. A null Letzterupload is not skipped and is set
+                        // to the execution time.
+                        if (transaktion.Aktor.Tuerkomponente.Letzterupload >= executionTime)
                         {
                             continue;
                         }
