@@ -228,10 +228,10 @@ public sealed partial class VnBefehleLocalManager : BaseDataManager<VnBefehlLoca
             // command. Their existing local commands are then loaded and appended to the result.
             if (handledTransactionIds.Count < transactions.Count)
             {
-                // The filter keeps handled transactions, not unhandled ones. Only their
+                // The filter keeps unhandled transactions. Only their
                 // VnBefehlLocalId values that are set are collected, and the HashSet removes
                 // duplicates before the ID lookup.
-                vnBefehle.AddRange(await GetByIdsDtoAsync(transactions.Where(t => handledTransactionIds.Contains(t.Id))
+                vnBefehle.AddRange(await GetByIdsDtoAsync(transactions.Where(t => !handledTransactionIds.Contains(t.Id))
                                                                       .Select(t => t.VnBefehlLocalId)
                                                                       .WhereHasValue()
                                                                       .ToHashSet()));
