@@ -230,9 +230,10 @@ namespace blueControlAPI.Datamodell.DataManager
                         {
                             //die TagesListe sind noch nicht in der DB gespeichert 
                             var item = Mapper.Map<ZeitprofilTagesliste>(itemDto);
-                            // A new day list takes its header id from the DTO, not from the id
-                            // parameter.
-                            item.ZeitprofilHeader = await GetByIdAsync(item.ZeitprofilHeaderId);
+                            // A new day list is always bound to the header being updated, whatever
+                            // header id the client sent.
+                            item.ZeitprofilHeaderId = id;
+                            item.ZeitprofilHeader = await GetByIdAsync(id);
                             await zeitprofilTageslistenManager.AddAsync(item, principal, false);
                             aenderungZpTagesListen = true;
                         }
