@@ -599,13 +599,13 @@ public partial class ZkzManager : BaseDataManager<Zkz, ZkzDTO>, IZkzManager, ILa
         }
 
         // Add specific or default profiles to the list
-        foreach (var profile in specificProfilesDict)
+        foreach (var profile in specificProfilesDict.OrderBy(p => p.Key))
         {
-            // The global list is padded with empty profiles until Count equals the key, so the
-            // next Add lands at index Key. With 3 global profiles and key 5, two empty profiles
-            // are added and the specific one sits at index 5. This holds only when keys are
-            // visited in ascending order and are at least Count; a smaller key is simply appended.
-            while (timeProfileList.Count < profile.Key)
+            // The global list is padded with empty profiles until index Key exists, and the
+            // profile at index Key is then replaced. With 3 global profiles and key 5, three empty
+            // profiles are added and the specific one sits at index 5. A key below the global
+            // count replaces the global profile at that index.
+            while (timeProfileList.Count <= profile.Key)
             {
                 timeProfileList.Add(TimeProfilConverter.CreateEmptyZeitprofil());
             }
@@ -616,11 +616,11 @@ public partial class ZkzManager : BaseDataManager<Zkz, ZkzDTO>, IZkzManager, ILa
                 var specificProfile =
                     TimeProfilConverter.ConvertZeitprofilTageslisteToStruct(profileHeaderDto
                         .ZPTageslisten); // Replace tageslisten with specific ones
-                timeProfileList.Add(specificProfile);
+                timeProfileList[profile.Key] = specificProfile;
             }
             else
             {
-                timeProfileList.Add(TimeProfilConverter.CreateEmptyZeitprofil());
+                timeProfileList[profile.Key] = TimeProfilConverter.CreateEmptyZeitprofil();
             }
         }
 
