@@ -15,7 +15,7 @@ public class FirmwareupdateKompatibilitaet : BaseDataFields
 {
     [Required]
     [Column("firmwareupdate_id")]
-    [ForeignKey(nameof(FirmwareupdateId))]
+    [ForeignKey(nameof(Firmwareupdate))]
     public long FirmwareupdateId { get; set; }
     public Firmwareupdate? Firmwareupdate { get; set; }
     
