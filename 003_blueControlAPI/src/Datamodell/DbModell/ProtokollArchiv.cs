@@ -50,10 +50,10 @@ namespace blueControlAPI.Datamodell.DbModell
         public DateTime? AusgabeProtokollDatum { get; set; }
 
         /// <summary>
-        /// The attribute references AusgabeBenutzer, which differs from the navigation name
-        /// AusgabeProtokollBenutzer; change both together.
+        /// The attribute references the navigation name AusgabeProtokollBenutzer; change both
+        /// together.
         /// </summary>
-        [Column("ausgabe_protokoll_benutzer_id"), ForeignKey("AusgabeBenutzer")]
+        [Column("ausgabe_protokoll_benutzer_id"), ForeignKey("AusgabeProtokollBenutzer")]
         public long? AusgabeProtokollBenutzerId { get; set; }
 
         public Benutzer? AusgabeProtokollBenutzer { get; set; }
@@ -69,10 +69,10 @@ namespace blueControlAPI.Datamodell.DbModell
         public DateTime? RueckgabeProtokollDatum { get; set; }
 
         /// <summary>
-        /// As with the handover user, the attribute references RueckgabeBenutzer rather than the
-        /// navigation name.
+        /// As with the handover user, the attribute references the navigation name
+        /// RueckgabeProtokollBenutzer.
         /// </summary>
-        [Column("rueckgabe_protokoll_benutzer_id"), ForeignKey("RueckgabeBenutzer")]
+        [Column("rueckgabe_protokoll_benutzer_id"), ForeignKey("RueckgabeProtokollBenutzer")]
         public long? RueckgabeProtokollBenutzerId { get; set; }
 
         public Benutzer? RueckgabeProtokollBenutzer { get; set; }
