@@ -168,7 +168,9 @@ namespace blueControlAPI.Datamodell.Mappings
             // In the entity to DTO direction, Password never carries the stored client secret. It
             // is an empty string when a secret exists and null when none is stored, so the client
             // can see whether one is set.
-            CreateMap<PersonenImportVerbindungDTO, EntraIdVerbindung>().ReverseMap()
+            CreateMap<PersonenImportVerbindungDTO, EntraIdVerbindung>()
+                .ForMember(d => d.Id, opt => opt.Ignore())
+                .ReverseMap()
                 .ForMember(d => d.Password, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.ClientSecret) ? (string?)null : ""))
                 .ForMember(d => d.Id,
                     opt => opt.Ignore());;
@@ -203,12 +205,17 @@ namespace blueControlAPI.Datamodell.Mappings
                     opt.Condition(s => s.ClientSecret != null))
                 .ForMember(d => d.Id, opt => opt.Ignore()); ;
 
-            CreateMap<PersonenImportVerbindungDTO, LdapVerbindung>().ReverseMap().ForMember(d => d.Id,
-                opt => opt.Ignore());
+            CreateMap<PersonenImportVerbindungDTO, LdapVerbindung>()
+                .ForMember(d => d.Id, opt => opt.Ignore())
+                .ForMember(d => d.Password, opt => opt.Condition(s => s.Password != null))
+                .ReverseMap().ForMember(d => d.Id,
+                opt => opt.Ignore())
+                .ForMember(d => d.Password, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.Password) ? (string?)null : ""));
 
             CreateMap<LdapVerbindung, PersonenImportVerbindungDTO>()
                 .ForMember(d => d.VerbindungsTyp,
-                    opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.Ldap));
+                    opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.Ldap))
+                .ForMember(d => d.Password, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.Password) ? (string?)null : ""));
             
             // A null Password keeps the stored LDAP password, and any non-null value replaces it.
             CreateMap<LdapVerbindungBasicDTO, LdapVerbindung>().ForMember(d =>
