@@ -8,7 +8,7 @@ namespace blueControlAPI.Datamodell.Mappings
     /// <summary>
     /// AutoMapper profile for DbModell/DTO conversions; currently defines no maps.
     /// </summary>
-    public class MappingProfiles : Profile
+    public partial class MappingProfiles : Profile
     {        
     }
 }
