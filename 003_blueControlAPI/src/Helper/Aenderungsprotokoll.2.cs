@@ -213,7 +213,7 @@ namespace blueControlAPI.Helper
                     if (property.PropertyType.IsGenericType)
                     {
                         Type genericType = property.PropertyType.GetGenericTypeDefinition();
-                        if (genericType.GetInterfaces().Any(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IEnumerable<>)))
+                        if (genericType == typeof(IEnumerable<>) || genericType.GetInterfaces().Any(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IEnumerable<>)))
                         {
                             continue;
                         }
