@@ -508,6 +508,15 @@ namespace blueControlAPI.Helper.Berechtigungen
                     berechtigungDto.FehlerVerarbeitung = ExceptionDispatchInfo.SetCurrentStackTrace(new BerechtigungGSNotValid());
                     continue;
                 }
+                try
+                {
+                    ValidateBerechtigungSatzStruktur(berechtigungDto);
+                }
+                catch (Exception ex)
+                {
+                    berechtigungDto.FehlerVerarbeitung = ex;
+                    continue;
+                }
                 bool zeitprofilFehlt = false;
                 if (berechtigungDto.Berechtigungsart == GlobalEnums.BerechtigungsArtGruppenschliessung.ZuordnungGruppeZpVariabel)
                 {
