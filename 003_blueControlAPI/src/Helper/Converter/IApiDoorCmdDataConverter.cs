@@ -163,8 +163,7 @@ namespace blueControlAPI.Helper.Converter
 
         /// <summary>
         /// Case order and patterns must stay in step with ConvertToLocalCVnTransaction. A permanent
-        /// unlocking write at 594 of 10 to 32 bytes that also passes the range guard lands on the
-        /// same type here.
+        /// unlocking write at 594 of 10 to 32 bytes lands on the same type here.
         /// </summary>
         public static VnBefehlType ConvertToVnBefehlType(IApiDoorCmdData cmdData)
         {
@@ -180,6 +179,9 @@ namespace blueControlAPI.Helper.Converter
                     break;
                 case WriteAppDataCmdData { ByteOffset: 590, Data: [0 or 1] } cmd:
                     cmdCode = VnBefehlType.UseIdentmediumUnlockTime;
+                    break;
+                case WriteAppDataCmdData { ByteOffset: 594, Data.Length: >= 10 and <= 32 }:
+                    cmdCode = VnBefehlType.ConfigurePermanentUnlocking;
                     break;
                 case WriteAppDataCmdData { ByteOffset: >= 594 and < 626 } cmd when cmd.ByteOffset + cmd.Data.Length < 626:
                     cmdCode = VnBefehlType.ConfigurePermanentUnlocking;
