@@ -207,6 +207,8 @@ internal static partial class DbKeyEncryption
                                   persistentHandle,
                                   timeProvider);
 
+            await context.SaveChangesAsync();
+
             // delete old persistentHandle if configured encryption is different from TPM
             // this is important for developing, if ones DB was already encrypted with TPM and the ConfigFile was changed to Argon2AESGCM.
             // Because we check if handle exists in TPM, and if not we create a new one. This creates stale handles in TPM
@@ -332,8 +334,8 @@ internal static partial class DbKeyEncryption
                               timeProvider,
                               true);
 
-        // Saves the changes tracked by ApplyChangesToAnlagen. This is the only save on the paths
-        // that create a new handle.
+        // Saves the changes tracked by ApplyChangesToAnlagen. Callers of this method do not save
+        // them again.
         context.SaveChanges();
     }
 
