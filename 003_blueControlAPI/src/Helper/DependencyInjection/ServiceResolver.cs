@@ -42,14 +42,15 @@ public class ServiceResolver : IServiceResolver
 
         // The type is removed in finally, so a failed resolution does not leave it marked as in
         // progress.
-        ResolveServiceCallStack.Add(serviceType);
+        var previousCallStack = _asyncLocalResolveServiceCallStack.Value;
+        _asyncLocalResolveServiceCallStack.Value = new HashSet<Type>(ResolveServiceCallStack) { serviceType };
         try
         {
             return _serviceProvider.GetService(serviceType);
         }
         finally
         {
-            ResolveServiceCallStack.Remove(serviceType);
+            _asyncLocalResolveServiceCallStack.Value = previousCallStack;
         }
     }
 
@@ -64,7 +65,8 @@ public class ServiceResolver : IServiceResolver
         var serviceType = typeof(TService);
         CheckCircularDependency(serviceType);
 
-        ResolveServiceCallStack.Add(serviceType);
+        var previousCallStack = _asyncLocalResolveServiceCallStack.Value;
+        _asyncLocalResolveServiceCallStack.Value = new HashSet<Type>(ResolveServiceCallStack) { serviceType };
         try
         {
             // Only the call that returns the sequence is guarded; a lazily built sequence could
@@ -73,7 +75,7 @@ public class ServiceResolver : IServiceResolver
         }
         finally
         {
-            ResolveServiceCallStack.Remove(serviceType);
+            _asyncLocalResolveServiceCallStack.Value = previousCallStack;
         }
     }
 
@@ -111,7 +113,7 @@ public class ServiceResolver : IServiceResolver
 
         // Cleared before throwing so the next resolution in this flow does not report a stale
         // cycle.
-        ResolveServiceCallStack.Clear();
+        _asyncLocalResolveServiceCallStack.Value = null;
         throw new InvalidOperationException(exceptionMessageBuilder.ToString());
     }
 }
