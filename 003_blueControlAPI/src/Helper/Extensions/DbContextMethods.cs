@@ -70,13 +70,16 @@ internal static partial class DbContextMethods
             return;
         }
 
-        // Non-owned targets go through Find, which can answer from the change tracker without a
-        // round trip; owned targets cannot be found by key on their own and are queried through
-        // the navigation instead.
+        // Non-owned targets whose primary key is known here go through Find, which can answer
+        // from the change tracker without a round trip; owned targets and dependents with a key of
+        // their own cannot be found by these values and are queried through the navigation instead.
         if (reference.Metadata is INavigation navigationMetadata &&
             !navigationMetadata
                 .TargetEntityType
-                .IsOwned())
+                .IsOwned() &&
+            (navigationMetadata.IsOnDependent ||
+             navigationMetadata.TargetEntityType.FindPrimaryKey()?.Properties
+                 .SequenceEqual(navigationMetadata.ForeignKey.Properties) == true))
         {
             var keyValues = GetKeyValues(
                 navigationMetadata,
@@ -122,7 +125,10 @@ internal static partial class DbContextMethods
         if (reference.Metadata is INavigation navigationMetadata &&
             !navigationMetadata
                 .TargetEntityType
-                .IsOwned())
+                .IsOwned() &&
+            (navigationMetadata.IsOnDependent ||
+             navigationMetadata.TargetEntityType.FindPrimaryKey()?.Properties
+                 .SequenceEqual(navigationMetadata.ForeignKey.Properties) == true))
         {
             var keyValues = GetKeyValues(
                 navigationMetadata,
