@@ -12,6 +12,7 @@ namespace blueControlAPI.Helper.Filter
     public class LockRouteFilter : IAsyncActionFilter
     {
         private LockRouteHandler _lockRouteHandler;
+        private static readonly object _lockSync = new object();
 
         public LockRouteFilter(LockRouteHandler handler)
         {
@@ -31,7 +32,15 @@ namespace blueControlAPI.Helper.Filter
             }
 
             var id = context.ActionDescriptor.Id;
-            var remainingTime = _lockRouteHandler.GetRemainingLockMsecs(id);
+            int remainingTime;
+            lock (_lockSync)
+            {
+                remainingTime = _lockRouteHandler.GetRemainingLockMsecs(id);
+                if (remainingTime <= 0)
+                {
+                    _lockRouteHandler.LockRoute(id, lockAttribute.Seconds);
+                }
+            }
             // While the lock is active the action never runs. The 423 response is only sent after
             // the remaining lock time has passed or the client has disconnected.
             if (remainingTime > 0)
@@ -49,7 +58,6 @@ namespace blueControlAPI.Helper.Filter
             {
                 // The lock is set before the action runs, so a second request arriving during
                 // execution is already blocked.
-                _lockRouteHandler.LockRoute(id, lockAttribute.Seconds);
                 await next();
             }
         }
