@@ -48,7 +48,8 @@ public class FirmwareupdateDownloadService : IFirmwareupdateDownloadService
 
 		// A relative name resolves beneath the base only because the base ends with "/"; an
 		// absolute URL replaces the base entirely.
-		var result = new Uri(DownloadServerBaseAddress, updateFilenameOrUrl);
+		if (!Uri.TryCreate(DownloadServerBaseAddress, updateFilenameOrUrl, out Uri? result))
+			result = DownloadServerBaseAddress;
 
 		return result;
 	}
@@ -66,7 +67,8 @@ public class FirmwareupdateDownloadService : IFirmwareupdateDownloadService
 		// The extension check alone does not block absolute URLs or "../" segments; resolving
 		// against the base and requiring IsBaseOf is what keeps requests under the firmware
 		// folder.
-		return DownloadServerBaseAddress.IsBaseOf(BuildUri(updateFilenameOrUrl));
+		return Uri.TryCreate(DownloadServerBaseAddress, updateFilenameOrUrl, out Uri? resolved)
+		       && DownloadServerBaseAddress.IsBaseOf(resolved);
 	}
 
 	/// <summary>
