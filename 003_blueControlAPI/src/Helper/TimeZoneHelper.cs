@@ -150,7 +150,7 @@ public class TimeZoneHelper : ITimeZoneHelper
 
         // Cuts the time off in local terms; e.g. 23:30 UTC shown as 00:30 in UTC+01:00 yields
         // 23:00 UTC of that same day.
-        var localMidnight = dateTime.Date;
+        var localMidnight = DateTime.SpecifyKind(dateTime.Date, DateTimeKind.Unspecified);
         return TimeZoneInfo.ConvertTimeToUtc(localMidnight, timeZone);
     }
 
@@ -315,6 +315,10 @@ public class TimeZoneHelper : ITimeZoneHelper
 
         // Purge null values that occur where the time zone isn't valid (FindDaylightPeriod can fail in theory) and create a list in memory with nice features
         var periods = Enumerable.Range(fromYear, yearsCount).Select(year => FindDaylightPeriod(year, timeZone)).WhereNotNull().ToList();
+        if (periods.Count == 0)
+        {
+            return new DaylightConfig(TimeSpan.Zero, periods);
+        }
 
         // Five hours after the first period's start is taken as surely inside DST, giving the
         // summer offset.
