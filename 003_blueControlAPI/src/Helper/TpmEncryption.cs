@@ -63,11 +63,12 @@ namespace blueControlAPI.Helper
                 new TpmHandle((uint)TpmRh.Owner),
                 rightKey,
                 persistentHandle);
+            var evictSucceeded = tpm._LastCommandSucceeded();
             // The transient copy is flushed once the persistent copy exists, to free its slot.
             tpm.FlushContext(rightKey);
 
-            // This checks the last command, which is the flush and not the evict.
-            if (tpm._LastCommandSucceeded())
+            // This checks the result of the evict, taken before the flush.
+            if (evictSucceeded && tpm._LastCommandSucceeded())
             {
                 logger.LogInformation("Success storing persistent handle in TPM: {PersistentHandleHandle}",
                     persistentHandle.handle);
