@@ -23,5 +23,14 @@ public class ComTaskHostedService : BackgroundService
 
     /// <inheritdoc />
     public override async Task StopAsync(CancellationToken cancellationToken)
-        => await comTasksService.StopAllAsync(cancellationToken);
+    {
+        try
+        {
+            await base.StopAsync(cancellationToken);
+        }
+        finally
+        {
+            await comTasksService.StopAllAsync(cancellationToken);
+        }
+    }
 }
