@@ -30,20 +30,34 @@ namespace blueControlAPI.HostedServices.SchedulingTaskQueue.Tasks
 
             var anlagen = await anlagenManager.GetListAsync();
 
-            // An exception for one plant ends the loop, so later plants are not backed up in this
-            // run.
+            var fehler = new List<Exception>();
+
+            // An exception for one plant does not end the loop; later plants are still backed up in
+            // this run and the collected exceptions are rethrown afterwards.
             foreach (Anlagenverwaltung.Datamodell.DbModell.Anlage anlage in anlagen)
             {
-                // SERVICE LOCATOR ANTIPATTERN (accepted, documented):
-                // for a scheduled task the correct plant DbContext instance is created here.
-                await using var apiEnv = SystemApiEnvironment.ForAnlage(serviceResolver, anlage);
+                try
+                {
+                    // SERVICE LOCATOR ANTIPATTERN (accepted, documented):
+                    // for a scheduled task the correct plant DbContext instance is created here.
+                    await using var apiEnv = SystemApiEnvironment.ForAnlage(serviceResolver, anlage);
 
-                // Set per iteration so each plant's backup runs against its own DbContext, not the
-                // previous plant's.
-                ApiDbContextInterceptor.Current = apiEnv.DbContext;
+                    // Set per iteration so each plant's backup runs against its own DbContext, not the
+                    // previous plant's.
+                    ApiDbContextInterceptor.Current = apiEnv.DbContext;
 
-                BackupDatabaseWorker newbackup = new BackupDatabaseWorker(apiEnv);
-                await newbackup.CreateBackupScheduledAsync(anlage.Id);
+                    BackupDatabaseWorker newbackup = new BackupDatabaseWorker(apiEnv);
+                    await newbackup.CreateBackupScheduledAsync(anlage.Id);
+                }
+                catch (Exception ex)
+                {
+                    fehler.Add(ex);
+                }
+            }
+
+            if (fehler.Count > 0)
+            {
+                throw new AggregateException(fehler);
             }
         }
     }
