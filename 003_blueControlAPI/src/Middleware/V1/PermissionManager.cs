@@ -154,7 +154,7 @@ namespace blueControlAPI.Middleware.V1
             }
 
             // In all-or-nothing mode, validation errors stop the call before any write. In the
-            // other mode, valid entries continue and their errors are returned by the worker.
+            // other mode, valid entries continue and validation errors are added to the result.
             if (allOrNothing && fehler.Count > 0)
             {
                 return new BulkResultDto
@@ -178,6 +178,9 @@ namespace blueControlAPI.Middleware.V1
             // count. Example: 4 permissions and 1 medium give TotalEntries 5.
             result.TotalEntries += identmedienToUpdate.Count;
             result.UpdatedEntries += identmedienToUpdate.Count;
+            result.TotalEntries += fehler.Count;
+            result.ErroneousEntries += fehler.Count;
+            result.Errors = [.. fehler, .. result.Errors];
 
             if (transaction != null)
             {
