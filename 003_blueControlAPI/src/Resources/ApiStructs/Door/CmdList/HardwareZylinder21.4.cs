@@ -153,7 +153,7 @@ internal static partial class HardwareZylinder21
 
         public const ushort CmdCode = 33039;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = Enum.GetValues<AccessLevel>().ToImmutableHashSet();
 
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [AccessLevel.NotLoggedIn, AccessLevel.ReadOnly, AccessLevel.User, AccessLevel.AdvancedUser, AccessLevel.SuperUser];
 
