@@ -1768,7 +1768,7 @@ internal static class Security
 
         /// <summary><c>Id</c> with <c>Id</c> offset</summary>
         public const ushort CmdCode = 1904;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = ImmutableHashSet.Create(AccessLevel.UCR3, AccessLevel.UCR5);
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = ImmutableHashSet.Create(AccessLevel.UCR3, AccessLevel.IPR4);
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet.Create(AccessLevel.UCR5);
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet.Create(AccessLevel.UCR6);
 
