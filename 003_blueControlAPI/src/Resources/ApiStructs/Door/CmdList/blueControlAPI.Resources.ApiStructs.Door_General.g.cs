@@ -188,11 +188,11 @@ internal static partial class General
 
 		public const ushort CmdCode = 38;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage = ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel>.Empty;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel>.Empty;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel>.Empty;
 
 		/// <summary>
 		/// Command Data
@@ -428,11 +428,11 @@ internal static partial class General
 
 		public const ushort CmdCode = 39;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage = ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel>.Empty;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel>.Empty;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel>.Empty;
 
 		/// <summary>
 		/// Command Data
