@@ -490,6 +490,8 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
                 if (transaction is not null)
                 {
                     await transaction.RollbackAsync();
+                    await transaction.DisposeAsync();
+                    transaction = null;
                 }
 
                 // Rethrows the stored exception with its original stack trace instead of wrapping
