@@ -128,8 +128,8 @@ namespace blueControlAPI.Worker.Aenderungen
                 if (item.Transaktionstyp == GlobalEnums.TransaktionsTyp.DownBerechtigung && berechtigungInfo != null)
                 {
                     // The permission's actor wins over the transaction's own actor. The door
-                    // filter is checked only when the actor changes, and the transaction is
-                    // updated after the row is built, so the row keeps the values read earlier.
+                    // filter is checked only when the actor changes, and the row takes over the
+                    // transaction's updated values.
                     if (berechtigungInfo.Aktor.Id != item.AktorId)
                     {
                         item.AktorId = berechtigungInfo.Aktor.Id;
@@ -149,6 +149,14 @@ namespace blueControlAPI.Worker.Aenderungen
                         item.Tuergruppe = berechtigungInfo.Tuergruppe?.Bezeichnung;
                         item.TuerkomponenteId = berechtigungInfo.Aktor.TuerkomponenteId;
                         item.TuerkomponentenId = berechtigungInfo.Tuerkomponente?.KomponentenId;
+
+                        itemDto.AktorId = item.AktorId;
+                        itemDto.TuerId = item.TuerId;
+                        itemDto.Tuer = item.Tuername ?? _depotTranslatedText;
+                        itemDto.Standort = item.Standort;
+                        itemDto.Tuergruppe = item.Tuergruppe;
+                        itemDto.TuerkomponenteId = item.TuerkomponenteId;
+                        itemDto.Tuerkomponente = item.TuerkomponentenId.ToString();
                     }
                 }
 
@@ -260,9 +268,9 @@ namespace blueControlAPI.Worker.Aenderungen
                 }
                 else if (item.Transaktionstyp == GlobalEnums.TransaktionsTyp.DownBerechtigung && aenderungInfo.Aufbuchung)
                 {
-                    // A second top-up permission of the same type is dropped, whatever its door,
-                    // so only the first one is listed.
-                    if (result.Find(it => it.Typ == aenderungInfo.Typ) != null)
+                    // A second top-up permission of the same type for the same door is dropped,
+                    // so only the first one per door is listed.
+                    if (result.Find(it => it.Typ == aenderungInfo.Typ && it.TuerId == itemDto.TuerId) != null)
                     {
                         //Aufbuchung ignorieren, Tür wurde in gleicher Aktion bereits hinzugefügt
                         continue;
