@@ -294,7 +294,7 @@ namespace blueControlAPI.Worker.Aenderungen
         Standorte = standorte ?? [],
         Aktoren = aktoren ?? [],
         Tuerkomponenten = tuerkomponenten,
-        Tueren = tueren,
+        Tueren = tueren ?? [],
         Tuerarten = tuerarten,
         Tuergruppen = tuergruppen,
         Benutzer = benutzer ?? [],
