@@ -309,7 +309,8 @@ namespace blueControlAPI.Worker
                 await foreach (var owner in allOwners.AsAsyncEnumerable())
                 {
                     var owned = getter.Value(owner);
-                    setPropertyAction.Value(owned);
+                    if (owned is not null)
+                        setPropertyAction.Value(owned);
                 }
             }
 
