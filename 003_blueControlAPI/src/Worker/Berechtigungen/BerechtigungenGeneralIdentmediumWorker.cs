@@ -52,7 +52,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         // usable lock point of the given doors.
         foreach (Schliessmedium identmedium in gesperrteIdentmedien) {
             // With identmediumSperren true, existing entries in any state other than requested, in
-            // transfer or blocked are set to Gesperrt. New entries start as SollGesperrtWerden.
+            // transfer or blocked are set to SollGesperrtWerden. New entries start as SollGesperrtWerden.
             await ErzeugeFehlendeGeneralschluesselBerechtigungenAsync(identmedium.Id,
                                                                       identmediumSperren: true,
                                                                       listBerechtigungen,
@@ -265,13 +265,13 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         {
             if (berechtigungen.TryGetValue(aktorId, out Einzelschliessung? berecht))
             {
-                // Only entries off the target path are changed. They jump straight to the final
+                // Only entries off the target path are changed. They are set to the requested
                 // state, and the change number goes up by one, so a value of 3 becomes 4.
                 if (berecht.Sperrstatus != angefragtSperrstatus
                     && berecht.Sperrstatus != inUebertragungSperrstatus
                     && berecht.Sperrstatus != zielSperrstatus)
                 {
-                    berecht.Sperrstatus = zielSperrstatus;
+                    berecht.Sperrstatus = angefragtSperrstatus;
                     berecht.Geaendert = _timeProvider.GetUtcNow().UtcDateTime;
                     berecht.GeaendertBenutzerId = principal.UserId;
                     berecht.Aenderungsnummer = berecht.Aenderungsnummer + 1;
