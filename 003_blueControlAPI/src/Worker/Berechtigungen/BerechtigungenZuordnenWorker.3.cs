@@ -91,6 +91,10 @@ namespace blueControlAPI.Worker.Berechtigungen
 
                             continue;
                         }
+                        else
+                        {
+                            CopyCurrentValues(zuordnung, existingZuordnung);
+                        }
                     }
                     else
                     {
