@@ -45,7 +45,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                             // An entry with neither id excludes nothing and is dropped before the
                             // conditions are joined.
                             return null;
-                        }).WhereNotNull().Aggregate(PredicateBuilder.And<AktorZuBerechtigungsgruppeDTO>))
+                        }).WhereNotNull().Aggregate((Expression<Func<AktorZuBerechtigungsgruppeDTO, bool>>)(p => true), PredicateBuilder.And<AktorZuBerechtigungsgruppeDTO>))
                         : queryable;
                 })
                 .ToListAsync();
