@@ -129,8 +129,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 foreach (EinzelschliessungDTO berechtDto in listIdentmediumAnAktorBerechtigungen)
                 {
                     // Removals of single rights are split off so they run first; a removal whose
-                    // old type is a single or group right is left out of both lists and not
-                    // processed.
+                    // old type is a single or group right is processed with the rest.
                     if (berechtDto.Berechtigungsart == BerechtigungsArtEinzelschliessung.KeineBerechtigung)
                     {
                         if (berechtDto.BerechtigungsartAlt is not (BerechtigungsArtEinzelschliessung.Einzelberechtigung or
@@ -138,6 +137,10 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                             BerechtigungsArtEinzelschliessung.GruppenschliessungEinstecken))
                         {
                             listIdentmediumBerechtigung.Add(berechtDto);
+                        }
+                        else
+                        {
+                            listIdentmediumBerechtigungRest.Add(berechtDto);
                         }
                     }
                     else
@@ -309,6 +312,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 else if (!BerechtigungenValidator.IsStatusAenderungErlaubt(bestehenderBausteinDto.Berechtigungsart, bestehenderBausteinDto.Status))
                 {
                     zuordnung.FehlerVerarbeitung = ExceptionDispatchInfo.SetCurrentStackTrace(new BerechtigungHasOpenTransactions());
+                    await resultHandler.StoreAsync(zuordnung, true);
                     continue;
                 }
                 else
