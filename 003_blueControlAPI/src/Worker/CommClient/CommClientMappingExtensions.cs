@@ -174,8 +174,8 @@ public static class CommClientMappingExtensions
                    Netmask = wifiDto.Maske ?? "0.0.0.0",
                    DeviceName = wifiDto.Bezeichnung,
                    Port = (uint)wifiDto.Port,
-                   GatewayExist = wifiDto.Gateway?.Length != 0,
-                   NetmaskExist = wifiDto.Maske?.Length != 0,
+                   GatewayExist = !string.IsNullOrEmpty(wifiDto.Gateway),
+                   NetmaskExist = !string.IsNullOrEmpty(wifiDto.Maske),
                    Active = false,
                    AuthMode = (WifiAuthMode)wifiDto.AuthCbNr,
                    Ssid = wifiDto.Ssid ?? "",
@@ -194,8 +194,8 @@ public static class CommClientMappingExtensions
                    Netmask = ethDto.Maske ?? "0.0.0.0",
                    DeviceName = ethDto.Bezeichnung,
                    Port = (uint)ethDto.Port,
-                   GatewayExist = ethDto.Gateway?.Length != 0,
-                   NetmaskExist = ethDto.Maske?.Length != 0,
+                   GatewayExist = !string.IsNullOrEmpty(ethDto.Gateway),
+                   NetmaskExist = !string.IsNullOrEmpty(ethDto.Maske),
                    Active = false
                };
     }
