@@ -500,7 +500,7 @@ public static class SyncBxpRequestFactory
                     PinConfig = new SystemConfig.Types.PinConfig
                     {
                         LockWithPin = pinConfig.LockwithPin && !string.IsNullOrWhiteSpace(pinConfig.Pin),
-                        Pin = pinConfig.Pin
+                        Pin = pinConfig.Pin ?? string.Empty
                     }
                 },
                 TimeZoneConfig = timeZoneConfig,
