@@ -570,14 +570,14 @@ namespace blueControlAPI.Worker
                 var attributesToReturn = attributes.ToList();
                 attributesToReturn.Remove("Id");
                 // The fallback keeps only the one identifier attribute. Id is always dropped.
-                // AccountEnabled and DeletedDateTime are dropped only while more than three
-                // entries remain, so when the identifier is itself one of those fields, the list
+                // AccountEnabled and DeletedDateTime are dropped only while more than one
+                // entry remains, so when the identifier is itself one of those fields, the list
                 // does not shrink to nothing.
-                if (attributesToReturn.Count != 3)
+                if (attributesToReturn.Count > 1)
                 {
                     attributesToReturn.Remove("AccountEnabled");
                 }
-                if (attributesToReturn.Count != 3)
+                if (attributesToReturn.Count > 1)
                 {
                     attributesToReturn.Remove("DeletedDateTime");
                 }
