@@ -81,7 +81,7 @@ public class FirmwareupdateDownloadWorker : IFirmwareupdateDownloadWorker
 			// cast.
 			var totalProgressPercent = (int) Math.Floor((double)progress.BytesDownloaded / progress.TotalSize * 100);
 			// auf 1 genauer Prozentwert ist überschritten: Graph updaten
-			if (totalProgressPercent > progressStep.CurrentStep)
+			if (totalProgressPercent > progressStep.CurrentSubStep)
 			{
 				// Only a new whole-percent step is sent, so a large file does not flood the broker
 				// with one message per received chunk.
