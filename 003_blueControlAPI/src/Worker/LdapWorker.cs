@@ -184,7 +184,7 @@ namespace blueControlAPI.Worker
         HashSet<string> attributesToRequest = new(StringComparer.OrdinalIgnoreCase) { "cn", "objectClass", ldapVerbindung.MemberAttribute, ldapVerbindung.GroupIdentifierAttribute };
         var subAttributesToRequest = ldapVerbindung.UserImportActive
           ? attributesToRequest.Concat([ldapVerbindung.UserIdentifierAttribute, "accountExpires", "userAccountControl"]).Concat(ldapVerbindung.UserAttributeMappings.SelectMany(uam => uam.SourceAttributes)).ToHashSet(StringComparer.OrdinalIgnoreCase).ToArray()
-          : attributesToRequest.ToArray();
+          : attributesToRequest.Concat([ldapVerbindung.UserIdentifierAttribute]).ToHashSet(StringComparer.OrdinalIgnoreCase).ToArray();
         LdapSearchConstraints ldapSearchConstraints = new LdapSearchConstraints { MaxResults = 0 };
 
         // While ldap access is usually pretty fast, we want to get async services as much as posible.
@@ -194,7 +194,7 @@ namespace blueControlAPI.Worker
         string groupFilter = $"(objectClass={LdapHelper.EscapeForSearchFilter(ldapVerbindung.GroupObjectClass)})";
         // Members read one at a time must be groups, or users matching the optional user filter.
         // Other entries come back without usable object classes and are ignored.
-        string subEntryFilter = ldapVerbindung.UserImportActive
+        string subEntryFilter = ldapVerbindung.UserImportActive || ldapVerbindung.GroupImportActive
           ? LdapHelper.ChainLdapFilterIfSet(groupFilter, '|', LdapHelper.ChainLdapFilterIfSet($"(objectClass={LdapHelper.EscapeForSearchFilter(ldapVerbindung.UserObjectClass)})", '&', ldapVerbindung.UserFilter))
           : groupFilter;
 
