@@ -292,14 +292,15 @@ public class OnlineleserWorker
         var identmedien = await _identmedienManager.Value.EntityQueryBase
             .Where(im => identmediumIds.Contains(im.Id) || im.General)
             .ToListAsync();
-        // General Identmedien are always resent together with those that lost a Berechtigung.
-        foreach (var identmedium in identmedien)
-            transactionsToCreate.AddRange(
-                await _transaktionenWorker.Value.BuildDownSchliessmediumKomplettTransactionsForZkzsAsync(
-                    [tuerkomponente.ZkzId!.Value], identmedium));
+        // With a Zkz assigned, general Identmedien are always resent together with those that lost a Berechtigung.
+        if (tuerkomponente.ZkzId.HasValue)
+            foreach (var identmedium in identmedien)
+                transactionsToCreate.AddRange(
+                    await _transaktionenWorker.Value.BuildDownSchliessmediumKomplettTransactionsForZkzsAsync(
+                        [tuerkomponente.ZkzId!.Value], identmedium));
 
         // Transactions for removed Zeitprofile connections
-        if (regelDelete)
+        if (regelDelete && tuerkomponente.ZkzId.HasValue)
             transactionsToCreate.AddRange(
                 await _transaktionenWorker.Value.BuildZeitprofileTransactionsForZkzsAsync(
                     [tuerkomponente.ZkzId!.Value]));
