@@ -69,6 +69,7 @@ public abstract class ProgrammiergeraeteControllerWorker
         // One transaction per other site is collected so that all of them can be committed or
         // rolled back together at the end.
         List<IDbContextTransaction> anlagenTransactionList = new List<IDbContextTransaction>();
+        List<IDbContextTransaction> committedTransactionList = new List<IDbContextTransaction>();
 
         // Each per-site environment is kept here so it can be disposed in finally, after its
         // transaction has been committed or rolled back.
@@ -106,7 +107,11 @@ public abstract class ProgrammiergeraeteControllerWorker
                 // The other sites are committed before the current site. If a later commit fails,
                 // sites that were already committed stay changed, because a rollback after commit
                 // does not undo them.
-                foreach (var transaction in anlagenTransactionList) await transaction.CommitAsync();
+                foreach (var transaction in anlagenTransactionList)
+                {
+                    await transaction.CommitAsync();
+                    committedTransactionList.Add(transaction);
+                }
             }
 
             await dbTransaction.CommitAsync();
@@ -119,7 +124,8 @@ public abstract class ProgrammiergeraeteControllerWorker
             // holds the input value.
             if (bxpDto.Anlagenuebergreifend)
                 foreach (var transaction in anlagenTransactionList)
-                    await transaction.RollbackAsync();
+                    if (!committedTransactionList.Contains(transaction))
+                        await transaction.RollbackAsync();
 
             await dbTransaction.RollbackAsync();
             throw;
