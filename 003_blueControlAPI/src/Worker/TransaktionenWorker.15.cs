@@ -76,7 +76,7 @@ namespace blueControlAPI.Worker
                 // The TAN is at most 16 characters: the aktor-derived prefix is cut so that prefix
                 // plus the encrypted transaction id fits. If the id part alone is 16 or longer,
                 // the prefix is left as it is.
-                if (tempTan.Length > 16 - tan.Length)
+                if (tan.Length < 16 && tempTan.Length > 16 - tan.Length)
                     tempTan = tempTan.Substring(0, 16 - tan.Length);
                 string str1 = tempTan + tan;
                 var paramAktorRecord = komp!.Aktor!.ParameterAktorRecords!.FirstOrDefault(x => x.ParameterName == "BearbeiterKennung");
