@@ -182,7 +182,7 @@ namespace blueControlAPI.Worker
                                 }
                             }
                         }
-                        if(sendTransaktion)
+                        if(sendTransaktion && transaktionId is not null)
                         {
                             var sendLockerNameTransaction = await BuildDownTapLockerNamesTransactionAsync((long)transaktionId, false);
                             if (sendLockerNameTransaction != null)
@@ -212,10 +212,10 @@ namespace blueControlAPI.Worker
             }
 
 			// Änderungen für TouchTerminal
-			if (kompEntityNeu is not null && kompEntityNeu.TouchTerminal is not null && kompEntityNeu.TouchTerminal.PinCodeActive)
+			if (kompEntityNeu is not null && kompEntityNeu.TouchTerminal is not null && kompEntityNeu.TouchTerminal.PinCodeActive && transaktionId is not null)
             {
-                // This branch casts transaktionId without a null check. If no actor is found for
-                // the component, the cast throws InvalidOperationException.
+                // This branch runs only when an actor was found for the component, so the cast
+                // of transaktionId is safe.
                 var transaction = await BuildDownTouchTerminalConfigTransaktionAsync((long)transaktionId, kompEntityNeu.ZkzId);
                 TransaktionFreigeben(transaction);
                 transaktionen.AddRange(new Transaktion[] { transaction });
