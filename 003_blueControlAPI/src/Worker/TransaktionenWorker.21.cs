@@ -21,6 +21,7 @@ public partial class TransaktionenWorker
    public async Task<List<CommTuerkomponenteFirmwareupdate>> GetCommTuerkomponentenFirmwareupdatesAsync(List<FirmwareupdateTuerkomponente> firmwareupdateTuerkomponenten)
    {
        List<CommTuerkomponenteFirmwareupdate> commTuerkomponenteFirmwareupdates = [];
+       HashSet<long> tuerkomponentenMitPaar = [];
 
        // Resolved once per call and shared by every entry in the loop.
        var firmwareupdateManager = ((IServiceResolver)ilh).ResolveService<IFirmwareupdatesManager>();
@@ -84,6 +85,12 @@ public partial class TransaktionenWorker
                if (steuereinheitFirmwareupdateId != null
                    && tuerkomponenteFirmwareupdateId != null)
                {
+                   // The pair for a component is added only once, however many assignments it has.
+                   if (!tuerkomponentenMitPaar.Add(tuerkomponenteId))
+                   {
+                       continue;
+                   }
+
                    // This query is re-evaluated by the next statement. Only an assignment that
                    // already matches the control unit update is reused, so its original target is
                    // kept.
