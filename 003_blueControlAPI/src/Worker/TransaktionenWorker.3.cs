@@ -171,7 +171,8 @@ namespace blueControlAPI.Worker
                 kompEntityNeu.Praesenzzeit == kompEntityAlt.Praesenzzeit) &&
 
                 ((kompEntityNeu.EmaKomponente == kompEntityAlt.EmaKomponente && kompEntityNeu.EmaKomponente != true) ||
-                 (kompEntityNeu.EmaPegelBeiAlarmCbNr == kompEntityAlt.EmaPegelBeiAlarmCbNr &&
+                 (kompEntityNeu.EmaKomponente == kompEntityAlt.EmaKomponente &&
+                  kompEntityNeu.EmaPegelBeiAlarmCbNr == kompEntityAlt.EmaPegelBeiAlarmCbNr &&
                   kompEntityNeu.EmaPegelWennScharfschaltbereitCbNr == kompEntityAlt.EmaPegelWennScharfschaltbereitCbNr &&
                   kompEntityNeu.EmaPegelWennScharfgeschaltetCbNr == kompEntityAlt.EmaPegelWennScharfgeschaltetCbNr &&
                   kompEntityNeu.EmaPulslaengeMs == kompEntityAlt.EmaPulslaengeMs &&
