@@ -66,7 +66,7 @@ namespace blueControlAPI.Worker
             List<Tuerkomponente> listTuerKomponenten = [];
             listTuerKomponenten.AddRange(listKomps);
             if (tuerEntity != null)
-                listTuerKomponenten.Add(await tuerKompManager.GetByIdAsync(tuerEntity.Id));
+                listTuerKomponenten.AddRange(await _dbContext.Tuerkomponenten.Where(tk => tk.TuerId == tuerEntity.Id).ToListAsync());
 
             foreach (var komponenten in listTuerKomponenten)
             {
