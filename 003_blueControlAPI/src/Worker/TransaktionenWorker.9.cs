@@ -364,7 +364,7 @@ namespace blueControlAPI.Worker
                         }
                         else
                         {
-                            VersionTriplet actVersion = new VersionTriplet(tuerkomponente.FirmwareversionMajor.Value, tuerkomponente.FirmwareversionMinor.Value, tuerkomponente.FirmwareversionPatch.Value);
+                            VersionTriplet actVersion = new VersionTriplet(tuerkomponente.FirmwareversionMajor.GetValueOrDefault(), tuerkomponente.FirmwareversionMinor.GetValueOrDefault(), tuerkomponente.FirmwareversionPatch.GetValueOrDefault());
                             VersionTriplet updateVersion = new VersionTriplet(fwut.Firmwareupdate.FwVersionMajor, fwut.Firmwareupdate.FwVersionMinor, fwut.Firmwareupdate.FwVersionPatch);
                             delete = actVersion >= updateVersion;
                         }
