@@ -236,10 +236,10 @@ public partial class TransaktionenWorker
                 if (zkzId.HasValue)
                 {
                     // One job per ZKZ is enough. If a second reader of the same ZKZ appears in the
-                    // list, it is skipped, so a ZKZ gets only one job per run. The check spans all
-                    // media collected so far, so a later medium at the same ZKZ is skipped as
-                    // well.
-                    if (listTransaktionen.Exists(t => t.ZkzId == zkzId.Value))
+                    // list, it is skipped, so a ZKZ gets only one job per medium per run. The
+                    // check is limited to jobs of the current medium, so other media at the same
+                    // ZKZ still get their own job.
+                    if (listTransaktionen.Exists(t => t.ZkzId == zkzId.Value && t.SchliessmediumId == identmedium.Id))
                     {
                         continue;
                     }
