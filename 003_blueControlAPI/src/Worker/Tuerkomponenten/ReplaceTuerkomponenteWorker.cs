@@ -262,6 +262,7 @@ namespace blueControlAPI.Worker.Tuerkomponenten
                 if (batterietypId.HasValue)
                 {
                     connectedComponent.BatterietypId = batterietypId;
+                    depotTuerkomponente.BatterietypId = batterietypId.Value;
                 }
 
                 // Advances past the 4 programming sub-steps, reaching 9 of 10.
