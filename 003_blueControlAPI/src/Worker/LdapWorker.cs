@@ -386,9 +386,7 @@ namespace blueControlAPI.Worker
         using LdapConnection connection = await GetLdapConnectionAsync(ldapVerbindung);
 
         HashSet<string> attributesToRequest = new(StringComparer.OrdinalIgnoreCase) { "cn", "objectClass", ldapVerbindung.MemberAttribute };
-        string[] subAttributesToRequest = ldapVerbindung.UserImportActive
-          ? attributesToRequest.Concat([ldapVerbindung.UserIdentifierAttribute, newUserIdentifierAttribute]).ToHashSet(StringComparer.OrdinalIgnoreCase).ToArray()
-          : attributesToRequest.ToArray();
+        string[] subAttributesToRequest = attributesToRequest.Concat([ldapVerbindung.UserIdentifierAttribute, newUserIdentifierAttribute]).ToHashSet(StringComparer.OrdinalIgnoreCase).ToArray();
         LdapSearchConstraints ldapSearchConstraints = new LdapSearchConstraints { MaxResults = 0 };
 
         // While ldap access is usually pretty fast, we want to get async services as much as posible.
