@@ -163,7 +163,7 @@ public partial class TuerkomponentenManager
 	/// FirstAsync throws when no component matches the controller and module address.
 	/// </summary>
 	public async Task<Tuerkomponente> GetTuerkomponenteViaZkzDoorNumberAsync(long zkzId, uint doorNumber) =>
-		await EntityQueryBase.Where(tk => tk.ZkzId == zkzId && tk.ZkzModulAdresse == doorNumber).FirstAsync();
+		await EntityQueryBase.Where(tk => tk.ZkzId == zkzId && tk.ZkzModulAdresse == doorNumber).FirstOrDefaultAsync();
 
 
 	/// <summary>
