@@ -115,4 +115,59 @@ public class BerechtigungenZuordnenTests
             rechte.Select(e => (e.AktorId, e.SchliessmediumId, e.Berechtigungsart)).Order());
         Assert.All(rechte, e => Assert.Equal(BerechtigungsStatus.Offen, e.Status));
     }
+
+    /// <summary>
+    /// The medium was blocked after it got its permission: the same permission sent again (without the stored id) only
+    /// requests the block on the stored row.
+    /// </summary>
+    [Fact]
+    public async Task TheSamePermissionOfABlockedMediumRequestsTheBlockOnTheStoredRow()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var aktor = new Aktor { Aktornummer = 1, Tuerkomponente = new Tuerkomponente { KomponentenId = 1, LanbeNex = 1, OnlineKomponente = true } };
+        var medium = new Schliessmedium { WHSchliessmediumId = 304, AufbuchintervallId = null, Gesperrt = true };
+        var zeitprofil = new ZeitprofilHeader { Zeitprofilnummer = 1 };
+        await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
+            aktor.Tuerkomponente, aktor, medium, zeitprofil);
+        var bestehend = new Einzelschliessung { AktorId = aktor.Id, SchliessmediumId = medium.Id, ZeitprofilBerechtId = zeitprofil.Id,
+            Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel, Status = BerechtigungsStatus.Abgeschlossen, Aenderungsnummer = 3 };
+        await program.AddAsync(bestehend);
+
+        var ergebnis = await program.ApiEnvironment.ResolveService<IBerechtigungenZuordnenWorker>().ZuordnenAsync([], [], [], [],
+            [new EinzelschliessungDTO { AktorId = aktor.Id, SchliessmediumId = medium.Id, ZeitprofilBerechtId = zeitprofil.Id,
+                Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOnLineZpVariabel }],
+            program.ApiEnvironment.GetUserPrincipal(), false, true, false, true, false, true);
+
+        Assert.All(ergebnis, e => Assert.Null(e.FehlerVerarbeitung));
+        program.Db.ChangeTracker.Clear();
+        var gespeichert = await program.Db.Einzelschliessungen.SingleAsync();
+        Assert.Equal((bestehend.Id, BerechtigungsStatus.Abgeschlossen, (long?)3, BerechtigungsSperrStatus.SollGesperrtWerden),
+            (gespeichert.Id, gespeichert.Status, gespeichert.Aenderungsnummer, gespeichert.Sperrstatus));
+    }
+
+    /// <summary>
+    /// A single permission taken back with its old kind given as Einzelberechtigung.
+    /// </summary>
+    [Fact]
+    public async Task TakingBackASinglePermissionMarkedAsSuchOpensItsRemoval()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var aktor = new Aktor { Aktornummer = 1, Tuerkomponente = new Tuerkomponente { KomponentenId = 1, LanbeNex = 1 } };
+        var medium = new Schliessmedium { WHSchliessmediumId = 305, AufbuchintervallId = null };
+        var bestehend = new Einzelschliessung { Aktor = aktor, Schliessmedium = medium, Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp1,
+            Status = BerechtigungsStatus.Abgeschlossen };
+        await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
+            aktor.Tuerkomponente, aktor, medium, bestehend);
+
+        var ergebnis = await program.ApiEnvironment.ResolveService<IBerechtigungenZuordnenWorker>().ZuordnenAsync([], [], [], [],
+            [new EinzelschliessungDTO { Id = bestehend.Id, AktorId = aktor.Id, SchliessmediumId = medium.Id, Berechtigungsart = BerechtigungsArtEinzelschliessung.KeineBerechtigung,
+                BerechtigungsartAlt = BerechtigungsArtEinzelschliessung.Einzelberechtigung }],
+            program.ApiEnvironment.GetUserPrincipal(), false, true, false, true, false, true);
+
+        Assert.Null(Assert.Single(ergebnis).FehlerVerarbeitung);
+        program.Db.ChangeTracker.Clear();
+        var entzogen = await program.Db.Einzelschliessungen.SingleAsync();
+        Assert.Equal((BerechtigungsArtEinzelschliessung.KeineBerechtigung, BerechtigungsStatus.Offen, BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp1),
+            (entzogen.Berechtigungsart, entzogen.Status, entzogen.BerechtigungsartAlt));
+    }
 }
