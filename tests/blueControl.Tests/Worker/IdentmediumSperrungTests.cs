@@ -62,4 +62,23 @@ public class IdentmediumSperrungTests
             (transaktion.Transaktionstyp, transaktion.ZkzId, transaktion.SchliessmediumId, transaktion.Transaktionsstatus));
         Assert.Equal(SchliessmediumAktionDTO.Type.Locked, (await program.Db.SchliessmedienAktionen.SingleAsync()).AktionType);
     }
+
+    [Fact]
+    public async Task BlockingAGeneralMediumRequestsTheLockOnItsEntryAtAnOfflineDoor()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var medium = new Schliessmedium { WHSchliessmediumId = 403, LanbeNex = 403, AufbuchintervallId = null, General = true };
+        var eintrag = new Einzelschliessung { Schliessmedium = medium, Aktor = new Aktor { Tuerkomponente = new Tuerkomponente(), Aktornummer = 1 },
+            Berechtigungsart = BerechtigungsArtEinzelschliessung.BerechtigungGhs, Status = BerechtigungsStatus.Abgeschlossen, Sperrstatus = BerechtigungsSperrStatus.NichtGesperrt };
+        await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
+            medium, eintrag.Aktor.Tuerkomponente, eintrag.Aktor, eintrag);
+
+        var geladen = await program.ApiEnvironment.ResolveService<ISchliessmedienManager>().GetByIdAsync(medium.Id);
+        await program.ApiEnvironment.ResolveService<IIdentmediumSperrungWorker>().SperrenAsync(geladen!, [], false, program.ApiEnvironment.GetUserPrincipal());
+
+        program.Db.ChangeTracker.Clear();
+        var gespeichert = await program.Db.Einzelschliessungen.SingleAsync();
+        // The block still has to be carried to the door.
+        Assert.Equal((eintrag.Id, BerechtigungsSperrStatus.SollGesperrtWerden), (gespeichert.Id, gespeichert.Sperrstatus));
+    }
 }
