@@ -17,14 +17,16 @@ namespace blueControlAPI.Datamodell.DataManager {
         /// <inheritdoc cref="ITuerkomponentenManager.GetAllDtosForMitarbeiterTransponderAssignment"/>
         public async Task<PagedResult<TuerkomponenteDTO>> GetAllDtosForMitarbeiterTransponderAssignment(long? mandant = null) {
             // Without a mandant the filter stays null and IfNotNullThenWhere adds no condition, so
-            // every tenant's components are listed.
+            // every tenant's components are listed; an unknown mandant id matches no component.
             var mandantEntity = mandant.HasValue ? await DbContext!.Mandanten.FindAsync(mandant.GetValueOrDefault()) : null;
             var mandantenFilterExpression = mandantEntity != null ? GetMandantFilter(mandantEntity).Item1 : null;
+            var mandantUnbekannt = mandant.HasValue && mandantEntity == null;
 
             // Unlike the sort matrix, this list requires ZutrittAktiv and excludes Aufbuchleser
             // together, and it is ordered by KomponentenId then LanbeNex for display.
             var allEntities = await EntityQueryBase
                 .IfNotNullThenWhere(mandantenFilterExpression, mandantenFilterExpression => mandantenFilterExpression)
+                .Where(tk => !mandantUnbekannt)
                 .Where(tk =>
                     !tk.Depot // Kein depot
                     &&
