@@ -15,13 +15,14 @@ namespace blueControlAPI.Datamodell.DataManager
         public async Task<PagedResult<TuerkomponenteDTO>> GetFilteredPagedTuerkomponentenListAsync(TuerkomponenteDTO.ListQueryParameters queryParameters)
         {
             long? mandantId = queryParameters.Mandant;
-            // An unknown tenant id gives null here, which drops the tenant predicate entirely
-            // rather than returning an empty result.
+            // An unknown tenant id gives null here; such a request matches no component.
             var mandant = mandantId.HasValue ? await DbContext.Mandanten.FindAsync(mandantId.Value) : null;
             Expression<Func<Tuerkomponente, bool>>? mandantenPredicate = mandant == null ? null : GetMandantFilter(mandant).Item1;
+            var mandantUnbekannt = mandantId.HasValue && mandant == null;
 
             var vuQuery = EntityQueryBase
                 .IfNotNullThenWhere(mandantenPredicate, mandantenFilterExpression => mandantenFilterExpression)
+                .Where(tk => !mandantUnbekannt)
                 .IfNotEmptyThenWhere(queryParameters.FilterText, filterText => BuildFilterPredicateByText(filterText, true))
 
 
