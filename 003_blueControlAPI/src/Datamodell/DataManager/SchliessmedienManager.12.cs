@@ -26,11 +26,13 @@ namespace blueControlAPI.Datamodell.DataManager
             where TQueryParameters : SchliessmediumDTO.ListQueryParameters
             where TResult : SchliessmediumGetDTO
         {
-            // An unknown tenant id gives null, and in that case no tenant filter is applied.
+            // An unknown tenant id gives null; such a request matches no medium.
             var mandant = queryParameters.Mandant.HasValue ? await DbContext.Mandanten.FindAsync(queryParameters.Mandant.Value) : null;
             var mandantFilter = mandant != null ? GetMandantFilter(mandant).Item1 : null;
+            var mandantUnbekannt = queryParameters.Mandant.HasValue && mandant == null;
             var query = EntityQueryBase
                 .IfNotNullThenWhere(mandantFilter, mandantenFilterExpression => mandantenFilterExpression)
+                .Where(sm => !mandantUnbekannt)
                 .IfNotEmptyThenWhere(queryParameters.FilterText, filterText => BuildFilterPredicateByText(filterText, true))
                 .ChainSpecialLogic((schliessmedienberechtigung, generalberechtigung), (items, rechte) =>
                 {
