@@ -57,6 +57,29 @@ public class ZeitprofileTests
     }
 
     [Fact]
+    public async Task DayListAddedInAnEditWithoutHeaderIdBelongsToTheEditedProfile()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        await program.AddAsync([new Benutzer { BenutzerName = "admin", NameKurz = "AD", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
+            .. DataZeitprofil.GetDataZeitprofilHeader(null).Where(z => z.Zeitprofilnummer == 1)]);
+        var manager = program.ApiEnvironment.ResolveService<IZeitprofilHeaderManager>();
+        var neu = new ZeitprofilHeaderDTO
+        {
+            Bezeichnung = "Werktage", Zeitprofiltyp = ZeitprofilHeaderDTO.Zeitprofiltypen.Global,
+            ZPTageslisten = [new() { TageslistenNummer = 1, Montag = true, StartZeitintervall0 = 420, EndeZeitintervall0 = 1080 }],
+        };
+        await manager.AddAsync(neu, program.ApiEnvironment.GetUserPrincipal());
+
+        var bearbeitet = (await manager.GetByIdDtoAsync(neu.Id))!;
+        program.Db.ChangeTracker.Clear();
+        bearbeitet.ZPTageslisten = [bearbeitet.ZPTageslisten![0], new() { TageslistenNummer = 2, Samstag = true, StartZeitintervall0 = 480, EndeZeitintervall0 = 720 }];
+        await manager.UpdateZpAsync(neu.Id, bearbeitet, false, program.ApiEnvironment.GetUserPrincipal());
+
+        program.Db.ChangeTracker.Clear();
+        Assert.Equal([(1, true, false, 420, 1080), (2, false, true, 480, 720)], await Tageslisten(program, neu.Id));
+    }
+
+    [Fact]
     public async Task SpecificProfileIsRefusedWithoutALicence()
     {
         await using var program = new ProgramServicesOnSqlite();
