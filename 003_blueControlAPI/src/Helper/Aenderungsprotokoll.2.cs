@@ -64,7 +64,7 @@ namespace blueControlAPI.Helper
             // Create and delete actions are logged as a bare record without field
             // details, so oldEntity is not needed for them and the record is added without saving
             // changes here.
-            if (aktionsTyp is AktionsTyp.Angelegt or AktionsTyp.Geloescht)
+            if (aktionsTyp is AktionsTyp.Angelegt or AktionsTyp.Geloescht or AktionsTyp.AutoGeloescht)
             {
                 SatzAenderungsprotokollManager satzAenderungsprotokollManager = new(_apiEnvironment);
                 await satzAenderungsprotokollManager.AddAsync(satzItem, principal, false);
