@@ -140,6 +140,18 @@ public sealed class PersonManagerListTests : IAsyncLifetime
         Assert.Equal(["Meier"], byText.Data.Select(p => p.Nachname));
     }
 
+    [Fact]
+    public async Task AssignmentListLeavesOutOnlyPersonsMarkedForDeletion()
+    {
+        await _dbContext.Personen.Where(p => p.Nachname == "Meier").ExecuteUpdateAsync(s => s.SetProperty(p => p.Loeschkennzeichen, false));
+        await _dbContext.Personen.Where(p => p.Nachname == "Ohne").ExecuteUpdateAsync(s => s.SetProperty(p => p.Loeschkennzeichen, true));
+        var personManager = new PersonManager(_apiEnvironment);
+
+        var result = await personManager.GetPersonsForSchliessmedienAssignmentAsync(0, 10, nameof(PersonDTO.Nachname), SortType.ASC, null, null);
+
+        Assert.Equal(["Albrecht", "Meier", "Zeller"], result.Data.Select(p => p.Nachname));
+    }
+
     /// <summary>
     /// The request environment the managers are handed: the test's context, mapper and services,
     /// a system user and no tenant (so no tenant filter applies).
