@@ -40,6 +40,8 @@ public class EventListTests
         Assert.Equal([abgewiesen.Id, mitPerson.Id], await ListeAsync(p => p.Sort = SortType.DESC));
         Assert.Equal([abgewiesen.Id], await ListeAsync(p => p.Berechtigt = false));
         Assert.Equal([mitPerson.Id], await ListeAsync(p => p.NurMitPersonenBezug = true));
+        // A person list sent as null restricts nothing, like an empty one.
+        Assert.Equal([mitPerson.Id], await ListeAsync(p => { p.NurMitPersonenBezug = true; p.PersonId = null; }));
     }
 
     private static Event Ereignis(Tuerkomponente tk, Tuer? tuer, Person? person, bool berechtigt, DateTime zeit) => new()
