@@ -295,7 +295,7 @@ public static class ZylStructs
         /// <summary>
         /// Die Berechtigung, welches der Aktor begrenzen soll
         /// </summary>
-        private GlobalEnums.KomponenteAktorBerechtigung afgp;// <-- Größe 1
+        private GlobalEnums.KomponenteAktorBerechtigung _berechtigung;// <-- Größe 1
 
         public static int GetBinaryLength() => BinarySize;
 
@@ -304,7 +304,7 @@ public static class ZylStructs
         public PermissionsActuator()
         {
             // A default-constructed entry means "entry removed", not the enum's zero value.
-            afgp = GlobalEnums.KomponenteAktorBerechtigung.EintragEntfernt;
+            _berechtigung = GlobalEnums.KomponenteAktorBerechtigung.EintragEntfernt;
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ public static class ZylStructs
             return neueBerechtigung;
         }
 
-        public GlobalEnums.KomponenteAktorBerechtigung Berechtigung { readonly get => afgp; set => afgp = value; }
+        public GlobalEnums.KomponenteAktorBerechtigung Berechtigung { readonly get => _berechtigung; set => _berechtigung = value; }
 
         public readonly void ToSpan(Span<byte> span)
         {
