@@ -79,27 +79,27 @@ internal static partial class HardwareETB
             /// <summary>
             /// DES il/fo - AD0 AD1 AD2 is driven with 1 / 0 / 0
             /// </summary>
-            private readonly byte cgcg;
+            private readonly byte testPin;
             /// <summary>
             /// DES il/fo - Oscillator Is on or off
             /// </summary>
-            private readonly byte cgch;
+            private readonly byte oscillator;
             /// <summary>
             /// DES il/fo - The CLKout of HT32F1656 is driven to RC522 - OSCIN
             /// </summary>
-            private readonly byte cgci;
+            private readonly byte oscOn;
             /// <summary>
             /// DES il/fo - AD0 AD1 AD2 is driven with 1 / 0 / 0
             /// </summary>
-            public required byte TestPin { get => cgcg; init => cgcg = value; }
+            public required byte TestPin { get => testPin; init => testPin = value; }
             /// <summary>
             /// DES il/fo - Oscillator Is on or off
             /// </summary>
-            public required byte Oscillator { get => cgch; init => cgch = value; }
+            public required byte Oscillator { get => oscillator; init => oscillator = value; }
             /// <summary>
             /// DES il/fo - The CLKout of HT32F1656 is driven to RC522 - OSCIN
             /// </summary>
-            public required byte OscOn { get => cgci; init => cgci = value; }
+            public required byte OscOn { get => oscOn; init => oscOn = value; }
             public ushort GetCmdCode()
             {
                 return (ushort)33295;
@@ -285,19 +285,19 @@ internal static partial class HardwareETB
             /// <summary>
             /// Bit0: OFF=0/ON=1 (MF-Feld)
             /// </summary>
-            private readonly byte cgcl;
+            private readonly byte mfOn;
             /// <summary>
             /// MF-Feld ein in Millisekunden
             /// </summary>
-            private readonly ushort cgcm;
+            private readonly ushort timeRfOnMs;
             /// <summary>
             /// Bit0: OFF=0/ON=1 (MF-Feld)
             /// </summary>
-            public required byte MfOn { get => cgcl; init => cgcl = value; }
+            public required byte MfOn { get => mfOn; init => mfOn = value; }
             /// <summary>
             /// MF Feld ein in Millisekunden
             /// </summary>
-            public required ushort TimeRfOnMs { get => cgcm; init => cgcm = value; }
+            public required ushort TimeRfOnMs { get => timeRfOnMs; init => timeRfOnMs = value; }
             public ushort GetCmdCode()
             {
                 return (ushort)33296;
@@ -564,67 +564,67 @@ internal static partial class HardwareETB
             /// <summary>
             /// Raw LPCD Teiler-Wert
             /// </summary>
-            private readonly ushort cgcq;
+            private readonly ushort lpcdAdValueMfon;
             /// <summary>
             /// Raw Teiler-Wert
             /// </summary>
-            private readonly byte cgcr;
+            private readonly byte mfcrValueQMfon;
             /// <summary>
             /// Raw I-Teiler-Wert
             /// </summary>
-            private readonly byte cgcs;
+            private readonly byte mfcrValueIMfon;
             /// <summary>
             /// Raw LPCD Teiler-Wert
             /// </summary>
-            private readonly ushort cgct;
+            private readonly ushort lpcdAdValue;
             /// <summary>
             /// Raw Q-Teiler-Wert
             /// </summary>
-            private readonly byte cgcu;
+            private readonly byte mfcrValueQ;
             /// <summary>
             /// Raw I-Teiler-Wert
             /// </summary>
-            private readonly byte cgcv;
+            private readonly byte mfcrValueI;
             /// <summary>
             /// Raw Batterie-Spannung in Millivolt
             /// </summary>
-            private readonly ushort cgcw;
+            private readonly ushort batterieVoltage;
             /// <summary>
             /// Raw LDR-Teiler-Wert (MF on)
             /// </summary>
-            private readonly ushort cgcx;
+            private readonly ushort mcuVoltage;
             /// <summary>
             /// Temperatur des Controllers
             /// </summary>
-            private readonly short cgcy;
+            private readonly short temperature;
             /// <summary>
             /// Raw LPCD Teiler-Wert
             /// </summary>
-            public required ushort LpcdAdValueMfon { get => cgcq; init => cgcq = value; }
+            public required ushort LpcdAdValueMfon { get => lpcdAdValueMfon; init => lpcdAdValueMfon = value; }
             /// <summary>
             /// Raw Teiler-Wert
             /// </summary>
-            public required byte MfcrValueQMfon { get => cgcr; init => cgcr = value; }
+            public required byte MfcrValueQMfon { get => mfcrValueQMfon; init => mfcrValueQMfon = value; }
             /// <summary>
             /// Raw I-Teiler-Wert
             /// </summary>
-            public required byte MfcrValueIMfon { get => cgcs; init => cgcs = value; }
+            public required byte MfcrValueIMfon { get => mfcrValueIMfon; init => mfcrValueIMfon = value; }
             /// <summary>
             /// Raw LPCD Teiler-Wert
             /// </summary>
-            public required ushort LpcdAdValue { get => cgct; init => cgct = value; }
+            public required ushort LpcdAdValue { get => lpcdAdValue; init => lpcdAdValue = value; }
             /// <summary>
             /// Raw Q-Teiler-Wert
             /// </summary>
-            public required byte MfcrValueQ { get => cgcu; init => cgcu = value; }
+            public required byte MfcrValueQ { get => mfcrValueQ; init => mfcrValueQ = value; }
             /// <summary>
             /// Raw I-Teiler-Wert
             /// </summary>
-            public required byte MfcrValueI { get => cgcv; init => cgcv = value; }
+            public required byte MfcrValueI { get => mfcrValueI; init => mfcrValueI = value; }
             /// <summary>
             /// Raw Batterie-Spannung in Millivolt
             /// </summary>
-            public required ushort BatterieVoltage { get => cgcw; init => cgcw = value; }
+            public required ushort BatterieVoltage { get => batterieVoltage; init => batterieVoltage = value; }
         }
     }
 }

@@ -24,12 +24,12 @@ internal static partial class HardwareLeser
         internal sealed record RespData : IApiDoorRespData<RespData>
         {
             public const int BinarySize = 1;
-            private readonly byte cgip;
+            private readonly byte rdpLevel;
 
             public required byte RdpLevel
             {
-                get => cgip;
-                init => cgip = value;
+                get => rdpLevel;
+                init => rdpLevel = value;
             }
 
             public ushort GetCmdCode() => 33561;
@@ -192,12 +192,12 @@ internal static partial class HardwareLeser
         internal sealed record RespData : IApiDoorRespData<RespData>
         {
             public const int BinarySize = 1;
-            private readonly sbyte cgis;
+            private readonly sbyte temperatur;
 
             public required sbyte Temperatur
             {
-                get => cgis;
-                init => cgis = value;
+                get => temperatur;
+                init => temperatur = value;
             }
 
             public ushort GetCmdCode() => 33562;

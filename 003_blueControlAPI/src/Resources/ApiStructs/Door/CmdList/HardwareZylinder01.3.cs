@@ -12,20 +12,20 @@ internal static partial class HardwareZylinder01 {
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData : IApiDoorRespData<CmdList.HardwareZylinder01.TestDemodulator.RespData> {
             public const int BinarySize = 12;
-            private readonly uint cfte;
-            private readonly uint cftf;
-            private readonly uint cftg;
+            private readonly uint dacSchwelle;
+            private readonly uint compZeitNS;
+            private readonly uint monoFlZeitNS;
             public required uint DacSchwelle {
-                get => cfte;
-                init => cfte = value;
+                get => dacSchwelle;
+                init => dacSchwelle = value;
             }
             public required uint CompZeitNS {
-                get => cftf;
-                init => cftf = value;
+                get => compZeitNS;
+                init => compZeitNS = value;
             }
             public required uint MonoFlZeitNS {
-                get => cftg;
-                init => cftg = value;
+                get => monoFlZeitNS;
+                init => monoFlZeitNS = value;
             }
             public ushort GetCmdCode() => 0x8009;
             public int GetBinaryLength() => BinarySize;
@@ -93,9 +93,9 @@ internal static partial class HardwareZylinder01 {
             }
             [SetsRequiredMembers]
             private RespData(CmdList.HardwareZylinder01.TestDemodulator.RespData original) {
-                cfte = original.cfte;
-                cftf = original.cftf;
-                cftg = original.cftg;
+                dacSchwelle = original.dacSchwelle;
+                compZeitNS = original.compZeitNS;
+                monoFlZeitNS = original.monoFlZeitNS;
             }
             public RespData() { }
         }
@@ -186,10 +186,10 @@ internal static partial class HardwareZylinder01 {
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData : IApiDoorRespData<CmdList.HardwareZylinder01.TestHm.RespData> {
             public const int BinarySize = 4;
-            private readonly uint cftj;
+            private readonly uint measurementResult;
             public required uint MeasurementResult {
-                get => cftj;
-                init => cftj = value;
+                get => measurementResult;
+                init => measurementResult = value;
             }
             public ushort GetCmdCode() => 0x800A;
             public int GetBinaryLength() => BinarySize;
@@ -247,7 +247,7 @@ internal static partial class HardwareZylinder01 {
             }
             [SetsRequiredMembers]
             private RespData(CmdList.HardwareZylinder01.TestHm.RespData original) {
-                cftj = original.cftj;
+                measurementResult = original.measurementResult;
             }
             public RespData() { }
         }
@@ -338,20 +338,20 @@ internal static partial class HardwareZylinder01 {
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData : IApiDoorRespData<CmdList.HardwareZylinder01.GetMcuPort.RespData> {
             public const int BinarySize = 6;
-            private readonly ushort cftm;
-            private readonly ushort cftn;
-            private readonly ushort cfto;
+            private readonly ushort portA;
+            private readonly ushort portB;
+            private readonly ushort portC;
             public required ushort PortA {
-                get => cftm;
-                init => cftm = value;
+                get => portA;
+                init => portA = value;
             }
             public required ushort PortB {
-                get => cftn;
-                init => cftn = value;
+                get => portB;
+                init => portB = value;
             }
             public required ushort PortC {
-                get => cfto;
-                init => cfto = value;
+                get => portC;
+                init => portC = value;
             }
             public ushort GetCmdCode() => 0x800B;
             public int GetBinaryLength() => BinarySize;
@@ -419,9 +419,9 @@ internal static partial class HardwareZylinder01 {
             }
             [SetsRequiredMembers]
             private RespData(CmdList.HardwareZylinder01.GetMcuPort.RespData original) {
-                cftm = original.cftm;
-                cftn = original.cftn;
-                cfto = original.cfto;
+                portA = original.portA;
+                portB = original.portB;
+                portC = original.portC;
             }
             public RespData() { }
         }
@@ -449,20 +449,20 @@ internal static partial class HardwareZylinder01 {
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed partial record CmdData : IApiDoorCmdData<CmdList.HardwareZylinder01.SetMcuPort.CmdData> {
             public const int BinarySize = 7;
-            private readonly byte cftq;
-            private readonly uint cftr;
-            private readonly ushort cfts;
+            private readonly byte portNr;
+            private readonly uint bitMask;
+            private readonly ushort workTimeMs;
             public required byte PortNr {
-                get => cftq;
-                init => cftq = value;
+                get => portNr;
+                init => portNr = value;
             }
             public required uint BitMask {
-                get => cftr;
-                init => cftr = value;
+                get => bitMask;
+                init => bitMask = value;
             }
             public required ushort WorkTimeMs {
-                get => cfts;
-                init => cfts = value;
+                get => workTimeMs;
+                init => workTimeMs = value;
             }
             public ushort GetCmdCode() => 0x800C;
             public int GetBinaryLength() => BinarySize;

@@ -68,17 +68,17 @@ internal static partial class HardwareZylinder01 {
         internal sealed record RespData : IApiDoorRespData<RespData> {
             public const int BinarySize = 10;
 
-            private readonly ushort cful;
-            private readonly ushort cfum;
-            private readonly ushort cfun;
-            private readonly ushort cfuo;
-            private readonly short cfup;
+            private readonly ushort adcReferenzmV;
+            private readonly ushort antennenSpannungmV;
+            private readonly ushort reglerEingangMitExtRfmV;
+            private readonly ushort reglerEingangOhneExtRfmV;
+            private readonly short temperaturMCU;
 
-            public required ushort ADCReferenzmV { get => cful; init => cful = value; }
-            public required ushort AntennenSpannungmV { get => cfum; init => cfum = value; }
-            public required ushort ReglerEingangMitExtRfmV { get => cfun; init => cfun = value; }
-            public required ushort ReglerEingangOhneExtRfmV { get => cfuo; init => cfuo = value; }
-            public required short TemperaturMCU { get => cfup; init => cfup = value; }
+            public required ushort ADCReferenzmV { get => adcReferenzmV; init => adcReferenzmV = value; }
+            public required ushort AntennenSpannungmV { get => antennenSpannungmV; init => antennenSpannungmV = value; }
+            public required ushort ReglerEingangMitExtRfmV { get => reglerEingangMitExtRfmV; init => reglerEingangMitExtRfmV = value; }
+            public required ushort ReglerEingangOhneExtRfmV { get => reglerEingangOhneExtRfmV; init => reglerEingangOhneExtRfmV = value; }
+            public required short TemperaturMCU { get => temperaturMCU; init => temperaturMCU = value; }
 
             public ushort GetCmdCode() => MessungBatterieSpannung.CmdCode;
             public int GetBinaryLength() => BinarySize;
@@ -120,11 +120,11 @@ internal static partial class HardwareZylinder01 {
 
             [SetsRequiredMembers]
             private RespData(RespData original){
-                cful = original.cful;
-                cfum = original.cfum;
-                cfun = original.cfun;
-                cfuo = original.cfuo;
-                cfup = original.cfup;
+                adcReferenzmV = original.adcReferenzmV;
+                antennenSpannungmV = original.antennenSpannungmV;
+                reglerEingangMitExtRfmV = original.reglerEingangMitExtRfmV;
+                reglerEingangOhneExtRfmV = original.reglerEingangOhneExtRfmV;
+                temperaturMCU = original.temperaturMCU;
             }
             public RespData() {
             }        }
@@ -143,21 +143,21 @@ internal static partial class HardwareZylinder01 {
         internal sealed record CmdData : IApiDoorCmdData<CmdData> {
             public const int BinarySize = 12;
 
-            private readonly byte cfur;
-            private readonly ushort cfus;
-            private readonly ushort cfut;
-            private readonly ushort cfuu;
-            private readonly byte cfuv;
-            private readonly ushort cfuw;
-            private readonly short cfux;
+            private readonly byte antennaSide;
+            private readonly ushort vcapValueStart;
+            private readonly ushort vcapValueStop;
+            private readonly ushort vcapValueInterval;
+            private readonly byte driverVoltage;
+            private readonly ushort timeWaitMs;
+            private readonly short compOffset;
 
-            public required byte AntennaSide { get => cfur; init => cfur = value; }
-            public required ushort VcapValueStart { get => cfus; init => cfus = value; }
-            public required ushort VcapValueStop { get => cfut; init => cfut = value; }
-            public required ushort VcapValueInterval { get => cfuu; init => cfuu = value; }
-            public required byte DriverVoltage { get => cfuv; init => cfuv = value; }
-            public required ushort TimeWaitMs { get => cfuw; init => cfuw = value; }
-            public required short CompOffset { get => cfux; init => cfux = value; }
+            public required byte AntennaSide { get => antennaSide; init => antennaSide = value; }
+            public required ushort VcapValueStart { get => vcapValueStart; init => vcapValueStart = value; }
+            public required ushort VcapValueStop { get => vcapValueStop; init => vcapValueStop = value; }
+            public required ushort VcapValueInterval { get => vcapValueInterval; init => vcapValueInterval = value; }
+            public required byte DriverVoltage { get => driverVoltage; init => driverVoltage = value; }
+            public required ushort TimeWaitMs { get => timeWaitMs; init => timeWaitMs = value; }
+            public required short CompOffset { get => compOffset; init => compOffset = value; }
 
             public ushort GetCmdCode() => RfMeasurementsVn.CmdCode;
             public int GetBinaryLength() => BinarySize;
@@ -213,13 +213,13 @@ internal static partial class HardwareZylinder01 {
 
             [SetsRequiredMembers]
             private CmdData(CmdData original){
-                cfur = original.cfur;
-                cfus = original.cfus;
-                cfut = original.cfut;
-                cfuu = original.cfuu;
-                cfuv = original.cfuv;
-                cfuw = original.cfuw;
-                cfux = original.cfux;
+                antennaSide = original.antennaSide;
+                vcapValueStart = original.vcapValueStart;
+                vcapValueStop = original.vcapValueStop;
+                vcapValueInterval = original.vcapValueInterval;
+                driverVoltage = original.driverVoltage;
+                timeWaitMs = original.timeWaitMs;
+                compOffset = original.compOffset;
             }
             public CmdData() {
             }        }

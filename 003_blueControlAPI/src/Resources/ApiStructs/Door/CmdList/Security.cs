@@ -27,7 +27,7 @@ internal static class Security
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet.Create(AccessLevel.UCR5);
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet.Create(AccessLevel.UCR6);
 
-        /// <summary>Get the Key versions for cfkz MainKs (16)</summary>
+        /// <summary>Get the Key versions for key MainKs (16)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData
         : IApiDoorCmdData<CmdData>
@@ -36,14 +36,14 @@ internal static class Security
             public const int BinarySize = 1;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c>, <c>Requires Order B Access</c></summary>
-            private readonly KeyMainKs cfkz;
+            private readonly KeyMainKs key;
 
             /// <summary>MainKs Key: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cfKz" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMainKs Key
             {
-                get => this.cfkz;
-                init => this.cfkz = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -82,7 +82,7 @@ internal static class Security
                 };
         }
 
-        /// <summary>Key versions response for cfkz MainKs (16)</summary>
+        /// <summary>Key versions response for key MainKs (16)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData
         : IApiDoorRespData<RespData>
@@ -91,34 +91,34 @@ internal static class Security
             public const int BinarySize = 3;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cflb;
+            private readonly byte keyVersionA;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cflc;
+            private readonly byte keyVersionB;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cfld;
+            private readonly byte keyVersionC;
 
             /// <summary>version reference for mainKs.key-A: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflB" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionA
             {
-                get => this.cflb;
-                init => this.cflb = value;
+                get => this.keyVersionA;
+                init => this.keyVersionA = value;
             }
 
             /// <summary>version reference for mainKs.key-B: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflC" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionB
             {
-                get => this.cflc;
-                init => this.cflc = value;
+                get => this.keyVersionB;
+                init => this.keyVersionB = value;
             }
 
             /// <summary>version reference for mainKs.key-C: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflD" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionC
             {
-                get => this.cfld;
-                init => this.cfld = value;
+                get => this.keyVersionC;
+                init => this.keyVersionC = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -169,7 +169,7 @@ internal static class Security
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet.Create(AccessLevel.UCR5);
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet.Create(AccessLevel.UCR6);
 
-        /// <summary>Calculate the maximum Key version for cfkz MainKs (17)</summary>
+        /// <summary>Calculate the maximum Key version for key MainKs (17)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData
         : IApiDoorCmdData<CmdData>
@@ -178,14 +178,14 @@ internal static class Security
             public const int BinarySize = 1;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c>, <c>Requires Order B Access</c></summary>
-            private readonly KeyMainKs cflf;
+            private readonly KeyMainKs key;
 
             /// <summary>MainKs Key: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflF" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMainKs Key
             {
-                get => this.cflf;
-                init => this.cflf = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -224,7 +224,7 @@ internal static class Security
                 };
         }
 
-        /// <summary>Maximum Key version response for cfkz MainKs (17)</summary>
+        /// <summary>Maximum Key version response for key MainKs (17)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData
         : IApiDoorRespData<RespData>
@@ -233,14 +233,14 @@ internal static class Security
             public const int BinarySize = 1;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cflh;
+            private readonly byte keyVersionMax;
 
             /// <summary>version reference for mainKs.key-max: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflH" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionMax
             {
-                get => this.cflh;
-                init => this.cflh = value;
+                get => this.keyVersionMax;
+                init => this.keyVersionMax = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -297,24 +297,24 @@ internal static class Security
             public const int BinarySize = 1 + 90;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order B Access</c></summary>
-            private readonly KeyMainKs cflj;
+            private readonly KeyMainKs key;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cflk;
+            private readonly Types.Array90 cryptogram;
 
             /// <summary>MainKs New SAM Key: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflJ" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMainKs Key
             {
-                get => this.cflj;
-                init => this.cflj = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             /// <summary>Cryptogram: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="Cryptogram" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 Cryptogram
             {
-                get => this.cflk;
-                init => this.cflk = value;
+                get => this.cryptogram;
+                init => this.cryptogram = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -364,24 +364,24 @@ internal static class Security
             public const int BinarySize = 7 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cflm;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfln;
+            private readonly Types.Array8 acknowlegment;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cflm;
-                init => this.cflm = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="Acknowlegment" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 Acknowlegment
             {
-                get => this.cfln;
-                init => this.cfln = value;
+                get => this.acknowlegment;
+                init => this.acknowlegment = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -430,7 +430,7 @@ internal static class Security
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet.Create(AccessLevel.UCR5);
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet.Create(AccessLevel.UCR6);
 
-        /// <summary>Get the Key versions for cfkz McuKs (32)</summary>
+        /// <summary>Get the Key versions for key McuKs (32)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData
         : IApiDoorCmdData<CmdData>
@@ -439,14 +439,14 @@ internal static class Security
             public const int BinarySize = 1;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c>, <c>Requires Order B Access</c></summary>
-            private readonly KeyMcuKs cflp;
+            private readonly KeyMcuKs key;
 
             /// <summary>McuKs Key: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflP" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMcuKs Key
             {
-                get => this.cflp;
-                init => this.cflp = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -485,7 +485,7 @@ internal static class Security
                 };
         }
 
-        /// <summary>Key versions response for cfkz McuKs (32)</summary>
+        /// <summary>Key versions response for key McuKs (32)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData
         : IApiDoorRespData<RespData>
@@ -494,34 +494,34 @@ internal static class Security
             public const int BinarySize = 3;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cflr;
+            private readonly byte keyVersionA;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cfls;
+            private readonly byte keyVersionB;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cflt;
+            private readonly byte keyVersionC;
 
             /// <summary>version reference for mcuKs.key-A: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflR" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionA
             {
-                get => this.cflr;
-                init => this.cflr = value;
+                get => this.keyVersionA;
+                init => this.keyVersionA = value;
             }
 
             /// <summary>version reference for mcuKs.key-B: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflS" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionB
             {
-                get => this.cfls;
-                init => this.cfls = value;
+                get => this.keyVersionB;
+                init => this.keyVersionB = value;
             }
 
             /// <summary>version reference for mcuKs.key-C: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflT" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionC
             {
-                get => this.cflt;
-                init => this.cflt = value;
+                get => this.keyVersionC;
+                init => this.keyVersionC = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -572,7 +572,7 @@ internal static class Security
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet.Create(AccessLevel.UCR5);
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet.Create(AccessLevel.UCR6);
 
-        /// <summary>Calculate the maximum Key version for cfkz McuKs (33)</summary>
+        /// <summary>Calculate the maximum Key version for key McuKs (33)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData
         : IApiDoorCmdData<CmdData>
@@ -581,14 +581,14 @@ internal static class Security
             public const int BinarySize = 1;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c>, <c>Requires Order B Access</c></summary>
-            private readonly KeyMcuKs cflv;
+            private readonly KeyMcuKs key;
 
             /// <summary>McuKs Key: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflV" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMcuKs Key
             {
-                get => this.cflv;
-                init => this.cflv = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -627,7 +627,7 @@ internal static class Security
                 };
         }
 
-        /// <summary>Maximum Key version response for cfkz McuKs (33)</summary>
+        /// <summary>Maximum Key version response for key McuKs (33)</summary>
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record RespData
         : IApiDoorRespData<RespData>
@@ -636,14 +636,14 @@ internal static class Security
             public const int BinarySize = 1;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Constant</c></summary>
-            private readonly byte cflx;
+            private readonly byte keyVersionMax;
 
             /// <summary>version reference for mcuKs.key-max: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflX" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte KeyVersionMax
             {
-                get => this.cflx;
-                init => this.cflx = value;
+                get => this.keyVersionMax;
+                init => this.keyVersionMax = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -700,24 +700,24 @@ internal static class Security
             public const int BinarySize = 1 + 90;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order B Access</c></summary>
-            private readonly KeyMcuKs cflz;
+            private readonly KeyMcuKs key;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfma;
+            private readonly Types.Array90 cryptogram;
 
             /// <summary>McuKs New SAM Key: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cflZ" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMcuKs Key
             {
-                get => this.cflz;
-                init => this.cflz = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             /// <summary>Cryptogram: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="Cryptogram" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 Cryptogram
             {
-                get => this.cfma;
-                init => this.cfma = value;
+                get => this.cryptogram;
+                init => this.cryptogram = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -767,14 +767,14 @@ internal static class Security
             public const int BinarySize = 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfmc;
+            private readonly Types.Array8 acknowlegment;
 
             /// <summary>Acknowlegment: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="Acknowlegment" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 Acknowlegment
             {
-                get => this.cfmc;
-                init => this.cfmc = value;
+                get => this.acknowlegment;
+                init => this.acknowlegment = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -831,34 +831,34 @@ internal static class Security
             public const int BinarySize = 90 + 90 + 90;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfme;
+            private readonly Types.Array90 cryptogramMainKs;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfmf;
+            private readonly Types.Array90 cryptogramMainKsOcHelper;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfmg;
+            private readonly Types.Array90 cryptogramMcuKs;
 
             /// <summary>Cryptogram main_ks: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramMainKs
             {
-                get => this.cfme;
-                init => this.cfme = value;
+                get => this.cryptogramMainKs;
+                init => this.cryptogramMainKs = value;
             }
 
             /// <summary>Cryptogram main_ks_OCHelper: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKsOcHelper" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramMainKsOcHelper
             {
-                get => this.cfmf;
-                init => this.cfmf = value;
+                get => this.cryptogramMainKsOcHelper;
+                init => this.cryptogramMainKsOcHelper = value;
             }
 
             /// <summary>Cryptogram mcu_ks: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMcuKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramMcuKs
             {
-                get => this.cfmg;
-                init => this.cfmg = value;
+                get => this.cryptogramMcuKs;
+                init => this.cryptogramMcuKs = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -910,44 +910,44 @@ internal static class Security
             public const int BinarySize = 7 + 8 + 8 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cfmi;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfmj;
+            private readonly Types.Array8 acknowlegmentMainKs;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfmk;
+            private readonly Types.Array8 acknowlegmentMainKsOcHelper;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfml;
+            private readonly Types.Array8 acknowlegmentMcuKs;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cfmi;
-                init => this.cfmi = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment main_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainKs
             {
-                get => this.cfmj;
-                init => this.cfmj = value;
+                get => this.acknowlegmentMainKs;
+                init => this.acknowlegmentMainKs = value;
             }
 
             /// <summary>Acknowlegment main_ks_OCHelper: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainKsOcHelper" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainKsOcHelper
             {
-                get => this.cfmk;
-                init => this.cfmk = value;
+                get => this.acknowlegmentMainKsOcHelper;
+                init => this.acknowlegmentMainKsOcHelper = value;
             }
 
             /// <summary>Acknowlegment mcu_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMcuKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMcuKs
             {
-                get => this.cfml;
-                init => this.cfml = value;
+                get => this.acknowlegmentMcuKs;
+                init => this.acknowlegmentMcuKs = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1009,15 +1009,15 @@ internal static class Security
             public const int BinarySize = 1 + 1 + 1 + 90 + 90;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>1 = TK, 2 = Route</c>, <c>Requires Order B Access</c></summary>
-            private readonly byte cfmn;
+            private readonly byte securityArea;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order B Access</c></summary>
-            private readonly byte cfmo;
+            private readonly byte subSecurityArea;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order B Access</c></summary>
-            private readonly byte cfmp;
+            private readonly byte useMcuKeyStoreForTrATkXAKey;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfmq;
+            private readonly Types.Array90 cryptogramMainKsTR_A_TK_x_a_Key;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfmr;
+            private readonly Types.Array90 cryptogramMcuKsTR_A_TK_x_a_Key;
 
             /// <summary>Security area (0x01)
             /// 0x00: clear 
@@ -1027,40 +1027,40 @@ internal static class Security
             /// <remarks><c>DIAG-NAME="securityArea" ADT-NAME="array-0-7-Values" ADT-VERSION="0"</c></remarks>
             public required byte SecurityArea
             {
-                get => this.cfmn;
-                init => this.cfmn = value;
+                get => this.securityArea;
+                init => this.securityArea = value;
             }
 
             /// <summary>Subsecurity area: UINT8</summary>
             /// <remarks><c>DIAG-NAME="subsecurityArea" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte SubSecurityArea
             {
-                get => this.cfmo;
-                init => this.cfmo = value;
+                get => this.subSecurityArea;
+                init => this.subSecurityArea = value;
             }
 
             /// <summary>Use MCU Keystore for TR-+TK-/XA-Keys: UINT8</summary>
             /// <remarks><c>DIAG-NAME="useMcuKeyStoreForTrATkXAKey" ADT-NAME="array-0-1-Values" ADT-VERSION="0"</c></remarks>
             public required byte UseMcuKeyStoreForTrATkXAKey
             {
-                get => this.cfmp;
-                init => this.cfmp = value;
+                get => this.useMcuKeyStoreForTrATkXAKey;
+                init => this.useMcuKeyStoreForTrATkXAKey = value;
             }
 
             /// <summary>Cryptogram main_ks: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKsTR_A_TK_x_a_Key" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramMainKsTR_A_TK_x_a_Key
             {
-                get => this.cfmq;
-                init => this.cfmq = value;
+                get => this.cryptogramMainKsTR_A_TK_x_a_Key;
+                init => this.cryptogramMainKsTR_A_TK_x_a_Key = value;
             }
 
             /// <summary>Cryptogram mcu_ks: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMcuKsTR_A_TK_x_a_Key" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramMcuKsTR_A_TK_x_a_Key
             {
-                get => this.cfmr;
-                init => this.cfmr = value;
+                get => this.cryptogramMcuKsTR_A_TK_x_a_Key;
+                init => this.cryptogramMcuKsTR_A_TK_x_a_Key = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1116,34 +1116,34 @@ internal static class Security
             public const int BinarySize = 7 + 8 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cfmt;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfmu;
+            private readonly Types.Array8 acknowlegmentMainKsTR_A_TK_x_a_Key;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfmv;
+            private readonly Types.Array8 acknowlegmentMcuKsTR_A_TK_x_a_Key;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cfmt;
-                init => this.cfmt = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment main_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainKsTR_A_TK_x_a_Key" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainKsTR_A_TK_x_a_Key
             {
-                get => this.cfmu;
-                init => this.cfmu = value;
+                get => this.acknowlegmentMainKsTR_A_TK_x_a_Key;
+                init => this.acknowlegmentMainKsTR_A_TK_x_a_Key = value;
             }
 
             /// <summary>Acknowlegment mcu_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMcuKsTR_A_TK_x_a_Key" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMcuKsTR_A_TK_x_a_Key
             {
-                get => this.cfmv;
-                init => this.cfmv = value;
+                get => this.acknowlegmentMcuKsTR_A_TK_x_a_Key;
+                init => this.acknowlegmentMcuKsTR_A_TK_x_a_Key = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1204,34 +1204,34 @@ internal static class Security
             public const int BinarySize = 90 + 90 + 90;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Constant</c>, <c>Requires Order B Access</c></summary>
-            private readonly Types.Array90 cfmx;
+            private readonly Types.Array90 cryptogramMainKsDivSeATkKey;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfmy;
+            private readonly Types.Array90 cryptogramNewDivSeATkKeyActuator;
             /// <summary><c>TC=n</c>, <c>Maxlength=90</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array90 cfmz;
+            private readonly Types.Array90 cryptogramOldDivSeATkKeyActuator;
 
             /// <summary>Cryptogram MainMainKsDivSeATkKey: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKsDivSeATkKey" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramMainKsDivSeATkKey
             {
-                get => this.cfmx;
-                init => this.cfmx = value;
+                get => this.cryptogramMainKsDivSeATkKey;
+                init => this.cryptogramMainKsDivSeATkKey = value;
             }
 
             /// <summary>Cryptogram new DivSeATkKeyActuator: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramNewDivSeATkKeyActuator" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramNewDivSeATkKeyActuator
             {
-                get => this.cfmy;
-                init => this.cfmy = value;
+                get => this.cryptogramNewDivSeATkKeyActuator;
+                init => this.cryptogramNewDivSeATkKeyActuator = value;
             }
 
             /// <summary>Cryptogram old DivSeATkKeyActuator: BYTE[90]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramOldDivSeATkKeyActuator" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array90 CryptogramOldDivSeATkKeyActuator
             {
-                get => this.cfmz;
-                init => this.cfmz = value;
+                get => this.cryptogramOldDivSeATkKeyActuator;
+                init => this.cryptogramOldDivSeATkKeyActuator = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1283,44 +1283,44 @@ internal static class Security
             public const int BinarySize = 7 + 8 + 8 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cfnb;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfnc;
+            private readonly Types.Array8 acknowlegmentMainMainKsSe;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfnd;
+            private readonly Types.Array8 acknowlegmentActuatorNewKey;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfne;
+            private readonly Types.Array8 acknowlegmentActuatorOldKey;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cfnb;
-                init => this.cfnb = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment main_MainKsSE: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainMainKsSe" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainMainKsSe
             {
-                get => this.cfnc;
-                init => this.cfnc = value;
+                get => this.acknowlegmentMainMainKsSe;
+                init => this.acknowlegmentMainMainKsSe = value;
             }
 
             /// <summary>Acknowlegment actuator_NewKey: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentActuatorNewKey" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentActuatorNewKey
             {
-                get => this.cfnd;
-                init => this.cfnd = value;
+                get => this.acknowlegmentActuatorNewKey;
+                init => this.acknowlegmentActuatorNewKey = value;
             }
 
             /// <summary>Acknowlegment actuator_OldKey: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentActuatorOldKey" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentActuatorOldKey
             {
-                get => this.cfne;
-                init => this.cfne = value;
+                get => this.acknowlegmentActuatorOldKey;
+                init => this.acknowlegmentActuatorOldKey = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1384,14 +1384,14 @@ internal static class Security
             public const int BinarySize = 69;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=69</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array69 cfng;
+            private readonly Types.Array69 serverPublicKeyParams;
 
             /// <summary>ServerPublicKeyParams: BYTE[69]</summary>
             /// <remarks><c>DIAG-NAME="ServerPublicKeyParams" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array69 ServerPublicKeyParams
             {
-                get => this.cfng;
-                init => this.cfng = value;
+                get => this.serverPublicKeyParams;
+                init => this.serverPublicKeyParams = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1440,7 +1440,7 @@ internal static class Security
             public const int BinarySize = 66;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=66</c></summary>
-            private readonly Types.Array66 cfni;
+            private readonly Types.Array66 clientPublicKeyParams;
 
             /// <summary>ClientPublicKeyParams: BYTE[66] Structure composed of:
             /// client random host number UINT8[32];
@@ -1449,8 +1449,8 @@ internal static class Security
             /// <remarks><c>DIAG-NAME="ClientPublicKeyParams" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array66 ClientPublicKeyParams
             {
-                get => this.cfni;
-                init => this.cfni = value;
+                get => this.clientPublicKeyParams;
+                init => this.clientPublicKeyParams = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1507,24 +1507,24 @@ internal static class Security
             public const int BinarySize = 1 + 128;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order A Access</c></summary>
-            private readonly KeyMainKs cfnk;
+            private readonly KeyMainKs key;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfnl;
+            private readonly Types.Array128 cryptogram;
 
             /// <summary>MainKsKey: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cfKz" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMainKs Key
             {
-                get => this.cfnk;
-                init => this.cfnk = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             /// <summary>Cryptogram: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="Cryptogram" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 Cryptogram
             {
-                get => this.cfnl;
-                init => this.cfnl = value;
+                get => this.cryptogram;
+                init => this.cryptogram = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1574,24 +1574,24 @@ internal static class Security
             public const int BinarySize = 7 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cfnn;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfno;
+            private readonly Types.Array8 acknowlegment;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cfnn;
-                init => this.cfnn = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="Acknowlegment" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 Acknowlegment
             {
-                get => this.cfno;
-                init => this.cfno = value;
+                get => this.acknowlegment;
+                init => this.acknowlegment = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1650,24 +1650,24 @@ internal static class Security
             public const int BinarySize = 1 + 128;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order A Access</c></summary>
-            private readonly KeyMcuKs cfnq;
+            private readonly KeyMcuKs key;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfnr;
+            private readonly Types.Array128 cryptogram;
 
             /// <summary>McuKsKey: UINT8</summary>
             /// <remarks><c>DIAG-NAME="cfKz" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required KeyMcuKs Key
             {
-                get => this.cfnq;
-                init => this.cfnq = value;
+                get => this.key;
+                init => this.key = value;
             }
 
             /// <summary>Cryptogram: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="Cryptogram" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 Cryptogram
             {
-                get => this.cfnr;
-                init => this.cfnr = value;
+                get => this.cryptogram;
+                init => this.cryptogram = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1717,14 +1717,14 @@ internal static class Security
             public const int BinarySize = 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfnt;
+            private readonly Types.Array8 acknowlegment;
 
             /// <summary>Acknowlegment: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="Acknowlegment" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 Acknowlegment
             {
-                get => this.cfnt;
-                init => this.cfnt = value;
+                get => this.acknowlegment;
+                init => this.acknowlegment = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1782,34 +1782,34 @@ internal static class Security
             public const int BinarySize = 128 + 128 + 128;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfnv;
+            private readonly Types.Array128 cryptogramMcuKs;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfnw;
+            private readonly Types.Array128 cryptogramMainKs;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfnx;
+            private readonly Types.Array128 cryptogramMainKsOcHelper;
 
             /// <summary>Cryptogram mcu_ks: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMcuKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramMcuKs
             {
-                get => this.cfnv;
-                init => this.cfnv = value;
+                get => this.cryptogramMcuKs;
+                init => this.cryptogramMcuKs = value;
             }
 
             /// <summary>Cryptogram main_ks: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramMainKs
             {
-                get => this.cfnw;
-                init => this.cfnw = value;
+                get => this.cryptogramMainKs;
+                init => this.cryptogramMainKs = value;
             }
 
             /// <summary>Cryptogram main_ks_OCHelper: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKsOcHelper" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramMainKsOcHelper
             {
-                get => this.cfnx;
-                init => this.cfnx = value;
+                get => this.cryptogramMainKsOcHelper;
+                init => this.cryptogramMainKsOcHelper = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1861,44 +1861,44 @@ internal static class Security
             public const int BinarySize = 7 + 8 + 8 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cfnz;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfoa;
+            private readonly Types.Array8 acknowlegmentMainKs;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfob;
+            private readonly Types.Array8 acknowlegmentMainKsOcHelper;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfoc;
+            private readonly Types.Array8 acknowlegmentMcuKs;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cfnz;
-                init => this.cfnz = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment main_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainKs
             {
-                get => this.cfoa;
-                init => this.cfoa = value;
+                get => this.acknowlegmentMainKs;
+                init => this.acknowlegmentMainKs = value;
             }
 
             /// <summary>Acknowlegment main_ks_OCHelper: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainKsOcHelper" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainKsOcHelper
             {
-                get => this.cfob;
-                init => this.cfob = value;
+                get => this.acknowlegmentMainKsOcHelper;
+                init => this.acknowlegmentMainKsOcHelper = value;
             }
 
             /// <summary>Acknowlegment mcu_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMcuKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMcuKs
             {
-                get => this.cfoc;
-                init => this.cfoc = value;
+                get => this.acknowlegmentMcuKs;
+                init => this.acknowlegmentMcuKs = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -1962,15 +1962,15 @@ internal static class Security
             public const int BinarySize = 1 + 1 + 1 + 128 + 128;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>1 = TK, 2 = Route</c>, <c>Requires Order A Access</c></summary>
-            private readonly byte cfoe;
+            private readonly byte securityArea;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order A Access</c></summary>
-            private readonly byte cfof;
+            private readonly byte subSecurityArea;
             /// <summary><c>TC=n</c>, <c>Maxlength=1</c>, <c>Requires Order A Access</c></summary>
-            private readonly byte cfog;
+            private readonly byte useMcuKeyStoreForTrATkXA;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfoh;
+            private readonly Types.Array128 cryptogramMainKs;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfoi;
+            private readonly Types.Array128 cryptogramMcuKs;
 
             /// <summary>Security area (0x01)
             /// 0x00: clear 
@@ -1980,40 +1980,40 @@ internal static class Security
             /// <remarks><c>DIAG-NAME="securityArea" ADT-NAME="array-0-7-Values" ADT-VERSION="0"</c></remarks>
             public required byte SecurityArea
             {
-                get => this.cfoe;
-                init => this.cfoe = value;
+                get => this.securityArea;
+                init => this.securityArea = value;
             }
 
             /// <summary>Subsecurity area: UINT8</summary>
             /// <remarks><c>DIAG-NAME="subsecurityArea" ADT-NAME="BSP" ADT-VERSION="0"</c></remarks>
             public required byte SubSecurityArea
             {
-                get => this.cfof;
-                init => this.cfof = value;
+                get => this.subSecurityArea;
+                init => this.subSecurityArea = value;
             }
 
             /// <summary>Use MCU Keystore for TR-+TK-/XA-Keys: UINT8</summary>
             /// <remarks><c>DIAG-NAME="useMcuKeyStoreForTrATkXAKey" ADT-NAME="array-0-1-Values" ADT-VERSION="0"</c></remarks>
             public required byte UseMcuKeyStoreForTrATkXA
             {
-                get => this.cfog;
-                init => this.cfog = value;
+                get => this.useMcuKeyStoreForTrATkXA;
+                init => this.useMcuKeyStoreForTrATkXA = value;
             }
 
             /// <summary>Cryptogram main_ks: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKsTR_A_TK_x_a_Key" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramMainKs
             {
-                get => this.cfoh;
-                init => this.cfoh = value;
+                get => this.cryptogramMainKs;
+                init => this.cryptogramMainKs = value;
             }
 
             /// <summary>Cryptogram mcu_ks: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMcuKsTR_A_TK_x_a_Key" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramMcuKs
             {
-                get => this.cfoi;
-                init => this.cfoi = value;
+                get => this.cryptogramMcuKs;
+                init => this.cryptogramMcuKs = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -2069,34 +2069,34 @@ internal static class Security
             public const int BinarySize = 7 + 8 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cfok;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfol;
+            private readonly Types.Array8 acknowlegmentMainKs;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfom;
+            private readonly Types.Array8 acknowlegmentMcuKs;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cfok;
-                init => this.cfok = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment main_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainKs
             {
-                get => this.cfol;
-                init => this.cfol = value;
+                get => this.acknowlegmentMainKs;
+                init => this.acknowlegmentMainKs = value;
             }
 
             /// <summary>Acknowlegment mcu_ks: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMcuKs" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMcuKs
             {
-                get => this.cfom;
-                init => this.cfom = value;
+                get => this.acknowlegmentMcuKs;
+                init => this.acknowlegmentMcuKs = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -2159,34 +2159,34 @@ internal static class Security
             public const int BinarySize = 128 + 128 + 128;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfoo;
+            private readonly Types.Array128 cryptogramMainKsDivSeATkKey;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfop;
+            private readonly Types.Array128 cryptogramNewDivSeATkKeyActuator;
             /// <summary><c>TC=n</c>, <c>Maxlength=128</c>, <c>Constant</c>, <c>Requires Order A Access</c></summary>
-            private readonly Types.Array128 cfoq;
+            private readonly Types.Array128 cryptogramOldDivSeATkKeyActuator;
 
             /// <summary>Cryptogram MainMainKsDivSeATkKey: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramMainKsDivSeATkKey" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramMainKsDivSeATkKey
             {
-                get => this.cfoo;
-                init => this.cfoo = value;
+                get => this.cryptogramMainKsDivSeATkKey;
+                init => this.cryptogramMainKsDivSeATkKey = value;
             }
 
             /// <summary>Cryptogram new DivSeATkKeyActuator: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramNewDivSeATkKeyActuator" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramNewDivSeATkKeyActuator
             {
-                get => this.cfop;
-                init => this.cfop = value;
+                get => this.cryptogramNewDivSeATkKeyActuator;
+                init => this.cryptogramNewDivSeATkKeyActuator = value;
             }
 
             /// <summary>Cryptogram old DivSeATkKeyActuator: BYTE[128]</summary>
             /// <remarks><c>DIAG-NAME="CryptogramOldDivSeATkKeyActuator" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array128 CryptogramOldDivSeATkKeyActuator
             {
-                get => this.cfoq;
-                init => this.cfoq = value;
+                get => this.cryptogramOldDivSeATkKeyActuator;
+                init => this.cryptogramOldDivSeATkKeyActuator = value;
             }
 
             public ushort GetCmdCode() => CmdCode;
@@ -2238,44 +2238,44 @@ internal static class Security
             public const int BinarySize = 7 + 8 + 8 + 8;
 
             /// <summary><c>TC=n</c>, <c>Maxlength=7</c></summary>
-            private readonly Types.Array7 cfos;
+            private readonly Types.Array7 samUid;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfot;
+            private readonly Types.Array8 acknowlegmentMainMainKsSe;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfou;
+            private readonly Types.Array8 acknowlegmentActuatorNewKey;
             /// <summary><c>TC=n</c>, <c>Maxlength=8</c></summary>
-            private readonly Types.Array8 cfov;
+            private readonly Types.Array8 acknowlegmentActuatorOldKey;
 
             /// <summary>samUid: BYTE[7]</summary>
             /// <remarks><c>DIAG-NAME="samUid" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array7 SamUid
             {
-                get => this.cfos;
-                init => this.cfos = value;
+                get => this.samUid;
+                init => this.samUid = value;
             }
 
             /// <summary>Acknowlegment main_MainKsSE: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentMainMainKsSe" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentMainMainKsSe
             {
-                get => this.cfot;
-                init => this.cfot = value;
+                get => this.acknowlegmentMainMainKsSe;
+                init => this.acknowlegmentMainMainKsSe = value;
             }
 
             /// <summary>Acknowlegment actuator_NewKey: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentActuatorNewKey" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentActuatorNewKey
             {
-                get => this.cfou;
-                init => this.cfou = value;
+                get => this.acknowlegmentActuatorNewKey;
+                init => this.acknowlegmentActuatorNewKey = value;
             }
 
             /// <summary>Acknowlegment actuator_OldKey: BYTE[8]</summary>
             /// <remarks><c>DIAG-NAME="AcknowlegmentActuatorOldKey" ADT-NAME="BSP" ADT-VERSION="256"</c></remarks>
             public required Types.Array8 AcknowlegmentActuatorOldKey
             {
-                get => this.cfov;
-                init => this.cfov = value;
+                get => this.acknowlegmentActuatorOldKey;
+                init => this.acknowlegmentActuatorOldKey = value;
             }
 
             public ushort GetCmdCode() => CmdCode;

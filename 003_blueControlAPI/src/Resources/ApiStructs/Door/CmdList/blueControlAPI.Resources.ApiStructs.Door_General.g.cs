@@ -202,7 +202,7 @@ internal static partial class General
 		{
 			public const int BinarySize = 2;
 
-			private readonly UInt16 cfcu;
+			private readonly UInt16 componentType;
 
 			private System.Type EqualityContract => typeof(global::blueControlAPI.Resources.ApiStructs.Door.CmdList.General.SetDoorComponentType.CmdData);
 
@@ -210,11 +210,11 @@ internal static partial class General
 			{
 				get 
 				{
-					return cfcu;
+					return componentType;
 				}
 				init
 				{
-					cfcu = value;
+					componentType = value;
 				}
 			}
 
@@ -319,7 +319,7 @@ internal static partial class General
 			[System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
 			private CmdData(global::blueControlAPI.Resources.ApiStructs.Door.CmdList.General.SetDoorComponentType.CmdData original)
 			{
-			    cfcu = original.cfcu;
+			    componentType = original.componentType;
 			}
 
 			public CmdData()
@@ -442,7 +442,7 @@ internal static partial class General
 		{
 			public const int BinarySize = 1;
 
-			private readonly Byte cfcx;
+			private readonly Byte ignoreBatteryStateForProgramming;
 
 			private System.Type EqualityContract => typeof(global::blueControlAPI.Resources.ApiStructs.Door.CmdList.General.SetIgnoreBatteryStateForProgramming.CmdData);
 
@@ -450,11 +450,11 @@ internal static partial class General
 			{
 				get 
 				{
-					return cfcx;
+					return ignoreBatteryStateForProgramming;
 				}
 				init
 				{
-					cfcx = value;
+					ignoreBatteryStateForProgramming = value;
 				}
 			}
 
@@ -559,7 +559,7 @@ internal static partial class General
 			[System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
 			private CmdData(global::blueControlAPI.Resources.ApiStructs.Door.CmdList.General.SetIgnoreBatteryStateForProgramming.CmdData original)
 			{
-			    cfcx = original.cfcx;
+			    ignoreBatteryStateForProgramming = original.ignoreBatteryStateForProgramming;
 			}
 
 			public CmdData()
@@ -679,15 +679,15 @@ internal static partial class General
 		{
 			public const int BinarySize = 23;
 
-			private readonly Array12 cfda;
+			private readonly Array12 progTimeUtc;
 
-			private readonly Byte cfdb;
+			private readonly Byte progSoftwareFlag;
 
-			private readonly Array3 cfdc;
+			private readonly Array3 progSoftwareVersion;
 
-			private readonly Array3 cfdd;
+			private readonly Array3 progSoftwareAdditionalInfos;
 
-			private readonly UInt32 cfde;
+			private readonly UInt32 configurationNumber;
 
 			private System.Type EqualityContract => typeof(global::blueControlAPI.Resources.ApiStructs.Door.CmdList.General.ChangeSystemProgrammingInfosWrite2.CmdData);
 
@@ -695,11 +695,11 @@ internal static partial class General
 			{
 				get 
 				{
-					return cfda;
+					return progTimeUtc;
 				}
 				init
 				{
-					cfda = value;
+					progTimeUtc = value;
 				}
 			}
 
@@ -707,11 +707,11 @@ internal static partial class General
 			{
 				get 
 				{
-					return cfdb;
+					return progSoftwareFlag;
 				}
 				init
 				{
-					cfdb = value;
+					progSoftwareFlag = value;
 				}
 			}
 
@@ -719,11 +719,11 @@ internal static partial class General
 			{
 				get 
 				{
-					return cfdc;
+					return progSoftwareVersion;
 				}
 				init
 				{
-					cfdc = value;
+					progSoftwareVersion = value;
 				}
 			}
 
@@ -731,11 +731,11 @@ internal static partial class General
 			{
 				get 
 				{
-					return cfdd;
+					return progSoftwareAdditionalInfos;
 				}
 				init
 				{
-					cfdd = value;
+					progSoftwareAdditionalInfos = value;
 				}
 			}
 
@@ -743,11 +743,11 @@ internal static partial class General
 			{
 				get 
 				{
-					return cfde;
+					return configurationNumber;
 				}
 				init
 				{
-					cfde = value;
+					configurationNumber = value;
 				}
 			}
 
