@@ -781,12 +781,12 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
 
                 public required FirmwareUpdateStatus FirmwareUpdateStatus
                 {
-                    get => cemu;
-                    init => cemu = value;
+                    get => firmwareUpdateStatus;
+                    init => firmwareUpdateStatus = value;
                 }
 
-                private readonly FirmwareUpdateStatus cemu;
-                private readonly UInt32 cemv;
+                private readonly FirmwareUpdateStatus firmwareUpdateStatus;
+                private readonly UInt32 safeAddress;
             }
         }
     }

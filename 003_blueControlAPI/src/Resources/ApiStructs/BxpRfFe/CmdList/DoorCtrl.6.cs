@@ -175,11 +175,11 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
         
                 public required uint Lanbenex
                 {
-                    get => cenj;
-                    init => cenj = value;
+                    get => lanbenex;
+                    init => lanbenex = value;
                 }
         
-                private readonly uint cenj;
+                private readonly uint lanbenex;
         
                 public ushort GetCmdCode() => 839;
 
@@ -231,13 +231,13 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 public bool Equals(CmdData other)
                 {
                     return other is not null
-                        && (ReferenceEquals(this, other) || (cenj == other.cenj));
+                        && (ReferenceEquals(this, other) || (lanbenex == other.lanbenex));
                 }
 
                 public override int GetHashCode()
                 {
                     var hash = new System.HashCode();
-                    hash.Add(cenj);
+                    hash.Add(lanbenex);
                     return hash.ToHashCode();
                 }
 
@@ -265,7 +265,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
                 private CmdData(CmdData original)
                 {
-                    cenj = original.cenj;
+                    lanbenex = original.lanbenex;
                 }
 
                 public CmdData()
@@ -383,11 +383,11 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
         
                 public required uint Lanbenex
                 {
-                    get => cenm;
-                    init => cenm = value;
+                    get => lanbenex;
+                    init => lanbenex = value;
                 }
         
-                private readonly uint cenm;
+                private readonly uint lanbenex;
         
                 public ushort GetCmdCode() => 840;
 
@@ -439,13 +439,13 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 public bool Equals(CmdData other)
                 {
                     return other is not null
-                        && (ReferenceEquals(this, other) || (cenm == other.cenm));
+                        && (ReferenceEquals(this, other) || (lanbenex == other.lanbenex));
                 }
 
                 public override int GetHashCode()
                 {
                     var hash = new System.HashCode();
-                    hash.Add(cenm);
+                    hash.Add(lanbenex);
                     return hash.ToHashCode();
                 }
 
@@ -473,7 +473,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
                 private CmdData(CmdData original)
                 {
-                    cenm = original.cenm;
+                    lanbenex = original.lanbenex;
                 }
 
                 public CmdData()
@@ -489,19 +489,19 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
         
                 public required byte FirmwareUpdateStatus
                 {
-                    get => ceno;
-                    init => ceno = value;
+                    get => firmwareUpdateStatus;
+                    init => firmwareUpdateStatus = value;
                 }
         
                 public required uint SafeAddress
                 {
-                    get => cenp;
-                    init => cenp = value;
+                    get => safeAddress;
+                    init => safeAddress = value;
                 }
         
-                private readonly byte ceno;
+                private readonly byte firmwareUpdateStatus;
         
-                private readonly uint cenp;
+                private readonly uint safeAddress;
         
                 public ushort GetCmdCode() => 840;
 
@@ -543,14 +543,14 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 public bool Equals(RespData other)
                 {
                     return other is not null
-                        && (ReferenceEquals(this, other) || (ceno == other.ceno && cenp == other.cenp));
+                        && (ReferenceEquals(this, other) || (firmwareUpdateStatus == other.firmwareUpdateStatus && safeAddress == other.safeAddress));
                 }
 
                 public override int GetHashCode()
                 {
                     var hash = new System.HashCode();
-                    hash.Add(ceno);
-                    hash.Add(cenp);
+                    hash.Add(firmwareUpdateStatus);
+                    hash.Add(safeAddress);
                     return hash.ToHashCode();
                 }
 
@@ -580,8 +580,8 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                 [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
                 private RespData(RespData original)
                 {
-                    ceno = original.ceno;
-                    cenp = original.cenp;
+                    firmwareUpdateStatus = original.firmwareUpdateStatus;
+                    safeAddress = original.safeAddress;
                 }
 
                 public RespData()
@@ -623,11 +623,11 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
         
                 public required uint Lanbenex
                 {
-                    get => cenr;
-                    init => cenr = value;
+                    get => lanbenex;
+                    init => lanbenex = value;
                 }
         
-                private readonly uint cenr;
+                private readonly uint lanbenex;
         
                 public ushort GetCmdCode() => 841;
 

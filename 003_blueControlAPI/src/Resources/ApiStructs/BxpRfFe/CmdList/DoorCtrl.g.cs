@@ -101,7 +101,7 @@ internal static partial class DoorCtrl
             [SetsRequiredMembers]
             private CmdData(CmdData original)
             {
-                cenr = original.cenr;
+                lanbenex = original.lanbenex;
             }
 
             public CmdData()
@@ -116,7 +116,7 @@ internal static partial class DoorCtrl
         {
             public const int BinarySize = 64;
 
-            private readonly Array64 cent;
+            private readonly Array64 signature;
 
             /// <summary>
             /// SecurityEngine-Signature über Mailbox-ACK-Daten
@@ -167,8 +167,8 @@ internal static partial class DoorCtrl
             /// </summary>
             public required Array64 Signature
             {
-                get => cent;
-                init => cent = value;
+                get => signature;
+                init => signature = value;
             }
 
             /// <inheritdoc />
@@ -243,7 +243,7 @@ internal static partial class DoorCtrl
             [SetsRequiredMembers]
             private RespData(RespData original)
             {
-                cent = original.cent;
+                signature = original.signature;
             }
 
             public RespData()
@@ -381,18 +381,18 @@ internal static partial class DoorCtrl
         {
             public const int BinarySize = 0x7;
 
-            private readonly uint cenw;
+            private readonly uint unlockTimeMs;
 
             /// <summary>
             /// wie lange soll das Schloss angesteuert werden in ms
             /// </summary>
             public required uint UnlockTimeMs
             {
-                get => cenw;
-                init => cenw = value;
+                get => unlockTimeMs;
+                init => unlockTimeMs = value;
             }
 
-            private readonly byte cenx;
+            private readonly byte mininumOneActuatorUnlocked;
 
             /// <summary>
             /// Der Parameter gibt an, ob mindestens eines der Schlösser angesteuert werden soll.
@@ -417,11 +417,11 @@ internal static partial class DoorCtrl
             /// </summary>
             public required byte MininumOneActuatorUnlocked
             {
-                get => cenx;
-                init => cenx = value;
+                get => mininumOneActuatorUnlocked;
+                init => mininumOneActuatorUnlocked = value;
             }
 
-            private readonly byte ceny;
+            private readonly byte actuator1Unlocked;
 
             /// <summary>
             /// Der Parameter gibt an, ob das nach IO1 angesteuerte Schloss angesteuert werden soll.
@@ -444,11 +444,11 @@ internal static partial class DoorCtrl
             /// </summary>
             public required byte Actuator1Unlocked
             {
-                get => ceny;
-                init => ceny = value;
+                get => actuator1Unlocked;
+                init => actuator1Unlocked = value;
             }
 
-            private readonly byte cenz;
+            private readonly byte actuator2Unlocked;
 
             /// <summary>
             /// Der Parameter gibt an, ob das nach IO2 angesteuerte Schloss angesteuert werden soll.
@@ -471,8 +471,8 @@ internal static partial class DoorCtrl
             /// </summary>
             public required byte Actuator2Unlocked
             {
-                get => cenz;
-                init => cenz = value;
+                get => actuator2Unlocked;
+                init => actuator2Unlocked = value;
             }
 
             /// <inheritdoc />
@@ -565,10 +565,10 @@ internal static partial class DoorCtrl
             [SetsRequiredMembers]
             private RespData(RespData original)
             {
-                cenw = original.cenw;
-                cenx = original.cenx;
-                ceny = original.ceny;
-                cenz = original.cenz;
+                unlockTimeMs = original.unlockTimeMs;
+                mininumOneActuatorUnlocked = original.mininumOneActuatorUnlocked;
+                actuator1Unlocked = original.actuator1Unlocked;
+                actuator2Unlocked = original.actuator2Unlocked;
             }
 
             public RespData()

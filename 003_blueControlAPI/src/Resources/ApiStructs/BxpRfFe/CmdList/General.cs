@@ -56,78 +56,78 @@ internal static class General
 
 			#region params0 System number new
 
-			private readonly Array5 ceff;
+			private readonly Array5 systemNumber;
 			
 			/// <summary>System number new</summary>
 			public required Array5 SystemNumber
 			{
-				get => ceff; 
-				init => ceff = value;
+				get => systemNumber; 
+				init => systemNumber = value;
 			}
 
 			#endregion
 
 			#region params1 Prog time UTC
 
-			private readonly Array12 cefg;
+			private readonly Array12 progTimeUtc;
 			
 			/// <summary>Prog time UTC</summary>
 			public required Array12 ProgTimeUtc
 			{
-				get => cefg; 
-				init => cefg = value;
+				get => progTimeUtc; 
+				init => progTimeUtc = value;
 			}
 
 			#endregion
 
 			#region params2 Software Programming Reason
 
-			private readonly byte cefh;
+			private readonly byte progSoftwareFlag;
 			
 			/// <summary>Software Programming Reason</summary>
 			public required byte ProgSoftwareFlag
 			{
-				get => cefh; 
-				init => cefh = value;
+				get => progSoftwareFlag; 
+				init => progSoftwareFlag = value;
 			}
 
 			#endregion
 
 			#region params3 Version
 
-			private readonly Array3 cefi;
+			private readonly Array3 progSoftwareVersion;
 			
 			/// <summary>Version</summary>
 			public required Array3 ProgSoftwareVersion
 			{
-				get => cefi; 
-				init => cefi = value;
+				get => progSoftwareVersion; 
+				init => progSoftwareVersion = value;
 			}
 
 			#endregion
 
 			#region params4 Software Additional Infos
 
-			private readonly Array3 cefj;
+			private readonly Array3 progSoftwareAdditionalInfos;
 			
 			/// <summary>Software Additional Infos</summary>
 			public required Array3 ProgSoftwareAdditionalInfos
 			{
-				get => cefj; 
-				init => cefj = value;
+				get => progSoftwareAdditionalInfos; 
+				init => progSoftwareAdditionalInfos = value;
 			}
 
 			#endregion
 
 			#region params5 Cryptograms which are used in the change process
 
-			private readonly Array1296 cefk;
+			private readonly Array1296 cryptogramsBlob;
 			
 			/// <summary>Cryptograms which are used in the change process</summary>
 			public required Array1296 CryptogramsBlob
 			{
-				get => cefk; 
-				init => cefk = value;
+				get => cryptogramsBlob; 
+				init => cryptogramsBlob = value;
 			}
 
 			#endregion
@@ -257,12 +257,12 @@ internal static class General
 			[SetsRequiredMembers]
 			private CmdData(CmdData original)
 			{
-				this.ceff = original.ceff;
-				this.cefg = original.cefg;
-				this.cefh = original.cefh;
-				this.cefi = original.cefi;
-				this.cefj = original.cefj;
-				this.cefk = original.cefk;
+				this.systemNumber = original.systemNumber;
+				this.progTimeUtc = original.progTimeUtc;
+				this.progSoftwareFlag = original.progSoftwareFlag;
+				this.progSoftwareVersion = original.progSoftwareVersion;
+				this.progSoftwareAdditionalInfos = original.progSoftwareAdditionalInfos;
+				this.cryptogramsBlob = original.cryptogramsBlob;
 			}
 
 			/// <summary>Default Constructor</summary>
@@ -282,169 +282,169 @@ internal static class General
 
 			#region params0 New Sam Uid
 
-			private readonly Array7 cefm;
+			private readonly Array7 samUid;
 			
 			/// <summary>New Sam Uid</summary>
 			public required Array7 SamUid
 			{
-				get => cefm; 
-				init => cefm = value;
+				get => samUid; 
+				init => samUid = value;
 			}
 
 			#endregion
 
 			#region params1 AcknowlegmentMainKsDiv_BXPFE_A_Master_Key
 
-			private readonly Array8 cefn;
+			private readonly Array8 acknowlegmentMainKsDiv_BXPFE_A_Master_Key;
 			
 			/// <summary>AcknowlegmentMainKsDiv_BXPFE_A_Master_Key</summary>
 			public required Array8 AcknowlegmentMainKsDiv_BXPFE_A_Master_Key
 			{
-				get => cefn; 
-				init => cefn = value;
+				get => acknowlegmentMainKsDiv_BXPFE_A_Master_Key; 
+				init => acknowlegmentMainKsDiv_BXPFE_A_Master_Key = value;
 			}
 
 			#endregion
 
 			#region params2 AcknowlegmentMainKsDiv_BXPFE_A_OC_Key
 
-			private readonly Array8 cefo;
+			private readonly Array8 acknowlegmentMainKsDiv_BXPFE_A_OC_Key;
 			
 			/// <summary>AcknowlegmentMainKsDiv_BXPFE_A_OC_Key</summary>
 			public required Array8 AcknowlegmentMainKsDiv_BXPFE_A_OC_Key
 			{
-				get => cefo; 
-				init => cefo = value;
+				get => acknowlegmentMainKsDiv_BXPFE_A_OC_Key; 
+				init => acknowlegmentMainKsDiv_BXPFE_A_OC_Key = value;
 			}
 
 			#endregion
 
 			#region params3 AcknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key
 
-			private readonly Array8 cefp;
+			private readonly Array8 acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key;
 			
 			/// <summary>AcknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key</summary>
 			public required Array8 AcknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key
 			{
-				get => cefp; 
-				init => cefp = value;
+				get => acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key; 
+				init => acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key = value;
 			}
 
 			#endregion
 
 			#region params4 AcknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper
 
-			private readonly Array8 cefq;
+			private readonly Array8 acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper;
 			
 			/// <summary>AcknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper</summary>
 			public required Array8 AcknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper
 			{
-				get => cefq; 
-				init => cefq = value;
+				get => acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper; 
+				init => acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper = value;
 			}
 
 			#endregion
 
 			#region params5 AcknowlegmentMainKsTR_A_Service_Key
 
-			private readonly Array8 cefr;
+			private readonly Array8 acknowlegmentMainKsTR_A_Service_Key;
 			
 			/// <summary>AcknowlegmentMainKsTR_A_Service_Key</summary>
 			public required Array8 AcknowlegmentMainKsTR_A_Service_Key
 			{
-				get => cefr; 
-				init => cefr = value;
+				get => acknowlegmentMainKsTR_A_Service_Key; 
+				init => acknowlegmentMainKsTR_A_Service_Key = value;
 			}
 
 			#endregion
 
 			#region params6 AcknowlegmentMainKsTK_A_BXP_Key
 
-			private readonly Array8 cefs;
+			private readonly Array8 acknowlegmentMainKsTK_A_BXP_Key;
 			
 			/// <summary>AcknowlegmentMainKsTK_A_BXP_Key</summary>
 			public required Array8 AcknowlegmentMainKsTK_A_BXP_Key
 			{
-				get => cefs; 
-				init => cefs = value;
+				get => acknowlegmentMainKsTK_A_BXP_Key; 
+				init => acknowlegmentMainKsTK_A_BXP_Key = value;
 			}
 
 			#endregion
 
 			#region params7 AcknowlegmentMainKsDiv_BXPFE_A_VS_Key
 
-			private readonly Array8 ceft;
+			private readonly Array8 acknowlegmentMainKsDiv_BXPFE_A_VS_Key;
 			
 			/// <summary>AcknowlegmentMainKsDiv_BXPFE_A_VS_Key</summary>
 			public required Array8 AcknowlegmentMainKsDiv_BXPFE_A_VS_Key
 			{
-				get => ceft; 
-				init => ceft = value;
+				get => acknowlegmentMainKsDiv_BXPFE_A_VS_Key; 
+				init => acknowlegmentMainKsDiv_BXPFE_A_VS_Key = value;
 			}
 
 			#endregion
 
 			#region params8 AcknowlegmentMainKsDiv_BXPFE_A_Linux_Key
 
-			private readonly Array8 cefu;
+			private readonly Array8 acknowlegmentMainKsDiv_BXPFE_A_Linux_Key;
 			
 			/// <summary>AcknowlegmentMainKsDiv_BXPFE_A_Linux_Key</summary>
 			public required Array8 AcknowlegmentMainKsDiv_BXPFE_A_Linux_Key
 			{
-				get => cefu; 
-				init => cefu = value;
+				get => acknowlegmentMainKsDiv_BXPFE_A_Linux_Key; 
+				init => acknowlegmentMainKsDiv_BXPFE_A_Linux_Key = value;
 			}
 
 			#endregion
 
 			#region params9 AcknowlegmentMainKsDiv_BXPFE_A_Service_Key
 
-			private readonly Array8 cefv;
+			private readonly Array8 acknowlegmentMainKsDiv_BXPFE_A_Service_Key;
 			
 			/// <summary>AcknowlegmentMainKsDiv_BXPFE_A_Service_Key</summary>
 			public required Array8 AcknowlegmentMainKsDiv_BXPFE_A_Service_Key
 			{
-				get => cefv; 
-				init => cefv = value;
+				get => acknowlegmentMainKsDiv_BXPFE_A_Service_Key; 
+				init => acknowlegmentMainKsDiv_BXPFE_A_Service_Key = value;
 			}
 
 			#endregion
 
 			#region params10 AcknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key
 
-			private readonly Array8 cefw;
+			private readonly Array8 acknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key;
 			
 			/// <summary>AcknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key</summary>
 			public required Array8 AcknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key
 			{
-				get => cefw; 
-				init => cefw = value;
+				get => acknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key; 
+				init => acknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key = value;
 			}
 
 			#endregion
 
 			#region params11 AcknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key
 
-			private readonly Array8 cefx;
+			private readonly Array8 acknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key;
 			
 			/// <summary>AcknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key</summary>
 			public required Array8 AcknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key
 			{
-				get => cefx; 
-				init => cefx = value;
+				get => acknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key; 
+				init => acknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key = value;
 			}
 
 			#endregion
 
 			#region params12 AcknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key
 
-			private readonly Array8 cefy;
+			private readonly Array8 acknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key;
 			
 			/// <summary>AcknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key</summary>
 			public required Array8 AcknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key
 			{
-				get => cefy; 
-				init => cefy = value;
+				get => acknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key; 
+				init => acknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key = value;
 			}
 
 			#endregion
@@ -590,19 +590,19 @@ internal static class General
 			[SetsRequiredMembers]
 			private RespData(RespData original)
 			{
-				this.cefm = original.cefm;
-				this.cefn = original.cefn;
-				this.cefo = original.cefo;
-				this.cefp = original.cefp;
-				this.cefq = original.cefq;
-				this.cefr = original.cefr;
-				this.cefs = original.cefs;
-				this.ceft = original.ceft;
-				this.cefu = original.cefu;
-				this.cefv = original.cefv;
-				this.cefw = original.cefw;
-				this.cefx = original.cefx;
-				this.cefy = original.cefy;
+				this.samUid = original.samUid;
+				this.acknowlegmentMainKsDiv_BXPFE_A_Master_Key = original.acknowlegmentMainKsDiv_BXPFE_A_Master_Key;
+				this.acknowlegmentMainKsDiv_BXPFE_A_OC_Key = original.acknowlegmentMainKsDiv_BXPFE_A_OC_Key;
+				this.acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key = original.acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key;
+				this.acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper = original.acknowlegmentMainKsDiv_BXPFE_A_MCUSAM_Key_OcHelper;
+				this.acknowlegmentMainKsTR_A_Service_Key = original.acknowlegmentMainKsTR_A_Service_Key;
+				this.acknowlegmentMainKsTK_A_BXP_Key = original.acknowlegmentMainKsTK_A_BXP_Key;
+				this.acknowlegmentMainKsDiv_BXPFE_A_VS_Key = original.acknowlegmentMainKsDiv_BXPFE_A_VS_Key;
+				this.acknowlegmentMainKsDiv_BXPFE_A_Linux_Key = original.acknowlegmentMainKsDiv_BXPFE_A_Linux_Key;
+				this.acknowlegmentMainKsDiv_BXPFE_A_Service_Key = original.acknowlegmentMainKsDiv_BXPFE_A_Service_Key;
+				this.acknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key = original.acknowlegmentMcuKsDiv_BXPFE_A_MCUOC_Key;
+				this.acknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key = original.acknowlegmentMcuKsDiv_BXPFE_A_MCUSAM_Key;
+				this.acknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key = original.acknowlegmentMcuKsDiv_BXPFE_A_MCUMEM_Key;
 			}
 
 			/// <summary>Default Constructor</summary>
@@ -758,273 +758,273 @@ internal static class General
 
 			#region params0 Firmware Version Information Major
 
-			private readonly byte cegb;
+			private readonly byte fwVersionMajor;
 			
 			/// <summary>Firmware Version Information Major</summary>
 			public required byte FwVersionMajor
 			{
-				get => cegb; 
-				init => cegb = value;
+				get => fwVersionMajor; 
+				init => fwVersionMajor = value;
 			}
 
 			#endregion
 
 			#region params1 Firmware Version Information Minor
 
-			private readonly byte cegc;
+			private readonly byte fwVersionMinor;
 			
 			/// <summary>Firmware Version Information Minor</summary>
 			public required byte FwVersionMinor
 			{
-				get => cegc; 
-				init => cegc = value;
+				get => fwVersionMinor; 
+				init => fwVersionMinor = value;
 			}
 
 			#endregion
 
 			#region params2 Firmware Version Information Patch
 
-			private readonly byte cegd;
+			private readonly byte fwVersionPatch;
 			
 			/// <summary>Firmware Version Information Patch</summary>
 			public required byte FwVersionPatch
 			{
-				get => cegd; 
-				init => cegd = value;
+				get => fwVersionPatch; 
+				init => fwVersionPatch = value;
 			}
 
 			#endregion
 
 			#region params3 Firmware git identifier (hash of commit)
 
-			private readonly Array40 cege;
+			private readonly Array40 fwGitCommitHash;
 			
 			/// <summary>Firmware git identifier (hash of commit)</summary>
 			public required Array40 FwGitCommitHash
 			{
-				get => cege; 
-				init => cege = value;
+				get => fwGitCommitHash; 
+				init => fwGitCommitHash = value;
 			}
 
 			#endregion
 
 			#region params4 Firmware git status (0... Dirty, 1... Clean)
 
-			private readonly byte cegf;
+			private readonly byte fwGitCleanFlag;
 			
 			/// <summary>Firmware git status (0... Dirty, 1... Clean)</summary>
 			public required byte FwGitCleanFlag
 			{
-				get => cegf; 
-				init => cegf = value;
+				get => fwGitCleanFlag; 
+				init => fwGitCleanFlag = value;
 			}
 
 			#endregion
 
 			#region params5 Firmware compiler version
 
-			private readonly uint cegg;
+			private readonly uint fwCompilerVersion;
 			
 			/// <summary>Firmware compiler version</summary>
 			public required uint FwCompilerVersion
 			{
-				get => cegg; 
-				init => cegg = value;
+				get => fwCompilerVersion; 
+				init => fwCompilerVersion = value;
 			}
 
 			#endregion
 
 			#region params6 Firmware build time (HH:MM:SS)
 
-			private readonly Array8 cegh;
+			private readonly Array8 fwBuildTime;
 			
 			/// <summary>Firmware build time (HH:MM:SS)</summary>
 			public required Array8 FwBuildTime
 			{
-				get => cegh; 
-				init => cegh = value;
+				get => fwBuildTime; 
+				init => fwBuildTime = value;
 			}
 
 			#endregion
 
 			#region params7 Firmware build time (DD:MM:YYYY)
 
-			private readonly Array11 cegi;
+			private readonly Array11 fwBuildDate;
 			
 			/// <summary>Firmware build time (DD:MM:YYYY)</summary>
 			public required Array11 FwBuildDate
 			{
-				get => cegi; 
-				init => cegi = value;
+				get => fwBuildDate; 
+				init => fwBuildDate = value;
 			}
 
 			#endregion
 
 			#region params8 Bootloader available (0... not available, 1... available)
 
-			private readonly byte cegj;
+			private readonly byte hasBootloader;
 			
 			/// <summary>Bootloader available (0... not available, 1... available)</summary>
 			public required byte HasBootloader
 			{
-				get => cegj; 
-				init => cegj = value;
+				get => hasBootloader; 
+				init => hasBootloader = value;
 			}
 
 			#endregion
 
 			#region params9 Bootloader Version Information Major
 
-			private readonly byte cegk;
+			private readonly byte blVersionMajor;
 			
 			/// <summary>Bootloader Version Information Major</summary>
 			public required byte BlVersionMajor
 			{
-				get => cegk; 
-				init => cegk = value;
+				get => blVersionMajor; 
+				init => blVersionMajor = value;
 			}
 
 			#endregion
 
 			#region params10 Bootloader Version Information Minor
 
-			private readonly byte cegl;
+			private readonly byte blVersionMinor;
 			
 			/// <summary>Bootloader Version Information Minor</summary>
 			public required byte BlVersionMinor
 			{
-				get => cegl; 
-				init => cegl = value;
+				get => blVersionMinor; 
+				init => blVersionMinor = value;
 			}
 
 			#endregion
 
 			#region params11 Bootloader Version Information Patch
 
-			private readonly byte cegm;
+			private readonly byte blVersionPatch;
 			
 			/// <summary>Bootloader Version Information Patch</summary>
 			public required byte BlVersionPatch
 			{
-				get => cegm; 
-				init => cegm = value;
+				get => blVersionPatch; 
+				init => blVersionPatch = value;
 			}
 
 			#endregion
 
 			#region params12 Bootloader git identifier (hash of commit)
 
-			private readonly Array40 cegn;
+			private readonly Array40 blGitCommitHash;
 			
 			/// <summary>Bootloader git identifier (hash of commit)</summary>
 			public required Array40 BlGitCommitHash
 			{
-				get => cegn; 
-				init => cegn = value;
+				get => blGitCommitHash; 
+				init => blGitCommitHash = value;
 			}
 
 			#endregion
 
 			#region params13 Bootloader git status (0... Dirty, 1... Clean)
 
-			private readonly byte cego;
+			private readonly byte blGitCleanFlag;
 			
 			/// <summary>Bootloader git status (0... Dirty, 1... Clean)</summary>
 			public required byte BlGitCleanFlag
 			{
-				get => cego; 
-				init => cego = value;
+				get => blGitCleanFlag; 
+				init => blGitCleanFlag = value;
 			}
 
 			#endregion
 
 			#region params14 Bootloader compiler version
 
-			private readonly uint cegp;
+			private readonly uint blCompilerVersion;
 			
 			/// <summary>Bootloader compiler version</summary>
 			public required uint BlCompilerVersion
 			{
-				get => cegp; 
-				init => cegp = value;
+				get => blCompilerVersion; 
+				init => blCompilerVersion = value;
 			}
 
 			#endregion
 
 			#region params15 Bootloader build time (HH:MM:SS)
 
-			private readonly Array8 cegq;
+			private readonly Array8 blBuildTime;
 			
 			/// <summary>Bootloader build time (HH:MM:SS)</summary>
 			public required Array8 BlBuildTime
 			{
-				get => cegq; 
-				init => cegq = value;
+				get => blBuildTime; 
+				init => blBuildTime = value;
 			}
 
 			#endregion
 
 			#region params16 Bootloader build time (DD:MM:YYYY)
 
-			private readonly Array11 cegr;
+			private readonly Array11 blBuildDate;
 			
 			/// <summary>Bootloader build time (DD:MM:YYYY)</summary>
 			public required Array11 BlBuildDate
 			{
-				get => cegr; 
-				init => cegr = value;
+				get => blBuildDate; 
+				init => blBuildDate = value;
 			}
 
 			#endregion
 
 			#region params17 Hardware Version Information: System ID
 
-			private readonly byte cegs;
+			private readonly byte hwVersionSystemId;
 			
 			/// <summary>Hardware Version Information: System ID</summary>
 			public required byte HwVersionSystemId
 			{
-				get => cegs; 
-				init => cegs = value;
+				get => hwVersionSystemId; 
+				init => hwVersionSystemId = value;
 			}
 
 			#endregion
 
 			#region params18 Hardware Version Information: Type ID
 
-			private readonly byte cegt;
+			private readonly byte hwVersionTypeId;
 			
 			/// <summary>Hardware Version Information: Type ID</summary>
 			public required byte HwVersionTypeId
 			{
-				get => cegt; 
-				init => cegt = value;
+				get => hwVersionTypeId; 
+				init => hwVersionTypeId = value;
 			}
 
 			#endregion
 
 			#region params19 Hardware Version Information: Iteration
 
-			private readonly byte cegu;
+			private readonly byte hwVersionIteration;
 			
 			/// <summary>Hardware Version Information: Iteration</summary>
 			public required byte HwVersionIteration
 			{
-				get => cegu; 
-				init => cegu = value;
+				get => hwVersionIteration; 
+				init => hwVersionIteration = value;
 			}
 
 			#endregion
 
 			#region params20 Information Text from the MCU internal Flash
 
-			private readonly Array16 cegv;
+			private readonly Array16 infoText;
 			
 			/// <summary>Information Text from the MCU internal Flash</summary>
 			public required Array16 InfoText
 			{
-				get => cegv; 
-				init => cegv = value;
+				get => infoText; 
+				init => infoText = value;
 			}
 
 			#endregion
@@ -1202,27 +1202,27 @@ internal static class General
 			[SetsRequiredMembers]
 			private RespData(RespData original)
 			{
-				this.cegb = original.cegb;
-				this.cegc = original.cegc;
-				this.cegd = original.cegd;
-				this.cege = original.cege;
-				this.cegf = original.cegf;
-				this.cegg = original.cegg;
-				this.cegh = original.cegh;
-				this.cegi = original.cegi;
-				this.cegj = original.cegj;
-				this.cegk = original.cegk;
-				this.cegl = original.cegl;
-				this.cegm = original.cegm;
-				this.cegn = original.cegn;
-				this.cego = original.cego;
-				this.cegp = original.cegp;
-				this.cegq = original.cegq;
-				this.cegr = original.cegr;
-				this.cegs = original.cegs;
-				this.cegt = original.cegt;
-				this.cegu = original.cegu;
-				this.cegv = original.cegv;
+				this.fwVersionMajor = original.fwVersionMajor;
+				this.fwVersionMinor = original.fwVersionMinor;
+				this.fwVersionPatch = original.fwVersionPatch;
+				this.fwGitCommitHash = original.fwGitCommitHash;
+				this.fwGitCleanFlag = original.fwGitCleanFlag;
+				this.fwCompilerVersion = original.fwCompilerVersion;
+				this.fwBuildTime = original.fwBuildTime;
+				this.fwBuildDate = original.fwBuildDate;
+				this.hasBootloader = original.hasBootloader;
+				this.blVersionMajor = original.blVersionMajor;
+				this.blVersionMinor = original.blVersionMinor;
+				this.blVersionPatch = original.blVersionPatch;
+				this.blGitCommitHash = original.blGitCommitHash;
+				this.blGitCleanFlag = original.blGitCleanFlag;
+				this.blCompilerVersion = original.blCompilerVersion;
+				this.blBuildTime = original.blBuildTime;
+				this.blBuildDate = original.blBuildDate;
+				this.hwVersionSystemId = original.hwVersionSystemId;
+				this.hwVersionTypeId = original.hwVersionTypeId;
+				this.hwVersionIteration = original.hwVersionIteration;
+				this.infoText = original.infoText;
 			}
 
 			/// <summary>Default Constructor</summary>
@@ -1378,104 +1378,104 @@ internal static class General
 
 			#region params0 wssPslave Task Stack Size
 
-			private readonly uint cegy;
+			private readonly uint stackSizeWsspSlaveTask;
 			
 			/// <summary>wssPslave Task Stack Size</summary>
 			public required uint StackSizeWsspSlaveTask
 			{
-				get => cegy; 
-				init => cegy = value;
+				get => stackSizeWsspSlaveTask; 
+				init => stackSizeWsspSlaveTask = value;
 			}
 
 			#endregion
 
 			#region params1 wssPslave Cmd Processor Stack Size
 
-			private readonly uint cegz;
+			private readonly uint stackSizeWsspSlaveCmdPro;
 			
 			/// <summary>wssPslave Cmd Processor Stack Size</summary>
 			public required uint StackSizeWsspSlaveCmdPro
 			{
-				get => cegz; 
-				init => cegz = value;
+				get => stackSizeWsspSlaveCmdPro; 
+				init => stackSizeWsspSlaveCmdPro = value;
 			}
 
 			#endregion
 
 			#region params2 Reserve 1
 
-			private readonly uint ceha;
+			private readonly uint reserve1;
 			
 			/// <summary>Reserve 1</summary>
 			public required uint Reserve1
 			{
-				get => ceha; 
-				init => ceha = value;
+				get => reserve1; 
+				init => reserve1 = value;
 			}
 
 			#endregion
 
 			#region params3 USB Host Task Stack Size
 
-			private readonly uint cehb;
+			private readonly uint stackSizeUsbHostTask;
 			
 			/// <summary>USB Host Task Stack Size</summary>
 			public required uint StackSizeUsbHostTask
 			{
-				get => cehb; 
-				init => cehb = value;
+				get => stackSizeUsbHostTask; 
+				init => stackSizeUsbHostTask = value;
 			}
 
 			#endregion
 
 			#region params4 wssPslave Task High Water Mark
 
-			private readonly uint cehc;
+			private readonly uint highWaterMarkWsspSlaveTask;
 			
 			/// <summary>wssPslave Task High Water Mark</summary>
 			public required uint HighWaterMarkWsspSlaveTask
 			{
-				get => cehc; 
-				init => cehc = value;
+				get => highWaterMarkWsspSlaveTask; 
+				init => highWaterMarkWsspSlaveTask = value;
 			}
 
 			#endregion
 
 			#region params5 wssPslave Cmd Processor High Water Mark
 
-			private readonly uint cehd;
+			private readonly uint highWaterMarkWsspSlaveCmdPro;
 			
 			/// <summary>wssPslave Cmd Processor High Water Mark</summary>
 			public required uint HighWaterMarkWsspSlaveCmdPro
 			{
-				get => cehd; 
-				init => cehd = value;
+				get => highWaterMarkWsspSlaveCmdPro; 
+				init => highWaterMarkWsspSlaveCmdPro = value;
 			}
 
 			#endregion
 
 			#region params6 Reserve 3
 
-			private readonly uint cehe;
+			private readonly uint reserve2;
 			
 			/// <summary>Reserve 3</summary>
 			public required uint Reserve2
 			{
-				get => cehe; 
-				init => cehe = value;
+				get => reserve2; 
+				init => reserve2 = value;
 			}
 
 			#endregion
 
 			#region params7 USB Host Task High Water Mark
 
-			private readonly uint cehf;
+			private readonly uint highWaterMarkUsbHostTask;
 			
 			/// <summary>USB Host Task High Water Mark</summary>
 			public required uint HighWaterMarkUsbHostTask
 			{
-				get => cehf; 
-				init => cehf = value;
+				get => highWaterMarkUsbHostTask; 
+				init => highWaterMarkUsbHostTask = value;
 			}
 
 			#endregion
@@ -1601,14 +1601,14 @@ internal static class General
 			[SetsRequiredMembers]
 			private RespData(RespData original)
 			{
-				this.cegy = original.cegy;
-				this.cegz = original.cegz;
-				this.ceha = original.ceha;
-				this.cehb = original.cehb;
-				this.cehc = original.cehc;
-				this.cehd = original.cehd;
-				this.cehe = original.cehe;
-				this.cehf = original.cehf;
+				this.stackSizeWsspSlaveTask = original.stackSizeWsspSlaveTask;
+				this.stackSizeWsspSlaveCmdPro = original.stackSizeWsspSlaveCmdPro;
+				this.reserve1 = original.reserve1;
+				this.stackSizeUsbHostTask = original.stackSizeUsbHostTask;
+				this.highWaterMarkWsspSlaveTask = original.highWaterMarkWsspSlaveTask;
+				this.highWaterMarkWsspSlaveCmdPro = original.highWaterMarkWsspSlaveCmdPro;
+				this.reserve2 = original.reserve2;
+				this.highWaterMarkUsbHostTask = original.highWaterMarkUsbHostTask;
 			}
 
 			/// <summary>Default Constructor</summary>
@@ -1764,78 +1764,78 @@ internal static class General
 
 			#region params0 System Number
 
-			private readonly Array5 cehi;
+			private readonly Array5 systemNumber;
 			
 			/// <summary>System Number</summary>
 			public required Array5 SystemNumber
 			{
-				get => cehi; 
-				init => cehi = value;
+				get => systemNumber; 
+				init => systemNumber = value;
 			}
 
 			#endregion
 
 			#region params1 LANBENEX
 
-			private readonly uint cehj;
+			private readonly uint lanbenex;
 			
 			/// <summary>LANBENEX</summary>
 			public required uint LANBENEX
 			{
-				get => cehj; 
-				init => cehj = value;
+				get => lanbenex; 
+				init => lanbenex = value;
 			}
 
 			#endregion
 
 			#region params2 Verion of BXPFE_A_OC_Key
 
-			private readonly byte cehk;
+			private readonly byte versionBXPFEAOcKey;
 			
 			/// <summary>Verion of BXPFE_A_OC_Key</summary>
 			public required byte VersionBXPFEAOcKey
 			{
-				get => cehk; 
-				init => cehk = value;
+				get => versionBXPFEAOcKey; 
+				init => versionBXPFEAOcKey = value;
 			}
 
 			#endregion
 
 			#region params3 Verion of BXPFE_A_VS_Key
 
-			private readonly byte cehl;
+			private readonly byte versionBXPFEAVsKey;
 			
 			/// <summary>Verion of BXPFE_A_VS_Key</summary>
 			public required byte VersionBXPFEAVsKey
 			{
-				get => cehl; 
-				init => cehl = value;
+				get => versionBXPFEAVsKey; 
+				init => versionBXPFEAVsKey = value;
 			}
 
 			#endregion
 
 			#region params4 Verion of BXPFE_A_Service_Key
 
-			private readonly byte cehm;
+			private readonly byte versionBXPFEAServiceKey;
 			
 			/// <summary>Verion of BXPFE_A_Service_Key</summary>
 			public required byte VersionBXPFEAServiceKey
 			{
-				get => cehm; 
-				init => cehm = value;
+				get => versionBXPFEAServiceKey; 
+				init => versionBXPFEAServiceKey = value;
 			}
 
 			#endregion
 
 			#region params5 Verion of BXPFE_A_Linux_Key
 
-			private readonly byte cehn;
+			private readonly byte versionBXPFEALinuxKey;
 			
 			/// <summary>Verion of BXPFE_A_Linux_Key</summary>
 			public required byte VersionBXPFEALinuxKey
 			{
-				get => cehn; 
-				init => cehn = value;
+				get => versionBXPFEALinuxKey; 
+				init => versionBXPFEALinuxKey = value;
 			}
 
 			#endregion
@@ -1953,12 +1953,12 @@ internal static class General
 			[SetsRequiredMembers]
 			private RespData(RespData original)
 			{
-				this.cehi = original.cehi;
-				this.cehj = original.cehj;
-				this.cehk = original.cehk;
-				this.cehl = original.cehl;
-				this.cehm = original.cehm;
-				this.cehn = original.cehn;
+				this.systemNumber = original.systemNumber;
+				this.lanbenex = original.lanbenex;
+				this.versionBXPFEAOcKey = original.versionBXPFEAOcKey;
+				this.versionBXPFEAVsKey = original.versionBXPFEAVsKey;
+				this.versionBXPFEAServiceKey = original.versionBXPFEAServiceKey;
+				this.versionBXPFEALinuxKey = original.versionBXPFEALinuxKey;
 			}
 
 			/// <summary>Default Constructor</summary>
@@ -2352,13 +2352,13 @@ internal static class General
 
 			#region params0 RDP Level
 
-			private readonly byte cehs;
+			private readonly byte rdpLevel;
 			
 			/// <summary>RDP Level</summary>
 			public required byte RdpLevel
 			{
-				get => cehs; 
-				init => cehs = value;
+				get => rdpLevel; 
+				init => rdpLevel = value;
 			}
 
 			#endregion
@@ -2456,7 +2456,7 @@ internal static class General
 			[SetsRequiredMembers]
 			private RespData(RespData original)
 			{
-				this.cehs = original.cehs;
+				this.rdpLevel = original.rdpLevel;
 			}
 
 			/// <summary>Default Constructor</summary>
@@ -2850,52 +2850,52 @@ internal static class General
 
 			#region params0 Active Bank
 
-			private readonly byte cehx;
+			private readonly byte activeBank;
 			
 			/// <summary>Active Bank</summary>
 			public required byte ActiveBank
 			{
-				get => cehx; 
-				init => cehx = value;
+				get => activeBank; 
+				init => activeBank = value;
 			}
 
 			#endregion
 
 			#region params1 First Boot flag of Bank 2
 
-			private readonly byte cehy;
+			private readonly byte bfb2Flag;
 			
 			/// <summary>First Boot flag of Bank 2</summary>
 			public required byte Bfb2Flag
 			{
-				get => cehy; 
-				init => cehy = value;
+				get => bfb2Flag; 
+				init => bfb2Flag = value;
 			}
 
 			#endregion
 
 			#region params2 First byte in bank 1
 
-			private readonly Array8 cehz;
+			private readonly Array8 firstBytesBank1;
 			
 			/// <summary>First byte in bank 1</summary>
 			public required Array8 FirstBytesBank1
 			{
-				get => cehz; 
-				init => cehz = value;
+				get => firstBytesBank1; 
+				init => firstBytesBank1 = value;
 			}
 
 			#endregion
 
 			#region params3 First byte in bank 2
 
-			private readonly Array8 ceia;
+			private readonly Array8 firstBytesBank2;
 			
 			/// <summary>First byte in bank 2</summary>
 			public required Array8 FirstBytesBank2
 			{
-				get => ceia; 
-				init => ceia = value;
+				get => firstBytesBank2; 
+				init => firstBytesBank2 = value;
 			}
 
 			#endregion
@@ -3005,10 +3005,10 @@ internal static class General
 			[SetsRequiredMembers]
 			private RespData(RespData original)
 			{
-				this.cehx = original.cehx;
-				this.cehy = original.cehy;
-				this.cehz = original.cehz;
-				this.ceia = original.ceia;
+				this.activeBank = original.activeBank;
+				this.bfb2Flag = original.bfb2Flag;
+				this.firstBytesBank1 = original.firstBytesBank1;
+				this.firstBytesBank2 = original.firstBytesBank2;
 			}
 
 			/// <summary>Default Constructor</summary>

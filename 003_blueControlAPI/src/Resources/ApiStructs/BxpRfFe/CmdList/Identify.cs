@@ -130,22 +130,22 @@ internal static class TransponderCtrl
         internal sealed record RespData : IApiBxpRfFeRespData<RespData>
         {
             public const int BinarySize = 8;
-            private readonly byte cein;
-            private readonly uint ceio;
-            private readonly byte ceip;
-            private readonly byte ceiq;
-            private readonly byte ceir;
-            private readonly byte[] ceis;
+            private readonly byte validAts;
+            private readonly uint lanbeNex;
+            private readonly byte accessMediumType;
+            private readonly byte colour;
+            private readonly byte design;
+            private readonly byte[] applicationInformation;
 
             public required byte ValidAts
             {
                 get
                 {
-                    return cein;
+                    return validAts;
                 }
                 init
                 {
-                    cein = value;
+                    validAts = value;
                 }
             }
 
@@ -153,11 +153,11 @@ internal static class TransponderCtrl
             {
                 get
                 {
-                    return ceio;
+                    return lanbeNex;
                 }
                 init
                 {
-                    ceio = value;
+                    lanbeNex = value;
                 }
             }
 
@@ -165,11 +165,11 @@ internal static class TransponderCtrl
             {
                 get
                 {
-                    return ceip;
+                    return accessMediumType;
                 }
                 init
                 {
-                    ceip = value;
+                    accessMediumType = value;
                 }
             }
 
@@ -177,11 +177,11 @@ internal static class TransponderCtrl
             {
                 get
                 {
-                    return ceiq;
+                    return colour;
                 }
                 init
                 {
-                    ceiq = value;
+                    colour = value;
                 }
             }
 
@@ -189,11 +189,11 @@ internal static class TransponderCtrl
             {
                 get
                 {
-                    return ceir;
+                    return design;
                 }
                 init
                 {
-                    ceir = value;
+                    design = value;
                 }
             }
 
@@ -201,11 +201,11 @@ internal static class TransponderCtrl
             {
                 get
                 {
-                    return ceis;
+                    return applicationInformation;
                 }
                 init
                 {
-                    ceis = value;
+                    applicationInformation = value;
                 }
             }
 
@@ -293,12 +293,12 @@ internal static class TransponderCtrl
             [SetsRequiredMembers]
             private RespData(RespData original)
             {
-                cein = original.cein;
-                ceio = original.ceio;
-                ceip = original.ceip;
-                ceiq = original.ceiq;
-                ceir = original.ceir;
-                ceis = original.ceis;
+                validAts = original.validAts;
+                lanbeNex = original.lanbeNex;
+                accessMediumType = original.accessMediumType;
+                colour = original.colour;
+                design = original.design;
+                applicationInformation = original.applicationInformation;
             }
 
             public RespData()

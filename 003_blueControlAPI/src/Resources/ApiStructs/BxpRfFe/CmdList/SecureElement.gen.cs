@@ -180,7 +180,7 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 1;
 
-			private readonly byte cerw;
+			private readonly byte samActivationStatus;
 
 			/// <summary>
 			/// Sam Activation Status (see table below).
@@ -191,7 +191,7 @@ internal static class SecureElement {
 			///00h | SAMsNotActivated|<br/>
 			///01h | SAMsActivated<br/>
 			///</remarks>
-			public required byte SamActivationStatus { get => cerw; init => cerw = value; }
+			public required byte SamActivationStatus { get => samActivationStatus; init => samActivationStatus = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -277,7 +277,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cerw = original.cerw;
+				samActivationStatus = original.samActivationStatus;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -336,12 +336,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 1;
 
-			private readonly byte cery;
+			private readonly byte keyNo;
 
 			/// <summary>
 			/// Key Number (00..13h)
 			/// </summary>
-			public required byte KeyNo { get => cery; init => cery = value; }
+			public required byte KeyNo { get => keyNo; init => keyNo = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -447,7 +447,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				cery = original.cery;
+				keyNo = original.keyNo;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -466,12 +466,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 0;
 
-			private readonly byte[] cesa;
+			private readonly byte[] keyEntry;
 
 			/// <summary>
 			/// Key Entry
 			/// </summary>
-			public required byte[] KeyEntry { get => cesa; init => cesa = value; }
+			public required byte[] KeyEntry { get => keyEntry; init => keyEntry = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -557,7 +557,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cesa = original.cesa;
+				keyEntry = original.keyEntry;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -616,18 +616,18 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 2;
 
-			private readonly ushort cesc;
-			private readonly byte[] cesd;
+			private readonly ushort _option;
+			private readonly byte[] txData;
 
 			/// <summary>
 			/// Option
 			/// </summary>
-			public required ushort option { get => cesc; init => cesc = value; }
+			public required ushort option { get => _option; init => _option = value; }
 
 			/// <summary>
 			/// Tx Data
 			/// </summary>
-			public required byte[] TxData { get => cesd; init => cesd = value; }
+			public required byte[] TxData { get => txData; init => txData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -736,8 +736,8 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				cesc = original.cesc;
-				cesd = original.cesd;
+				_option = original._option;
+				txData = original.txData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -758,18 +758,18 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 2;
 
-			private readonly ushort cesf;
-			private readonly byte[] cesg;
+			private readonly ushort nxpStatus;
+			private readonly byte[] rxData;
 
 			/// <summary>
 			/// NXP Status
 			/// </summary>
-			public required ushort NxpStatus { get => cesf; init => cesf = value; }
+			public required ushort NxpStatus { get => nxpStatus; init => nxpStatus = value; }
 
 			/// <summary>
 			/// Rx Data
 			/// </summary>
-			public required byte[] RxData { get => cesg; init => cesg = value; }
+			public required byte[] RxData { get => rxData; init => rxData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -858,8 +858,8 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cesf = original.cesf;
-				cesg = original.cesg;
+				nxpStatus = original.nxpStatus;
+				rxData = original.rxData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -920,18 +920,18 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 16;
 
-			private readonly Array16 cesi;
-			private readonly byte[] cesj;
+			private readonly Array16 iv;
+			private readonly byte[] plainData;
 
 			/// <summary>
 			/// IV
 			/// </summary>
-			public required Array16 Iv { get => cesi; init => cesi = value; }
+			public required Array16 Iv { get => iv; init => iv = value; }
 
 			/// <summary>
 			/// PlainData
 			/// </summary>
-			public required byte[] PlainData { get => cesj; init => cesj = value; }
+			public required byte[] PlainData { get => plainData; init => plainData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -1040,8 +1040,8 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				cesi = original.cesi;
-				cesj = original.cesj;
+				iv = original.iv;
+				plainData = original.plainData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -1062,12 +1062,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 0;
 
-			private readonly byte[] cesl;
+			private readonly byte[] encryptedData;
 
 			/// <summary>
 			/// Encrypted Data
 			/// </summary>
-			public required byte[] EncryptedData { get => cesl; init => cesl = value; }
+			public required byte[] EncryptedData { get => encryptedData; init => encryptedData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -1153,7 +1153,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cesl = original.cesl;
+				encryptedData = original.encryptedData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -1212,18 +1212,18 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 16;
 
-			private readonly Array16 cesn;
-			private readonly byte[] ceso;
+			private readonly Array16 iv;
+			private readonly byte[] encryptedData;
 
 			/// <summary>
 			/// IV
 			/// </summary>
-			public required Array16 Iv { get => cesn; init => cesn = value; }
+			public required Array16 Iv { get => iv; init => iv = value; }
 
 			/// <summary>
 			/// Encrypted Data
 			/// </summary>
-			public required byte[] EncryptedData { get => ceso; init => ceso = value; }
+			public required byte[] EncryptedData { get => encryptedData; init => encryptedData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -1332,8 +1332,8 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				cesn = original.cesn;
-				ceso = original.ceso;
+				iv = original.iv;
+				encryptedData = original.encryptedData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -1354,12 +1354,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 0;
 
-			private readonly byte[] cesq;
+			private readonly byte[] plainData;
 
 			/// <summary>
 			/// Plain Data
 			/// </summary>
-			public required byte[] PlainData { get => cesq; init => cesq = value; }
+			public required byte[] PlainData { get => plainData; init => plainData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -1445,7 +1445,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cesq = original.cesq;
+				plainData = original.plainData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -1504,12 +1504,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 0;
 
-			private readonly byte[] cess;
+			private readonly byte[] data;
 
 			/// <summary>
 			/// Data
 			/// </summary>
-			public required byte[] Data { get => cess; init => cess = value; }
+			public required byte[] Data { get => data; init => data = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -1615,7 +1615,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				cess = original.cess;
+				data = original.data;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -1634,12 +1634,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 16;
 
-			private readonly Array16 cesu;
+			private readonly Array16 cmac;
 
 			/// <summary>
 			/// CMAC
 			/// </summary>
-			public required Array16 Cmac { get => cesu; init => cesu = value; }
+			public required Array16 Cmac { get => cmac; init => cmac = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -1725,7 +1725,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cesu = original.cesu;
+				cmac = original.cmac;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -1784,24 +1784,24 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 48;
 
-			private readonly Array16 cesw;
-			private readonly Array32 cesx;
-			private readonly byte[] cesy;
+			private readonly Array16 iv;
+			private readonly Array32 sessionVector;
+			private readonly byte[] plainData;
 
 			/// <summary>
 			/// IV
 			/// </summary>
-			public required Array16 Iv { get => cesw; init => cesw = value; }
+			public required Array16 Iv { get => iv; init => iv = value; }
 
 			/// <summary>
 			/// SessionVector
 			/// </summary>
-			public required Array32 SessionVector { get => cesx; init => cesx = value; }
+			public required Array32 SessionVector { get => sessionVector; init => sessionVector = value; }
 
 			/// <summary>
 			/// PlainData
 			/// </summary>
-			public required byte[] PlainData { get => cesy; init => cesy = value; }
+			public required byte[] PlainData { get => plainData; init => plainData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -1913,9 +1913,9 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				cesw = original.cesw;
-				cesx = original.cesx;
-				cesy = original.cesy;
+				iv = original.iv;
+				sessionVector = original.sessionVector;
+				plainData = original.plainData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -1938,12 +1938,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 0;
 
-			private readonly byte[] ceta;
+			private readonly byte[] encryptedData;
 
 			/// <summary>
 			/// Encrypted Data
 			/// </summary>
-			public required byte[] EncryptedData { get => ceta; init => ceta = value; }
+			public required byte[] EncryptedData { get => encryptedData; init => encryptedData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -2029,7 +2029,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				ceta = original.ceta;
+				encryptedData = original.encryptedData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -2088,24 +2088,24 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 48;
 
-			private readonly Array16 cetc;
-			private readonly Array32 cetd;
-			private readonly byte[] cete;
+			private readonly Array16 iv;
+			private readonly Array32 sessionVector;
+			private readonly byte[] encryptedData;
 
 			/// <summary>
 			/// IV
 			/// </summary>
-			public required Array16 Iv { get => cetc; init => cetc = value; }
+			public required Array16 Iv { get => iv; init => iv = value; }
 
 			/// <summary>
 			/// SessionVector
 			/// </summary>
-			public required Array32 SessionVector { get => cetd; init => cetd = value; }
+			public required Array32 SessionVector { get => sessionVector; init => sessionVector = value; }
 
 			/// <summary>
 			/// Encrypted Data
 			/// </summary>
-			public required byte[] EncryptedData { get => cete; init => cete = value; }
+			public required byte[] EncryptedData { get => encryptedData; init => encryptedData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -2217,9 +2217,9 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				cetc = original.cetc;
-				cetd = original.cetd;
-				cete = original.cete;
+				iv = original.iv;
+				sessionVector = original.sessionVector;
+				encryptedData = original.encryptedData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -2242,12 +2242,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 0;
 
-			private readonly byte[] cetg;
+			private readonly byte[] plainData;
 
 			/// <summary>
 			/// Plain Data
 			/// </summary>
-			public required byte[] PlainData { get => cetg; init => cetg = value; }
+			public required byte[] PlainData { get => plainData; init => plainData = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -2333,7 +2333,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cetg = original.cetg;
+				plainData = original.plainData;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -2392,18 +2392,18 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 32;
 
-			private readonly Array32 ceti;
-			private readonly byte[] cetj;
+			private readonly Array32 sessionVector;
+			private readonly byte[] data;
 
 			/// <summary>
 			/// SessionVector
 			/// </summary>
-			public required Array32 SessionVector { get => ceti; init => ceti = value; }
+			public required Array32 SessionVector { get => sessionVector; init => sessionVector = value; }
 
 			/// <summary>
 			/// Data
 			/// </summary>
-			public required byte[] Data { get => cetj; init => cetj = value; }
+			public required byte[] Data { get => data; init => data = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -2512,8 +2512,8 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private CmdData(CmdData original) {
-				ceti = original.ceti;
-				cetj = original.cetj;
+				sessionVector = original.sessionVector;
+				data = original.data;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
@@ -2534,12 +2534,12 @@ internal static class SecureElement {
 			/// </summary>
 			public const int BinarySize = 16;
 
-			private readonly Array16 cetl;
+			private readonly Array16 cmac;
 
 			/// <summary>
 			/// CMAC
 			/// </summary>
-			public required Array16 Cmac { get => cetl; init => cetl = value; }
+			public required Array16 Cmac { get => cmac; init => cmac = value; }
 
 			/// <summary>
 			/// Returns the command code of this struct
@@ -2625,7 +2625,7 @@ internal static class SecureElement {
 
 			[SetsRequiredMembers]
 			private RespData(RespData original) {
-				cetl = original.cetl;
+				cmac = original.cmac;
 			}
 
 			private bool PrintMembers(StringBuilder builder) {
