@@ -19,18 +19,18 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                 public const int BinarySize = 4;
 
 
-                private readonly uint cdwe;
+                private readonly uint byteCount;
                 public required uint ByteCount
                 {
-                    get => cdwe;
-                    init => cdwe = value;
+                    get => byteCount;
+                    init => byteCount = value;
                 }
 
-                private readonly byte[] cdwf;
+                private readonly byte[] dataBytes;
                 public required byte[] DataBytes
                 {
-                    get => cdwf;
-                    init => cdwf = value;
+                    get => dataBytes;
+                    init => dataBytes = value;
                 }
 
                 /// <inheritdoc/>

@@ -82,18 +82,18 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                 public const int BinarySize = 5;
 
 
-                private readonly global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.FirmwareUpdate.ReadStatus.FirmwareUpdateStatus cdwn;
+                private readonly global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.FirmwareUpdate.ReadStatus.FirmwareUpdateStatus firmwareUpdateStatus;
                 public required global::blueControlAPI.Resources.ApiStructs.Progadapt.CmdList.FirmwareUpdate.ReadStatus.FirmwareUpdateStatus FirmwareUpdateStatus
                 {
-                    get => cdwn;
-                    init => cdwn = value;
+                    get => firmwareUpdateStatus;
+                    init => firmwareUpdateStatus = value;
                 }
 
-                private readonly uint cdwo;
+                private readonly uint safeAddress;
                 public required uint SafeAddress
                 {
-                    get => cdwo;
-                    init => cdwo = value;
+                    get => safeAddress;
+                    init => safeAddress = value;
                 }
 
                 /// <inheritdoc/>

@@ -21,11 +21,11 @@ namespace blueControlAPI.Resources.ApiStructs.Progadapt.CmdList
                 public const int BinarySize = 64;
 
 
-                private readonly global::blueControlAPI.Resources.ApiStructs.Progadapt.Types.Array64 cdwb;
+                private readonly global::blueControlAPI.Resources.ApiStructs.Progadapt.Types.Array64 signature;
                 public required global::blueControlAPI.Resources.ApiStructs.Progadapt.Types.Array64 Signature
                 {
-                    get => cdwb;
-                    init => cdwb = value;
+                    get => signature;
+                    init => signature = value;
                 }
 
                 /// <inheritdoc/>
