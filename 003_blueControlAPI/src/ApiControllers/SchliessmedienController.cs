@@ -34,12 +34,12 @@ namespace blueControlAPI.ApiControllers;
 public sealed class SchliessmedienController : LegacyCRUDController<
         Schliessmedium, SchliessmediumGetDTO, SchliessmediumDTO>
 {
-    private ISchliessmedienManager jud;
+    private ISchliessmedienManager _manager;
 
     public SchliessmedienController(IApiEnvironment apiEnv, ISchliessmedienManager manager)
         : base(apiEnv, manager, BerechtigungsobjektId.SchliessmedienHinzufuegen, BerechtigungsobjektId.SchliessmedienAnzeigen, BerechtigungsobjektId.SchliessmedienBearbeiten, BerechtigungsobjektId.SchliessmedienSperren)
     {
-        jud = manager;
+        _manager = manager;
     }
 
     protected override System.Text.Json.Serialization.Metadata.JsonTypeInfo<SchliessmediumGetDTO> TypeInfoSingleResult
@@ -94,7 +94,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         }
 
         // Offline creation passes the mapped entity, not the DTO.
-        var dto = await jud.SchliessmediumInitialisierenOfflineAsync(newSchliessmedium, ApiEnvironment.GetUserPrincipal());
+        var dto = await _manager.SchliessmediumInitialisierenOfflineAsync(newSchliessmedium, ApiEnvironment.GetUserPrincipal());
 
 
         // The Location header points to GetById for the new id.
@@ -120,7 +120,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
 
         // VN creation passes the request DTO; the mapped entity serves only the permission check
         // above.
-        var dto = await jud.SchliessmediumInitialisierenVnAsync(entityDTO, ApiEnvironment.GetUserPrincipal());
+        var dto = await _manager.SchliessmediumInitialisierenVnAsync(entityDTO, ApiEnvironment.GetUserPrincipal());
 
 
         return TypedResultsMethods.Created(Url.Action("GetById", new { id = dto.Id }), dto, TypeInfoSingleResult);
@@ -137,9 +137,9 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return TypedResults.Forbid();
         }
 
-        // The filter is set on jud before the query, so the query runs without defective media.
-        jud.DefekteSchliessmedienNichtAnzeigen(true);
-        var result = await jud.GetItemsAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
+        // The filter is set on _manager before the query, so the query runs without defective media.
+        _manager.DefekteSchliessmedienNichtAnzeigen(true);
+        var result = await _manager.GetItemsAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
         return TypedResults.Ok(result, TypeInfoPagedResult);
     }
 
@@ -155,8 +155,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         }
 
         // Defective media are hidden here as well, before the VN command list is queried.
-        jud.DefekteSchliessmedienNichtAnzeigen(true);
-        var result = await jud.GetItemsForVnBefehlAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
+        _manager.DefekteSchliessmedienNichtAnzeigen(true);
+        var result = await _manager.GetItemsForVnBefehlAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
         return TypedResults.Ok(result, SerializerContext.PagedResultIdentmediumMitVnBefehlsStatusDTO);
     }
 
@@ -183,7 +183,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             throw new SchliessmediumIsNoVnSchliessmedium();
         }
 
-        IEnumerable<SchliessmediumVnFieldChangesDTO> result = await jud.GetVnFieldChangesAsync(id);
+        IEnumerable<SchliessmediumVnFieldChangesDTO> result = await _manager.GetVnFieldChangesAsync(id);
         return TypedResults.Ok(result, SerializerContext.IEnumerableSchliessmediumVnFieldChangesDTO);
     }
 
@@ -204,7 +204,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         // receives paging separately.
         var (paging, filters) = ExtractFindParameters(findRequestParams);
 
-        var result = jud.Find(filters, paging);
+        var result = _manager.Find(filters, paging);
         return TypedResults.Ok(result, TypeInfoPagedResult);
     }
 
@@ -217,7 +217,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return TypedResults.Forbid();
         }
 
-        var result = jud.Find(filter, paging);
+        var result = _manager.Find(filter, paging);
         return TypedResults.Ok(result, TypeInfoPagedResult);
     }
 
@@ -240,7 +240,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
 
         // The read-in medium is returned as SchliessmediumDTO, not the Get DTO used by other
         // endpoints.
-        var schliessmediumEingelesen = await jud.SchliessmediumEinlesenAsync(ApiEnvironment.GetUserPrincipal());
+        var schliessmediumEingelesen = await _manager.SchliessmediumEinlesenAsync(ApiEnvironment.GetUserPrincipal());
         return TypedResults.Ok(schliessmediumEingelesen, SerializerContext.SchliessmediumDTO);
     }
 
@@ -260,7 +260,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return TypedResults.Forbid();
         }
 
-        var schliessmediumIdentifiziert = await jud.SchliessmediumIdentifizieren(ApiEnvironment.GetUserPrincipal());
+        var schliessmediumIdentifiziert = await _manager.SchliessmediumIdentifizieren(ApiEnvironment.GetUserPrincipal());
 
         // Identification starts with either view permission. The medium that was found is then
         // checked again against the permission matching its General flag.
@@ -291,7 +291,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             throw new SchliessmediumIsNoOfflineSchliessmedium();
         }
 
-        await jud.SchliessmediumSynchronisierenAsync(id, ApiEnvironment.GetUserPrincipal());
+        await _manager.SchliessmediumSynchronisierenAsync(id, ApiEnvironment.GetUserPrincipal());
         return TypedResults.NoContent();
     }
 
@@ -313,7 +313,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         }
 
         // Only the VN sync forwards syncViaBxp and a new validity interval id.
-        await jud.SchliessmediumSynchronisierenAsync(id, ApiEnvironment.GetUserPrincipal(), syncViaBxp, newValidityAufbuchIntervallId, true);
+        await _manager.SchliessmediumSynchronisierenAsync(id, ApiEnvironment.GetUserPrincipal(), syncViaBxp, newValidityAufbuchIntervallId, true);
         return TypedResults.NoContent();
     }
 
@@ -332,7 +332,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         // Only media that are VN (Aufbuchung) and not general are synced. The attribute requires
         // only the ordinary sync permission, and general media are excluded here. Requested ids
         // that do not qualify are skipped, not treated as errors.
-        var vnNonGeneralMedia = await jud.EntityQueryBase
+        var vnNonGeneralMedia = await _manager.EntityQueryBase
             .Where(s => uniqueMediaIds.Contains(s.Id) && !s.General && s.Aufbuchung)
             .ToListAsync();
 
@@ -358,7 +358,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             // Media are synced one after another. When a sync throws, for example on an invalid
             // validity period, the loop stops; media processed before it have already been synced
             // and stay so.
-            await jud.SchliessmediumSynchronisierenAsync(identmedium.Id, currentUserId);
+            await _manager.SchliessmediumSynchronisierenAsync(identmedium.Id, currentUserId);
         }
 
         return TypedResults.NoContent();
@@ -398,7 +398,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         try
         {
             // neutralize is nullable, and only an explicit true neutralizes; null counts as false.
-            await jud.SchliessmediumToDepotAsync(schliessmedium, neutralize == true, ApiEnvironment.GetUserPrincipal(), mandantId, true);
+            await _manager.SchliessmediumToDepotAsync(schliessmedium, neutralize == true, ApiEnvironment.GetUserPrincipal(), mandantId, true);
         }
         catch (ProgrammierkarteWrongBauform)
         {
@@ -419,7 +419,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return TypedResults.Forbid();
         }
 
-        await jud.SchliessmediumPersonZuordnungAsync(schliessmedium, personId, ApiEnvironment.GetUserPrincipal());
+        await _manager.SchliessmediumPersonZuordnungAsync(schliessmedium, personId, ApiEnvironment.GetUserPrincipal());
 
         return TypedResults.NoContent();
     }
@@ -432,7 +432,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         var schliessmedium = await GetByIdIfAuthorizedAsync(identmediumId, BerechtigungsobjektId.SchliessmedienBearbeiten, BerechtigungsobjektId.GeneralschliessmedienBearbeiten);
         if (schliessmedium != null)
         {
-            await jud.PinResetAsync(schliessmedium, ApiEnvironment.GetUserPrincipal());
+            await _manager.PinResetAsync(schliessmedium, ApiEnvironment.GetUserPrincipal());
             return TypedResults.NoContent();
         }
 
@@ -450,7 +450,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return TypedResults.Forbid();
         }
 
-        await jud.SchliessmediumDefektMarkierenAsync(schliessmedium, mode, ApiEnvironment.GetUserPrincipal());
+        await _manager.SchliessmediumDefektMarkierenAsync(schliessmedium, mode, ApiEnvironment.GetUserPrincipal());
         return TypedResults.NoContent();
     }
 
@@ -634,8 +634,8 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     {
         // Both media are loaded by id alone. Access is decided only by the copy permission in the
         // attribute, not by the General flag.
-        var schliessmediumQuelle = await jud.GetByIdExternalAsync(schliessmediumIdQuelle);
-        var schliessmediumZiel = await jud.GetByIdExternalAsync(schliessmediumIdZiel);
+        var schliessmediumQuelle = await _manager.GetByIdExternalAsync(schliessmediumIdQuelle);
+        var schliessmediumZiel = await _manager.GetByIdExternalAsync(schliessmediumIdZiel);
 
         // Either id being unknown fails the request before anything is copied.
         if (schliessmediumQuelle == null || schliessmediumZiel == null)
@@ -643,7 +643,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             throw new ObjectNotFound();
         }
 
-        await jud.SchliessmediumRechteKopierenAsync(schliessmediumQuelle, schliessmediumZiel, ApiEnvironment.GetUserPrincipal());
+        await _manager.SchliessmediumRechteKopierenAsync(schliessmediumQuelle, schliessmediumZiel, ApiEnvironment.GetUserPrincipal());
 
         return TypedResults.NoContent();
     }
@@ -761,7 +761,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     [ProducesResponseType(typeof(StandardErrorDto), 404)]
     public async Task<NoContent> SchliessmediumConvertVnToVnGeneralAsync([FromBody] SchliessmediumDTO entityDto)
     {
-        // A separate manager instance is created instead of using jud. The
+        // A separate manager instance is created instead of using _manager. The
         // SkipCreateTransactionsForModificationsInAfterUpdate setting therefore applies only to
         // this conversion.
         var man = new SchliessmedienManager(ApiEnvironment) { SkipCreateTransactionsForModificationsInAfterUpdate = true };
@@ -789,7 +789,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         }
 
         // Defective media are left out of the export, as in the list endpoints.
-        jud.DefekteSchliessmedienNichtAnzeigen(true);
+        _manager.DefekteSchliessmedienNichtAnzeigen(true);
         // The invariant culture is set for the rest of this request's execution. Numbers and dates
         // in the file are then formatted independently of the caller's culture.
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
@@ -797,13 +797,13 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         // items are queried.
         queryParameters.Page = 0;
         queryParameters.PageSize = 0;
-        var schliessmedien = await jud.GetItemsAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
+        var schliessmedien = await _manager.GetItemsAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
 
         var result = await CsvExportWorker.PerformExportAsync(
             ApiEnvironment,
             FeldsteuerungObjektId.Schliessmedium,
             SystemEreignis.ExportIdentmedien,
-            jud,
+            _manager,
             schliessmedien.Data,
             queryParameters.Separator,
             queryParameters.Qualifier,
@@ -831,19 +831,19 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return TypedResults.Forbid();
         }
 
-        jud.DefekteSchliessmedienNichtAnzeigen(true);
+        _manager.DefekteSchliessmedienNichtAnzeigen(true);
         // Same invariant culture as the CSV export, so both formats render values alike.
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         // Paging is reset here in the same way as in the CSV export.
         queryParameters.Page = 0;
         queryParameters.PageSize = 0;
-        var schliessmedien = await jud.GetItemsAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
+        var schliessmedien = await _manager.GetItemsAsync(queryParameters, berechtigungSchliessmedien, berechtigungSchliessmedienGeneral);
 
         var result = await PdfExportWorker.PerformExportAsync(
             ApiEnvironment,
             FeldsteuerungObjektId.Schliessmedium,
             SystemEreignis.ExportIdentmedien,
-            jud,
+            _manager,
             schliessmedien.Data,
             queryParameters.Qualifier,
             queryParameters.WithColumnHeader,
@@ -865,9 +865,9 @@ public sealed class SchliessmedienController : LegacyCRUDController<
         // A value counts as in use if it is the current WHSchliessmediumId or any entry in
         // WHSchliessmediumIdsAlt, within the mandant filter. A former id of another medium is
         // therefore not free.
-        var existingId = await jud.EntityDbSet.GetIdWithFilterAsync(
+        var existingId = await _manager.EntityDbSet.GetIdWithFilterAsync(
             e => e.WHSchliessmediumId == query.QueriedValue || e.WHSchliessmediumIdsAlt.Contains(query.QueriedValue),
-            jud.GetMandantFilter(),
+            _manager.GetMandantFilter(),
             cancellationToken);
 
         return TypedResults.Ok(UniqueCheckResultDTO.FromOptional(query.QueriedValue, existingId), SerializerContext.UniqueCheckResultDTOInt32);
@@ -881,7 +881,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
     public async Task<JsonOkResult<UniqueCheckResultDTO<uint>>> IsLanbeNexInUseAsync(UniqueCheckRequestDTO<uint> query, CancellationToken cancellationToken)
     {
         // Only the id of the using object is needed, so the first tuple element is discarded.
-        var (_, existingId) = await jud.CheckLanbenexIsInUseAsync(query.QueriedValue, cancellationToken);
+        var (_, existingId) = await _manager.CheckLanbenexIsInUseAsync(query.QueriedValue, cancellationToken);
 
         return TypedResults.Ok(UniqueCheckResultDTO.FromOptional(query.QueriedValue, existingId), SerializerContext.UniqueCheckResultDTOUInt32);
     }
@@ -896,7 +896,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return null;
         }
 
-        var entityDto = await jud.GetByIdDtoAsync(id) ?? throw new ObjectNotFound();
+        var entityDto = await _manager.GetByIdDtoAsync(id) ?? throw new ObjectNotFound();
         // The nested ternary picks the permission that matches the medium's General flag. A
         // general medium needs the general permission and any other medium needs the ordinary one.
         // Holding only the other permission returns null, which callers turn into Forbid, the same
@@ -914,7 +914,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return null;
         }
 
-        var entity = await jud.GetByIdExternalAsync(id) ?? throw new ObjectNotFound();
+        var entity = await _manager.GetByIdExternalAsync(id) ?? throw new ObjectNotFound();
         // Same rule as the DTO variant. Null means a permission is missing, because an unknown id
         // has already thrown ObjectNotFound. Callers can therefore treat null as Forbid without a
         // separate existence check.
@@ -931,7 +931,7 @@ public sealed class SchliessmedienController : LegacyCRUDController<
             return [];
         }
 
-        var entities = await jud.GetByIdsExternalAsync(ids);
+        var entities = await _manager.GetByIdsExternalAsync(ids);
         // Any requested id without an entity fails the whole request, and this happens before
         // permission filtering. After this point a shorter result can only come from filtering on
         // the General flag.
