@@ -20,7 +20,7 @@ namespace blueControlAPI.ApiControllers;
 [Route("api/firmwareupdates")]
 public sealed class FirmwareupdatesController : FrontendControllerBase
 {
-    private IFirmwareupdatesManager jsr;
+    private IFirmwareupdatesManager _manager;
 
     #region Constructor
 
@@ -31,7 +31,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     /// <param name="manager">Specific data manager instance used to perform queries and operations.</param>
     public FirmwareupdatesController(IApiEnvironment apiEnv, IFirmwareupdatesManager manager) : base(apiEnv)
     {
-        jsr = manager;
+        _manager = manager;
     }
     #endregion Constructor
 
@@ -81,7 +81,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
         {
             hardwareVersionList.Add(new HardwareVersionDTO(hardwareSystemIdSteuereinheit, hardwareTypeIdSteuereinheit, hardwareIterationIdSteuereinheit));
         }
-        var result = await jsr.GetAvailableUpdatesAsync(hardwareTypKategorie,
+        var result = await _manager.GetAvailableUpdatesAsync(hardwareTypKategorie,
             hardwareVersionList,
             filterText: filterText,
             sortBy: sortBy,
@@ -118,7 +118,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
         int page = 0,
         int pageSize = 0)
     {
-        var result = await jsr.GetAffectedTuerkomponentenAsync(firmwareupdateId,
+        var result = await _manager.GetAffectedTuerkomponentenAsync(firmwareupdateId,
             onlineKomponente,
             sortBy,
             sort: SortHelper.ToSortType(sort),
@@ -149,7 +149,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
         int page = 0,
         int pageSize = 0)
     {
-        var result = await jsr.GetAffectedTouchTerminalsAsync(firmwareupdateId, sortBy, sort: SortHelper.ToSortType(sort), page: page, pageSize: pageSize, filterText: filterText);
+        var result = await _manager.GetAffectedTouchTerminalsAsync(firmwareupdateId, sortBy, sort: SortHelper.ToSortType(sort), page: page, pageSize: pageSize, filterText: filterText);
         return result.Ok(SerializerContext.PagedResultTouchTerminalKurzDTO);
     }
 
@@ -175,7 +175,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
         int page = 0,
         int pageSize = 0)
     {
-        var result = await jsr.GetAffectedZkzsAsync(firmwareupdateId, sortBy, sort: SortHelper.ToSortType(sort), page: page, pageSize: pageSize, filterText: filterText);
+        var result = await _manager.GetAffectedZkzsAsync(firmwareupdateId, sortBy, sort: SortHelper.ToSortType(sort), page: page, pageSize: pageSize, filterText: filterText);
         return result.Ok(SerializerContext.PagedResultZkzKurzDTO);
     }
 
@@ -213,7 +213,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
             throw new ObjectIsNull();
         }
 
-        var list = await jsr.ImportFirmwareupdateBundleAsync(updateFile, ApiEnvironment.GetUserPrincipal());
+        var list = await _manager.ImportFirmwareupdateBundleAsync(updateFile, ApiEnvironment.GetUserPrincipal());
         return list.Ok(SerializerContext.IReadOnlyListFirmwareupdateKurzDTO);
     }
 
@@ -230,7 +230,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     public async Task<JsonOkResult<ImportResultDTO>> InstallTransparentTuerkomponenteAsync([Required] long firmwareupdateId)
     {
         var _broker = ApiEnvironment.ResolveService<MainMessageBroker>();
-        var result = await jsr.InstallTransparentTuerkomponenteAsync(firmwareupdateId, _broker.SendProgress);
+        var result = await _manager.InstallTransparentTuerkomponenteAsync(firmwareupdateId, _broker.SendProgress);
         return result.Ok(SerializerContext.ImportResultDTO);
     }
 
@@ -245,7 +245,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     [ProducesResponseType<StandardErrorDto>(StatusCodes.Status400BadRequest, contentType: "application/json")]
     public async Task<JsonOkResult<ImportResultDTO>> InstallTransparentProgrammiergeraetAsync([Required] long firmwareupdateId, long? programmiergeraetId = null)
     {
-        var result = await jsr.InstallTransparentProgrammiergeraetAsync(firmwareupdateId, programmiergeraetId);
+        var result = await _manager.InstallTransparentProgrammiergeraetAsync(firmwareupdateId, programmiergeraetId);
         return result.Ok(SerializerContext.ImportResultDTO);
     }
 
@@ -260,7 +260,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     [ProducesResponseType<StandardErrorDto>(StatusCodes.Status400BadRequest, contentType: "application/json")]
     public async Task<JsonOkResult<ImportResultDTO>> InstallTransparentProgrammieradapterAsync([Required] long firmwareupdateId, long? programmiergeraetId = null)
     {
-        var result = await jsr.InstallTransparentProgrammieradapterAsync(firmwareupdateId, programmiergeraetId);
+        var result = await _manager.InstallTransparentProgrammieradapterAsync(firmwareupdateId, programmiergeraetId);
         return result.Ok(SerializerContext.ImportResultDTO);
     }
 
@@ -275,7 +275,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     [CheckBerechtigung(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates)]
     public async Task<JsonOkResult<ImportResultDTO>> InstallTransparentIdentmediumAsync([Required] long firmwareupdateId)
     {
-        var result = await jsr.InstallTransparentIdentmediumAsync(firmwareupdateId);
+        var result = await _manager.InstallTransparentIdentmediumAsync(firmwareupdateId);
         return result.Ok(SerializerContext.ImportResultDTO);
     }
 
@@ -288,7 +288,7 @@ public sealed class FirmwareupdatesController : FrontendControllerBase
     [HttpPost("exists/Dateiname")]
     [CheckBerechtigung(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenFirmwareupdates)]
     public async Task<JsonOkResult<UniqueCheckResultDTO<string>>> IsDateinameInUseAsync(UniqueCheckRequestDTO<string> query, CancellationToken cancellationToken)
-        => UniqueCheckResultDTO.FromOptional(query.QueriedValue, await jsr.EntityDbSet.GetIdWithFilterAsync(e => e.Dateiname == query.QueriedValue, cancellationToken: cancellationToken)).Ok(SerializerContext.UniqueCheckResultDTOString);
+        => UniqueCheckResultDTO.FromOptional(query.QueriedValue, await _manager.EntityDbSet.GetIdWithFilterAsync(e => e.Dateiname == query.QueriedValue, cancellationToken: cancellationToken)).Ok(SerializerContext.UniqueCheckResultDTOString);
 
     #endregion public Methods
 }
