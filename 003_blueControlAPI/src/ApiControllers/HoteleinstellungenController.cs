@@ -29,11 +29,11 @@ namespace blueControlAPI.ApiControllers
             ITuerkomponentenManager tuerkomponentenManager,
             ISystemeinstellungenManager systemeinstellungenManager) : base(apiEnvironment)
         {
-            jtb = arbeitsplaetzeManager;
-            jtc = benutzergruppeBerechtigungenManager;
-            jtd = bereicheManager;
-            jte = tuerkomponentenManager;
-            jtf = systemeinstellungenManager;
+            _arbeitsplaetzeManager = arbeitsplaetzeManager;
+            _benutzergruppeBerechtigungenManager = benutzergruppeBerechtigungenManager;
+            _bereicheManager = bereicheManager;
+            _tuerkomponentenManager = tuerkomponentenManager;
+            _systemeinstellungenManager = systemeinstellungenManager;
         }
         #region Get
         /// <summary>
@@ -48,21 +48,21 @@ namespace blueControlAPI.ApiControllers
             // Read access is granted by any one of three permissions, because check-in/check-out
             // and replacement-card staff also need workstations and areas; the checks
             // short-circuit at the first that succeeds.
-            var authorized = await jtc.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenHotelverwaltungAnzeigen)
-                || await jtc.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.HotelverwaltungCheckInCheckOut)
-                || await jtc.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.HotelverwaltungErsatzkarteErstellen);
+            var authorized = await _benutzergruppeBerechtigungenManager.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenHotelverwaltungAnzeigen)
+                || await _benutzergruppeBerechtigungenManager.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.HotelverwaltungCheckInCheckOut)
+                || await _benutzergruppeBerechtigungenManager.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.HotelverwaltungErsatzkarteErstellen);
 
             if (!authorized)
             {
                 return TypedResults.Forbid();
             }
 
-            var systemeinstellungen = await jtf.GetSystemeinstellungenDtoAsync();
+            var systemeinstellungen = await _systemeinstellungenManager.GetSystemeinstellungenDtoAsync();
 
             var result = new HotelEinstellungenGetDTO
             {
-                Arbeitsplaetze = await jtb.GetItemListAsync(),
-                Bereiche = await jtd.GetItemListAsync(),
+                Arbeitsplaetze = await _arbeitsplaetzeManager.GetItemListAsync(),
+                Bereiche = await _bereicheManager.GetItemListAsync(),
                 Automatisierung = new HotelEinstellungenAutomatisierungDTO
                 {
                     StandardCheckOutZeit = systemeinstellungen.HotelStandardCheckOutZeit
@@ -100,10 +100,10 @@ namespace blueControlAPI.ApiControllers
                 // Workstations, areas and system settings are saved in one transaction, so a
                 // failure in any step rolls back the earlier synchronizations when this method
                 // owns the transaction.
-                await jtb.SynchronizeAsync(hotelEinstellungen.Arbeitsplaetze, principal);
-                await jtd.SynchronizeAsync(hotelEinstellungen.Bereiche, principal);
+                await _arbeitsplaetzeManager.SynchronizeAsync(hotelEinstellungen.Arbeitsplaetze, principal);
+                await _bereicheManager.SynchronizeAsync(hotelEinstellungen.Bereiche, principal);
 
-                var systemeinstellungen = await jtf.GetSystemeinstellungenAsync();
+                var systemeinstellungen = await _systemeinstellungenManager.GetSystemeinstellungenAsync();
 
                 // Settings are written only when at least one of the four values differs from the
                 // stored row, so an unchanged request runs no update and leaves the settings row
@@ -118,7 +118,7 @@ namespace blueControlAPI.ApiControllers
                     systemeinstellungen.GastPersonendatenDeleteIntervalltyp = hotelEinstellungen.Datenschutz.GastPersonendatenDeleteIntervalltyp;
                     systemeinstellungen.GastPersonendatenDeleteValue = hotelEinstellungen.Datenschutz.GastPersonendatenDeleteValue;
 
-                    await jtf.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, principal);
+                    await _systemeinstellungenManager.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, principal);
                 }
 
                 if (transaction != null)
@@ -156,12 +156,12 @@ namespace blueControlAPI.ApiControllers
         public async Task<Results<JsonOkResult<List<TuerkomponenteDTO>>, ForbidHttpResult>> GetArbeitsplatzAufbuchleserAsync()
         {
             // Unlike GetAsync, holding the settings view permission alone is not enough here.
-            if (!await jtc.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.HotelverwaltungCheckInCheckOut))
+            if (!await _benutzergruppeBerechtigungenManager.IsBenutzerBerechtigtAsync(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.HotelverwaltungCheckInCheckOut))
             {
                 return TypedResults.Forbid();
             }
 
-            return TypedResults.Ok(await jte.GetHotelReaderListAsync(), SerializerContext.ListTuerkomponenteDTO);
+            return TypedResults.Ok(await _tuerkomponentenManager.GetHotelReaderListAsync(), SerializerContext.ListTuerkomponenteDTO);
         }
         #endregion
         #endregion
@@ -176,7 +176,7 @@ namespace blueControlAPI.ApiControllers
         {
             // The comparison is exact equality on Bezeichnung; a null or empty queried value is
             // looked up like any other value.
-            var foundId = await jtb.EntityDbSet.GetIdWithFilterAsync(e => e.Bezeichnung == query.QueriedValue, cancellationToken: cancellationToken);
+            var foundId = await _arbeitsplaetzeManager.EntityDbSet.GetIdWithFilterAsync(e => e.Bezeichnung == query.QueriedValue, cancellationToken: cancellationToken);
 
             // The result echoes the queried value and, when a match exists, the found id.
             return TypedResults.Ok(UniqueCheckResultDTO.FromOptional(query.QueriedValue, foundId), SerializerContext.UniqueCheckResultDTOString);
@@ -184,11 +184,11 @@ namespace blueControlAPI.ApiControllers
         #endregion
         #endregion
 
-        private readonly IHotelArbeitsplaetzeManager jtb;
-        private readonly IBenutzergruppeBerechtigungenManager jtc;
-        private readonly IHotelBereicheManager jtd;
-        private readonly ITuerkomponentenManager jte;
-        private readonly ISystemeinstellungenManager jtf;
+        private readonly IHotelArbeitsplaetzeManager _arbeitsplaetzeManager;
+        private readonly IBenutzergruppeBerechtigungenManager _benutzergruppeBerechtigungenManager;
+        private readonly IHotelBereicheManager _bereicheManager;
+        private readonly ITuerkomponentenManager _tuerkomponentenManager;
+        private readonly ISystemeinstellungenManager _systemeinstellungenManager;
 
         private const string subArbeitsplaetze = "arbeitsplaetze";
     }
