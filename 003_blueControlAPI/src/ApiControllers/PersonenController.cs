@@ -28,8 +28,8 @@ namespace blueControlAPI.ApiControllers;
 /// </summary>
 [ApiController]
 [Route("api/personen")]
-public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jtm)
-    : CRUDController<Person, PersonDTO>(apiEnv, jtm, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenHinzufuegen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenAnzeigen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenBearbeiten, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenLoeschen)
+public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager manager)
+    : CRUDController<Person, PersonDTO>(apiEnv, manager, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenHinzufuegen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenAnzeigen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenBearbeiten, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.PersonenLoeschen)
 {
     protected override JsonTypeInfo<PersonDTO> TypeInfoSingleResult => SerializerContext.PersonDTO;
 
@@ -65,7 +65,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             return TypedResults.Forbid();
         }
 
-        var result = await jtm.GetPersonsAsync(queryParameters);
+        var result = await manager.GetPersonsAsync(queryParameters);
 
         return result.Ok(TypeInfoPagedResult);
     }
@@ -85,7 +85,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             return TypedResults.Forbid();
         }
 
-        var result = await jtm.GetPersonsAsync(queryParameters);
+        var result = await manager.GetPersonsAsync(queryParameters);
         return result.Ok(SerializerContext.PagedResultPersonDTO);
     }
 
@@ -106,7 +106,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             return TypedResults.Forbid();
         }
 
-        var result = await jtm.GetPersonsAsync(searchDto.Page, searchDto.PageSize, [], [], [], [], [], [], [],
+        var result = await manager.GetPersonsAsync(searchDto.Page, searchDto.PageSize, [], [], [], [], [], [], [],
             personenarten, [], [], [], [], [], [], [], [], [], [], [], [], [], [], null, "", SortType.ASC,
             searchDto.SearchText);
         return result.Ok(SerializerContext.PagedResultPersonDTO);
@@ -150,7 +150,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         foreach (PersonDTO? person in personsList)
         {
             PrepareForAdd(person);
-            await jtm.AddAsync(person, ApiEnvironment.GetUserPrincipal());
+            await manager.AddAsync(person, ApiEnvironment.GetUserPrincipal());
         }
 
         return TypedResults.NoContent();
@@ -235,7 +235,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             return TypedResults.Forbid();
         }
 
-        var person = await jtm.GetByIdDtoAsync(taskDto.PersonId);
+        var person = await manager.GetByIdDtoAsync(taskDto.PersonId);
         if (person == null)
         {
             return TypedResults.NotFound($"The {nameof(Person)} record couldn't be found.");
@@ -245,7 +245,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         // passed on unchanged.
         if (taskDto.SchliessmedienHandling == PersonDTO.IdentificationMediaHandlingOnDelete.AssignToOtherPerson)
         {
-            var newPerson = await jtm.GetByIdDtoAsync(taskDto.NewPersonId);
+            var newPerson = await manager.GetByIdDtoAsync(taskDto.NewPersonId);
             if (newPerson == null)
             {
                 return TypedResults.NotFound($"The {nameof(Person)} record couldn't be found.");
@@ -253,7 +253,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         }
 
         person.GeaendertDatenquelle = GlobalEnums.Datenquelle.Manuell;
-        await jtm.MarkPersonAsDeletedAsync(person, timeStamp, taskDto.SchliessmedienHandling, taskDto.NewPersonId,
+        await manager.MarkPersonAsDeletedAsync(person, timeStamp, taskDto.SchliessmedienHandling, taskDto.NewPersonId,
             ApiEnvironment.GetUserPrincipal());
 
         return TypedResults.NoContent();
@@ -278,7 +278,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             return TypedResults.Forbid();
         }
 
-        var person = await jtm.GetByIdExternalAsync(personId);
+        var person = await manager.GetByIdExternalAsync(personId);
         if (person == null)
         {
             return TypedResults.NotFound($"The {nameof(Person)} record couldn't be found.");
@@ -289,7 +289,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         // assignment inside the condition only runs when an ID is present, so newPerson stays null
         // for other handling modes.
         if (schliessmedienHandling == PersonDTO.IdentificationMediaHandlingOnDelete.AssignToOtherPerson &&
-            (!newPersonId.HasValue || (newPerson = await jtm.GetByIdExternalAsync(newPersonId.Value)) == null))
+            (!newPersonId.HasValue || (newPerson = await manager.GetByIdExternalAsync(newPersonId.Value)) == null))
         {
             return TypedResults.NotFound($"The {nameof(Person)} record couldn't be found.");
         }
@@ -297,7 +297,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         person.GeaendertDatenquelle = GlobalEnums.Datenquelle.Manuell;
         // The ID is taken from the loaded entity, not from the raw newPersonId, so only a person
         // that resolved through GetByIdExternalAsync is passed on.
-        await jtm.DeleteAsync(person, schliessmedienHandling, newPerson?.Id, ApiEnvironment.GetUserPrincipal());
+        await manager.DeleteAsync(person, schliessmedienHandling, newPerson?.Id, ApiEnvironment.GetUserPrincipal());
 
         return TypedResults.NoContent();
     }
@@ -317,7 +317,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             return TypedResults.Forbid();
         }
 
-        SortedList<long, Person> personsFound = await jtm.GetByIdsExternalAsync(personIds);
+        SortedList<long, Person> personsFound = await manager.GetByIdsExternalAsync(personIds);
         // If none of the IDs resolve, the request still counts as success, and every requested ID
         // is reported as not found.
         if (personsFound.Count < 1)
@@ -334,7 +334,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
 
         // People with assignments are not deleted. They come back in PersonIdsWithAssignments, and
         // the per-person errors are turned into localized DTOs below.
-        var delRangeResult = await jtm.DeletePersonsWithoutAssignmentsAsync(personsFound.Values.AsReadOnlyList(),
+        var delRangeResult = await manager.DeletePersonsWithoutAssignmentsAsync(personsFound.Values.AsReadOnlyList(),
             GlobalEnums.Datenquelle.Manuell, ApiEnvironment.GetUserPrincipal());
 
         Dictionary<long, StandardErrorDto> personIdsWithErrors =
@@ -384,10 +384,10 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
         // rather than a single page.
         queryParameters.Page = 0;
         queryParameters.PageSize = 0;
-        var result = await jtm.GetPersonsAsync(queryParameters);
+        var result = await manager.GetPersonsAsync(queryParameters);
 
         var resultInfo = await CsvExportWorker.PerformExportAsync(ApiEnvironment,
-            FeldsteuerungDTO.FeldsteuerungObjektId.Person, GlobalEnums.SystemEreignis.ExportPersonen, jtm,
+            FeldsteuerungDTO.FeldsteuerungObjektId.Person, GlobalEnums.SystemEreignis.ExportPersonen, manager,
             result.Data, separator, qualifier, withColumnHeader, false, cancellationToken);
 
         return resultInfo;
@@ -417,10 +417,10 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
 
         queryParameters.Page = 0;
         queryParameters.PageSize = 0;
-        var result = await jtm.GetPersonsAsync(queryParameters);
+        var result = await manager.GetPersonsAsync(queryParameters);
 
         var resultInfo = await PdfExportWorker.PerformExportAsync(ApiEnvironment,
-            FeldsteuerungDTO.FeldsteuerungObjektId.Person, GlobalEnums.SystemEreignis.ExportPersonen, jtm,
+            FeldsteuerungDTO.FeldsteuerungObjektId.Person, GlobalEnums.SystemEreignis.ExportPersonen, manager,
             result.Data, qualifier, false, cancellationToken);
 
         return resultInfo;
@@ -520,8 +520,8 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             return TypedResults.Forbid();
         }
 
-        var query = await jtm.GetQueryableByFilterAsync(filterDto.MandantenId, filterDto.Filter);
-        var pagedResult = await jtm.ToPagedDtosAsync(query, page, pageSize, sortBy, sort);
+        var query = await manager.GetQueryableByFilterAsync(filterDto.MandantenId, filterDto.Filter);
+        var pagedResult = await manager.ToPagedDtosAsync(query, page, pageSize, sortBy, sort);
         return pagedResult.Ok(TypeInfoPagedResult);
     }
 
@@ -546,7 +546,7 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
                 ApiEnvironment.Loc);
         }
 
-        var results = await jtm.GetDisplayDataAsync(ids, personenarten);
+        var results = await manager.GetDisplayDataAsync(ids, personenarten);
 
         return TypedResults.Ok(results, SerializerContext.ListPersonDisplayDataDTO);
     }
@@ -564,8 +564,8 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
     {
         // The lookup is limited by the tenant filter, so only matches visible under the current
         // tenant count as in use.
-        var id = await jtm.EntityDbSet.GetIdWithFilterAsync(e => e.ExternalIdentifier == query.QueriedValue,
-            jtm.GetMandantFilter(), cancellationToken);
+        var id = await manager.EntityDbSet.GetIdWithFilterAsync(e => e.ExternalIdentifier == query.QueriedValue,
+            manager.GetMandantFilter(), cancellationToken);
 
         return TypedResults.Ok(UniqueCheckResultDTO.FromOptional(query.QueriedValue, id), SerializerContext.UniqueCheckResultDTOString);
     }
@@ -591,8 +591,8 @@ public sealed class PersonenController(IApiEnvironment apiEnv, IPersonManager jt
             personalnummer = personalnummer.PadLeft(10, '0');
         }
 
-        var id = await jtm.EntityDbSet.GetIdWithFilterAsync(e => e.Personalnummer == personalnummer,
-            jtm.GetMandantFilter(), cancellationToken);
+        var id = await manager.EntityDbSet.GetIdWithFilterAsync(e => e.Personalnummer == personalnummer,
+            manager.GetMandantFilter(), cancellationToken);
 
         return TypedResults.Ok(UniqueCheckResultDTO.FromOptional(query.QueriedValue, id), SerializerContext.UniqueCheckResultDTOString);
     }
