@@ -27,18 +27,18 @@ public class EventWorker
 
     public EventWorker(IApiEnvironment apiEnv)
     {
-        ike = apiEnv;
+        ApiEnvironment = apiEnv;
 
         // Services are resolved once per worker, except the alarm manager, which is resolved only
         // when needed.
-        _timeProvider = ike.ResolveService<TimeProvider>();
-        _tuerkomponentenAktionManager = ike.ResolveService<ITuerkomponentenAktionManager>();
-        _eventManager = ike.ResolveService<IEventManager>();
-        _tuerkomponentenManager = ike.ResolveService<ITuerkomponentenManager>();
-        _tuerkomponentenBatterieHistorieManager = ike.ResolveService<ITuerkomponentenBatterieHistorieManager>();
+        _timeProvider = ApiEnvironment.ResolveService<TimeProvider>();
+        _tuerkomponentenAktionManager = ApiEnvironment.ResolveService<ITuerkomponentenAktionManager>();
+        _eventManager = ApiEnvironment.ResolveService<IEventManager>();
+        _tuerkomponentenManager = ApiEnvironment.ResolveService<ITuerkomponentenManager>();
+        _tuerkomponentenBatterieHistorieManager = ApiEnvironment.ResolveService<ITuerkomponentenBatterieHistorieManager>();
     }
 
-    private IApiEnvironment ike { get; }
+    private IApiEnvironment ApiEnvironment { get; }
 
     /// <summary>
     ///     Saves the time and the captured battery data for an identify Dooreven of an Tuerkomponente.
@@ -231,7 +231,7 @@ public class EventWorker
             // An unknown component is logged as an error but does not stop the loop; the action
             // below is still recorded, with a null component.
             if (tuerkomponente == null)
-                ike.Log.LogError("Failed store to Frontend-Door-Event {eventCase}. Unknown Component.",
+                ApiEnvironment.Log.LogError("Failed store to Frontend-Door-Event {eventCase}. Unknown Component.",
                     doorEvent.EventCase);
 
             await _tuerkomponentenAktionManager.LogAktionAsync(
@@ -251,7 +251,7 @@ public class EventWorker
             batterieLebensdauerUeberschrittenTuerkomponentenIds.Count > 0 ||
             uhrzeitUngueltigTuerkomponentenIds.Count > 0)
         {
-            var alarmManager = ike.ResolveService<IAlarmeManager>();
+            var alarmManager = ApiEnvironment.ResolveService<IAlarmeManager>();
 
             // Alarms are raised only after every event has been stored, each stamped with the
             // current UTC time from the TimeProvider rather than the event time.
