@@ -18,7 +18,7 @@ namespace blueControlAPI.Worker;
 /// </summary>
 public class FirmwareupdateDownloadWorker : IFirmwareupdateDownloadWorker
 {
-	private IApiEnvironment ikn;
+	private IApiEnvironment _apiEnvironment;
 
 	// DI
 	private readonly IFirmwareupdateDownloadService _downloadService;
@@ -27,12 +27,12 @@ public class FirmwareupdateDownloadWorker : IFirmwareupdateDownloadWorker
 
 	public FirmwareupdateDownloadWorker(IApiEnvironment apiEnvironment)
 	{
-		ikn = apiEnvironment;
+		_apiEnvironment = apiEnvironment;
 		// Services are resolved once per worker instance from the environment rather than injected
 		// individually.
-		_downloadService = ikn.ResolveService<IFirmwareupdateDownloadService>();
-		_firmwareupdatesManager = ikn.ResolveService<IFirmwareupdatesManager>();
-		_messageBroker = ikn.ResolveService<MainMessageBroker>();
+		_downloadService = _apiEnvironment.ResolveService<IFirmwareupdateDownloadService>();
+		_firmwareupdatesManager = _apiEnvironment.ResolveService<IFirmwareupdatesManager>();
+		_messageBroker = _apiEnvironment.ResolveService<MainMessageBroker>();
 	}
 
 	/// <summary>
@@ -69,7 +69,7 @@ public class FirmwareupdateDownloadWorker : IFirmwareupdateDownloadWorker
 			throw new FwUpdateDownloadFileNotFound();
 		}
 
-		var progressStep = new ProgressStep(100, 0, ikn.Loc.ValueForKey(L10n.FirmwareupdateWirdHeruntergeladen), 100, 0);
+		var progressStep = new ProgressStep(100, 0, _apiEnvironment.Loc.ValueForKey(L10n.FirmwareupdateWirdHeruntergeladen), 100, 0);
 
 		// The download phase is mapped onto 0–95% of the total bar, leaving the last 5% for the
 		// import and the final message.
@@ -92,16 +92,16 @@ public class FirmwareupdateDownloadWorker : IFirmwareupdateDownloadWorker
 
 		// keep this progress visible till during upload, but don't add it to the total progress
 		progressStep.ClearSubProgressAdvancingProgressBy(95);
-		progressStep.Message = ikn.Loc.ValueForKey(L10n.FirmwareUpdateEinlesen);
+		progressStep.Message = _apiEnvironment.Loc.ValueForKey(L10n.FirmwareUpdateEinlesen);
 		await SendProgressAsync(progressStep);
 
 		// Import runs only after the whole file has been downloaded into memory; the count of
 		// returned updates picks the final message.
-		var importResult = await _firmwareupdatesManager.ImportFirmwareupdateBundleAsync(bundleData, ikn.GetUserPrincipal());
+		var importResult = await _firmwareupdatesManager.ImportFirmwareupdateBundleAsync(bundleData, _apiEnvironment.GetUserPrincipal());
 		// With zero imported updates the generic success text is used, not a count of 0.
 		string message = importResult.Count > 0
-			? ikn.Loc.ValueForKey(L10n.FirmwareUpdateErfolgAnzahl).Replace("{{anzahl}}", $"{importResult.Count}")
-			: ikn.Loc.ValueForKey(L10n.FirmwareUpdateErfolg);
+			? _apiEnvironment.Loc.ValueForKey(L10n.FirmwareUpdateErfolgAnzahl).Replace("{{anzahl}}", $"{importResult.Count}")
+			: _apiEnvironment.Loc.ValueForKey(L10n.FirmwareUpdateErfolg);
 		progressStep.SetFinishedWithMessage(message);
 		await SendProgressAsync(progressStep); // End: 100%
 
