@@ -30,7 +30,7 @@ namespace blueControlAPI.Worker
     /// </summary>
     public class IdentmediumConvertToVnWorker : IIdentmediumConvertToVnWorker
     {
-        private IApiEnvironment iko;
+        private IApiEnvironment _apiEnvironment;
         private readonly IBerechtigungenManager _berechtigungenManager;
         private readonly ISchliessmedienManager _identmedienManager;
         private readonly MainMessageBroker _messageBroker;
@@ -64,13 +64,13 @@ namespace blueControlAPI.Worker
         /// <param name="apiEnvironment">BlueControl API-Umgebung.</param>
         public IdentmediumConvertToVnWorker(IApiEnvironment apiEnvironment)
         {
-            iko = apiEnvironment;
-            _berechtigungenManager = iko.ResolveService<IBerechtigungenManager>();
-            _identmedienManager = iko.ResolveService<ISchliessmedienManager>();
-            _messageBroker = iko.ResolveService<MainMessageBroker>();
-            _transaktionenManager = iko.ResolveService<ITransaktionenManager>();
-            _tuerkomponentenManager = iko.ResolveService<ITuerkomponentenManager>();
-            _timeProvider = iko.ResolveService<TimeProvider>();
+            _apiEnvironment = apiEnvironment;
+            _berechtigungenManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+            _identmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
+            _messageBroker = _apiEnvironment.ResolveService<MainMessageBroker>();
+            _transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+            _tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
+            _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace blueControlAPI.Worker
 
             // Wenn es noch nicht zur Installation freigegeben Firmwareupdates gibt,
             // dann wird geprüft, ob dieses erstmal zum Download angeboten wird.
-            var firmwareDownloadService = iko.ResolveService<IFirmwareupdateDownloadService>();
+            var firmwareDownloadService = _apiEnvironment.ResolveService<IFirmwareupdateDownloadService>();
             string downloadFilename = firmwareDownloadService.GetUpdateFilename(KnownFirmwareupdateBundle.IdentmediumConvertToVn);
             (bool available, Uri downloadUrl) = await firmwareDownloadService.IsUpdateFileAvailableForDownloadAsync(downloadFilename);
             // The download URL is passed on in both cases, so the client can show it even when the
@@ -121,7 +121,7 @@ namespace blueControlAPI.Worker
         /// <param name="tuerkomponentenWhUids">WHU-IDs der relevanten Tür­kom­po­nen­ten.</param>
         private Dictionary<long, VersionTriplet> GetLatestAvailableFirmwareupdates(IReadOnlyCollection<long> tuerkomponentenWhUids)
         {
-            var firmwareupdatesManager = iko.ResolveService<IFirmwareupdatesManager>();
+            var firmwareupdatesManager = _apiEnvironment.ResolveService<IFirmwareupdatesManager>();
             var firmwareupdatesForTuerkomponenten = firmwareupdatesManager.GetFirmwareupdatesForTuerkomponentenWhUids(tuerkomponentenWhUids).Select(it => new
             {
                 tuerkomponentenWhUids = it.Item1.LanbeNex,
@@ -147,7 +147,7 @@ namespace blueControlAPI.Worker
             // The step total is the requested count, including media that are removed later.
             // CurrentStep can therefore end below the total, and FinishProgressAndSendAsync marks
             // the progress as finished anyway.
-            var progress = new ProgressStep(identmedien.Count, 0, iko.Loc.ValueForKey(L10n.IdentmedienFuerVirtuellesNetzwerkAktivieren));
+            var progress = new ProgressStep(identmedien.Count, 0, _apiEnvironment.Loc.ValueForKey(L10n.IdentmedienFuerVirtuellesNetzwerkAktivieren));
             await SendProgressAsync(progress);
 
             // The ID set is taken before unsuitable media are removed.
@@ -181,14 +181,14 @@ namespace blueControlAPI.Worker
 
             var offlineEinzelschliessungen = await GetRelevantOfflineEinzelschliessungenAsync(identmedienIds);
 
-            IBlueControlPrincipal principal = iko.GetUserPrincipal();
-            var aktionenManager = iko.ResolveService<ISchliessmedienAktionenManager>();
-            var systemprotokoll = iko.ResolveService<ISystemprotokollWriter>();
+            IBlueControlPrincipal principal = _apiEnvironment.GetUserPrincipal();
+            var aktionenManager = _apiEnvironment.ResolveService<ISchliessmedienAktionenManager>();
+            var systemprotokoll = _apiEnvironment.ResolveService<ISystemprotokollWriter>();
 
             // The transaction may be null. In that case neither commit nor rollback happens here,
             // and all writes below, including the saved backups, depend on the surrounding
             // context.
-            await using var transaction = await iko.DbContext.BeginTransactionIfNeededAsync();
+            await using var transaction = await _apiEnvironment.DbContext.BeginTransactionIfNeededAsync();
             try
             {
                 foreach ((Schliessmedium identmedium, SchliessmediumDTO dto) in identmedien)
@@ -196,7 +196,7 @@ namespace blueControlAPI.Worker
                     progress.CurrentStep++;
                     // The placeholder {{lanbenex}} in the localized text is replaced with the WHU-ID
                     // of the current medium.
-                    progress.Message = iko.Loc.ValueForKey(L10n.IdentmediumXYFuerVirtuellesNetzwerkAktivieren).Replace("{{lanbenex}}", identmedium.LanbeNex.ToString());
+                    progress.Message = _apiEnvironment.Loc.ValueForKey(L10n.IdentmediumXYFuerVirtuellesNetzwerkAktivieren).Replace("{{lanbenex}}", identmedium.LanbeNex.ToString());
                     await SendProgressAsync(progress);
 
                     if (offlineEinzelschliessungen.Contains(identmedium.Id))
@@ -289,10 +289,10 @@ namespace blueControlAPI.Worker
         {
             // 1. Aktive Einzelschließung sichern
             var einzelschliessungenBackups = CreateEinzelschliessungenBackups(einzelschliessungen);
-            await iko.DbContext.EinzelschliessungenBackup.AddRangeAsync(einzelschliessungenBackups);
+            await _apiEnvironment.DbContext.EinzelschliessungenBackup.AddRangeAsync(einzelschliessungenBackups);
             // The backups are saved immediately, before the locks are changed. With an open
             // transaction, a later rollback discards them as well.
-            await iko.DbContext.SaveChangesAsync(iko.GetUser());
+            await _apiEnvironment.DbContext.SaveChangesAsync(_apiEnvironment.GetUser());
 
             // 2. Mit Backup verbundene Berechtigung updaten: alte Berechtigungsart im Backup sichern, neue Berechtigungsart setzen (Status ggf. auf Abgeschlossen)
             var nichtAbgeschlosseneBerechtigungIds = new List<long>();
@@ -471,7 +471,7 @@ namespace blueControlAPI.Worker
         /// <param name="progress">Aktueller Progress-Status.</param>
         private async Task FinishProgressAndSendAsync(ProgressStep progress)
         {
-            progress.SetFinishedWithMessage(iko.Loc.ValueForKey(L10n.abgeschlossen));
+            progress.SetFinishedWithMessage(_apiEnvironment.Loc.ValueForKey(L10n.abgeschlossen));
             await SendProgressAsync(progress);
         }
     }
