@@ -20,7 +20,7 @@ namespace blueControlAPI.Worker;
 
 public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
 {
-    private IApiEnvironment ikp;
+    private IApiEnvironment _apiEnvironment;
     private readonly ISchliessmedienAktionenManager _aktionenManager;
     private readonly IBenutzerManager _benutzerManager;
     private readonly IBerechtigungenManager _berechtigungenManager;
@@ -31,14 +31,14 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
 
     public IdentmediumSperrungWorker(IApiEnvironment apiEnvironment)
     {
-        ikp = apiEnvironment;
-        _aktionenManager = ikp.ResolveService<ISchliessmedienAktionenManager>();
-        _benutzerManager = ikp.ResolveService<IBenutzerManager>();
-        _berechtigungenManager = ikp.ResolveService<IBerechtigungenManager>();
-        _commSchliessmedienWorker = ikp.ResolveService<ICommSchliessmedienWorker>();
-        _identmedienManager = ikp.ResolveService<ISchliessmedienManager>();
-        _timeProvider = ikp.ResolveService<TimeProvider>();
-        _vnBefehleGlobalManager = ikp.ResolveService<IVnBefehleGlobalManager>();
+        _apiEnvironment = apiEnvironment;
+        _aktionenManager = _apiEnvironment.ResolveService<ISchliessmedienAktionenManager>();
+        _benutzerManager = _apiEnvironment.ResolveService<IBenutzerManager>();
+        _berechtigungenManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+        _commSchliessmedienWorker = _apiEnvironment.ResolveService<ICommSchliessmedienWorker>();
+        _identmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
+        _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
+        _vnBefehleGlobalManager = _apiEnvironment.ResolveService<IVnBefehleGlobalManager>();
     }
 
     #region Public methods
@@ -47,7 +47,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
     {
         // Direct locking is refused on Basic or Unknown base licences before any transaction is
         // opened.
-        if (direct && (await ikp.ResolveService<ILizenzenManager>().GetBasislizenzAsync() is Basislizenzen.Basic or Basislizenzen.Unknown))
+        if (direct && (await _apiEnvironment.ResolveService<ILizenzenManager>().GetBasislizenzAsync() is Basislizenzen.Basic or Basislizenzen.Unknown))
         {
             throw new SchliessmediumDirectLockingNotAllowed();
         }
@@ -57,7 +57,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         {
             throw new SchliessmediumIsAlreadyLocked();
         }
-        await using IDbContextTransaction? transaction = await ikp.DbContext.BeginTransactionIfNeededAsync(withTransaction);
+        await using IDbContextTransaction? transaction = await _apiEnvironment.DbContext.BeginTransactionIfNeededAsync(withTransaction);
         // A null door list is treated as empty.
         var (berechtigungen, sperrstatus) = await _berechtigungenManager.SchliessmediumBerechtigungenSperrenAsync(identmedium.Id, identmedium.General, tuerIds ?? [], principal);
         identmedium.Gesperrt = true;
@@ -89,7 +89,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         {
             throw new IdentmediumIsLockedViral();
         }
-        await using IDbContextTransaction? transaction = await ikp.DbContext.BeginTransactionIfNeededAsync(withTransaction);
+        await using IDbContextTransaction? transaction = await _apiEnvironment.DbContext.BeginTransactionIfNeededAsync(withTransaction);
         var (berechtigungen, sperrstatus) = await _berechtigungenManager.SchliessmediumBerechtigungenEntsperrenAsync(
             identmedium, false, withRights, principal);
         identmedium.Sperrstatus = sperrstatus;
@@ -132,7 +132,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         var progressStep = new ProgressStep(
             TotalSteps: 3,
             CurrentStep: 0,
-            Message: ikp.Loc[L10n.ProgressSteps.IdentmediumAuslesen]);
+            Message: _apiEnvironment.Loc[L10n.ProgressSteps.IdentmediumAuslesen]);
         await SendProgressAsync(progressStep, onProgressStep);
         // pg-comm
         var (schliessmedium, akkuzustandData) = await _commSchliessmedienWorker.ReadSchliessmediumAsync(benutzer, principal.UserSessionId,
@@ -155,7 +155,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         // The Zusatzkennung is derived from the new id with a fixed offset, e.g. id 42 gives
         // "1000042", formatted invariantly so the text does not depend on the server culture.
         identmedium.Zusatzkennung = (1_000_000 + whSchliessmediumId).ToString(CultureInfo.InvariantCulture);
-        progressStep.ClearSubProgressAdvancingProgressBy(1, ikp.Loc[L10n.ProgressSteps.IdentmediumEntsperren]);
+        progressStep.ClearSubProgressAdvancingProgressBy(1, _apiEnvironment.Loc[L10n.ProgressSteps.IdentmediumEntsperren]);
         await SendProgressAsync(progressStep, onProgressStep);
         await _commSchliessmedienWorker.ReprogramIdentmediumAsync(benutzer, principal.UserSessionId, identmedium.NXPId, identmedium.LanbeNex,
             identmedium.Bauform, oldWhSchliessmediumId, oldZusatzkennung,
@@ -174,7 +174,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         // The medium is reprogrammed and stored before this transaction opens, so a failure from
         // here on rolls back only the permission and status changes, not the new
         // WHSchliessmediumId.
-        await using var transaction = await ikp.DbContext.BeginTransactionIfNeededAsync(needed: true);
+        await using var transaction = await _apiEnvironment.DbContext.BeginTransactionIfNeededAsync(needed: true);
         var (berechtigungen, sperrstatus) = await _berechtigungenManager.SchliessmediumBerechtigungenEntsperrenAsync(
             identmedium, true, true, principal);
 
@@ -205,7 +205,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         }
 
         // pg-comm
-        progressStep.ClearSubProgressAdvancingProgressBy(1, ikp.Loc[L10n.ProgressSteps.IdentmediumSynchronisieren]);
+        progressStep.ClearSubProgressAdvancingProgressBy(1, _apiEnvironment.Loc[L10n.ProgressSteps.IdentmediumSynchronisieren]);
         await SendProgressAsync(progressStep, onProgressStep);
 
         // The written medium is saved again afterwards because the write may change fields such as
@@ -249,9 +249,9 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
             }
             // Progress is reported finished only after the commit; the transaction status
             // broadcast follows last.
-            progressStep.SetFinishedWithMessage(ikp.Loc[L10n.abgeschlossen]);
+            progressStep.SetFinishedWithMessage(_apiEnvironment.Loc[L10n.abgeschlossen]);
             await SendProgressAsync(progressStep, onProgressStep);
-            IAenderungenWorker aenderungenWorker = ikp.ResolveService<IAenderungenWorker>();
+            IAenderungenWorker aenderungenWorker = _apiEnvironment.ResolveService<IAenderungenWorker>();
             await aenderungenWorker.SendTransactionStatusChangedAsync();
         }
     }
@@ -261,7 +261,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
     #region Nonpublic methods
     private async Task UpdateAktivIdentmediumInfoAsync(Schliessmedium identmedium, IBlueControlPrincipal principal, AktivschluesselAkkuzustand? akkuzustand)
     {
-        IFirmwareupdatesManager firmwareupdatesManager = ikp.ResolveService<IFirmwareupdatesManager>();
+        IFirmwareupdatesManager firmwareupdatesManager = _apiEnvironment.ResolveService<IFirmwareupdatesManager>();
         await firmwareupdatesManager.UpdateAktivIdentmediumFirmwareupdateAvailableAsync(identmedium);
 
         if (akkuzustand is not null)
@@ -308,11 +308,11 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
 
     private async Task TransaktionenAbschliessenAsync(Schliessmedium identmedium)
     {
-        ITransaktionenManager transaktionenManager = ikp.ResolveService<ITransaktionenManager>();
+        ITransaktionenManager transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
         // Only transactions in the online states listed, up to the medium's current AId, are
         // closed; all get the same kind of completion time.
         var aenderungenTransaktionen =
-            await ikp.DbContext.Transaktionen
+            await _apiEnvironment.DbContext.Transaktionen
                 .Where(t =>
                     t.SchliessmediumId == identmedium.Id &&
                     t.Aid <= identmedium.AId &&
@@ -328,7 +328,7 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
             transaktion.Zeitpunktabschluss = _timeProvider.GetUtcNow().UtcDateTime;
         }
         // The system user is recorded as the changer, not the calling principal.
-        await transaktionenManager.UpdateRangeAsync(aenderungenTransaktionen, true, ikp.GetSystemUserPrincipal());
+        await transaktionenManager.UpdateRangeAsync(aenderungenTransaktionen, true, _apiEnvironment.GetSystemUserPrincipal());
     }
 
     private async Task AufbuchintervallErneuern(Schliessmedium identmedium)
@@ -337,11 +337,11 @@ public class IdentmediumSperrungWorker : IIdentmediumSperrungWorker
         // unchanged.
         if (identmedium.AufbuchintervallId is { } aufbuchintervallId)
         {
-            IAufbuchIntervalleManager aufbuchIntervalleManager = ikp.ResolveService<IAufbuchIntervalleManager>();
+            IAufbuchIntervalleManager aufbuchIntervalleManager = _apiEnvironment.ResolveService<IAufbuchIntervalleManager>();
             var aufbuchintervall = await aufbuchIntervalleManager.GetByIdDtoAsync(aufbuchintervallId);
             if (aufbuchintervall is not null)
             {
-                var identmediumHelper = new SchliessmedienHelper(ikp);
+                var identmediumHelper = new SchliessmedienHelper(_apiEnvironment);
                 identmediumHelper.SetGueltigkeitByAufbuchIntervall(identmedium, aufbuchintervall);
             }
         }
