@@ -21,18 +21,18 @@ public class OnlineleserWorker
     private readonly Lazy<ITransaktionenManager> _transaktionenManager;
     private readonly Lazy<TransaktionenWorker> _transaktionenWorker;
     private readonly Lazy<ITuerkomponentenZeitprofileManager> _tuerkomponentenZeitprofileManager;
-    private IApiEnvironment iks;
+    private IApiEnvironment _apiEnvironment;
 
     public OnlineleserWorker(IApiEnvironment apiEnvironment)
     {
-        iks = apiEnvironment;
-        _aktorenManager = new Lazy<IAktorenManager>(iks.ResolveService<IAktorenManager>);
-        _berechtigungenManager = new Lazy<IBerechtigungenManager>(iks.ResolveService<IBerechtigungenManager>);
-        _identmedienManager = new Lazy<ISchliessmedienManager>(iks.ResolveService<ISchliessmedienManager>);
+        _apiEnvironment = apiEnvironment;
+        _aktorenManager = new Lazy<IAktorenManager>(_apiEnvironment.ResolveService<IAktorenManager>);
+        _berechtigungenManager = new Lazy<IBerechtigungenManager>(_apiEnvironment.ResolveService<IBerechtigungenManager>);
+        _identmedienManager = new Lazy<ISchliessmedienManager>(_apiEnvironment.ResolveService<ISchliessmedienManager>);
         _tuerkomponentenZeitprofileManager =
-            new Lazy<ITuerkomponentenZeitprofileManager>(iks.ResolveService<ITuerkomponentenZeitprofileManager>);
-        _transaktionenManager = new Lazy<ITransaktionenManager>(iks.ResolveService<ITransaktionenManager>);
-        _transaktionenWorker = new Lazy<TransaktionenWorker>(() => new TransaktionenWorker(iks));
+            new Lazy<ITuerkomponentenZeitprofileManager>(_apiEnvironment.ResolveService<ITuerkomponentenZeitprofileManager>);
+        _transaktionenManager = new Lazy<ITransaktionenManager>(_apiEnvironment.ResolveService<ITransaktionenManager>);
+        _transaktionenWorker = new Lazy<TransaktionenWorker>(() => new TransaktionenWorker(_apiEnvironment));
     }
 
     /// <summary>
@@ -77,7 +77,7 @@ public class OnlineleserWorker
         Zkz? zkz = null;
         if (tuerkomponenteDto.ZkzId.HasValue)
         {
-            var zkzManager = iks.ResolveService<IZkzManager>();
+            var zkzManager = _apiEnvironment.ResolveService<IZkzManager>();
             // A ZkzId that points to no existing Zkz stops the whole operation before anything is
             // changed.
             zkz = await zkzManager.GetByIdAsync(tuerkomponenteDto.ZkzId.Value)
@@ -214,14 +214,14 @@ public class OnlineleserWorker
         await _aktorenManager.Value.AddAsync(secondaryAktor, principal, true);
 
         // Load general Schliessmedien and create Berechtigungen
-        var iksSchliessmedien = iks.ResolveService<ISchliessmedienManager>();
+        var iksSchliessmedien = _apiEnvironment.ResolveService<ISchliessmedienManager>();
         var generalSchliessmedien = await iksSchliessmedien.EntityQueryBase.Where(s => s.General).ToListAsync();
         // With no general Schliessmedien there are no Berechtigungen to create, and the worker is
         // not resolved.
         if (generalSchliessmedien.Count > 0)
         {
             IBerechtigungenGeneralIdentmediumWorker berechtigungenWorker =
-                iks.ResolveService<IBerechtigungenGeneralIdentmediumWorker>();
+                _apiEnvironment.ResolveService<IBerechtigungenGeneralIdentmediumWorker>();
             await berechtigungenWorker.ErzeugeGeneralBerechtigungenFuerOnlineTuerkomponentenAsync(
                 generalSchliessmedien, [tuerkomponente.Id]);
         }
