@@ -30,13 +30,13 @@ namespace blueControlAPI.Worker
         /// </summary>
         internal static readonly VersionTriplet MinimumZkzFirmwareVersionForTouchTerminalPinFunktion = new VersionTriplet(2, 1, 0);
 
-        private IApiEnvironment ilf;
+        private IApiEnvironment _apiEnvironment;
         private readonly ITuerkomponentenManager _tuerkomponentenManager;
 
         public TouchTerminalWorker(IApiEnvironment apiEnvironment)
         {
-            this.ilf = apiEnvironment;
-            _tuerkomponentenManager = ilf.ResolveService<ITuerkomponentenManager>();
+            this._apiEnvironment = apiEnvironment;
+            _tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
         }
 
         public async Task<Tuerkomponente> AttachTouchTerminalAsync(long tuerkomponenteId, TouchTerminalSetDTO touchTerminal)
@@ -49,28 +49,28 @@ namespace blueControlAPI.Worker
             // them.
             touchTerminal.ClearBaseFields();
             touchTerminal.Validate();
-            ILanbenexService lanbenexService = ilf.ResolveService<ILanbenexService>();
+            ILanbenexService lanbenexService = _apiEnvironment.ResolveService<ILanbenexService>();
             // A LanbeNex already used by any device is rejected before any work is queued.
             if (await lanbenexService.IsLanbenexInUseAsync(touchTerminal.LanbeNex))
             {
                 throw new GeraetWithLanbeNexAlreadyExist();
             }
 
-            IOnlineTuerkomponentenManager onlineManager = ilf.ResolveService<IOnlineTuerkomponentenManager>();
-            ITuerkomponentenAktionManager tkAM = ilf.ResolveService<ITuerkomponentenAktionManager>();
-            ITransaktionenManager transaktionenManager = ilf.ResolveService<ITransaktionenManager>();
-            TransaktionenWorker generatorTrans = new TransaktionenWorker(ilf);
+            IOnlineTuerkomponentenManager onlineManager = _apiEnvironment.ResolveService<IOnlineTuerkomponentenManager>();
+            ITuerkomponentenAktionManager tkAM = _apiEnvironment.ResolveService<ITuerkomponentenAktionManager>();
+            ITransaktionenManager transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+            TransaktionenWorker generatorTrans = new TransaktionenWorker(_apiEnvironment);
 
             // The mapping starts from the default terminal, so fields the request leaves out keep
             // their defaults.
             TouchTerminalDTO newTouchTerminal = onlineManager.GetDefaultTouchTerminalDTO();
-            ilf.Mapper.Map(touchTerminal, newTouchTerminal);
+            _apiEnvironment.Mapper.Map(touchTerminal, newTouchTerminal);
 
             // Uses the first loaded actuator when there is one, and otherwise asks for a single
             // actuator of this component from the database.
             long aktorId = tuerkomponente.AktorenList is { Count: > 0 }
                 ? tuerkomponente.AktorenList[0].Id
-                : (await ilf.ResolveService<IAktorenManager>().GetByTuerkomponenteIdAsync(tuerkomponenteId, 1)).Id;
+                : (await _apiEnvironment.ResolveService<IAktorenManager>().GetByTuerkomponenteIdAsync(tuerkomponenteId, 1)).Id;
 
             List<Transaktion> transaktionen = new List<Transaktion>(2)
             {
@@ -89,26 +89,26 @@ namespace blueControlAPI.Worker
             // Everything from here until the commit is passed false for the save flag and written
             // by the single SaveChangesAsync, so the terminal, transactions, component update and
             // log entry commit or roll back together.
-            await using IDbContextTransaction transaction = await ilf.DbContext.Database.BeginTransactionAsync();
+            await using IDbContextTransaction transaction = await _apiEnvironment.DbContext.Database.BeginTransactionAsync();
 
-            TouchTerminal newTouchTerminalDB = ilf.Mapper.Map<TouchTerminal>(newTouchTerminal);
-            ilf.DbContext.Add(newTouchTerminalDB);
+            TouchTerminal newTouchTerminalDB = _apiEnvironment.Mapper.Map<TouchTerminal>(newTouchTerminal);
+            _apiEnvironment.DbContext.Add(newTouchTerminalDB);
             // Setting the navigation rather than the id lets the new terminal's generated key flow
             // into the component when it is saved.
             tuerkomponente.TouchTerminal = newTouchTerminalDB;
 
-            await transaktionenManager.AddRangeAsync(transaktionen, ilf.GetUserPrincipal(), false);
-            await _tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, ilf.GetUserPrincipal(), false);
+            await transaktionenManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), false);
+            await _tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, _apiEnvironment.GetUserPrincipal(), false);
 
-            DateTime utcNow = ilf.ResolveService<TimeProvider>().GetUtcNow().UtcDateTime;
+            DateTime utcNow = _apiEnvironment.ResolveService<TimeProvider>().GetUtcNow().UtcDateTime;
             await tkAM.LogOnlineAktionAsync(
                 TuerkomponentenAktionDTO.Type.TouchTerminalAttached,
                 tuerkomponente.Id,
                 utcNow,
-                ilf.GetUserPrincipal(),
+                _apiEnvironment.GetUserPrincipal(),
                 false);
 
-            await ilf.DbContext.SaveChangesAsync(ilf.GetUser());
+            await _apiEnvironment.DbContext.SaveChangesAsync(_apiEnvironment.GetUser());
             await transaction.CommitAsync();
 
             return tuerkomponente;
@@ -116,7 +116,7 @@ namespace blueControlAPI.Worker
 
         private async Task ValidateTouchTerminalCanBeAttachedAsync(Tuerkomponente tuerkomponente)
         {
-            ValidateTuerkomponenteBauform(ilf, tuerkomponente);
+            ValidateTuerkomponenteBauform(_apiEnvironment, tuerkomponente);
 
             // Only one terminal per component; removal must happen first.
             if (tuerkomponente.TouchTerminalId != null)
@@ -137,7 +137,7 @@ namespace blueControlAPI.Worker
                 case TuerkomponenteDTO.Bauformen.Onlineleser:
                     // The controller reference must be loaded before the module assignment check,
                     // which throws when it is null.
-                    await ilf.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.Zkz);
+                    await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.Zkz);
                     ValidateZkzModulZuordnung(tuerkomponente);
 
                     // The touch terminal and PIN checks share this lookup, so the
@@ -153,7 +153,7 @@ namespace blueControlAPI.Worker
 
         public async Task ValidateTouchTerminalPinCodeCanBeActivatedAsync(Tuerkomponente tuerkomponente)
         {
-            ValidateTuerkomponenteBauform(ilf, tuerkomponente);
+            ValidateTuerkomponenteBauform(_apiEnvironment, tuerkomponente);
 
             switch (tuerkomponente.Bauform)
             {
@@ -162,13 +162,13 @@ namespace blueControlAPI.Worker
                     if (aufbuchleserFirmware is null || aufbuchleserFirmware < MinimumAufbuchleserFirmwareVersionForTouchTerminalPinFunktion)
                     {
                         throw new FirmwareTooOldForPinCode(
-                            TuerkomponenteDTO.BauformUebersetzen(TuerkomponenteDTO.Bauformen.Aufbuchleser, ilf.Loc),
+                            TuerkomponenteDTO.BauformUebersetzen(TuerkomponenteDTO.Bauformen.Aufbuchleser, _apiEnvironment.Loc),
                             $"{aufbuchleserFirmware}",
                             $"{MinimumAufbuchleserFirmwareVersionForTouchTerminalPinFunktion}");
                     }
                     break;
                 case TuerkomponenteDTO.Bauformen.Onlineleser:
-                    await ilf.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.Zkz);
+                    await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.Zkz);
                     ValidateZkzModulZuordnung(tuerkomponente);
 
                     VersionTriplet? zkzFirmware = GetZkzModulFirmwareversion(tuerkomponente);
@@ -177,7 +177,7 @@ namespace blueControlAPI.Worker
                         // The message names the controller and not the reader, because the
                         // controller's module firmware is what limits PIN entry here.
                         throw new FirmwareTooOldForPinCode(
-                            TuerkomponenteDTO.BauformUebersetzen(TuerkomponenteDTO.Bauformen.Zkz, ilf.Loc),
+                            TuerkomponenteDTO.BauformUebersetzen(TuerkomponenteDTO.Bauformen.Zkz, _apiEnvironment.Loc),
                             $"{zkzFirmware}",
                             $"{MinimumZkzFirmwareVersionForTouchTerminalPinFunktion}");
                     }
@@ -189,7 +189,7 @@ namespace blueControlAPI.Worker
         {
             Tuerkomponente tuerkomponente = await _tuerkomponentenManager.GetByIdAsync(tuerkomponenteId)
                 ?? throw new ObjectNotFound($"{nameof(Tuerkomponente)} {tuerkomponenteId}");
-            ValidateTuerkomponenteBauform(ilf, tuerkomponente);
+            ValidateTuerkomponenteBauform(_apiEnvironment, tuerkomponente);
 
             if (tuerkomponente.TouchTerminalId == null)
             {
@@ -206,20 +206,20 @@ namespace blueControlAPI.Worker
 
             // The terminal entity is loaded so it can be deleted. A dangling id with no row is
             // reported as not found.
-            await ilf.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.TouchTerminal);
+            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.TouchTerminal);
             if (tuerkomponente.TouchTerminal == null)
             {
                 throw new ObjectNotFound($"{nameof(TouchTerminal)} {tuerkomponente.TouchTerminalId}");
             }
 
-            DateTime utcNow = ilf.ResolveService<TimeProvider>().GetUtcNow().UtcDateTime;
-            ITransaktionenManager transaktionenManager = ilf.ResolveService<ITransaktionenManager>();
-            TransaktionenWorker generatorTrans = new TransaktionenWorker(ilf);
-            ITuerkomponentenAktionManager tkAM = ilf.ResolveService<ITuerkomponentenAktionManager>();
+            DateTime utcNow = _apiEnvironment.ResolveService<TimeProvider>().GetUtcNow().UtcDateTime;
+            ITransaktionenManager transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+            TransaktionenWorker generatorTrans = new TransaktionenWorker(_apiEnvironment);
+            ITuerkomponentenAktionManager tkAM = _apiEnvironment.ResolveService<ITuerkomponentenAktionManager>();
 
             long aktorId = tuerkomponente.AktorenList is { Count: > 0 }
                 ? tuerkomponente.AktorenList[0].Id
-                : (await ilf.ResolveService<IAktorenManager>().GetByTuerkomponenteIdAsync(tuerkomponenteId, 1)).Id;
+                : (await _apiEnvironment.ResolveService<IAktorenManager>().GetByTuerkomponenteIdAsync(tuerkomponenteId, 1)).Id;
 
             List<Transaktion> transaktionen = new List<Transaktion>(2)
             {
@@ -237,21 +237,21 @@ namespace blueControlAPI.Worker
             tuerkomponente.TouchTerminalId = null;
             tuerkomponente.TouchTerminal = null;
 
-            await using IDbContextTransaction transaction = await ilf.DbContext.Database.BeginTransactionAsync();
+            await using IDbContextTransaction transaction = await _apiEnvironment.DbContext.Database.BeginTransactionAsync();
 
             // The component update and the terminal delete are written in one save, so the
             // reference is dropped in the same commit as the row it points to.
-            await _tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, ilf.GetUserPrincipal(), false);
-            ilf.DbContext.Remove(touchTerminalDB);
-            await transaktionenManager.AddRangeAsync(transaktionen, ilf.GetUserPrincipal(), false);
+            await _tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, _apiEnvironment.GetUserPrincipal(), false);
+            _apiEnvironment.DbContext.Remove(touchTerminalDB);
+            await transaktionenManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), false);
             await tkAM.LogOnlineAktionAsync(
                 TuerkomponentenAktionDTO.Type.TouchTerminalRemoved,
                 tuerkomponente.Id,
                 utcNow,
-                ilf.GetUserPrincipal(),
+                _apiEnvironment.GetUserPrincipal(),
                 false);
 
-            await ilf.DbContext.SaveChangesAsync(ilf.GetUser());
+            await _apiEnvironment.DbContext.SaveChangesAsync(_apiEnvironment.GetUser());
             await transaction.CommitAsync();
 
             return tuerkomponente;
