@@ -94,10 +94,10 @@ namespace blueControlAPI.Worker
             // transaction are affected.
             var berechts = _berechtManager.EinzelschliessungQueryBase.Where(b => b.SchliessmediumId == trans.SchliessmediumId && b.Aenderungsnummer <= trans.Aid);
 
-            await ilh.DbContext.EnsureReferenceLoadedAsync(trans, t => t.Aktor);
+            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(trans, t => t.Aktor);
             if (trans.Aktor != null)
             {
-                await ilh.DbContext.EnsureReferenceLoadedAsync(trans.Aktor, a => a.Tuerkomponente);
+                await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(trans.Aktor, a => a.Tuerkomponente);
                 // Restricts to the transaction's door component unless it is a top-up reader and
                 // only local permissions are not requested; top-up reader transactions therefore
                 // cover permissions on all components of the medium.
@@ -293,10 +293,10 @@ namespace blueControlAPI.Worker
                         Match match = TransaktionenDatenWorker.KomponentCommandDatenRegex().Match(trans.Daten);
                         if (match != null && match.Success)
                         {
-                            await ilh.DbContext.EnsureReferenceLoadedAsync(trans, t => t.Aktor);
+                            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(trans, t => t.Aktor);
                             if (trans.Aktor != null)
                             {
-                                await ilh.DbContext.EnsureReferenceLoadedAsync(trans.Aktor, a => a.Tuerkomponente);
+                                await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(trans.Aktor, a => a.Tuerkomponente);
                                 var tuerkomponente = trans.Aktor?.Tuerkomponente;
                                 if (tuerkomponente != null)
                                 {
@@ -346,17 +346,17 @@ namespace blueControlAPI.Worker
                     // Unlike TransaktionVerarbeitungRespKomponente, a written actor config counts
                     // towards AnzahlAbgeschlossen.
                     resp.AnzahlAbgeschlossen++;
-                    await ilh.DbContext.EnsureReferenceLoadedAsync(trans, t => t.Aktor);
+                    await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(trans, t => t.Aktor);
                     if (trans.Aktor != null)
                     {
-                        await ilh.DbContext.EnsureReferenceLoadedAsync(trans.Aktor, a => a.Tuerkomponente);
+                        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(trans.Aktor, a => a.Tuerkomponente);
                         var tuerkomponente = trans.Aktor?.Tuerkomponente;
                         if (tuerkomponente != null)
                         {
-                            var aktionManager = ilh.ResolveService<ITuerkomponentenAktionManager>();
+                            var aktionManager = _apiEnvironment.ResolveService<ITuerkomponentenAktionManager>();
                             // A missing completion time is taken as the current UTC time so the
                             // logged repair action has a timestamp.
-                            if (trans.Zeitpunktabschluss == DateTime.MinValue) { trans.Zeitpunktabschluss = ilh.ResolveService<TimeProvider>().GetUtcNow().UtcDateTime; }
+                            if (trans.Zeitpunktabschluss == DateTime.MinValue) { trans.Zeitpunktabschluss = _apiEnvironment.ResolveService<TimeProvider>().GetUtcNow().UtcDateTime; }
 
                             // Clears only the AktorConfigDef flag; other recommended repairs are
                             // kept.

@@ -150,7 +150,7 @@ namespace blueControlAPI.Worker
                 // The status is adjusted before the add, so the transaction is stored with its
                 // final status.
                 UpdateStatusIfOnlineKomponente(tuerkomponente, ttucUpdateTransaktion);
-                await _transaktionManager.AddAsync(ttucUpdateTransaktion, ilh.GetUserPrincipal());
+                await _transaktionManager.AddAsync(ttucUpdateTransaktion, _apiEnvironment.GetUserPrincipal());
             }
 
             // Loaded once for all media. If none have an active PIN, only the config transaction

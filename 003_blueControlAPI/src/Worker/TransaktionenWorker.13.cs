@@ -16,13 +16,13 @@ public partial class TransaktionenWorker
     /// </summary>
     public async Task CloseAllZkzTransactionsAsync(long zkzId, long? onlyForTuerkomponenteId = null)
     {
-        var zkzManager = ilh.ResolveService<IZkzManager>();
+        var zkzManager = _apiEnvironment.ResolveService<IZkzManager>();
         var zkz = await zkzManager.GetByIdAsync(zkzId) ?? throw new ObjectNotFound($"{nameof(Zkz)} {zkzId}");
         List<long>? relevantAktorIds = null;
 
         if (onlyForTuerkomponenteId.HasValue)
         {
-            var tuerkomponentenManager = ilh.ResolveService<ITuerkomponentenManager>();
+            var tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
             var tuerkomponente = await tuerkomponentenManager.EntityDbSet
                 .Where(tk => tk.Id == onlyForTuerkomponenteId.Value)
                 .Select(tk => new { tk.ZkzId })
@@ -35,7 +35,7 @@ public partial class TransaktionenWorker
                 throw new TuerkomponenteNeedsZkzAssignment($"{nameof(Tuerkomponente)} {onlyForTuerkomponenteId} is not assigned to {nameof(Zkz)} {zkzId}");
             }
 
-            var aktorenManager = ilh.ResolveService<IAktorenManager>();
+            var aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
             relevantAktorIds = await aktorenManager.EntityDbSet
                 .Where(a => a.TuerkomponenteId == onlyForTuerkomponenteId)
                 .Select(a => a.Id)
@@ -47,8 +47,8 @@ public partial class TransaktionenWorker
         var wasActive = zkz.Aktiv;
         // When an outer transaction is open on the shared context, the flag is written through a
         // separate context so it is not held back by that transaction.
-        var transactionDbContext = wasActive && ilh.DbContext.Database.CurrentTransaction != null
-            ? ilh.ResolveService<IAnlagenManager>().BuildApiDbContext(ilh.GetAnlage())
+        var transactionDbContext = wasActive && _apiEnvironment.DbContext.Database.CurrentTransaction != null
+            ? _apiEnvironment.ResolveService<IAnlagenManager>().BuildApiDbContext(_apiEnvironment.GetAnlage())
             : null;
         try
         {
@@ -62,12 +62,12 @@ public partial class TransaktionenWorker
 
                     // Bulk update writes straight to the database and does not go through change
                     // tracking; the tracked entity is set by hand above.
-                    await (transactionDbContext ?? ilh.DbContext).Zkz
+                    await (transactionDbContext ?? _apiEnvironment.DbContext).Zkz
                         .Where(z => z.Id == zkzId)
                         .ExecuteUpdateAsync(set => set.SetProperty(z => z.Aktiv, false));
                 }
 
-                var coordinator = ilh.ResolveService<IComTaskCoordinator>();
+                var coordinator = _apiEnvironment.ResolveService<IComTaskCoordinator>();
                 await coordinator.CancelRunningZkzComTaskAsync(zkzId, 30000);
 
                 var closedCount = await ZkzTransaktionenAbschliessenAsync(zkzId, relevantAktorIds);
@@ -79,7 +79,7 @@ public partial class TransaktionenWorker
                 // leaves the unit offline.
                 if (wasActive)
                 {
-                    await (transactionDbContext ?? ilh.DbContext).Zkz
+                    await (transactionDbContext ?? _apiEnvironment.DbContext).Zkz
                         .Where(z => z.Id == zkzId)
                         .ExecuteUpdateAsync(set => set.SetProperty(z => z.Aktiv, true));
                     zkz.Aktiv = true;

@@ -12,7 +12,7 @@ namespace blueControlAPI.Worker
         /// </summary>
         public async Task<bool> ErzeugeViralVirtualNetworkCommandsTransaktionAsync()
         {
-            var aufbuchleser = ilh.ResolveService<IOnlineTuerkomponentenManager>().GetAktiveAufbuchleser().Select(x => x.Id).ToList();
+            var aufbuchleser = _apiEnvironment.ResolveService<IOnlineTuerkomponentenManager>().GetAktiveAufbuchleser().Select(x => x.Id).ToList();
             return await ErzeugeViralVirtualNetworkCommandsTransaktionAsync(await ReadTuerkomponentenByIdFilterAsync(aufbuchleser));
         }
 
@@ -55,7 +55,7 @@ namespace blueControlAPI.Worker
                 }
             }
             // All transactions are stored in one call after the loop, even when the list is empty.
-            await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
             return transaktionen.Count > 0;
         }
     }

@@ -17,7 +17,7 @@ namespace blueControlAPI.Worker
                 return [];
             }
 
-            var identmedienManager = ilh.ResolveService<ISchliessmedienManager>();
+            var identmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
             // The medium must exist even though only its ids are used later.
             var identmedium = await identmedienManager.GetByIdAsync(identmediumId) ?? throw new ObjectNotFound();
 
@@ -48,7 +48,7 @@ namespace blueControlAPI.Worker
             {
                 // Nothing is stored when no Zkz produced a transaction, so no empty batch is
                 // written.
-                await _transaktionManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), true);
+                await _transaktionManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), true);
             }
 
             return listTransaktionen;
@@ -135,7 +135,7 @@ namespace blueControlAPI.Worker
             // The sequence is built lazily. Each transaction is stored first and then released.
             await foreach (var newTransaktion in transactions)
             {
-                await _transaktionManager.AddAsync(newTransaktion, ilh.GetUserPrincipal(), true);
+                await _transaktionManager.AddAsync(newTransaktion, _apiEnvironment.GetUserPrincipal(), true);
                 TransaktionFreigeben(newTransaktion);
             }
 

@@ -69,7 +69,7 @@ namespace blueControlAPI.Worker
             // Loads every door needed by any medium in one query instead of one query per medium.
             var tuerkomponentenIds = tuerkomponentenIdsProAufbuchberechtigungenId.Values.SelectMany(tuerkomponenteIds => tuerkomponenteIds)
               .Concat(identmediumIdMindestensAnTuerkomponentenIds.Values.SelectMany(tuerkomponenteIds => tuerkomponenteIds)).ToHashSet();
-            var tuerkomponentenById = await ilh.DbContext.Tuerkomponenten
+            var tuerkomponentenById = await _apiEnvironment.DbContext.Tuerkomponenten
               .Where(tk => tuerkomponentenIds.Contains(tk.Id))
               .ToDictionaryAsync(tk => tk.Id);
 
@@ -126,7 +126,7 @@ namespace blueControlAPI.Worker
                     // Only media that were both requested for an increment and found in the
                     // database are updated.
                     await _schliessmedienManager.UpdateRangeAsync(identmediumIdsMitAidInkrement.SelectValuesIfPresent(schliessmedienById).AsReadOnlyCollection(),
-                      false, ilh.GetUserPrincipal(), true);
+                      false, _apiEnvironment.GetUserPrincipal(), true);
                 }
                 finally
                 {
@@ -136,8 +136,8 @@ namespace blueControlAPI.Worker
             // Skips resolving the manager and the database call when there is nothing to store.
             if (transaktions.Count > 0)
             {
-                var transaktionsManager = ilh.ResolveService<ITransaktionenManager>();
-                await transaktionsManager.AddRangeAsync(transaktions, ilh.GetUserPrincipal(), withTransaction);
+                var transaktionsManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+                await transaktionsManager.AddRangeAsync(transaktions, _apiEnvironment.GetUserPrincipal(), withTransaction);
             }
             return transaktions;
         }

@@ -23,14 +23,14 @@ public partial class TransaktionenWorker
        List<CommTuerkomponenteFirmwareupdate> commTuerkomponenteFirmwareupdates = [];
 
        // Resolved once per call and shared by every entry in the loop.
-       var firmwareupdateManager = ((IServiceResolver)ilh).ResolveService<IFirmwareupdatesManager>();
-       var tuerkomponentenManager = ((IServiceResolver)ilh).ResolveService<ITuerkomponentenManager>();
+       var firmwareupdateManager = ((IServiceResolver)_apiEnvironment).ResolveService<IFirmwareupdatesManager>();
+       var tuerkomponentenManager = ((IServiceResolver)_apiEnvironment).ResolveService<ITuerkomponentenManager>();
 
        foreach (FirmwareupdateTuerkomponente fut in firmwareupdateTuerkomponenten)
        {
            // Loads the component navigation, which would otherwise be null when it has not been
            // fetched yet and would make the component look ineligible.
-           await ilh.DbContext.EnsureReferenceLoadedAsync(fut, x => x.Tuerkomponente);
+           await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(fut, x => x.Tuerkomponente);
 
            // Only components that are not online and have all six hardware version parts for both
            // the component and the control unit are reworked. A single missing part sends the
@@ -194,7 +194,7 @@ public partial class TransaktionenWorker
        }
 
        if (transaktionen.Count > 0)
-           await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+           await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
        return transaktionen;
    }
 
@@ -243,7 +243,7 @@ public partial class TransaktionenWorker
        }
 
        if (transaktionen.Count > 0)
-           await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+           await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
        return transaktionen;
    }
 }

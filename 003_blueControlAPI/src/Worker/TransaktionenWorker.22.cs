@@ -145,16 +145,16 @@ namespace blueControlAPI.Worker
             foreach (var t in transaktionen.Where(t => t.Zeitpunktabschluss == default))
             {
                 t.Zeitpunktabschluss = _timeProvider.GetUtcNow().UtcDateTime;
-                ilh.DbContext.Update(t);
+                _apiEnvironment.DbContext.Update(t);
             }
 
             // Saving happens before the queue call, so the stored completion times exist before
             // the installation update is queued.
-            await ilh.DbContext.SaveChangesAsync(ilh.GetUser());
+            await _apiEnvironment.DbContext.SaveChangesAsync(_apiEnvironment.GetUser());
 
             // The queued action hands back the list loaded above, including entries that were
             // already closed.
-            ilh.EnqueueActionOnCurrentAnlage((api, ct) => Task.FromResult(transaktionen),                                                $"TransaktionenAbschliessen({identmedium.Id}, {aid})");
+            _apiEnvironment.EnqueueActionOnCurrentAnlage((api, ct) => Task.FromResult(transaktionen),                                                $"TransaktionenAbschliessen({identmedium.Id}, {aid})");
 
             return transaktionen;
         }

@@ -55,7 +55,7 @@ namespace blueControlAPI.Worker
         public async Task ErzeugePinConfigTransaktionenFuerAlleTouchTerminalsAsync()
         {
             List<Transaktion> tx = [];
-            var TuerkomponentenManager = ilh.ResolveService<ITuerkomponentenManager>();
+            var TuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
             // Every matching reader gets a job, whether or not one is already pending; each is
             // released before the batch is saved in a single call.
             var finisheTkZuordnungen = await TuerkomponentenManager.GetAktiveAufbuchleserUndOnlineleserMitAktiverPinPruefungZuordnungInfosAsync();
@@ -68,7 +68,7 @@ namespace blueControlAPI.Worker
                     tx.Add(touchTerminalTransaktion);
                 }
             }
-            await _transaktionManager.AddRangeAsync(tx, ilh.GetUserPrincipal(), true);
+            await _transaktionManager.AddRangeAsync(tx, _apiEnvironment.GetUserPrincipal(), true);
         }
 
         public async Task<bool> ErzeugeFreieSchrankwahlMaxAnzahlIdentmediumSchrankbelegungenTransaktionAsync(
@@ -84,12 +84,12 @@ namespace blueControlAPI.Worker
 
             // The limit comes from the global system settings, so every component receives the
             // same maximum per badge.
-            byte maxAnzahl = (await ilh.ResolveService<ISystemeinstellungenManager>()
+            byte maxAnzahl = (await _apiEnvironment.ResolveService<ISystemeinstellungenManager>()
                 .GetSystemeinstellungenDtoAsync()).MaxAnzahlIdentmediumSchrankbelegungen;
 
             Transaktion tk = await BuildFreieSchrankwahlMaxAnzahlIdentmediumSchrankbelegungenTransaktionAsync(
                 aktorId, maxAnzahl, aenderungsVersion: tuerkomponente.Aenderungsnummer ?? 0);
-            await _transaktionManager.AddAsync(tk, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddAsync(tk, _apiEnvironment.GetUserPrincipal(), withTransaction);
 
             return true;
         }
@@ -233,7 +233,7 @@ namespace blueControlAPI.Worker
                 {
                     // The old component's touch panel may not be loaded yet; it is loaded before
                     // comparing language, PIN flag and door type.
-                    await ilh.DbContext.EnsureReferenceLoadedAsync(kompEntityAlt, tk => tk.TouchTerminal);
+                    await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(kompEntityAlt, tk => tk.TouchTerminal);
                     TouchTerminal? touchTerminalAlt = kompEntityAlt.TouchTerminal;
 
                     if (touchTerminalAlt != null && (touchTerminalNew.Anzeigesprache != touchTerminalAlt.Anzeigesprache ||
@@ -258,14 +258,14 @@ namespace blueControlAPI.Worker
             if (transactions.Count > 0)
             {
                 TransaktionFreigeben(transactions);
-                await _transaktionManager.AddRangeAsync(transactions, ilh.GetUserPrincipal(), withTransaction);
+                await _transaktionManager.AddRangeAsync(transactions, _apiEnvironment.GetUserPrincipal(), withTransaction);
             }
             return transactions.Count;
         }
 
         public async Task<List<Transaktion>> BuildDownTapLockerNamesTransactionsAsync()
         {
-            var TuerkomponentenManager = ilh.ResolveService<ITuerkomponentenManager>();
+            var TuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
             var tkZuordnungInfos = await TuerkomponentenManager.GetAktiveAufbuchleserWithTouchTerminalTransaktionZuordnungInfosAsync();
             List<Transaktion> transactions = new List<Transaktion>(tkZuordnungInfos.Count);
             foreach (var tkInfo in tkZuordnungInfos)

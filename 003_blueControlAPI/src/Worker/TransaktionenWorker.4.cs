@@ -52,7 +52,7 @@ namespace blueControlAPI.Worker
 
             // The batch is stored in one call; withTransaction is passed through, so whether it
             // runs in its own database transaction is up to the caller.
-            await _transaktionManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
 
             return true;
         }
@@ -61,7 +61,7 @@ namespace blueControlAPI.Worker
         {
             List<Transaktion> listTransaktionen = [];
 
-            var tuerKompManager = ilh.ResolveService<ITuerkomponentenManager>();
+            var tuerKompManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
 
             List<Tuerkomponente> listTuerKomponenten = [];
             listTuerKomponenten.AddRange(listKomps);
@@ -89,7 +89,7 @@ namespace blueControlAPI.Worker
             if (listTransaktionen.Count == 0)
                 return false;
 
-            await _transaktionManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
 
             return true;
         }
@@ -151,7 +151,7 @@ namespace blueControlAPI.Worker
 
             // This call always passes true for withTransaction, and it runs even when the list is
             // empty.
-            await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), true);
+            await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), true);
         }
         #endregion
         #region ZeitProfile
@@ -201,7 +201,7 @@ namespace blueControlAPI.Worker
             if (listTransaktionen.Count == 0)
                 return false;
 
-            await _transaktionManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
 
             return true;
         }
@@ -274,7 +274,7 @@ namespace blueControlAPI.Worker
             if (listTransaktionen.Count == 0)
                 return false;
 
-            await _transaktionManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
 
             return true;
         }
@@ -359,7 +359,7 @@ namespace blueControlAPI.Worker
             if (listTransaktionen.Count == 0)
                 return false;
 
-            await _transaktionManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
 
             return true;
         }

@@ -67,7 +67,7 @@ namespace blueControlAPI.Worker
             if (transaktionen.Count == 0)
                 return false;
 
-            await _transaktionManager.AddRangeAsync(transaktionen, this.ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(transaktionen, this._apiEnvironment.GetUserPrincipal(), withTransaction);
             return true;
         }
 
@@ -105,7 +105,7 @@ namespace blueControlAPI.Worker
         /// </summary>
         public async Task<int> ErzeugeAufbuchkalenderTransaktionenAsync(bool onlyIfNeeded = false)
         {
-            var onlineTuerkomponenten = this.ilh.ResolveService<IOnlineTuerkomponentenManager>();
+            var onlineTuerkomponenten = this._apiEnvironment.ResolveService<IOnlineTuerkomponentenManager>();
             var aufbuchleser = onlineTuerkomponenten.GetAktiveAufbuchleser().ToList();
             var tuerkomponentenIdSet = aufbuchleser.Select(x => x.Id).ToHashSet();
 
@@ -212,7 +212,7 @@ namespace blueControlAPI.Worker
             if (listTransaktionen.Count == 0)
                 return 0;
 
-            await _transaktionManager.AddRangeAsync(listTransaktionen, this.ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, this._apiEnvironment.GetUserPrincipal(), withTransaction);
             return listTransaktionen.Count;
         }
 
@@ -256,7 +256,7 @@ namespace blueControlAPI.Worker
             if (listTransaktionen.Count == 0)
                 return false;
 
-            await _transaktionManager.AddRangeAsync(listTransaktionen, this.ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, this._apiEnvironment.GetUserPrincipal(), withTransaction);
             return true;
         }
 
@@ -300,7 +300,7 @@ namespace blueControlAPI.Worker
             if (listTransaktionen.Count == 0)
                 return false;
 
-            await _transaktionManager.AddRangeAsync(listTransaktionen, this.ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktionen, this._apiEnvironment.GetUserPrincipal(), withTransaction);
             return true;
         }
 
@@ -348,7 +348,7 @@ namespace blueControlAPI.Worker
 
             // AddRangeAsync is called even when the list is empty. The result only tells whether
             // anything was queued.
-            await _transaktionManager.AddRangeAsync(listTransaktion, this.ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktion, this._apiEnvironment.GetUserPrincipal(), withTransaction);
             return listTransaktion.Count != 0;
         }
 
@@ -419,7 +419,7 @@ namespace blueControlAPI.Worker
                 }
             }
 
-            await _transaktionManager.AddRangeAsync(listTransaktion, this.ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(listTransaktion, this._apiEnvironment.GetUserPrincipal(), withTransaction);
             return listTransaktion.Count != 0;
         }
 
@@ -486,7 +486,7 @@ namespace blueControlAPI.Worker
             }
 
             if (transaktionen.Count > 0)
-                await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+                await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
             return transaktionen;
         }
     }

@@ -38,18 +38,18 @@ public partial class TransaktionenWorker
         while (i < zuPruefendeTransaktionen.Count)
         {
             var transaktion = zuPruefendeTransaktionen[i];
-            await ilh.DbContext.EnsureReferenceLoadedAsync(transaktion, t => t.Aktor);
+            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(transaktion, t => t.Aktor);
 
             if (transaktion.Aktor is not null)
             {
-                await ilh.DbContext.EnsureReferenceLoadedAsync(transaktion.Aktor, a => a.Tuerkomponente);
+                await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(transaktion.Aktor, a => a.Tuerkomponente);
                 var tuerkomponente = transaktion.Aktor.Tuerkomponente;
 
                 if (tuerkomponente is not null && checkedTuerkomponenten.Add(tuerkomponente.Id))
                 {
                     if (tuerkomponente.RecommendedRepairs != TuerkomponenteDTO.RecommendedRepair.Ok)
                     {
-                        var manager = ilh.ResolveService<ITuerkomponentenManager>();
+                        var manager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
                         var repairTransaktionen = await manager.GetOrCreateRepairTransactionsAsync([tuerkomponente]);
                         foreach (var repairTransaktion in repairTransaktionen)
                         {
@@ -97,7 +97,7 @@ public partial class TransaktionenWorker
                             } && tkId == tuerkomponente.Id))
                         {
                             // Nur Batterieneukonfiguration-Transaktionen für diese Türkomponente
-                            Transaktion? lastBatteryTransaktion = await ilh.DbContext.Transaktionen
+                            Transaktion? lastBatteryTransaktion = await _apiEnvironment.DbContext.Transaktionen
                                 .Where(t => t.Transaktionstyp == TransaktionsTyp.DownKomponente &&
                                          t.TransaktionsArt == (int)DownKomponenteTransaktionsArt.BatteryConfig &&
                                          t.Aktor != null &&
@@ -135,7 +135,7 @@ public partial class TransaktionenWorker
                                 // The transaction is bound to the actuator with the lowest
                                 // Aktornummer; FirstAsync throws when the component has no
                                 // actuator.
-                                var firstAktor = await ilh.DbContext.Aktoren
+                                var firstAktor = await _apiEnvironment.DbContext.Aktoren
                                     .Where(a => a.TuerkomponenteId == tuerkomponente.Id)
                                     .OrderBy(a => a.Aktornummer)
                                     .FirstAsync();
@@ -170,12 +170,12 @@ public partial class TransaktionenWorker
         // alone are saved under the SYSTEM account.
         if (neueTransaktionen.Count > 0)
         {
-            await ilh.DbContext.SaveChangesAsync(ilh.GetUser());
-            await ilh.DbContext.Transaktionen.AddRangeAsync(neueTransaktionen);
+            await _apiEnvironment.DbContext.SaveChangesAsync(_apiEnvironment.GetUser());
+            await _apiEnvironment.DbContext.Transaktionen.AddRangeAsync(neueTransaktionen);
 
             // Versteckte Transaktionen nehmen nicht einfach immer den angemeldeten Benutzer, da für die Generierung häufig SYSTEM genutzt wird.
             // Daher ist bei Transaktionen, die einen Benutzer in der Datenbank benötigen immer eine Referenzierung auf das Konto von SYSTEM zu setzen.
-            await ilh.DbContext.SaveChangesAsync(await ilh.DbContext.Benutzer.FindAsync((long)1));
+            await _apiEnvironment.DbContext.SaveChangesAsync(await _apiEnvironment.DbContext.Benutzer.FindAsync((long)1));
         }
     }
 
@@ -184,13 +184,13 @@ public partial class TransaktionenWorker
     ///</summary>
     public async Task<bool> UebertrageTransaktionenAsync(List<Transaktion> listTransaktionen)
     {
-        var currentUser = ilh.GetUser() ?? throw new UserNotExist();
-        var firmwareupdateTuerkomponentenManager = ilh.ResolveService<IFirmwareupdateTuerkomponentenManager>();
+        var currentUser = _apiEnvironment.GetUser() ?? throw new UserNotExist();
+        var firmwareupdateTuerkomponentenManager = _apiEnvironment.ResolveService<IFirmwareupdateTuerkomponentenManager>();
         // Only these grouped components are written; their TransactionIds decide later which
         // transactions count as transferred.
         var lstComponents = await TransaktionenToSendListAsync(listTransaktionen);
 
-        await ilh.DbContext.EnsureReferenceLoadedAsync(currentUser, u => u.Benutzergruppe);
+        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(currentUser, u => u.Benutzergruppe);
 
         // Without a user group, firmware-update entries are created by default.
         bool createFirmwareupdateTuerkomponenten = currentUser.Benutzergruppe?.AutomaticUpdateTransactionCreation ?? true;
@@ -201,7 +201,7 @@ public partial class TransaktionenWorker
                 .ToList()
             : [];
 
-        var user = ilh.GetUser();
+        var user = _apiEnvironment.GetUser();
         // Checked before writing, so nothing is sent when the user has no programming device.
         var programmiergeraetDto = await _programmiergeraeteManager.GetBxpForUserAsync(user)
             ?? throw new NoProgrammiergeraetAssigned();
@@ -213,7 +213,7 @@ public partial class TransaktionenWorker
         // Then call the wrapper
         await _commTransWorker.EncryptAndWriteTransaktionViaWhComm(
             user,
-            ilh.GetUserSessionId(),
+            _apiEnvironment.GetUserSessionId(),
             lstComponents,
             fwUpdates,
             SendProgressViaSignalRAsync);
@@ -267,7 +267,7 @@ public partial class TransaktionenWorker
             trans.Zeitpunktuebertragung = _timeProvider.GetUtcNow().UtcDateTime;
             trans.TransportiertId = transportLanbeNex;
 
-            await ilh.DbContext.EnsureReferenceLoadedAsync(trans, tr => tr.Berechtigung);
+            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(trans, tr => tr.Berechtigung);
 
             if (trans is not null && trans.Transaktionstyp == TransaktionsTyp.DownBerechtigung)
             {
@@ -291,7 +291,7 @@ public partial class TransaktionenWorker
                                 _ => berecht.Sperrstatus,
                             };
 
-                        await ilh.DbContext.EnsureReferenceLoadedAsync(berecht, ber => ber.Schliessmedium);
+                        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(berecht, ber => ber.Schliessmedium);
 
                         // TryAdd keeps each medium once, even with several blocking transactions.
                         identmedienMitSperrTransaktionenList.TryAdd(berecht.Schliessmedium.Id, berecht.Schliessmedium);
@@ -309,15 +309,15 @@ public partial class TransaktionenWorker
 
         // Authorisations and transactions are stored before the medium block status is
         // recalculated, since that calculation works from the stored authorisations.
-        await _berechtManager.UpdateRangeAsync(berechtUpdateList, true, ilh.GetUserPrincipal(), false);
+        await _berechtManager.UpdateRangeAsync(berechtUpdateList, true, _apiEnvironment.GetUserPrincipal(), false);
         _dbContext.Transaktionen.UpdateRange(listTransaktionen);
-        await _dbContext.SaveChangesAsync(ilh.GetUser());
+        await _dbContext.SaveChangesAsync(_apiEnvironment.GetUser());
 
         //Sperrstatus von Schließmedien anpassen
         await SperrstatusAktualisierenAsync(identmedienMitSperrTransaktionenList.Values);
 
         // Transaktionsstatus an externe Lx senden.
-        await ilh.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
+        await _apiEnvironment.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
     }
 
     private async Task SperrstatusAktualisierenAsync(IReadOnlyCollection<long> schliessmedienIds)
@@ -325,7 +325,7 @@ public partial class TransaktionenWorker
         if (schliessmedienIds.Count < 1)
             return;
 
-        var schliessmedienManager = ilh.ResolveService<ISchliessmedienManager>();
+        var schliessmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
         var identmedien = schliessmedienManager.GetSchliessmedienByIdList(schliessmedienIds);
         await SperrstatusAktualisierenAsync(schliessmedienManager, identmedien);
     }
@@ -335,7 +335,7 @@ public partial class TransaktionenWorker
         if (schliessmedien.Count < 1)
             return;
 
-        var schliessmedienManager = ilh.ResolveService<ISchliessmedienManager>();
+        var schliessmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
         await SperrstatusAktualisierenAsync(schliessmedienManager, schliessmedien);
     }
 
@@ -351,13 +351,13 @@ public partial class TransaktionenWorker
             if (newStatus == BerechtigungsSperrStatus.NichtGesperrt)
                 s.Gesperrt = false;
 
-            await schliessmediumManager.UpdateAsync(s.Id, s, false, ilh.GetUserPrincipal(), false);
+            await schliessmediumManager.UpdateAsync(s.Id, s, false, _apiEnvironment.GetUserPrincipal(), false);
         }
     }
 
     public async Task UebertrageUpdateTransaktionenAsync(List<FirmwareupdateTuerkomponente> firmwareupdateTuerkomponenten)
     {
-        var user = ilh.GetUser() ?? throw new UserNotExist();
+        var user = _apiEnvironment.GetUser() ?? throw new UserNotExist();
         var programmiergeraetDto = await _programmiergeraeteManager.GetBxpForUserAsync(user)
             ?? throw new NoProgrammiergeraetAssigned();
 
@@ -367,7 +367,7 @@ public partial class TransaktionenWorker
         // UpdateValidationWrapper aufruf
         await _commTransWorker.EncryptAndWriteUpdateTransaktionViaWhComm(
             user,
-            ilh.GetUserSessionId(),
+            _apiEnvironment.GetUserSessionId(),
             fwUpdates,
             async (comUpdTrans, selectedUpdates) =>
             {
@@ -379,7 +379,7 @@ public partial class TransaktionenWorker
 
                 await StoreCmdUpdateTransactionResponsesAsync(programmiergeraetDto.LanbeNex, comUpdTrans);
 
-                var firmwareupdateTuerkomponentenManager = ilh.ResolveService<IFirmwareupdateTuerkomponentenManager>();
+                var firmwareupdateTuerkomponentenManager = _apiEnvironment.ResolveService<IFirmwareupdateTuerkomponentenManager>();
                 var fwUpdates = firmwareupdateTuerkomponentenManager.GetByTuerkomponenteKomponentenIds(komponentenIds)
                     .Select(Comm.CommTuerkomponenteFirmwareupdate.FromFirmwareupdateTuerkomponente);
 

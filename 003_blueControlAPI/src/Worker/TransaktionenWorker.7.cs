@@ -60,18 +60,18 @@ public partial class TransaktionenWorker
     public async Task<int> TransaktionenAbschliessenAsync(Tuerkomponente tuerkomponente, bool mitBerechtigungen = true, bool mitParameter = true, bool changeOnlyLocalPermissions = false,
         bool transaktionenVorBerechtigungenAbschliessen = false, Func<ProgressStep, Task>? onUpdateProgress = null)
     {
-        var progressStep = new ProgressStep(4, 0, ilh.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.AenderungenErmitteln]);
+        var progressStep = new ProgressStep(4, 0, _apiEnvironment.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.AenderungenErmitteln]);
         if (onUpdateProgress is not null)
             await onUpdateProgress(progressStep);
-        var transaktionenManager = ilh.ResolveService<ITransaktionenManager>();
+        var transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
         // The database work goes through the queued action so it runs one step at a time with
         // other queued work on the shared context.
-        var listTransaktionen = await ilh.EnqueueAwaitableAction(async (_, _) =>
+        var listTransaktionen = await _apiEnvironment.EnqueueAwaitableAction(async (_, _) =>
             await transaktionenManager.GetOpenTransactionsForTuerkomponenteAsync(tuerkomponente.Id, mitBerechtigungen, mitParameter), $"GetOpenTransactionsForTuerkomponente({tuerkomponente.Id})");
         if (onUpdateProgress is not null)
         {
             progressStep.CurrentStep++;
-            progressStep.Message = $"{listTransaktionen.Count} {ilh.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.AenderungenAbschliessen]}";
+            progressStep.Message = $"{listTransaktionen.Count} {_apiEnvironment.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.AenderungenAbschliessen]}";
             progressStep.CurrentSubStep = 0;
             progressStep.TotalSubSteps = listTransaktionen.Count;
             await onUpdateProgress(progressStep);
@@ -83,7 +83,7 @@ public partial class TransaktionenWorker
                          .OrderBy(t => t.Id) //order by id for faster index traversal
                          .WeightedChunks(1000, t => t.Transaktionstyp is TransaktionsTyp.DownBerechtigungIdentmedium or TransaktionsTyp.DownSchliessmediumKomplett ? 50 : 1))
             {
-                await ilh.EnqueueAwaitableAction(async (_, _) =>
+                await _apiEnvironment.EnqueueAwaitableAction(async (_, _) =>
                 {
                     foreach (var transaktion in transaktionenBatch)
                         TransaktionAbschliessen(transaktion, tuerkomponente);
@@ -94,7 +94,7 @@ public partial class TransaktionenWorker
                     if (transaktionenVorBerechtigungenAbschliessen)
                     {
                         _dbContext.Transaktionen.UpdateRange(transaktionenBatch);
-                        await _dbContext.SaveChangesAsync(ilh.GetUser());
+                        await _dbContext.SaveChangesAsync(_apiEnvironment.GetUser());
                     }
                     // Transactions here are always processed as Programmiergeraet transport. Only
                     // this one component is passed, so it is the only component that gets saved.
@@ -115,7 +115,7 @@ public partial class TransaktionenWorker
             // progress from step 1 straight to the end of the 4 steps, while advancing by 2 keeps
             // one step for the permission loop.
             progressStep.ClearSubProgressAdvancingProgressBy(listOpenBerechtigungen.Count > 0 ? 2 : 3);
-            progressStep.Message = ilh.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.OffeneBerechtigungenAbschliessen];
+            progressStep.Message = _apiEnvironment.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.OffeneBerechtigungenAbschliessen];
             await onUpdateProgress(progressStep);
         }
         // When permissions are excluded or none are open, only the number of closed transactions
@@ -124,7 +124,7 @@ public partial class TransaktionenWorker
             return listTransaktionen.Count;
         if (onUpdateProgress is not null)
         {
-            progressStep.Message = $"{listOpenBerechtigungen.Count} {ilh.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.OffeneBerechtigungenAbschliessen]}";
+            progressStep.Message = $"{listOpenBerechtigungen.Count} {_apiEnvironment.Loc[L10n.TuerkomponenteTransaktionenAbschliessenProgress.OffeneBerechtigungenAbschliessen]}";
             progressStep.TotalSubSteps = listOpenBerechtigungen.Count;
             progressStep.CurrentSubStep = 0;
             await onUpdateProgress(progressStep);
@@ -153,7 +153,7 @@ public partial class TransaktionenWorker
                 if (berechtigung.Berechtigungsart == BerechtigungsArtEinzelschliessung.BerechtigungGhs)
                     generalIdentmediumBerechtigungIds.Add(berechtigung.Id);
             }
-            await _berechtManager.UpdateRangeAsync(berechtigungenBatch, true, ilh.GetUserPrincipal());
+            await _berechtManager.UpdateRangeAsync(berechtigungenBatch, true, _apiEnvironment.GetUserPrincipal());
             if (generalIdentmediumBerechtigungIds.Count > 0)
             {
                 // This query runs outside the queued action, unlike the transaction lookups above.
@@ -164,7 +164,7 @@ public partial class TransaktionenWorker
                 {
                     TransaktionAbschliessen(generalIdentmediumTransactions);
                     _dbContext.Transaktionen.UpdateRange(generalIdentmediumTransactions);
-                    await _dbContext.SaveChangesAsync(ilh.GetUser());
+                    await _dbContext.SaveChangesAsync(_apiEnvironment.GetUser());
                 }
             }
             if (onUpdateProgress is not null)
@@ -215,7 +215,7 @@ public partial class TransaktionenWorker
             TransaktionFehlerText = null,
             AnzahlAbgeschlossen = 0
         };
-        var currentUser = ilh.GetUser();
+        var currentUser = _apiEnvironment.GetUser();
         if (listTransaktionen.Count > 0)
         {
             var berechtUpdateList = new List<Berechtigung>();
@@ -256,7 +256,7 @@ public partial class TransaktionenWorker
                 // The same permission can be added by several transactions. Duplicates are removed
                 // by Id so that each entity is updated only once.
                 berechtUpdateList.RemoveDuplicatesBy(b => b.Id);
-                await _berechtManager.UpdateRangeAsync(berechtUpdateList, true, ilh.GetUserPrincipal());
+                await _berechtManager.UpdateRangeAsync(berechtUpdateList, true, _apiEnvironment.GetUserPrincipal());
             }
             // Transactions are saved before the lock status is recalculated from them and before
             // listeners are told the status has changed.
@@ -266,7 +266,7 @@ public partial class TransaktionenWorker
             // Completed actor transactions are counted once per component id in the set, not once
             // per transaction.
             response.AnzahlAbgeschlossen += tkIdAktorAbgeschlossenList.Count;
-            await ilh.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
+            await _apiEnvironment.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
         }
         // The components are saved even when the transaction list is empty.
         if (listTuerkomponenten.Count > 0)
@@ -283,8 +283,8 @@ public partial class TransaktionenWorker
 
     private async Task<int> ZkzTransaktionenAbschliessenAsync(long zkzId, IReadOnlyCollection<long> aktorIds)
     {
-        var transaktionenManager = ilh.ResolveService<ITransaktionenManager>();
-        var listTransaktionen = await ilh.EnqueueAwaitableAction(async (_, ct) =>
+        var transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+        var listTransaktionen = await _apiEnvironment.EnqueueAwaitableAction(async (_, ct) =>
             await transaktionenManager.GetOpenTransactionsForZkzsQuery([zkzId], false)
                 .IfNotEmptyThenWhere(aktorIds, ids => t => t.AktorId == null || ids.Contains((long)t.AktorId))
                 .ToListAsync(ct), $"GetOpenTransactionsForZkz({zkzId})");
@@ -295,13 +295,13 @@ public partial class TransaktionenWorker
                      .OrderBy(t => t.Id) //order by id for faster index traversal
                      .WeightedChunks(1000, t => t.Transaktionstyp is TransaktionsTyp.DownSchliessmediumKomplett ? 50 : 1))
         {
-            await ilh.EnqueueAwaitableAction(async (_, _) =>
+            await _apiEnvironment.EnqueueAwaitableAction(async (_, _) =>
             {
                 // The batch is marked completed and saved before the zkz-specific processing runs,
                 // so that processing sees the transactions as already closed.
                 TransaktionAbschliessen(transaktionenBatch);
                 _dbContext.Transaktionen.UpdateRange(transaktionenBatch);
-                await _dbContext.SaveChangesAsync(ilh.GetUser());
+                await _dbContext.SaveChangesAsync(_apiEnvironment.GetUser());
                 await VerarbeiteZkzTransaktionenAsync(transaktionenBatch);
             }, $"VerarbeiteZkzTransaktionenAsync({zkzId}, transaktionen[{countDone}..{countDone + transaktionenBatch.Count}])");
             countDone += transaktionenBatch.Count;

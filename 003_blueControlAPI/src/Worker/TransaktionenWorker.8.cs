@@ -60,19 +60,19 @@ namespace blueControlAPI.Worker {
                 // The same permission can be collected by several transactions, so it is reduced
                 // to one entry per Id before the bulk update.
                 berechtUpdateList = berechtUpdateList.DistinctBy(it => it.Id).ToList();
-                await _berechtManager.UpdateRangeAsync(berechtUpdateList, true, ilh.GetUserPrincipal());
+                await _berechtManager.UpdateRangeAsync(berechtUpdateList, true, _apiEnvironment.GetUserPrincipal());
             }
             // The handlers changed the transaction entities in place; UpdateRange marks the whole
             // batch modified so one SaveChanges writes every status.
             _dbContext.Transaktionen.UpdateRange(listTransaktionen);
-            await _dbContext.SaveChangesAsync(ilh.GetUser());
+            await _dbContext.SaveChangesAsync(_apiEnvironment.GetUser());
             // Lock status is refreshed only after the transactions are saved, using the media Ids
             // collected by the permission handler.
             await SperrstatusAktualisierenAsync(smIdsmitSperrTransaktionenList);
 
             // Clients are notified only when at least one transaction was completed.
             if (response.AnzahlAbgeschlossen != 0) {
-                await ilh.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();// signal change
+                await _apiEnvironment.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();// signal change
             }
 
             return response;
@@ -122,7 +122,7 @@ namespace blueControlAPI.Worker {
             // repeated calls with the same number cause no update.
             if(berechtigung.Aenderungsnummer != aId) {
                 berechtigung.Aenderungsnummer = aId;
-                await _berechtManager.UpdateAsync(berechtigung.Id, berechtigung, true, ilh.GetUserPrincipal());
+                await _berechtManager.UpdateAsync(berechtigung.Id, berechtigung, true, _apiEnvironment.GetUserPrincipal());
             }
 
             Transaktion transaktion = await _dbContext.Transaktionen.FirstOrDefaultAsync(p => p.AktorId == aktorId && p.ZkzId == zkzId && p.BerechtigungId == berechtigung.Id && (p.Transaktionsstatus == TransaktionsStatus.Offen || p.Transaktionsstatus == TransaktionsStatus.Abgeschlossenfehlerhaft));
@@ -137,7 +137,7 @@ namespace blueControlAPI.Worker {
 
             if(preCacheAenderungenErhoehen)
             {
-                await ilh.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();// signal change
+                await _apiEnvironment.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();// signal change
             }
             return newTransaktion;
         }
@@ -160,7 +160,7 @@ namespace blueControlAPI.Worker {
             // The created transactions are stored in one batch. withTransaction is passed on to
             // the manager.
             if(transaktionen.Count > 0) {
-                await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+                await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
             }
 
             return transaktionen;
@@ -171,7 +171,7 @@ namespace blueControlAPI.Worker {
         /// timestamp, and the status always starts as Offen.
         /// </summary>
         private Transaktion ErzeugeOffeneTransaktion(TransaktionsTyp typTrans, long aId, string data, int gruppe, long? berechtRef, long? identmediumId, long? aktorId, long? zkzId, int artTransRawValue = 0) {
-            long REF_USER_ID = ilh.GetUserId();
+            long REF_USER_ID = _apiEnvironment.GetUserId();
             DateTime timestamp = _timeProvider.GetUtcNow().UtcDateTime;
             Transaktion transaktion = new Transaktion {
                 ErstelltBenutzerId = REF_USER_ID,
@@ -199,13 +199,13 @@ namespace blueControlAPI.Worker {
         /// </summary>
         private async Task<IReadOnlyList<PgKomponente>> TransaktionenToSendListAsync(List<Transaktion> listTransaktionen) {
             SortedList<long, PgKomponente> lstComponents = new SortedList<long, PgKomponente>();
-            ITuerkomponentenManager tuerkomponentenManager = ilh.ResolveService<ITuerkomponentenManager>();
+            ITuerkomponentenManager tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
 
             TransaktionenDatenWorker transDatenWorker = new TransaktionenDatenWorker(_mapper);
             foreach(Transaktion trans in listTransaktionen) {
                 // exclude same transaktions in transport
                 if(CheckIfSameTransaktionInTransport(trans) == false) {
-                    (bool ok, List<PgCommand> cmdList) = await transDatenWorker.ErzeugeCommandDatenAsync(ilh, trans, tuerkomponentenManager, 1800);
+                    (bool ok, List<PgCommand> cmdList) = await transDatenWorker.ErzeugeCommandDatenAsync(_apiEnvironment, trans, tuerkomponentenManager, 1800);
                     if(ok == true) {
                         // Assumes every transaction handled here has an actor; a null AktorId
                         // throws at this cast.
@@ -242,16 +242,16 @@ namespace blueControlAPI.Worker {
         public async Task<(TransaktionVerarbeitungResponse transDetail, int readEventCount)> FetchAndProcessTransactionsFromBxpAsync(bool skipProgTransaktionen, bool skipUpdateTransaktionen) {
             List<Transaktion> listTransaktionen = [];
             List<Tuerkomponente> listTuerKomponenten = [];
-            EventWorker commEventWorker = new EventWorker(ilh);
+            EventWorker commEventWorker = new EventWorker(_apiEnvironment);
             int readEventCount = 0;
-            Benutzer user = ilh.GetUser();
+            Benutzer user = _apiEnvironment.GetUser();
             // The exception is thrown before any device communication when the user has no
             // programming device assigned.
             ProgrammiergeraetDTO userBxp = await _programmiergeraeteManager.GetBxpForUserAsync(user) ?? throw new NoProgrammiergeraetAssigned();
             // The callbacks run while the device data streams in. Transactions and components are
             // only collected here and processed together after the stream ends. Event counts from
             // every stream part add up in readEventCount.
-            await _commTransWorker.FetchTransactionData(user, ilh.GetUserSessionId(), skipProgTransaktionen, skipUpdateTransaktionen, async cmdAndCompTrans => {
+            await _commTransWorker.FetchTransactionData(user, _apiEnvironment.GetUserSessionId(), skipProgTransaktionen, skipUpdateTransaktionen, async cmdAndCompTrans => {
                 (List<Transaktion> trans, List<Tuerkomponente> tuerkomp) = await StoreCmdAndCompTransaktionenAsync(cmdAndCompTrans);
                 listTransaktionen.AddRange(trans);
                 listTuerKomponenten.AddRange(tuerkomp);
@@ -289,8 +289,8 @@ namespace blueControlAPI.Worker {
                     verarbeitungResp.OffenTransaktionIds.Add(transaction.Id);
                 }
                 _dbContext.Transaktionen.UpdateRange(transToCheck);
-                await _dbContext.SaveChangesAsync(ilh.GetUser());
-                await ilh.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();// signal change
+                await _dbContext.SaveChangesAsync(_apiEnvironment.GetUser());
+                await _apiEnvironment.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();// signal change
             }
             return (verarbeitungResp, readEventCount);
         }

@@ -22,8 +22,8 @@ namespace blueControlAPI.Worker
     {
         private async Task<(List<Transaktion> Transaktionen, List<Tuerkomponente>)> StoreCmdAndCompTransaktionenAsync(SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult transactions)
         {
-            var tuerkomponentenManager = ilh.ResolveService<ITuerkomponentenManager>();
-            var transaktionenManager = ilh.ResolveService<ITransaktionenManager>();
+            var tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
+            var transaktionenManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
             var transaktionen = new List<Transaktion>();
             var tuerkomponenten = new List<Tuerkomponente>();
 
@@ -33,7 +33,7 @@ namespace blueControlAPI.Worker
 
                 if (tuerkomponente == null)
                 {
-                    ilh.Log.LogError("No Tuerkomponente found for LanbeNex {LANBENEX}", component.Lanbenex);
+                    _apiEnvironment.Log.LogError("No Tuerkomponente found for LanbeNex {LANBENEX}", component.Lanbenex);
                     continue;
                 }
 
@@ -75,7 +75,7 @@ namespace blueControlAPI.Worker
                             // completed.
                             case SyncBxpResponse.Types.DecryptCmdAndCompTransCommandResult.Types.Transaction.Types.CommandStatus.Success
                             when cmdTransaction.RespCode != 0 || cmdTransaction.RespStatus != 0 || cmdTransaction.RespDecryptionError:
-                                ilh.Log.LogWarning(
+                                _apiEnvironment.Log.LogWarning(
                                     "Transaction with id {transaktionId} failed after successful transfer to component with RespCode: {respCode} ({respCodeText}), RespStatus: {respStatus} ({respStatusText}) and RespDecryptionError: {respDecryptionError}",
                                     transaktion.Id,
                                     cmdTransaction.RespCode,
@@ -177,12 +177,12 @@ namespace blueControlAPI.Worker
             {
                 return false;
             }
-            ilh.DbContext.EnsureReferenceLoaded(transaktion, t => t.Berechtigung);
+            _apiEnvironment.DbContext.EnsureReferenceLoaded(transaktion, t => t.Berechtigung);
             if (transaktion.Berechtigung == null)
             {
                 return false;
             }
-            ilh.DbContext.EnsureReferenceLoaded(transaktion.Berechtigung, b => b.Schliessmedium);
+            _apiEnvironment.DbContext.EnsureReferenceLoaded(transaktion.Berechtigung, b => b.Schliessmedium);
             var schliessmedium = transaktion.Berechtigung.Schliessmedium;
             return schliessmedium is { InVnKonvertiert: true };
         }
@@ -202,7 +202,7 @@ namespace blueControlAPI.Worker
             {
                 return false;
             }
-            ilh.DbContext.EnsureReferenceLoaded(transaktion, t => t.Berechtigung);
+            _apiEnvironment.DbContext.EnsureReferenceLoaded(transaktion, t => t.Berechtigung);
             if (transaktion.Berechtigung == null)
             {
                 return false;
@@ -222,11 +222,11 @@ namespace blueControlAPI.Worker
         /// </summary>
         private async Task<int> StoreCmdUpdateTransactionResponsesAsync(long bxpLanbenex, SyncBxpResponse.Types.DecryptComponentUpdateTransactionsResponse componentUpdateTransactions)
         {
-            await using var dbTransaction = await ilh.DbContext.Database.BeginTransactionAsync();
-            var firmwareupdatesManager = ilh.ResolveService<IFirmwareupdatesManager>();
-            var firmwareupdateTuerkomponentenManager = ilh.ResolveService<IFirmwareupdateTuerkomponentenManager>();
-            var tuerkomponentenManager = ilh.ResolveService<ITuerkomponentenManager>();
-            var aktionenManager = ilh.ResolveService<ITuerkomponentenAktionManager>();
+            await using var dbTransaction = await _apiEnvironment.DbContext.Database.BeginTransactionAsync();
+            var firmwareupdatesManager = _apiEnvironment.ResolveService<IFirmwareupdatesManager>();
+            var firmwareupdateTuerkomponentenManager = _apiEnvironment.ResolveService<IFirmwareupdateTuerkomponentenManager>();
+            var tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
+            var aktionenManager = _apiEnvironment.ResolveService<ITuerkomponentenAktionManager>();
 
             // Grouping by component lets the cleanup below judge all of a component's entries
             // together, for example control unit and door unit in one run.
@@ -339,7 +339,7 @@ namespace blueControlAPI.Worker
 
                 await firmwareupdatesManager.UpdateTuerkomponenteFirmwareupdateAvailableAsync(tuerkomponente);
 
-                await tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, ilh.GetUserPrincipal(), false);
+                await tuerkomponentenManager.UpdateAsync(tuerkomponente.Id, tuerkomponente, false, _apiEnvironment.GetUserPrincipal(), false);
 
                 var fwut = await firmwareupdateTuerkomponentenManager.GetByTuerkomponenteIdAsync(tuerkomponente.Id);
                 if (fwut != null)
@@ -350,8 +350,8 @@ namespace blueControlAPI.Worker
                     // when control/motor unit is successful but door unit is off, the control/motor unit update data should be deleted from the firmwareupgarde_tuerkomponente table
                     if (updateTransactions.Count < 2 || updateTransactions.All(transaction => transaction is { Status: SyncBxpResponse.Types.ComponentUpdateTransactionStatus.Success, UpdateSuccessful: true}))
                     {
-                        await ilh.DbContext.EnsureReferenceLoadedAsync(fwut, e => e.Firmwareupdate);
-                        await ilh.DbContext.EnsureCollectionLoadedAsync(fwut.Firmwareupdate, e => e.FirmwareupdateKompatibilitaeten);
+                        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(fwut, e => e.Firmwareupdate);
+                        await _apiEnvironment.DbContext.EnsureCollectionLoadedAsync(fwut.Firmwareupdate, e => e.FirmwareupdateKompatibilitaeten);
 
                         // check control/motor unit if compatible
                         if (fwut.Firmwareupdate.FirmwareupdateKompatibilitaeten.Any(it => it.HwVersionTypId is 9 or 11 /*steuereinheit/motoreinheit*/))
@@ -372,19 +372,19 @@ namespace blueControlAPI.Worker
 
                     if (delete)
                     {
-                        await firmwareupdateTuerkomponentenManager.DeleteAsync(fwut, ilh.GetUserPrincipal(), aktionstyp: AktionsTyp.AutoGeloescht);
+                        await firmwareupdateTuerkomponentenManager.DeleteAsync(fwut, _apiEnvironment.GetUserPrincipal(), aktionstyp: AktionsTyp.AutoGeloescht);
                     }
                     else if (fwut.ProgrammiergeraetId != null)
                     {
                         // programmiergerät nicht mehr verwenden, damit es für die anderen türeinheiten noch verwendet werden kann
-                        await ilh.DbContext.EnsureReferenceLoadedAsync(fwut, e => e.Programmiergeraet);
+                        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(fwut, e => e.Programmiergeraet);
                         if (fwut.Programmiergeraet?.LanbeNex == bxpLanbenex)
                         {
                             // Both the id and the navigation are cleared so that the loaded
                             // reference does not restore the link.
                             fwut.ProgrammiergeraetId = null;
                             fwut.Programmiergeraet = null;
-                            await firmwareupdateTuerkomponentenManager.UpdateAsync(fwut.Id, fwut, false, ilh.GetUserPrincipal(), false);
+                            await firmwareupdateTuerkomponentenManager.UpdateAsync(fwut.Id, fwut, false, _apiEnvironment.GetUserPrincipal(), false);
                         }
                     }
                 }

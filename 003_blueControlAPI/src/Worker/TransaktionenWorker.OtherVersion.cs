@@ -113,7 +113,7 @@ public partial class TransaktionenWorker
                         await _dbContext.EnsureReferenceLoadedAsync(ort, o => o.Tuerkomponente);
                         if (ort.Tuerkomponente.AktorenList is null or { Count: 0 })
                         {
-                            IAktorenManager aktorenManager = ilh.ResolveService<IAktorenManager>();
+                            IAktorenManager aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
                             ort.Tuerkomponente.AktorenList = await aktorenManager.GetDtoByTuerkomponenteIdAsync(ort.Tuerkomponente.Id);   
                         }
                         // This replaces the actor chosen above with the first actor of the
@@ -158,7 +158,7 @@ public partial class TransaktionenWorker
             {
                 _schliessmedienManager.SkipCreateTransactionsForModificationsInAfterUpdate = true;
                 await _schliessmedienManager.UpdateRangeAsync(identmedienMitAid
-                    .AsReadOnlyCollection(), false, ilh.GetUserPrincipal());
+                    .AsReadOnlyCollection(), false, _apiEnvironment.GetUserPrincipal());
             }
             finally
             {
@@ -169,8 +169,8 @@ public partial class TransaktionenWorker
         if (listTransaktionen.Count > 0)
         {
             ITransaktionenManager transManager =
-                ilh.ResolveService<ITransaktionenManager>();
-            await transManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
+                _apiEnvironment.ResolveService<ITransaktionenManager>();
+            await transManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
         }
 
         return listTransaktionen;

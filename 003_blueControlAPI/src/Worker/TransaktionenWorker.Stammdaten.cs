@@ -87,7 +87,7 @@ namespace blueControlAPI.Worker
             if (transaktionen.Count == 0)
                 return transaktionen;
 
-            await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
             return transaktionen;
 
             static string MakeTransaktionValueList(IReadOnlyCollection<Schliessmedium> identmedien, bool closeTransaktion)

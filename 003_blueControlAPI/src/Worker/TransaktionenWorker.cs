@@ -24,8 +24,8 @@ namespace blueControlAPI.Worker;
 
 public partial class TransaktionenWorker
 {
-    private IApiEnvironment ilh;
-    private IApiEnvironment _serviceResolver => ilh;
+    private IApiEnvironment _apiEnvironment;
+    private IApiEnvironment _serviceResolver => _apiEnvironment;
     /// <summary>
     /// These are upper limits on BXP components and commands.
     /// </summary>
@@ -64,18 +64,18 @@ public partial class TransaktionenWorker
 
     public TransaktionenWorker(IApiEnvironment apiEnvironment)
     {
-        ilh = apiEnvironment;
-        _timeProvider = ilh.ResolveService<TimeProvider>();
-        _berechtManager = ilh.ResolveService<IBerechtigungenManager>();
-        _commTransWorker = ilh.ResolveService<ICommTransaktionenWorker>();
-        _dbContext = ilh.DbContext;
-        _mapper = ilh.Mapper;
-        _logger = ilh.ResolveService<ILogger<TransaktionenWorker>>();
-        _messageBroker = ilh.ResolveService<MainMessageBroker>();
-        _aktorenManager = ilh.ResolveService<IAktorenManager>();
-        _schliessmedienManager = ilh.ResolveService<ISchliessmedienManager>();
-        _transaktionManager = ilh.ResolveService<ITransaktionenManager>();
-        _programmiergeraeteManager = ilh.ResolveService<IProgrammiergeraeteManager>();
+        _apiEnvironment = apiEnvironment;
+        _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
+        _berechtManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+        _commTransWorker = _apiEnvironment.ResolveService<ICommTransaktionenWorker>();
+        _dbContext = _apiEnvironment.DbContext;
+        _mapper = _apiEnvironment.Mapper;
+        _logger = _apiEnvironment.ResolveService<ILogger<TransaktionenWorker>>();
+        _messageBroker = _apiEnvironment.ResolveService<MainMessageBroker>();
+        _aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
+        _schliessmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
+        _transaktionManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+        _programmiergeraeteManager = _apiEnvironment.ResolveService<IProgrammiergeraeteManager>();
     }
 
     public async Task<List<Transaktion>> SammleUndErzeugeOffeneTransaktionenAsync(List<AenderungDTO> listAenderungen, bool saveTransactions = true)
@@ -99,8 +99,8 @@ public partial class TransaktionenWorker
 
         if (saveTransactions)
         {
-            ITransaktionenManager transManager = ilh.ResolveService<ITransaktionenManager>();
-            await transManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), true);
+            ITransaktionenManager transManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+            await transManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), true);
         }
         
         return listTransaktionen;
@@ -140,8 +140,8 @@ public partial class TransaktionenWorker
         if (saveTransactions)
         {
             ITransaktionenManager transManager =
-                ilh.ResolveService<ITransaktionenManager>();
-            await transManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(),
+                _apiEnvironment.ResolveService<ITransaktionenManager>();
+            await transManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(),
                 true);
         }
 
@@ -177,7 +177,7 @@ public partial class TransaktionenWorker
 
         if (zielOnlineTuerkomponente is { AktorenList: null or { Count: 0 } })
         {
-            IAktorenManager aktorenManager = ilh.ResolveService<IAktorenManager>();
+            IAktorenManager aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
             zielOnlineTuerkomponente.AktorenList = await aktorenManager.GetDtoByTuerkomponenteIdAsync(zielOnlineTuerkomponente.Id);   
         }
 
@@ -206,8 +206,8 @@ public partial class TransaktionenWorker
             {
                 // The references are loaded lazily so that a medium without an enrolment
                 // authorization or without locations is skipped instead of failing.
-                await ilh.DbContext.EnsureReferenceLoadedAsync(identmedium, im => im.Aufbuchberechtigung);
-                await ilh.DbContext.EnsureCollectionLoadedAsync(identmedium.Aufbuchberechtigung, abb => abb.AufbuchberechtigungOrtList);
+                await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(identmedium, im => im.Aufbuchberechtigung);
+                await _apiEnvironment.DbContext.EnsureCollectionLoadedAsync(identmedium.Aufbuchberechtigung, abb => abb.AufbuchberechtigungOrtList);
                 if (identmedium?.Aufbuchberechtigung?.AufbuchberechtigungOrtList is not { Count: > 0 })
                 {
                     continue;
@@ -217,10 +217,10 @@ public partial class TransaktionenWorker
                     .ToAsyncEnumerable()
                     .Select(async (abo, ct) =>
                     {
-                        await ilh.DbContext.EnsureReferenceLoadedAsync(abo, o => o.Tuerkomponente, ct);
+                        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(abo, o => o.Tuerkomponente, ct);
                         if (abo.Tuerkomponente.AktorenList is null or { Count: 0 })
                         {
-                            IAktorenManager aktorenManager = ilh.ResolveService<IAktorenManager>();
+                            IAktorenManager aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
                             abo.Tuerkomponente.AktorenList = await aktorenManager.GetDtoByTuerkomponenteIdAsync(abo.Tuerkomponente.Id);   
                         }
 
@@ -305,7 +305,7 @@ public partial class TransaktionenWorker
                 // The save is requested even when no job was created, so the raised AID is
                 // persisted anyway.
                 await _schliessmedienManager.UpdateRangeAsync(identmedien.Where(im => im.Aufbuchung)
-                    .AsReadOnlyCollection(), false, ilh.GetUserPrincipal());
+                    .AsReadOnlyCollection(), false, _apiEnvironment.GetUserPrincipal());
             }
             finally
             {
@@ -315,10 +315,10 @@ public partial class TransaktionenWorker
 
         if (listTransaktionen.Count > 0)
         {
-            ITransaktionenManager transManager = ilh.ResolveService<ITransaktionenManager>();
+            ITransaktionenManager transManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
             // The jobs are saved after the medium update. Removed old jobs are tracked on the same
             // context and are persisted with this save, or with a later one.
-            await transManager.AddRangeAsync(listTransaktionen, ilh.GetUserPrincipal(), withTransaction);
+            await transManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal(), withTransaction);
         }
 
         return listTransaktionen;
@@ -381,7 +381,7 @@ public partial class TransaktionenWorker
             {
                 _schliessmedienManager.SkipCreateTransactionsForModificationsInAfterUpdate = true;
                 await _schliessmedienManager.UpdateAsync(identmedium.Id, identmedium, false,
-                    ilh.GetUserPrincipal(), false);
+                    _apiEnvironment.GetUserPrincipal(), false);
             }
             finally
             {
@@ -424,7 +424,7 @@ public partial class TransaktionenWorker
         }
 
         // Unlike the VN methods above, this always saves, inside a transaction.
-        await _transaktionManager.AddRangeAsync(transaktionen, ilh.GetUserPrincipal(), true);
+        await _transaktionManager.AddRangeAsync(transaktionen, _apiEnvironment.GetUserPrincipal(), true);
 
         return transaktionen;
     }
