@@ -38,7 +38,7 @@ public partial class MasterDataWorker
     private const int TimeprofilZeitprofil3 = 123;
     private const int TimeprofilMediumSpecificStart = 124;
 
-    private IApiEnvironment inn;
+    private IApiEnvironment _apiEnvironment;
     private readonly ILogger<MasterDataWorker> _logger;
     private readonly TimeProvider _timeProvider;
     private readonly ITimeZoneHelper _timeZoneHelper;
@@ -52,15 +52,15 @@ public partial class MasterDataWorker
 
     public MasterDataWorker(IApiEnvironment apiEnvironment)
     {
-        inn = apiEnvironment;
-        _logger = inn.ResolveService<ILogger<MasterDataWorker>>();
-        _timeProvider = inn.ResolveService<TimeProvider>();
-        _timeZoneHelper = inn.ResolveService<ITimeZoneHelper>();
-        _berechtigungenManager = inn.ResolveService<IBerechtigungenManager>();
-        _tuerkomponentenZeitprofileManager = inn.ResolveService<ITuerkomponentenZeitprofileManager>();
-        _zeitprofilHeaderManager = inn.ResolveService<IZeitprofilHeaderManager>();
-        _vnBefehleLocalManager = inn.ResolveService<IVnBefehleLocalManager>();
-        _vnBefehleGlobalManager = inn.ResolveService<IVnBefehleGlobalManager>();
+        _apiEnvironment = apiEnvironment;
+        _logger = _apiEnvironment.ResolveService<ILogger<MasterDataWorker>>();
+        _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
+        _timeZoneHelper = _apiEnvironment.ResolveService<ITimeZoneHelper>();
+        _berechtigungenManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+        _tuerkomponentenZeitprofileManager = _apiEnvironment.ResolveService<ITuerkomponentenZeitprofileManager>();
+        _zeitprofilHeaderManager = _apiEnvironment.ResolveService<IZeitprofilHeaderManager>();
+        _vnBefehleLocalManager = _apiEnvironment.ResolveService<IVnBefehleLocalManager>();
+        _vnBefehleGlobalManager = _apiEnvironment.ResolveService<IVnBefehleGlobalManager>();
     }
 
     #endregion
@@ -134,7 +134,7 @@ public partial class MasterDataWorker
         var validTo = identmedium.Aufbuchungszeitraumbis.ToCheckedTimestamp();
         var validFrom = identmedium.Aufbuchungszeitraumvon.ToCheckedTimestamp();
         
-        await inn.DbContext.EnsureReferenceLoadedAsync(identmedium, im => im.Aufbuchberechtigung);
+        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(identmedium, im => im.Aufbuchberechtigung);
         // Calendar numbers are stored 1-based and sent 0-based; no booking permission sends 0.
         var calendar = identmedium.Aufbuchberechtigung != null ? identmedium.Aufbuchberechtigung.Nummer - 1 : 0;
 
@@ -151,7 +151,7 @@ public partial class MasterDataWorker
 
     public async Task<MasterData.Types.Body.Types.AccessControl> GetAccessControlForOnlineKomponenteAsync(Tuerkomponente tuerkomponente, Schliessmedium identmedium)
     {
-        await inn.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.TouchTerminal);
+        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.TouchTerminal);
         // Returns null unless the component has access control enabled, or its touch terminal has
         // PIN active and the medium uses a PIN.
         if (tuerkomponente?.ZutrittAktiv != true
@@ -165,7 +165,7 @@ public partial class MasterDataWorker
         // and the rest stay zero; LenAusweisnummer below declares only 3 of them significant.
         var ausweisnummer = new byte[10];
         BinaryPrimitives.WriteInt32LittleEndian(ausweisnummer, identmedium!.WHSchliessmediumId);
-        await inn.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.Tuer);
+        await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, tk => tk.Tuer);
 
         var tuerTimeZone = await _timeZoneHelper.GetRelatedTimeZoneAsync(tuerkomponente.Tuer?.StandortId);
 
@@ -728,7 +728,7 @@ public partial class MasterDataWorker
 
     public async Task<IEnumerable<LocalCVnTransaction>> GetLocalVnCommandListAsync(Schliessmedium identmedium)
     {
-        var anlagennummer = inn.GetAnlage().Anlagennummer;
+        var anlagennummer = _apiEnvironment.GetAnlage().Anlagennummer;
         var now = _timeProvider.GetUtcNow().UtcDateTime;
         var list = await _vnBefehleLocalManager.EntityQueryBase
                                .AsNoTracking()
