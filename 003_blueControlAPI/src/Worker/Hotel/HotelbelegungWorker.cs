@@ -12,7 +12,7 @@ namespace blueControlAPI.Worker.Hotel
 
     public class HotelbelegungWorker : IHotelbelegungWorker
     {
-        private IApiEnvironment inq;
+        private IApiEnvironment _apiEnvironment;
 
         /// <summary>
         /// These statuses count as blocked, including ones still on their way to the lock, so such
@@ -33,11 +33,11 @@ namespace blueControlAPI.Worker.Hotel
 
         public HotelbelegungWorker(IApiEnvironment apiEnvironment)
         {
-            this.inq = apiEnvironment;
-            this._berechtigungenManager = this.inq.ResolveService<IBerechtigungenManager>();
-            this._identmedienManager = this.inq.ResolveService<ISchliessmedienManager>();
-            this._tuerenManager = this.inq.ResolveService<ITuerenManager>();
-            this._timeProvider = this.inq.ResolveService<TimeProvider>();
+            this._apiEnvironment = apiEnvironment;
+            this._berechtigungenManager = this._apiEnvironment.ResolveService<IBerechtigungenManager>();
+            this._identmedienManager = this._apiEnvironment.ResolveService<ISchliessmedienManager>();
+            this._tuerenManager = this._apiEnvironment.ResolveService<ITuerenManager>();
+            this._timeProvider = this._apiEnvironment.ResolveService<TimeProvider>();
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace blueControlAPI.Worker.Hotel
                 .Where(p => p.GueltigVon == null || p.GueltigVon <= utcDateTime)
                 .Where(p => p.GueltigBis == null || p.GueltigBis > utcDateTime)
                 .Where(p => !BerechtigungGesperrtStatus.Contains(p.Sperrstatus))
-                .Join(this.inq.DbContext.HotelBereiche,
+                .Join(this._apiEnvironment.DbContext.HotelBereiche,
                     p => p.BerechtigungsgruppeId, hb => hb.BerechtigungsgruppeId,
                     (p, hb) => new
                     {
@@ -182,10 +182,10 @@ namespace blueControlAPI.Worker.Hotel
                 .ToListAsync();
 
             // Subquery: latest history id per schliessmedium + gast person for zimmer identmedien
-            var latestHistoryIdSubquery = this.inq.DbContext.SchliessmedienwechselHistorie
+            var latestHistoryIdSubquery = this._apiEnvironment.DbContext.SchliessmedienwechselHistorie
                 .Where(h => identmedienIds.Contains(h.SchliessmediumId))
                 .Join(
-                    this.inq.DbContext.Schliessmedien,
+                    this._apiEnvironment.DbContext.Schliessmedien,
                     h => new { h.SchliessmediumId, h.PersonId },
                     s => new { SchliessmediumId = s.Id, s.PersonId },
                     (h, _) => h)
@@ -194,10 +194,10 @@ namespace blueControlAPI.Worker.Hotel
 
             // ToDictionaryAsync throws on a duplicate SchliessmediumId. Each medium has one
             // current person, so the subquery yields one history Id per medium.
-            var ausgabeByIdentmediumId = await this.inq.DbContext.SchliessmedienwechselHistorie
+            var ausgabeByIdentmediumId = await this._apiEnvironment.DbContext.SchliessmedienwechselHistorie
                 .Where(h => latestHistoryIdSubquery.Contains(h.Id))
                 .LeftJoin(
-                    this.inq.DbContext.Benutzer,
+                    this._apiEnvironment.DbContext.Benutzer,
                     h => h.ErstelltBenutzerId,
                     b => b!.Id,
                     (h, b) => new
@@ -242,7 +242,7 @@ namespace blueControlAPI.Worker.Hotel
                 return [];
             }
 
-            var bereiche = await this.inq.DbContext
+            var bereiche = await this._apiEnvironment.DbContext
                 .HotelBereiche
                 .Where(bc => bereichIds.Contains(bc.Id))
                 .Select(bc => new HotelIdentmediumBereichDTO(
