@@ -107,10 +107,10 @@ public class RequestLoggerInterceptor : Interceptor
     /// <summary>
     /// Logger injected through the constructor and used for every logged call.
     /// </summary>
-    private ILogger<RequestLoggerInterceptor> inv;
+    private ILogger<RequestLoggerInterceptor> _logger;
 
     public RequestLoggerInterceptor(ILogger<RequestLoggerInterceptor> logger) {
-        inv = logger;
+        _logger = logger;
     } 
 
     /// <inheritdoc />
@@ -121,7 +121,7 @@ public class RequestLoggerInterceptor : Interceptor
         // Only asynchronous unary calls are logged, at debug level and before the call starts. The
         // outcome of the call is not logged. Other call types use the base behaviour without
         // logging.
-        inv.LogDebug("Start gRPC-Call. Service: {grpc_servicename} Method: {grpc_method}",
+        _logger.LogDebug("Start gRPC-Call. Service: {grpc_servicename} Method: {grpc_method}",
             context.Method.ServiceName, context.Method.Name);
         // The continuation is invoked directly, so the request and context reach the next
         // interceptor or the transport unchanged.
