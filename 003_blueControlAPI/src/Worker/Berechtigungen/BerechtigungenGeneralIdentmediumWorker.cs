@@ -15,17 +15,17 @@ namespace blueControlAPI.Worker.Berechtigungen;
 
 public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIdentmediumWorker
 {
-    private IApiEnvironment ioc;
+    private IApiEnvironment _apiEnvironment;
     private readonly TimeProvider _timeProvider;
     private readonly IBerechtigungenManager _berechtigungManager;
     private readonly IBerechtigungTransaktionWorker _berechtigungTransaktionWorker;
 
     public BerechtigungenGeneralIdentmediumWorker(IApiEnvironment apiEnvironment)
     {
-        ioc = apiEnvironment;
-        _timeProvider = ioc.ResolveService<TimeProvider>();
-        _berechtigungManager = ioc.ResolveService<IBerechtigungenManager>();
-        _berechtigungTransaktionWorker = ioc.ResolveService<IBerechtigungTransaktionWorker>();
+        _apiEnvironment = apiEnvironment;
+        _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
+        _berechtigungManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+        _berechtigungTransaktionWorker = _apiEnvironment.ResolveService<IBerechtigungTransaktionWorker>();
     }
     public async Task GeneralSchliessmediumSperrungFuerNeueTuerkomponentenAsync(List<Tuerkomponente> listTuerkomponenten)
     {
@@ -36,7 +36,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
 
         // Only blocked, non-defective general media qualify. A medium with Aufbuchung set is
         // included only while AIdBuchungen is below AId.
-        List<Schliessmedium> gesperrteIdentmedien = await ioc.DbContext.Schliessmedien
+        List<Schliessmedium> gesperrteIdentmedien = await _apiEnvironment.DbContext.Schliessmedien
             .Where(im => im.General == true && im.Gesperrt == true && im.Defekt == false
             && (!im.Aufbuchung || im.AIdBuchungen < im.AId))
             .ToListAsync();
@@ -56,7 +56,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
             await ErzeugeFehlendeGeneralschluesselBerechtigungenAsync(identmedium.Id,
                                                                       identmediumSperren: true,
                                                                       listBerechtigungen,
-                                                                      ioc.GetUserPrincipal(),
+                                                                      _apiEnvironment.GetUserPrincipal(),
                                                                       listTuerkomponenten);
         }
 
@@ -66,7 +66,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         return;
         }
 
-        await ioc.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
+        await _apiEnvironment.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         }
 
         // Aktorpunkte aller betroffenen Offline-Türkomponenten ermitteln.
-        HashSet<long> aktorIds = await ioc.DbContext.Aktoren
+        HashSet<long> aktorIds = await _apiEnvironment.DbContext.Aktoren
             .IfNotNullThenWhere(tuerkomponentenIds, tuerkomponentenIds => aktor => tuerkomponentenIds.Contains(aktor.TuerkomponenteId))
             .Where(aktor => aktor.Tuerkomponente.Defekt != true
                             && aktor.Tuerkomponente.OnlineKomponente == false
@@ -118,7 +118,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         }
 
         // Aktorpunkte aller betroffenen Online-Türkomponenten ermitteln.
-        HashSet<long> aktorIds = await ioc.DbContext.Aktoren
+        HashSet<long> aktorIds = await _apiEnvironment.DbContext.Aktoren
             .IfNotNullThenWhere(tuerkomponentenIds, tuerkomponentenIds => aktor => tuerkomponentenIds.Contains(aktor.TuerkomponenteId))
             .Where(static aktor => aktor.Tuerkomponente.Defekt != true && aktor.Tuerkomponente.OnlineKomponente)
             .Select(static aktor => aktor.Id)
@@ -141,7 +141,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         }
 
         // Per EmA-Generation erzeugte Aktorpunkte ausschließen.
-        IAktorenManager aktorenManager = ioc.ResolveService<IAktorenManager>();
+        IAktorenManager aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
         // Lock points generated through EmA never get master-key entries from this worker.
         HashSet<long> emaAktorIds = await aktorenManager.GetEmaAktorIdsAsync(aktorIds);
 
@@ -153,13 +153,13 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         // Fehlende (Aktor, Identmedium)-Paare serverseitig als neue Berechtigungen ermitteln.
         List<Einzelschliessung> ist = await aktorenManager.EntityDbSet
                           .Where(a => relevantAktorIds.Contains(a.Id))
-                          .Join(ioc.DbContext.Schliessmedien.Where(im => listIdentmedien.Contains(im)), a => 1, im => 1, (a, im) => new
+                          .Join(_apiEnvironment.DbContext.Schliessmedien.Where(im => listIdentmedien.Contains(im)), a => 1, im => 1, (a, im) => new
                           {
                               AktorId = a.Id,
                               IdentmediumId = im.Id,
                               Gesperrt = im.Gesperrt
                           })
-                          .Where(t => !ioc.DbContext.Einzelschliessungen.Any(p => p.SchliessmediumId == t.IdentmediumId && p.AktorId == t.AktorId))
+                          .Where(t => !_apiEnvironment.DbContext.Einzelschliessungen.Any(p => p.SchliessmediumId == t.IdentmediumId && p.AktorId == t.AktorId))
                           .Select(t => new Einzelschliessung()
                           {
                               AktorId = t.AktorId,
@@ -174,7 +174,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
 
         if (ist.Count > 0)
         {
-            await _berechtigungManager.AddRangeAsync(ist, ioc.GetUserPrincipal());
+            await _berechtigungManager.AddRangeAsync(ist, _apiEnvironment.GetUserPrincipal());
             // Transactions are created only after the add, so that the entries already exist when
             // the transfers refer to them.
             await _berechtigungTransaktionWorker.CreateTransactionsForZkzBerechtigungenAsync(ist);
@@ -191,7 +191,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         List<Einzelschliessung> berechtList,
         IBlueControlPrincipal principal,
         IReadOnlyCollection<Tuerkomponente>? listTuerkomponenten = null) {
-        IQueryable<Schliessmedium> identmediaQuery = ioc.ResolveService<ISchliessmedienManager>().EntityQueryBase;
+        IQueryable<Schliessmedium> identmediaQuery = _apiEnvironment.ResolveService<ISchliessmedienManager>().EntityQueryBase;
         bool existiert = await identmediaQuery.AnyAsync(im => im.Id == identmediumId && im.General && !im.Defekt);
         if (!existiert) {
             return;
@@ -206,7 +206,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
 
         // Verfügbare Aktorpunkte: Türkomponente nicht defekt und offline bzw. aktiv,
         // ohne die bereits in der Liste vorhandenen Berechtigungen.
-        HashSet<long> verfuegbareAktorIds = await ioc.DbContext.Aktoren
+        HashSet<long> verfuegbareAktorIds = await _apiEnvironment.DbContext.Aktoren
             .Where(a => a.Tuerkomponente.Defekt != true && (a.Tuerkomponente.OnlineKomponente == false || a.Tuerkomponente.Aktiv == true))
             .Include(a => a.Tuerkomponente)
             .IfNotEmptyThenWhere(listTuerkomponenten, listTuerkomponenten => a => listTuerkomponenten.Contains(a.Tuerkomponente))
@@ -230,7 +230,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
             return;
         }
 
-        IQueryable<Schliessmedium> identmediaQuery = ioc.ResolveService<ISchliessmedienManager>().EntityQueryBase;
+        IQueryable<Schliessmedium> identmediaQuery = _apiEnvironment.ResolveService<ISchliessmedienManager>().EntityQueryBase;
         bool existiert = await identmediaQuery.AnyAsync(im => im.Id == identmediumId && im.General && !im.Defekt);
         if (!existiert) {
             return;
@@ -243,7 +243,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         BerechtigungsSperrStatus zielSperrstatus = !identmediumSperren ? BerechtigungsSperrStatus.NichtGesperrt : BerechtigungsSperrStatus.Gesperrt;
 
         // Per EmA-Generation erzeugte Aktorpunkte ausschließen.
-        IAktorenManager aktorenManager = ioc.ResolveService<IAktorenManager>();
+        IAktorenManager aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
         HashSet<long> emaAktorIds = await aktorenManager.GetEmaAktorIdsAsync(aktorIds);
         HashSet<long> relevantAktorIds = aktorIds.Where(aktorId => !emaAktorIds.Contains(aktorId)).ToHashSet();
 
@@ -254,7 +254,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         // Room is reserved for the worst case, where every relevant lock point adds one entry.
         berechtList.EnsureCapacity(berechtList.Count + relevantAktorIds.Count);
 
-        IQueryable<Einzelschliessung> existierendeBerechtigungenQuery = ioc.DbContext.Einzelschliessungen
+        IQueryable<Einzelschliessung> existierendeBerechtigungenQuery = _apiEnvironment.DbContext.Einzelschliessungen
             .Where(b => relevantAktorIds.Contains(b.AktorId) && b.SchliessmediumId == identmediumId);
         // ToDictionaryAsync throws if the database holds two entries for the same lock point and
         // medium. The code assumes that pair is unique.
@@ -308,7 +308,7 @@ public class BerechtigungenGeneralIdentmediumWorker : IBerechtigungenGeneralIden
         // The lock points and media of the tracked entries are loaded at the end, once all adds
         // and updates are done. Callers can then use the navigation properties of the entries in
         // berechtList.
-        List<EntityEntry<Einzelschliessung>> eintraege = await BerechtigungenManagerQueryHelpers.EnsureActuatorsLoadedAsync<Einzelschliessung>(ioc.DbContext);
-        await BerechtigungenManagerQueryHelpers.EnsureIdentificationMediaLoadedAsync<Einzelschliessung>(ioc.DbContext, eintraege);
+        List<EntityEntry<Einzelschliessung>> eintraege = await BerechtigungenManagerQueryHelpers.EnsureActuatorsLoadedAsync<Einzelschliessung>(_apiEnvironment.DbContext);
+        await BerechtigungenManagerQueryHelpers.EnsureIdentificationMediaLoadedAsync<Einzelschliessung>(_apiEnvironment.DbContext, eintraege);
     }
 }
