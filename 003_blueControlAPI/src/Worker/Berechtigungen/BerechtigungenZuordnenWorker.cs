@@ -20,7 +20,7 @@ namespace blueControlAPI.Worker.Berechtigungen;
 
 public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordnenWorker
 {
-    private IApiEnvironment iod;
+    private IApiEnvironment _apiEnvironment;
     private readonly TimeProvider _timeProvider;
     private readonly IBerechtigungenManager _berechtigungenManager;
     private readonly IBerechtigungenValidator _berechtigungenValidator;
@@ -29,18 +29,18 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
     private readonly ILizenzenManager _lizenzenManager;
     private readonly ISchliessmedienManager _identmedienManager;
 
-    private IMapper Mapper => iod.Mapper;
+    private IMapper Mapper => _apiEnvironment.Mapper;
 
     public BerechtigungenZuordnenWorker(IApiEnvironment apiEnvironment)
     {
-        iod = apiEnvironment;
-        _timeProvider = iod.ResolveService<TimeProvider>();
-        _berechtigungenManager = iod.ResolveService<IBerechtigungenManager>();
-        _berechtigungenValidator = iod.ResolveService<IBerechtigungenValidator>();
-        _dbContext = iod.DbContext;
-        _komponentenCache = iod.ResolveService<IKomponentenCache>();
-        _lizenzenManager = iod.ResolveService<ILizenzenManager>();
-        _identmedienManager = iod.ResolveService<ISchliessmedienManager>();
+        _apiEnvironment = apiEnvironment;
+        _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
+        _berechtigungenManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+        _berechtigungenValidator = _apiEnvironment.ResolveService<IBerechtigungenValidator>();
+        _dbContext = _apiEnvironment.DbContext;
+        _komponentenCache = _apiEnvironment.ResolveService<IKomponentenCache>();
+        _lizenzenManager = _apiEnvironment.ResolveService<ILizenzenManager>();
+        _identmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
     }
 
     public async Task<List<BerechtigungDTO>> ZuordnenAsync(
@@ -152,8 +152,8 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 // The handler decides whether one failure fails the whole batch or only that
                 // entry; it falls back to an ambient transaction when none was started here.
                 ResultHandler resultHandler = !allOrNothing
-                    ? new PartialResultHandler(Mapper, _berechtigungenManager, _komponentenCache, transaction ?? iod.DbContext.Database.CurrentTransaction, principal)
-                    : new AllOrNothingResultHandler(Mapper, _berechtigungenManager, _komponentenCache, transaction ?? iod.DbContext.Database.CurrentTransaction, principal);
+                    ? new PartialResultHandler(Mapper, _berechtigungenManager, _komponentenCache, transaction ?? _apiEnvironment.DbContext.Database.CurrentTransaction, principal)
+                    : new AllOrNothingResultHandler(Mapper, _berechtigungenManager, _komponentenCache, transaction ?? _apiEnvironment.DbContext.Database.CurrentTransaction, principal);
 
                 // Order matters: removals of media rights and reader-to-group links run before new
                 // links are created, so that granting afterwards sees the cleaned-up state, and
@@ -222,10 +222,10 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                     List<EinzelschliessungDTO>? erfolgreicheEinzelschliessung = [.. erfolgreicheAenderungen.OfType<EinzelschliessungDTO>()];
                     if (erfolgreicheEinzelschliessung != null && erfolgreicheEinzelschliessung.Count > 0)
                     {
-                        ITuerkomponentenZeitprofilWorker tuerkompZeitprofilWorker = iod.ResolveService<ITuerkomponentenZeitprofilWorker>();
+                        ITuerkomponentenZeitprofilWorker tuerkompZeitprofilWorker = _apiEnvironment.ResolveService<ITuerkomponentenZeitprofilWorker>();
                         await tuerkompZeitprofilWorker.UpdateTuerkomponentenZeitprofilReferenzenAsync(erfolgreicheEinzelschliessung, principal);
 
-                        IBerechtigungTransaktionWorker transaktionsWorker = iod.ResolveService<IBerechtigungTransaktionWorker>();
+                        IBerechtigungTransaktionWorker transaktionsWorker = _apiEnvironment.ResolveService<IBerechtigungTransaktionWorker>();
                         await transaktionsWorker.VnBerechtigungenFreigebenAsync(erfolgreicheEinzelschliessung, createKomplettTransaktionen, false, _komponentenCache);
                     }
                 }
@@ -234,7 +234,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 // before the commit so it is part of the same transaction.
                 if (writeProtokoll)
                 {
-                    IBerechtigungenProtokollWriter protokollWriter = iod.ResolveService<IBerechtigungenProtokollWriter>();
+                    IBerechtigungenProtokollWriter protokollWriter = _apiEnvironment.ResolveService<IBerechtigungenProtokollWriter>();
                     await protokollWriter.WriteProtokollAsync(listAktorZuGruppenschliessungsbausteinZuordnung, principal, AktionsTyp.Angelegt);
                     await protokollWriter.WriteProtokollAsync(listGruppenschliessungsbausteinZuGruppenschliessungZuordnung, principal, AktionsTyp.Angelegt);
                     await protokollWriter.WriteProtokollAsync(listAktorZuGruppenschliessungZuordnung, principal, AktionsTyp.Angelegt);
@@ -251,7 +251,7 @@ public sealed partial class BerechtigungenZuordnenWorker : IBerechtigungenZuordn
                 // changes.
                 if (erfolgreicheAenderungen.Count > 0)
                 {
-                    IAenderungenWorker aenderungenWorker = iod.ResolveService<IAenderungenWorker>();
+                    IAenderungenWorker aenderungenWorker = _apiEnvironment.ResolveService<IAenderungenWorker>();
                     await aenderungenWorker.SendTransactionStatusChangedAsync();
                 }
 
