@@ -12,10 +12,10 @@ using blueControlAPI.Interface.Helper.DependencyInjection;
 namespace blueControlAPI.Worker.Berechtigungen;
 
 public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
-    private IApiEnvironment ioe;
+    private IApiEnvironment _apiEnvironment;
 
     public BerechtigungTransaktionWorker(IApiEnvironment apiEnvironment) {
-        this.ioe = apiEnvironment;
+        this._apiEnvironment = apiEnvironment;
     }
 
     /// <summary>
@@ -23,10 +23,10 @@ public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
     /// filled just from the actors and media in the list.
     /// </summary>
     public async Task VnBerechtigungenFreigebenAsync(List<EinzelschliessungDTO> berechtigungDtoList, bool createKomplettTransaktionen = false, bool ignoreStatus = false, IKomponentenCache komponentenCache = null) {
-        TransaktionenWorker transaktionenWorker = new TransaktionenWorker(ioe);
+        TransaktionenWorker transaktionenWorker = new TransaktionenWorker(_apiEnvironment);
 
         if (komponentenCache == null) {
-            komponentenCache = new blueControlAPI.Helper.KomponentenCache(ioe.Mapper, ioe.ResolveService<ISchliessmedienManager>(), ioe.ResolveService<ITuerkomponentenManager>(), ioe.ResolveService<IBerechtigungsgruppenbausteineManager>(), ioe.ResolveService<IBerechtigungsgruppenManager>());
+            komponentenCache = new blueControlAPI.Helper.KomponentenCache(_apiEnvironment.Mapper, _apiEnvironment.ResolveService<ISchliessmedienManager>(), _apiEnvironment.ResolveService<ITuerkomponentenManager>(), _apiEnvironment.ResolveService<IBerechtigungsgruppenbausteineManager>(), _apiEnvironment.ResolveService<IBerechtigungsgruppenManager>());
             komponentenCache.FillByIds(berechtigungDtoList.Select(b => b.AktorId), berechtigungDtoList.Select(b => b.SchliessmediumId));
         }
 
@@ -102,7 +102,7 @@ public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
         } else {
             await transaktionenWorker.ErzeugeVnBerechtigungsTransaktionenAsync(identmedienIdsZuNeuenTransaktionen, null, true);
 
-            var tuerkomponentenManager = ioe.ResolveService<ITuerkomponentenManager>();
+            var tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
             var handledZkzIds = new HashSet<long>();
 
             //event erzeugt Übertragung an TK
@@ -121,7 +121,7 @@ public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
 
         // Entities are reloaded by Id, so records with Id 0 cannot be found here.
         if (berechtigungenFuerZkzTuerkomponenten.Count > 0) {
-            var berechtigungen = await ioe.ResolveService<IBerechtigungenManager>().GetEinzelschliessungenByIdsAsync(berechtigungenFuerZkzTuerkomponenten.Select(it => it.Id));
+            var berechtigungen = await _apiEnvironment.ResolveService<IBerechtigungenManager>().GetEinzelschliessungenByIdsAsync(berechtigungenFuerZkzTuerkomponenten.Select(it => it.Id));
             await CreateTransactionsForZkzBerechtigungenAsync(berechtigungen);
         }
     }
@@ -132,8 +132,8 @@ public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
     /// </summary>
     public async Task CreateTransactionsForZkzBerechtigungenAsync(List<Einzelschliessung> berechtigungen) {
         foreach (Einzelschliessung berechtigung in berechtigungen) {
-            await ioe.DbContext.EnsureReferenceLoadedAsync(berechtigung, b => b.Aktor);
-            await ioe.DbContext.EnsureReferenceLoadedAsync(berechtigung.Aktor, a => a.Tuerkomponente);
+            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(berechtigung, b => b.Aktor);
+            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(berechtigung.Aktor, a => a.Tuerkomponente);
         }
 
         var zkzTuerkomponentenBerechtigungen = berechtigungen.Where(ber => ber?.Aktor?.Tuerkomponente?.ZkzId != null).ToList();
@@ -143,12 +143,12 @@ public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
         }
 
         List<Transaktion> listTransaktionen = new List<Transaktion>();
-        TransaktionenWorker transaktionenWorker = new TransaktionenWorker(ioe);
+        TransaktionenWorker transaktionenWorker = new TransaktionenWorker(_apiEnvironment);
 
         foreach (Einzelschliessung berechtigung in zkzTuerkomponentenBerechtigungen) {
 
             var transaktionsArt = Aenderungen.AenderungenWorker.GetBerechtigungAenderungsTyp(berechtigung.Sperrstatus, berechtigung.Berechtigungsart, berechtigung.BerechtigungsartAlt);
-            await ioe.DbContext.EnsureReferenceLoadedAsync(berechtigung, b => b.Schliessmedium);
+            await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(berechtigung, b => b.Schliessmedium);
 
             // A null result means no transaction is needed for this change and it is left out.
             var transaktion = await transaktionenWorker.ErzeugeDownBerechtigungTransaktionAsync(berechtigung, berechtigung.Aktor.Id, berechtigung.Aktor.Tuerkomponente.ZkzId, transaktionsArt, berechtigung.Schliessmedium.AId);
@@ -161,8 +161,8 @@ public class BerechtigungTransaktionWorker : IBerechtigungTransaktionWorker {
         }
 
         if (listTransaktionen.Count > 0) {
-            var transaktionManager = ioe.ResolveService<ITransaktionenManager>();
-            await transaktionManager.AddRangeAsync(listTransaktionen, ioe.GetUserPrincipal());
+            var transaktionManager = _apiEnvironment.ResolveService<ITransaktionenManager>();
+            await transaktionManager.AddRangeAsync(listTransaktionen, _apiEnvironment.GetUserPrincipal());
         }
     }
 }
