@@ -119,7 +119,7 @@ namespace blueControlAPI.Worker.BdeImport
             })
                 .AsAsyncQueryable()
                 .SortItemsByLocalizedEnum(item => item.Bauform, bauform => SchliessmediumDTO
-                .BauformUebersetzen(bauform, ioi.Loc), queryParameters, nameof(BdeIdentmedienListDTO.Bauform));
+                .BauformUebersetzen(bauform, _apiEnvironment.Loc), queryParameters, nameof(BdeIdentmedienListDTO.Bauform));
 
             var returnValue = await PagedResult.GetPagedResultAsync(
                     basequery,
@@ -172,7 +172,7 @@ namespace blueControlAPI.Worker.BdeImport
                 TrennzeichenTuernamen = importDto.TrennzeichenTuernamen
             };
 
-            await ImportBdeDatenAsync(importData, ioi.GetUserPrincipal());
+            await ImportBdeDatenAsync(importData, _apiEnvironment.GetUserPrincipal());
         }
         public async Task<PagedResult<BdeTuerkomponentenListDTO>> ListBdeTuerkomponentenAsync(BdeKomponentenListDTO.ListQueryParameters queryParameters)
         {
@@ -191,7 +191,7 @@ namespace blueControlAPI.Worker.BdeImport
                 })
                 .AsAsyncQueryable()
                 .SortItemsByLocalizedEnum(item => item.Bauform, bauform => TuerkomponenteDTO
-                .BauformUebersetzen(bauform, ioi.Loc), queryParameters, nameof(BdeTuerkomponentenListDTO.Bauform));
+                .BauformUebersetzen(bauform, _apiEnvironment.Loc), queryParameters, nameof(BdeTuerkomponentenListDTO.Bauform));
 
             var latoPassedresult = await PagedResult.GetPagedResultAsync(
                     basequery,
@@ -281,8 +281,8 @@ namespace blueControlAPI.Worker.BdeImport
             {
                 // Media are compared against both locking media and programming cards, because a
                 // LANBENEX in either table counts as already present.
-                var schliessmedienInDb = ioi.DbContext.Schliessmedien.Select(im => im.LanbeNex).ToHashSet();
-                var programmierkartenInDb = ioi.DbContext.Programmierkarten.Select(pk => pk.LanbeNex).ToHashSet();
+                var schliessmedienInDb = _apiEnvironment.DbContext.Schliessmedien.Select(im => im.LanbeNex).ToHashSet();
+                var programmierkartenInDb = _apiEnvironment.DbContext.Programmierkarten.Select(pk => pk.LanbeNex).ToHashSet();
                 bdeAbgleich.BdeSchliessmedien = schliessplan.BdeSchliessmedien.
                     Where(bdeItem =>
                         !schliessmedienInDb.Contains(bdeItem.LANBENEX)
@@ -292,7 +292,7 @@ namespace blueControlAPI.Worker.BdeImport
             // Tuerkomponenten abgleich
             if (schliessplan.BdeTuerkomponenten.Count > 0)
             {
-                var tuerkomponentenInDb = ioi.DbContext.Tuerkomponenten.Select(tk => tk.LanbeNex).ToHashSet();
+                var tuerkomponentenInDb = _apiEnvironment.DbContext.Tuerkomponenten.Select(tk => tk.LanbeNex).ToHashSet();
 
                 bdeAbgleich.BdeTuerkomponenten = [];
                 foreach (var bdeTuerkomponente in schliessplan.BdeTuerkomponenten)
@@ -405,7 +405,7 @@ namespace blueControlAPI.Worker.BdeImport
             var systemeinstellungenTemp = systemeinstellungen.CopyDTO();
             systemeinstellungen.PersonalnummerAutoIncrement = false;
             systemeinstellungen.TuernummerAutoIncrement = false;
-            await _systemeinstellungenManager.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, ioi.GetUserPrincipal(), false);
+            await _systemeinstellungenManager.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, _apiEnvironment.GetUserPrincipal(), false);
             return systemeinstellungenTemp;
         }
     }

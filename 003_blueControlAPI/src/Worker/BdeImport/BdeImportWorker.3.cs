@@ -20,7 +20,7 @@ namespace blueControlAPI.Worker.BdeImport
             {
                 // The settings are written back only when at least one auto-increment option is
                 // on.
-                await _systemeinstellungenManager.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, ioi.GetUserPrincipal(), false);
+                await _systemeinstellungenManager.UpdateAsync(systemeinstellungen.Id, systemeinstellungen, false, _apiEnvironment.GetUserPrincipal(), false);
             }
         }
 
@@ -37,7 +37,7 @@ namespace blueControlAPI.Worker.BdeImport
             var neueIdentmedien = new List<Schliessmedium>();
             var neueProgrammierkarten = new List<Programmierkarte>();
             var neuePersonen = new List<Person>();
-            var schliessmedienHelper = new SchliessmedienHelper(ioi);
+            var schliessmedienHelper = new SchliessmedienHelper(_apiEnvironment);
             var importTime = _timeProvider.GetUtcNow().UtcDateTime;
 
             progressStep.TotalSubSteps = importDaten.UploadDaten.BdeSchliessmedien.Count * 4 - importDaten.UploadDaten.BdeSchliessmedien.Count(SendToDepot);

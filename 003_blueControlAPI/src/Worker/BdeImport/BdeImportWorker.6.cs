@@ -44,7 +44,7 @@ public partial class BdeImportWorker : IBdeImportWorker
             return;
         }
 
-        var bdeTransaktionsBackgroundTask = new CreateBdeTransaktionsBackgroundTask(ioi.GetAnlage(),
+        var bdeTransaktionsBackgroundTask = new CreateBdeTransaktionsBackgroundTask(_apiEnvironment.GetAnlage(),
             newTkKomponentenMitAutoclosingIds, newTkKomponentenMitTTIds, newTkKomponentenMitDHIds,
             komponentenIdsTeilimport);
         _backgroundQueue.Enqueue(bdeTransaktionsBackgroundTask);
@@ -141,7 +141,7 @@ public partial class BdeImportWorker : IBdeImportWorker
         string prefixSeparator)
     {
         // The first StartsWith is implied by the second condition; it only narrows the query.
-        List<string> gruppenbezeichnungen = await ioi.DbContext.Berechtigungsgruppen.Where(ber =>
+        List<string> gruppenbezeichnungen = await _apiEnvironment.DbContext.Berechtigungsgruppen.Where(ber =>
                 ber.Gruppenbezeichnung.StartsWith(berechtigungsgruppenPrefix) &&
                 (ber.Gruppenbezeichnung.Equals(berechtigungsgruppenPrefix) ||
                  ber.Gruppenbezeichnung.StartsWith(berechtigungsgruppenPrefix + prefixSeparator)))

@@ -69,14 +69,14 @@ public partial class BdeImportWorker : IBdeImportWorker
             {
                 // Two queries run per earlier group, so the database round trips grow with the
                 // number of groups from the earlier import.
-                var whSchliessmedienIds = await ioi.DbContext.Gruppenschliessungen
+                var whSchliessmedienIds = await _apiEnvironment.DbContext.Gruppenschliessungen
                     .Where(ber => ber.BerechtigungsgruppeId == berechtigungsgruppeFromFormerBdeImport.Id
                                   && ber.Berechtigungsart ==
                                   BerechtigungsArtGruppenschliessung.ZuordnungGruppeZp1)
                     .Select(ber => ber.Schliessmedium.WHSchliessmediumId)
                     .ToHashSetAsync();
                 whSchliessmedienIdsFromFormerBdeImport.UnionWith(whSchliessmedienIds);
-                var aktorIdsFromFormerBdeImport = await ioi.DbContext.AktorZuBerechtigungsgruppen
+                var aktorIdsFromFormerBdeImport = await _apiEnvironment.DbContext.AktorZuBerechtigungsgruppen
                     .Where(ber => ber.BerechtigungsgruppeId == berechtigungsgruppeFromFormerBdeImport.Id &&
                                   ber.Berechtigungsart ==
                                   BerechtigungsArtAktorZuBerechtigungsgruppe.ZuordnungAktorZuGruppenschliessung)

@@ -31,7 +31,7 @@ namespace blueControlAPI.Worker.BdeImport;
 
 public partial class BdeImportWorker : IBdeImportWorker
 {
-    private IApiEnvironment ioi;
+    private IApiEnvironment _apiEnvironment;
     private readonly TimeProvider _timeProvider;
     private readonly ApiDbContext _dbContext;
     private readonly IMapper _mapper;
@@ -82,37 +82,37 @@ public partial class BdeImportWorker : IBdeImportWorker
     /// </summary>
     public BdeImportWorker(IApiEnvironment apiEnvironment)
     {
-        ioi = apiEnvironment;
-        _timeProvider = ioi.ResolveService<TimeProvider>();
-        _dbContext = ioi.DbContext;
-        _mapper = ioi.Mapper;
-        _aktorenManager = ioi.ResolveService<IAktorenManager>();
-        _kryptokeysManager = ioi.ResolveService<IKryptokeysManager>();
-        _tuerkomponentenManager = ioi.ResolveService<ITuerkomponentenManager>();
-        _onlineTuerkomponentenManager = ioi.ResolveService<IOnlineTuerkomponentenManager>();
-        _tuerkomponentenBatterieHistorieManager = ioi.ResolveService<ITuerkomponentenBatterieHistorieManager>();
-        _tuerkomponentenSchliessungenHistorieManager = ioi.ResolveService<ITuerkomponentenSchliessungenHistorieManager>();
-        _schliessmedienManager = ioi.ResolveService<ISchliessmedienManager>();
-        _schliessmedienAkkuHistorieManager = ioi.ResolveService<ISchliessmedienAkkuHistorieManager>();
-        _programmierkartenManager = ioi.ResolveService<IProgrammierkartenManager>();
-        _personManager = ioi.ResolveService<IPersonManager>();
-        _tuerenManager = ioi.ResolveService<ITuerenManager>();
-        _berechtigungenManager = ioi.ResolveService<IBerechtigungenManager>();
-        _berechtigungsgruppenManager = ioi.ResolveService<IBerechtigungsgruppenManager>();
-        _berechtigungenZuordnenWorker = ioi.ResolveService<IBerechtigungenZuordnenWorker>();
-        _standorteManager = ioi.ResolveService<IStandorteManager>();
-        _systemeinstellungenManager = ioi.ResolveService<ISystemeinstellungenManager>();
-        _batteryManager = ioi.ResolveService<IBatterietypenManager>();
-        _bdeDateiManager = ioi.ResolveService<IBdeDateiManager>();
-        _commTuerkomponentenWorker = ioi.ResolveService<ICommTuerkomponentenWorker>();
-        _backgroundQueue = ioi.ResolveService<IBackgroundTaskQueue>();
-        _anlagenInfo = ioi.ResolveService<IAnlagenInfo>();
-        _messageBroker = ioi.ResolveService<MainMessageBroker>();            
+        _apiEnvironment = apiEnvironment;
+        _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
+        _dbContext = _apiEnvironment.DbContext;
+        _mapper = _apiEnvironment.Mapper;
+        _aktorenManager = _apiEnvironment.ResolveService<IAktorenManager>();
+        _kryptokeysManager = _apiEnvironment.ResolveService<IKryptokeysManager>();
+        _tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
+        _onlineTuerkomponentenManager = _apiEnvironment.ResolveService<IOnlineTuerkomponentenManager>();
+        _tuerkomponentenBatterieHistorieManager = _apiEnvironment.ResolveService<ITuerkomponentenBatterieHistorieManager>();
+        _tuerkomponentenSchliessungenHistorieManager = _apiEnvironment.ResolveService<ITuerkomponentenSchliessungenHistorieManager>();
+        _schliessmedienManager = _apiEnvironment.ResolveService<ISchliessmedienManager>();
+        _schliessmedienAkkuHistorieManager = _apiEnvironment.ResolveService<ISchliessmedienAkkuHistorieManager>();
+        _programmierkartenManager = _apiEnvironment.ResolveService<IProgrammierkartenManager>();
+        _personManager = _apiEnvironment.ResolveService<IPersonManager>();
+        _tuerenManager = _apiEnvironment.ResolveService<ITuerenManager>();
+        _berechtigungenManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+        _berechtigungsgruppenManager = _apiEnvironment.ResolveService<IBerechtigungsgruppenManager>();
+        _berechtigungenZuordnenWorker = _apiEnvironment.ResolveService<IBerechtigungenZuordnenWorker>();
+        _standorteManager = _apiEnvironment.ResolveService<IStandorteManager>();
+        _systemeinstellungenManager = _apiEnvironment.ResolveService<ISystemeinstellungenManager>();
+        _batteryManager = _apiEnvironment.ResolveService<IBatterietypenManager>();
+        _bdeDateiManager = _apiEnvironment.ResolveService<IBdeDateiManager>();
+        _commTuerkomponentenWorker = _apiEnvironment.ResolveService<ICommTuerkomponentenWorker>();
+        _backgroundQueue = _apiEnvironment.ResolveService<IBackgroundTaskQueue>();
+        _anlagenInfo = _apiEnvironment.ResolveService<IAnlagenInfo>();
+        _messageBroker = _apiEnvironment.ResolveService<MainMessageBroker>();            
 
         // The next Aktor number is determined once per worker instance, with 2000000 as the start
         // value. Numbers handed out later continue from this snapshot.
-        _nextAktornummer = ioi.DbContext.Aktoren.GetNextValue(a => a.Aktornummer, 2000000L);
-        _logger = ioi.ResolveService<Microsoft.Extensions.Logging.ILogger<BdeImportWorker>>();
+        _nextAktornummer = _apiEnvironment.DbContext.Aktoren.GetNextValue(a => a.Aktornummer, 2000000L);
+        _logger = _apiEnvironment.ResolveService<Microsoft.Extensions.Logging.ILogger<BdeImportWorker>>();
     }
     #endregion
     #region BDE Uploadmethoden
@@ -258,7 +258,7 @@ public partial class BdeImportWorker : IBdeImportWorker
             aktorenLimitStatus.Current = importMaxAktorId;
             if (aktorenLimitStatus.LimitReached)
             {
-                throw MaxNumberOfAktorenReachedCustomExceptionBuilder.Build(ioi.Loc, aktorenLimitStatus.Limit);
+                throw MaxNumberOfAktorenReachedCustomExceptionBuilder.Build(_apiEnvironment.Loc, aktorenLimitStatus.Limit);
             }
         }
 
@@ -300,7 +300,7 @@ public partial class BdeImportWorker : IBdeImportWorker
             List<Schliessmedium> newSchliessmedien;
             if (importDaten.UploadDaten.BdeSchliessmedien.Count > 0)
             {
-                progressStep = new ProgressStep(totalSteps, stepCounter, ioi.Loc.ValueForKey(L10n.BdeImportProgress.ImportIdentmedien));
+                progressStep = new ProgressStep(totalSteps, stepCounter, _apiEnvironment.Loc.ValueForKey(L10n.BdeImportProgress.ImportIdentmedien));
                 await _messageBroker.SendProgress(progressStep);
                 
                 ValidateIdentmedien(importDaten.UploadDaten.BdeSchliessmedien);
@@ -321,7 +321,7 @@ public partial class BdeImportWorker : IBdeImportWorker
             Dictionary<int, (long tuerId, long komponenteId)> tuerkomponenteIdToIds;
             if (importDaten.UploadDaten.BdeTuerkomponenten.Count > 0)
             {
-                progressStep = new ProgressStep(totalSteps, stepCounter, ioi.Loc.ValueForKey(L10n.BdeImportProgress.ImportTuerkomponenten));
+                progressStep = new ProgressStep(totalSteps, stepCounter, _apiEnvironment.Loc.ValueForKey(L10n.BdeImportProgress.ImportTuerkomponenten));
                 await _messageBroker.SendProgress(progressStep);
 
                 ValidateTuerkomponenten(importDaten.UploadDaten.BdeTuerkomponenten);
@@ -355,7 +355,7 @@ public partial class BdeImportWorker : IBdeImportWorker
 
             if (importDaten.UploadDaten.BdeKomponentenberechtigungen.Count > 0)
             {
-                progressStep = new ProgressStep(totalSteps, stepCounter, ioi.Loc.ValueForKey(L10n.BdeImportProgress.ImportBerechtigungen));
+                progressStep = new ProgressStep(totalSteps, stepCounter, _apiEnvironment.Loc.ValueForKey(L10n.BdeImportProgress.ImportBerechtigungen));
                 await _messageBroker.SendProgress(progressStep);
 
                 await AddBerechtigungenAsync(importDaten, newSchliessmedien, newTuerkomponenten, whSchliessmediumIdsFromFormerBdeImport, komponentenIdsFromFormerBdeImport, tuerkomponenteIdToIds, principal, startdatum, progressStep);
@@ -376,7 +376,7 @@ public partial class BdeImportWorker : IBdeImportWorker
 
             WriteLog("Before Systemprotokoll", startdatum, nameof(ImportBdeDatenAsync));
             // Aktion ins Systemprotokoll schreiben
-            var protokollWriter = ioi.ResolveService<ISystemprotokollWriter>();
+            var protokollWriter = _apiEnvironment.ResolveService<ISystemprotokollWriter>();
             await protokollWriter.WriteProtokollAsync(
                 SystemEreignisGruppe.Benutzer, 
                 SystemEreignis.BenutzerBdeImportOk, 
@@ -384,12 +384,12 @@ public partial class BdeImportWorker : IBdeImportWorker
                 principal);
 
             // Sent at the current stepCounter, before the background tasks and the commit.
-            await _messageBroker.SendProgress(new ProgressStep(totalSteps, stepCounter, ioi.Loc.ValueForKey(L10n.BdeImportProgress.ImportSpeichern)));
+            await _messageBroker.SendProgress(new ProgressStep(totalSteps, stepCounter, _apiEnvironment.Loc.ValueForKey(L10n.BdeImportProgress.ImportSpeichern)));
 
             WriteLog("Before FwUpdate", startdatum, nameof(ImportBdeDatenAsync));
   
             //Hintergrundjob für FW Update
-            var bgFirmwareTask = new UpdateKomponentenFwUpdateAvailableBackgroundTask(ioi.GetAnlage(), principal, tuerkomponenten: true, aktiveIdentmedien: true, 
+            var bgFirmwareTask = new UpdateKomponentenFwUpdateAvailableBackgroundTask(_apiEnvironment.GetAnlage(), principal, tuerkomponenten: true, aktiveIdentmedien: true, 
                 programmiergeraete: false, zkzs: false);
             // Enqueued before the commit. The task may therefore start while the import's changes
             // are not yet committed.
@@ -420,11 +420,11 @@ public partial class BdeImportWorker : IBdeImportWorker
 
         // Optimize Database - No Transaction!
         WriteLog("Optimizing database", startdatum,  nameof(ImportBdeDatenAsync));
-        var datenbankOptimieren = ioi.Loc.ValueForKey(L10n.DatenbankOptimieren);
+        var datenbankOptimieren = _apiEnvironment.Loc.ValueForKey(L10n.DatenbankOptimieren);
         await _messageBroker.SendProgress(new ProgressStep(totalSteps, stepCounter, datenbankOptimieren));
         // Sub-progress of the optimization is scaled into the last ProgressStepsForSaveImport
         // steps. The bar therefore moves from stepCounter towards totalSteps without overshooting.
-        await _dbContext.OptimizeDatabaseAsync(ioi, _logger, ioi.GetUserPrincipal(), true,
+        await _dbContext.OptimizeDatabaseAsync(_apiEnvironment, _logger, _apiEnvironment.GetUserPrincipal(), true,
                     async (curSubStep, totalSubSteps, step) =>
         {
             await _messageBroker.SendProgress(new ProgressStep(totalSteps, stepCounter, datenbankOptimieren, totalSubSteps, curSubStep)
@@ -434,7 +434,7 @@ public partial class BdeImportWorker : IBdeImportWorker
         // completion.
         stepCounter += ProgressStepsForSaveImport;
         
-        await _messageBroker.SendProgress(new ProgressStep(totalSteps, stepCounter, ioi.Loc.ValueForKey(L10n.Fertigstellen)));
+        await _messageBroker.SendProgress(new ProgressStep(totalSteps, stepCounter, _apiEnvironment.Loc.ValueForKey(L10n.Fertigstellen)));
     }
     #endregion
 
