@@ -19,7 +19,7 @@ public class CheckForSystemTimeChangedScheduledTask : AnlagenScheduledTask
     /// <summary>
     /// Der Zeitanbieter.
     /// </summary>
-    private TimeProvider itu;
+    private TimeProvider _timeProvider;
 
     /// <summary>
     /// Die maximale Abweichung in Minuten, bevor ein Alarm ausgelöst wird.
@@ -40,9 +40,9 @@ public class CheckForSystemTimeChangedScheduledTask : AnlagenScheduledTask
         // The last time is kept in this instance, so the check only works while the same instance
         // runs every cycle. The first run compares against construction time, so a first run more
         // than 10 minutes later also alarms.
-        itu = timeProvider;
+        _timeProvider = timeProvider;
         // Initialisiere die letzte Uhrzeit mit der aktuellen UTC-Uhrzeit.
-        _lastDateTime = itu.GetUtcNow().UtcDateTime;
+        _lastDateTime = _timeProvider.GetUtcNow().UtcDateTime;
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ public class CheckForSystemTimeChangedScheduledTask : AnlagenScheduledTask
     private async Task CheckForSystemTimeChangedAsync(IApiEnvironment apiEnvironment)
     {
         // UTC avoids false alarms when local time shifts for daylight saving.
-        var now = itu.GetUtcNow().UtcDateTime;
+        var now = _timeProvider.GetUtcNow().UtcDateTime;
 
         // Any step over 10 minutes counts as a jump. With the 5-minute schedule, 4:00 then 4:11
         // alarms, while 4:00 then 4:09 does not. Any backward step alarms, even by one second.
