@@ -10,15 +10,15 @@ namespace blueControlAPI.Helper;
 /// </summary>
 public class DateTimeHelper : IDateTimeHelper
 {
-    IApiEnvironment ivy;
+    IApiEnvironment _apiEnvironment;
 
     readonly TimeProvider _timeProvider;
 
     public DateTimeHelper(IApiEnvironment apiEnvironment)
     {
-        ivy = apiEnvironment;
+        _apiEnvironment = apiEnvironment;
 
-        _timeProvider = ivy.ResolveService<TimeProvider>();
+        _timeProvider = _apiEnvironment.ResolveService<TimeProvider>();
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ public class DateTimeHelper : IDateTimeHelper
 
     public async ValueTask<DateTimeOffset> ToLocalDateTimeOffsetAsync(DateTime dateTimeDb, long? standortId)
     {
-        var timeZoneHelper = ivy.ResolveService<ITimeZoneHelper>();
+        var timeZoneHelper = _apiEnvironment.ResolveService<ITimeZoneHelper>();
 
         TimeZoneInfo timeZone = await timeZoneHelper.GetRelatedTimeZoneAsync(standortId);
 
@@ -40,7 +40,7 @@ public class DateTimeHelper : IDateTimeHelper
 
     public string ToStringWithTimezoneAndFormat(DateTime value, long? standortId, System.Globalization.CultureInfo cultureInfo, string dateTimeFormat = "G")
     {
-        var timeZoneHelper = ivy.ResolveService<ITimeZoneHelper>();
+        var timeZoneHelper = _apiEnvironment.ResolveService<ITimeZoneHelper>();
 
         TimeZoneInfo timeZone = timeZoneHelper.GetRelatedTimeZone(standortId);
 
@@ -71,7 +71,7 @@ public class DateTimeHelper : IDateTimeHelper
 
     public DateTime FromStringWithTimezoneAndFormat(string value, long? standortId, System.Globalization.CultureInfo cultureInfo, string dateTimeFormat = "G")
     {
-        var timeZoneHelper = ivy.ResolveService<ITimeZoneHelper>();
+        var timeZoneHelper = _apiEnvironment.ResolveService<ITimeZoneHelper>();
 
         TimeZoneInfo timeZone = timeZoneHelper.GetRelatedTimeZone(standortId);
 
