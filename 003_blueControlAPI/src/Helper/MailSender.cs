@@ -13,17 +13,17 @@ namespace blueControlAPI.Helper
 {
     public partial class MailSender : IMailSender
     {
-        IApiEnvironment iwm;
+        IApiEnvironment _apiEnvironment;
 
         readonly Interface.DataManager.ISystemeinstellungenManager _systemeinstellungenManager;
         readonly Microsoft.Extensions.Logging.ILogger<MailSender> _logger;
 
         public MailSender(IApiEnvironment apiEnvironment)
         {
-            this.iwm = apiEnvironment;
+            this._apiEnvironment = apiEnvironment;
 
-            _systemeinstellungenManager = iwm.ResolveService<Interface.DataManager.ISystemeinstellungenManager>();
-            _logger = iwm.ResolveService<Microsoft.Extensions.Logging.ILogger<MailSender>>();
+            _systemeinstellungenManager = _apiEnvironment.ResolveService<Interface.DataManager.ISystemeinstellungenManager>();
+            _logger = _apiEnvironment.ResolveService<Microsoft.Extensions.Logging.ILogger<MailSender>>();
         }
 
         internal void SendMail(InternetAddressList mailRecipients, string mailSubject, MimeEntity mailBody)
@@ -51,7 +51,7 @@ namespace blueControlAPI.Helper
         {
             viewModel ??= [];
             viewModel["subject"] = mailSubject;
-            var templateEngine = iwm.ResolveService<ITemplateEngine>();
+            var templateEngine = _apiEnvironment.ResolveService<ITemplateEngine>();
             var mailRenderedBody = await templateEngine.RenderEMailTemplateAsync(templateName, sprache, mailBody, mailSubject, mailHeadline, mailSubHeadline, viewModel);
             if (viewModel.TryGetValue("subject", out var updatedSubject) && updatedSubject is string updatedSubjectString && updatedSubjectString.Length > 0)
                 SendMail(mailRecipients, updatedSubjectString, mailRenderedBody);
