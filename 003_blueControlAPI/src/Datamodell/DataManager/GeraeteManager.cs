@@ -16,14 +16,14 @@ namespace blueControlAPI.Datamodell.DataManager;
 /// </summary>
 public class GeraeteManager : IGeraeteManager
 {
-    private readonly IApiEnvironment jio; // Zugriff auf Mapper, DbContext, Nachrichten, ...
+    private readonly IApiEnvironment _apiEnvironment; // Zugriff auf Mapper, DbContext, Nachrichten, ...
     private readonly IEnumerable<IGeraeteProvider> _geraeteProviders;
     private readonly ICommConnectionWorker _commConnectionWorker;
     public GeraeteManager(IApiEnvironment apiEnv)
     {
-        jio = apiEnv;
-        _geraeteProviders = jio.ResolveServices<IGeraeteProvider>();
-        _commConnectionWorker = jio.ResolveService<ICommConnectionWorker>();
+        _apiEnvironment = apiEnv;
+        _geraeteProviders = _apiEnvironment.ResolveServices<IGeraeteProvider>();
+        _commConnectionWorker = _apiEnvironment.ResolveService<ICommConnectionWorker>();
     }
 
     public async Task<GeraeteDTO> SearchForGeraeteAsync(string ipOrHostnameAndPort)
@@ -58,9 +58,9 @@ public class GeraeteManager : IGeraeteManager
         IEnumerable<GeraeteDTO> sorted =
         allGeraete
             .SortItemsByLocalizedProperty(
-                item => COMServerHerstellerUebersetzen(item.COMServerHerstellerCbNr, jio.Loc), queryParameters, nameof(GeraeteDTO.COMServerHerstellerCbNr))
+                item => COMServerHerstellerUebersetzen(item.COMServerHerstellerCbNr, _apiEnvironment.Loc), queryParameters, nameof(GeraeteDTO.COMServerHerstellerCbNr))
             .SortItemsByLocalizedProperty(
-                item => GeraeteTypeUebersetzen(item.TypeCbNr, jio.Loc), queryParameters, nameof(GeraeteDTO.TypeCbNr))
+                item => GeraeteTypeUebersetzen(item.TypeCbNr, _apiEnvironment.Loc), queryParameters, nameof(GeraeteDTO.TypeCbNr))
             .TryOrderThenBy(
                 item => item.Id, SortHelper.ToSortType(queryParameters.SortBy));
 
@@ -103,7 +103,7 @@ public class GeraeteManager : IGeraeteManager
     /// </summary>
     private async Task<GeraeteDTO> SearchInAllProvidersAsync(string ipOrHostname, int port)
     {
-        INetzwerkKonfigurationManager netzwerkKonfigurationManager = jio.ResolveService<INetzwerkKonfigurationManager>();
+        INetzwerkKonfigurationManager netzwerkKonfigurationManager = _apiEnvironment.ResolveService<INetzwerkKonfigurationManager>();
 
         bool hasNonBxpKonfigForIpOrHostAndPort = await netzwerkKonfigurationManager.HasNonBxpKonfigForHostAndPort(ipOrHostname, port);
         if (hasNonBxpKonfigForIpOrHostAndPort)
