@@ -15,7 +15,7 @@ using blueControlAPI.Helper.Extensions;
 /// </summary>
 /// <param name="apiEnvironment">An instance of  <see cref="IApiEnvironment"/>.</param>
 public class PowerSearchManager(IApiEnvironment apiEnvironment) : IPowerSearchManager {
-  private IApiEnvironment jkp = apiEnvironment;
+  private IApiEnvironment _apiEnvironment = apiEnvironment;
   private readonly ApiDbContext _dbContext = apiEnvironment.DbContext;
   private readonly IPersonManager _personManager = apiEnvironment.ResolveService<IPersonManager>();
   private readonly ITuerenManager _tuerenManager = apiEnvironment.ResolveService<ITuerenManager>();
@@ -65,7 +65,7 @@ public class PowerSearchManager(IApiEnvironment apiEnvironment) : IPowerSearchMa
         }
       } else {
         if (personenberechtigung) {
-          var reserveFields = PersonManager.GetReserveFelderForTextFilter(jkp);
+          var reserveFields = PersonManager.GetReserveFelderForTextFilter(_apiEnvironment);
           var predicate = PersonManager.BuildFilterPredicateByText(filterText, false, reserveFields);
 
           queryPersonen = ToPowerSearchSubResultDTO(_personManager.EntityQueryBase
@@ -82,7 +82,7 @@ public class PowerSearchManager(IApiEnvironment apiEnvironment) : IPowerSearchMa
         }
 
         if (tuerenberechtigung) {
-          var tuerReserveFields = TuerenManager.GetReserveFelderForTextFilter(jkp);
+          var tuerReserveFields = TuerenManager.GetReserveFelderForTextFilter(_apiEnvironment);
           var predicate = TuerenManager.BuildFilterPredicateByText(filterText, false, tuerReserveFields);
 
           queryTueren = ToPowerSearchSubResultDTO(_tuerenManager.EntityQueryBase
@@ -192,7 +192,7 @@ public class PowerSearchManager(IApiEnvironment apiEnvironment) : IPowerSearchMa
   /// so concatenation still has a typed source.
   /// </summary>
   private IQueryable<Schliessmedium> GetSchliessmedienQueryable(bool schliessmedienberechtigung, bool generalschliessmedienberechtigung) {
-    ISchliessmedienManager sm = jkp.ResolveService<ISchliessmedienManager>();
+    ISchliessmedienManager sm = _apiEnvironment.ResolveService<ISchliessmedienManager>();
     IQueryable<Schliessmedium> sms;
     if (generalschliessmedienberechtigung) {
       if (schliessmedienberechtigung) {
@@ -218,7 +218,7 @@ public class PowerSearchManager(IApiEnvironment apiEnvironment) : IPowerSearchMa
   /// <param name="personen">Person-Entities, deren SMs geholt werden sollen.</param>
   /// <returns>Query, die benutzt werden kann, um eine Liste von Schliessmedien-Zeilen zu holen, in denen die '<paramref name="personen"/>'-Ergebniszeilen enthalten sind.</returns>
   private IQueryable<PowerSearchSubResultDTO> ToPowerSearchSubResultDTO(IQueryable<Person> personen) {
-    ISchliessmedienManager sm = jkp.ResolveService<ISchliessmedienManager>();
+    ISchliessmedienManager sm = _apiEnvironment.ResolveService<ISchliessmedienManager>();
     // One row per person and non-defective key; people without a key keep one row with zero sub
     // ids and key flags false, and their SubAnzeigetext falls back to "0".
     var smsPer = personen.LeftJoin(
