@@ -43,7 +43,7 @@ public static class LdapAttributeValueHelper {
         if(timeEnd > 22) { //long enough to have FractionalSeconds
             var anyDigitIndex = value.Slice(22, timeEnd-22).IndexOfAnyExceptInRange('0', '9');
             if(anyDigitIndex >= 0)
-                return iwl(value, 22+anyDigitIndex);
+                return ThrowUnrecognizedCharacters(value, 22+anyDigitIndex);
             fractionEnd = 22;
         }
         var timepart = TimeOnly.ParseExact(value.Slice(8, fractionEnd-8), Iso3307Time, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None);
@@ -56,7 +56,7 @@ public static class LdapAttributeValueHelper {
                 // The offset must be exactly "+hhmm" or "-hhmm". Trailing characters throw here;
                 // fewer than four digits make the slices below throw.
                 if(value.Length > timeEnd+5)
-                    return iwl(value, timeEnd+5);
+                    return ThrowUnrecognizedCharacters(value, timeEnd+5);
                 var zoneHours   = byte.Parse(value.Slice(timeEnd+1, 2), System.Globalization.NumberStyles.Integer, null);
                 var zoneMinutes = byte.Parse(value.Slice(timeEnd+3, 2), System.Globalization.NumberStyles.Integer, null);
                 zoneOffset = new TimeSpan(zoneHours, zoneMinutes, 0);
@@ -68,14 +68,14 @@ public static class LdapAttributeValueHelper {
             case 'Z':
                 // 'Z' must be the last character.
                 if(value.Length > timeEnd+1)
-                    return iwl(value, timeEnd+1);
+                    return ThrowUnrecognizedCharacters(value, timeEnd+1);
                 zoneOffset = TimeSpan.Zero;
                 break;
             //unknown zone
             default:
                 // Only reachable if the character is not one IndexOfAny matched, so it guards this
                 // switch against future changes to that search set.
-                return iwl(value, timeEnd);
+                return ThrowUnrecognizedCharacters(value, timeEnd);
             }
 
             // The date and time are read as wall-clock values in the given zone, not as UTC.
@@ -88,10 +88,10 @@ public static class LdapAttributeValueHelper {
 
     /// <summary>
     /// Always throws an ArgumentException naming the position and the rest of the text. The
-    /// DateTimeOffset return type only lets callers write "return iwl(...)" in expression position.
+    /// DateTimeOffset return type only lets callers write "return ThrowUnrecognizedCharacters(...)" in expression position.
     /// </summary>
     [DoesNotReturn]
-    internal static DateTimeOffset iwl(ReadOnlySpan<char> value, int offset) => throw new ArgumentException($"Unerkannte Zeichen ab Position {offset}: {value[offset..]}", nameof(value));
+    internal static DateTimeOffset ThrowUnrecognizedCharacters(ReadOnlySpan<char> value, int offset) => throw new ArgumentException($"Unerkannte Zeichen ab Position {offset}: {value[offset..]}", nameof(value));
 
     public static DateTime? ParseLargeIntegerAsAdDateTime(ReadOnlySpan<byte> value) {
         // Large integers come as decimal text, not binary, so they are parsed as a number first.
