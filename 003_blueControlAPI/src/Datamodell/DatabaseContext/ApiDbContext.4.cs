@@ -54,7 +54,7 @@ namespace blueControlAPI.Datamodell.DatabaseContext
 				modelBuilder.Entity<AufbuchIntervall>().HasData(DataAufbuchIntervall.GetDataAufbuchIntervalle(now));
 
 				//////INSERT AlarmEinstellung (p_alarm_parameter)
-				modelBuilder.Entity<AlarmEinstellung>().HasData(ix.GetValuesAlarmtypen()
+				modelBuilder.Entity<AlarmEinstellung>().HasData(EnumValues.GetValuesAlarmtypen()
 					.Select(alarmtyp => new AlarmEinstellung()
 					{
 						Id = (int)alarmtyp + 1,
