@@ -10,14 +10,14 @@ namespace blueControlAPI.WebSerial.Authentication
 {
     public partial class WebSerialAuthenticationHandler : AuthenticationHandler<AuthenticationSchemeOptions>
     {
-        private IServiceScopeFactory ipc;
+        private IServiceScopeFactory _serviceScopeFactory;
 
         public WebSerialAuthenticationHandler(IOptionsMonitor<AuthenticationSchemeOptions> options,
                                               ILoggerFactory logger, UrlEncoder encoder,
                                               IServiceScopeFactory serviceScopeFactory) :
             base(options, logger, encoder)
         {
-            ipc = serviceScopeFactory;
+            _serviceScopeFactory = serviceScopeFactory;
         }
 
         protected override async Task<AuthenticateResult> HandleAuthenticateAsync()
@@ -35,7 +35,7 @@ namespace blueControlAPI.WebSerial.Authentication
 
 			// The token handler and connection manager are resolved from a fresh scope for each
 			// request and released when this method returns.
-			await using var scope = ipc.CreateAsyncScope();
+			await using var scope = _serviceScopeFactory.CreateAsyncScope();
 			var tokenHandler = scope.ServiceProvider.GetRequiredService<IWebSerialAuthenticationTokenHandler>();
 
 			try
