@@ -14,7 +14,7 @@ using Microsoft.EntityFrameworkCore;
 [ApiController]
 [Route("middleware/V1/doors/valueCollections")]
 public sealed class DoorValueCollectionController(IApiEnvironment apiEnvironment, ITuerReserveBezeichnungenManager dataManager,
-    IBenutzergruppeBerechtigungenManager berechtigungsManager, IFeldsteuerungManager itm)
+    IBenutzergruppeBerechtigungenManager berechtigungsManager, IFeldsteuerungManager feldsteuerungManager)
     : ValueCollectionControllerBase<ITuerReserveBezeichnungenManager, TuerReserveBezeichnung, ValueCollectionDto>(apiEnvironment, dataManager, berechtigungsManager,
         [BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.TuerenAnzeigen, BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.EinstellungenOrgEinheitenAnzeigen])
 {
@@ -35,7 +35,7 @@ public sealed class DoorValueCollectionController(IApiEnvironment apiEnvironment
     protected override IQueryable<ValueCollectionDto> EntityDtoQueryBase
     => EntityQueryBase
         .AsNoTracking()
-        .Join(itm.EntityQueryBase,
+        .Join(feldsteuerungManager.EntityQueryBase,
             prb => new { ObjektId = FeldsteuerungDTO.FeldsteuerungObjektId.Tuer, FeldId =
                 prb.Id == 1 ? (long?)12L :
                 prb.Id == 2 ? (long?)13L :
