@@ -31,7 +31,7 @@ public partial class CustomException : Exception
   }
 
   /// <summary>
-  /// The form of the base call that CustomException.3.cs was generated with: the error code, the type name and the
+  /// The form of the base call that CustomException.Common.cs was generated with: the error code, the type name and the
   /// additional info under other names.
   /// </summary>
   private CustomException(string errorCode, string type, string? message, Exception? innerException, IDictionary<string, string>? messageReplacements, bool namedByType = true)
