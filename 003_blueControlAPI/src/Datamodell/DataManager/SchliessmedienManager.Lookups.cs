@@ -45,7 +45,7 @@ public partial class SchliessmedienManager
             {
                 // This model keeps no FlexCode order status on the medium (the status is read
                 // per page after the query), so no medium is filtered out for lacking an open
-                // order; the first commit's filter is in SchliessmedienManager.4.OtherVersion.cs.
+                // order; the first commit's filter is in SchliessmedienManager.Lookups.OtherVersion.cs.
                 return Task.FromResult(query);
             });
         return ergebnis;
@@ -62,9 +62,9 @@ public partial class SchliessmedienManager
         where TResult : SchliessmediumGetDTO
     {
         // Queries start from the base query so that the Mandant filter is applied before the
-        // permission filter. (.12's GetPaginatedListAsync starts there and filters, sorts and
+        // permission filter. (SchliessmedienManager.GetPaginatedList.cs's GetPaginatedListAsync starts there and filters, sorts and
         // pages with the query parameters; the first commit's AuthorizationModuleFilter call,
-        // which no file holds, is in SchliessmedienManager.4.OtherVersion.cs.)
+        // which no file holds, is in SchliessmedienManager.Lookups.OtherVersion.cs.)
         IQueryable<Schliessmedium> queryStart = base.EntityQueryBase; // BaseDataManager includes the Mandant filter
         PagedResult<TResult> ergebnis =
             await GetPaginatedListAsync(
@@ -360,7 +360,7 @@ public partial class SchliessmedienManager
     {
         // The identification of this model reads the medium, updates its device info and compares
         // it with the stored record (IdentAsync). The first commit's version, on a worker call and
-        // DTO fields this model lacks, is in SchliessmedienManager.4.OtherVersion.cs.
+        // DTO fields this model lacks, is in SchliessmedienManager.Lookups.OtherVersion.cs.
         return await IdentAsync(principal);
     }
 
