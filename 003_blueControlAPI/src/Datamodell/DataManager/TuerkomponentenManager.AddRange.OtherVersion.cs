@@ -7,7 +7,7 @@ namespace blueControlAPI.Datamodell.DataManager;
 public partial class TuerkomponentenManager
 {
    /// <summary>
-   /// Moved aside from <c>.15</c>'s <c>AddRangeAsync</c>: the battery and locking history of another entity model
+   /// Moved aside from <c>TuerkomponentenManager.AddRange.cs</c>'s <c>AddRangeAsync</c>: the battery and locking history of another entity model
    /// (<c>Historiedatum</c>, <c>Bemerkung</c>, <c>BatterietypCbNr</c>, <c>RegelaccesszeitCbNr</c>,
    /// <c>TuerkomponentenzustandCbNr</c>, <c>allowSystemArt</c>). In this version the BDE import writes both
    /// histories itself right after <c>AddRangeAsync</c> (<c>BdeImportWorker.AddTuerkomponentenHistorieAsync</c>).

@@ -7,7 +7,7 @@ namespace blueControlAPI.Datamodell.DataManager
 {
     public partial class TuerkomponentenManager
     {
-        // The step of .17's BeforeUpdateAsync (after the PIN terminal step) that this model cannot hold:
+        // The step of TuerkomponentenManager.AfterUpdate.cs's BeforeUpdateAsync (after the PIN terminal step) that this model cannot hold:
         // ITransaktionenManager has no WriteTerminalControlRuleSettingsAsync or ErzeugeBetriebsartWechselFreigaben.
         public override async ValueTask BeforeUpdateAsync(Tuerkomponente entityToDb, Tuerkomponente oldEntityDb, IBlueControlPrincipal principal)
         {

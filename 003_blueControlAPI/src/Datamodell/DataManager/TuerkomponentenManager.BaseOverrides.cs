@@ -311,7 +311,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
         /// <summary>
         /// Intentionally empty: the range add's hook creates no follow-up transactions; the AddRangeAsync override
-        /// (TuerkomponentenManager.15.cs) creates the actuators, change history and transactions after the base add.
+        /// (TuerkomponentenManager.AddRange.cs) creates the actuators, change history and transactions after the base add.
         /// </summary>
         protected override async Task AfterAddingRangeAsync(IReadOnlyList<Tuerkomponente> entityList, IBlueControlPrincipal principal)
         {

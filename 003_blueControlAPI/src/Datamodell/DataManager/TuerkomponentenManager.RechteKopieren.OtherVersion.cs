@@ -1,4 +1,4 @@
-// Other version, moved aside from TuerkomponentenManager.6.cs (left out of the build): TuerkomponenteRechteKopierenAsync for another Einzelschliessung model (TuerkomponenteId, AktorNummer, Durchgang, Falltuer flags, history entries); the current one is in TuerkomponentenManager.RechteKopieren.cs.
+// Other version, moved aside from TuerkomponentenManager.TimeProfiles.cs (left out of the build): TuerkomponenteRechteKopierenAsync for another Einzelschliessung model (TuerkomponenteId, AktorNummer, Durchgang, Falltuer flags, history entries); the current one is in TuerkomponentenManager.RechteKopieren.cs.
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
