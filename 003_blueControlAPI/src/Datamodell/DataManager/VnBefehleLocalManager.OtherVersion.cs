@@ -18,7 +18,7 @@ namespace blueControlAPI.Datamodell.DataManager;
 /// <summary>
 /// Moved aside from VnBefehleLocalManager.cs: written against another version of the model
 /// (VnBefehle table with RxTransaktionsID, Befehlsstatus, VnBefehlsStatusInfo). This model's form
-/// is GetByIdWithStatusDtoAsync in VnBefehleLocalManager.8.cs. Not in the build (pending.txt).
+/// is GetByIdWithStatusDtoAsync in VnBefehleLocalManager.GetByIdWithStatus.cs. Not in the build (pending.txt).
 /// </summary>
 public sealed partial class VnBefehleLocalManager
 {
