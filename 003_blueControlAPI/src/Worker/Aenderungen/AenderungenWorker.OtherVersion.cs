@@ -1,4 +1,4 @@
-// Other version, moved aside from AenderungenWorker.cs (left out of the build): the older versions of GetItemsAsync, TransaktionenToAenderungDtosAsync and the count helpers; the current ones are in AenderungenWorker.6/.7.
+// Other version, moved aside from AenderungenWorker.cs (left out of the build): the older versions of GetItemsAsync, TransaktionenToAenderungDtosAsync and the count helpers; the current ones are in AenderungenWorker.GetItems/.ListItems.
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;
 using static blueControlAPI.Datamodell.DTO.FeldsteuerungDTO;
