@@ -1,4 +1,4 @@
-// Other version, moved aside from TransaktionenWorker.2.cs (left out of the build): the older CreateDownKomponenteTransactionsForChangedValuesAsync, BuildOnlineleserTransactionsForChangedValuesAsync and BuildDownZkzDauerfreigabeZeitprofilTransactionAsync; the current forms are in TransaktionenWorker.14.
+// Other version, moved aside from TransaktionenWorker.ZkzKomponente.cs (left out of the build): the older CreateDownKomponenteTransactionsForChangedValuesAsync, BuildOnlineleserTransactionsForChangedValuesAsync and BuildDownZkzDauerfreigabeZeitprofilTransactionAsync; the current forms are in TransaktionenWorker.KomponentenAenderungen.
 using blueControl.Models.Enums;
 using blueControlAPI.Datamodell.DbModell;
 using blueControlAPI.Datamodell.DTO;

@@ -1,4 +1,4 @@
-// Other version, moved aside from TransaktionenWorker.cs (left out of the build): the older ErzeugeVnKomplettTransaktionenAsync (DownKomplettVn model); the current one is in TransaktionenWorker.20.
+// Other version, moved aside from TransaktionenWorker.cs (left out of the build): the older ErzeugeVnKomplettTransaktionenAsync (DownKomplettVn model); the current one is in TransaktionenWorker.VnKomplett.
 using Newtonsoft.Json;
 using AutoMapper;
 using Polly;
