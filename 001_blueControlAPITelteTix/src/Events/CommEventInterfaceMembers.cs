@@ -26,7 +26,7 @@ namespace blueControlAPI.WhComm.Events {
         /// <summary>
         /// The medium of the event, as EventError and SuccessBookupInterval report it.
         /// </summary>
-        System.Nullable<uint> ICommTapEvent.IdentmediumLanbeNex => (uint)IdMedium;
+        System.Nullable<uint> ICommTapEvent.IdentmediumLanbeNex => IdMedium;
 
         /// <summary>
         /// This message carries no component id, so it always reports null.

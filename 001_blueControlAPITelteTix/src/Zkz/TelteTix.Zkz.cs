@@ -258,7 +258,7 @@ namespace blueControlAPI.WhComm.Zkz {
     public uint? Lanbenex {
       // This returns null when Connection or ViaComserver is absent, or when the LANBENEX presence
       // flag is unset. A set value of 0 is still reported as 0, not null.
-      get { return Connection?.ViaComserver?.HasLanbenex == true ? (uint?)Connection.ViaComserver.Lanbenex : null; }
+      get { return Connection?.ViaComserver?.HasLanbenex == true ? Connection.ViaComserver.Lanbenex : null; }
       set {
         // Assigning null is a no-op and does not clear an existing LANBENEX.
         if (!value.HasValue) return;
