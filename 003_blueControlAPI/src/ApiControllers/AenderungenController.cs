@@ -309,7 +309,7 @@ public sealed class AenderungenController : FrontendControllerBase
 
         // The manager is resolved from the environment per call rather than injected. That only
         // works if ApiEnvironment implements IServiceResolver, or the cast throws.
-        var vnBefehleLocalManager = ((IServiceResolver)ApiEnvironment).ResolveService<IVnBefehleLocalManager>();
+        var vnBefehleLocalManager = ApiEnvironment.ResolveService<IVnBefehleLocalManager>();
         var result = await vnBefehleLocalManager.CalculateLocalVnCommandSizesAsync(transaktionen);
 
         return TypedResults.Ok(result, SerializerContext.ListVnBefehlLocalDTO);
@@ -342,7 +342,7 @@ public sealed class AenderungenController : FrontendControllerBase
         }
 
         // Resolved per call, as in CalculateLocalVnCommandSizesAsync.
-        var vnBefehleLocalManager = ((IServiceResolver)ApiEnvironment).ResolveService<IVnBefehleLocalManager>();
+        var vnBefehleLocalManager = ApiEnvironment.ResolveService<IVnBefehleLocalManager>();
         // The returned commands are loaded again by id so the DTOs reflect what is stored, whether
         // they were newly created or already there.
         var vnBefehle = await vnBefehleLocalManager.CreateLinkedLocalVnCommandsAsync(transaktionen, validUntil, ApiEnvironment.GetUserPrincipal(), true);

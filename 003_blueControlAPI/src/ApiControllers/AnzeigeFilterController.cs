@@ -60,7 +60,7 @@ namespace blueControlAPI.ApiControllers
         public async Task<JsonOkResult<PagedResult<AnzeigeFilterDTO>>> GetItemsAsync([FromQuery] BaseDataListQueryParameters queryParameters)
         {
             // The cast selects the IBaseDataManager overload of GetItemsAsync on the manager.
-            var result = await ((IBaseDataManager<AnzeigeFilter, AnzeigeFilterDTO, AnzeigeFilterDTO>)_manager).GetItemsAsync(queryParameters);
+            var result = await _manager.GetItemsAsync(queryParameters);
             return TypedResults.Ok(result, FrontendControllerBase.SerializerContext.PagedResultAnzeigeFilterDTO);
         }
         

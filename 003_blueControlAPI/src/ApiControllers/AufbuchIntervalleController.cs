@@ -82,7 +82,7 @@ public sealed class AufbuchIntervalleController : CRUDController<AufbuchInterval
         entity.Id = id;
         // The cast picks the three-type overload of the base manager; the two true flags and the
         // user principal are passed as that signature expects.
-        await ((IBaseDataManager<AufbuchIntervall, AufbuchIntervallDTO, AufbuchIntervallDTO>)_manager)
+        await _manager
             .UpdateAsync(id, entity, true, ApiEnvironment.GetUserPrincipal(), true);
         return TypedResults.NoContent();
     }
@@ -102,7 +102,7 @@ public sealed class AufbuchIntervalleController : CRUDController<AufbuchInterval
             throw new ObjectIsNull();
         }
 
-        var result = await ((IBaseDataManager<AufbuchIntervall, AufbuchIntervallDTO, AufbuchIntervallDTO>)_manager)
+        var result = await _manager
             .AddAsync(entityDto, ApiEnvironment.GetUserPrincipal(), true);
         // The Location header points at GetById with the new id, and the body is the saved entity
         // mapped back, so server-set values are returned.
@@ -129,7 +129,7 @@ public sealed class AufbuchIntervalleController : CRUDController<AufbuchInterval
 
         // The entity is passed, not the id, with AktionsTyp.Geloescht recorded alongside the
         // acting user.
-        await ((IBaseDataManager<AufbuchIntervall>)_manager).DeleteAsync(e, ApiEnvironment.GetUserPrincipal(), AktionsTyp.Geloescht, true);
+        await _manager.DeleteAsync(e, ApiEnvironment.GetUserPrincipal(), AktionsTyp.Geloescht, true);
         return TypedResults.NoContent();
     }
 

@@ -61,7 +61,7 @@ namespace blueControlAPI.ApiControllers
             // The lookup is limited by the client (Mandant) filter, so a name counts as taken only
             // within the caller's own client; the cast requires the manager to also implement
             // IMandantFilteredDataManager.
-            var idReturn = await _manager.EntityDbSet.GetIdWithFilterAsync(e => e.Bezeichnung == query.QueriedValue, ((IMandantFilteredDataManager<Benutzergruppe>)_manager).GetMandantFilter(), cancellationToken);
+            var idReturn = await _manager.EntityDbSet.GetIdWithFilterAsync(e => e.Bezeichnung == query.QueriedValue, _manager.GetMandantFilter(), cancellationToken);
             // FromOptional builds the result from the queried value and the id, if one was found.
             return UniqueCheckResultDTO.FromOptional(query.QueriedValue, idReturn).Ok(SerializerContext.UniqueCheckResultDTOString);
         }

@@ -105,7 +105,7 @@ public sealed class KommunikationsgeraeteController : CRUDController<Kommunikati
         }
 
         // The cast picks the IBaseDataManager overload that takes BaseDataListQueryParameters.
-        var result = await ((IBaseDataManager<Kommunikationsgeraet, KommunikationsgeraetDTO, KommunikationsgeraetDTO>)_manager).GetItemsAsync(queryParameters);
+        var result = await _manager.GetItemsAsync(queryParameters);
         return TypedResults.Ok(result, TypeInfoPagedResult);
     }
 

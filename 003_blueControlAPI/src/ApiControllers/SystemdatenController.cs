@@ -27,7 +27,7 @@ namespace blueControlAPI.ApiControllers
         /// InvalidCastException if the environment does not implement IServiceResolver.
         /// </summary>
         public SystemdatenController(IApiEnvironment apiEnv) : base(apiEnv)
-            => _manager = ((IServiceResolver)apiEnv).ResolveService<ISystemdatenManager>();
+            => _manager = apiEnv.ResolveService<ISystemdatenManager>();
 
         [HttpGet("datenschutz")]
         [CheckBerechtigung(BerechtigungsobjektId.Dashboard)]

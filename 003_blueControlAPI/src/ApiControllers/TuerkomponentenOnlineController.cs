@@ -269,7 +269,7 @@ namespace blueControlAPI.ApiControllers
             // Reloads the component after attaching, so the response shows the stored state
             // including the terminal. The cast assumes the manager returns a TuerkomponenteDTO for
             // this id.
-            TuerkomponenteDTO result = (TuerkomponenteDTO) await this._tuerkomponentenManager.GetByIdDtoAsync(id);
+            TuerkomponenteDTO result = await this._tuerkomponentenManager.GetByIdDtoAsync(id);
             return TypedResults.Ok(result, SerializerContext.TuerkomponenteDTO);
         }
 
@@ -284,7 +284,7 @@ namespace blueControlAPI.ApiControllers
             await touchTerminalWorker.RemoveTouchTerminalAsync(id);
 
             // Reloads after removal, so the response reflects the component without its terminal.
-            TuerkomponenteDTO result = (TuerkomponenteDTO)await this._tuerkomponentenManager.GetByIdDtoAsync(id);
+            TuerkomponenteDTO result = await this._tuerkomponentenManager.GetByIdDtoAsync(id);
             return TypedResults.Ok(result, SerializerContext.TuerkomponenteDTO);
         }
 

@@ -203,7 +203,7 @@ namespace blueControlAPI.ApiControllers
                 // The media manager is resolved at call time through the environment. The cast
                 // throws InvalidCastException if the environment does not implement
                 // IServiceResolver.
-                Interface.DataManager.ISchliessmedienManager smManager = ((Interface.Helper.DependencyInjection.IServiceResolver)ApiEnvironment).ResolveService<Interface.DataManager.ISchliessmedienManager>();
+                Interface.DataManager.ISchliessmedienManager smManager = ApiEnvironment.ResolveService<Interface.DataManager.ISchliessmedienManager>();
                 SortedList<long, Schliessmedium> smList = await smManager.GetByIdsExternalAsync(identmedienIds);
                 // The loop walks backwards so that RemoveAt does not shift entries that have not
                 // been checked yet. A forward loop would skip the element that follows each
@@ -230,7 +230,7 @@ namespace blueControlAPI.ApiControllers
                     });
                 // The update goes through the base data manager interface with the loaded entity,
                 // so the added entries are persisted together with the command.
-                await ((IBaseDataManager<VnBefehlLocal>)manager).UpdateAsync(id, cmd, true, ApiEnvironment.GetUserPrincipal(), true);
+                await manager.UpdateAsync(id, cmd, true, ApiEnvironment.GetUserPrincipal(), true);
             }
             // The command is read again after the update so that the response reflects the stored
             // state rather than the in-memory entity.
@@ -267,7 +267,7 @@ namespace blueControlAPI.ApiControllers
                 // The update runs only when at least one entry was actually removed, so a request
                 // that matches nothing causes no write.
                 if (oldCount != cmd.Identmedien.Count)
-                    await ((IBaseDataManager<VnBefehlLocal>)manager).UpdateAsync(id, cmd, true, ApiEnvironment.GetUserPrincipal(), true);
+                    await manager.UpdateAsync(id, cmd, true, ApiEnvironment.GetUserPrincipal(), true);
             }
             VnBefehlLocalDTO result = await manager.GetByIdDtoAsync(id);
             return TypedResults.Ok(result, SerializerContext.VnBefehlLocalDTO);
