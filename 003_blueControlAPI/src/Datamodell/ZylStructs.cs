@@ -432,9 +432,9 @@ public static class ZylStructs
         {
             uint beginn_uint, ende_uint;
             // Kalender Beginn im Datenformat des Endgerätes festlegen 
-            beginn_uint = (uint)(((TimeSpan)(Beginn.ToDateTime(TimeOnly.MinValue) - MinBlueEvoDate)).Ticks / TimeSpan.TicksPerMinute);
+            beginn_uint = (uint)((Beginn.ToDateTime(TimeOnly.MinValue) - MinBlueEvoDate).Ticks / TimeSpan.TicksPerMinute);
             // Kalender-Ablauf im Datenformat des Endgerätes festlegen 
-            ende_uint = (uint)(((TimeSpan)(Ende.ToDateTime(TimeOnly.MaxValue) - MinBlueEvoDate)).Ticks / TimeSpan.TicksPerMinute);
+            ende_uint = (uint)((Ende.ToDateTime(TimeOnly.MaxValue) - MinBlueEvoDate).Ticks / TimeSpan.TicksPerMinute);
 
             return new DfgKalenderEintrag()
             {

@@ -89,19 +89,19 @@ namespace blueControlAPI.Datamodell.DTO
         /// </summary>
         public enum MandantenFilterFeldId : ushort
         {
-            Abteilung = (ushort)FeldId.Abteilung,
-            Unternehmen = (ushort)FeldId.Unternehmen,
-            Kostenstelle = (ushort)FeldId.Kostenstelle,
-            Region = (ushort)FeldId.Region,
-            Schliessgruppe = (ushort)FeldId.Schliessgruppe,
-            Standort = (ushort)FeldId.Standort,
-            Verwaltungsstelle = (ushort)FeldId.Verwaltungsstelle,
-            Id = (ushort)FeldId.Id,
-            PersonReserveWm1Id = (ushort)FeldId.PersonReserveWm1Id,
-            PersonReserveWm2Id = (ushort)FeldId.PersonReserveWm2Id,
-            PersonReserveWm3Id = (ushort)FeldId.PersonReserveWm3Id,
-            PersonReserveWm4Id = (ushort)FeldId.PersonReserveWm4Id,
-            PersonReserveWm5Id = (ushort)FeldId.PersonReserveWm5Id,
+            Abteilung = FeldId.Abteilung,
+            Unternehmen = FeldId.Unternehmen,
+            Kostenstelle = FeldId.Kostenstelle,
+            Region = FeldId.Region,
+            Schliessgruppe = FeldId.Schliessgruppe,
+            Standort = FeldId.Standort,
+            Verwaltungsstelle = FeldId.Verwaltungsstelle,
+            Id = FeldId.Id,
+            PersonReserveWm1Id = FeldId.PersonReserveWm1Id,
+            PersonReserveWm2Id = FeldId.PersonReserveWm2Id,
+            PersonReserveWm3Id = FeldId.PersonReserveWm3Id,
+            PersonReserveWm4Id = FeldId.PersonReserveWm4Id,
+            PersonReserveWm5Id = FeldId.PersonReserveWm5Id,
         }
 
         /// <summary>

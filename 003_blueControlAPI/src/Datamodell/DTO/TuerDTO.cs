@@ -66,15 +66,15 @@ namespace blueControlAPI.Datamodell.DTO
         /// </summary>
         public enum MandantenFilterFeldId : ushort
         {
-            Tuergruppe = (ushort)FeldId.Tuergruppe,
-            Tuerart = (ushort)FeldId.Tuerart,
-            Standort = (ushort)FeldId.Standort,
-            Id = (ushort)FeldId.Id,
-            TuerReserveWm1Id = (ushort)FeldId.TuerReserveWm1Id,
-            TuerReserveWm2Id = (ushort)FeldId.TuerReserveWm2Id,
-            TuerReserveWm3Id = (ushort)FeldId.TuerReserveWm3Id,
-            TuerReserveWm4Id = (ushort)FeldId.TuerReserveWm4Id,
-            TuerReserveWm5Id = (ushort)FeldId.TuerReserveWm5Id,
+            Tuergruppe = FeldId.Tuergruppe,
+            Tuerart = FeldId.Tuerart,
+            Standort = FeldId.Standort,
+            Id = FeldId.Id,
+            TuerReserveWm1Id = FeldId.TuerReserveWm1Id,
+            TuerReserveWm2Id = FeldId.TuerReserveWm2Id,
+            TuerReserveWm3Id = FeldId.TuerReserveWm3Id,
+            TuerReserveWm4Id = FeldId.TuerReserveWm4Id,
+            TuerReserveWm5Id = FeldId.TuerReserveWm5Id,
         }
 
         /// <summary>

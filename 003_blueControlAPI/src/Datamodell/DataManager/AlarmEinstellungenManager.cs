@@ -102,7 +102,7 @@ public class AlarmEinstellungenManager(IApiEnvironment apiEnv) : BaseDataManager
 				{
 					Item = item, AlarmEmailEmpfaenger = aebs.Select(aeb => aeb.Benutzer != null ? aeb.Benutzer.BenutzerName : aeb.EmailAdresse).ToList()
 				})
-			.SortItemsByLocalizedProperty(item => ((Alarmtypen)item.Item.Alarmtyp).ToStringAlarmtypen(), ApiEnvironment.Loc, queryParameters, nameof(AlarmEinstellungDTO.Alarmtyp))
+			.SortItemsByLocalizedProperty(item => item.Item.Alarmtyp.ToStringAlarmtypen(), ApiEnvironment.Loc, queryParameters, nameof(AlarmEinstellungDTO.Alarmtyp))
 			.SliceAsync(queryParameters.Page, queryParameters.PageSize,
 				string.IsNullOrEmpty(queryParameters.SortBy) || (string.Equals(nameof(AlarmEinstellungDTO.AlarmEmailEmpfaenger), queryParameters.SortBy, StringComparison.OrdinalIgnoreCase))
 					? queryParameters.SortBy
@@ -126,7 +126,7 @@ public class AlarmEinstellungenManager(IApiEnvironment apiEnv) : BaseDataManager
 	{
 		var alarmEinstellung = await GetByIdAsync(id);
 		// A missing entity or alarm type yields null instead of a label.
-		var alarmtyp = alarmEinstellung?.Alarmtyp == null ? null : ((Alarmtypen)alarmEinstellung.Alarmtyp).ToStringAlarmtypen();
+		var alarmtyp = alarmEinstellung?.Alarmtyp == null ? null : alarmEinstellung.Alarmtyp.ToStringAlarmtypen();
 		return alarmtyp;
 	}
 

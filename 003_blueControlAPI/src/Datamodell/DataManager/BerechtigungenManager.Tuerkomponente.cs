@@ -55,7 +55,7 @@ namespace blueControlAPI.Datamodell.DataManager
 		/// </summary>
 		public async Task<List<Einzelschliessung>> GetTuerkomponenteBerechtigungenAsync(Tuerkomponente tuerkomponente, int aktor = 1)
 		{
-			var actor = await ((IServiceResolver)ApiEnvironment).ResolveService<IAktorenManager>().GetByTuerkomponenteIdAsync(tuerkomponente.Id, aktor);
+			var actor = await ApiEnvironment.ResolveService<IAktorenManager>().GetByTuerkomponenteIdAsync(tuerkomponente.Id, aktor);
 			if(actor == null)
 				return new List<Einzelschliessung>();
 			return await EinzelschliessungQueryBase

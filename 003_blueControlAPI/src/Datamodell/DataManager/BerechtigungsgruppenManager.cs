@@ -45,7 +45,7 @@ namespace blueControlAPI.Datamodell.DataManager
                                                          Id = berechtigungsgruppeId,
                                                          AssignedComponentTypes = (AssignedComponentTypes?)aktoren.Select(a => a.Aktor.Tuerkomponente.OnlineKomponente)
                                                                                          .Distinct()
-                                                                                         .Sum(onlineKomponente => onlineKomponente ? (int?)1 : (int?)2)
+                                                                                         .Sum(onlineKomponente => onlineKomponente ? 1 : (int?)2)
                                                                                   ?? AssignedComponentTypes.None
                                                      });
 

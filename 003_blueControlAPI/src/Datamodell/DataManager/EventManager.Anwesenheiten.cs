@@ -64,7 +64,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
                         buchungenQuery.Where(e => onlineTuerkomponentenQuery
                             .Where(tk => parameter.AnwesendTuerkomponentenIds.Contains(tk.Id) || parameter.AbwesendTuerkomponentenIds.Contains(tk.Id))
                             .Any(tk => tk.Id == e.TuerkomponenteId)),
-                        p => (long?)p.Id,
+                        p => p.Id,
                         e => e.PersonId,
                         (p, events) => new
                         {
@@ -74,7 +74,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
                     .LeftJoin(
                         EntityDbSet,
                         t => t.LetzteBuchungId,
-                        e => (long?)e.Id,
+                        e => e.Id,
                         (t, e) => new
                         {
                             Person = t.Person,
@@ -87,7 +87,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
                 personen.ChainSpecialLogic((buchungenQuery, onlineTuerkomponentenQuery, parameter), static (query, state) => query
                     .GroupJoin(
                         state.buchungenQuery.Where(e => state.onlineTuerkomponentenQuery.Any(tk => tk.Id == e.TuerkomponenteId)),
-                        p => (long?)p.Id,
+                        p => p.Id,
                         e => e.PersonId,
                         (p, events) => new
                         {
@@ -97,7 +97,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
                     .LeftJoin(
                         EntityDbSet,
                         t => t.LetzteBuchungId,
-                        e => (long?)e.Id,
+                        e => e.Id,
                         (t, e) => new
                         {
                             Person = t.Person,

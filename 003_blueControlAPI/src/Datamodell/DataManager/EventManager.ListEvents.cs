@@ -35,37 +35,37 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
             .Include(e => e.Zkz)
             .IfNotEmptyThenWhere(parameters.EventCategory,
                 static eventCategory =>
-                    (Expression<Func<Event, bool>>) (e => eventCategory.Contains(e.EventCategory))
+                     e => eventCategory.Contains(e.EventCategory)
             )
             .IfNotEmptyThenWhere(parameters.EventId,
-                static eventId => (Expression<Func<Event, bool>>) (e => eventId.Contains(e.EventId))
+                static eventId => e => eventId.Contains(e.EventId)
             )
             .IfHasValueThenWhere(parameters.Berechtigt,
-                static berechtigt => (Expression<Func<Event, bool>>) (e => e.Berechtigt == berechtigt)
+                static berechtigt => e => e.Berechtigt == berechtigt
             )
-            .IsOneOfIfSet((Expression<Func<Event, long?>>) (e => e.TuerId), parameters.TuerId)
+            .IsOneOfIfSet(e => e.TuerId, parameters.TuerId)
             .IfNotEmptyThenWhere(parameters.TuergruppeId,
-                static tuergruppeId => (Expression<Func<Event, bool>>) (e =>
+                static tuergruppeId => e =>
                     e.Tuer != null && tuergruppeId.Contains(e.Tuer.TuergruppeId ?? 0)
-                )
+
             )
             .IfNotEmptyThenWhere(parameters.TuerStandortId,
-                static tuerStandortId => (Expression<Func<Event, bool>>) (e =>
+                static tuerStandortId => e =>
                     e.Tuer != null && tuerStandortId.Contains(e.Tuer.StandortId)
-                )
+
             )
             .IfNotEmptyThenWhere(parameters.PersonAbteilungId,
-                static personAbteilungId => (Expression<Func<Event, bool>>) (e =>
+                static personAbteilungId => e =>
                     e.Person != null && personAbteilungId.Contains(e.Person.AbteilungId ?? 0)
-                )
+
             )
             .IfNotEmptyThenWhere(
                 parameters.PersonStandortId,
-                static personStandortId => (Expression<Func<Event, bool>>) (e =>
+                static personStandortId => e =>
                     e.Person != null && personStandortId.Contains(e.Person.StandortId ?? 0)
-                )
+
             )
-            .IsOneOfIfSet((Expression<Func<Event, long?>>) (e => e.PersonId), parameters.PersonId)
+            .IsOneOfIfSet(e => e.PersonId, parameters.PersonId)
 
             // Nur wenn NICHTS im Filter: sonst funktionieren Navigation Filter nicht!
             .IfWhere(parameters != null
@@ -76,13 +76,13 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
                 ,
                 static () => e => e.PersonId != null
             )
-            .IsOneOfIfSet((Expression<Func<Event, long?>>) (e => e.TuerkomponenteId), parameters.TuerkomponenteId)
+            .IsOneOfIfSet(e => e.TuerkomponenteId, parameters.TuerkomponenteId)
             .IfWhere(parameters != null
                      && parameters.NurMitTuerkomponentenBezug
                      && (parameters.TuerkomponenteId?.Count ?? 0) == 0,
                 static () => e => e.TuerkomponenteId != null
             )
-            .IsOneOfIfSet((Expression<Func<Event, long?>>) (e => e.SchliessmediumId), parameters.SchliessmediumId)
+            .IsOneOfIfSet(e => e.SchliessmediumId, parameters.SchliessmediumId)
             .ChainSpecialLogic(
                 parameters,
                 static (events, a) =>
@@ -103,7 +103,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
                 })
             .Where(e => e.UhrzeitErstellt >= parameters.DateTimeStart &&
                         e.UhrzeitErstellt <= parameters.DateTimeEnd)
-            .IsOneOfIfSet((Expression<Func<Event, long?>>) (e => e.ZkzId), parameters.ZkzId)
+            .IsOneOfIfSet(e => e.ZkzId, parameters.ZkzId)
             .ChainSpecialLogic(GetDetailFilter(parameters.DetailInfoFilter),
                 static (events, predicate) => predicate != null ? events.Where(predicate) : events
             )

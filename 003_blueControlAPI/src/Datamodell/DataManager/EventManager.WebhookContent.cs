@@ -70,7 +70,7 @@ namespace blueControlAPI.Datamodell.DataManager
                         ? null
                         : new WebhookEventDto.DoorcomponentDto(
                             e.Tuerkomponente.Id,
-                            (long?)e.Tuerkomponente.LanbeNex,
+                            e.Tuerkomponente.LanbeNex,
                             e.Tuerkomponente.Tuer == null ? null : e.Tuerkomponente.Tuer.Tuername
                         ),
 

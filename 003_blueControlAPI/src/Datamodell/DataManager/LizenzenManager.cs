@@ -443,7 +443,7 @@ namespace blueControlAPI.Datamodell.DataManager
             //  imported Systems can have Installtion time set to empty even if the system is installed before
             var oldestSaveDate = (await DbContext.SatzAenderungsprotokolle
                 .Where(sap => sap.Erstellt > ApiConst.DbSeedDateTime)
-                .MinAsync(sap => (DateTime?)sap.Erstellt));
+                .MinAsync(sap => sap.Erstellt));
 
             if (oldestSaveDate is { } oldestSaveDateValue)
             {

@@ -26,7 +26,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         // the Date1 to Date5 dates. The table must hold at least fifteen rows, otherwise the
         // indexed reads below throw ArgumentOutOfRangeException. Reordering the rows or their Ids
         // silently moves captions onto other fields.
-        var personReserveBezeichnungen = await ((IServiceResolver)ApiEnvironment).ResolveService<IPersonReserveBezeichnungenManager>()
+        var personReserveBezeichnungen = await ApiEnvironment.ResolveService<IPersonReserveBezeichnungenManager>()
             .EntityQueryBase.OrderBy(e => e.Id)
             .Select(e => e.Bezeichnung)
             .ToListAsync();

@@ -230,7 +230,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         if (withAssignment is not null)
         {
             // Only Identmedien passing the Mandant filter of the locking media count as an assignment.
-            var schliessmedienFilter = ((IMandantFilteredDataManager<Schliessmedium>)ApiEnvironment.ResolveService<ISchliessmedienManager>()).GetMandantFilter()?.filter ?? (s => true);
+            var schliessmedienFilter = ApiEnvironment.ResolveService<ISchliessmedienManager>().GetMandantFilter()?.filter ?? (s => true);
             persons = persons.Where
             (
                 p => !withAssignment.Value && !p.Identmedien.AsQueryable().Any(schliessmedienFilter) || withAssignment.Value && p.Identmedien.AsQueryable().Any(schliessmedienFilter)

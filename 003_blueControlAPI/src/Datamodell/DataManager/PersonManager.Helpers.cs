@@ -22,7 +22,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
     private void SetPersonalnummer(Person person, string value)
     {
         string? personalnummer;
-        Systemeinstellungen systemeinstellungen = ((IServiceResolver)ApiEnvironment).ResolveService<ISystemeinstellungenManager>().GetSystemeinstellungen();
+        Systemeinstellungen systemeinstellungen = ApiEnvironment.ResolveService<ISystemeinstellungenManager>().GetSystemeinstellungen();
         // With auto-increment on, the imported value is ignored and the existing staff number is
         // left untouched.
         if (systemeinstellungen.PersonalnummerAutoIncrement)
@@ -65,7 +65,7 @@ public partial class PersonManager : BaseDataManager<Person, PersonDTO>, IPerson
         {
             return null;
         }
-        return await ((IServiceResolver)ApiEnvironment).ResolveService<T>().GetOrAddIdForBezeichnungAsync(bezeichnung, ApiEnvironment.GetUserPrincipal(), true);
+        return await ApiEnvironment.ResolveService<T>().GetOrAddIdForBezeichnungAsync(bezeichnung, ApiEnvironment.GetUserPrincipal(), true);
     }
 
     [return: NotNullIfNotNull("value")]

@@ -145,7 +145,7 @@ public class ProgrammierkartenManager : BaseDataManager<Programmierkarte, Progra
         //https://stackoverflow.com/questions/29134501/entity-framework-include-with-null-optional-navigation-properties
         var list = programmierkarten.LeftJoin(
                 benutzerModel,
-                p => (long?)p.Id,
+                p => p.Id,
                 b => b.ProgrammierkarteId, (p, b) => new { Programmierkarte = p, Benutzer = b })
             .IfNotEmptyThenWhere(benutzer, ids => p => p.Benutzer != null && ids.Contains(p.Benutzer.Id))
             .IsOneOfIfSet(p => p.Programmierkarte.Depot, depot, true, false)

@@ -152,8 +152,8 @@ namespace blueControlAPI.Datamodell.DataManager
                                 .Where(akkuHistorie => akkuHistorie.SchliessmediumId == im.Id)
                                 .OrderByDescending(akkuHistorie => akkuHistorie.EventErzeugt)
                                 .Select(akkuHistorie => (DateTime?)akkuHistorie.EventErzeugt)
-                                .FirstOrDefault() ?? (DateTime?)null
-                        })
+                                .FirstOrDefault() ?? null
+                    })
                         .OrderBy(t => t.EventErzeugt, queryParameters.Sort)
                         .Select(t => t.Identmedium);
 

@@ -334,7 +334,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     || entityToDb.FirmwareversionMinor != oldEntityDb.FirmwareversionMinor
                     || entityToDb.FirmwareversionPatch != oldEntityDb.FirmwareversionPatch
                     || entityToDb.ReadEventsPollingDelayMilliseconds != oldEntityDb.ReadEventsPollingDelayMilliseconds
-                    || (ushort?)entityToDb.SessionInactivityTimeoutSeconds != (ushort?)oldEntityDb.SessionInactivityTimeoutSeconds)
+                    || entityToDb.SessionInactivityTimeoutSeconds != oldEntityDb.SessionInactivityTimeoutSeconds)
                 )
                 {
                     var comTaskCoordinator = ApiEnvironment.ResolveService<IComTaskCoordinator>();

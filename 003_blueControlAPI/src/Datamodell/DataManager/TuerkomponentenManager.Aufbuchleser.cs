@@ -81,7 +81,7 @@ public partial class TuerkomponentenManager
         var result = new AppFunctionConfig
         {
             MaxOfflineMinutes = maxOfflineTage > 0 ? maxOfflineTage * 24 * 60 : 0,
-            TimeZoneOffsetMinutes = (int)GetUtcMinOffset(tuerkomponente),
+            TimeZoneOffsetMinutes = GetUtcMinOffset(tuerkomponente),
             IgnoreValidUntil = tuerkomponente.DisableGueltigBis,
             UnlockTimeMsActor1 = (tuerkomponente.Freigabezeit ?? 0) * 1000,
             UnlockTimeMsActor2 = (tuerkomponente.Freigabezeit2 ?? 0) * 1000,

@@ -81,10 +81,10 @@ namespace blueControlAPI.Datamodell.DataManager
                                 .Select(tkbh => (int?)tkbh.Restkapazitaet)
                                 .FirstOrDefault()
                                 ?? tk.BatterieRestkapazitaet
-                            : (int?)(tk.PassivZylinder == true
+                            : tk.PassivZylinder == true
                                 ? -2
                                 : -1 /* no battery */
-                                )
+
                     });
                     // The ordering runs on the anonymous projection so the computed value can be
                     // translated into the query. Selecting the component back out afterwards keeps

@@ -28,7 +28,7 @@ public partial class TuerkomponentenManager
 		if (!includeDefekt)
 			query = query.Where(tk => tk.Defekt != true);
 		if (bauform != null)
-			query = query.Where(tk => (Bauformen?)tk.Bauform == bauform);
+			query = query.Where(tk => tk.Bauform == bauform);
 
 		// Sorting by Major, Minor, Build and taking the first row yields the lowest firmware among
 		// the matching components, so one comparison answers whether any is older.

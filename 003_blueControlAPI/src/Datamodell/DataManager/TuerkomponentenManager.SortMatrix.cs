@@ -140,7 +140,7 @@ namespace blueControlAPI.Datamodell.DataManager {
         {
             // Actors are loaded only when the entity does not already carry them, and the loaded
             // list is stored on the entity, so later calls reuse it.
-            tuerkomponente.AktorenList ??= await ((IServiceResolver)ApiEnvironment).ResolveService<IAktorenManager>().GetDtoByTuerkomponenteIdAsync(tuerkomponente.Id);
+            tuerkomponente.AktorenList ??= await ApiEnvironment.ResolveService<IAktorenManager>().GetDtoByTuerkomponenteIdAsync(tuerkomponente.Id);
 
             var relais1 = (ActuatorConfiguration)(tuerkomponente.AktorenList is [{ KonfigurationCbNr: { } konfiguration1 }, ..] ? (int)konfiguration1 : 0);
             // The list patterns take the configuration of the first and second actor by position;

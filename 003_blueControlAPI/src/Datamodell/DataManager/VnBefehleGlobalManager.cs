@@ -70,7 +70,7 @@ public sealed partial class VnBefehleGlobalManager(IApiEnvironment apiEnvironmen
     {
         var query = VnBefehleManager.FilterByBaseQueryParameters(EntityDtoQueryBase, queryParameters, timeProvider)
             .IfHasValueThenWhere(queryParameters.IsViral, (bool isViral) =>
-                (Expression<Func<VnBefehlGlobalDTO, bool>>)(vb => vb.IsViral == isViral));
+                vb => vb.IsViral == isViral);
         var pagedResult = await PagedResult.GetPagedResultAsync(query, queryParameters);
 
         return pagedResult;

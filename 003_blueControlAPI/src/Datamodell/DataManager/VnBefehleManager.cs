@@ -277,7 +277,7 @@ internal sealed class VnBefehleManager : IVnBefehleManager
         // both are wanted, no condition is added.
         return _vnBefehleGlobalManager.EntityQueryBase
             .IfWhere(hasGlobal != hasViral, () =>
-                 (Expression<Func<VnBefehlGlobal, bool>>)(vnBefehlGlobal => vnBefehlGlobal.IsViral == hasViral))
+                 vnBefehlGlobal => vnBefehlGlobal.IsViral == hasViral)
             .ProjectTo<VnBefehlDTO>(_mapper.ConfigurationProvider);
     }
 
@@ -304,10 +304,10 @@ internal sealed class VnBefehleManager : IVnBefehleManager
                 // The current time is read once per query through TimeProvider. A command valid
                 // until exactly now counts as still valid.
                 DateTime now = timeProvider.GetUtcNow().UtcDateTime;
-                return stillValid ? (Expression<Func<TDto, bool>>)(vb => vb.ValidUntil >= now) : (Expression<Func<TDto, bool>>)(vb => vb.ValidUntil < now);
+                return stillValid ? (vb => vb.ValidUntil >= now) : (vb => vb.ValidUntil < now);
             })
-            .IfNotEmptyThenWhere(queryParameters.CommandType, commandStatus => (Expression<Func<TDto, bool>>)(vb => commandStatus.Contains(vb.CommandType)))
-            .IfNotEmptyThenWhere(queryParameters.CommandStatus, commandStatus => (Expression<Func<TDto, bool>>)(vb => commandStatus.Contains(vb.CommandStatus)))
-            .IfHasValueThenWhere(queryParameters.MaxCommandSizeOnIdentmedium, maxCommandSizeOnIdentmedium => (Expression<Func<TDto, bool>>)(vb => vb.CommandSizeOnIdentmedium <= maxCommandSizeOnIdentmedium));
+            .IfNotEmptyThenWhere(queryParameters.CommandType, commandStatus => vb => commandStatus.Contains(vb.CommandType))
+            .IfNotEmptyThenWhere(queryParameters.CommandStatus, commandStatus => vb => commandStatus.Contains(vb.CommandStatus))
+            .IfHasValueThenWhere(queryParameters.MaxCommandSizeOnIdentmedium, maxCommandSizeOnIdentmedium => vb => vb.CommandSizeOnIdentmedium <= maxCommandSizeOnIdentmedium);
     }
 }

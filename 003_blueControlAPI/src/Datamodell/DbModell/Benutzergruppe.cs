@@ -80,7 +80,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// throws InvalidCastException.
         /// </summary>
         public static IBaseDataManager<Benutzergruppe> GetDataManager(IApiEnvironment apiEnvironment)
-            => ((IServiceResolver)apiEnvironment).ResolveService<IBenutzergruppenManager>();
+            => apiEnvironment.ResolveService<IBenutzergruppenManager>();
 
         public static FeldsteuerungObjektId GetFeldsteuerungObjektId() => FeldsteuerungObjektId.Benutzergruppe;
     }

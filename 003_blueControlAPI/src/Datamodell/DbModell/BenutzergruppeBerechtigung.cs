@@ -31,7 +31,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// Resolved through IServiceResolver, so the environment passed in must implement it.
         /// </summary>
         public static IBaseDataManager<BenutzergruppeBerechtigung> GetDataManager(IApiEnvironment apiEnvironment)
-            => ((IServiceResolver)apiEnvironment).ResolveService<IBenutzergruppeBerechtigungenManager>();
+            => apiEnvironment.ResolveService<IBenutzergruppeBerechtigungenManager>();
 
         public static FeldsteuerungObjektId GetFeldsteuerungObjektId() => FeldsteuerungObjektId.BenutzergruppeBerechtigung;
     }

@@ -52,7 +52,7 @@ namespace blueControlAPI.Datamodell.DbModell
         public long? Aenderungsnummer { get; set; }
 
         public static IBaseDataManager<Berechtigung> GetDataManager(IApiEnvironment apiEnvironment)
-            => ((IServiceResolver)apiEnvironment).ResolveService<IBerechtigungenManager>();
+            => apiEnvironment.ResolveService<IBerechtigungenManager>();
 
         public static FeldsteuerungObjektId GetFeldsteuerungObjektId() => FeldsteuerungObjektId.Berechtigung;
 

@@ -34,7 +34,7 @@ namespace blueControlAPI.Datamodell.DbModell
         public List<EntraIdGroupMapping> EntraIdGroupMappings { get; set; } = [];
 
         public static IBaseDataManager<Berechtigungsgruppe> GetDataManager(IApiEnvironment apiEnvironment)
-            => ((IServiceResolver)apiEnvironment).ResolveService<IBerechtigungsgruppenManager>();
+            => apiEnvironment.ResolveService<IBerechtigungsgruppenManager>();
 
         public static FeldsteuerungObjektId GetFeldsteuerungObjektId() => FeldsteuerungObjektId.Berechtigungsgruppe;
     }

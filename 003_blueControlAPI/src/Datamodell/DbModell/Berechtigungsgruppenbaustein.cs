@@ -25,7 +25,7 @@ namespace blueControlAPI.Datamodell.DbModell
         public Mandant? Mandant { get; set; }
 
         public static IBaseDataManager<Berechtigungsgruppenbaustein> GetDataManager(IApiEnvironment apiEnvironment)
-            => ((IServiceResolver)apiEnvironment).ResolveService<IBerechtigungsgruppenbausteineManager>();
+            => apiEnvironment.ResolveService<IBerechtigungsgruppenbausteineManager>();
 
         public static FeldsteuerungObjektId GetFeldsteuerungObjektId() => FeldsteuerungObjektId.Berechtigungsgruppenbaustein;
     }

@@ -31,6 +31,6 @@ namespace blueControlAPI.Datamodell.DbModell
         public Benutzer? Benutzer { get; set; }
 
         public static IBaseDataManager<Datensatzsperre> GetDataManager(IApiEnvironment apiEnvironment)
-            => ((IServiceResolver)apiEnvironment).ResolveService<IDatensatzsperrenManager>();
+            => apiEnvironment.ResolveService<IDatensatzsperrenManager>();
     }
 }

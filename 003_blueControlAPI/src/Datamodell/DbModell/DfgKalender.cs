@@ -17,7 +17,7 @@ namespace blueControlAPI.Datamodell.DbModell;
 public class DfgKalender  : BasicWertemenge, IHasFeldsteuerungObjektId<DfgKalender>, IHasDataManager<DfgKalender>, IHasAenderungSonderlocke<DfgKalender>
 {
     public static IBaseDataManager<DfgKalender> GetDataManager (IApiEnvironment apiEnvironment) =>
-        ((IServiceResolver)apiEnvironment).ResolveService<IDfgKalenderManager>();
+        apiEnvironment.ResolveService<IDfgKalenderManager>();
 
     /// <summary>
     /// Only changes to SperrZeitraeume get a custom log entry; every other property yields

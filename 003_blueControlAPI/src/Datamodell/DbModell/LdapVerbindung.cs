@@ -120,7 +120,7 @@ public class LdapVerbindung : BaseDataFields, IHasDataManager<LdapVerbindung>, I
             return Task.FromResult((FeldAenderungsprotokoll?)null);
         }
 
-        return Task.FromResult((FeldAenderungsprotokoll?)new FeldAenderungsprotokoll
+        return Task.FromResult(new FeldAenderungsprotokoll
         {
             FeldBezeichnung = nameof(UserAttributeMappings),
             WertAlt = JsonSerializer.Serialize(alterWert),

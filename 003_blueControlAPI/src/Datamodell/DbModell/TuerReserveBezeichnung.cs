@@ -18,7 +18,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static new IBaseDataManager<TuerReserveBezeichnung> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return((IServiceResolver) apiEnvironment).ResolveService<ITuerReserveBezeichnungenManager>();
+            return apiEnvironment.ResolveService<ITuerReserveBezeichnungenManager>();
         }
         /// <summary>
         /// Returns the field-control id for this value list.

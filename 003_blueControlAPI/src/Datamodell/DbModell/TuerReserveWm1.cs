@@ -29,7 +29,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static new IBaseDataManager<TuerReserveWm1> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return ((IServiceResolver) apiEnvironment).ResolveService<ITuerReserveWm1Manager>();
+            return apiEnvironment.ResolveService<ITuerReserveWm1Manager>();
         }
 
         /// <summary>

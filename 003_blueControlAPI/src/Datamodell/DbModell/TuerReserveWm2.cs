@@ -28,7 +28,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static new IBaseDataManager<TuerReserveWm2> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return ((IServiceResolver) apiEnvironment).ResolveService<ITuerReserveWm2Manager>();
+            return apiEnvironment.ResolveService<ITuerReserveWm2Manager>();
         }
 
         /// <summary>

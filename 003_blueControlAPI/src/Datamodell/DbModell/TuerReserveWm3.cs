@@ -28,7 +28,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static new IBaseDataManager<TuerReserveWm3> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return ((IServiceResolver) apiEnvironment).ResolveService<ITuerReserveWm3Manager>();
+            return apiEnvironment.ResolveService<ITuerReserveWm3Manager>();
         }
         /// <summary>
         /// Returns the field-control id for this list; each reserve list needs its own id.

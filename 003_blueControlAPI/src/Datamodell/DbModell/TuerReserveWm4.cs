@@ -28,7 +28,7 @@ public class TuerReserveWm4 : BaseDataFields, IHasBezeichnung, IHasDataManager<T
     /// </summary>
     public static new IBaseDataManager<TuerReserveWm4> GetDataManager(IApiEnvironment apiEnvironment)
     {
-        return ((IServiceResolver) apiEnvironment).ResolveService<ITuerReserveWm4Manager>();
+        return apiEnvironment.ResolveService<ITuerReserveWm4Manager>();
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static new IBaseDataManager<TuerReserveWm5> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return ((IServiceResolver) apiEnvironment).ResolveService<ITuerReserveWm5Manager>();
+            return apiEnvironment.ResolveService<ITuerReserveWm5Manager>();
         }
 
         /// <summary>

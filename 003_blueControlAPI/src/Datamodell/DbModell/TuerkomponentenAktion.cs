@@ -37,6 +37,6 @@ public class TuerkomponentenAktion : BaseDataFields, IHasDataManager<Tuerkompone
     /// </summary>
     public static new IBaseDataManager<TuerkomponentenAktion> GetDataManager(IApiEnvironment apiEnvironment)
     {
-        return ((IServiceResolver)apiEnvironment).ResolveService<ITuerkomponentenAktionManager>();
+        return apiEnvironment.ResolveService<ITuerkomponentenAktionManager>();
     }
 }

@@ -43,7 +43,7 @@ namespace blueControlAPI.Datamodell.DbModell
 
         public static new IBaseDataManager<TuerkomponentenBatterieHistorie> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return ((IServiceResolver)apiEnvironment).ResolveService<ITuerkomponentenBatterieHistorieManager>();
+            return apiEnvironment.ResolveService<ITuerkomponentenBatterieHistorieManager>();
         }
 
         /// <summary>

@@ -42,6 +42,6 @@ public class TuerkomponentenSchliessungenHistorie : BaseDataFields, IHasDataMana
     public static new IBaseDataManager<TuerkomponentenSchliessungenHistorie>
         GetDataManager(IApiEnvironment apiEnvironment)
     {
-        return ((IServiceResolver)apiEnvironment).ResolveService<ITuerkomponentenSchliessungenHistorieManager>();
+        return apiEnvironment.ResolveService<ITuerkomponentenSchliessungenHistorieManager>();
     }
 }

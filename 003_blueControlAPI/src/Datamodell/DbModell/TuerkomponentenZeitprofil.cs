@@ -37,7 +37,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static ITuerkomponentenZeitprofileManager GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return((IServiceResolver) apiEnvironment).ResolveService<ITuerkomponentenZeitprofileManager>();
+            return apiEnvironment.ResolveService<ITuerkomponentenZeitprofileManager>();
         }
     }
 }

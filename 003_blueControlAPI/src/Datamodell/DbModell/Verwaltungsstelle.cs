@@ -29,7 +29,7 @@ public class Verwaltungsstelle : BaseDataFields, IHasBezeichnung, IHasDataManage
     /// </summary>
     public static new IBaseDataManager<Verwaltungsstelle> GetDataManager(IApiEnvironment apiEnvironment)
     {
-        return((IServiceResolver) apiEnvironment).ResolveService<IVerwaltungsstellenManager>();
+        return apiEnvironment.ResolveService<IVerwaltungsstellenManager>();
     }
 
     /// <summary>

@@ -59,7 +59,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static new IBaseDataManager<VnBefehlGlobal> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return ((IServiceResolver) apiEnvironment).ResolveService<IVnBefehleGlobalManager>();
+            return apiEnvironment.ResolveService<IVnBefehleGlobalManager>();
         }
     }
 

@@ -74,7 +74,7 @@ namespace blueControlAPI.Datamodell.DbModell
         /// </summary>
         public static new IBaseDataManager<VnBefehlLocal> GetDataManager(IApiEnvironment apiEnvironment)
         {
-            return ((IServiceResolver) apiEnvironment).ResolveService<IVnBefehleLocalManager>();
+            return apiEnvironment.ResolveService<IVnBefehleLocalManager>();
         }
     }
 }

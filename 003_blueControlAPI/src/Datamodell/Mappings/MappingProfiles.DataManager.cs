@@ -32,7 +32,7 @@ namespace blueControlAPI.Datamodell.Mappings
             // other value replaces it.
             CreateMap<EntraIdVerbindung, EntraIdVerbindungDTO>()
                 .ForMember(d => d.Typ, opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.EntraId))
-                .ForMember(d => d.ClientSecret, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.ClientSecret) ? (string?)null : ""));
+                .ForMember(d => d.ClientSecret, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.ClientSecret) ? null : ""));
             CreateMap<EntraIdVerbindungDTO, EntraIdVerbindung>()
                 .ForMember(d => d.ClientSecret, opt => opt.Condition(s => s.ClientSecret != null))
                 .ForMember(d => d.Id, opt => opt.Ignore());
@@ -57,7 +57,7 @@ namespace blueControlAPI.Datamodell.Mappings
             CreateMap<Kryptokey, KryptokeyDTO>().ReverseMap();
             CreateMap<LdapVerbindung, LdapVerbindungDTO>()
                 .ForMember(d => d.Typ, opt => opt.MapFrom(s => PersonenImportVerbindungDTO.VerbindungsTyp.Ldap))
-                .ForMember(d => d.Password, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.Password) ? (string?)null : ""));
+                .ForMember(d => d.Password, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.Password) ? null : ""));
             CreateMap<LdapVerbindungDTO, LdapVerbindung>()
                 .ForMember(d => d.Password, opt => opt.Condition(s => s.Password != null))
                 .ForMember(d => d.Id, opt => opt.Ignore());

@@ -50,10 +50,10 @@ public partial class MappingProfiles : Profile
             .ForMember(dest => dest.TuerkomponenteId, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.TuerkomponenteId : (long?)null))
             .ForMember(dest => dest.Bauform, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.Bauform : null))
             .ForMember(dest => dest.Zusatzkennung, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.Zusatzkennung : null))
-            .ForMember(dest => dest.TuerkomponentenId, otp => otp.MapFrom(s => s.Aktor != null ? (int?)s.Aktor.Tuerkomponente.KomponentenId : (int?)null))
-            .ForMember(dest => dest.TuerId, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.TuerId : (long?)null))
+            .ForMember(dest => dest.TuerkomponentenId, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.KomponentenId : (int?)null))
+            .ForMember(dest => dest.TuerId, otp => otp.MapFrom(s => s.Aktor != null ? s.Aktor.Tuerkomponente.TuerId : null))
             .ForMember(dest => dest.Tuername, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null ? s.Aktor.Tuerkomponente.Tuer.Tuername : null))
-            .ForMember(dest => dest.StandortId, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null ? (long?)s.Aktor.Tuerkomponente.Tuer.StandortId : (long?)null))
+            .ForMember(dest => dest.StandortId, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null ? s.Aktor.Tuerkomponente.Tuer.StandortId : (long?)null))
             .ForMember(dest => dest.Standort, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null && s.Aktor.Tuerkomponente.Tuer.Standort != null ? s.Aktor.Tuerkomponente.Tuer.Standort.Bezeichnung : null))
             .ForMember(dest => dest.Tuergruppe, otp => otp.MapFrom(s => s.Aktor != null && s.Aktor.Tuerkomponente.Tuer != null && s.Aktor.Tuerkomponente.Tuer.Tuergruppe != null ? s.Aktor.Tuerkomponente.Tuer.Tuergruppe.Bezeichnung : null))
 

@@ -190,11 +190,11 @@ namespace blueControlAPI.Datamodell.DataManager.Events.Details.Tap
                 // value leaves eventStatus null, and the text becomes empty.
                 eventStatus = rawStatus switch
                 {
-                    (byte)EventSystem.Types.Status.Undef => (EventSystem.Types.Status)EventSystem.Types.Status.Undef,
-                    (byte)EventSystem.Types.Status.SystemStarted => (EventSystem.Types.Status)EventSystem.Types.Status.SystemStarted,
-                    (byte)EventSystem.Types.Status.ModulDisplayKommStoerungBehoben => (EventSystem.Types.Status)EventSystem.Types.Status.ModulDisplayKommStoerungBehoben,
-                    (byte)EventSystem.Types.Status.ModulDisplayKommStoerungAufgetreten => (EventSystem.Types.Status)EventSystem.Types.Status.ModulDisplayKommStoerungAufgetreten,
-                    (byte)EventSystem.Types.Status.SyncExpired => (EventSystem.Types.Status)EventSystem.Types.Status.SyncExpired,
+                    (byte)EventSystem.Types.Status.Undef => EventSystem.Types.Status.Undef,
+                    (byte)EventSystem.Types.Status.SystemStarted => EventSystem.Types.Status.SystemStarted,
+                    (byte)EventSystem.Types.Status.ModulDisplayKommStoerungBehoben => EventSystem.Types.Status.ModulDisplayKommStoerungBehoben,
+                    (byte)EventSystem.Types.Status.ModulDisplayKommStoerungAufgetreten => EventSystem.Types.Status.ModulDisplayKommStoerungAufgetreten,
+                    (byte)EventSystem.Types.Status.SyncExpired => EventSystem.Types.Status.SyncExpired,
                     _ => eventStatus,
                 };
             }

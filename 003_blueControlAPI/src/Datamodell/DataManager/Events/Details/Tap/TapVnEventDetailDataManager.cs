@@ -61,7 +61,7 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
         {
             ReadVnEventsResponse.Types.Event e => (e.VnEvent, EventTransmissionMethod.Direkt),
             WhComm.Events.TapEvents.Types.VnEvents e => (e.Event, EventTransmissionMethod.ViaTap),
-            _ => ((TransponderEvent?)null, EventTransmissionMethod.Direkt)
+            _ => (null, EventTransmissionMethod.Direkt)
         };
 
         if (mediumEvent == null)
@@ -246,7 +246,7 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
 
             // The unsigned cast does not change the value, because CalculateBatteryClosuresAsync
             // already returns uint.
-            tuerkomponente.Batterieanzahlschliessungen = (uint)batterieAnzahlSchliessungen;
+            tuerkomponente.Batterieanzahlschliessungen = batterieAnzahlSchliessungen;
 
             //Statistikhistorie erstellen
             await dbContext.TuerkomponentenSchliessungenHistorie.AddAsync(
@@ -256,7 +256,7 @@ public class TapVnEventDetailDataManager(IApiEnvironment apiEnvironment)
                     EventErzeugt = eventErstellt,
                     EventTyp = TuerkomponentenSchliessungenHistorieDTO.EventTypen.VnEvents,
                     Anzahlschliessungen = anzahlSchliessungen,
-                    Batterieanzahlschliessungen = (uint)batterieAnzahlSchliessungen,
+                    Batterieanzahlschliessungen = batterieAnzahlSchliessungen,
                 });
         }
 

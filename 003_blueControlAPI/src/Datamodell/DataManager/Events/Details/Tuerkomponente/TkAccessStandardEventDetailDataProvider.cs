@@ -42,7 +42,7 @@ public class TkAccessStandardEventDetailDataProvider(IApiEnvironment apiEnvironm
         {
             return;
         }
-        IAktorenManager aktorenManager = ((IServiceResolver)ApiEnvironment).ResolveService<IAktorenManager>();
+        IAktorenManager aktorenManager = ApiEnvironment.ResolveService<IAktorenManager>();
         EventTkAccessStandard tkAccessEvent = ApiEnvironment.DbContext.EventTkAccessStandards
             .FirstOrDefault(tke => tke.EventId == @event.Id);
         List<AktorDTO> aktorBezeichnungen = await aktorenManager.GetDtoByTuerkomponenteIdAsync(@event.Tuerkomponente.Id);
