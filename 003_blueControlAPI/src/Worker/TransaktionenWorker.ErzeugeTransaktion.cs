@@ -178,7 +178,7 @@ namespace blueControlAPI.Worker
             // flag rules above, this happens only for a non-Aufbuchleser component and only when
             // no time profile was replaced.
             if (preCacheAenderungenErhoehen)
-                await ((IServiceResolver)_serviceResolver).ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
+                await _serviceResolver.ResolveService<IAenderungenWorker>().SendTransactionStatusChangedAsync();
 
             return retTrans;
         }

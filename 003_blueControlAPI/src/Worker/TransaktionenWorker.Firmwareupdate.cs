@@ -24,8 +24,8 @@ public partial class TransaktionenWorker
        HashSet<long> tuerkomponentenMitPaar = [];
 
        // Resolved once per call and shared by every entry in the loop.
-       var firmwareupdateManager = ((IServiceResolver)_apiEnvironment).ResolveService<IFirmwareupdatesManager>();
-       var tuerkomponentenManager = ((IServiceResolver)_apiEnvironment).ResolveService<ITuerkomponentenManager>();
+       var firmwareupdateManager = _apiEnvironment.ResolveService<IFirmwareupdatesManager>();
+       var tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
 
        foreach (FirmwareupdateTuerkomponente fut in firmwareupdateTuerkomponenten)
        {

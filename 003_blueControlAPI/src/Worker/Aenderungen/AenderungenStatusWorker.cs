@@ -174,7 +174,7 @@ namespace blueControlAPI.Worker.Aenderungen;
     {
       return await GetPermissionChangesAsync(aktorIdAufbuchleserDictionary, _dbContext.Einzelschliessungen
                                                                                 .Join(_dbContext.Transaktionen.Where(transaktion => transaktion.Transaktionstyp == TransaktionsTyp.DownBerechtigung && ValidTransaktionStatus.Contains(transaktion.Transaktionsstatus)),
-                                                                                      berecht => (long?)berecht.Id, transaktion => transaktion.BerechtigungId, (berecht, transaktion) => new { berecht, transaktion })
+                                                                                      berecht => berecht.Id, transaktion => transaktion.BerechtigungId, (berecht, transaktion) => new { berecht, transaktion })
                                                                                 .LeftJoin(_dbContext.Programmiergeraete, t => t.transaktion.TransportiertId, programmiergeraet => programmiergeraet.LanbeNex, (t, programmiergeraet) => new { t.berecht, t.transaktion, programmiergeraet })
                                                                                 .IfNotEmptyThenWhere(  queryParameters.Programmiergeraete, (IReadOnlyCollection<long> programmiergeraete) => t => t.transaktion.Transport == TransaktionsTransport.Programmiergeraet && programmiergeraete.Contains(t.programmiergeraet.Id))
                                                                                 .IfNotEmptyThenWhere(  queryParameters.Personen, (IReadOnlyCollection<long> personen) => t => personen.Contains(t.berecht.Schliessmedium.PersonId ?? 0))

@@ -66,7 +66,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
                                         (transaktion.Transaktionsstatus == TransaktionsStatus.ImPg ||
                                          transaktion.Transaktionsstatus == TransaktionsStatus.ImPgWiederholung))))
                 .Join(_dbContext.Programmiergeraete, transaktion => transaktion.TransportiertId,
-                    programmiergeraet => (long?)programmiergeraet.LanbeNex,
+                    programmiergeraet => programmiergeraet.LanbeNex,
                     (transaktion, programmiergeraet) => new { transaktion, programmiergeraet })
                 .IfNotEmptyThenWhere(queryParameters.Programmiergeraete, programmiergeraete => t =>
                     programmiergeraete.Contains(t.programmiergeraet.Id))
@@ -101,8 +101,8 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
             // false) instead of being matched.
             var gruppenschliessungen = gruppenschliessungQuery.IfNotEmptyThenWhere(managerParameters.Personen,
                     (IReadOnlyCollection<long> personen) =>
-                        (Expression<Func<Gruppenschliessung, bool>>)(berecht =>
-                            personen.Contains(berecht.Schliessmedium.PersonId ?? 0)))
+                        berecht =>
+                            personen.Contains(berecht.Schliessmedium.PersonId ?? 0))
                 .IfWhere(queryParameters.Tuerkomponenten.Count != 0 || queryParameters.Tueren.Count != 0 ||
                          !string.IsNullOrWhiteSpace(queryParameters.TuerNrVon) ||
                          !string.IsNullOrWhiteSpace(queryParameters.TuerNrBis) ||
@@ -123,35 +123,35 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
 
             var einzelschliessungen = einzelschliessungQuery
                 .IfNotEmptyThenWhere(managerParameters.Personen, (IReadOnlyCollection<long> personen) =>
-                    (Expression<Func<Einzelschliessung, bool>>)(berecht =>
-                        personen.Contains(berecht.Schliessmedium.PersonId ?? 0)))
+                    berecht =>
+                        personen.Contains(berecht.Schliessmedium.PersonId ?? 0))
                 .IfNotEmptyThenWhere(queryParameters.Tuerkomponenten,
-                    (IReadOnlyCollection<long> tuerkomponenten) => (Expression<Func<Einzelschliessung, bool>>)(berecht =>
-                        tuerkomponenten.Contains(berecht.Aktor.TuerkomponenteId)))
+                    (IReadOnlyCollection<long> tuerkomponenten) => berecht =>
+                        tuerkomponenten.Contains(berecht.Aktor.TuerkomponenteId))
                 .IfNotEmptyThenWhere(queryParameters.Tueren,
-                    (IReadOnlyCollection<long> tueren) => (Expression<Func<Einzelschliessung, bool>>)(berecht =>
+                    (IReadOnlyCollection<long> tueren) => berecht =>
                         berecht.Aktor.Tuerkomponente.TuerId != null &&
-                        tueren.Contains(berecht.Aktor.Tuerkomponente.TuerId.Value)))
+                        tueren.Contains(berecht.Aktor.Tuerkomponente.TuerId.Value))
                 .IfNotEmptyThenWhere(queryParameters.TuerNrVon, (string tuerNrVon) =>
-                    (Expression<Func<Einzelschliessung, bool>>)(berecht =>
+                    berecht =>
                         berecht.Aktor.Tuerkomponente.Tuer.Tuernummer != null &&
-                        berecht.Aktor.Tuerkomponente.Tuer.Tuernummer >= Convert.ToInt32(tuerNrVon)))
+                        berecht.Aktor.Tuerkomponente.Tuer.Tuernummer >= Convert.ToInt32(tuerNrVon))
                 .IfNotEmptyThenWhere(queryParameters.TuerNrBis, (string tuerNrBis) =>
-                    (Expression<Func<Einzelschliessung, bool>>)(berecht =>
+                    berecht =>
                         berecht.Aktor.Tuerkomponente.Tuer.Tuernummer != null &&
-                        berecht.Aktor.Tuerkomponente.Tuer.Tuernummer <= Convert.ToInt32(tuerNrBis)))
+                        berecht.Aktor.Tuerkomponente.Tuer.Tuernummer <= Convert.ToInt32(tuerNrBis))
                 .IfNotEmptyThenWhere(queryParameters.Tuerarten,
-                    (IReadOnlyCollection<long> tuerarten) => (Expression<Func<Einzelschliessung, bool>>)(berecht =>
+                    (IReadOnlyCollection<long> tuerarten) => berecht =>
                         berecht.Aktor.Tuerkomponente.Tuer.TuerartId != null &&
-                        tuerarten.Contains(berecht.Aktor.Tuerkomponente.Tuer.TuerartId.Value)))
+                        tuerarten.Contains(berecht.Aktor.Tuerkomponente.Tuer.TuerartId.Value))
                 .IfNotEmptyThenWhere(queryParameters.Tuergruppen,
-                    (IReadOnlyCollection<long> tuergruppen) => (Expression<Func<Einzelschliessung, bool>>)(berecht =>
+                    (IReadOnlyCollection<long> tuergruppen) => berecht =>
                         berecht.Aktor.Tuerkomponente.Tuer.TuergruppeId != null &&
-                        tuergruppen.Contains(berecht.Aktor.Tuerkomponente.Tuer.TuergruppeId.Value)))
+                        tuergruppen.Contains(berecht.Aktor.Tuerkomponente.Tuer.TuergruppeId.Value))
                 .IfNotEmptyThenWhere(queryParameters.Standorte,
-                    (IReadOnlyCollection<long> standorte) => (Expression<Func<Einzelschliessung, bool>>)(berecht =>
+                    (IReadOnlyCollection<long> standorte) => berecht =>
                         berecht.Aktor.Tuerkomponente.Tuer != null &&
-                        standorte.Contains(berecht.Aktor.Tuerkomponente.Tuer.StandortId)))
+                        standorte.Contains(berecht.Aktor.Tuerkomponente.Tuer.StandortId))
                 .IsOneOfIfSet(berecht => berecht.GeaendertBenutzerId, queryParameters.Benutzer)
                 .LeftJoin(_dbContext.Benutzer, berecht => berecht.GeaendertBenutzerId, benutzerdb => benutzerdb.Id,
                     (berecht, benutzerdb) => new { berecht, benutzerdb })
@@ -314,7 +314,7 @@ internal sealed partial class AenderungenWorker : AenderungenWorkerBase, IAender
             (IReadOnlyList<TransaktionsStatus> transaktionsStatus, var ohneBerechtigungsTransaktionen) =
                 queryParameters.TransaktionsStatus.Count <= 0
                     ? GetTransaktionStatusFilter(TransaktionsFilter.AlleOffenOhneBerechtigung, managerParameters.NurOfflineSchliessmedien)
-                    : ((IReadOnlyList<TransaktionsStatus>)queryParameters.TransaktionsStatus, true);
+                    : (queryParameters.TransaktionsStatus, true);
 
 
             // Passes the same filters to the transaction query. Page and PageSize of 0 request the

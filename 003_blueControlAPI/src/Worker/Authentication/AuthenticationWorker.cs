@@ -1229,7 +1229,7 @@ public sealed partial class AuthenticationWorker : IAuthenticationWorker
         {
             if (tempDataDictionary.Peek(Login4AugenBenutzergruppeIdDataKey) is byte[] benutzergruppe4IdBytes)
             {
-                return (long)benutzergruppe4IdBytes.LittleEndianBufToUInt32();
+                return benutzergruppe4IdBytes.LittleEndianBufToUInt32();
             }
         }
 

@@ -87,7 +87,7 @@ namespace blueControlAPI.Worker.BdeImport
                 HardwareversionTypId = hw?.Minor,
                 HardwareversionIteration = hw?.Patch,
                 BdeAuftragsnummer = auftragsnummer,
-                AkkuRestkapazitaetProzent = bdeItem.Bauform == SchliessmediumDTO.Bauformen.AktiverSchluessel ? (byte)100 : null
+                AkkuRestkapazitaetProzent = bdeItem.Bauform == SchliessmediumDTO.Bauformen.AktiverSchluessel ? 100 : null
             };
         }
 

@@ -88,7 +88,7 @@ public partial class BdeImportWorker : IBdeImportWorker
         // The preloaded battery table is searched first, matching id, table version and component
         // type. The worker is asked only when none of these match.
         BatteryTableEntry batteryTableEntry = batteryTable.FirstOrDefault(e =>
-            e.Id == (long)bdeItem.BmBatterieTypeId && e.TableVersion == bdeItem.BmTableversion &&
+            e.Id == bdeItem.BmBatterieTypeId && e.TableVersion == bdeItem.BmTableversion &&
             e.CompType == (uint)bdeItem.BmComponentType)?.BatteryTableEntry ??
                                               await _commTuerkomponentenWorker.FindBatteryTableEntryAsync(
                                                   bdeItem.BmBatterieTypeId, bdeItem.BmTableversion,

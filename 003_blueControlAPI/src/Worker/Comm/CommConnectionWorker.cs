@@ -69,7 +69,7 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
         switch (response.Response.Type)
         {
             case GetConnectedDeviceTypeResponse.Types.Type.Bxp:
-                return new GeraeteDTO(1, (long)response.Response.Lanbenex, GeraeteType.Bxp,
+                return new GeraeteDTO(1, response.Response.Lanbenex, GeraeteType.Bxp,
                     null, "BXP", ipOrHostname, port, null, null);
 
             case GetConnectedDeviceTypeResponse.Types.Type.Comserver:
@@ -94,7 +94,7 @@ public sealed class CommConnectionWorker : CommBaseWorker, ICommConnectionWorker
                     throw new LicenceUltimateBasislizenzRequired();
                 }
 
-                return new GeraeteDTO(1, (long)response.Response.Lanbenex, GeraeteType.Zkz,
+                return new GeraeteDTO(1, response.Response.Lanbenex, GeraeteType.Zkz,
                     null, "BE ZKZ", ipOrHostname, port, null, null);
 
             case GetConnectedDeviceTypeResponse.Types.Type.UnknownType:

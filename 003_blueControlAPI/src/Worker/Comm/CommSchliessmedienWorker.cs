@@ -105,7 +105,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         if (!expectProgCard & readVnEventsAndRVnTransactions)
         {
             // The lookup uses the Lanbenex reported by the key, not the expected one.
-            var identmediumDb = await ((IServiceResolver)ApiEnvironment).ResolveService<ISchliessmedienManager>().GetByLanbenexAsync(lanbenex);
+            var identmediumDb = await ApiEnvironment.ResolveService<ISchliessmedienManager>().GetByLanbenexAsync(lanbenex);
             if (identmediumDb is not null)
             {
                 await HandleRVnTransactionsAsync(sync, transponderConnection, systemNumber, identmediumDb);
@@ -242,12 +242,12 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         // throws, the database keeps them pending, so they are offered again next time.
         if (command != null && command.LocalVnCommands is { Items.Count: > 0 } localCommands)
         {
-            await ((IServiceResolver)ApiEnvironment).ResolveService<IVnBefehleLocalManager>().AlsAufgebuchtMarkierenAsync(localCommands.Items.Select(vb => vb.TransactionId).ToHashSet(),
+            await ApiEnvironment.ResolveService<IVnBefehleLocalManager>().AlsAufgebuchtMarkierenAsync(localCommands.Items.Select(vb => vb.TransactionId).ToHashSet(),
                 identmedium.Id, identmedium.AId, TimeProvider.GetUtcNow().UtcDateTime, ApiEnvironment.GetUserPrincipal());
         }
         if (command != null && command.ViralVnCommands is { Items: { } viralItems })
         {
-            await ((IServiceResolver)ApiEnvironment).ResolveService<IVnBefehleGlobalManager>().AlsAufgebuchtMarkierenAsync(viralItems.Select(vb => vb.TransactionId).ToHashSet(),
+            await ApiEnvironment.ResolveService<IVnBefehleGlobalManager>().AlsAufgebuchtMarkierenAsync(viralItems.Select(vb => vb.TransactionId).ToHashSet(),
                 identmedium.Id, identmedium.AId, TimeProvider.GetUtcNow().UtcDateTime, ApiEnvironment.GetUserPrincipal(), true);
         }
 
@@ -287,7 +287,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         TranspConnection transponderConnection, string systemNumber,
         Datamodell.DbModell.Schliessmedium identmedium)
     {
-        var vnBefehleLocalManager = ((IServiceResolver)ApiEnvironment).ResolveService<IVnBefehleLocalManager>();
+        var vnBefehleLocalManager = ApiEnvironment.ResolveService<IVnBefehleLocalManager>();
         // Read local V-n transactions.
         await sync.WriteAsync(new SyncRequest()
         {
@@ -362,8 +362,8 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         TranspConnection transponderConnection, string systemNumber,
         Datamodell.DbModell.Schliessmedium identmedium)
     {
-        var tuerkomponentenManager = ((IServiceResolver)ApiEnvironment).ResolveService<ITuerkomponentenManager>();
-        var vnBefehleGlobalManager = ((IServiceResolver)ApiEnvironment).ResolveService<IVnBefehleGlobalManager>();
+        var tuerkomponentenManager = ApiEnvironment.ResolveService<ITuerkomponentenManager>();
+        var vnBefehleGlobalManager = ApiEnvironment.ResolveService<IVnBefehleGlobalManager>();
         // Read viral V-n transactions.
         await sync.WriteAsync(new SyncRequest()
         {
@@ -437,7 +437,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
         }
 
         // Save V-n events into database
-        var eventManager = ((IServiceResolver)ApiEnvironment).ResolveService<IEventManager>();
+        var eventManager = ApiEnvironment.ResolveService<IEventManager>();
         foreach (var transponderEvent in readVnEventsResponse.Events)
         {
             // Events are stored one by one before the delete is sent. If one store fails, the
@@ -461,7 +461,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
     public async Task<ValueTuple<DateTime, IReadOnlyList<WhComm.Transponder.ReadActivationCardAndImportActFileResponse.Types.ActKeyData>, string>> ReadAktivierungskarteAndImportActFileAsync(Datamodell.DbModell.Benutzer benutzer,
        string userSessionId, Stream actFileStream, byte[]? divAllgAActKey = null)
     {
-        var timeProvider = ((IServiceResolver)ApiEnvironment).ResolveService<TimeProvider>();
+        var timeProvider = ApiEnvironment.ResolveService<TimeProvider>();
         ByteString actFileAsBytes = await ByteString.FromStreamAsync(actFileStream);
         ReadActivationCardAndImportActFileRequest cmd = new()
         {
@@ -542,7 +542,7 @@ public sealed class CommSchliessmedienWorker : CommBaseWorker, ICommSchliessmedi
             // A user with no programming device assigned fails here, even though authentication
             // has already succeeded.
             var bxp = await ProgrammiergeraeteManager.GetBxpForUserAsync(benutzer) ?? throw new NoProgrammiergeraetAssigned();
-            var systemprotokollWriter = ((IServiceResolver)ApiEnvironment).ResolveService<ISystemprotokollWriter>();
+            var systemprotokollWriter = ApiEnvironment.ResolveService<ISystemprotokollWriter>();
             await systemprotokollWriter.WriteProtokollAsync(Helper.GlobalEnums.SystemEreignisGruppe.Kommunikation,
                 Helper.GlobalEnums.SystemEreignis.KommunikationBxpTimeDifference15Min, bxp.LanbeNex.ToString(),
                 new BlueControlPrincipal(benutzer.Id, ApiEnvironment.GetAnlagenId()));

@@ -340,7 +340,7 @@ public sealed class CommTuerkomponentenWorker : CommBaseWorker, ICommTuerkompone
         {
             batteryTyp = _batteryManager.GetExterneSpannungsversorgung();
             string message = $"{ApiEnvironment.Loc.ValueForKey(L10n.LANBENEX)}: {component.LanbeNex}, " +
-                $"{ApiEnvironment.Loc.ValueForKey(L10n.Komponententyp)}: {((Enum)component.KomponentenTyp).ToStringComponentType().ToUpper()}, " +
+                $"{ApiEnvironment.Loc.ValueForKey(L10n.Komponententyp)}: {component.KomponentenTyp.ToStringComponentType().ToUpper()}, " +
                 $"{ApiEnvironment.Loc.ValueForKey(L10n.BatterietypID)}: {batteryTypeId}, {ApiEnvironment.Loc.ValueForKey(L10n.Tabellenversion)}: {tableVersion}";
             // Resolved at call time rather than kept in a field, as the inline note requires.
             var syslogWriter = ApiEnvironment.ResolveService<ISystemprotokollWriter>(); //Must not be member field, use service resolving!

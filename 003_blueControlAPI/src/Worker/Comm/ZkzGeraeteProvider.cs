@@ -22,7 +22,7 @@ public class ZkzGeraeteProvider : IGeraeteProvider
 		// are listed here.
 		return zkzManager.EntityQueryBase.Where(it=>it.KommunikationsgeraetId==null).AsNoTracking().Select(zkz => new GeraeteDTO(
 			zkz.Id,
-			(long?)zkz.LanbeNex,
+            zkz.LanbeNex,
 			GeraeteType.Zkz,
 			null,
 			zkz.Bezeichnung,

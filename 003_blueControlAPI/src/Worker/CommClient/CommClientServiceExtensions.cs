@@ -218,7 +218,7 @@ public static class CommClientServiceExtensions
         // The PFX round-trip gives a certificate that owns its key independently of the disposed
         // temporaries above. It is the only instance that outlives this method.
         byte[] pkcs12clientCert = clientCertWithPrivate.Export(X509ContentType.Pfx);
-        X509Certificate2 loadedCert = X509CertificateLoader.LoadPkcs12(pkcs12clientCert, (string?)null);
+        X509Certificate2 loadedCert = X509CertificateLoader.LoadPkcs12(pkcs12clientCert, null);
 
         return loadedCert;
     }

@@ -154,7 +154,7 @@ public static class CommonRequestFactory
 
         freeChoiceOfLockerConfig.DisplayConfiguration = CommTuerkomponentenWorker.ToWhCommFreeChoiceOfLockerDisplayMode(tuerkomponente.FreieSchrankwahlDisplayMode);
         // Null display values become 0. A negative interval would wrap around when cast to uint.
-        freeChoiceOfLockerConfig.DisplayIntervalSecs = (uint)(tuerkomponente.FreieSchrankwahlDisplayIntervalSeconds ?? 0);
+        freeChoiceOfLockerConfig.DisplayIntervalSecs = tuerkomponente.FreieSchrankwahlDisplayIntervalSeconds ?? 0;
         freeChoiceOfLockerConfig.DisplayStartMinuteOfDay = (uint)(tuerkomponente.FreieSchrankwahlDisplayStartTime?.TotalMinutes() ?? 0);
         freeChoiceOfLockerConfig.DisplayStopMinuteOfDay = (uint)(tuerkomponente.FreieSchrankwahlDisplayStopTime?.TotalMinutes() ?? 0);
 

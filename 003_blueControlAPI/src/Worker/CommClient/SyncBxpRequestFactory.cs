@@ -255,7 +255,7 @@ public static class SyncBxpRequestFactory
             {
                 cmpData.CommandList.Select(cmdData => new WriteTransactionsCommand.Types.TransactionData
                 {
-                    CmdCode = (int)cmdData.DataCommand.GetCmdCode(),
+                    CmdCode = cmdData.DataCommand.GetCmdCode(),
                     CmdData = ByteString.CopyFrom(cmdData.DataCommand.ToArray()),
                     TransactionId = cmdData.TransaktionsId,
                     ValidityDate = DateTime.UtcNow.AddDays(1000).ToCheckedTimestamp(),

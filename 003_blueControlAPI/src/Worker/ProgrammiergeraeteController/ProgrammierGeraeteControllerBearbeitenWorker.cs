@@ -28,9 +28,9 @@ public class ProgrammierGeraeteControllerBearbeitenWorker : ProgrammiergeraeteCo
         IProgrammiergeraeteManager manager, IAnlagenManager anlagenManager)
         : base(apiEnvironment, manager, anlagenManager)
     {
-        _netzwerkKonfigurationManager = ((IServiceResolver)ApiEnvironment).ResolveService<INetzwerkKonfigurationManager>();
-        _commProgrammiergeraeteClient = ((IServiceResolver)ApiEnvironment).ResolveService<ICommProgrammiergeraeteWorker>();
-        _anlagenInfo = ((IServiceResolver)apiEnvironment).ResolveService<IAnlagenInfo>();
+        _netzwerkKonfigurationManager = ApiEnvironment.ResolveService<INetzwerkKonfigurationManager>();
+        _commProgrammiergeraeteClient = ApiEnvironment.ResolveService<ICommProgrammiergeraeteWorker>();
+        _anlagenInfo = apiEnvironment.ResolveService<IAnlagenInfo>();
     }
 
     public override async Task<ProgrammiergeraetDTO> ModifyProgrammiergeraetOnAnlageAsync(

@@ -21,7 +21,7 @@ public class ProgrammierGeraeteControllerDeleteWorker : ProgrammiergeraeteContro
         IProgrammiergeraeteManager manager, IAnlagenManager anlagenManager)
         : base(apiEnvironment, manager, anlagenManager)
     {
-        _netzwerkKonfigurationManager = ((IServiceResolver)ApiEnvironment).ResolveService<INetzwerkKonfigurationManager>();
+        _netzwerkKonfigurationManager = ApiEnvironment.ResolveService<INetzwerkKonfigurationManager>();
     }
 
     public override async Task<ProgrammiergeraetDTO> ModifyProgrammiergeraetOnAnlageAsync(

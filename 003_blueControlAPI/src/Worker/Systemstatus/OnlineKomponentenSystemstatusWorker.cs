@@ -57,7 +57,7 @@ namespace blueControlAPI.Worker.Systemstatus
                     new SystemstatusComTaskConnection(
                         kommunikationsgeraet.Id,
                         kommunikationsgeraet.Bezeichnung,
-                        (long?)kommunikationsgeraet.GeaendertBenutzerId ?? (long?)kommunikationsgeraet.ErstelltBenutzerId,
+                        kommunikationsgeraet.GeaendertBenutzerId ?? kommunikationsgeraet.ErstelltBenutzerId,
                         kommunikationsgeraet.Geaendert ?? kommunikationsgeraet.Erstellt,
                         new NetworkConnection(kommunikationsgeraet.IpOrHost, (uint)kommunikationsgeraet.Port),
                         kommunikationsgeraet.GeaendertBenutzerId ?? kommunikationsgeraet.ErstelltBenutzerId,
@@ -202,7 +202,7 @@ namespace blueControlAPI.Worker.Systemstatus
                                                     tk.Id,
                                                     tk.Aktiv == true ? ComTaskStatusType.Idle : ComTaskStatusType.Inactive,
                                                     tk.Bauform,
-                                                    tk.Tuer != null && tk.Tuer.Standort != null ? tk.Tuer.Standort.Id : (long?)null,
+                                                    tk.Tuer != null && tk.Tuer.Standort != null ? tk.Tuer.Standort.Id : null,
                                                     tk.Tuer != null && tk.Tuer.Standort != null ? tk.Tuer.Standort.Bezeichnung : null,
                                                     tk.Tuer != null ? tk.Tuer.Tuername : null,
                                                     tk.LanbeNex,

@@ -57,8 +57,8 @@ public class ServiceTuerkomponentenWorker(
 
     var serviceComponentSystemParams = new SystemParameter
     {
-      SecurityArea = (int)tuerkomponenteToRestore.Sicherheitsbereich,
-      SubSecurityArea = (int)tuerkomponenteToRestore.Teilsicherheitsbereich,
+      SecurityArea = tuerkomponenteToRestore.Sicherheitsbereich,
+      SubSecurityArea = tuerkomponenteToRestore.Teilsicherheitsbereich,
       ComponentId = serviceTuerkomponente.KomponentenId,
       ActuatorId1 = int.CreateChecked(serviceTuerkomponente.Aktornummer1),
       ActuatorId2 = serviceTuerkomponente.Aktornummer2 is { } aktornr2 ? int.CreateChecked(aktornr2) : 0
@@ -81,8 +81,8 @@ public class ServiceTuerkomponentenWorker(
 
     // The security areas actually read from the component replace the stored ones, because the
     // wipe must authenticate with what the hardware currently holds.
-    serviceComponentSystemParams.SecurityArea = (int)connectedComponent.Sicherheitsbereich;
-    serviceComponentSystemParams.SubSecurityArea = (int)connectedComponent.Teilsicherheitsbereich;
+    serviceComponentSystemParams.SecurityArea = connectedComponent.Sicherheitsbereich;
+    serviceComponentSystemParams.SubSecurityArea = connectedComponent.Teilsicherheitsbereich;
 
     // Runs after the security areas are taken from the component, and before any wipe, so a wrong
     // or non-service component is never wiped.
@@ -387,8 +387,8 @@ public class ServiceTuerkomponentenWorker(
 
     componentInitParameters.ServiceComponentSystemParams = new SystemParameter
     {
-      SecurityArea = (int)(connectedComponent?.Sicherheitsbereich ?? tuerkomponente.Sicherheitsbereich),
-      SubSecurityArea = (int)(connectedComponent?.Teilsicherheitsbereich ?? tuerkomponente.Teilsicherheitsbereich),
+      SecurityArea = connectedComponent?.Sicherheitsbereich ?? tuerkomponente.Sicherheitsbereich,
+      SubSecurityArea = connectedComponent?.Teilsicherheitsbereich ?? tuerkomponente.Teilsicherheitsbereich,
       ComponentId = tuerkomponente.KomponentenId,
       ActuatorId1 = int.CreateChecked(aktoren[0].Aktornummer),
       ActuatorId2 = aktoren.Count > 1 ? int.CreateChecked(aktoren[1].Aktornummer) : 0
