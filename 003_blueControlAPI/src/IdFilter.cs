@@ -21,7 +21,7 @@ public class IdFilter
     {
         // The cast picks the collection overload instead of calling this one again, and the set
         // removes duplicates.
-        return IdFilter.FromList((IReadOnlyCollection<long>)ids.ToImmutableHashSet());
+        return IdFilter.FromList(ids.ToImmutableHashSet());
     }
     public static IdFilter FromList(IReadOnlyCollection<long> ids)
     {

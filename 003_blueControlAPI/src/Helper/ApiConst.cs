@@ -113,7 +113,7 @@ public static class ApiConst
     /// Permission object 0 stands for "everyone may".
     /// </summary>
     public const BenutzergruppeBerechtigungDTO.BerechtigungsobjektId
-        JederDarf = (BenutzergruppeBerechtigungDTO.BerechtigungsobjektId)0;
+        JederDarf = 0;
 
     /// <summary>
     /// Permission object -1 stands for "no one may". It is a value outside the regular ids.
@@ -227,7 +227,7 @@ public static class ApiConst
 
     public static class HardwareVersion
     {
-        public const byte BlueEvoSystemId = (byte)0;
+        public const byte BlueEvoSystemId = 0;
     }
     #endregion
 }

@@ -185,7 +185,7 @@ public class FirmwareupdateDownloadService : IFirmwareupdateDownloadService
 				ExceptionDispatchInfo.Capture(unexpectedException).Throw();
 
 			if (result is not null)
-				return (ByteString)result;
+				return result;
 
 		}
 		catch (HttpRequestException)

@@ -172,7 +172,7 @@ public class TimeZoneHelper : ITimeZoneHelper
         }
 
         // Counts calendar days, not hours: 23:50 and 00:10 on the next local day differ by 1.
-        return (int)(DateOnly.FromDateTime(dateTime).DayNumber - DateOnly.FromDateTime(referenceDateTime).DayNumber);
+        return DateOnly.FromDateTime(dateTime).DayNumber - DateOnly.FromDateTime(referenceDateTime).DayNumber;
     }
 
     /// <summary>

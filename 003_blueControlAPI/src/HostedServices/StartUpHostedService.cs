@@ -400,7 +400,7 @@ public class StartUpHostedService : IHostedLifecycleService
         {
             // The cast is needed because ResolveService is reached through IServiceResolver here
             // rather than directly on IApiEnvironment.
-            var remoteLoggingService = ((IServiceResolver)apiEnv).ResolveService<IRemoteLoggingService>();
+            var remoteLoggingService = apiEnv.ResolveService<IRemoteLoggingService>();
             await remoteLoggingService.ActivateAsync(systemeinstellungen.RemoteLoggingToken);
         }
     }

@@ -81,7 +81,7 @@ namespace blueControlAPI.Observability
 				[
 					new ("comtask_connection", $"{connection.Case}:{connection.ConnectionDeviceId}"),
 					new ("comtask_syncresponse_lanbenex", response.Lanbenex),
-					new ("comtask_syncresponse_resultcase", ((IOneOfResult)response).ResultCaseName)
+					new ("comtask_syncresponse_resultcase", response.ResultCaseName)
 				];
 			SyncResponsesReceivedCounter.Add(1, tagList);
 		}

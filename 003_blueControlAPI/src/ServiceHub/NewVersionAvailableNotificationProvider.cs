@@ -59,8 +59,8 @@ public sealed class NewVersionAvailableNotificationProvider : INotificationProvi
 							? Helper.GlobalEnums.NotificationType.ErrorUnlicensedUpdatesBlocked
 							: Helper.GlobalEnums.NotificationType.ErrorUnknownUpdateLicensing,
 				Severity = Datamodell.DTO.NotificationSeverity.Danger,
-				Count = (uint)(freeUpdatesValidUntil?.BlueEvoEpoch() ?? 0)
-			};
+				Count = freeUpdatesValidUntil?.BlueEvoEpoch() ?? 0
+            };
 		}
 		else if (freeUpdatesValidUntil.Value < now.AddMonths(1))
 		{

@@ -241,7 +241,7 @@ public sealed class ComTaskStreamingTask(
                                 {
                                     _comTaskConnection.SetSyncRequestConnection(result.ResultingRequest,
                                         response.HasLanbenex ? response.Lanbenex : null);
-                                    await ((ITransientRequestQueueAccessor)_requestChannel).EnqueueTransientAsync(
+                                    await _requestChannel.EnqueueTransientAsync(
                                         result.ResultingRequest,
                                         cancellationToken: cancellationToken).ConfigureAwait(false);
                                 }

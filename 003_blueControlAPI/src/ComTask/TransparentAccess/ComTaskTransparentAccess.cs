@@ -41,7 +41,7 @@ public sealed class ComTaskTransparentAccess(IComTask comTask) : IComTaskTranspa
 
         // Background processing must be stopped before raw requests go through, or both would talk
         // to the component at once.
-        await ((IPausableTask)comTask).PauseProcessingAsync(CancellationToken.None);
+        await comTask.PauseProcessingAsync(CancellationToken.None);
 
         return new ComTaskTransparentAccess(comTask);
     }
@@ -89,7 +89,7 @@ public sealed class ComTaskTransparentAccess(IComTask comTask) : IComTaskTranspa
         {
             // Failures are only logged, so disposing never throws and processing may stay paused
             // if resuming fails.
-            await ((IPausableTask)comTask).ResumeProcessingAsync(CancellationToken.None);
+            await comTask.ResumeProcessingAsync(CancellationToken.None);
         }
         catch (Exception e)
         {

@@ -149,7 +149,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
 
         // Pausing comes before the start request because the session must not compete with normal
         // processing.
-        await ((IPausableTask)comTask).PauseProcessingAsync(CancellationToken.None);
+        await comTask.PauseProcessingAsync(CancellationToken.None);
 
         // Send session start request.
         comTask.Logger.Debug($"Sending transparent access session start request for component {lanbenex}.", lanbenex: lanbenex);
@@ -182,7 +182,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
         {
             // Undo the pause on any failure, including the exceptions thrown just above, then
             // rethrow the original.
-            await ((IPausableTask)comTask).ResumeProcessingAsync(CancellationToken.None);
+            await comTask.ResumeProcessingAsync(CancellationToken.None);
             throw;
         }
 
@@ -424,7 +424,7 @@ internal sealed class ComTaskTransparentAccessSession : IComTaskTransparentAcces
         // paused.
         try
         {
-            await ((IPausableTask)_comTask).ResumeProcessingAsync(CancellationToken.None);
+            await _comTask.ResumeProcessingAsync(CancellationToken.None);
         }
         catch (Exception e)
         {

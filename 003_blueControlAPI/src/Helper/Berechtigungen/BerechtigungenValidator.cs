@@ -29,11 +29,11 @@ namespace blueControlAPI.Helper.Berechtigungen
         public BerechtigungenValidator(IApiEnvironment apiEnvironment)
         {
             _apiEnvironment = apiEnvironment;
-            _berechtigungenManager = ((Interface.Helper.DependencyInjection.IServiceResolver)_apiEnvironment).ResolveService<IBerechtigungenManager>();
-            _komponentenCache = ((Interface.Helper.DependencyInjection.IServiceResolver)_apiEnvironment).ResolveService<IKomponentenCache>();
-            _lizenzenManager = ((Interface.Helper.DependencyInjection.IServiceResolver)_apiEnvironment).ResolveService<ILizenzenManager>();
-            _tuerkomponentenManager = ((Interface.Helper.DependencyInjection.IServiceResolver)_apiEnvironment).ResolveService<ITuerkomponentenManager>();
-            _zeitprofilHeaderManager = ((Interface.Helper.DependencyInjection.IServiceResolver)_apiEnvironment).ResolveService<IZeitprofilHeaderManager>();
+            _berechtigungenManager = _apiEnvironment.ResolveService<IBerechtigungenManager>();
+            _komponentenCache = _apiEnvironment.ResolveService<IKomponentenCache>();
+            _lizenzenManager = _apiEnvironment.ResolveService<ILizenzenManager>();
+            _tuerkomponentenManager = _apiEnvironment.ResolveService<ITuerkomponentenManager>();
+            _zeitprofilHeaderManager = _apiEnvironment.ResolveService<IZeitprofilHeaderManager>();
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace blueControlAPI.Helper.Berechtigungen
                 return false;
             }
             await _apiEnvironment.DbContext.EnsureReferenceLoadedAsync(tuerkomponente, (Tuerkomponente tk) => tk.Tuer);
-            return ((IMandantFilteredDataManager<Tuerkomponente>)_tuerkomponentenManager).GetMandantFilter(mandant).Item2.Value(tuerkomponente);
+            return _tuerkomponentenManager.GetMandantFilter(mandant).Item2.Value(tuerkomponente);
         }
 
         private async Task ValidateGruppenschliessungZuordnungAsync(IReadOnlyCollection<GruppenschliessungDTO> listIdentmediumZuGruppenschliessungZuordnung)

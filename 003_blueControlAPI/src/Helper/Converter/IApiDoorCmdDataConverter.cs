@@ -102,12 +102,12 @@ namespace blueControlAPI.Helper.Converter
                             PermanentUnlockingConfig = new PermanentUnlockingConfig
                             {
                                 Mode = (PermanentUnlockingConfig.Types.Mode)AppPermanentUnlockingConfig.GetConfigurationFrom(cmd.Data, cmd.ByteOffset),
-                                ControlTimeMsecs = (uint)AppPermanentUnlockingConfig.GetControlTimeFrom(cmd.Data, cmd.ByteOffset),
-                                TimeProfile = (uint)AppPermanentUnlockingConfig.GetTimeProfileFrom(cmd.Data, cmd.ByteOffset),
-                                RelativeSwitchOffTimeMinutes = (uint)AppPermanentUnlockingConfig.GetRelativeSwitchOffTimeFrom(cmd.Data, cmd.ByteOffset),
-                                TransponderAbsenceTimeSecs = (uint)AppPermanentUnlockingConfig.GetTransponderAbsenceTimeFrom(cmd.Data, cmd.ByteOffset),
-                                FollowUpTimeSecs = (uint)AppPermanentUnlockingConfig.GetFollowUpTimeFrom(cmd.Data, cmd.ByteOffset),
-                                SignalingIntervalSecs = (uint)AppPermanentUnlockingConfig.GetSignalingIntervalFrom(cmd.Data, cmd.ByteOffset),
+                                ControlTimeMsecs = AppPermanentUnlockingConfig.GetControlTimeFrom(cmd.Data, cmd.ByteOffset),
+                                TimeProfile = AppPermanentUnlockingConfig.GetTimeProfileFrom(cmd.Data, cmd.ByteOffset),
+                                RelativeSwitchOffTimeMinutes = AppPermanentUnlockingConfig.GetRelativeSwitchOffTimeFrom(cmd.Data, cmd.ByteOffset),
+                                TransponderAbsenceTimeSecs = AppPermanentUnlockingConfig.GetTransponderAbsenceTimeFrom(cmd.Data, cmd.ByteOffset),
+                                FollowUpTimeSecs = AppPermanentUnlockingConfig.GetFollowUpTimeFrom(cmd.Data, cmd.ByteOffset),
+                                SignalingIntervalSecs = AppPermanentUnlockingConfig.GetSignalingIntervalFrom(cmd.Data, cmd.ByteOffset),
                                 UseDfgCalendar = Convert.ToBoolean(AppPermanentUnlockingConfig.GetUseDfgCalendarFrom(cmd.Data, cmd.ByteOffset))
                             }
                         }
@@ -124,12 +124,12 @@ namespace blueControlAPI.Helper.Converter
                             PermanentUnlockingConfig = new PermanentUnlockingConfig
                             {
                                 Mode = (PermanentUnlockingConfig.Types.Mode)AppPermanentUnlockingConfig.GetConfigurationFrom(cmd.Data, cmd.ByteOffset),
-                                ControlTimeMsecs = (uint)AppPermanentUnlockingConfig.GetControlTimeFrom(cmd.Data, cmd.ByteOffset),
-                                TimeProfile = (uint)AppPermanentUnlockingConfig.GetTimeProfileFrom(cmd.Data, cmd.ByteOffset),
-                                RelativeSwitchOffTimeMinutes = (uint)AppPermanentUnlockingConfig.GetRelativeSwitchOffTimeFrom(cmd.Data, cmd.ByteOffset),
-                                TransponderAbsenceTimeSecs = (uint)AppPermanentUnlockingConfig.GetTransponderAbsenceTimeFrom(cmd.Data, cmd.ByteOffset),
-                                FollowUpTimeSecs = (uint)AppPermanentUnlockingConfig.GetFollowUpTimeFrom(cmd.Data, cmd.ByteOffset),
-                                SignalingIntervalSecs = (uint)AppPermanentUnlockingConfig.GetSignalingIntervalFrom(cmd.Data, cmd.ByteOffset),
+                                ControlTimeMsecs = AppPermanentUnlockingConfig.GetControlTimeFrom(cmd.Data, cmd.ByteOffset),
+                                TimeProfile = AppPermanentUnlockingConfig.GetTimeProfileFrom(cmd.Data, cmd.ByteOffset),
+                                RelativeSwitchOffTimeMinutes = AppPermanentUnlockingConfig.GetRelativeSwitchOffTimeFrom(cmd.Data, cmd.ByteOffset),
+                                TransponderAbsenceTimeSecs = AppPermanentUnlockingConfig.GetTransponderAbsenceTimeFrom(cmd.Data, cmd.ByteOffset),
+                                FollowUpTimeSecs = AppPermanentUnlockingConfig.GetFollowUpTimeFrom(cmd.Data, cmd.ByteOffset),
+                                SignalingIntervalSecs = AppPermanentUnlockingConfig.GetSignalingIntervalFrom(cmd.Data, cmd.ByteOffset),
                                 UseDfgCalendar = Convert.ToBoolean(AppPermanentUnlockingConfig.GetUseDfgCalendarFrom(cmd.Data, cmd.ByteOffset))
                             }
                         }

@@ -154,7 +154,7 @@ public static class ExceptionHandler
     {
         string detail = ExceptionInfo(apiEnvironment.Loc, ex);
         // User id 1 is logged in group 0 and every other user in group 1.
-        GlobalEnums.SystemEreignisGruppe group = (GlobalEnums.SystemEreignisGruppe)((principal.UserId == 1) ? ((short)0) : 1);
+        GlobalEnums.SystemEreignisGruppe group = (GlobalEnums.SystemEreignisGruppe)((principal.UserId == 1) ? 0 : 1);
         // Writes to the supplied context when given, so the entry can join its transaction.
         await SystemprotokollWriter.WriteProtokollAsync(dbContext ?? apiEnvironment.DbContext, group, GlobalEnums.SystemEreignis.Exception, detail, principal);
     }

@@ -174,7 +174,7 @@ public partial class RemoteLoggingService : IRemoteLoggingService
 
     public async Task UpdateCommServiceRemoteLoggingConfigurationAsync()
     {
-        var whCommMonitoringClient = ((IServiceResolver)_apiEnvironment).ResolveService<MonitoringClient>();
+        var whCommMonitoringClient = _apiEnvironment.ResolveService<MonitoringClient>();
         var systemeinstellungen = await _systemeinstellungenManager.GetSystemeinstellungenDtoAsync();
         var configureRemoteLoggingRequest = new ConfigureRemoteLoggingRequest { ServerUrl = string.Empty, ApiKey = string.Empty };
         // This repeats the expiry check from GetStatus on the stored value. A null or past expiry
@@ -310,7 +310,7 @@ public partial class RemoteLoggingService : IRemoteLoggingService
 
     private async Task ReplaceWhCommLogger(SeqSettings? remoteLoggingSeqSettings)
     {
-        var whCommMonitoringClient = ((IServiceResolver)_apiEnvironment).ResolveService<MonitoringClient>();
+        var whCommMonitoringClient = _apiEnvironment.ResolveService<MonitoringClient>();
         var remoteLoggingActivated = false;
         // An empty request with both fields unset tells the comm service to turn remote logging
         // off.

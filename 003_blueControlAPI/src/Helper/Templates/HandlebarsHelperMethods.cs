@@ -14,7 +14,7 @@ internal static class HandlebarsHelperMethods
             return;
 
         // Several arguments are joined into one string first.
-        var s = arguments.Length == 1 ? arguments[0]?.ToString() : ((IEnumerable<object?>)arguments).ToStringWithSeparator(string.Empty);
+        var s = arguments.Length == 1 ? arguments[0]?.ToString() : arguments.ToStringWithSeparator(string.Empty);
         if (string.IsNullOrEmpty(s))
             return;
 
@@ -75,7 +75,7 @@ internal static class HandlebarsHelperMethods
         if (context.Value is not IDictionary<string, object?> viewModel)
             return;
 
-        var s = arguments.Length == 1 ? arguments[0]?.ToString() : ((IEnumerable<object?>)arguments).ToStringWithSeparator(string.Empty);
+        var s = arguments.Length == 1 ? arguments[0]?.ToString() : arguments.ToStringWithSeparator(string.Empty);
 
         SetSubjectTo(viewModel, s);
     }

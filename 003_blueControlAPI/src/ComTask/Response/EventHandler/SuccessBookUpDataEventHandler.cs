@@ -81,7 +81,7 @@ public sealed partial class SuccessBookUpDataEventHandler : IComTaskEventHandler
  identmedium.Id, successBookupData.AufbuchungsId, timeUtc, principal);
 
  // Complete transactions
- await transaktionWorker.TransaktionenAbschliessenAsync(identmedium, (long)successBookupData.AufbuchungsId);
+ await transaktionWorker.TransaktionenAbschliessenAsync(identmedium, successBookupData.AufbuchungsId);
  }
     }
 

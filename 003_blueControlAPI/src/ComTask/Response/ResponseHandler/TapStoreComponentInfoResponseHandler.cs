@@ -195,7 +195,7 @@ namespace blueControlAPI.ComTask.Response.ResponseHandler
                 var systemprotokollWriter = apiEnvironment.ResolveService<ISystemprotokollWriter>();
                 await systemprotokollWriter.WriteProtokollAsync(SystemEreignisGruppe.Tuerkomponenten,
                     SystemEreignis.TuerkomponentenInfoErhalten, "LANBENEX: " +
-                                                                (response.HasLanbenex ? (object)response.Lanbenex : null) +
+                                                                (response.HasLanbenex ? response.Lanbenex : null) +
                                                                 " -> ComponentInfo.SystemParameter.ComponentId: " +
                                                                 systemParameter.ComponentId, apiEnvironment.GetUserPrincipal());
             }

@@ -54,7 +54,7 @@ public partial class ZkzStoreInfoResponseHandler : IZkzComTaskResponseHandler
         // mode.
         zkz.ServiceModeActiveUntil = serviceModeActiveUntil > ApiConst.MinBlueEvoDate
             ? serviceModeActiveUntil
-            : (DateTime?)null;
+            : null;
 
         // A stored MAC address is never overwritten; it is filled only while empty. Each byte
         // becomes two uppercase hex digits, e.g. bytes 0x0A,0x1B,0xFF give "0A:1B:FF".

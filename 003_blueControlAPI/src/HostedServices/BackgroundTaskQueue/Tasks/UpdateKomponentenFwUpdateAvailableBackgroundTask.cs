@@ -30,7 +30,7 @@ public class UpdateKomponentenFwUpdateAvailableBackgroundTask(Anlage anlage, IBl
     {
         // Assumes the environment also implements IServiceResolver; if it does not, the cast
         // throws before any flag is updated.
-        var firmwareupdatesManager = ((IServiceResolver)apiEnvironment).ResolveService<IFirmwareupdatesManager>();
+        var firmwareupdatesManager = apiEnvironment.ResolveService<IFirmwareupdatesManager>();
         // Each flag selects a group of updates, and all flags default to true, so a task built
         // with no flags refreshes every device kind.
         if (this._tuerkomponenten)

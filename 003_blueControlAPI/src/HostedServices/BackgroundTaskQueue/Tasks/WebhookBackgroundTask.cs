@@ -27,8 +27,8 @@ public sealed class WebhookBackgroundTask(Anlage anlage, WebhookDTO webhook, lon
         // logged, so the queue never sees the webhook fail and nothing retries it.
         try
         {
-            var factory = ((IServiceResolver)apiEnvironment).ResolveService<IHttpClientFactory>();
-            var eventManager = ((IServiceResolver)apiEnvironment).ResolveService<IEventManager>();
+            var factory = apiEnvironment.ResolveService<IHttpClientFactory>();
+            var eventManager = apiEnvironment.ResolveService<IEventManager>();
             // The named "Webhook" client picks up whatever handlers and timeouts are registered
             // under that name.
             using var httpClient = factory.CreateClient("Webhook");

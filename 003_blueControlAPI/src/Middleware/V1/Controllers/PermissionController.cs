@@ -62,7 +62,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
                 .ApplyIdentmediumFilters(queryParameters)
                 .ApplyOptionaleBerechtigungsgruppenbausteinFilters(queryParameters)
                 .ApplyOptionaleBerechtigungsgruppenFilters(queryParameters)
-                .ApplyGeneralFilters((ICommonQueryParameters)queryParameters)
+                .ApplyGeneralFilters(queryParameters)
                 .OrderBy(e => e.Id) // Same filter should always lead to the same results independently of DB state.
                 .SafeProjectTo<Einzelschliessung, SingleActuatorPermissionDto>(ApiEnvironment.Mapper);
             // skip and take come straight from the query string, and take defaults to 50. With
@@ -163,7 +163,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
             var query = _berechtigungenManager.FilteredGruppenschliessungQueryBase
                 .ApplyIdentmediumFilters(queryParameters)
                 .ApplyBerechtigungsgruppenFilters(queryParameters)
-                .ApplyGeneralFilters((ICommonQueryParameters)queryParameters)
+                .ApplyGeneralFilters(queryParameters)
                 .OrderBy(e => e.Id) // Same filter should always lead to the same results independently of DB state.
                 .SafeProjectTo<Gruppenschliessung, AuthorizationGroupPermissionDto>(ApiEnvironment.Mapper);
             var result = await CollectionOf<AuthorizationGroupPermissionDto>.FromQueryableAsync(query, skip, take, includeTotalCount);
@@ -231,7 +231,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
         {
             // The manager is resolved per request through the environment and is not injected in
             // the constructor.
-            var permissionsManger = ((IServiceResolver)ApiEnvironment).ResolveService<IPermissionManager>();
+            var permissionsManger = ApiEnvironment.ResolveService<IPermissionManager>();
             // With allOrNothing set to true, one invalid entry means none are granted. The outcome
             // is reported in the BulkResultDto with a 200 status, not as an error status.
             var result = await permissionsManger.AssignIdentmediumToAuthorizationGroupAsync(permissions, allOrNothing);
@@ -251,7 +251,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
             [FromBody] List<SelectedAuthorizationGroupPermissionDto> permissions,
             [FromQuery] bool allOrNothing = true)
         {
-            var permissionsManager = ((IServiceResolver)ApiEnvironment).ResolveService<IPermissionManager>();
+            var permissionsManager = ApiEnvironment.ResolveService<IPermissionManager>();
             // Failures are reported inside the BulkResultDto under the same allOrNothing rule as
             // the grant endpoint.
             var result = await permissionsManager.DeletePermissionsAsync(permissions, allOrNothing);
@@ -268,7 +268,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
         [CheckBerechtigung(BerechtigungsobjektId.BerechtigungsmatrixPersonenBearbeiten)]
         public async Task<Results<JsonOkResult<BulkResultDto<IdentificationMediumDto>>, NotFound, ForbidHttpResult>> CreateVisitorIdentificationMediumAsync([FromBody] CreateVisitorIdentificationMediumDto request)
         {
-            var permissionManager = ((IServiceResolver)ApiEnvironment).ResolveService<IPermissionManager>();
+            var permissionManager = ApiEnvironment.ResolveService<IPermissionManager>();
             // On success the result context holds the new medium's id as a long.
             var result = await permissionManager.CreateVisitorMediumAsync(request);
             // The medium is loaded again through the DTO projection, but only when the context
@@ -290,7 +290,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
         [CheckBerechtigung(BerechtigungsobjektId.BerechtigungsmatrixPersonenBearbeiten)]
         public ServerSentEventsResult<ProgressOrResultDto<CreateVisitorIdentificationMediumStep, BulkResultDto<IdentificationMediumDto>>> CreateVisitorIdentificationMediumStream([FromBody] CreateVisitorIdentificationMediumDto request)
         {
-            var permissionManager = ((IServiceResolver)ApiEnvironment).ResolveService<IPermissionManager>();
+            var permissionManager = ApiEnvironment.ResolveService<IPermissionManager>();
             // Progress events are pushed through sendEvent while the manager runs. The returned
             // item is the final event, marked with SseEventTypeResult.
             return AnyController.ExecuteWithServerSentEvents<CreateVisitorIdentificationMediumDto, ProgressOrResultDto<CreateVisitorIdentificationMediumStep, BulkResultDto<IdentificationMediumDto>>>(
@@ -366,7 +366,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
         [CheckBerechtigung(BerechtigungsobjektId.BerechtigungsmatrixPersonenBearbeiten)]
         public async Task<Results<JsonOkResult<BulkResultDto<IdentificationMediumDto>>, NotFound, ForbidHttpResult>> RemoveVisitorIdentificationMediumAsync([FromQuery] long virtualNetworkHubId)
         {
-            var permissionManager = ((IServiceResolver)ApiEnvironment).ResolveService<IPermissionManager>();
+            var permissionManager = ApiEnvironment.ResolveService<IPermissionManager>();
             // The context holds the removed medium's id when one was found for the hub id.
             var result = await permissionManager.RemoveVisitorMediumAsync(virtualNetworkHubId);
             // After removal the row may be gone. In that case FirstOrDefaultAsync yields null and
@@ -387,7 +387,7 @@ namespace blueControlAPI.Middleware.V1.Controllers
         [CheckBerechtigung(BerechtigungsobjektId.BerechtigungsmatrixPersonenBearbeiten)]
         public ServerSentEventsResult<ProgressOrResultDto<RemoveVisitorIdentificationMediumStep, BulkResultDto<IdentificationMediumDto>>> RemoveVisitorIdentificationMediumStream([FromQuery] long virtualNetworkHubId)
         {
-            var permissionManager = ((IServiceResolver)ApiEnvironment).ResolveService<IPermissionManager>();
+            var permissionManager = ApiEnvironment.ResolveService<IPermissionManager>();
             // The hub id is the whole input context for the worker.
             return AnyController.ExecuteWithServerSentEvents<long, ProgressOrResultDto<RemoveVisitorIdentificationMediumStep, BulkResultDto<IdentificationMediumDto>>>(
                 virtualNetworkHubId,

@@ -42,7 +42,7 @@ public interface ITapComTaskSingleTransaktionHandler : IComTaskSingleTransaktion
     ){
         // Checked again here because callers may skip CanHandle; an unmatched transaction throws
         // instead of producing a request.
-        if ( !( this as IComTaskTransaktionHandler ).CanHandle( transaktion, component ) )
+        if ( ! this .CanHandle( transaktion, component ) )
         {
             throw new InvalidOperationException( $"Cannot handle transaction with id {transaktion.Id} for component {component}" );
         }

@@ -36,7 +36,7 @@ public interface IZkzComTaskSingleTransaktionHandler : IComTaskSingleTransaktion
         Transaktion transaktion,
         ComTaskComponent component 
     ){
-        if ( !( this as IComTaskTransaktionHandler ).CanHandle( transaktion, component ) )
+        if ( ! this .CanHandle( transaktion, component ) )
         {
             throw new InvalidOperationException( $"Cannot handle transaction with id {transaktion.Id} for component {component}" );
         }

@@ -59,7 +59,7 @@ namespace blueControlAPI.ComTask.Request.TransaktionHandler.Single
 
             ComTaskSyncRequest syncRequest = ComTaskTapSyncRequestFactory.MakeUpdateAttachedComponentFirmwareRequest(
                 UpdateAttachedComponentFirmwareCommand.Types.AttachedComponentType.PinTastatur,
-                (long)tuerkomponente.TouchTerminal.LanbeNex,
+                tuerkomponente.TouchTerminal.LanbeNex,
                 firmwareupdate.Updatedaten);
             // The transaction id is echoed as request id so the device reply can be matched back
             // to this transaction.

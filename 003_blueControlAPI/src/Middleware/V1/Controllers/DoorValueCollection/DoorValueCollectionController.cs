@@ -37,10 +37,10 @@ public sealed class DoorValueCollectionController(IApiEnvironment apiEnvironment
         .AsNoTracking()
         .Join(feldsteuerungManager.EntityQueryBase,
             prb => new { ObjektId = FeldsteuerungDTO.FeldsteuerungObjektId.Tuer, FeldId =
-                prb.Id == 1 ? (long?)12L :
-                prb.Id == 2 ? (long?)13L :
-                prb.Id == 3 ? (long?)14L :
-                prb.Id == 4 ? (long?)15L :
+                prb.Id == 1 ? 12L :
+                prb.Id == 2 ? 13L :
+                prb.Id == 3 ? 14L :
+                prb.Id == 4 ? 15L :
                 prb.Id == 5 ? (long?)16L :
                 null },
             fs => new { fs.ObjektId, FeldId = (long?)fs.FeldId },

@@ -81,7 +81,7 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
                     builder.Append("ByteCount = ");
                     builder.Append(this.ByteCount.ToString());
                     builder.Append(", DataBytes = ");
-                    builder.Append((object)this.DataBytes);
+                    builder.Append(DataBytes);
 
                     return true;
                 }

@@ -461,11 +461,11 @@ internal static partial class HardwareETB
         /// <summary>
         /// This command Id {17} was set in the xml file.
         /// </summary>
-        public const byte Id = (byte)17;
+        public const byte Id = 17;
         /// <summary>
         /// This command Code {33297} was set in the xml file.
         /// </summary>
-        public const ushort CmdCode = (ushort)33297;
+        public const ushort CmdCode = 33297;
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
         public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
@@ -560,7 +560,7 @@ internal static partial class HardwareETB
         [System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed partial record RespData : IApiDoorRespData<RespData>
         {
-            public const int BinarySize = (int)14;
+            public const int BinarySize = 14;
             /// <summary>
             /// Raw LPCD Teiler-Wert
             /// </summary>
