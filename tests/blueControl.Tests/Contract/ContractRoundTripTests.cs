@@ -35,7 +35,7 @@ public class ContractRoundTripTests
         };
         var readResponse = SyncBxpResponse.Parser.ParseFrom(response.ToByteArray());
         Assert.Equal(SyncBxpResponse.ResultOneofCase.Error, readResponse.ResultCase);
-        Assert.Equal("no device", ((IOneOfResult)readResponse).Error.Message);
+        Assert.Equal("no device", readResponse.Error.Message);
         Assert.Equal(ErrorResponse.InfoOneofCase.NoDeviceFoundError, readResponse.Error.InfoCase);
 
         // The JSON form walks the descriptors of the contract files, so it only works when each

@@ -25,6 +25,6 @@ public class SchliessmedienwechselHistorieTests
 
         var historie = program.ApiEnvironment.ResolveService<ISchliessmedienwechselHistorieManager>().GetItems(0, 10, "erstellt", SortType.ASC, medium.Id);
         var eintrag = Assert.Single(historie.Data);
-        Assert.Equal((medium.Id, person.Id, "Karl", "Huber", false, (DateTime?)null), (eintrag.SchliessmediumId, eintrag.PersonId, eintrag.Vorname, eintrag.Nachname, eintrag.Depot, eintrag.ZuordnungBis));
+        Assert.Equal((medium.Id, person.Id, "Karl", "Huber", false, null), (eintrag.SchliessmediumId, eintrag.PersonId, eintrag.Vorname, eintrag.Nachname, eintrag.Depot, eintrag.ZuordnungBis));
     }
 }

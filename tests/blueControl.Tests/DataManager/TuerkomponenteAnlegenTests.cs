@@ -45,7 +45,7 @@ public class TuerkomponenteAnlegenTests
         var aktoren = await program.Db.Aktoren.OrderBy(a => a.Aktornummer).ToListAsync();
         Assert.Equal([(leser.Id, 2000000L, ""), (leser.Id, 2000001L, ""), (onlineleser.Id, 2000010L, "Tor")],
             aktoren.Select(a => (a.TuerkomponenteId, a.Aktornummer, a.Bezeichnung)));
-        Assert.Equal([(leser.Id, true, (long?)null), (onlineleser.Id, false, tuer.Id)],
+        Assert.Equal([(leser.Id, true, null), (onlineleser.Id, false, tuer.Id)],
             (await program.Db.TuerkomponentewechselHistorie.OrderBy(h => h.Id).ToListAsync()).Select(h => (h.TuerkomponenteId, h.Depot, h.TuerId)));
         Assert.Equal([(leser.Id, TuerkomponentenSchliessungenHistorieDTO.EventTypen.AddTuerkomponente, 0u), (onlineleser.Id, TuerkomponentenSchliessungenHistorieDTO.EventTypen.AddTuerkomponente, 7u)],
             (await program.Db.TuerkomponentenSchliessungenHistorie.OrderBy(h => h.Id).ToListAsync()).Select(h => (h.TuerkomponenteId, h.EventTyp, h.Anzahlschliessungen)));

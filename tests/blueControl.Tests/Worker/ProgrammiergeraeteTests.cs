@@ -46,7 +46,7 @@ public class ProgrammiergeraeteTests
         Assert.Equal((7, 8, 9, 10, 11, 12), (row.FrontendHwVersionSystemId, row.FrontendHwVersionTypId, row.FrontendHwVersionIteration, row.FrontendFwVersionMajor, row.FrontendFwVersionMinor, row.FrontendFwVersionPatch));
         // Five configurations a network type are always kept (BxpKonfigsByTypeCount): the given one first, the rest empty.
         var konfigs = await program.Db.NetzwerkKonfigurationen.OrderBy(k => k.Id).ToListAsync();
-        Assert.Equal([(row.Id, NetworkType.Lan, (string?)"10.0.0.5"), .. Enumerable.Repeat((row.Id, NetworkType.Lan, (string?)null), 4), .. Enumerable.Repeat((row.Id, NetworkType.Wifi, (string?)null), 5)],
+        Assert.Equal([(row.Id, NetworkType.Lan, "10.0.0.5"), .. Enumerable.Repeat((row.Id, NetworkType.Lan, (string?)null), 4), .. Enumerable.Repeat((row.Id, NetworkType.Wifi, (string?)null), 5)],
             konfigs.Select(k => (k.GeraeteId, k.NetworkAccessType, k.Ip)));
 
         // The edit as PUT sends it: the listed DTO with a new name and remark.
