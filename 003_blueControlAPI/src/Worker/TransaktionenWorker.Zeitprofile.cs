@@ -162,7 +162,7 @@ namespace blueControlAPI.Worker
 
             #region Zeitprofiltransaktionen
 
-            // Only components of form Onlineleser are read, so other component types never get
+            // Components of form Onlineleser are left out (excluded forms), so online readers never get
             // time-profile transactions here.
             var komponenten = await ReadTuerkomponentenByIdFilterAsync(tuerkomponentenIdFilter, null, [TuerkomponenteDTO.Bauformen.Onlineleser]);
             foreach (Tuerkomponente komponente in komponenten)
