@@ -24,7 +24,7 @@ namespace blueControlAPI.ApiControllers;
 
 /// <summary>
 /// Endpoints to switch remote log shipping on and off, read its status and test its connection.
-/// Unlike the other controllers here, no endpoint checks a user-group permission.
+/// Only switching it on or off checks a user-group permission.
 /// </summary>
 [ApiController]
 [Route("api/remote-logging")]
@@ -46,6 +46,7 @@ public sealed class RemoteLoggingController : FrontendControllerBase
     }
 
     [HttpPut]
+    [CheckBerechtigung(BenutzergruppeBerechtigungDTO.BerechtigungsobjektId.ServiceBearbeiten)]
     [ProducesResponseType<StandardErrorDto>(400, "application/json")]
     public async Task<JsonOkResult<RemoteLoggingStatusDTO>> ChangeStatus([FromQuery, BindRequired] bool active, [FromQuery] string token)
     {

@@ -2,13 +2,16 @@ using System.Net;
 using System.Text;
 using blueControlAPI.ApiControllers;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Helper.Logging;
 using blueControlAPI.Interface.DataManager;
+using blueControlAPI.Interface.Helper.Logging;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.AspNetCore.TestHost;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.IdentityModel.Tokens;
@@ -126,6 +129,22 @@ public sealed class ControllerPipelineTests
         Assert.Equal(HttpStatusCode.Created, response.StatusCode);
         var person = Assert.Single(program.Db.Personen);
         Assert.Equal(("Max", "Mustermann", null, null), (person.Vorname, person.Nachname, person.Anrede, person.TelefonArbeit));
+    }
+
+    [Fact]
+    public async Task SwitchingRemoteLoggingOffIsRefusedToAUserWhoseGroupLacksTheServicePermissionAndKeepsTheStoredKey()
+    {
+        await using var program = new ProgramServicesOnSqlite(addServices: services => services.AddScoped<IRemoteLoggingService, RemoteLoggingService>());
+        await program.AddAsync(new Benutzer { BenutzerName = "leser", NameKurz = "LE", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Leser" } });
+        await program.Db.Systemeinstellungen.ExecuteUpdateAsync(s => s.SetProperty(e => e.RemoteLoggingToken, "support-key"));
+        using var host = await StartApiPipelineAsync(program);
+        var client = host.GetTestClient();
+        client.DefaultRequestHeaders.Authorization = Token(Secret);
+
+        var response = await client.PutAsync("/api/remote-logging?active=false&token=other-key", null);
+
+        Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
+        Assert.Equal("support-key", program.Db.Systemeinstellungen.AsNoTracking().Single().RemoteLoggingToken);
     }
 
     private static async Task<ProgramServicesOnSqlite> SystemUserProgramAsync()
