@@ -68,8 +68,8 @@ public partial class MiddlewareZugangManager
             middlewareZugang.Token = passwordHasher.HashPassword(middlewareZugang, token);
         }
 
-        // Persist any token format changes
-        if (needsMigration)
+        // Persist token format changes once the token has been verified
+        if (needsMigration && result is PasswordVerificationResult.Success or PasswordVerificationResult.SuccessRehashNeeded)
         {
             dbContext.MiddlewareZugaenge.Update(middlewareZugang);
             // The change is saved under the user with id 1, because this static path has no caller
