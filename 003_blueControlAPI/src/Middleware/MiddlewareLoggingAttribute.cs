@@ -263,8 +263,9 @@ internal sealed class MiddlewareLoggingAttribute : Attribute, IAsyncActionFilter
     /// <returns></returns>
     public static async Task OnUnmappedMiddlewareRequestAsync(HttpContext context)
     {
-        // When limited, this returns before the 404 is set below, so the response status stays
-        // unchanged and nothing is written.
+        // The request is answered 404 even when the security log is limited; then nothing is
+        // written.
+        context.Response.StatusCode = StatusCodes.Status404NotFound;
         if (await RateLimitSecurityLogAsync())
             return;
 

@@ -1,17 +1,22 @@
 using System.Net;
 using System.Text;
 using blueControlAPI.ApiControllers;
+using blueControlAPI.Datamodell.DatabaseContext;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Helper.DbColumnEncryption.Providers;
 using blueControlAPI.Helper.Logging;
 using blueControlAPI.Interface.DataManager;
 using blueControlAPI.Interface.Helper.Logging;
+using blueControlAPI.Middleware;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.IdentityModel.Tokens;
@@ -145,6 +150,31 @@ public sealed class ControllerPipelineTests
 
         Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
         Assert.Equal("support-key", program.Db.Systemeinstellungen.AsNoTracking().Single().RemoteLoggingToken);
+    }
+
+    [Fact]
+    public async Task UnmappedMiddlewareRequestsAreAnswered404AlsoWhenMoreArriveThanTheSecurityLogTakesInFifteenSeconds()
+    {
+        // The site's database is shared, so that each log row is written through its own context, as the program does.
+        var database = $"{Guid.NewGuid():N};Mode=Memory;Cache=Shared";
+        var anlagenManager = Worker.AuthenticationWorkerTests.Stand.In<IAnlagenManager>(new()
+        {
+            [nameof(IAnlagenManager.BuildApiDbContext)] = _ =>
+            {
+                var options = new DbContextOptionsBuilder<ApiDbContext>().UseSqlite($"DataSource={database}");
+                ((IDbContextOptionsBuilderInfrastructure)options).AddOrUpdateExtension(new UnitTestOptionsExtension());
+                return new ApiDbContext(options.Options, TimeProvider.System, new NoDbColumnEncryptionProvider());
+            },
+        });
+        await using var program = new ProgramServicesOnSqlite(dataSource: database, addServices: services => services.AddSingleton(anlagenManager));
+        var requests = Enumerable.Range(0, 60)
+            .Select(_ => new DefaultHttpContext { RequestServices = program.Services, Request = { Method = "GET", Path = "/middleware/" } })
+            .ToList();
+
+        // Startup's fallback for requests to the outside systems' routes that no action takes.
+        await Task.WhenAll(requests.Select(MiddlewareLoggingAttribute.OnUnmappedMiddlewareRequestAsync));
+
+        Assert.All(requests.Select(request => request.Response.StatusCode), status => Assert.Equal(StatusCodes.Status404NotFound, status));
     }
 
     private static async Task<ProgramServicesOnSqlite> SystemUserProgramAsync()
