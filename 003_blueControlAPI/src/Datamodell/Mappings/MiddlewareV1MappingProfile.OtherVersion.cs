@@ -58,8 +58,11 @@ public partial class MiddlewareV1MappingProfile : Profile
                             ? new TimeProfileIntervalDto(s.StartZeitintervall3.Value, s.EndeZeitintervall3.Value)
                             : null));
 
-        // A null Berechtigungsart becomes NoPermission, so Type is always set.
-        CreateMap<Einzelschliessung, SingleActuatorPermissionDto>()
-        .ForMember(d => d.Type, o => o.MapFrom(s => (SingleActuatorPermissionType?)s.Berechtigungsart ?? SingleActuatorPermissionType.NoPermission));
+        // The permission maps with status, access matrix and validity: single, master (current and
+        // old) and group permissions.
+        CreateSingleActuatorPermissionDtoMapping(this);
+        CreateMasterActuatorPermissionDtoMapping<Masterschliessung>(this);
+        CreateMasterActuatorPermissionDtoMapping<MasterschliessungAlt>(this);
+        CreateAuthorizationGroupPermissionDtoMapping(this);
     }
 }

@@ -57,12 +57,14 @@ public partial class MiddlewareV1MappingProfile : Profile
         // MapPermissionStatus adds Status and StatusOrigin first. A missing start date becomes
         // ApiConst.MinBlueEvoDate, while a missing end stays null. AccessValidityOrigin is built
         // only if at least one of GueltigVonAlt or GueltigBisAlt is set, so an old end date alone
-        // still yields an interval that starts at the minimum date.
+        // still yields an interval that starts at the minimum date. A null Berechtigungsart
+        // becomes NoPermission, so Type is always set.
         MapPermissionStatus(prof.CreateMap<Einzelschliessung, SingleActuatorPermissionDto>())
             .ForMember(dest => dest.AccessMatrixId, o => o.MapFrom(s => s.ZeitprofilBerechtId))
             .ForMember(dest => dest.AccessMatrixIdOrigin, o => o.MapFrom(s => s.ZeitprofilBerechtIdAlt))
             .ForMember(dest => dest.AccessValidity, o => o.MapFrom(s => new ValidityIntervalDto(s.GueltigVon ?? ApiConst.MinBlueEvoDate, s.GueltigBis)))
-            .ForMember(dest => dest.AccessValidityOrigin, o => o.MapFrom(s => s.GueltigVonAlt != null || s.GueltigBisAlt != null ? new ValidityIntervalDto(s.GueltigVonAlt ?? ApiConst.MinBlueEvoDate, s.GueltigBisAlt) : null));
+            .ForMember(dest => dest.AccessValidityOrigin, o => o.MapFrom(s => s.GueltigVonAlt != null || s.GueltigBisAlt != null ? new ValidityIntervalDto(s.GueltigVonAlt ?? ApiConst.MinBlueEvoDate, s.GueltigBisAlt) : null))
+            .ForMember(dest => dest.Type, o => o.MapFrom(s => (SingleActuatorPermissionType?)s.Berechtigungsart ?? SingleActuatorPermissionType.NoPermission));
     }
 
     /// <summary>
