@@ -21,10 +21,9 @@ namespace evmeMex.Pages
 		[RelayCommand]
 		private void Uninstall()
 		{
-			// Plan is requested before the handler is attached, so a PlanComplete raised in
-			// between is not seen and the wait below does not return.
-			BAControl.Engine.Plan(LaunchAction.Uninstall);
+			// The handler is attached before Plan is requested, so PlanComplete is not missed.
 			BAControl.PlanComplete += OnPlanComplete;
+			BAControl.Engine.Plan(LaunchAction.Uninstall);
 			// Blocks the calling thread until OnPlanComplete sets the handle; navigation to the
 			// progress page happens only after planning finishes.
 			_planWaitHandle.Wait();
