@@ -127,7 +127,7 @@ namespace blueControlAPI.ComTask.Response.EventHandler
                 // The actions for one response therefore never run concurrently.
                 foreach (WhComm.Tap.ReadEventsResponse.Types.Event wh_event in eventsResponse.EventList)
                 {
-                    if (HasAuthorityForEvent(wh_event.TapEvents))
+                    if (wh_event.EventCase == WhComm.Tap.ReadEventsResponse.Types.Event.EventOneofCase.TapEvents && HasAuthorityForEvent(wh_event.TapEvents))
                     {
                         T eventData = Selector(wh_event.TapEvents);
                         // The selector may yield null. Such events are skipped without a lookup or
@@ -225,7 +225,7 @@ namespace blueControlAPI.ComTask.Response.EventHandler
             {
                 foreach (WhComm.Zkz.ReadEventsResponse.Types.Event wh_event in eventsResponse.EventList)
                 {
-                    if (HasAuthorityForEvent(wh_event.ZkzEvents))
+                    if (wh_event.EventCase == WhComm.Zkz.ReadEventsResponse.Types.Event.EventOneofCase.ZkzEvents && HasAuthorityForEvent(wh_event.ZkzEvents))
                     {
                         T eventData = Selector(wh_event.ZkzEvents);
                         // A null selection is skipped silently, as in the tap handler.
