@@ -11,7 +11,7 @@ namespace blueControl.Tests.Worker;
 /// <summary>
 /// Blocking a key medium as PUT schliessmedien/schliessmediumLock does it: the medium as the manager loads it, handed
 /// to IdentmediumSperrungWorker.SperrenAsync with no door list (BerechtigungenManager.SchliessmediumBerechtigungenSperrenAsync,
-/// then the medium sent to its online door components).
+/// then the medium sent to its online door components), and unblocking its entries.
 /// </summary>
 public class IdentmediumSperrungTests
 {
@@ -80,5 +80,26 @@ public class IdentmediumSperrungTests
         var gespeichert = await program.Db.Einzelschliessungen.SingleAsync();
         // The block still has to be carried to the door.
         Assert.Equal((eintrag.Id, BerechtigungsSperrStatus.SollGesperrtWerden), (gespeichert.Id, gespeichert.Sperrstatus));
+    }
+
+    [Fact]
+    public async Task UnblockingAVirallyBlockedMediumUnderItsNewIdLiftsTheBlockOnEveryEntryWhoseBlockReachedItsDoor()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var medium = new Schliessmedium { WHSchliessmediumId = 404, LanbeNex = 404, AufbuchintervallId = null, Gesperrt = true, ViralGesperrt = DateTime.UtcNow };
+        var eintrag = new Einzelschliessung { Schliessmedium = medium, Aktor = new Aktor { Tuerkomponente = new Tuerkomponente(), Aktornummer = 1 },
+            Berechtigungsart = BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp1, Sperrstatus = BerechtigungsSperrStatus.Gesperrt };
+        await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
+            medium, eintrag.Aktor.Tuerkomponente, eintrag.Aktor, eintrag);
+
+        // As ViralEntsperrenAsync calls it once the medium is reprogrammed with its new id.
+        var (_, sperrstatus) = await program.ApiEnvironment.ResolveService<IBerechtigungenManager>()
+            .SchliessmediumBerechtigungenEntsperrenAsync(medium, true, true, program.ApiEnvironment.GetUserPrincipal());
+
+        program.Db.ChangeTracker.Clear();
+        var gespeichert = await program.Db.Einzelschliessungen.SingleAsync();
+        Assert.Equal((BerechtigungsSperrStatus.NichtGesperrt, BerechtigungsArtEinzelschliessung.EinzelschliessungOffLineZp1),
+            (gespeichert.Sperrstatus, gespeichert.Berechtigungsart));
+        Assert.Equal(BerechtigungsSperrStatus.NichtGesperrt, sperrstatus);
     }
 }

@@ -17,8 +17,7 @@ namespace blueControlAPI.Datamodell.DataManager
         /// <summary>
         /// Unblocks all single-lock permissions of one key medium and returns them as DTOs together
         /// with the highest block status left among them. Throws if any permission is still being
-        /// blocked or is already blocked or waiting to be unblocked, so a caller has to set the
-        /// target states first.
+        /// blocked or is already waiting to be unblocked.
         /// </summary>
         public async Task<(List<EinzelschliessungDTO> notApplicableForSchliessmedium, BerechtigungsSperrStatus state)> SchliessmediumBerechtigungenEntsperrenAsync(
             Schliessmedium identmedium, bool neueWhSchliessmediumId, bool withRights, IBlueControlPrincipal principal)
@@ -32,7 +31,7 @@ namespace blueControlAPI.Datamodell.DataManager
             if (listBerechtigungen.Any(b => b.Sperrstatus == BerechtigungsSperrStatus.SperrungUnterwegs)) //im Vorgängerschritt werden nur Sollstati gesetzt, daher is das nur ein Abfangen bei Timing-Problemen
                 throw new SchliessmediumUnblockNotPossibleOpenBlock();
 
-            if (listBerechtigungen.Any(b => b.Sperrstatus is BerechtigungsSperrStatus.Gesperrt or BerechtigungsSperrStatus.SollEntsperrtWerden))//im Vorgängerschritt werden nur Sollstati gesetzt, daher is das nur ein Abfangen bei Timing-Problemen
+            if (listBerechtigungen.Any(b => b.Sperrstatus is BerechtigungsSperrStatus.SollEntsperrtWerden))//im Vorgängerschritt werden nur Sollstati gesetzt, daher is das nur ein Abfangen bei Timing-Problemen
                 throw new SchliessmediumUnblockNotPossible();
 
             var aktorenIds = new HashSet<long>();
