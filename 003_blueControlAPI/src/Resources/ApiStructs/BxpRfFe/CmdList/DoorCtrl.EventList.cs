@@ -126,9 +126,9 @@ internal static partial class DoorCtrl
         public const byte Id = 0x22;
         public const ushort CmdCode = 802;
 
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsFertigungsAnlage = EventListReadOldestNotPickedUpEventsTransaction.AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsRohlingAnlage = EventListReadOldestNotPickedUpEventsTransaction.AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsKundenAnlage = EventListReadOldestNotPickedUpEventsTransaction.AccessLevelsKundenAnlage;
 
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
             "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
@@ -278,9 +278,9 @@ internal static partial class DoorCtrl
         public const byte Id = 0x23;
         public const ushort CmdCode = 803;
 
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsFertigungsAnlage = EventListReadOldestNotPickedUpEventsTransaction.AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsRohlingAnlage = EventListReadOldestNotPickedUpEventsTransaction.AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsKundenAnlage = EventListReadOldestNotPickedUpEventsTransaction.AccessLevelsKundenAnlage;
 
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
             "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
@@ -414,9 +414,9 @@ internal static partial class DoorCtrl
         public const byte Id = 0x30;
         public const ushort CmdCode = 816;
 
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<Access.AccessLevel> AccessLevelsKundenAnlage = [];
 
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
             "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
