@@ -197,9 +197,9 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
         {
             public const byte Id = 0x41;
             public const UInt16 CmdCode = 0x0341;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
             [System.CodeDom.Compiler.GeneratedCode(
                 "blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
@@ -431,9 +431,9 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
         {
             public const byte Id = 0x42;
             public const UInt16 CmdCode = 0x0342;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
             [System.CodeDom.Compiler.GeneratedCode(
                 "blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
@@ -651,9 +651,9 @@ namespace blueControlAPI.Resources.ApiStructs.BxpRfFe.CmdList
         {
             public const byte Id = 0x43;
             public const UInt16 CmdCode = 0x0343;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
             [System.CodeDom.Compiler.GeneratedCode(
                 "blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
