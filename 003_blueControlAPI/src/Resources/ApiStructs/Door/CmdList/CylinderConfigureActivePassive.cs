@@ -17,9 +17,9 @@ internal static partial class General
 
         public const ushort CmdCode = 0x0029;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
         [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData : IApiDoorCmdData<CmdData>
