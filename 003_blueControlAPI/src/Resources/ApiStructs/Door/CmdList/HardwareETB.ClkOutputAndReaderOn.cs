@@ -66,9 +66,9 @@ internal static partial class HardwareETB
         /// This command Code {33295} was set in the xml file.
         /// </summary>
         public const ushort CmdCode = (ushort)33295;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
         /// <summary>
         /// The command is transfered to RC-522 Reader and defines Test Pin, Oscillator and Output on or off
         /// </summary>
@@ -272,9 +272,9 @@ internal static partial class HardwareETB
         /// This command Code {33296} was set in the xml file.
         /// </summary>
         public const ushort CmdCode = (ushort)33296;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
         /// <summary>
         /// Requests to transmit 65 times RC 522 Command TRANSMIT + 0ms RC522 Command IDLE.
         /// </summary>
@@ -466,9 +466,9 @@ internal static partial class HardwareETB
         /// This command Code {33297} was set in the xml file.
         /// </summary>
         public const ushort CmdCode = 33297;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
         /// <summary>
         /// Requests the selftest. The selftest reads 4 ADwandler-Channels, switches the mf_Feld on and reads 2 ADwandler-Channels, executes mf_Register automatic, reads 2 ADwandler-Channels once more.
         /// </summary>
