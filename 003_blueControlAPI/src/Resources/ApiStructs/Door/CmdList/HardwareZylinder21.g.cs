@@ -160,11 +160,11 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
             public const ushort CmdCode = 33045;
 
-            public static readonly ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage;
+            public static readonly ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage = [];
 
-            public static readonly ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage;
+            public static readonly ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage = [];
 
-            public static readonly ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage;
+            public static readonly ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = [];
 
             /// <summary>
             /// Data type for request data
