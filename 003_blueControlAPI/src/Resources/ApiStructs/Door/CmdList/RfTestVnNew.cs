@@ -24,9 +24,9 @@ internal static partial class HardwareETB
         /// The next three sets are the access levels returned by GetAccessLevelsFor, one per
         /// ComponentState.
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
         /// <summary>
         /// A four-byte command: TestCounter at offset 0 and AdditionalFlags at offset 2, both
