@@ -16,13 +16,13 @@ internal static partial class DoorCtrl
         public const ushort CmdCode = 0x313;
 
         /// <summary> AccessLevel für eine Fertigungsanlage </summary>
-        public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+        public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
 
         /// <summary> AccessLevel für eine Rohlingsanlage </summary>
-        public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+        public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
 
         /// <summary> AccessLevel für eine Anlage beim Kunden </summary>
-        public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
         [System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData : IApiBxpRfFeCmdData<CmdData>

@@ -21,9 +21,9 @@ internal static partial class Hardware
     {
         public const byte Id = 1;
         public const ushort CmdCode = 2817;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
 
     [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
@@ -31,9 +31,9 @@ internal static partial class Hardware
     {
         public const byte Id = 2;
         public const ushort CmdCode = 2818;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
 
     [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
@@ -41,9 +41,9 @@ internal static partial class Hardware
     {
         public const byte Id = 3;
         public const ushort CmdCode = 2819;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
 
     [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
@@ -51,9 +51,9 @@ internal static partial class Hardware
     {
         public const byte Id = 4;
         public const ushort CmdCode = 2820;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
 
     [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
@@ -61,8 +61,8 @@ internal static partial class Hardware
     {
         public const byte Id = 5;
         public const ushort CmdCode = 2821;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
 }

@@ -15,9 +15,9 @@ internal static class Transparent
 	{
 		public const byte Id = 0;
 		public const ushort CmdCode = 256;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 		[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 		internal sealed record CmdData : IApiBxpRfFeCmdData<ExchangeReader.CmdData>, ICmdData<ExchangeReader.CmdData>, ICmdData, IData, IData<ExchangeReader.CmdData>, IApiBxpRfFeCmdData, IEquatable<ExchangeReader.CmdData>
 		{
@@ -222,9 +222,9 @@ internal static class Transparent
 	{
 		public const byte Id = 1;
 		public const ushort CmdCode = 257;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 		[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 		internal sealed record CmdData : IApiBxpRfFeCmdData<ExchangeProgadapt.CmdData>, ICmdData<ExchangeProgadapt.CmdData>, ICmdData, IData, IData<ExchangeProgadapt.CmdData>, IApiBxpRfFeCmdData, IEquatable<ExchangeProgadapt.CmdData>
 		{

@@ -34,13 +34,13 @@ internal static partial class General
         public const ushort CmdCode = 0x0003;
 
         /// <summary>The access levels of the command for the component state "FertigungsAnlage".</summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
 
         /// <summary>The access levels of the command for the component state "RohlingAnlage".</summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
 
         /// <summary>The access levels of the command for the component state "KundenAnlage".</summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
         #region Request Command Template
 
@@ -854,13 +854,13 @@ internal static partial class General
         public const ushort CmdCode = 0x0004;
 
         /// <summary>The access levels of the command for the component state "FertigungsAnlage".</summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
 
         /// <summary>The access levels of the command for the component state "RohlingAnlage".</summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
 
         /// <summary>The access levels of the command for the component state "KundenAnlage".</summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
         #region Request Command Template
 

@@ -283,17 +283,17 @@ internal static partial class HardwareBE80
         /// <summary>
         /// <para>The access levels for the component state FertigungsAnlage</para>
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
         
         /// <summary>
         /// <para>The access levels for the component state RohlingAnlage</para>
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
         
         /// <summary>
         /// <para>The access levels for the component state KundenAnlage</para>
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
         
         /// <summary>
         /// <para>DataClass for transmitting commands in the body to the backend</para>
@@ -640,17 +640,17 @@ internal static partial class HardwareBE80
         /// <summary>
         /// <para>The access levels for the component state FertigungsAnlage</para>
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
         
         /// <summary>
         /// <para>The access levels for the component state RohlingAnlage</para>
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
         
         /// <summary>
         /// <para>The access levels for the component state KundenAnlage</para>
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
         
         /// <summary>
         /// <para>DataClass for transmitting commands in the body to the backend</para>

@@ -38,10 +38,10 @@ internal static partial class HardwareBE80
             private readonly byte pclkDiv2;
         }
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = ImmutableHashSet<AccessLevel>.Empty;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet<AccessLevel>.Empty;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet<AccessLevel>.Empty;
     }
 }

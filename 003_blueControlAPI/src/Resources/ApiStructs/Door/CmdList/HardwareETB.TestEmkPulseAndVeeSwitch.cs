@@ -366,11 +366,11 @@ internal static partial class HardwareETB
 		public const byte Id = 31;
 		public const ushort CmdCode = 33311;
 
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = ImmutableHashSet<AccessLevel>.Empty;
 
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImmutableHashSet<AccessLevel>.Empty;
 
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImmutableHashSet<AccessLevel>.Empty;
 
 		[System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 		internal sealed record CmdData : IApiDoorCmdData<CmdData>

@@ -20,9 +20,9 @@ internal static partial class HardwareETB
         public const byte Id = 1;
         public const ushort CmdCode = 0x8201;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
 
         [GeneratedCode ("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
@@ -154,9 +154,9 @@ internal static partial class HardwareETB
         public const byte Id = 2;
         public const ushort CmdCode = 0x8202;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
 
         /// <summary>
@@ -302,9 +302,9 @@ internal static partial class HardwareETB
         public const byte Id = 6;
         public const ushort CmdCode = 0x8206;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 
         [GeneratedCode ("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator",
             "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]

@@ -20,9 +20,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
     {
       public const byte Id = 19; //DoorUsartCommand
       public const ushort CmdCode = 33555;
-      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
       //InheritDoc
       [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
       internal sealed partial record CmdData : IApiDoorCmdData<HardwareLeser.RelaisTest.CmdData>

@@ -17,9 +17,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
     {
       public const byte Id = 22; //DoorUsartCommand
       public const ushort CmdCode = 33558;
-      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+      public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
   }
 }

@@ -181,11 +181,11 @@ internal static partial class HardwareLeser
         public const ushort CmdCode = 0x8305;
 
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsFertigungsAnlage;
+            AccessLevelsFertigungsAnlage = [];
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsRohlingAnlage;
+            AccessLevelsRohlingAnlage = [];
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsKundenAnlage;
+            AccessLevelsKundenAnlage = [];
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData 
             : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SetDFGInterrupt.CmdData>
@@ -315,11 +315,11 @@ internal static partial class HardwareLeser
         public const ushort CmdCode = 0x8306;
 
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsFertigungsAnlage;
+            AccessLevelsFertigungsAnlage = [];
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsRohlingAnlage;
+            AccessLevelsRohlingAnlage = [];
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsKundenAnlage;
+            AccessLevelsKundenAnlage = [];
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData 
             : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.RfTestVn.CmdData>

@@ -16,9 +16,9 @@ internal static partial class HardwareZylinder01
         /// </summary>
         public const byte Id = 13;
         public const ushort CmdCode = 32781;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
 
     internal static partial class MessungRFKommzeit
@@ -33,8 +33,8 @@ internal static partial class HardwareZylinder01
         /// Each set answers GetAccessLevelsFor for one ComponentState; any other state throws
         /// ArgumentOutOfRangeException.
         /// </summary>
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
     }
 }

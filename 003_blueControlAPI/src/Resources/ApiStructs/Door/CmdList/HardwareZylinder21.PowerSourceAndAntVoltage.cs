@@ -15,9 +15,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 			public const byte Id = 7;
 			public const ushort CmdCode = 33031;
 
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage;
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage;
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage;
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage = [];
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage = [];
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = [];
 
 			[System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 			internal sealed record CmdData : IApiDoorCmdData<CmdData>
@@ -151,9 +151,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 			public const byte Id = 8;
 			public const ushort CmdCode = 33032;
 
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage;
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage;
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage;
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage = [];
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage = [];
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = [];
 
 			[System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 			internal sealed record CmdData : IApiDoorCmdData<CmdData>
@@ -297,9 +297,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 			public const byte Id = 9;
 			public const ushort CmdCode = 33033;
 
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage;
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage;
-			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage;
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage = [];
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage = [];
+			public static readonly System.Collections.Immutable.ImmutableHashSet<blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = [];
 
 			[System.CodeDom.Compiler.GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 			internal sealed record CmdData : IApiDoorCmdData<CmdData>

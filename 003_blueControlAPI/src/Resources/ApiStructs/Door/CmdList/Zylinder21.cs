@@ -70,9 +70,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 			
 		public const byte Id = 10;
 		public const ushort CmdCode = 33034;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 		
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	internal sealed record CmdData : IApiDoorCmdData<CmdData>
@@ -170,9 +170,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 			
 		public const byte Id = 11;
 		public const ushort CmdCode = 33035;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 		
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	internal sealed record CmdData : IApiDoorCmdData<CmdData>
@@ -282,9 +282,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 			
 		public const byte Id = 12;
 		public const ushort CmdCode = 33036;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = [];
+		public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = [];
 		
 	[GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
 	internal sealed partial record CmdData : IApiDoorCmdData<CmdData>
