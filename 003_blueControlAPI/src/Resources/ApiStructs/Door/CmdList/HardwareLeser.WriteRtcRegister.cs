@@ -17,11 +17,11 @@ internal static partial class HardwareLeser
         public const ushort CmdCode = 0x8304;
 
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsFertigungsAnlage;
+            AccessLevelsFertigungsAnlage = ReadRtcRegister.AccessLevelsFertigungsAnlage;
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsRohlingAnlage;
+            AccessLevelsRohlingAnlage = ReadRtcRegister.AccessLevelsRohlingAnlage;
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsKundenAnlage;
+            AccessLevelsKundenAnlage = ReadRtcRegister.AccessLevelsKundenAnlage;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed record CmdData 
             : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.WriteRtcRegister.CmdData>
@@ -449,11 +449,11 @@ internal static partial class HardwareLeser
         public const ushort CmdCode = 0x8307;
 
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsFertigungsAnlage;
+            AccessLevelsFertigungsAnlage = SioOnlyDeactivate.AccessLevelsFertigungsAnlage;
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsRohlingAnlage;
+            AccessLevelsRohlingAnlage = SioOnlyDeactivate.AccessLevelsRohlingAnlage;
         public static readonly global::System.Collections.Immutable.ImmutableHashSet<ApiStructs.Door.Access.AccessLevel> 
-            AccessLevelsKundenAnlage;
+            AccessLevelsKundenAnlage = SioOnlyDeactivate.AccessLevelsKundenAnlage;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
         internal sealed partial record CmdData 
             : global::blueControlAPI.Resources.ApiStructs.Door.CmdList.IApiDoorCmdData<blueControlAPI.Resources.ApiStructs.Door.CmdList.HardwareLeser.SioOnlyActivate.CmdData>

@@ -18,9 +18,9 @@ internal static partial class HardwareETB
         public const byte Id = 10;
         public const ushort CmdCode = 33290;
 
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = ReadDebugAccessLockStatus.AccessLevelsFertigungsAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ReadDebugAccessLockStatus.AccessLevelsRohlingAnlage;
+        public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ReadDebugAccessLockStatus.AccessLevelsKundenAnlage;
 
         /// <summary>
         /// The request has no payload. Sending it is what starts the debug transfer described

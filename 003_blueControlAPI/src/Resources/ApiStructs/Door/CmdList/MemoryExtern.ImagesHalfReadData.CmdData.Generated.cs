@@ -25,11 +25,11 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
             public const ushort CmdCode = 808;
 
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = ImagesFullWriteData.AccessLevelsFertigungsAnlage;
 
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = ImagesFullWriteData.AccessLevelsRohlingAnlage;
 
-            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+            public static readonly ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = ImagesFullWriteData.AccessLevelsKundenAnlage;
 
             [GeneratedCode("blueControl.Backend.SourceGenerator.ApiStructs.ApiStructsFileCodeGenerator", "1.6.1+61bd72ef01ef3bd64d2912cfacce727221cf3411")]
             internal sealed partial record CmdData : IApiDoorCmdData<CmdData>

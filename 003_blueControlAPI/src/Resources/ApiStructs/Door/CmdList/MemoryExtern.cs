@@ -293,9 +293,9 @@ namespace blueControlAPI.Resources.ApiStructs.Door.CmdList
 
 
             }
-            public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage;
-            public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage;
-            public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage;
+            public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsFertigungsAnlage = EventListGetInfo.AccessLevelsFertigungsAnlage;
+            public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsRohlingAnlage = EventListGetInfo.AccessLevelsRohlingAnlage;
+            public static readonly System.Collections.Immutable.ImmutableHashSet<AccessLevel> AccessLevelsKundenAnlage = EventListGetInfo.AccessLevelsKundenAnlage;
         }
     }
 }

@@ -665,11 +665,11 @@ internal static partial class General
 
 		public const ushort CmdCode = 40;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsFertigungsAnlage = ChangeSystemProgrammingInfosWrite.AccessLevelsFertigungsAnlage;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsRohlingAnlage = ChangeSystemProgrammingInfosWrite.AccessLevelsRohlingAnlage;
 
-		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage;
+		public static readonly ImmutableHashSet<global::blueControlAPI.Resources.ApiStructs.Door.Access.AccessLevel> AccessLevelsKundenAnlage = ChangeSystemProgrammingInfosWrite.AccessLevelsKundenAnlage;
 
 		/// <summary>
 		/// Command Data
