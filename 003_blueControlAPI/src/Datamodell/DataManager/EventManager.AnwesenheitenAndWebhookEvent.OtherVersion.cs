@@ -38,6 +38,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
             Event? eventResult = await projectDbContext.Events
                 .Include(evt => evt.Depot)
                 .Include(e => e.Aktion)
+                .Include(e => e.Medium)
                 .FirstOrDefaultAsync(e => e.EventId == eventId);
 
             if (eventResult == null)
