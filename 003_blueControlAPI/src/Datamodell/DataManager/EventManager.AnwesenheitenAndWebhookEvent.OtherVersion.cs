@@ -113,7 +113,7 @@ public partial class EventManager : BaseDataManager<Event, EventDTO>, IEventMana
 
                     },
                     Mitglied = includeMitgliedWithPerson,
-                    Medium = eventResult.Medium != null ? mapper.Map<MediumUidPayload>(eventResult.Medium) : null
+                    Medium = eventResult.Medium != null ? mapper.Map<MediumCompletePayload>(eventResult.Medium) : null
 
                 },
                 _ => throw new InvalidOperationException("SendMedium value is unknown.")
