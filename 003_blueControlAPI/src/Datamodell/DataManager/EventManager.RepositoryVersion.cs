@@ -20,10 +20,10 @@ public partial class EventManager : BaseDataManager<
 {
     public async Task<GehenWerteDTO> GetGehenWerteAsync(GehenWerte.QueryParameters queryParameters, CancellationToken cancellationToken)
     {
-        // Only Gehen events flagged StammdatenFelder, on the event itself or on its door, are
-        // counted. Grouping by Buchungstyp gives at most one group.
+        // Only Gehen events of the display date flagged StammdatenFelder, on the event itself or
+        // on its door, are counted. Grouping by Buchungstyp gives at most one group.
         var gehenWerte = 
-            from k in Set.Where(e => (e.StammdatenFelder || e.Tuer.StammdatenFelder) && e.Buchungstyp == Buchungstyp.Gehen)
+            from k in Set.Where(e => (e.StammdatenFelder || e.Tuer.StammdatenFelder) && e.Buchungstyp == Buchungstyp.Gehen && e.DataFields.UhrzeitErstellt.Date == queryParameters.Anzeigedatum)
             group k by k.Buchungstyp
             into g
             select new GehenWerteDTO()
