@@ -32,7 +32,7 @@ namespace blueControlAPI.Datamodell.Mappings
             // mapped back to Person with this profile.
             CreateMap<Person, PersonDTO>()
                  .ForMember(d => d.Id,
-                     opt => opt.Ignore())
+                     opt => opt.MapFrom(s => s.Id))
                 .ForMember(pd => pd.HatIdentmedien, opt => opt.MapFrom(s => s.Identmedien == null ? (bool?)null : s.Identmedien.Count > 0))
                 .ForMember(pd => pd.IdentmedienText, opt => opt.MapFrom(s => s.Identmedien == null ? null : string.Join(",",
                     s.Identmedien.OrderBy(a => a.Bauform).Select(im => (int)im.Bauform))))
