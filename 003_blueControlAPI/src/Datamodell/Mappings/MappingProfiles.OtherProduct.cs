@@ -60,7 +60,7 @@ namespace blueControlAPI.Datamodell.Mappings
             // profile.
             CreateMap<Role, RoleDTO>()
                 .ForMember(d => d.Id,
-                    opt => opt.Ignore());
+                    opt => opt.MapFrom(s => s.Id));
 
 
             CreateMap<SperrzeitenFilter, SperrzeitenFilterDTO>();
