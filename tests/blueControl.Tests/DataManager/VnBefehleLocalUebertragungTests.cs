@@ -1,7 +1,9 @@
 using blueControlAPI.ComTask.Request;
 using blueControlAPI.ComTask.Response.EventHandler;
 using blueControlAPI.ComTask.Response.ResponseHandler;
+using blueControlAPI.Datamodell.DataManager;
 using blueControlAPI.Datamodell.DbModell;
+using blueControlAPI.Interface.DataManager;
 using blueControlAPI.WhComm.Common;
 using blueControlAPI.WhComm.Events;
 using blueControlAPI.WhComm.Tap;
@@ -61,6 +63,31 @@ public class VnBefehleLocalUebertragungTests
         // Aid 7 lies beyond the booking: that command stays open.
         Assert.Equal(VnBefehlStatus.Offen, (await program.Db.VnBefehleLocal.FindAsync(spaeter.Id))!.CommandStatus);
         Assert.Null((await Eintrag(program, spaeter, medium)).BookUpTime);
+    }
+
+    [Fact]
+    public async Task InsertIdentmediumLinksEachCommandOnceWithTheAidAndBookingTime()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var medium = new Schliessmedium { WHSchliessmediumId = 301, AId = 4, AufbuchintervallId = null };
+        var tk = new Tuerkomponente();
+        var verknuepft = Befehl(tk, 11, (medium, 5));
+        var neu = Befehl(tk, 12);
+        await program.AddAsync(new Benutzer { BenutzerName = "system", NameKurz = "SY", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } },
+            medium, tk, verknuepft, neu);
+
+        // 6 is the Aid the medium was written with (as AlsUebertragenMarkierenAsync takes it), not a medium's id.
+        await ((VnBefehleLocalManager)program.ApiEnvironment.ResolveService<IVnBefehleLocalManager>())
+            .InsertIdentmedium([(uint)verknuepft.Id, (uint)neu.Id], medium.Id, 6, program.ApiEnvironment.GetUserPrincipal());
+
+        program.Db.ChangeTracker.Clear();
+        foreach (var befehl in new[] { verknuepft, neu })
+        {
+            var eintrag = await Eintrag(program, befehl, medium);
+            Assert.Equal(6, eintrag.AufbuchungMitAid);
+            Assert.NotNull(eintrag.BookUpTime);
+        }
+        Assert.Equal(2, await program.Db.VnBefehlLocalIdentmedien.CountAsync());
     }
 
     private static VnBefehlLocal Befehl(Tuerkomponente tk, uint transactionId, params (Schliessmedium Medium, long Aid)[] eintraege)

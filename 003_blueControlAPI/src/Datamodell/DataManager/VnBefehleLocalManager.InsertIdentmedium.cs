@@ -37,7 +37,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     .Where(x => x.IdentmediumId == id && ids.Contains(x.VnBefehlLocalId)),
                 currentUser,
                 setter =>
-                    setter.SetProperty(x => x.IdentmediumId, identmediumAId)
+                    setter.SetProperty(x => x.AufbuchungMitAid, identmediumAId)
                 );
 
             var migratedCount = await DbContext.VnBefehlLocalIdentmedien.Where(x => x.IdentmediumId == id && ids.Contains(x.VnBefehlLocalId)).CountAsync();
@@ -71,7 +71,7 @@ namespace blueControlAPI.Datamodell.DataManager
                     .Where(x => x.IdentmediumId == id && ids.Contains(x.VnBefehlLocalId)),
                 currentUser,
                 setter =>
-                    setter.SetProperty(x => x.IdentmediumId, identmediumAId)
+                    setter.SetProperty(x => x.AufbuchungMitAid, identmediumAId)
                 );
 
             await DbContext.SafeExecuteUpdateAsync(
