@@ -12,10 +12,10 @@ namespace blueControlAPI.Worker.Aenderungen
     {
         /// <summary>
         /// Counts the transmitted side of the list that is added to GetChangesCountQuery when
-        /// transmitted changes are included. Rows of the four key types (Keyadd, Keyremove, Aid,
-        /// ManualKeyadd) pass only if no earlier row of those types has the same AktorId and
-        /// Transaktionsstatus. So only the first of each actor/status group is counted. All other
-        /// types pass this first filter unchanged.
+        /// transmitted changes are included, as GetChanges lists it: an Upload row passes only if
+        /// no earlier row of the four key types (Keyadd, Keyremove, Aid, ManualKeyadd) has the same
+        /// AktorId and Transaktionsstatus, and a Reset row only if it is the first Reset of its
+        /// medium, Aid and TransaktionsArt. No other type is counted.
         /// </summary>
         private async Task<int> GetTransmittedChangesCountQuery(IQueryable<Transaktion> baseQuery)
         {
@@ -29,7 +29,7 @@ namespace blueControlAPI.Worker.Aenderungen
                         transaktion.Transaktionstyp != (int)ServerTransCodes.Aid &&
                         transaktion.Transaktionstyp != (int)ServerTransCodes.ManualKeyadd
                     )
-                    ||
+                    &&
                     !baseQuery.Any(f =>
                         f.Id < transaktion.Id &&
                         f.AktorId == transaktion.AktorId &&
@@ -40,7 +40,10 @@ namespace blueControlAPI.Worker.Aenderungen
                             f.Transaktionstyp == (int)ServerTransCodes.ManualKeyadd
                         ) &&
                         f.Transaktionsstatus == transaktion.Transaktionsstatus
-                    ))
+                    ) &&
+                    transaktion.Transaktionstyp == (int)ServerTransCodes.Upload
+                    ||
+                    transaktion.Transaktionstyp == (int)ServerTransCodes.Reset)
                 .Where(transaktion =>
                     transaktion.Transaktionstyp != (int)ServerTransCodes.Reset
                     ||
