@@ -59,9 +59,10 @@ namespace blueControlAPI.Worker.Aenderungen
         }
 
         /// <summary>
-        /// Counts pending changes. Key-type rows are excluded. A remaining row is also dropped once
-        /// a later key-type row exists for the same actor with the same status. For example, a row
-        /// with Id 10 is hidden when row 15 is a Keyadd for the same AktorId and status.
+        /// Counts pending changes. Key-type and Upload rows are excluded. A remaining row is also
+        /// dropped once a later key-type row exists for the same actor with the same status. For
+        /// example, a row with Id 10 is hidden when row 15 is a Keyadd for the same AktorId and
+        /// status.
         /// </summary>
         private async Task<int> GetChangesCountQuery(
                 bool includeTransmittedChanges, bool? includeChangesInManualTransit, int? mandantenId
@@ -85,8 +86,7 @@ namespace blueControlAPI.Worker.Aenderungen
                          x.Transaktionstyp == (int)ServerTransCodes.Aid ||
                          x.Transaktionstyp == (int)ServerTransCodes.ManualKeyadd) && 
                         x.Transaktionsstatus == f.Transaktionsstatus))
-                .Where(t => includeTransmittedChanges ||
-                            (!includeTransmittedChanges && t.Transaktionstyp != (int)ServerTransCodes.Upload))
+                .Where(t => t.Transaktionstyp != (int)ServerTransCodes.Upload)
                 .Where(t => t.TransaktionsArt > 0);
 
             return await query.CountAsync();
@@ -136,8 +136,7 @@ namespace blueControlAPI.Worker.Aenderungen
                          x.Transaktionstyp == (int)ServerTransCodes.Aid ||
                          x.Transaktionstyp == (int)ServerTransCodes.ManualKeyadd) &&
                         x.Transaktionsstatus == f.Transaktionsstatus))
-                .Where(t => includeTransmittedChanges ||
-                            (!includeTransmittedChanges && t.Transaktionstyp != (int)ServerTransCodes.Upload))
+                .Where(t => t.Transaktionstyp != (int)ServerTransCodes.Upload)
                 .Where(t => t.TransaktionsArt > 0);
 
             // The unfiltered count is taken here, before query is reassigned in the branches
@@ -237,8 +236,8 @@ namespace blueControlAPI.Worker.Aenderungen
                     };
 
                 // The transmitted rows are placed in front of the pending rows, and the whole list
-                // is ordered newest Id first. Concat keeps duplicates, so a row matching both
-                // queries appears twice.
+                // is ordered newest Id first. Upload rows are only in the transmitted rows, as the
+                // pending rows leave them out.
                 transaktionsliste = changesQuery.Concat(query).OrderByDescending(t => t.TransactionId);
 
                 // From here on, query holds the transmitted and key-type rows. The TransaktionsArt
