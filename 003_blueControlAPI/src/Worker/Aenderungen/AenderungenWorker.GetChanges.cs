@@ -393,11 +393,12 @@ namespace blueControlAPI.Worker.Aenderungen
             }
 
             // With no type filter, "ALLE" or an empty Filter, the count taken before branching is
-            // used. Otherwise the filtered list is counted.
+            // used for the pending list, and the listed rows are counted when the transmitted or
+            // manually transmitted rows replaced it. Otherwise the filtered list is counted.
             if (queryParameters.TransaktionsArt == null ||
                 queryParameters.TransaktionsArt.Contains("ALLE") || queryParameters.Filter == "")
             {
-                queryCount = countAenderungenResultDto;
+                queryCount = includeTransmittedChanges || includeChangesInManualTransit == true ? transaktionsliste.Count() : countAenderungenResultDto;
             }
             else
             {
