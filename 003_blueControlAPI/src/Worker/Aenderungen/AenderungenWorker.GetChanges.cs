@@ -422,10 +422,10 @@ namespace blueControlAPI.Worker.Aenderungen
                         .Take(pageSize)
                         .ToList();
 
-                    // A page with fewer than pageSize rows is replaced by page 1. For example,
-                    // with pageSize 20 and 45 rows, page 3 holds 5 rows, so the first 20 are
-                    // returned instead. An empty page is handled the same way.
-                    if (aenderungenResultDto.Count < pageSize)
+                    // An empty page is replaced by page 1. For example, with pageSize 20 and 45
+                    // rows, page 3 holds the last 5 rows and is returned, while page 4 is empty,
+                    // so the first 20 are returned instead.
+                    if (aenderungenResultDto.Count == 0)
                     {
                         pageNumber = 1;
                         aenderungenResultDto = transaktionsliste.OrderByDescending(t => t.TransactionId)
@@ -443,7 +443,7 @@ namespace blueControlAPI.Worker.Aenderungen
                         .Take(pageSize)
                         .ToList();
 
-                    if (aenderungenResultDto.Count < pageSize)
+                    if (aenderungenResultDto.Count == 0)
                     {
                         pageNumber = 1;
                         aenderungenResultDto = transaktionsliste
@@ -469,7 +469,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste.OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
@@ -485,7 +485,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste.OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
@@ -507,7 +507,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste
@@ -527,7 +527,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste
