@@ -243,11 +243,16 @@ namespace blueControlAPI.Worker
       var sourceDatabase = server.Databases[databaseName];
       await sourceDatabase.RefreshAsync();
       List<RelocateFile> relocateFiles = [];
-      // Target file paths are the source paths with the database name replaced. For example,
-      // "C:\Data\Main.mdf" becomes "C:\Data\Copy.mdf" for target "Copy". Every occurrence of the
-      // name in the path is replaced.
-      relocateFiles.AddRange(sourceDatabase.FileGroups.Cast<FileGroup>().SelectMany(fg => fg.Files.Cast<DataFile>()).Select(sourceDataFile => new RelocateFile(sourceDataFile.Name, sourceDataFile.FileName.Replace(databaseName, targetDatabaseName))));
-      relocateFiles.AddRange(sourceDatabase.LogFiles.Cast<LogFile>().Select(sourceDatabaseLogFile => new RelocateFile(sourceDatabaseLogFile.Name, sourceDatabaseLogFile.FileName.Replace(databaseName, targetDatabaseName))));
+      // Target file paths are the source paths with the database name replaced in the file name.
+      // For example, "C:\Main\Main.mdf" becomes "C:\Main\Copy.mdf" for target "Copy". Every
+      // occurrence of the name in the file name is replaced; the folders stay.
+      string TargetFileName(string fileName)
+      {
+        var nameStart = fileName.LastIndexOfAny(['\\', '/']) + 1;
+        return fileName[..nameStart] + fileName[nameStart..].Replace(databaseName, targetDatabaseName);
+      }
+      relocateFiles.AddRange(sourceDatabase.FileGroups.Cast<FileGroup>().SelectMany(fg => fg.Files.Cast<DataFile>()).Select(sourceDataFile => new RelocateFile(sourceDataFile.Name, TargetFileName(sourceDataFile.FileName))));
+      relocateFiles.AddRange(sourceDatabase.LogFiles.Cast<LogFile>().Select(sourceDatabaseLogFile => new RelocateFile(sourceDatabaseLogFile.Name, TargetFileName(sourceDatabaseLogFile.FileName))));
 
       if (progressStep is not null)
       {
