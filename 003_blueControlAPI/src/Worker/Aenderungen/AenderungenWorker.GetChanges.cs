@@ -12,10 +12,10 @@ namespace blueControlAPI.Worker.Aenderungen
     {
         /// <summary>
         /// Counts the transmitted side of the list that is added to GetChangesCountQuery when
-        /// transmitted changes are included. Rows of the four key types (Keyadd, Keyremove, Aid,
-        /// ManualKeyadd) pass only if no earlier row of those types has the same AktorId and
-        /// Transaktionsstatus. So only the first of each actor/status group is counted. All other
-        /// types pass this first filter unchanged.
+        /// transmitted changes are included, as GetChanges lists it: an Upload row passes only if
+        /// no earlier row of the four key types (Keyadd, Keyremove, Aid, ManualKeyadd) has the same
+        /// AktorId and Transaktionsstatus, and a Reset row only if it is the first Reset of its
+        /// medium, Aid and TransaktionsArt. No other type is counted.
         /// </summary>
         private async Task<int> GetTransmittedChangesCountQuery(IQueryable<Transaktion> baseQuery)
         {
@@ -29,7 +29,7 @@ namespace blueControlAPI.Worker.Aenderungen
                         transaktion.Transaktionstyp != (int)ServerTransCodes.Aid &&
                         transaktion.Transaktionstyp != (int)ServerTransCodes.ManualKeyadd
                     )
-                    ||
+                    &&
                     !baseQuery.Any(f =>
                         f.Id < transaktion.Id &&
                         f.AktorId == transaktion.AktorId &&
@@ -40,7 +40,10 @@ namespace blueControlAPI.Worker.Aenderungen
                             f.Transaktionstyp == (int)ServerTransCodes.ManualKeyadd
                         ) &&
                         f.Transaktionsstatus == transaktion.Transaktionsstatus
-                    ))
+                    ) &&
+                    transaktion.Transaktionstyp == (int)ServerTransCodes.Upload
+                    ||
+                    transaktion.Transaktionstyp == (int)ServerTransCodes.Reset)
                 .Where(transaktion =>
                     transaktion.Transaktionstyp != (int)ServerTransCodes.Reset
                     ||
@@ -56,9 +59,10 @@ namespace blueControlAPI.Worker.Aenderungen
         }
 
         /// <summary>
-        /// Counts pending changes. Key-type rows are excluded. A remaining row is also dropped once
-        /// a later key-type row exists for the same actor with the same status. For example, a row
-        /// with Id 10 is hidden when row 15 is a Keyadd for the same AktorId and status.
+        /// Counts pending changes. Key-type and Upload rows are excluded. A remaining row is also
+        /// dropped once a later key-type row exists for the same actor with the same status. For
+        /// example, a row with Id 10 is hidden when row 15 is a Keyadd for the same AktorId and
+        /// status.
         /// </summary>
         private async Task<int> GetChangesCountQuery(
                 bool includeTransmittedChanges, bool? includeChangesInManualTransit, int? mandantenId
@@ -82,8 +86,7 @@ namespace blueControlAPI.Worker.Aenderungen
                          x.Transaktionstyp == (int)ServerTransCodes.Aid ||
                          x.Transaktionstyp == (int)ServerTransCodes.ManualKeyadd) && 
                         x.Transaktionsstatus == f.Transaktionsstatus))
-                .Where(t => includeTransmittedChanges ||
-                            (!includeTransmittedChanges && t.Transaktionstyp != (int)ServerTransCodes.Upload))
+                .Where(t => t.Transaktionstyp != (int)ServerTransCodes.Upload)
                 .Where(t => t.TransaktionsArt > 0);
 
             return await query.CountAsync();
@@ -133,8 +136,7 @@ namespace blueControlAPI.Worker.Aenderungen
                          x.Transaktionstyp == (int)ServerTransCodes.Aid ||
                          x.Transaktionstyp == (int)ServerTransCodes.ManualKeyadd) &&
                         x.Transaktionsstatus == f.Transaktionsstatus))
-                .Where(t => includeTransmittedChanges ||
-                            (!includeTransmittedChanges && t.Transaktionstyp != (int)ServerTransCodes.Upload))
+                .Where(t => t.Transaktionstyp != (int)ServerTransCodes.Upload)
                 .Where(t => t.TransaktionsArt > 0);
 
             // The unfiltered count is taken here, before query is reassigned in the branches
@@ -234,8 +236,8 @@ namespace blueControlAPI.Worker.Aenderungen
                     };
 
                 // The transmitted rows are placed in front of the pending rows, and the whole list
-                // is ordered newest Id first. Concat keeps duplicates, so a row matching both
-                // queries appears twice.
+                // is ordered newest Id first. Upload rows are only in the transmitted rows, as the
+                // pending rows leave them out.
                 transaktionsliste = changesQuery.Concat(query).OrderByDescending(t => t.TransactionId);
 
                 // From here on, query holds the transmitted and key-type rows. The TransaktionsArt
@@ -391,11 +393,12 @@ namespace blueControlAPI.Worker.Aenderungen
             }
 
             // With no type filter, "ALLE" or an empty Filter, the count taken before branching is
-            // used. Otherwise the filtered list is counted.
+            // used for the pending list, and the listed rows are counted when the transmitted or
+            // manually transmitted rows replaced it. Otherwise the filtered list is counted.
             if (queryParameters.TransaktionsArt == null ||
                 queryParameters.TransaktionsArt.Contains("ALLE") || queryParameters.Filter == "")
             {
-                queryCount = countAenderungenResultDto;
+                queryCount = includeTransmittedChanges || includeChangesInManualTransit == true ? transaktionsliste.Count() : countAenderungenResultDto;
             }
             else
             {
@@ -419,10 +422,10 @@ namespace blueControlAPI.Worker.Aenderungen
                         .Take(pageSize)
                         .ToList();
 
-                    // A page with fewer than pageSize rows is replaced by page 1. For example,
-                    // with pageSize 20 and 45 rows, page 3 holds 5 rows, so the first 20 are
-                    // returned instead. An empty page is handled the same way.
-                    if (aenderungenResultDto.Count < pageSize)
+                    // An empty page is replaced by page 1. For example, with pageSize 20 and 45
+                    // rows, page 3 holds the last 5 rows and is returned, while page 4 is empty,
+                    // so the first 20 are returned instead.
+                    if (aenderungenResultDto.Count == 0)
                     {
                         pageNumber = 1;
                         aenderungenResultDto = transaktionsliste.OrderByDescending(t => t.TransactionId)
@@ -440,7 +443,7 @@ namespace blueControlAPI.Worker.Aenderungen
                         .Take(pageSize)
                         .ToList();
 
-                    if (aenderungenResultDto.Count < pageSize)
+                    if (aenderungenResultDto.Count == 0)
                     {
                         pageNumber = 1;
                         aenderungenResultDto = transaktionsliste
@@ -466,7 +469,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste.OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
@@ -482,7 +485,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste.OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
@@ -504,7 +507,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste
@@ -524,7 +527,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             .Take(pageSize)
                             .ToList();
 
-                        if (aenderungenResultDto.Count < pageSize)
+                        if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste
