@@ -98,6 +98,23 @@ public class ZeitprofileTests
         Assert.Equal("Projekt", Assert.Single(await program.Db.ZeitprofilHeader.ToListAsync()).Bezeichnung);
     }
 
+    [Fact]
+    public async Task ProfileOfAHotelAreaStaysAndAProfileWithTheIdOfItsPermissionGroupIsDeleted()
+    {
+        await using var program = new ProgramServicesOnSqlite();
+        var hotel = new ZeitprofilHeader { Id = 10, Zeitprofilnummer = 65, Bezeichnung = "Hotel", Zeitprofiltyp = ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch };
+        var projekt = new ZeitprofilHeader { Id = 11, Zeitprofilnummer = 66, Bezeichnung = "Projekt", Zeitprofiltyp = ZeitprofilHeaderDTO.Zeitprofiltypen.Spezifisch };
+        await program.AddAsync(new Benutzer { BenutzerName = "admin", NameKurz = "AD", Benutzergruppe = new Benutzergruppe { Bezeichnung = "Admin" } }, hotel, projekt,
+            new HotelBereich { Zeitprofil = hotel, Berechtigungsgruppe = new Berechtigungsgruppe { Id = 11, Gruppenbezeichnung = "Zimmer" } });
+        var manager = program.ApiEnvironment.ResolveService<IZeitprofilHeaderManager>();
+
+        await Assert.ThrowsAsync<DeleteZpNotAllowedUsedInHotelBereich>(() => manager.DeleteAsync(hotel, program.ApiEnvironment.GetUserPrincipal()));
+        await manager.DeleteAsync(projekt, program.ApiEnvironment.GetUserPrincipal());
+
+        program.Db.ChangeTracker.Clear();
+        Assert.Equal("Hotel", Assert.Single(await program.Db.ZeitprofilHeader.ToListAsync()).Bezeichnung);
+    }
+
     private static async Task<List<(int, bool, bool, int?, int?)>> Tageslisten(ProgramServicesOnSqlite program, long headerId) =>
         (await program.Db.Set<ZeitprofilTagesliste>().Where(t => t.ZeitprofilHeaderId == headerId).OrderBy(t => t.TageslistenNummer).ToListAsync())
         .Select(t => (t.TageslistenNummer, t.Montag == true, t.Samstag == true, t.StartZeitintervall0, t.EndeZeitintervall0)).ToList();

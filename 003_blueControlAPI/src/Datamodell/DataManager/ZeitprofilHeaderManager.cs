@@ -634,7 +634,7 @@ namespace blueControlAPI.Datamodell.DataManager
 
 
             //überprüfen wegen hotel bereiches
-            bool hotelbereichForZpExists = await DbContext.HotelBereiche.AnyAsync(hb => hb.BerechtigungsgruppeId == entity.Id);
+            bool hotelbereichForZpExists = await DbContext.HotelBereiche.AnyAsync(hb => hb.ZeitprofilId == entity.Id);
             if (hotelbereichForZpExists)
             {
                 throw new DeleteZpNotAllowedUsedInHotelBereich();
