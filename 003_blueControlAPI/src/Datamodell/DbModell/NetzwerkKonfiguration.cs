@@ -40,7 +40,7 @@ public class NetzwerkKonfiguration: BaseDataFields, IHasBezeichnung, IHasDataMan
     public string? Gateway { get; set; }
 
     [Column("port")]
-    [MaxLength(5)]
+    [Range(0, 65535)]
     public int? Port { get; set; }
 
     [Column("ssid")]
