@@ -238,7 +238,7 @@ namespace blueControlAPI.Worker.Aenderungen
                 // The transmitted rows are placed in front of the pending rows, and the whole list
                 // is ordered newest Id first. Upload rows are only in the transmitted rows, as the
                 // pending rows leave them out.
-                transaktionsliste = changesQuery.Concat(query).OrderByDescending(t => t.TransactionId);
+                transaktionsliste = changesQuery.Concat(GetTransactionsInternal(query)).OrderByDescending(t => t.TransactionId);
 
                 // From here on, query holds the transmitted and key-type rows. The TransaktionsArt
                 // filters below select from this set.
@@ -461,10 +461,10 @@ namespace blueControlAPI.Worker.Aenderungen
                     queryParameters.TransaktionsArt.Contains("ALLE") || queryParameters.Filter == "")
                 {
                     // SortOrder "0" means descending. Any other value sorts ascending. SortBy
-                    // "Zeitpunkt" sorts by time; every other value sorts by Id.
+                    // "Zeitpunkt" sorts by time, equal times by Id; every other value sorts by Id.
                     if (queryParameters.SortOrder == "0")
                     {
-                        aenderungenResultDto = transaktionsliste.OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                        aenderungenResultDto = transaktionsliste.OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenByDescending(t => t.TransactionId)
                             .Skip(pageSize * (pageNumber - 1))
                             .Take(pageSize)
                             .ToList();
@@ -472,7 +472,7 @@ namespace blueControlAPI.Worker.Aenderungen
                         if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
-                            aenderungenResultDto = transaktionsliste.OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                            aenderungenResultDto = transaktionsliste.OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenByDescending(t => t.TransactionId)
                                 .Skip(pageSize * (pageNumber - 1))
                                 .Take(pageSize)
                                 .ToList();
@@ -480,7 +480,7 @@ namespace blueControlAPI.Worker.Aenderungen
                     }
                     else
                     {
-                        aenderungenResultDto = transaktionsliste.OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                        aenderungenResultDto = transaktionsliste.OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenBy(t => t.TransactionId)
                             .Skip(pageSize * (pageNumber - 1))
                             .Take(pageSize)
                             .ToList();
@@ -488,7 +488,7 @@ namespace blueControlAPI.Worker.Aenderungen
                         if (aenderungenResultDto.Count == 0)
                         {
                             pageNumber = 1;
-                            aenderungenResultDto = transaktionsliste.OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                            aenderungenResultDto = transaktionsliste.OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenBy(t => t.TransactionId)
                                 .Skip(pageSize * (pageNumber - 1))
                                 .Take(pageSize)
                                 .ToList();
@@ -502,7 +502,7 @@ namespace blueControlAPI.Worker.Aenderungen
                     {
                         aenderungenResultDto = transaktionsliste
                             .TransaktionsFilter(queryParameters, showAdditionalPersonalNumber)
-                            .OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                            .OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenByDescending(t => t.TransactionId)
                             .Skip(pageSize * (pageNumber - 1))
                             .Take(pageSize)
                             .ToList();
@@ -512,7 +512,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste
                                 .TransaktionsFilter(queryParameters, showAdditionalPersonalNumber)
-                                .OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                                .OrderByDescending(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenByDescending(t => t.TransactionId)
                                 .Skip(pageSize * (pageNumber - 1))
                                 .Take(pageSize)
                                 .ToList();
@@ -522,7 +522,7 @@ namespace blueControlAPI.Worker.Aenderungen
                     {
                         aenderungenResultDto = transaktionsliste
                             .TransaktionsFilter(queryParameters, showAdditionalPersonalNumber)
-                            .OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                            .OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenBy(t => t.TransactionId)
                             .Skip(pageSize * (pageNumber - 1))
                             .Take(pageSize)
                             .ToList();
@@ -532,7 +532,7 @@ namespace blueControlAPI.Worker.Aenderungen
                             pageNumber = 1;
                             aenderungenResultDto = transaktionsliste
                                 .TransaktionsFilter(queryParameters, showAdditionalPersonalNumber)
-                                .OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : t.TransactionId)
+                                .OrderBy(t => queryParameters.SortBy == "Zeitpunkt" ? t.Zeitpunkt : default).ThenBy(t => t.TransactionId)
                                 .Skip(pageSize * (pageNumber - 1))
                                 .Take(pageSize)
                                 .ToList();
